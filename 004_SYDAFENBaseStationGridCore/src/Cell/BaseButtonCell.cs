@@ -1,0 +1,29 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace SYDAFEN.BaseStation.Grid.Core.Cell
+{
+    public class BaseButtonCell : DataGridViewButtonCell
+    {
+        public BaseButtonCell() {
+            FlatStyle = FlatStyle.Popup;
+        }
+
+        /// <summary>
+        /// A cell counts as read-only when its row, its column or the cell itself is read-only.
+        /// </summary>
+        public override bool ReadOnly
+        {
+            get => OwningRow.ReadOnly || OwningColumn.ReadOnly || base.ReadOnly;
+            set => base.ReadOnly = value;
+        }
+
+        /// <summary>
+        /// Paint adds nothing beyond the base drawing.
+        /// </summary>
+        protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates elementState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
+        {
+            base.Paint(graphics, clipBounds, cellBounds, rowIndex, elementState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using SYDAFEN.BaseStation.DataTransfer.Object;
+using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Utility.Map;
+using DT = SYDAFEN.BaseStation.DataTransfer.Object;
+using DomainData = SYDAFEN.Common.Domain.Data;
+
+namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
+{
+    /// <summary>
+    /// Two-way conversion between the domain SoilHorizon and the exchange type SoilSampleHorizon;
+    /// it carries only the designation and two guids.
+    /// </summary>
+    public class SoilHorizonMapping : ObjectMapping
+    {
+        public override IDictionary<MapKey, Converter> Mappings
+        {
+            // The domain and exchange type names differ, so the registered keys have to pair
+            // SoilHorizon with SoilSampleHorizon exactly.
+            get { return new Dictionary<MapKey, Converter>(new MapKeyComparer()) { { new MapKey(typeof(DomainData.SoilHorizon), typeof(DT.SoilSampleHorizon)), DomainToDataTransfer }, { new MapKey(typeof(DT.SoilSampleHorizon), typeof(DomainData.SoilHorizon)), DataTransferToDomain } }; }
+        }
+
+        public void DataTransferToDomain(object entity, object domain)
+        {
+            var d = (DT.SoilSampleHorizon)entity;
+            var m = (DomainData.SoilHorizon)domain;
+
+            m.Designation = d.HorizonDesignation;
+            m.Id = d.SoilSampleHorizonGuid;
+            m.SoilSampleId = d.SoilSampleGuid;
+        }
+
+        public void DomainToDataTransfer(object domain, object entity)
+        {
+            var d = (DomainData.SoilHorizon)domain;
+            var d2 = (DT.SoilSampleHorizon)entity;
+
+            d2.HorizonDesignation = d.Designation;
+            // The parent sample guid is copied as it stands and is not checked against the owning
+            // sample.
+            d2.SoilSampleGuid = d.SoilSampleId;
+            d2.SoilSampleHorizonGuid = d.Id;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using SYDAFEN.Common.Data.CRUD.Read.Provider.Core;
+
+namespace SYDAFEN.Common.Data.CRUD.Read.Provider.TreeDetail
+{
+	/// <summary>
+	/// Selects every tree measurement with no filter.
+	/// </summary>
+	internal class AllTreeDetailsQp : QueryProvider
+	{
+		/// <summary>
+		/// This is the shared column list for the TM alias. Paging and sample queries reuse it, so
+		/// any change here changes their result shape too. Every column must stay prefixed with TM.
+		/// </summary>
+		public static string TreeFields = "TM.Id, TM.Comments, TM.TreeNumber, TM.Species, TM.SpeciesWasChanged, TM.TreeId, TM.SiteSectorNumber, TM.SiteVisitId, TM.TaggingSectorNumber, TM.CrownClass, TM.Diameter, TM.BarkRetention, TM.CrownCondition, TM.WoodCondition, TM.DiameterSource, TM.HeightSource, TM.HeightToLiveCrown, TM.IsBrokenTop, TM.IsResidual, TM.Layer, TM.RemainingBarkPercent, TM.TotalHeight, TM.TreeExtant, TM.TreeStance, TM.Azimuth, TM.Distance, TM.DistanceTarget, TM.PlotMeasurementId, TM.VriTreeMeasurementId, TM.TreeMeasurementId, TM.PlotId, TM.TreeDetailId, TM.IsOutOfPlot, TM.AgeCorrection, TM.AgeCoreMissedYears, TM.AgeCoreMissedYearsLab, TM.BoringAge, TM.IsTopHeightTree, TM.IsVeteran, TM.IsLeadingSpeciesTree, TM.IsSecondSpeciesTree, TM.IsOtherTree, TM.IsExtraTree, TM.MicroscopeAge, TM.NearTreeNumber, TM.ProratedRingCount, TM.DiameterAtBoringHeight, TM.ProratedLength, TM.AgeMeasure, TM.AgeMeasurementHeight, TM.IsSuitableForAge, TM.IsSuitableForHeight, TM.IsSuitableForSiteIndex, TM.PlotMeasurementType, TM.TotalAge, TM.MeasurementAnomaly, TM.TreeClass, TM.Slope, TM.SlopeDistance, TM.WalkthroughTree, TM.WasAged,TM.IsPlanted";
+
+		public override string Sql(params string[] queryTemplateParameters)
+		{
+			return base.Sql(TreeFields, "TreeMeasurement AS TM");
+		}
+	}
+}

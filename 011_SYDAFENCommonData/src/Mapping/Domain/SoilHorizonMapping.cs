@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Utility.Map;
+using SYDAFEN.Common.Data.Mapping.Core;
+
+namespace SYDAFEN.Common.Data.Mapping.Domain
+{
+    internal class SoilHorizonMapping : EntityMapping
+    {
+        public override IDictionary<MapKey, Converter> Mappings
+        {
+            get
+            {
+                var convertions = new Dictionary<MapKey, Converter>(new MapKeyComparer())
+                    {
+                        {new MapKey(typeof (SoilHorizon), typeof (Entity.SoilHorizon)), DomainToEntity},
+                        {new MapKey(typeof (Entity.SoilHorizon), typeof (SoilHorizon)), EntityToDomain}
+                    };
+                return convertions;
+            }
+        }
+
+        public void DomainToEntity(object domain, object entity)
+        {
+            var srsDomain = (SoilHorizon)domain;
+            var srsEntity = (Entity.SoilHorizon)entity;
+
+            base.DomainToEntity(srsDomain, srsEntity);
+
+            srsEntity.Designation = srsDomain.Designation;
+            // The related sample is mapped as a whole object alongside its id; both are copied as
+            // they stand, with no check that they refer to the same sample.
+            srsEntity.SoilSample = Mapper.Map<SYDAFEN.Common.Data.Entity.SoilSample>(srsDomain.SoilSample);
+            srsEntity.SoilSampleId = srsDomain.SoilSampleId;
+        }
+
+        public void EntityToDomain(object entity, object domain)
+        {
+            var srsEntity = (Entity.SoilHorizon)entity;
+            var srsDomain = (SoilHorizon)domain;
+
+            // Tracking is off during the load so the copied values are not taken as user changes;
+            // it must be turned back on at the end.
+            srsDomain.TrackingOff();
+
+            base.EntityToDomain(srsEntity, srsDomain);
+
+            srsDomain.Designation = srsEntity.Designation;
+            srsDomain.SoilSample = Mapper.Map<SYDAFEN.Common.Domain.Data.SoilSample>(srsEntity.SoilSample);
+            srsDomain.SoilSampleId = srsEntity.SoilSampleId;
+
+            srsDomain.TrackingOn();
+        }
+    }
+}

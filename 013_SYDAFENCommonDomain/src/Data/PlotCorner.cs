@@ -1,0 +1,49 @@
+using SYDAFEN.Common.Utility.Map;
+using SYDAFEN.Common.Utility.Tracking;
+using System;
+
+namespace SYDAFEN.Common.Domain.Data
+{
+    [Serializable]
+    [EntityMap("PlotCorner")]
+    public class PlotCorner : IdSelfTracking
+    {
+        private int? _azimuth;
+        private float? _distance;
+        private int? _number;
+        private Guid _plotMeasurementId;
+
+        /// <summary>
+        /// Not tracked. The mapped link is PlotMeasurementId, and setting one does not update the
+        /// other.
+        /// </summary>
+        public PlotMeasurement PlotMeasurement { get; set; }
+        [EntityMap]
+        public Guid PlotMeasurementId
+        {
+            get { return _plotMeasurementId; }
+            set { Set("PlotMeasurementId", value, ref _plotMeasurementId); }
+        }
+
+        [EntityMap]
+        public int? Number
+        {
+            get { return _number; }
+            set { Set("Number", value, ref _number); }
+        }
+
+        [EntityMap]
+        public int? Azimuth
+        {
+            get { return _azimuth; }
+            set { Set("Azimuth", value, ref _azimuth); }
+        }
+
+        [EntityMap]
+        public float? Distance
+        {
+            get { return _distance; }
+            set { Set("Distance", value, ref _distance); }
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+
+namespace SYDAFEN.Common.Domain.ViewModel.TreeDetail
+{
+    /// <summary>
+    /// Two records are equal only when TreeId matches and PlotId matches, where a null PlotId
+    /// equals only another null. The hash uses TreeId alone, which stays consistent because equal
+    /// records always share TreeId.
+    /// </summary>
+    public class TreeDetailVmTreeIdComparer : System.Collections.Generic.IEqualityComparer<TreeDetailVm>
+    {
+        public bool Equals(TreeDetailVm x, TreeDetailVm y)
+        {
+            if (x.TreeId == y.TreeId)
+            {
+                Nullable<Guid> plotId = x.PlotId;
+                Nullable<Guid> plotId2 = y.PlotId;
+                // The non-short-circuit & compares both value and presence, so a null PlotId never
+                // matches Guid.Empty.
+                return (plotId.GetValueOrDefault() == plotId2.GetValueOrDefault()) & (plotId.HasValue == plotId2.HasValue);
+            }
+            return false;
+        }
+
+        public int GetHashCode(TreeDetailVm obj)
+        {
+            return obj.TreeId.GetHashCode();
+        }
+    }
+}

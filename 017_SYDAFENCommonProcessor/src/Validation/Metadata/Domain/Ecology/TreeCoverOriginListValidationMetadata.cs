@@ -1,0 +1,20 @@
+using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Processor.Validation.Metadata.Core;
+using SYDAFEN.Common.Utility.Tracking;
+
+namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Ecology
+{
+    /// <summary>
+    /// Metadata for the TreeCoverOrigin tracking collection; it registers no rules.
+    /// </summary>
+    public class TreeCoverOriginListValidationMetadata : ValidationMetadata
+    {
+        /// <summary>
+        /// The base type has to be this exact collection type for the metadata to apply.
+        /// </summary>
+        public TreeCoverOriginListValidationMetadata()
+            : base(typeof(IdSelfTrackingCollection<TreeCoverOrigin>))
+        {
+        }
+    }
+}

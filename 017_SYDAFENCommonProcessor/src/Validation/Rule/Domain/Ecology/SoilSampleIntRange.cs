@@ -1,0 +1,28 @@
+using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Domain.Validation;
+using SYDAFEN.Common.Processor.Validation.Rule.Core;
+using SYDAFEN.Common.Processor.Validation.Rule.Range;
+
+namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Ecology
+{
+    /// <summary>
+    /// Integer range check for soil samples, skipped when the sample method is "F".
+    /// </summary>
+    public class SoilSampleIntRange : IntRange
+    {
+        public SoilSampleIntRange(int min, int max, string name) : base(min, max, name)
+        {
+        }
+
+        #region IRule
+
+        public override RuleResult Validate(ValidationData validation, object instance, object property)
+        {
+            var soilSample = (SoilSample) instance;
+
+            return soilSample.Method == "F" ? null : base.Validate(validation, instance, property);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using System.Linq;
+using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Domain.Validation;
+using SYDAFEN.Common.Processor.Validation.Rule.Core;
+using SYDAFEN.Common.Utility.Extensions;
+using SYDAFEN.Common.Utility.Strings;
+using SYDAFEN.Common.Utility.Tracking;
+
+namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Ecology
+{
+    /// <summary>
+    /// Receives the whole soil sample collection as the instance and flags repeated locations.
+    /// </summary>
+    public class SoilSampleLocationUnique : InstanceRule
+    {
+        #region IRule
+
+        public override RuleResult Validate(ValidationData validation, ISelfTracking instance)
+        {
+            var ruleResults = new List<RuleResult>();
+            ((IIdSelfTrackingCollection<SoilSample>) instance).Where(ss => !ss.Location.IsNullOrWhiteSpace()).GroupBy(ss => ss.Location)
+                .ForEach(group =>
+                {
+                    group.ForEach(ss =>
+                    {
+                        ruleResults.Add(new RuleResult
+                        {
+                            Message = ss == group.First() ? null : $"The location ({ss.Location}) is repeated. Must be unique.",
+                            Instance = ss
+                        });
+                    });
+                });
+
+            return ruleResults;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Domain.Validation;
+using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.Processor.Validation.Rule.Core;
+using SYDAFEN.Common.Processor.Validation.Validator;
+using SYDAFEN.Common.Utility.Tracking;
+
+namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall
+{
+    public class CalibrationCallAvgDbh : InstanceRule
+    {
+        private readonly IGlobal _global;
+        private readonly bool _isVariableRadius;
+
+        public CalibrationCallAvgDbh(IGlobal global, bool isVariableRadius)
+        {
+            _global = global;
+            _isVariableRadius = isVariableRadius;
+        }
+
+        public override RuleResult Validate(ValidationData validation, ISelfTracking instance)
+        {
+            string result = null;
+
+            var srv = (CalibrationCall) instance;
+            if (srv.TotalBasalArea != null)
+                if (srv.TotalDensity != null)
+                {
+                    // This rule applies only when the primary site measurement exists and its
+                    // radius type matches the one this instance was built for.
+                    var plotMeasurement =
+                        _global.PlotMeasurementNoCreate(PlotMeasurementType.Site, SiteVisitSequence.Primary, 1);
+                    if (plotMeasurement != null && plotMeasurement.IsVariableRadius == _isVariableRadius)
+                    {
+                        // This is the diameter of the mean basal-area circle, d = 2·sqrt(BA/N/π).
+                        // For example, BA 0.01 and N 1 gives about 0.113. The units follow
+                        // whatever the inputs hold.
+                        var avgDbh = 2 * Math.Sqrt(srv.TotalBasalArea.Value / srv.TotalDensity.Value / Math.PI);
+                        if (_isVariableRadius && avgDbh < 10)
+                            result = "Avg DBH < 10cm for Variable radius.";
+                        else if (!_isVariableRadius && avgDbh > 10)
+                            result = "Avg DBH > 10cm for Fixed radius.";
+                    }
+                }
+
+            return result;
+        }
+    }
+}

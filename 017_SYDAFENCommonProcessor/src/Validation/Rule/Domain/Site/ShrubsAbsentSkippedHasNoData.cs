@@ -1,0 +1,32 @@
+using System.Linq;
+using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Domain.LookUp;
+using SYDAFEN.Common.Domain.Validation;
+using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.Processor.Validation.Rule.Core;
+
+namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Site
+{
+    public class ShrubsAbsentSkippedHasNoData : AbsentSkippedHasNoData
+    {
+        public ShrubsAbsentSkippedHasNoData(IGlobal global, ILookupCache lookupCache)
+            : base(global, lookupCache)
+        {
+        }
+
+        public override Core.RuleResult Validate(ValidationData data, object instance, object value)
+        {
+            var result = new Core.RuleResult();
+
+            var measurement = (PlotMeasurement)instance;
+            if (measurement.MeasurementType == PlotMeasurementType.Shrubs && measurement.MeasurementStatus != "NOC")
+            {
+                this.Collection = measurement.ShrubTallies.ToList();
+                result = base.Validate(data, instance, value);
+            }
+
+            return result;
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System.Linq;
+using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Domain.LookUp;
+using SYDAFEN.Common.Domain.Validation;
+using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.Processor.Validation.Rule.Core;
+
+namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Site
+{
+    public class StumpTallyAbsentSkippedHasNoData : AbsentSkippedHasNoData
+    {
+        public StumpTallyAbsentSkippedHasNoData(IGlobal global, ILookupCache lookupCache)
+            : base(global, lookupCache)
+        {
+        }
+
+        public override Core.RuleResult Validate(ValidationData data, object instance, object value)
+        {
+            var result = new Core.RuleResult();
+
+            var measurement = (PlotMeasurement)instance;
+            if (measurement != null && measurement.MeasurementType == PlotMeasurementType.StumpTally)
+            {
+                var smallTree = Global.PlotMeasurement(PlotMeasurementType.StumpTally);
+                if (smallTree != null && smallTree.StumpTallyVms != null)
+                {
+                    this.Collection = smallTree.StumpTallyVms.ToList();
+                    return base.Validate(data, instance, value);
+                }
+            }
+
+            return null;
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using SYDAFEN.Common.Domain.LookUp;
+using SYDAFEN.Common.Domain.Validation;
+using SYDAFEN.Common.Processor.Validation.Rule.Core;
+using System;
+using SYDAFEN.Common.Utility.Extensions;
+using SYDAFEN.Common.Domain.Data.Lookup.Manual;
+
+namespace SYDAFEN.Common.Processor.Validation.Rule.Range
+{
+    /// <summary>
+    /// Inclusive float bounds. NaN is neither greater nor less, so it passes.
+    /// </summary>
+    public class FloatRange : Range<float>
+    {
+        public FloatRange(float min, float max, string name) : base(min, max, name) { }
+
+        protected override bool GreaterThan(float value, float maximum)
+        {
+            return value > maximum;
+        }
+
+        protected override bool LessThan(float value, float minimum)
+        {
+            return value < minimum;
+        }
+    }
+}

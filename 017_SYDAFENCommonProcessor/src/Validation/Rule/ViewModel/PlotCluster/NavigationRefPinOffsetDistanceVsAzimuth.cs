@@ -1,0 +1,16 @@
+using SYDAFEN.Common.ViewModel.Model.Site;
+
+namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.PlotCluster
+{
+    /// <summary>
+    /// Tie point offset azimuth given without its distance.
+    /// </summary>
+    public class NavigationRefPinOffsetDistanceVsAzimuth : DistanceVsAzimuth
+    {
+        protected override int? Azimuth => (_instance as SiteNavigationVm).TiePointGpsAzimuthOffset;
+
+        protected override float? Distance => (_instance as SiteNavigationVm).TiePointGpsDistanceOffset;
+
+        protected override string Label => "Ref Pin Distance";
+    }
+}

@@ -1,0 +1,63 @@
+using SYDAFEN.Common.Processor.Lookup;
+using SYDAFEN.Common.Processor.View.Metadata.Core;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Common.Utility.Lookup;
+using System.ComponentModel;
+
+namespace SYDAFEN.Common.UI.Buttons
+{
+    public class CodeButton : ToggleButton
+    {
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public virtual LookupCodes LookupCodes { get; set; }
+
+        /// <summary>
+        /// LookupCodes must be non-null; Codes and hot keys are re-read after removal so the toggle
+        /// sequence drops the value.
+        /// </summary>
+        public void Remove(string value)
+        {
+            LookupCodes.Remove(value);
+            SetFromLookupCodes();
+        }
+
+        private void SetFromLookupCodes()
+        {
+            Codes = LookupCodes.Codes;
+            HotKeyMap = LookupCodes.HotKeyMap;
+        }
+
+        public override void SetMetadata(ButtonMetadata metadata)
+        {
+            base.SetMetadata(metadata);
+
+            // Lookup is keyed by the stored _Metadata set in base.SetMetadata, so the base call
+            // must come first.
+            if (metadata.LookupSource != null)
+                LookupCodes = Injector.Resolve<IMetadataLookupCache>().Lookup(_Metadata);
+
+            if (LookupCodes != null)
+                SetFromLookupCodes();
+        }
+
+        /// <summary>Advances toggle to next state with appropriate text and tooltip</summary>
+        public override void Toggle()
+        {
+            // Each press shows the next code or description and updates the tooltip to match its
+            // description.
+            if (UseCodeDescriptionForDisplay)
+            {
+                var d = NextDescription;
+                CodeText = d.Value;
+                SetToolTip(d.Description);
+            }
+            else
+            {
+                var c = NextCode;
+                CodeText = c.Value;
+                SetToolTip(c.Description);
+            }
+        }
+    }
+}

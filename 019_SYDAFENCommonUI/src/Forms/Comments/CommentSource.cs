@@ -1,0 +1,50 @@
+using System;
+using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Utility.BaseClass;
+
+namespace SYDAFEN.Common.UI.Forms.Comments {
+    /// <summary>
+    /// Describes one source of comments for a record, with its labels and display order.
+    /// </summary>
+    public class CommentSource {
+        /// <summary>
+        /// Leaves PreviousVisitCommented null and InitialDisplayIsPreviousVisitComments false.
+        /// </summary>
+        public CommentSource(string description, string buttonLabel, ICommented commented, string dataDescription, int sequence) {
+            Description = description;
+            ButtonLabel = buttonLabel;
+            Commented = commented;
+            DataDescription = dataDescription;
+            Sequence = sequence;
+        }
+
+        public CommentSource(string description, string buttonLabel, ICommented commented, ICommented previousVisitCommented, string dataDescription, int sequence, SiteVisitSequence siteVisitSequence) {
+            Description = description;
+            ButtonLabel = buttonLabel;
+            Commented = commented;
+            PreviousVisitCommented = previousVisitCommented;
+            DataDescription = dataDescription;
+            Sequence = sequence;
+            // Previous-visit comments show first for every visit sequence except Last.
+            InitialDisplayIsPreviousVisitComments = siteVisitSequence !=  SiteVisitSequence.Last;
+        }
+
+        public string ButtonLabel { get; set; }
+        public ICommented Commented { get; set; }
+        public string DataDescription { get; set; }
+        public string Description { get; set; }
+        /// <summary>
+        /// Reads through Commented, so it throws when Commented is null.
+        /// </summary>
+        public Guid Id {
+            get { return Commented.Id; }
+        }
+        public bool InitialDisplayIsPreviousVisitComments { get; set; }
+        public ICommented PreviousVisitCommented { get; set; }
+
+        public int Sequence { get; set; }
+
+        public SiteVisitSequence SiteVisitSequence { get; set; }
+    }
+
+}

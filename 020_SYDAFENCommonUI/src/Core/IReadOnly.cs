@@ -1,0 +1,10 @@
+namespace SYDAFEN.Common.UI.Core
+{
+    /// <summary>
+    /// Toggles whether the implementing control accepts edits.
+    /// </summary>
+    public interface IReadOnly
+    {
+        bool ReadOnly { get; set; }
+    }
+}

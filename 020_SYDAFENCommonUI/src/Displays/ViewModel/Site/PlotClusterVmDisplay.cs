@@ -1,0 +1,40 @@
+using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Processor.Display.Core;
+using SYDAFEN.Common.ViewModel.Model.Site;
+using SYDAFEN.Common.Processor.Validation.Metadata.Core;
+using SYDAFEN.Common.Processor.View.Metadata.View.Site;
+using SYDAFEN.Common.Utility.Strings;
+using SYDAFEN.Common.Utility.Tracking;
+
+namespace SYDAFEN.Common.UI.Displays.ViewModel.Site
+{
+	public class PlotClusterVmDisplay : Display<PlotClusterVm>
+	{
+		public PlotClusterVmDisplay(IClassMetadataProvider classMetadataProvider) : base(classMetadataProvider)
+		{
+		}
+
+		public override string FullName(ISelfTracking instance)
+		{
+			var o = (PlotClusterVm)instance;
+			// Example: "<site>, <name> Category '<description>' Grid #3". The category description
+			// comes from the PlotCategory lookup.
+			var ret = string.Format("{0}, {1} Category '{2}' Grid #{3}", DataGlobal.DomainMetadata.SiteIdentifier, Name(instance), LookupCache.Description("PlotCategory", o.Category.ToCode()), o.Number);
+			return ret;
+		}
+		public override string ShortName(ISelfTracking instance)
+		{
+			var o = (PlotClusterVm)instance;
+			// Uses the first letter of the category label for VRI sites and the plot number for
+			// ground-call sites. For other purposes the short name is left unchanged. An empty
+			// label here would make Substring throw.
+			var s = DataGlobal.SitePurpose.IsVri() ? PlotClusterVmViewMetadata.MapTypeToLabel(o.Category).Substring(0, 1) :
+				DataGlobal.SitePurpose.IsGroundCall() ? o.PlotNumber.ToString() : string.Empty;
+			if (!s.IsNullOrWhiteSpace())
+			{
+				return base.ShortName(instance) + " " + s;
+			}
+			return base.ShortName(instance);
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using SYDAFEN.Common.UI.Validation.Core;
+using SYDAFEN.Common.Utility.Types.Metadata;
+
+namespace SYDAFEN.Common.UI.Validation.View.Ecology
+{
+    /// <summary>
+    /// Subclasses supply Type; "Succession History" is the lookup key for this view.
+    /// </summary>
+    public abstract class SuccessionHistoryValidationView : IValidationView
+    {
+        public abstract System.Type Type { get; }
+
+        public virtual string View
+        {
+            get { return "Succession History"; }
+        }
+    }
+}

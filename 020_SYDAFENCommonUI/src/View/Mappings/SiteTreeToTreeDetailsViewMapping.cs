@@ -1,0 +1,33 @@
+using System.Linq;
+using SYDAFEN.Common.Processor.View.Core;
+using SYDAFEN.Common.Utility.DependencyInjection;
+
+namespace SYDAFEN.Common.UI.View.Mappings
+{
+    /// <summary>
+    /// Reverse of the tree details to sample tree mapping, built by swapping its keys and values.
+    /// </summary>
+    public class SiteTreeToTreeDetailsViewMapping : ViewMapping
+    {
+        public override ViewMappingKey Key
+        {
+            get { return new ViewMappingKey("Sample Tree", "Tree Details"); }
+        }
+
+        protected override ControlInfoDictionary LoadControlMapping()
+        {
+            var r = Injector.Resolve<TreeDetailsToSiteTreeViewMapping>().ControlMapping;
+            var toVals = r.Values;
+            var fromList = r.Keys;
+
+            var rtn = new ControlInfoDictionary();
+
+            // Relies on Keys and Values enumerating in matching order; a value appearing twice
+            // makes Add throw.
+            for (var i = 0; i < fromList.Count; i ++)
+                rtn.Add(toVals.ElementAt(i), fromList.ElementAt(i));
+
+            return rtn;
+        }
+    }
+}

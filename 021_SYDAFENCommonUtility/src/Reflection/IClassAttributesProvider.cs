@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace SYDAFEN.Common.Utility.Reflection
+{
+    public interface IClassAttributesProvider
+    {
+        IEnumerable<Attribute> this[Type type] { get; }
+    }
+}

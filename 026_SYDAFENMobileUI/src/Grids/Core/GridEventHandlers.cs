@@ -1,0 +1,9 @@
+using SYDAFEN.Common.UI.CF.Grid;
+namespace SYDAFEN.Mobile.UI.Grids.Core
+{
+    /// <summary>
+    /// Receives the row index and its top y coordinate for drawing.
+    /// </summary>
+    public delegate void RowDrawHandler(int row, int rowY);
+    public delegate void CheckCellEventHandler(object sender, DataGridEnableEventArgs e);
+}
