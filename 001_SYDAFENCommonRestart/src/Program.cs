@@ -24,7 +24,11 @@ namespace SYDAFEN.Common.Restart
                 {
                     // If no process has this id, it has already exited; the error is swallowed so
                     // the restart still happens.
-                    Process.GetProcessById(id).WaitForExit();
+                    var process = Process.GetProcessById(id);
+                    process.WaitForExit();
+                    // Under Mono, WaitForExit returns at once for a process that is not its child: poll until it ends.
+                    while (!process.HasExited)
+                        System.Threading.Thread.Sleep(100);
                 }
                 catch
                 {
