@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Utility.Configuration
         {
             get
             {
-                return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.Substring(8));
+                return Path.GetDirectoryName(new System.Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             }
         }
     }

@@ -20,7 +20,7 @@ namespace SYDAFEN.Common.Utility.DependencyInjection
         {
             // The kernel is found only if someone registers an IKernel with no name; until then
             // every lookup misses the kernel path.
-            _diKey = new DependencyKey(typeof(IKernel));
+            _diKey = new DependencyKey(typeof(IKernel), null);
         }
         #endregion
 

@@ -22,10 +22,10 @@ namespace SYDAFEN.Common.Utility.Map
         }
 
         /// <summary>
-        /// Insert mode defaults to Optional when only the delete mode is given.
+        /// Insert mode defaults to Try when only the delete mode is given.
         /// </summary>
         public TableAttribute(string tableName, int order, SqlOperationMode deleteMode) : this(tableName, order,
-            deleteMode, SqlOperationMode.Optional)
+            deleteMode, SqlOperationMode.Try)
         {
         }
 
@@ -38,18 +38,18 @@ namespace SYDAFEN.Common.Utility.Map
         }
 
         /// <summary>
-        /// Defaults to order int.MinValue, with both modes set to Optional.
+        /// Defaults to order int.MinValue, with both modes set to Try.
         /// </summary>
         public TableAttribute(string tableName) : this(tableName, int.MinValue)
         {
         }
 
         /// <summary>
-        /// Both modes default to Optional here, unlike the Required fallback used when a table has
+        /// Both modes default to Try here, unlike the Required fallback used when a table has
         /// no attribute at all.
         /// </summary>
-        public TableAttribute(string tableName, int order) : this(tableName, order, SqlOperationMode.Optional,
-            SqlOperationMode.Optional)
+        public TableAttribute(string tableName, int order) : this(tableName, order, SqlOperationMode.Try,
+            SqlOperationMode.Try)
         {
         }
 

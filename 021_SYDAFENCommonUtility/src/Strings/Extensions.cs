@@ -658,7 +658,7 @@ public static class StringExtension
         {
             // Characters are reversed before casing and the result stays reversed; index 0 keeps
             // its case.
-            var letters = value.ToArray().Reverse().ToArray();
+            var letters = value.ToArray().AsEnumerable().Reverse().ToArray();
 
             for (var x = 1; x < letters.Length; x++)
             {

@@ -35,7 +35,7 @@ namespace SYDAFEN.Common.Utility.Tracking
             if (target != null
                 && value != null
                 && !target.Equals(value)
-                && target.IsCollection())
+                && target.IsCollection)
             {
                 var trgtColl = ((System.Collections.IEnumerable)target).Cast<IIdSelfTracking>();
                 var vColl = ((System.Collections.IEnumerable)value).Cast<IIdSelfTracking>();

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SYDAFEN.Common.Utility.DependencyInjection.Extensions;
 
 namespace SYDAFEN.Common.Utility.DependencyInjection
 {

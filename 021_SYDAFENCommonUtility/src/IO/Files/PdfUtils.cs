@@ -12,7 +12,7 @@ namespace SYDAFEN.Common.Utility.IO.Files
             // that name exists.
             string tempDirectory = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.Delete(tempDirectory);
-            Directory.CreateDirectory(tempDirectory);
+            System.IO.Directory.CreateDirectory(tempDirectory);
             return tempDirectory;
         }
 

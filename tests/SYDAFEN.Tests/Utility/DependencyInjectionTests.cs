@@ -1,0 +1,24 @@
+using Ninject;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Common.Utility.Encryption;
+using Xunit;
+
+namespace SYDAFEN.Tests.Utility;
+
+public class DependencyInjectionTests
+{
+    [Fact]
+    public void ServicesResolveFromRegistrationsAndFromTheRegisteredKernel()
+    {
+        var kernel = new StandardKernel();
+        kernel.Bind<IEncryptor>().To<Encryptor>();
+        var container = new NinjectContainer();
+        var named = new Encryptor();
+        container.Register(typeof(IKernel), kernel, null);
+        container.Register(typeof(IEncryptor), named, "named");
+
+        Assert.Same(named, container.Resolve(typeof(IEncryptor), "named", null));
+        Assert.IsType<Encryptor>(container.Resolve(typeof(IEncryptor), null, null));
+        Assert.NotSame(named, container.Resolve(typeof(IEncryptor), null, null));
+    }
+}
