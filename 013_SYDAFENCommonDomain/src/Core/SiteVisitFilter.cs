@@ -235,7 +235,7 @@ namespace SYDAFEN.Common.Domain.Core
                 // If SitePurposeCategory is zero, as after the parameterless constructor, the AND
                 // is always zero, so such a filter never matches anything until a merge adds
                 // categories.
-                returnBool = argument.SitePurpose.HasValue && ((argument.SitePurpose.Value & SitePurposeCategory) != 0);
+                returnBool = argument.SitePurpose.HasValue && (((int)argument.SitePurpose.Value & (int)SitePurposeCategory) != 0);
                 // Purposes are also compared as overlapping bits. For example, a filter built with
                 // IncludesQa matches a visit whose purpose shares any bit with IncludesQa.
                 if (returnBool && VisitPurpose.HasValue && argument.SiteVisitPurpose.HasValue)

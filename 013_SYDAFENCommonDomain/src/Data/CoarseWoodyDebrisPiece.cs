@@ -3,7 +3,6 @@ using System;
 using SYDAFEN.Common.Domain.Attributes;
 using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Common.Utility.BaseClass;
-using SYDAFEN.Common.Utility.Notification;
 using SYDAFEN.Common.Utility.Tracking;
 
 namespace SYDAFEN.Common.Domain.Data

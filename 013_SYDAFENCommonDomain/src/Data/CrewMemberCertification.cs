@@ -2,7 +2,6 @@ using System;
 
 using SYDAFEN.Common.Domain.Attributes;
 using SYDAFEN.Common.Utility.Map;
-using SYDAFEN.Common.Utility.Notification;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.Utility.BaseClass;
 

@@ -1,6 +1,5 @@
 using System;
 
-using SYDAFEN.Common.Utility.Notification;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Common.Utility.BaseClass;

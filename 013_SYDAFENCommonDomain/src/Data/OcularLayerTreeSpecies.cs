@@ -2,7 +2,7 @@ using System;
 using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Common.Utility.Strings;
 using AbstractIdTracking = SYDAFEN.Common.Utility.Tracking.IdSelfTracking;
-using LookupSource = SYDAFEN.Common.Domain.Attributes.LookupSource;
+using LookupSource = SYDAFEN.Common.Domain.Attributes.LookupSourceAttribute;
 
 
 namespace SYDAFEN.Common.Domain.Data

@@ -12,11 +12,11 @@ using SYDAFEN.Common.Domain.Attributes;
 namespace SYDAFEN.Common.Domain.Data
 {
     /// <summary>
-    /// The row is described by two tables: Plot in position 1 with both operation modes set to
-    /// Defer, and PlotMeasurement in position 2.
+    /// The row is described by two tables: Plot in position 1, inserted when missing and never
+    /// deleted with a measurement, and PlotMeasurement in position 2.
     /// </summary>
     [Serializable]
-    [Table("Plot", 1, SqlOperationMode.Defer, SqlOperationMode.Defer)]
+    [Table("Plot", 1, SqlOperationMode.Never, SqlOperationMode.Try)]
     [Table("PlotMeasurement", 2)]
     [EntityMap("PlotMeasurement")]
     public class PlotMeasurement : CommentedIdSelfTracking, IMeasurementDate
@@ -31,7 +31,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _azimuthBoundarySplit; }
             // Set records the change through the base tracking class. All tracked scalar
             // properties below follow this pattern.
-            set { Set(() => AzimuthBoundarySplit, ref _azimuthBoundarySplit, value); }
+            set { Set("AzimuthBoundarySplit", value, ref _azimuthBoundarySplit); }
         }
 
         private float? _basalAreaFactor;
@@ -40,7 +40,7 @@ namespace SYDAFEN.Common.Domain.Data
         public float? BasalAreaFactor
         {
             get { return _basalAreaFactor; }
-            set { Set(() => BasalAreaFactor, ref _basalAreaFactor, value); }
+            set { Set("BasalAreaFactor", value, ref _basalAreaFactor); }
         }
 
         private PlotCategory _category;
@@ -54,7 +54,7 @@ namespace SYDAFEN.Common.Domain.Data
         public PlotCategory Category
         {
             get { return _category; }
-            set { Set(() => Category, ref _category, value); }
+            set { Set("Category", value, ref _category); }
         }
 
         private string _efrUnitId;
@@ -63,7 +63,7 @@ namespace SYDAFEN.Common.Domain.Data
         public string EfrUnitId
         {
             get { return _efrUnitId; }
-            set { Set(() => EfrUnitId, ref _efrUnitId, value); }
+            set { Set("EfrUnitId", value, ref _efrUnitId); }
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace SYDAFEN.Common.Domain.Data
         public string GroundCallMeasure
         {
             get { return _groundCallSource; }
-            set { Set(() => GroundCallMeasure, ref _groundCallSource, value); }
+            set { Set("GroundCallMeasure", value, ref _groundCallSource); }
         }
 
         private bool _isCmiIpcWalkthrough;
@@ -86,7 +86,7 @@ namespace SYDAFEN.Common.Domain.Data
         public bool IsCmiIpcWalkthrough
         {
             get { return _isCmiIpcWalkthrough; }
-            set { Set(() => IsCmiIpcWalkthrough, ref _isCmiIpcWalkthrough, value); }
+            set { Set("IsCmiIpcWalkthrough", value, ref _isCmiIpcWalkthrough); }
         }
 
         private bool _isOutOfPolygon;
@@ -95,7 +95,7 @@ namespace SYDAFEN.Common.Domain.Data
         public bool IsOutOfPolygon
         {
             get { return _isOutOfPolygon; }
-            set { Set(() => IsOutOfPolygon, ref _isOutOfPolygon, value); }
+            set { Set("IsOutOfPolygon", value, ref _isOutOfPolygon); }
         }
 
         private bool _isVariableRadius;
@@ -104,7 +104,7 @@ namespace SYDAFEN.Common.Domain.Data
         public bool IsVariableRadius
         {
             get { return _isVariableRadius; }
-            set { Set(() => IsVariableRadius, ref _isVariableRadius, value); }
+            set { Set("IsVariableRadius", value, ref _isVariableRadius); }
         }
 
         private DateTime? _measurementDate;
@@ -113,7 +113,7 @@ namespace SYDAFEN.Common.Domain.Data
         public DateTime? MeasurementDate
         {
             get { return _measurementDate; }
-            set { Set(() => MeasurementDate, ref _measurementDate, value); }
+            set { Set("MeasurementDate", value, ref _measurementDate); }
         }
 
         private string _measurementStatus;
@@ -122,7 +122,7 @@ namespace SYDAFEN.Common.Domain.Data
         public string MeasurementStatus
         {
             get { return _measurementStatus; }
-            set { Set(() => MeasurementStatus, ref _measurementStatus, value); }
+            set { Set("MeasurementStatus", value, ref _measurementStatus); }
         }
 
         private PlotMeasurementType _measurementType;
@@ -132,7 +132,7 @@ namespace SYDAFEN.Common.Domain.Data
         public PlotMeasurementType MeasurementType
         {
             get { return _measurementType; }
-            set { Set(() => MeasurementType, ref _measurementType, value); }
+            set { Set("MeasurementType", value, ref _measurementType); }
         }
 
         private string _partialPlotReason;
@@ -142,7 +142,7 @@ namespace SYDAFEN.Common.Domain.Data
         public string PartialPlotReason
         {
             get { return _partialPlotReason; }
-            set { Set(() => PartialPlotReason, ref _partialPlotReason, value); }
+            set { Set("PartialPlotReason", value, ref _partialPlotReason); }
         }
 
         private float? _plotArea;
@@ -151,7 +151,7 @@ namespace SYDAFEN.Common.Domain.Data
         public float? PlotArea
         {
             get { return _plotArea; }
-            set { Set(() => PlotArea, ref _plotArea, value); }
+            set { Set("PlotArea", value, ref _plotArea); }
         }
 
         private int? _plotAspect;
@@ -160,7 +160,7 @@ namespace SYDAFEN.Common.Domain.Data
         public int? PlotAspect
         {
             get { return _plotAspect; }
-            set { Set(() => PlotAspect, ref _plotAspect, value); }
+            set { Set("PlotAspect", value, ref _plotAspect); }
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace SYDAFEN.Common.Domain.Data
         public int? PlotElevation
         {
             get { return _plotElevation; }
-            set { Set(() => PlotElevation, ref _plotElevation, value); }
+            set { Set("PlotElevation", value, ref _plotElevation); }
         }
 
         /// <summary>
@@ -192,7 +192,7 @@ namespace SYDAFEN.Common.Domain.Data
         public float? PlotLength
         {
             get { return _plotLength; }
-            set { Set(() => PlotLength, ref _plotLength, value); }
+            set { Set("PlotLength", value, ref _plotLength); }
         }
 
         /// <summary>
@@ -210,7 +210,7 @@ namespace SYDAFEN.Common.Domain.Data
         public int? PlotNumber
         {
             get { return _plotNumber; }
-            set { Set(() => PlotNumber, ref _plotNumber, value); }
+            set { Set("PlotNumber", value, ref _plotNumber); }
         }
 
         private float? _plotRadius;
@@ -219,7 +219,7 @@ namespace SYDAFEN.Common.Domain.Data
         public float? PlotRadius
         {
             get { return _plotRadius; }
-            set { Set(() => PlotRadius, ref _plotRadius, value); }
+            set { Set("PlotRadius", value, ref _plotRadius); }
         }
 
         private float? _plotRadiusFactor;
@@ -228,7 +228,7 @@ namespace SYDAFEN.Common.Domain.Data
         public float? PlotRadiusFactor
         {
             get { return _plotRadiusFactor; }
-            set { Set(() => PlotRadiusFactor, ref _plotRadiusFactor, value); }
+            set { Set("PlotRadiusFactor", value, ref _plotRadiusFactor); }
         }
 
         private string _plotSegment;
@@ -238,7 +238,7 @@ namespace SYDAFEN.Common.Domain.Data
         public string PlotSegment
         {
             get { return _plotSegment; }
-            set { Set(() => PlotSegment, ref _plotSegment, value); }
+            set { Set("PlotSegment", value, ref _plotSegment); }
         }
 
         private string _plotShape;
@@ -248,7 +248,7 @@ namespace SYDAFEN.Common.Domain.Data
         public string PlotShape
         {
             get { return _plotShape; }
-            set { Set(() => PlotShape, ref _plotShape, value); }
+            set { Set("PlotShape", value, ref _plotShape); }
         }
 
         private int? _plotSlope;
@@ -257,7 +257,7 @@ namespace SYDAFEN.Common.Domain.Data
         public int? PlotSlope
         {
             get { return _plotSlope; }
-            set { Set(() => PlotSlope, ref _plotSlope, value); }
+            set { Set("PlotSlope", value, ref _plotSlope); }
         }
 
         private float? _plotWidth;
@@ -266,7 +266,7 @@ namespace SYDAFEN.Common.Domain.Data
         public float? PlotWidth
         {
             get { return _plotWidth; }
-            set { Set(() => PlotWidth, ref _plotWidth, value); }
+            set { Set("PlotWidth", value, ref _plotWidth); }
         }
 
         /// <summary>
@@ -288,7 +288,7 @@ namespace SYDAFEN.Common.Domain.Data
         public float? SmallTreeSubplotRadius
         {
             get { return _smallTreeSubplotRadius; }
-            set { Set(() => SmallTreeSubplotRadius, ref _smallTreeSubplotRadius, value); }
+            set { Set("SmallTreeSubplotRadius", value, ref _smallTreeSubplotRadius); }
         }
 
         private int? _stemMapBearingToPlotCenter;
@@ -297,7 +297,7 @@ namespace SYDAFEN.Common.Domain.Data
         public int? StemMapBearingToPlotCenter
         {
             get { return _stemMapBearingToPlotCenter; }
-            set { Set(() => StemMapBearingToPlotCenter, ref _stemMapBearingToPlotCenter, value); }
+            set { Set("StemMapBearingToPlotCenter", value, ref _stemMapBearingToPlotCenter); }
         }
 
         private float? _stemMapOffsetDistance;
@@ -306,7 +306,7 @@ namespace SYDAFEN.Common.Domain.Data
         public float? StemMapOffsetDistance
         {
             get { return _stemMapOffsetDistance; }
-            set { Set(() => StemMapOffsetDistance, ref _stemMapOffsetDistance, value); }
+            set { Set("StemMapOffsetDistance", value, ref _stemMapOffsetDistance); }
         }
 
         private int? _taggingSectorCount;
@@ -315,7 +315,7 @@ namespace SYDAFEN.Common.Domain.Data
         public int? TaggingSectorCount
         {
             get { return _taggingSectorCount; }
-            set { Set(() => TaggingSectorCount, ref _taggingSectorCount, value); }
+            set { Set("TaggingSectorCount", value, ref _taggingSectorCount); }
         }
 
         private int? _tieLineBearing;
@@ -324,7 +324,7 @@ namespace SYDAFEN.Common.Domain.Data
         public int? TieLineBearing
         {
             get { return _tieLineBearing; }
-            set { Set(() => TieLineBearing, ref _tieLineBearing, value); }
+            set { Set("TieLineBearing", value, ref _tieLineBearing); }
         }
 
         private float? _tieLineDistance;
@@ -333,7 +333,7 @@ namespace SYDAFEN.Common.Domain.Data
         public float? TieLineDistance
         {
             get { return _tieLineDistance; }
-            set { Set(() => TieLineDistance, ref _tieLineDistance, value); }
+            set { Set("TieLineDistance", value, ref _tieLineDistance); }
         }
 
         private Guid? _vriPlotMeasurementId;
@@ -342,7 +342,7 @@ namespace SYDAFEN.Common.Domain.Data
         public Guid? VriPlotMeasurementId
         {
             get { return _vriPlotMeasurementId; }
-            set { Set(() => VriPlotMeasurementId, ref _vriPlotMeasurementId, value); }
+            set { Set("VriPlotMeasurementId", value, ref _vriPlotMeasurementId); }
         }
 
         private Guid? _locationId;
@@ -351,7 +351,7 @@ namespace SYDAFEN.Common.Domain.Data
         public Guid? LocationId
         {
             get { return _locationId; }
-            set { Set(() => LocationId, ref _locationId, value); }
+            set { Set("LocationId", value, ref _locationId); }
         }
         #endregion Primitive Properties
 
@@ -364,14 +364,14 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _coarseWoodyDebrisPieces; }
             // SetObject is used for child objects and collections, in place of Set for scalar
             // values, so a reference swap goes through the base tracking class.
-            set { SetObject(() => CoarseWoodyDebrisPieces, ref _coarseWoodyDebrisPieces, value); }
+            set { SetObject("CoarseWoodyDebrisPieces", value, ref _coarseWoodyDebrisPieces); }
         }
 
         private Location _location;
         public Location Location
         {
             get { return _location; }
-            set { SetObject(() => Location, ref _location, value); }
+            set { SetObject("Location", value, ref _location); }
         }
 
         private IIdSelfTrackingCollection<PlotCorner> _plotCorners;
@@ -379,7 +379,7 @@ namespace SYDAFEN.Common.Domain.Data
         public IIdSelfTrackingCollection<PlotCorner> PlotCorners
         {
             get { return _plotCorners; }
-            set { SetObject(() => PlotCorners, ref _plotCorners, value); }
+            set { SetObject("PlotCorners", value, ref _plotCorners); }
         }
         
 
@@ -388,7 +388,7 @@ namespace SYDAFEN.Common.Domain.Data
         public Plot Plot
         {
             get { return _plot; }
-            set { SetObject(() => Plot, ref _plot, value); }
+            set { SetObject("Plot", value, ref _plot); }
         }
 
         private RangeMeasurement _rangeMeasurement;
@@ -396,7 +396,7 @@ namespace SYDAFEN.Common.Domain.Data
         public RangeMeasurement RangeMeasurement
         {
             get { return _rangeMeasurement; }
-            set { SetObject(() => RangeMeasurement, ref _rangeMeasurement, value); }
+            set { SetObject("RangeMeasurement", value, ref _rangeMeasurement); }
         }
 
         private IIdSelfTrackingCollection<ShrubTally> _shrubTallies;
@@ -404,7 +404,7 @@ namespace SYDAFEN.Common.Domain.Data
         public IIdSelfTrackingCollection<ShrubTally> ShrubTallies
         {
             get { return _shrubTallies; }
-            set { SetObject(() => ShrubTallies, ref _shrubTallies, value); }
+            set { SetObject("ShrubTallies", value, ref _shrubTallies); }
         }
 
         private SiteEcosystemDescription _siteEcosystemDescription;
@@ -412,7 +412,7 @@ namespace SYDAFEN.Common.Domain.Data
         public SiteEcosystemDescription SiteEcosystemDescription
         {
             get { return _siteEcosystemDescription; }
-            set { SetObject(() => SiteEcosystemDescription, ref _siteEcosystemDescription, value); }
+            set { SetObject("SiteEcosystemDescription", value, ref _siteEcosystemDescription); }
         }
 
         private IIdSelfTrackingCollection<SiteFeatureAssessment> _siteFeatureAssessments;
@@ -420,7 +420,7 @@ namespace SYDAFEN.Common.Domain.Data
         public IIdSelfTrackingCollection<SiteFeatureAssessment> SiteFeatureAssessments
         {
             get { return _siteFeatureAssessments; }
-            set { SetObject(() => SiteFeatureAssessments, ref _siteFeatureAssessments, value); }
+            set { SetObject("SiteFeatureAssessments", value, ref _siteFeatureAssessments); }
         }
 
         private SiteVisit _siteVisit;
@@ -428,7 +428,7 @@ namespace SYDAFEN.Common.Domain.Data
         public SiteVisit SiteVisit
         {
             get { return _siteVisit; }
-            set { SetObject(() => SiteVisit, ref _siteVisit, value); }
+            set { SetObject("SiteVisit", value, ref _siteVisit); }
         }
 
         private IIdSelfTrackingCollection<SmallTreeGridVm> _smallTreeGridVms;
@@ -436,7 +436,7 @@ namespace SYDAFEN.Common.Domain.Data
         public IIdSelfTrackingCollection<SmallTreeGridVm> SmallTreeGridVms
         {
             get { return _smallTreeGridVms; }
-            set { SetObject(() => SmallTreeGridVms, ref _smallTreeGridVms, value); }
+            set { SetObject("SmallTreeGridVms", value, ref _smallTreeGridVms); }
         }
 
         private IIdSelfTrackingCollection<SmallTreeTally> _smallTreeTallies;
@@ -444,7 +444,7 @@ namespace SYDAFEN.Common.Domain.Data
         public IIdSelfTrackingCollection<SmallTreeTally> SmallTreeTallies
         {
             get { return _smallTreeTallies; }
-            set { SetObject(() => SmallTreeTallies, ref _smallTreeTallies, value); }
+            set { SetObject("SmallTreeTallies", value, ref _smallTreeTallies); }
         }
 
         private SmallWoodyDebrisMeasurement _smallWoodyDebrisMeasurement;
@@ -452,7 +452,7 @@ namespace SYDAFEN.Common.Domain.Data
         public SmallWoodyDebrisMeasurement SmallWoodyDebrisMeasurement
         {
             get { return _smallWoodyDebrisMeasurement; }
-            set { SetObject(() => SmallWoodyDebrisMeasurement, ref _smallWoodyDebrisMeasurement, value); }
+            set { SetObject("SmallWoodyDebrisMeasurement", value, ref _smallWoodyDebrisMeasurement); }
         }
 
         private IIdSelfTrackingCollection<SoilFeatureAssessment> _soilFeatureAssessments;
@@ -460,7 +460,7 @@ namespace SYDAFEN.Common.Domain.Data
         public IIdSelfTrackingCollection<SoilFeatureAssessment> SoilFeatureAssessments
         {
             get { return _soilFeatureAssessments; }
-            set { SetObject(() => SoilFeatureAssessments, ref _soilFeatureAssessments, value); }
+            set { SetObject("SoilFeatureAssessments", value, ref _soilFeatureAssessments); }
         }
 
         private IIdSelfTrackingCollection<SoilSample> _soilSamples;
@@ -468,7 +468,7 @@ namespace SYDAFEN.Common.Domain.Data
         public IIdSelfTrackingCollection<SoilSample> SoilSamples
         {
             get { return _soilSamples; }
-            set { SetObject(() => SoilSamples, ref _soilSamples, value); }
+            set { SetObject("SoilSamples", value, ref _soilSamples); }
         }
 
         private IIdSelfTrackingCollection<StumpTally> _stumpTallies;
@@ -476,7 +476,7 @@ namespace SYDAFEN.Common.Domain.Data
         public IIdSelfTrackingCollection<StumpTally> StumpTallies
         {
             get { return _stumpTallies; }
-            set { SetObject(() => StumpTallies, ref _stumpTallies, value); }
+            set { SetObject("StumpTallies", value, ref _stumpTallies); }
         }
 
         private IIdSelfTrackingCollection<StumpTallyVm> _stumpTallyVms;
@@ -484,7 +484,7 @@ namespace SYDAFEN.Common.Domain.Data
         public IIdSelfTrackingCollection<StumpTallyVm> StumpTallyVms
         {
             get { return _stumpTallyVms; }
-            set { SetObject(() => StumpTallyVms, ref _stumpTallyVms, value); }
+            set { SetObject("StumpTallyVms", value, ref _stumpTallyVms); }
         }
 
         private SuccessionHistory _successionHistory;
@@ -492,7 +492,7 @@ namespace SYDAFEN.Common.Domain.Data
         public SuccessionHistory SuccessionHistory
         {
             get { return _successionHistory; }
-            set { SetObject(() => SuccessionHistory, ref _successionHistory, value); }
+            set { SetObject("SuccessionHistory", value, ref _successionHistory); }
         }
 
         private SuccessionInterpretation _successionInterpretation;
@@ -500,7 +500,7 @@ namespace SYDAFEN.Common.Domain.Data
         public SuccessionInterpretation SuccessionInterpretation
         {
             get { return _successionInterpretation; }
-            set { SetObject(() => SuccessionInterpretation, ref _successionInterpretation, value); }
+            set { SetObject("SuccessionInterpretation", value, ref _successionInterpretation); }
         }
 
         private IIdSelfTrackingCollection<SurfaceSubstrate> _surfaceSubstrates;
@@ -508,7 +508,7 @@ namespace SYDAFEN.Common.Domain.Data
         public IIdSelfTrackingCollection<SurfaceSubstrate> SurfaceSubstrates
         {
             get { return _surfaceSubstrates; }
-            set { SetObject(() => SurfaceSubstrates, ref _surfaceSubstrates, value); }
+            set { SetObject("SurfaceSubstrates", value, ref _surfaceSubstrates); }
         }
 
         private IIdSelfTrackingCollection<TreeDetailVm> _treeDetailVms;
@@ -516,7 +516,7 @@ namespace SYDAFEN.Common.Domain.Data
         public IIdSelfTrackingCollection<TreeDetailVm> TreeDetailVms
         {
             get { return _treeDetailVms; }
-            set { SetObject(() => TreeDetailVms, ref _treeDetailVms, value); }
+            set { SetObject("TreeDetailVms", value, ref _treeDetailVms); }
         }
 
         private IIdSelfTrackingCollection<TreeMeasurement> _treeMeasurements;
@@ -524,7 +524,7 @@ namespace SYDAFEN.Common.Domain.Data
         public IIdSelfTrackingCollection<TreeMeasurement> TreeMeasurements
         {
             get { return _treeMeasurements; }
-            set { SetObject(() => TreeMeasurements, ref _treeMeasurements, value); }
+            set { SetObject("TreeMeasurements", value, ref _treeMeasurements); }
         }
 
         private IIdSelfTrackingCollection<VegetativeLayerSummary> _vegetativeLayerSummaries;
@@ -532,7 +532,7 @@ namespace SYDAFEN.Common.Domain.Data
         public IIdSelfTrackingCollection<VegetativeLayerSummary> VegetativeLayerSummaries
         {
             get { return _vegetativeLayerSummaries; }
-            set { SetObject(() => VegetativeLayerSummaries, ref _vegetativeLayerSummaries, value); }
+            set { SetObject("VegetativeLayerSummaries", value, ref _vegetativeLayerSummaries); }
         }
 
         private IIdSelfTrackingCollection<VegetativePlotItem> _vegetativePlotItems;
@@ -540,7 +540,7 @@ namespace SYDAFEN.Common.Domain.Data
         public IIdSelfTrackingCollection<VegetativePlotItem> VegetativePlotItems
         {
             get { return _vegetativePlotItems; }
-            set { SetObject(() => VegetativePlotItems, ref _vegetativePlotItems, value); }
+            set { SetObject("VegetativePlotItems", value, ref _vegetativePlotItems); }
         }
 
         #endregion Lazy Navigation Properties

@@ -8,11 +8,11 @@ namespace SYDAFEN.Common.Domain.Data
 {
   /// <summary>
   /// One row of an ecosystem description. The Table attributes name two tables in order, the parent
-  /// description first, with Insert given as its operation modes, so saving a location can also
-  /// write its parent row.
+  /// description first, inserted when missing and never deleted with a location, so saving a
+  /// location can also write its parent row.
   /// </summary>
   [Serializable]
-  [Table("SiteEcosystemDescription", 1, SqlOperationMode.Insert, SqlOperationMode.Insert)]
+  [Table("SiteEcosystemDescription", 1, SqlOperationMode.Never, SqlOperationMode.Try)]
   [Table("SiteEcosystemLocation", 2)]
   [EntityMap("SiteEcosystemLocation")]
   public class SiteEcosystemLocation : IdSelfTracking

@@ -1,6 +1,5 @@
 using System;
 using SYDAFEN.Common.Domain.Attributes;
-using SYDAFEN.Common.Utility.Entities;
 using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Common.Utility.Strings;
 using SYDAFEN.Common.Utility.Tracking;

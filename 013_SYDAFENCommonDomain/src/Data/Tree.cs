@@ -35,7 +35,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _isNetVolumeAdjustmentFactorTree; }
             set
             {
-                Set(() => IsNetVolumeAdjustmentFactorTree, value, ref _isNetVolumeAdjustmentFactorTree);
+                Set("IsNetVolumeAdjustmentFactorTree", value, ref _isNetVolumeAdjustmentFactorTree);
             }
         }
 
@@ -48,7 +48,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _isPlanted; }
             set
             {
-                Set(() => IsPlanted, value, ref _isPlanted);
+                Set("IsPlanted", value, ref _isPlanted);
             }
         }
 
@@ -61,7 +61,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _number; }
             set
             {
-                Set(() => Number, value, ref _number);
+                Set("Number", value, ref _number);
             }
         }
 
@@ -70,7 +70,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _plot; }
             // The object reference uses SetObject while PlotId uses Set, so changing one does not
             // update the other here.
-            set { SetObject(() => Plot, value, ref _plot); }
+            set { SetObject("Plot", value, ref _plot); }
         }
 
         [EntityMap]
@@ -79,7 +79,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _plotId; }
             set
             {
-                Set(() => PlotId, value, ref _plotId);
+                Set("PlotId", value, ref _plotId);
             }
         }
 
@@ -87,7 +87,7 @@ namespace SYDAFEN.Common.Domain.Data
         public bool? WasAged
         {
             get { return _wasAged; }
-            set { Set(() => WasAged, value, ref _wasAged); }
+            set { Set("WasAged", value, ref _wasAged); }
         }
 
         #endregion

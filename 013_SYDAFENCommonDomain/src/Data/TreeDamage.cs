@@ -41,7 +41,7 @@ namespace SYDAFEN.Common.Domain.Data
                 // Returning early on an unchanged value skips both change tracking and the purge
                 // check, so reassigning the same agent leaves IsDeleted as it is.
                 if (DamageAgent == value) return;
-                Set(() => DamageAgent, value, ref _damageAgent);
+                Set("DamageAgent", value, ref _damageAgent);
 
                 // The purge check runs after the new value is stored, so it sees the current agent
                 // together with the current severity.
@@ -57,7 +57,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _damageAgentSeverityRatingId; }
             set
             {
-                Set(() => DamageAgentSeverityRatingId, value, ref _damageAgentSeverityRatingId);
+                Set("DamageAgentSeverityRatingId", value, ref _damageAgentSeverityRatingId);
             }
         }
 
@@ -74,7 +74,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _sequenceNumber; }
             set
             {
-                Set(() => SequenceNumber, value, ref _sequenceNumber);
+                Set("SequenceNumber", value, ref _sequenceNumber);
             }
         }
 
@@ -94,7 +94,7 @@ namespace SYDAFEN.Common.Domain.Data
                         value = null;
                 }
 
-                Set(() => SeverityRatingValue, value, ref _severityRatingValue);
+                Set("SeverityRatingValue", value, ref _severityRatingValue);
 
                 // Unlike DamageAgent there is no equality guard here, so this check runs on every
                 // assignment, even when the value is unchanged.
@@ -105,7 +105,7 @@ namespace SYDAFEN.Common.Domain.Data
         public TreeMeasurement TreeMeasurement
         {
             get { return _treeMeasurement; }
-            set { SetObject(() => TreeMeasurement, value, ref _treeMeasurement); }
+            set { SetObject("TreeMeasurement", value, ref _treeMeasurement); }
         }
 
         [EntityMap]
@@ -114,7 +114,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _treeMeasurementId; }
             set
             {
-                Set(() => TreeMeasurementId, value, ref _treeMeasurementId);
+                Set("TreeMeasurementId", value, ref _treeMeasurementId);
             }
         }
         #endregion

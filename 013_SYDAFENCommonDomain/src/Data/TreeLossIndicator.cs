@@ -45,7 +45,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _code; }
             set
             {
-                Set(() => Code, value, ref _code);
+                Set("Code", value, ref _code);
             }
         }
 
@@ -56,7 +56,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _form; }
             set
             {
-                Set(() => Form, value, ref _form);
+                Set("Form", value, ref _form);
             }
         }
 
@@ -71,7 +71,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _formSeverityImpact; }
             set
             {
-                Set(() => FormSeverityImpact, value, ref _formSeverityImpact);
+                Set("FormSeverityImpact", value, ref _formSeverityImpact);
             }
         }
 
@@ -84,7 +84,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _frequency; }
             set
             {
-                Set(() => Frequency, value, ref _frequency);
+                Set("Frequency", value, ref _frequency);
             }
         }
 
@@ -94,7 +94,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _indicatorWidth; }
             set
             {
-                Set(() => IndicatorWidth, value, ref _indicatorWidth);
+                Set("IndicatorWidth", value, ref _indicatorWidth);
             }
         }
 
@@ -108,7 +108,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _locationFrom; }
             set
             {
-                Set(() => LocationFrom, value, ref _locationFrom);
+                Set("LocationFrom", value, ref _locationFrom);
             }
         }
 
@@ -118,7 +118,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _locationTo; }
             set
             {
-                Set(() => LocationTo, value, ref _locationTo);
+                Set("LocationTo", value, ref _locationTo);
             }
         }
 
@@ -129,7 +129,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _scar; }
             set
             {
-                Set(() => Scar, value, ref _scar);
+                Set("Scar", value, ref _scar);
             }
         }
 
@@ -142,7 +142,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _stemsBelowDbh; }
             set
             {
-                Set(() => StemsBelowDbh, value, ref _stemsBelowDbh);
+                Set("StemsBelowDbh", value, ref _stemsBelowDbh);
             }
         }
 
@@ -153,7 +153,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _stemScar; }
             set
             {
-                Set(() => StemScar, value, ref _stemScar);
+                Set("StemScar", value, ref _stemScar);
             }
         }
 
@@ -168,7 +168,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _stemScarSeverity; }
             set
             {
-                Set(() => StemScarSeverity, value, ref _stemScarSeverity);
+                Set("StemScarSeverity", value, ref _stemScarSeverity);
             }
         }
 
@@ -179,7 +179,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _treeLossIndicatorLocation; }
             set
             {
-                Set(() => TreeLossIndicatorLocation, value, ref _treeLossIndicatorLocation);
+                Set("TreeLossIndicatorLocation", value, ref _treeLossIndicatorLocation);
             }
         }
 
@@ -190,7 +190,7 @@ namespace SYDAFEN.Common.Domain.Data
         public TreeMeasurement TreeMeasurement
         {
             get { return _treeMeasurement; }
-            set { SetObject(() => TreeMeasurement, value, ref _treeMeasurement); }
+            set { SetObject("TreeMeasurement", value, ref _treeMeasurement); }
         }
 
         [EntityMap]
@@ -199,7 +199,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _treeMeasurementId; }
             set
             {
-                Set(() => TreeMeasurementId, value, ref _treeMeasurementId);
+                Set("TreeMeasurementId", value, ref _treeMeasurementId);
             }
         }
 

@@ -28,7 +28,7 @@ namespace SYDAFEN.Common.Domain.Data
         public float EstimatedTotalPercent
         {
             get { return _estimatedTotalPercent; }
-            set { Set(() => EstimatedTotalPercent, value, ref _estimatedTotalPercent); }
+            set { Set("EstimatedTotalPercent", value, ref _estimatedTotalPercent); }
         }
 
         [LookupSource("ForestCoverLayer")]
@@ -36,14 +36,14 @@ namespace SYDAFEN.Common.Domain.Data
         public string ForestCoverLayer
         {
             get { return _forestCoverLayer; }
-            set { Set(() => ForestCoverLayer, value, ref _forestCoverLayer); }
+            set { Set("ForestCoverLayer", value, ref _forestCoverLayer); }
         }
 
         [EntityMap]
         public float? MeasuredTotalPercent
         {
             get { return _measuredTotalPercent; }
-            set { Set(() => MeasuredTotalPercent, value, ref _measuredTotalPercent); }
+            set { Set("MeasuredTotalPercent", value, ref _measuredTotalPercent); }
         }
 
         /// <summary>
@@ -52,14 +52,14 @@ namespace SYDAFEN.Common.Domain.Data
         public PlotMeasurement PlotMeasurement
         {
             get { return _plotMeasurement; }
-            set { SetObject(() => PlotMeasurement, value, ref _plotMeasurement); }
+            set { SetObject("PlotMeasurement", value, ref _plotMeasurement); }
         }
 
         [EntityMap]
         public Guid PlotMeasurementId
         {
             get { return _plotMeasurementId; }
-            set { Set(() => PlotMeasurementId, value, ref _plotMeasurementId); }
+            set { Set("PlotMeasurementId", value, ref _plotMeasurementId); }
         }
 
         /// <summary>

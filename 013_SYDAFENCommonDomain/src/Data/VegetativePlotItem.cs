@@ -29,21 +29,21 @@ namespace SYDAFEN.Common.Domain.Data
         public PlotMeasurement PlotMeasurement
         {
             get { return _plotMeasurement; }
-            set { SetObject(() => PlotMeasurement, value, ref _plotMeasurement); }
+            set { SetObject("PlotMeasurement", value, ref _plotMeasurement); }
         }
 
         [EntityMap]
         public Guid PlotMeasurementId
         {
             get { return _plotMeasurementId; }
-            set { Set(() => PlotMeasurementId, value, ref _plotMeasurementId); }
+            set { Set("PlotMeasurementId", value, ref _plotMeasurementId); }
         }
 
         [EntityMap]
         public int SequenceNumber
         {
             get { return _sequenceNumber; }
-            set { Set(() => SequenceNumber, value, ref _sequenceNumber); }
+            set { Set("SequenceNumber", value, ref _sequenceNumber); }
         }
 
         [LookupSource("Species")]
@@ -51,7 +51,7 @@ namespace SYDAFEN.Common.Domain.Data
         public string Species
         {
             get { return _species; }
-            set { Set(() => Species, value, ref _species); }
+            set { Set("Species", value, ref _species); }
         }
 
         /// <summary>
@@ -61,7 +61,7 @@ namespace SYDAFEN.Common.Domain.Data
         public IIdSelfTrackingCollection<VegetativeLayerCoverage> VegetativeLayerCoverages
         {
             get { return _vegetativeLayerCoverages; }
-            set { SetObject(() => VegetativeLayerCoverages, value, ref _vegetativeLayerCoverages); }
+            set { SetObject("VegetativeLayerCoverages", value, ref _vegetativeLayerCoverages); }
         }
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace SYDAFEN.Common.Domain.Data
             }
             set
             {
-                SetObject(ref _document, value);
+                SetObject("Document", value, ref _document);
             }
         }
 
@@ -50,7 +50,7 @@ namespace SYDAFEN.Common.Domain.Data
             }
             set
             {
-                Set(ref _documentId, value);
+                Set("DocumentId", value, ref _documentId);
             }
         }
 
@@ -84,7 +84,7 @@ namespace SYDAFEN.Common.Domain.Data
             }
             set
             {
-                SetObject(ref _locations, value);
+                SetObject("Locations", value, ref _locations);
             }
         }
         private static object GetProxy(object obj, string name)

@@ -32,7 +32,7 @@ namespace SYDAFEN.Common.Domain.Data
             }
             set
             {
-                SetObject(ref _document, value);
+                SetObject("Document", value, ref _document);
             }
         }
 
@@ -45,7 +45,7 @@ namespace SYDAFEN.Common.Domain.Data
             }
             set
             {
-                Set(ref _documentId, value);
+                Set("DocumentId", value, ref _documentId);
             }
         }
 
@@ -60,7 +60,7 @@ namespace SYDAFEN.Common.Domain.Data
             }
             set
             {
-                SetObject(ref _siteVisit, value);
+                SetObject("SiteVisit", value, ref _siteVisit);
             }
         }
 
@@ -73,7 +73,7 @@ namespace SYDAFEN.Common.Domain.Data
             }
             set
             {
-                Set(ref _siteVisitId, value);
+                Set("SiteVisitId", value, ref _siteVisitId);
             }
         }
 
@@ -87,7 +87,7 @@ namespace SYDAFEN.Common.Domain.Data
             }
             set
             {
-                Set(ref _photoType, value);
+                Set("Type", value, ref _photoType);
             }
         }
         /// <summary>

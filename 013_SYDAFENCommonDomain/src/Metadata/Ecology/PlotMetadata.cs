@@ -26,7 +26,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 			{
 				return new PropertyMetadata
 				{
-					CharType = CharType.NumericOnly, IsNullable = true, LookupSource = "DecayClass", MaxLen = 1, Name = "Other\r\nDC",
+					CharType = CharType.Number, IsNullable = true, LookupSource = "DecayClass", MaxLen = 1, Name = "Other\r\nDC",
 					Property = "AtTransectDecayClass"
 				};
 			}
@@ -38,7 +38,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 			{
 				return new PropertyMetadata
 				{
-					IsNullable = true, MaxLen = 4, NumericType = Numeric.DecimalAllowed, Property = "Depth"
+					IsNullable = true, MaxLen = 4, NumericType = Numeric.Decimal, Property = "Depth"
 				};
 			}
 		}
@@ -49,7 +49,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 			{
 				return new PropertyMetadata
 				{
-					IsNullable = true, MaxLen = 4, Minimum = 1f, Name = "Diam. or\r\nH. Length", NumericType = Numeric.DecimalAllowed,
+					IsNullable = true, MaxLen = 4, Minimum = 1f, Name = "Diam. or\r\nH. Length", NumericType = Numeric.Decimal,
 					Property = "DiameterOrHorizontalLength"
 				};
 			}
@@ -61,7 +61,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 			{
 				return new PropertyMetadata
 				{
-					CharType = CharType.NumericOnly, IsNullable = true, LookupSource = "DecayClass", MaxLen = 1, Name = "Piece\r\nDC",
+					CharType = CharType.Number, IsNullable = true, LookupSource = "DecayClass", MaxLen = 1, Name = "Piece\r\nDC",
 					Property = "EntirePieceDecayClass"
 				};
 			}
@@ -81,7 +81,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 			{
 				return new PropertyMetadata
 				{
-					IsNullable = true, MaxLen = 4, Minimum = 0.1f, NumericType = Numeric.DecimalAllowed, Property = "Length"
+					IsNullable = true, MaxLen = 4, Minimum = 0.1f, NumericType = Numeric.Decimal, Property = "Length"
 				};
 			}
 		}
@@ -93,7 +93,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 				// Not nullable and at least 1 with two digits, so piece numbers run from 1 to 99.
 				return new PropertyMetadata
 				{
-					MaxLen = 2, Minimum = 1, Name = "Piece", NumericType = Numeric.Integer, Property = "SequenceNumber"
+					MaxLen = 2, Minimum = 1, Name = "Piece", NumericType = Numeric.Integral, Property = "SequenceNumber"
 				};
 			}
 		}
@@ -104,7 +104,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 			{
 				return new PropertyMetadata
 				{
-					CharType = CharType.AlphaOnly, IsNullable = true, MaxLen = 1, Property = "Shape", LookupSource = "PieceShape"
+					CharType = CharType.Letter, IsNullable = true, MaxLen = 1, Property = "Shape", LookupSource = "PieceShape"
 				};
 			}
 		}
@@ -117,7 +117,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 				// to 100.
 				return new PropertyMetadata
 				{
-					Name = "%DC 1", Maximum = 100, MaxLen = 3, Minimum = 0, NumericType = Numeric.Integer, Property = "SoundWoodPercent"
+					Name = "%DC 1", Maximum = 100, MaxLen = 3, Minimum = 0, NumericType = Numeric.Integral, Property = "SoundWoodPercent"
 				};
 			}
 		}
@@ -140,7 +140,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 				// Two digits with a maximum of 70, so the tilt range is 0 to 70.
 				return new PropertyMetadata
 				{
-					Name = "Tilt", MaxLen = 2, Maximum = 70, Minimum = 0, NumericType = Numeric.Integer, Property = "TiltAngle"
+					Name = "Tilt", MaxLen = 2, Maximum = 70, Minimum = 0, NumericType = Numeric.Integral, Property = "TiltAngle"
 				};
 			}
 		}
@@ -167,7 +167,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 			{
 				return new PropertyMetadata
 				{
-					IsNullable = true, MaxLen = 5, Name = "Average Height", NumericType = Numeric.DecimalAllowed, CharType = CharType.NumericOnly,
+					IsNullable = true, MaxLen = 5, Name = "Average Height", NumericType = Numeric.Decimal, CharType = CharType.Number,
 					Property = "AverageHeight"
 				};
 			}
@@ -194,8 +194,8 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 			{
 				return new PropertyMetadata
 				{
-					IsNullable = false, MaxLen = 5, Name = "Percentage", NumericType = Numeric.DecimalAllowed,
-					CharType = CharType.NumericOnly, Property = "Percentage"
+					IsNullable = false, MaxLen = 5, Name = "Percentage", NumericType = Numeric.Decimal,
+					CharType = CharType.Number, Property = "Percentage"
 				};
 			}
 		}
@@ -227,7 +227,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 				return new PropertyMetadata
 				{
 					IsNullable = false, MaxLen = 5, Name = "Estimated Total Percent",
-					NumericType = Numeric.DecimalAllowed, Property = "EstimatedTotalPercent"
+					NumericType = Numeric.Decimal, Property = "EstimatedTotalPercent"
 				};
 			}
 		}
@@ -253,7 +253,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 			{
 				return new PropertyMetadata
 				{
-					IsNullable = true, MaxLen = 4, Name = "Measured Total Percent", NumericType = Numeric.DecimalAllowed,
+					IsNullable = true, MaxLen = 4, Name = "Measured Total Percent", NumericType = Numeric.Decimal,
 					Property = "MeasuredTotalPercent"
 				};
 			}
@@ -295,7 +295,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 				// Required whole number of up to five digits.
 				return new PropertyMetadata
 				{
-					IsNullable = false, MaxLen = 5, Name = "Sequence Number", NumericType = Numeric.Integer, CharType = CharType.NumericOnly,
+					IsNullable = false, MaxLen = 5, Name = "Sequence Number", NumericType = Numeric.Integral, CharType = CharType.Number,
 					Property = "SequenceNumber"
 				};
 			}

@@ -17,7 +17,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
         {
             // Display name is "Extend Percent" while the property is TreatmentPercent; range 0 to
             // 100 fits within the 3-character length, since 100 is three digits.
-            get { return new PropertyMetadata { IsNullable = true, MaxLen = 3, Minimum = 0, Maximum = 100, NumericType = Numeric.Int, Name = "Extend Percent", Property = "TreatmentPercent" }; }
+            get { return new PropertyMetadata { IsNullable = true, MaxLen = 3, Minimum = 0, Maximum = 100, NumericType = Numeric.Integral, Name = "Extend Percent", Property = "TreatmentPercent" }; }
         }
 
         public PropertyMetadata TreatmentType
@@ -30,7 +30,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
         public PropertyMetadata TreatmentYear
         {
             // Binds to the Year property; four digits allow years up to 9999 with no range check.
-            get { return new PropertyMetadata { IsNullable = true, MaxLen = 4, NumericType = Numeric.Int, Name = "Treatment Year", Property = "Year" }; }
+            get { return new PropertyMetadata { IsNullable = true, MaxLen = 4, NumericType = Numeric.Integral, Name = "Treatment Year", Property = "Year" }; }
         }
     }
 }

@@ -27,7 +27,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 				// folder.
 				return new PropertyMetadata
 				{
-					CharType = CharType.Alpha | CharType.UpperCase,
+					CharType = CharType.Letter | CharType.Upper,
 					IsNullable = true,
 					LookupSource = "MicroPlotLayer",
 					MaxLen = 2,

@@ -31,7 +31,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
             {
                 return new PropertyMetadata
                            {
-                               CharType = CharType.UpperAlpha,
+                               CharType = CharType.Letter | CharType.Upper,
                                LookupSource = "YesNo",
                                MaxLen = 1,
                                Property = "Collected"
@@ -45,7 +45,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
             {
                 return new PropertyMetadata
                            {
-                               CharType = CharType.UpperAlpha,
+                               CharType = CharType.Letter | CharType.Upper,
                                LookupSource = "HerbaceousForageDegree",
                                MaxLen = 1,
                                Name = "Forage Degree",

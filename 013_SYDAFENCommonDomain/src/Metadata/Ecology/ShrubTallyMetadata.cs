@@ -30,7 +30,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
                 // does not affect later reads.
                 return new PropertyMetadata
                            {
-                           CharType = CharType.Digits,
+                           CharType = CharType.Number,
                            DefaultValue = (2).ToString(CultureInfo.InvariantCulture),
                            LookupSource = "BasalDiameterClass",
                                MaxLen = 2,
@@ -51,7 +51,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
                 return
                     new PropertyMetadata
                         {
-                        CharType = CharType.UpperAlpha,
+                        CharType = CharType.Letter | CharType.Upper,
                         LookupSource = "ShrubExtance",
                             MaxLen = 2,
                             Name = "Status",
@@ -98,7 +98,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
             {
                 return new PropertyMetadata
                            {
-                           CharType = CharType.UpperAlpha,
+                           CharType = CharType.Letter | CharType.Upper,
                            LookupSource = "ShrubSpecies",
                                MaxLen = 8,
                                Name = "Spp",

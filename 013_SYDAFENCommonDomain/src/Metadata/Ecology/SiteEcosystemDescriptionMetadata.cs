@@ -83,7 +83,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
                     Name = "SiteUniformity",
                     Property = "SiteUniformity",
                     LookupSource = "SiteUniformity",
-                    CharType = CharType.Digits,
+                    CharType = CharType.Number,
                     MaxLen = 1
                 };
             }

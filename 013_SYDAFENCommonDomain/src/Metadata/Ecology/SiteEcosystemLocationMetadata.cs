@@ -50,13 +50,12 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
         {
             get
             {
-                // Numeric.Number is used instead of Integral or Decimal. No length or range is
-                // set, so the percentage has no upper bound at this level.
+                // No length or range is set, so the percentage has no upper bound at this level.
                 return new PropertyMetadata
                            {
                                IsNullable = true,
                                Name = "Site Series Percentage",
-                               NumericType = Numeric.Number,
+                               NumericType = Numeric.Integral,
                                Property = "SiteSeriesPercentage"
                            };
             }

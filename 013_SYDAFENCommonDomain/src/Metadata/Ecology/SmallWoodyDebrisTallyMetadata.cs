@@ -20,7 +20,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
         public PropertyMetadata Class
         {
             // The class is a single nullable digit drawn from the SmallWoodyDebrisClass lookup.
-            get { return new PropertyMetadata() { CharType = CharType.Digits, IsNullable = true, LookupSource = "SmallWoodyDebrisClass", MaxLen = 1, Name = "Small Woody Debris Class", Property = "Class" }; }
+            get { return new PropertyMetadata() { CharType = CharType.Number, IsNullable = true, LookupSource = "SmallWoodyDebrisClass", MaxLen = 1, Name = "Small Woody Debris Class", Property = "Class" }; }
         }
 
         public PropertyMetadata PieceCount
@@ -44,7 +44,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
         public PropertyMetadata DecayClass
         {
             // The CRLF in the caption stacks "Decay" over "Class" in a column header.
-            get { return new PropertyMetadata() { CharType = CharType.Digits, IsNullable = true, LookupSource = "DecayClass", MaxLen = 1, Name = "Decay \r\nClass", Property = "DecayClass" }; }
+            get { return new PropertyMetadata() { CharType = CharType.Number, IsNullable = true, LookupSource = "DecayClass", MaxLen = 1, Name = "Decay \r\nClass", Property = "DecayClass" }; }
         }
     }
 }

@@ -134,7 +134,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
             {
                 return new PropertyMetadata
                            {
-                               CharType = CharType.UpperAlpha | CharType.LowerAlpha | CharType.ArifmeticOperator,
+                               CharType = CharType.Letter | CharType.Upper | CharType.Lower | CharType.Dash,
                                MaxLen = 5,
                                Name = "Horizon",
                                Property = "HorizonDescription"
@@ -148,7 +148,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
             {
                 return new PropertyMetadata
                            {
-                               CharType = CharType.UpperAlpha,
+                               CharType = CharType.Letter | CharType.Upper,
                                IsNullable = true,
                                LookupSource = "SoilColour",
                                MaxLen = 1,
@@ -164,7 +164,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
             {
                 return new PropertyMetadata
                            {
-                               CharType = CharType.UpperAlpha,
+                               CharType = CharType.Letter | CharType.Upper,
                                IsNullable = true,
                                LookupSource = "SoilTexture",
                                MaxLen = 2,

@@ -39,12 +39,12 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 
         public PropertyMetadata HumusForm
         {
-            get { return new PropertyMetadata { CharType = CharType.AlphaOnly, IsNullable = true, LookupSource = "HumusForm", MaxLen = 2, Name = "Humus Form", Property = "HumusForm" }; }
+            get { return new PropertyMetadata { CharType = CharType.Letter, IsNullable = true, LookupSource = "HumusForm", MaxLen = 2, Name = "Humus Form", Property = "HumusForm" }; }
         }
 
         public PropertyMetadata MeasurementLocation
         {
-            get { return new PropertyMetadata { CharType = CharType.AlphaOnly, IsNullable = true, LookupSource = "MeasurementLocation", MaxLen = 2, Name = "Measurement Location", Property = "MeasurementLocation" }; }
+            get { return new PropertyMetadata { CharType = CharType.Letter, IsNullable = true, LookupSource = "MeasurementLocation", MaxLen = 2, Name = "Measurement Location", Property = "MeasurementLocation" }; }
         }
 
         public PropertyMetadata MottlesDepth
@@ -60,7 +60,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 
         public PropertyMetadata PredominantSurficialMaterial
         {
-            get { return new PropertyMetadata { CharType = CharType.AlphaOnly, IsNullable = true, LookupSource = "SurficialMaterial", MaxLen = 2, Name = "Predominant Surface Material", Property = "PredominantSurficialMaterial" }; }
+            get { return new PropertyMetadata { CharType = CharType.Letter, IsNullable = true, LookupSource = "SurficialMaterial", MaxLen = 2, Name = "Predominant Surface Material", Property = "PredominantSurficialMaterial" }; }
         }
 
         public PropertyMetadata RootRestPanDepth
@@ -72,32 +72,32 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
         public PropertyMetadata SecondarySurficialMaterial
         {
             // Shares the SurficialMaterial lookup with the predominant material but sets no
-            // CharType, unlike the predominant field's AlphaOnly.
+            // CharType, unlike the predominant field's Letter.
             get { return new PropertyMetadata { IsNullable = true, LookupSource = "SurficialMaterial", MaxLen = 2, Name = "Secondary Surface Material", Property = "SecondarySurficialMaterial" }; }
         }
 
         public PropertyMetadata SoilClassification
         {
             // Up to 9 digits only, with no lookup list and no numeric range.
-            get { return new PropertyMetadata { CharType = CharType.NumericOnly, IsNullable = true, MaxLen = 9, Name = "Soil Classification", Property = "SoilClassification" }; }
+            get { return new PropertyMetadata { CharType = CharType.Number, IsNullable = true, MaxLen = 9, Name = "Soil Classification", Property = "SoilClassification" }; }
         }
 
         public PropertyMetadata SoilColor
         {
             // Display and lookup use "Colour" while the property is SoilColor; only the Property
             // string must match the entity.
-            get { return new PropertyMetadata { CharType = CharType.AlphaOnly, IsNullable = true, LookupSource = "SoilColour", MaxLen = 1, Name = "Soil Colour", Property = "SoilColor" }; }
+            get { return new PropertyMetadata { CharType = CharType.Letter, IsNullable = true, LookupSource = "SoilColour", MaxLen = 1, Name = "Soil Colour", Property = "SoilColor" }; }
         }
 
         public PropertyMetadata SoilDrainage
         {
-            // Single-character codes; AlphaSpace lets a space through as well as letters.
-            get { return new PropertyMetadata { CharType = CharType.AlphaSpace, IsNullable = true, LookupSource = "SoilDrainage", MaxLen = 1, Name = "Soil Drainage", Property = "SoilDrainage" }; }
+            // Single-character letter codes.
+            get { return new PropertyMetadata { CharType = CharType.Letter, IsNullable = true, LookupSource = "SoilDrainage", MaxLen = 1, Name = "Soil Drainage", Property = "SoilDrainage" }; }
         }
 
         public PropertyMetadata SoilMoisture
         {
-            get { return new PropertyMetadata { CharType = CharType.AlphaSpace, IsNullable = true, LookupSource = "SoilMoisture", MaxLen = 1, Name = "Soil Moisture", Property = "SoilMoisture" }; }
+            get { return new PropertyMetadata { CharType = CharType.Letter, IsNullable = true, LookupSource = "SoilMoisture", MaxLen = 1, Name = "Soil Moisture", Property = "SoilMoisture" }; }
         }
 
         public PropertyMetadata WaterTableDepth

@@ -26,7 +26,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 				// list, so any value up to 5 characters is accepted.
 				return new PropertyMetadata
 				{
-					CharType = CharType.AlphaNumericMixedCase,
+					CharType = CharType.AlphaNumeric,
 					IsNullable = true,
 					MaxLen = 5,
 					Property = "Designation"

@@ -45,7 +45,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 			{
 				return new PropertyMetadata
 				{
-					CharType = CharType.Alpha,
+					CharType = CharType.Letter,
 					IsNullable = true,
 					LookupSource = "HorizonMeasurementType",
 					MaxLen = 1,
@@ -68,7 +68,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 					Minimum = 0,
 					Maximum = 99,
 					MaxLen = 2,
-					NumericType = Numeric.UnsignedInteger,
+					NumericType = Numeric.PosIntegral,
 					Property = "Length"
 				};
 			}
@@ -100,7 +100,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 			{
 				return new PropertyMetadata
 				{
-					CharType = CharType.Alpha,
+					CharType = CharType.Letter,
 					IsNullable = true,
 					LookupSource = "SoilSampleMethod",
 					MaxLen = 1,
@@ -116,7 +116,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 		{
 			get
 			{
-				// The numeric kind is UnsignedDecimal, but MaxLen 1 with a range of 1 to 9 still
+				// The numeric kind is PosFloatingPoint, but MaxLen 1 with a range of 1 to 9 still
 				// allows only one digit.
 				return new PropertyMetadata
 				{
@@ -124,7 +124,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 					Minimum = 1,
 					Maximum = 9,
 					MaxLen = 1,
-					NumericType = Numeric.UnsignedDecimal,
+					NumericType = Numeric.PosFloatingPoint,
 					Property = "Number"
 				};
 			}
@@ -138,7 +138,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 			{
 				return new PropertyMetadata
 				{
-					CharType = CharType.Alpha,
+					CharType = CharType.Letter,
 					IsNullable = true,
 					LookupSource = "SoilSampleType",
 					MaxLen = 2,
@@ -180,7 +180,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 					Minimum = 0,
 					Maximum = 99999,
 					MaxLen = 5,
-					NumericType = Numeric.UnsignedInteger,
+					NumericType = Numeric.PosIntegral,
 					Property = "Volume"
 				};
 			}
@@ -198,7 +198,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
 					Minimum = 0,
 					Maximum = 99,
 					MaxLen = 2,
-					NumericType = Numeric.UnsignedInteger,
+					NumericType = Numeric.PosIntegral,
 					Property = "Width"
 				};
 			}

@@ -32,7 +32,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
                                LookupSource = "NaturalDisturbance",
                                IsNullable = true,
                                MaxLen = 7,
-                               CharType = CharType.UpperAlpha,
+                               CharType = CharType.Letter | CharType.Upper,
                                Name = "Agent",
                                Property = "Code"
                            };
@@ -69,7 +69,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
                                Name = "Basis",
                                Property = "MortalityBasis",
                                LookupSource = "MortalityBasis",
-                               CharType = CharType.UpperAlpha | CharType.ArifmeticOperator
+                               CharType = CharType.Letter | CharType.Upper | CharType.Dash
                            };
             }
         }
@@ -103,7 +103,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
                                MaxLen = 4,
                                Name = "Year",
                                Property = "Year",
-                               CharType = CharType.Digits
+                               CharType = CharType.Number
                            };
             }
         }

@@ -42,29 +42,29 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
         {
             // The four old-tree counts are whole numbers with no Minimum or Maximum set, so only
             // the 10-character length bounds them.
-            get { return new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Old Tree Dead", NumericType = Numeric.Int, Property = "OldTreeDead" }; }
+            get { return new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Old Tree Dead", NumericType = Numeric.Integral, Property = "OldTreeDead" }; }
         }
 
         public PropertyMetadata OldTreeFallen
         {
-            get { return new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Old Tree Fallen", NumericType = Numeric.Int, Property = "OldTreeFallen" }; }
+            get { return new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Old Tree Fallen", NumericType = Numeric.Integral, Property = "OldTreeFallen" }; }
         }
 
         public PropertyMetadata OldTreeLive
         {
-            get { return new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Old Tree Live", NumericType = Numeric.Int, Property = "OldTreeLive" }; }
+            get { return new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Old Tree Live", NumericType = Numeric.Integral, Property = "OldTreeLive" }; }
         }
 
         public PropertyMetadata OldTreeStumps
         {
-            get { return new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Old Tree Stumps", NumericType = Numeric.Int, Property = "OldTreeStumps" }; }
+            get { return new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Old Tree Stumps", NumericType = Numeric.Integral, Property = "OldTreeStumps" }; }
         }
 
         public PropertyMetadata PercentLivingOldTrees
         {
             // Unlike TreatmentPercent, this percentage carries no 0 to 100 range, so values above
             // 100 are not rejected by these settings.
-            get { return new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Percent Living Old Trees", NumericType = Numeric.Int, Property = "PercentLivingOldTrees" }; }
+            get { return new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Percent Living Old Trees", NumericType = Numeric.Integral, Property = "PercentLivingOldTrees" }; }
         }
 
         public PropertyMetadata PreviousSpp1

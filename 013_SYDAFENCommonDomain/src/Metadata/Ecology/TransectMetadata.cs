@@ -17,7 +17,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
         {
             // Compass bearing in whole degrees, 0 to 359, so 360 is rejected and north is entered
             // as 0.
-            get { return new PropertyMetadata { IsNullable = true, Minimum = 0, Maximum = 359, MaxLen = 3, NumericType = Numeric.Int, Property = "Azimuth" }; }
+            get { return new PropertyMetadata { IsNullable = true, Minimum = 0, Maximum = 359, MaxLen = 3, NumericType = Numeric.Integral, Property = "Azimuth" }; }
         }
 
         public PropertyMetadata CwdObservedLength
@@ -52,7 +52,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
         public PropertyMetadata TransectType
         {
             // Required single-letter code from the TransectType lookup.
-            get { return new PropertyMetadata { MaxLen = 1, CharType = CharType.AlphaOnly, LookupSource = "TransectType", Name = "Transect Type", Property = "TransectType" }; }
+            get { return new PropertyMetadata { MaxLen = 1, CharType = CharType.Letter, LookupSource = "TransectType", Name = "Transect Type", Property = "TransectType" }; }
         }
     }
 }

@@ -29,7 +29,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
         public PropertyMetadata Year
         {
             // No Name is given, unlike the other fields in this class.
-            get { return new PropertyMetadata { IsNullable = true, NumericType = Numeric.Int, MaxLen = 4, Property = "Year" }; }
+            get { return new PropertyMetadata { IsNullable = true, NumericType = Numeric.Integral, MaxLen = 4, Property = "Year" }; }
         }
     }
 }

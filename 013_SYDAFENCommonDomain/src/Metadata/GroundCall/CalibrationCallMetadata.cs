@@ -25,11 +25,11 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 		{
 			get
 			{
-				// The Imperial character type is used here alongside Numeric.Decimal; MaxLen 6
+				// The Float character type is used here alongside Numeric.Decimal; MaxLen 6
 				// fits "999.99".
 				return new PropertyMetadata
 				{
-					CharType = CharType.Imperial,
+					CharType = CharType.Float,
 					IsNullable = true,
 					Maximum = 999.99f,
 					MaxLen = 6,
@@ -48,12 +48,12 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 			{
 				return new PropertyMetadata
 				{
-					CharType = CharType.Numeric,
+					CharType = CharType.Number,
 					IsNullable = true,
 					Maximum = 100,
 					MaxLen = 3,
 					Name = "Bryoid Cover Percent",
-					NumericType = Numeric.UnsignedInteger,
+					NumericType = Numeric.PosIntegral,
 					Property = "BryoidCoverPercent"
 				};
 			}
@@ -88,12 +88,12 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 				// Shown to users as "Snags"; four digits fit the 9999 maximum.
 				return new PropertyMetadata
 				{
-					CharType = CharType.Numeric,
+					CharType = CharType.Number,
 					IsNullable = true,
 					Maximum = 9999,
 					MaxLen = 4,
 					Name = "Snags",
-					NumericType = Numeric.UnsignedInteger,
+					NumericType = Numeric.PosIntegral,
 					Property = "DeadStemsPerHectare"
 				};
 			}
@@ -107,12 +107,12 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 			{
 				return new PropertyMetadata
 				{
-					CharType = CharType.Numeric,
+					CharType = CharType.Number,
 					IsNullable = true,
 					Maximum = 100,
 					MaxLen = 3,
 					Name = "Herb Cover Percent",
-					NumericType = Numeric.UnsignedInteger,
+					NumericType = Numeric.PosIntegral,
 					Property = "HerbCoverPercent"
 
 				};
@@ -129,7 +129,7 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 				// and a lookup source, so a default value is not accepted.
 				return new PropertyMetadata
 				{
-					CharType = CharType.Alpha | CharType.UpperCase,
+					CharType = CharType.Letter | CharType.Upper,
 					DefaultNotAllowed = true,
 					IsNullable = false,
 					LookupSource = "HerbCoverType",
@@ -148,7 +148,7 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 			{
 				return new PropertyMetadata
 				{
-					CharType = CharType.Alpha | CharType.UpperCase,
+					CharType = CharType.Letter | CharType.Upper,
 					DefaultNotAllowed = true,
 					IsNullable = false,
 					LookupSource = "ModifyingProcess",
@@ -167,12 +167,12 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 			{
 				return new PropertyMetadata
 				{
-					CharType = CharType.Numeric,
+					CharType = CharType.Number,
 					IsNullable = true,
 					Maximum = 100,
 					MaxLen = 3,
 					Name = "Shrub Crown Closure Percent",
-					NumericType = Numeric.UnsignedInteger,
+					NumericType = Numeric.PosIntegral,
 					Property = "ShrubCrownClosurePercent"
 
 				};
@@ -188,7 +188,7 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 				// MaxLen 4 fits "99.9" with its decimal point.
 				return new PropertyMetadata
 				{
-					CharType = CharType.Imperial,
+					CharType = CharType.Float,
 					IsNullable = true,
 					Maximum = 99.9f,
 					MaxLen = 4,
@@ -207,7 +207,7 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 			{
 				return new PropertyMetadata
 				{
-					CharType = CharType.Alpha | CharType.UpperCase,
+					CharType = CharType.Letter | CharType.Upper,
 					DefaultNotAllowed = true,
 					IsNullable = false,
 					LookupSource = "SitePositionMeso",
@@ -228,7 +228,7 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 				// NumericType and is checked as a lookup code.
 				return new PropertyMetadata
 				{
-					CharType = CharType.Numeric,
+					CharType = CharType.Number,
 					DefaultNotAllowed = true,
 					IsNullable = false,
 					LookupSource = "SoilMoistureRegime",
@@ -247,7 +247,7 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 			{
 				return new PropertyMetadata
 				{
-					CharType = CharType.Alpha | CharType.UpperCase,
+					CharType = CharType.Letter | CharType.Upper,
 					DefaultNotAllowed = true,
 					IsNullable = false,
 					LookupSource = "SoilNutrientRegime",
@@ -268,7 +268,7 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 				// limits here are smaller (999.99 against 10000).
 				return new PropertyMetadata
 				{
-					CharType = CharType.Imperial,
+					CharType = CharType.Float,
 					IsNullable = true,
 					Maximum = 999.99f,
 					MaxLen = 6,
@@ -290,12 +290,12 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 				// OcularLayer.Density.
 				return new PropertyMetadata
 				{
-					CharType = CharType.Numeric,
+					CharType = CharType.Number,
 					IsNullable = true,
 					Maximum = 99999999,
 					MaxLen = 8,
 					Name = "Density",
-					NumericType = Numeric.UnsignedInteger,
+					NumericType = Numeric.PosIntegral,
 					Property = "TotalDensity"
 
 				};

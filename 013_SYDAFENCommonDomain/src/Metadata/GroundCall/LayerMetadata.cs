@@ -70,7 +70,7 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 					Maximum = 99999999,
 					MaxLen = 8,
 					Name = "Stems/HA",
-					NumericType = Numeric.UnsignedInteger,
+					NumericType = Numeric.PosIntegral,
 					Property = "Density"
 				};
 			}

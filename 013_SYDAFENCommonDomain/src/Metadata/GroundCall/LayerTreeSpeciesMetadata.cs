@@ -50,7 +50,7 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 					Maximum = 9999,
 					MaxLen = 4,
 					Name = "Average Total Age",
-					NumericType = Numeric.UnsignedInteger,
+					NumericType = Numeric.PosIntegral,
 					Property = "AverageTotalAge"
 				};
 			}
@@ -72,7 +72,7 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 					Maximum = 99,
 					MaxLen = 2,
 					Name = "Number",
-					NumericType = Numeric.UnsignedInteger,
+					NumericType = Numeric.PosIntegral,
 					Property = "Sequence"
 				};
 			}
@@ -88,7 +88,7 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 				// TreeSpecies lookup.
 				return new PropertyMetadata
 				{
-					CharType = CharType.Alpha | CharType.UpperCase,
+					CharType = CharType.Letter | CharType.Upper,
 					DefaultNotAllowed = true,
 					IsNullable = false,
 					LookupSource = "TreeSpecies",
@@ -112,7 +112,7 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 					Maximum = 100,
 					MaxLen = 3,
 					Name = "Species Percent",
-					NumericType = Numeric.UnsignedInteger,
+					NumericType = Numeric.PosIntegral,
 					Property = "SpeciesPercent"
 				};
 			}

@@ -24,11 +24,11 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 		{
 			get
 			{
-				// Category uses Alpha without UpperCase, unlike most coded fields here. It is
+				// Category uses Letter without Upper, unlike most coded fields here. It is
 				// nullable, so it may be left empty.
 				return new PropertyMetadata
 				{
-					CharType = CharType.Alpha,
+					CharType = CharType.Letter,
 					IsNullable = true,
 					LookupSource = "NonVegetatedCategory",
 					MaxLen = 2,
@@ -47,12 +47,12 @@ namespace SYDAFEN.Common.Domain.Metadata.GroundCall
 				// 100.
 				return new PropertyMetadata
 				{
-					CharType = CharType.Numeric,
+					CharType = CharType.Number,
 					IsNullable = true,
 					Maximum = 100,
 					MaxLen = 3,
 					Name = "Cover Percent",
-					NumericType = Numeric.UnsignedInteger,
+					NumericType = Numeric.PosIntegral,
 					Property = "CoverPercent"
 				};
 			}

@@ -30,7 +30,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Site
 					Minimum = 0,
 					Maximum = 359,
 					IsNullable = false,
-					NumericType = Numeric.UnsignedInteger,
+					NumericType = Numeric.PosIntegral,
 					Property = "Azimuth"
 				};
 			}
@@ -69,7 +69,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Site
 					MaxLen = 1,
 					Minimum = 1,
 					Maximum = 4,
-					NumericType = Numeric.UnsignedInteger,
+					NumericType = Numeric.PosIntegral,
 					Property = "Number"
 				};
 			}

@@ -48,7 +48,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Site {
         /// Required, formatted with three decimals.
         /// </summary>
         public PropertyMetadata PlotRadius
-       => new PropertyMetadata { Name = "Plot Radius", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Double3, Property = nameof(PlotMeasurement.PlotRadius) };
+       => new PropertyMetadata { Name = "Plot Radius", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.FloatingPoint, Property = nameof(PlotMeasurement.PlotRadius) };
 
         /// <summary>
         /// Labelled "Plot Size" although the property is PlotSegment; forms show the label.
@@ -63,63 +63,63 @@ namespace SYDAFEN.Common.Domain.Metadata.Site {
         /// characters.
         /// </summary>
         public PropertyMetadata CanopyGaps
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Canopy Gaps", Property = nameof(PlotMeasurement.CanopyGaps), LookupSource = "CanopyGaps" };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Canopy Gaps", Property = nameof(SuccessionInterpretation.CanopyGaps), LookupSource = "CanopyGaps" };
 
         /// <summary>
         /// Current and previous species share the TreeSpecies code list.
         /// </summary>
         public PropertyMetadata CurrentSpp1
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Current Spp1", Property = nameof(PlotMeasurement.CurrentSpp1), LookupSource = "TreeSpecies" };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Current Spp1", Property = nameof(SuccessionInterpretation.CurrentSpp1), LookupSource = "TreeSpecies" };
 
         public PropertyMetadata CurrentSpp2
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Current Spp2", Property = nameof(PlotMeasurement.CurrentSpp2), LookupSource = "TreeSpecies" };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Current Spp2", Property = nameof(SuccessionInterpretation.CurrentSpp2), LookupSource = "TreeSpecies" };
 
         public PropertyMetadata OldGrowthForest
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Old Growth Forest", Property = nameof(PlotMeasurement.OldGrowthForest), LookupSource = "OldGrowthForest" };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Old Growth Forest", Property = nameof(SuccessionInterpretation.OldGrowthForest), LookupSource = "OldGrowthForest" };
 
         /// <summary>
         /// The old tree counts are integers that also carry MaxLen 10, so both a length and a
         /// numeric check may apply.
         /// </summary>
         public PropertyMetadata OldTreeDead
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Old Tree Dead", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Int32, Property = nameof(PlotMeasurement.OldTreeDead) };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Old Tree Dead", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Integral, Property = nameof(SuccessionInterpretation.OldTreeDead) };
 
         public PropertyMetadata OldTreeFallen
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Old Tree Fallen", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Int32, Property = nameof(PlotMeasurement.OldTreeFallen) };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Old Tree Fallen", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Integral, Property = nameof(SuccessionInterpretation.OldTreeFallen) };
 
         public PropertyMetadata OldTreeLive
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Old Tree Live", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Int32, Property = nameof(PlotMeasurement.OldTreeLive) };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Old Tree Live", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Integral, Property = nameof(SuccessionInterpretation.OldTreeLive) };
 
         public PropertyMetadata OldTreeStumps
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Old Tree Stumps", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Int32, Property = nameof(PlotMeasurement.OldTreeStumps) };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Old Tree Stumps", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Integral, Property = nameof(SuccessionInterpretation.OldTreeStumps) };
 
         /// <summary>
         /// Integer percentage with no Minimum or Maximum set, so no range is enforced by this
         /// metadata.
         /// </summary>
         public PropertyMetadata PercentLivingOldTrees
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Percent Living Old Trees", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Int32, Property = nameof(PlotMeasurement.PercentLivingOldTrees) };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Percent Living Old Trees", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Integral, Property = nameof(SuccessionInterpretation.PercentLivingOldTrees) };
 
         public PropertyMetadata PreviousSpp1
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Previous Spp1", Property = nameof(PlotMeasurement.PreviousSpp1), LookupSource = "TreeSpecies" };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Previous Spp1", Property = nameof(SuccessionInterpretation.PreviousSpp1), LookupSource = "TreeSpecies" };
 
         public PropertyMetadata PreviousSpp2
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Previous Spp2", Property = nameof(PlotMeasurement.PreviousSpp2), LookupSource = "TreeSpecies" };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Previous Spp2", Property = nameof(SuccessionInterpretation.PreviousSpp2), LookupSource = "TreeSpecies" };
 
         /// <summary>
         /// No Name, so the label falls back to "Snags".
         /// </summary>
         public PropertyMetadata Snags
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Property = nameof(PlotMeasurement.Snags), LookupSource = "Snags" };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Property = nameof(SuccessionInterpretation.Snags), LookupSource = "Snags" };
 
         /// <summary>
         /// Code list is "SnagsCwdRating", not the property name.
         /// </summary>
         public PropertyMetadata SnagsCoarseWoodyDebrisRating
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Snags Coarse Woody Debris Rating", Property = nameof(PlotMeasurement.SnagsCoarseWoodyDebrisRating), LookupSource = "SnagsCwdRating" };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Snags Coarse Woody Debris Rating", Property = nameof(SuccessionInterpretation.SnagsCoarseWoodyDebrisRating), LookupSource = "SnagsCwdRating" };
 
         public PropertyMetadata StructuralStages
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Structural Stages", Property = nameof(PlotMeasurement.StructuralStages), LookupSource = "StructuralStages" };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Structural Stages", Property = nameof(SuccessionInterpretation.StructuralStages), LookupSource = "StructuralStages" };
 
         /// <summary>
         /// Shares the Comments property with the inherited Comments field, so both describe the
@@ -132,31 +132,31 @@ namespace SYDAFEN.Common.Domain.Metadata.Site {
         /// The four disturbance fields share one "Disturbance" code list.
         /// </summary>
         public PropertyMetadata SuccessionInterpretationDisturbance1
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Succession Interpretation Disturbance1", Property = nameof(PlotMeasurement.SuccessionInterpretationDisturbance1), LookupSource = "Disturbance" };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Succession Interpretation Disturbance1", Property = nameof(SuccessionInterpretation.SuccessionInterpretationDisturbance1), LookupSource = "Disturbance" };
 
         public PropertyMetadata SuccessionInterpretationDisturbance2
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Succession Interpretation Disturbance2", Property = nameof(PlotMeasurement.SuccessionInterpretationDisturbance2), LookupSource = "Disturbance" };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Succession Interpretation Disturbance2", Property = nameof(SuccessionInterpretation.SuccessionInterpretationDisturbance2), LookupSource = "Disturbance" };
 
         public PropertyMetadata SuccessionInterpretationDisturbance3
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Succession Interpretation Disturbance3", Property = nameof(PlotMeasurement.SuccessionInterpretationDisturbance3), LookupSource = "Disturbance" };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Succession Interpretation Disturbance3", Property = nameof(SuccessionInterpretation.SuccessionInterpretationDisturbance3), LookupSource = "Disturbance" };
 
         public PropertyMetadata SuccessionInterpretationDisturbance4
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Succession Interpretation Disturbance4", Property = nameof(PlotMeasurement.SuccessionInterpretationDisturbance4), LookupSource = "Disturbance" };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Succession Interpretation Disturbance4", Property = nameof(SuccessionInterpretation.SuccessionInterpretationDisturbance4), LookupSource = "Disturbance" };
 
         public PropertyMetadata SuccessionalStability
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Successional Stability", Property = nameof(PlotMeasurement.SuccessionalStability), LookupSource = "SuccessionalStability" };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Successional Stability", Property = nameof(SuccessionInterpretation.SuccessionalStability), LookupSource = "SuccessionalStability" };
 
         public PropertyMetadata TreeAge
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Tree Age", Property = nameof(PlotMeasurement.TreeAge), LookupSource = "TreeAge" };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Tree Age", Property = nameof(SuccessionInterpretation.TreeAge), LookupSource = "TreeAge" };
 
         public PropertyMetadata TreeHarvesting
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Tree Harvesting", Property = nameof(PlotMeasurement.TreeHarvesting), LookupSource = "TreeHarvesting" };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Tree Harvesting", Property = nameof(SuccessionInterpretation.TreeHarvesting), LookupSource = "TreeHarvesting" };
 
         public PropertyMetadata TreeSize
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Tree Size", Property = nameof(PlotMeasurement.TreeSize), LookupSource = "TreeSize" };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Tree Size", Property = nameof(SuccessionInterpretation.TreeSize), LookupSource = "TreeSize" };
 
         public PropertyMetadata VerticalStructure
-            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Vertical Structure", Property = nameof(PlotMeasurement.VerticalStructure), LookupSource = "VerticalStructure" };
+            => new PropertyMetadata { IsNullable = true, MaxLen = 10, Name = "Vertical Structure", Property = nameof(SuccessionInterpretation.VerticalStructure), LookupSource = "VerticalStructure" };
 
 
 

@@ -16,7 +16,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Site {
         /// </summary>
         public PropertyMetadata ReferencePointToIpcAzimuth => new PropertyMetadata {
             MaxLen = 3,
-            NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Int32,
+            NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Integral,
             Property = nameof(SiteNavigation.ReferencePointToIpcAzimuth),
             Name = "Bearing to IPC Azimuth"
         };
@@ -26,14 +26,14 @@ namespace SYDAFEN.Common.Domain.Metadata.Site {
         /// </summary>
         public PropertyMetadata ReferencePointToIpcDistance => new PropertyMetadata {
             MaxLen = 3,
-            NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Int32,
+            NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Integral,
             Property = nameof(SiteNavigation.ReferencePointToIpcDistance),
             Name = "Bearing to IPC Distance"
         };
 
         public PropertyMetadata TiePointToIpcAzimuth => new PropertyMetadata {
             MaxLen = 3,
-            NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Int32,
+            NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Integral,
             Property = nameof(SiteNavigation.TiePointToIpcAzimuth),
             Name = "Tie Pt. to IPC Azimuth"
         };
@@ -44,7 +44,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Site {
         /// </summary>
         public PropertyMetadata TiePointToIpcDistance => new PropertyMetadata {
             MaxLen = 6,
-            NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Double3,
+            NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.FloatingPoint,
             Property = nameof(SiteNavigation.TiePointToIpcDistance),
             Name = "Tie Point To IPC Distance"
             

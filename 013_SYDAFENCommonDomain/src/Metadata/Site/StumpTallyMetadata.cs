@@ -46,8 +46,8 @@ namespace SYDAFEN.Common.Domain.Metadata.Site
 					DefaultNotAllowed = true,
 					LookupFilter = new Utility.Lookup.LookupFilter
 					{
-						LookupFilterFieldType = Utility.Lookup.LookupFilterFieldType.Code,
-						FilterType = Utility.Lookup.LookupFilterType.Like,
+						LookupFilterFieldType = Utility.Lookup.LookupFilterFieldType.Value,
+						FilterType = Utility.Lookup.LookupFilterType.StartsWith,
 						FilterText = "DR"
 					},
 					LookupSource = "DamageAgent",
@@ -100,12 +100,12 @@ namespace SYDAFEN.Common.Domain.Metadata.Site
 		{
 			get
 			{
-				// The numeric kind is UnsignedDecimal, with a MaxLen of 3 characters including any
+				// The numeric kind is PosFloatingPoint, with a MaxLen of 3 characters including any
 				// decimal point.
 				return new PropertyMetadata
 				{
 					MaxLen = 3,
-					NumericType = Numeric.UnsignedDecimal,
+					NumericType = Numeric.PosFloatingPoint,
 					Property = "Frequency"
 				};
 			}
@@ -135,7 +135,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Site
 				return new PropertyMetadata
 				{
 					MaxLen = 3,
-					NumericType = Numeric.UnsignedInteger,
+					NumericType = Numeric.PosIntegral,
 					Name = "Sound Wood Percent",
 					Property = "SoundWoodPercent"
 				};
@@ -152,7 +152,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Site
 				// to the base constructor.
 				return new PropertyMetadata
 				{
-					CharType = CharType.Alpha | CharType.UpperCase,
+					CharType = CharType.Letter | CharType.Upper,
 					LookupSource = "TreeSpecies",
 					MaxLen = 3,
 					Name = "Tree Species",
@@ -172,7 +172,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Site
 				return new PropertyMetadata
 				{
 					IsNullable = true,
-					CharType = CharType.Alpha | CharType.UpperCase,
+					CharType = CharType.Letter | CharType.Upper,
 					LookupSource = "WildlifeSpecies",
 					MaxLen = 1,
 					Name = "Wildlife User",
@@ -190,7 +190,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Site
 				return new PropertyMetadata
 				{
 					IsNullable = true,
-					CharType = CharType.Alpha | CharType.UpperCase,
+					CharType = CharType.Letter | CharType.Upper,
 					LookupSource = "WildlifeUse",
 					MaxLen = 1,
 					Name = "Wildlife Activity",
@@ -209,12 +209,12 @@ namespace SYDAFEN.Common.Domain.Metadata.Site
 				// to pass the same checks as an entry.
 				return new PropertyMetadata
 				{
-					CharType = CharType.Numeric,
+					CharType = CharType.Number,
 					DefaultValue = "1",
 					LookupSource = "WoodCondition",
 					MaxLen = 1,
 					Name = "Wood Condition",
-					NumericType = Numeric.UnsignedInteger,
+					NumericType = Numeric.PosIntegral,
 					Property = "WoodCondition"
 				};
 			}

@@ -16,7 +16,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail
         }
 
         /// <summary>
-        /// Both odometer fields share Decimal3 and are nullable, so either may be left blank
+        /// Both odometer fields share Decimal and are nullable, so either may be left blank
         /// independently of the other.
         /// </summary>
         public PropertyMetadata OdometerIncrement
@@ -27,7 +27,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail
                 {
                     IsNullable = true,
                     Name = "Odometer Increment",
-                    NumericType = Numeric.Decimal3,
+                    NumericType = Numeric.Decimal,
                     Property = "OdometerIncrement",
                 };
             }
@@ -41,7 +41,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail
                 {
                     IsNullable = true,
                     Name = "Odometer Reading",
-                    NumericType = Numeric.Decimal3,
+                    NumericType = Numeric.Decimal,
                     Property = "OdometerReading",
                 };
             }
@@ -59,7 +59,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail
                 {
                     DefaultNotAllowed = true,
                     Name = "Sequence Number",
-                    NumericType = Numeric.Int,
+                    NumericType = Numeric.Integral,
                     Property = "SequenceNumber",
                 };
             }

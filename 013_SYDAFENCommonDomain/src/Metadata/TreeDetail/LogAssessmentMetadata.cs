@@ -25,7 +25,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail
             {
                 return new PropertyMetadata
                 {
-                    CharType = CharType.Alpha,
+                    CharType = CharType.Letter,
                     IsNullable = true,
                     LookupSource = "LogGrade",
                     MaxLen = 1,
@@ -43,7 +43,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail
             {
                 return new PropertyMetadata
                 {
-                    NumericType = Numeric.Int,
+                    NumericType = Numeric.Integral,
                     Property = "Length",
                     MaxLen = 2,
                 };
@@ -60,7 +60,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail
                 return new PropertyMetadata
                 {
                     Name = "Log Number",
-                    NumericType = Numeric.Int,
+                    NumericType = Numeric.Integral,
                     Property = "LogNumber",
                     MaxLen = 2,
                 };
@@ -78,7 +78,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail
                 return new PropertyMetadata
                 {
                     Name = "Percent Sound",
-                    NumericType = Numeric.Int,
+                    NumericType = Numeric.Integral,
                     Property = "PercentSound",
                     DefaultValue = 100,
                     MaxLen = 3,

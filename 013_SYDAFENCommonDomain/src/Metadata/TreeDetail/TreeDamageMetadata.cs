@@ -24,7 +24,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail
             {
                 return new PropertyMetadata
                 {
-                    CharType = CharType.Alpha,
+                    CharType = CharType.Letter,
                     LookupSource = "DamageAgent",
                     MaxLen = 3,
                     Name = "Damage Agent",
@@ -42,7 +42,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail
             {
                 return new PropertyMetadata
                 {
-                    CharType = CharType.AlphaNumericRestricted,
+                    CharType = CharType.AlphaNumeric,
                     Name = "Damage Agent Severity Rating",
                     Property = "DamageAgentSeverityRating",
                 };
@@ -72,7 +72,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail
             {
                 return new PropertyMetadata
                 {
-                    NumericType = Numeric.Decimal3,
+                    NumericType = Numeric.Decimal,
                     Property = "Height",
                 };
             }
@@ -89,7 +89,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail
                 return new PropertyMetadata
                 {
                     Name = "Number",
-                    NumericType = Numeric.Int,
+                    NumericType = Numeric.Integral,
                     Property = "SequenceNumber",
                     Minimum = 1,
                     Maximum = 5,
@@ -107,7 +107,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail
             {
                 return new PropertyMetadata
                 {
-                    CharType = CharType.AlphaNumericRestricted,
+                    CharType = CharType.AlphaNumeric,
                     MaxLen = 3,
                     Name = "Severity Rating",
                     Property = "SeverityRatingValue",

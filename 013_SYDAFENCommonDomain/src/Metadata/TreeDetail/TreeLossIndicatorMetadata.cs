@@ -23,20 +23,20 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
 			=> new PropertyMetadata { LookupSource = "FormSeverityImpact", IsNullable = true, MaxLen = 1, Name = "Tree Loss Form Severity Impact", Property = nameof(TreeLossIndicator.FormSeverityImpact) };
 
 		public PropertyMetadata Frequency
-			=> new PropertyMetadata { IsNullable = true, Name = "Frequency", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Int32, Property = nameof(TreeLossIndicator.Frequency) };
+			=> new PropertyMetadata { IsNullable = true, Name = "Frequency", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Integral, Property = nameof(TreeLossIndicator.Frequency) };
 
 		public PropertyMetadata IndicatorWidth
-			=> new PropertyMetadata { IsNullable = true, Name = "Indicator Width", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Double3, Property = nameof(TreeLossIndicator.IndicatorWidth) };
+			=> new PropertyMetadata { IsNullable = true, Name = "Indicator Width", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.FloatingPoint, Property = nameof(TreeLossIndicator.IndicatorWidth) };
 
 		/// <summary>
 		/// From uses two decimals while To uses three, so the two ends of a location range are
 		/// formatted differently.
 		/// </summary>
 		public PropertyMetadata LocationFrom
-			=> new PropertyMetadata { IsNullable = true, Name = "From", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Double2, Property = nameof(TreeLossIndicator.LocationFrom) };
+			=> new PropertyMetadata { IsNullable = true, Name = "From", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.FloatingPoint, Property = nameof(TreeLossIndicator.LocationFrom) };
 
 		public PropertyMetadata LocationTo
-			=> new PropertyMetadata { IsNullable = true, Name = "To", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Double3, Property = nameof(TreeLossIndicator.LocationTo) };
+			=> new PropertyMetadata { IsNullable = true, Name = "To", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.FloatingPoint, Property = nameof(TreeLossIndicator.LocationTo) };
 
 		/// <summary>
 		/// No Name is set, so the display label falls back to the property name "Scar".
@@ -48,7 +48,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
 		/// Not nullable and numeric, so an empty entry is rejected and a zero count must be typed.
 		/// </summary>
 		public PropertyMetadata StemsBelowDbh
-			=> new PropertyMetadata { Name = "Stems Below DBH", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Int32, Property = nameof(TreeLossIndicator.StemsBelowDbh) };
+			=> new PropertyMetadata { Name = "Stems Below DBH", NumericType = SYDAFEN.Common.Utility.Numerics.Numeric.Integral, Property = nameof(TreeLossIndicator.StemsBelowDbh) };
 
 		public PropertyMetadata StemScar
 			=> new PropertyMetadata { LookupSource = "StemScar", MaxLen = 1, Name = "Stem Scar Code", Property = nameof(TreeLossIndicator.StemScar) };

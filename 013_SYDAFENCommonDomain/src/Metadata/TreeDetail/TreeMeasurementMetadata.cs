@@ -36,7 +36,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
             get {
                 return new PropertyMetadata {
                     Name = "Missed Years",
-                    NumericType = Numeric.Short,
+                    NumericType = Numeric.Integral,
                     Property = "AgeCoreMissedYears"
                 };
             }
@@ -46,7 +46,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
             get {
                 return new PropertyMetadata {
                     Name = "Lab Missed Years",
-                    NumericType = Numeric.Short,
+                    NumericType = Numeric.Integral,
                     Property = "AgeCoreMissedYearsLab"
                 };
             }
@@ -66,7 +66,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
             get {
                 return new PropertyMetadata {
                     Name = "Direct Age Correction",
-                    NumericType = Numeric.Short,
+                    NumericType = Numeric.Integral,
                     Property = "AgeCorrection"
                 };
             }
@@ -92,7 +92,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
             get {
                 return new PropertyMetadata {
                     Name = "Bored Height",
-                    NumericType = Numeric.Real,
+                    NumericType = Numeric.FloatingPoint,
                     Property = "AgeMeasurementHeight"
                 };
             }
@@ -109,7 +109,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
                     Minimum = 0,
                     Maximum = 359,
                     Name = "Azimuth",
-                    NumericType = Numeric.Int,
+                    NumericType = Numeric.Integral,
                     Property = "Azimuth"
                 };
             }
@@ -133,7 +133,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
                 return new PropertyMetadata {
                     IsNullable = true,
                     Name = "Boring Height Age",
-                    NumericType = Numeric.Int,
+                    NumericType = Numeric.Integral,
                     Property = "BoringAge"
                 };
             }
@@ -158,10 +158,10 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
                             new LookupCode("I", "1I"),
                             new LookupCode("S", "0S")
                         };
-                        // With ExcludeByDefaultForList set and an Include field type, codes not
-                        // named above are left out of the list instead of being shown.
+                        // With ExcludeByDefaultForList set, codes not named above are left out of
+                        // the list instead of being shown.
                         lookupFilter.ExcludeByDefaultForList = true;
-                        lookupFilter.LookupFilterFieldType = LookupFilterFieldType.Include;
+                        lookupFilter.LookupFilterFieldType = LookupFilterFieldType.Value;
                     }
                 } else {
                     // A null filter means "no filtering", which is different from the empty filter
@@ -244,7 +244,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
                     IsNullable = true,
                     Minimum = 1f,
                     Name = "DBH",
-                    NumericType = Numeric.Real,
+                    NumericType = Numeric.FloatingPoint,
                     Property = "Diameter"
                 };
             }
@@ -260,7 +260,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
                     IsNullable = true,
                     Minimum = 1f,
                     Name = "Diameter at boring height",
-                    NumericType = Numeric.Real,
+                    NumericType = Numeric.FloatingPoint,
                     Property = "DiameterAtBoringHeight"
                 };
             }
@@ -287,7 +287,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
                 return new PropertyMetadata {
                     DefaultNotAllowed = true,
                     Name = "Distance to plot center",
-                    NumericType = Numeric.Real,
+                    NumericType = Numeric.FloatingPoint,
                     Property = "Distance"
                 };
             }
@@ -310,7 +310,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
                 return new PropertyMetadata {
                     DefaultNotAllowed = true,
                     IsNullable = true,
-                    NumericType = Numeric.Int,
+                    NumericType = Numeric.Integral,
                     Name = "Height To Live Crown",
                     Property = "HeightToLiveCrown"
                 };
@@ -453,7 +453,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
         public PropertyMetadata Layer {
             get {
                 return new PropertyMetadata {
-                    CharType = CharType.NumberChar,
+                    CharType = CharType.Number,
                     DefaultValue = "1",
                     LookupSource = "Layer",
                     MaxLen = 1,
@@ -585,7 +585,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
             get {
                 return new PropertyMetadata {
                     Name = "Microscope Age",
-                    NumericType = Numeric.Int,
+                    NumericType = Numeric.Integral,
                     Property = "MicroscopeAge"
                 };
             }
@@ -598,7 +598,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
             get {
                 return new PropertyMetadata {
                     DefaultNotAllowed = true,
-                    NumericType = Numeric.Int,
+                    NumericType = Numeric.Integral,
                     Property = "Number"
                 };
             }
@@ -629,7 +629,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
                     DefaultNotAllowed = true,
                     IsNullable = true,
                     Name = "Prorated Length",
-                    NumericType = Numeric.Real,
+                    NumericType = Numeric.FloatingPoint,
                     Property = "ProratedLength"
                 };
             }
@@ -641,7 +641,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
                     DefaultNotAllowed = true,
                     IsNullable = true,
                     Name = "Prorated Ring Count",
-                    NumericType = Numeric.Int,
+                    NumericType = Numeric.Integral,
                     Property = "ProratedRingCount"
                 };
             }
@@ -664,7 +664,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
                     DefaultNotAllowed = true,
                     IsNullable = true,
                     Name = "Radial increment for the last 10 years",
-                    NumericType = Numeric.Real,
+                    NumericType = Numeric.FloatingPoint,
                     Property = "RadialIncrementLast10Yr"
                 };
             }
@@ -676,7 +676,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
                     DefaultNotAllowed = true,
                     IsNullable = true,
                     Name = "Radial increment for the last 20 years",
-                    NumericType = Numeric.Real,
+                    NumericType = Numeric.FloatingPoint,
                     Property = "RadialIncrementLast20Yr"
                 };
             }
@@ -688,7 +688,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
                     DefaultNotAllowed = true,
                     IsNullable = true,
                     Name = "Radial increment for the last 5 years",
-                    NumericType = Numeric.Real,
+                    NumericType = Numeric.FloatingPoint,
                     Property = "RadialIncrementLast5Yr"
                 };
             }
@@ -709,7 +709,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
                     MaxLen = 3,
                     Maximum = 100,
                     Name = "Remaining Bark Percent",
-                    NumericType = Numeric.Int,
+                    NumericType = Numeric.Integral,
                     Property = "RemainingBarkPercent"
                 };
             }
@@ -787,7 +787,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
             get {
                 return new PropertyMetadata {
                     Name = "Site Sector Number",
-                    NumericType = Numeric.Int,
+                    NumericType = Numeric.Integral,
                     Property = "SiteSectorNumber",
                     IsNullable = true
                 };
@@ -799,7 +799,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
                 return new PropertyMetadata {
                     DefaultNotAllowed = true,
                     Name = "Angle from plot center to breast height on tree",
-                    NumericType = Numeric.Short,
+                    NumericType = Numeric.Integral,
                     Property = "Slope"
                 };
             }
@@ -810,7 +810,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
                 return new PropertyMetadata {
                     DefaultNotAllowed = true,
                     Name = "Slope distance to plot center",
-                    NumericType = Numeric.Real,
+                    NumericType = Numeric.FloatingPoint,
                     Property = "SlopeDistance"
                 };
             }
@@ -832,7 +832,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
             get {
                 return new PropertyMetadata {
                     Name = "Tagging Sector Number",
-                    NumericType = Numeric.Int,
+                    NumericType = Numeric.Integral,
                     Property = "TaggingSectorNumber"
                 };
             }
@@ -844,7 +844,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
                     DefaultNotAllowed = true,
                     IsNullable = true,
                     Name = "Total Age",
-                    NumericType = Numeric.Int,
+                    NumericType = Numeric.Integral,
                     Property = "TotalAge"
                 };
             }
@@ -854,7 +854,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
             get {
                 return new PropertyMetadata {
                     Name = "Total Exposed Bark",
-                    NumericType = Numeric.Real,
+                    NumericType = Numeric.FloatingPoint,
                     MaxLen = 5,
                     Property = "TotalExposedBark"
                 };
@@ -865,7 +865,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
             get {
                 return new PropertyMetadata {
                     Name = "Total Height",
-                    NumericType = Numeric.Real,
+                    NumericType = Numeric.FloatingPoint,
                     Property = "TotalHeight",
                     DefaultNotAllowed = true,
                     IsNullable = true
@@ -876,7 +876,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail {
         public virtual PropertyMetadata TreeClass {
             get {
                 return new PropertyMetadata {
-                    CharType = CharType.Digit,
+                    CharType = CharType.Number,
                     DefaultValue = "1",
                     IsNullable = true,
                     LookupSource = "TreeClass",

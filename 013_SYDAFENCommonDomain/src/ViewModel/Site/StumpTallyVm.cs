@@ -11,7 +11,7 @@ namespace SYDAFEN.Common.Domain.ViewModel.Site
     /// A tallied stump on a plot measurement. The XML and storage mappings are declared property by
     /// property, so a new field needs both EntityMap and a case in GetProxy.
     /// </summary>
-    [Table("StumpTally", 1, SqlOperationMode.omInsert)]
+    [Table("StumpTally", 1, SqlOperationMode.Try)]
     [EntityMap("StumpTally")]
     public class StumpTallyVm : CommentedIdSelfTracking
     {

@@ -1,11 +1,8 @@
 using System;
-using SYDAFEN.Common.Domain.Person;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Utility.Extensions;
-using SYDAFEN.Common.Utility.Enum;
 using SYDAFEN.Common.Utility.BaseClass;
 using SYDAFEN.Common.Utility;
-using SYDAFEN.Common.Utility.BaseClass.CustomException;
 using SYDAFEN.Common.Utility.Tracking;
 
 namespace SYDAFEN.Common.Domain.ViewModel.TreeDetail

@@ -18,7 +18,7 @@ namespace SYDAFEN.Common.Domain.ViewModel.TreeDetail
     /// <summary>
     /// Tree is written first for insert and update; the measurement table follows.
     /// </summary>
-    [TableAttribute("Tree", 1, SqlOperationMode.Insert | SqlOperationMode.Update, SqlOperationMode.All)]
+    [TableAttribute("Tree", 1, SqlOperationMode.Never, SqlOperationMode.Try)]
     [TableAttribute("TreeMeasurement", 2)]
     [EntityMap("TreeMeasurement")]
     [Serializable]
@@ -407,7 +407,7 @@ namespace SYDAFEN.Common.Domain.ViewModel.TreeDetail
         private static SYDAFEN.Common.Domain.Core.IDataGlobal DataGlobal
         {
             // Resolved once on first use and shared by all instances.
-            get { return _dataGlobal ??= Utility.DependencyInjection.Injector.Resolve<SYDAFEN.Common.Domain.Core.IDataGlobal>(); }
+            get { return _dataGlobal ??= SYDAFEN.Common.Utility.DependencyInjection.Injector.Resolve<SYDAFEN.Common.Domain.Core.IDataGlobal>(); }
         }
 
 
@@ -421,9 +421,7 @@ namespace SYDAFEN.Common.Domain.ViewModel.TreeDetail
             }
             set
             {
-                // The flag takes the result of FloatingPointEqual directly, so the recalculation
-                // below runs when that call returns true.
-                bool changed = value.FloatingPointEqual(_diameter);
+                bool changed = !value.FloatingPointEqual(_diameter);
                 Set(nameof(Diameter), value, ref _diameter);
                 if (changed)
                 {
@@ -605,7 +603,7 @@ namespace SYDAFEN.Common.Domain.ViewModel.TreeDetail
         {
             get
             {
-                return _inOutCalculator ??= Utility.DependencyInjection.Injector.Resolve<SYDAFEN.Common.Domain.Tool.IInOutCalculator>();
+                return _inOutCalculator ??= SYDAFEN.Common.Utility.DependencyInjection.Injector.Resolve<SYDAFEN.Common.Domain.Tool.IInOutCalculator>();
             }
         }
 
@@ -2852,7 +2850,7 @@ namespace SYDAFEN.Common.Domain.ViewModel.TreeDetail
 
         public void LogStemMap()
         {
-            Utility.Logging.Log.Debug(string.Format("Tree #{4} Az:{0} slope dist:{1} slope:{2} dist:{3}"
+            SYDAFEN.Common.Utility.Logging.Log.Debug(string.Format("Tree #{4} Az:{0} slope dist:{1} slope:{2} dist:{3}"
                 , Azimuth != null ? Azimuth.ToString() : String.Empty
                 , SlopeDistance != null ? SlopeDistance.ToString() : String.Empty
                 , Slope != null ? Slope.ToString() : String.Empty

@@ -1,0 +1,101 @@
+using System.Linq;
+using SYDAFEN.Common.Domain.Core;
+using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Domain.Tool;
+using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
+using SYDAFEN.Common.Utility.BaseClass;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Common.Utility.EventAggregator.Core;
+using SYDAFEN.Common.Utility.EventAggregator.SelfTracking;
+using SYDAFEN.Common.Utility.Tracking;
+using Xunit;
+
+namespace SYDAFEN.Tests.Domain;
+
+public class TreeDetailVmTests
+{
+    private class NoInOut : IInOutCalculator
+    {
+        public bool? CalculateIsOut(TreeDetailVm tvm) => null;
+    }
+
+    static TreeDetailVmTests()
+    {
+        // What the program registers before the first tracked object is made, and what a tracked
+        // tree reads: the site purpose (not ground call, so no site-index call) and in/out.
+        Register<IGetProxyProvider>(new GetProxyProvider());
+        Register<ISelfTrackingChildrenNames>(new SelfTrackingChildrenNames());
+        Register<IDeleted>(new Deleted(new EventAggregator()));
+        Register<IDataGlobal>(new DataGlobal(null) { SitePurpose = SitePurpose.B });
+        Register<IInOutCalculator>(new NoInOut());
+    }
+
+    private static void Register<T>(object service)
+    {
+        if (!Injector.CanResolve<T>())
+            Injector.Register<T>(service);
+    }
+
+    [Fact]
+    public void FlatLogFieldsCreateNumberedLogsAndABlankLogIsPurged()
+    {
+        var tree = new TreeDetailVm();
+        tree.LogAssessmentGrade4 = null;
+        Assert.Empty(tree.LogAssessments);
+
+        tree.LogAssessmentGrade2 = "Y";
+        tree.LogAssessmentLength2 = 5;
+        Assert.Equal(new[] { 0, 1, 2 }, tree.LogAssessments.Select(l => l.LogNumber));
+        Assert.Equal(new[] { false, false, true }, tree.LogAssessments.Select(l => l.IsLastLog));
+        Assert.Equal("Y", tree.LogAssessmentGrade2);
+        Assert.Equal(5, tree.LogAssessmentLength2);
+
+        var log = tree.LogAssessment(2);
+        tree.LogAssessmentGrade2 = null;
+        Assert.False(log.IsDeleted);
+        tree.LogAssessmentLength2 = null;
+        Assert.True(log.IsDeleted);
+        Assert.Null(tree.LogAssessment(2));
+    }
+
+    [Fact]
+    public void FlatDamageFieldsNumberDamagesFromOne()
+    {
+        var tree = new TreeDetailVm();
+        tree.DamageAgent1 = "DRA";
+        tree.SeverityRatingValue1 = "2";
+
+        Assert.Equal(new[] { 1, 2 }, tree.TreeDamages.Select(d => d.SequenceNumber));
+        Assert.Equal("DRA", tree.TreeDamage(1).DamageAgent);
+        Assert.Equal("2", tree.SeverityRatingValue1);
+    }
+
+    [Theory]
+    [InlineData("L S", "L", "S", "")]
+    [InlineData("D F", "D", "F", "-")]
+    [InlineData("L  F", "L", "F", "-")]
+    public void ExtantStanceSplitsAndSetsTheCrownClassRule(string value, string extant, string stance, string crownClass)
+    {
+        var tree = new TreeDetailVm { CrownClass = "-" };
+        tree.TreeExtantStance = value;
+
+        Assert.Equal(extant, tree.TreeExtant);
+        Assert.Equal(stance, tree.TreeStance);
+        Assert.Equal(crownClass, tree.CrownClass ?? "");
+        Assert.Equal(extant == "L", tree.IsLive);
+    }
+
+    [Fact]
+    public void ExposedBarkFollowsDiameterAndRemainingBark()
+    {
+        var tree = new TreeDetailVm { RemainingBarkPercent = 40 };
+        tree.Diameter = 30f;
+        Assert.Equal(18f, tree.TotalExposedBark.Value, 3);
+
+        tree.Diameter = 20f;
+        Assert.Equal(12f, tree.TotalExposedBark.Value, 3);
+
+        tree.RemainingBarkPercent = null;
+        Assert.Null(tree.TotalExposedBark);
+    }
+}
