@@ -258,7 +258,7 @@ namespace SYDAFEN.Common.Utility.Extensions
 
         #endregion
 
-        public static IdSelfTrackingCollection<T> ToIdSelfTrackingCollection<T>(this IEnumerable<T> collection, bool resetTracking) where T: IdSelfTracking
+        public static IdSelfTrackingCollection<T> ToIdSelfTrackingCollection<T>(this IEnumerable<T> collection, bool resetTracking = false) where T: IdSelfTracking
         {
             var result = new IdSelfTrackingCollection<T>();
             // Tracking is off only while the initial items are added, so tracking applies only to

@@ -33,7 +33,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
                 return new PropertyMetadata
                 {
                     MaxLen = 5,
-                    CharType = CharType.CRUISER_ESTIMATED,
+                    CharType = CharType.CodedFloat,
                     Property = "HerbsEstimatedPercentage",
                     Name = "C Estimated Total Percent"
                 };
@@ -47,7 +47,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
                 return new PropertyMetadata
                 {
                     MaxLen = 5,
-                    CharType = CharType.CRUISER_MEASURED,
+                    CharType = CharType.Float,
                     Property = "HerbsMeasuredPercentage",
                     Name = "C Measured Total Percent"
                 };
@@ -60,7 +60,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
             {
                 return new PropertyMetadata
                 {
-                    CharType = CharType.CRUISER_ESTIMATED,
+                    CharType = CharType.CodedFloat,
                     MaxLen = 5,
                     Property = "LowShrubsEstimatedPercentage",
                     Name = "B2 Estimated Total Percent"
@@ -75,7 +75,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
                 return new PropertyMetadata
                 {
                     MaxLen = 5,
-                    CharType = CharType.CRUISER_MEASURED,
+                    CharType = CharType.Float,
                     Property = "LowShrubsMeasuredPercentage",
                     Name = "B2 Measured Total Percent"
                 };
@@ -93,7 +93,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
                 return new PropertyMetadata
                 {
                     MaxLen = 5,
-                    CharType = CharType.CRUISER_ESTIMATED,
+                    CharType = CharType.CodedFloat,
                     Property = "RockEstimatedPercentage",
                     Name = "DR Estimated Percent"
                 };
@@ -107,7 +107,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
                 return new PropertyMetadata
                 {
                     MaxLen = 5,
-                    CharType = CharType.CRUISER_MEASURED,
+                    CharType = CharType.Float,
                     Property = "RockMeasuredPercentage",
                     Name = "DR Measured Percent"
                 };
@@ -121,7 +121,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
                 return new PropertyMetadata
                 {
                     MaxLen = 5,
-                    CharType = CharType.CRUISER_ESTIMATED,
+                    CharType = CharType.CodedFloat,
                     Property = "SoilEstimatedPercentage",
                     Name = "DH Estimated Percent"
                 };
@@ -135,7 +135,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
                 return new PropertyMetadata
                 {
                     MaxLen = 5,
-                    CharType = CharType.CRUISER_MEASURED,
+                    CharType = CharType.Float,
                     Property = "SoilMeasuredPercentage",
                     Name = "DH Measured Percent"
                 };
@@ -149,7 +149,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
                 return new PropertyMetadata
                 {
                     MaxLen = 5,
-                    CharType = CharType.CRUISER_ESTIMATED,
+                    CharType = CharType.CodedFloat,
                     Property = "TallShrubsEstimatedPercentage",
                     Name = "B1 Estimated Total Percent"
                 };
@@ -163,7 +163,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
                 return new PropertyMetadata
                 {
                     MaxLen = 5,
-                    CharType = CharType.CRUISER_MEASURED,
+                    CharType = CharType.Float,
                     Property = "TallShrubsMeasuredPercentage",
                     Name = "B1 Measured Total Percent"
                 };
@@ -177,7 +177,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
                 return new PropertyMetadata
                 {
                     MaxLen = 5,
-                    CharType = CharType.CRUISER_ESTIMATED,
+                    CharType = CharType.CodedFloat,
                     Property = "TreeEstimatedPercentage",
                     Name = "A Estimated Total Percent"
                 };
@@ -191,7 +191,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
                 return new PropertyMetadata
                 {
                     MaxLen = 5,
-                    CharType = CharType.CRUISER_MEASURED,
+                    CharType = CharType.Float,
                     Property = "TreeMeasuredPercentage",
                     Name = "A Measured Total Percent"
                 };
@@ -205,7 +205,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
                 return new PropertyMetadata
                 {
                     MaxLen = 5,
-                    CharType = CharType.CRUISER_ESTIMATED,
+                    CharType = CharType.CodedFloat,
                     Property = "WoodEstimatedPercentage",
                     Name = "DW Estimated Percent"
                 };
@@ -219,7 +219,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
                 return new PropertyMetadata
                 {
                     MaxLen = 5,
-                    CharType = CharType.CRUISER_MEASURED,
+                    CharType = CharType.Float,
                     Property = "WoodMeasuredPercentage",
                     Name = "DW Measured Percent"
                 };

@@ -31,7 +31,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
             {
                 return new PropertyMetadata
                 {
-                    CharType = CharType.CRUISER_ESTIMATED,
+                    CharType = CharType.CodedFloat,
                     MaxLen = 5,
                     Property = "HerbsPercentage",
                     Name = "Herbs Percentage"
@@ -52,7 +52,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
                     IsNullable = true,
                     MaxLen = 5,
                     Name = "Low Shrubs Height",
-                    NumericType = Numeric.DECIMAL,
+                    NumericType = Numeric.Decimal,
                     Property = "LowShrubsHeight"
                 };
             }
@@ -64,7 +64,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
             {
                 return new PropertyMetadata
                 {
-                    CharType = CharType.CRUISER_ESTIMATED,
+                    CharType = CharType.CodedFloat,
                     MaxLen = 5,
                     Property = "LowShrubsPercentage",
                     Name = "Low Shrubs Percentage"
@@ -78,7 +78,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
             {
                 return new PropertyMetadata
                 {
-                    CharType = CharType.CRUISER_ESTIMATED,
+                    CharType = CharType.CodedFloat,
                     MaxLen = 5,
                     Property = "RockPercentage",
                     Name = "Rock Percentage"
@@ -96,7 +96,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
                 return new PropertyMetadata
                 {
                     MaxLen = 2,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.Integral,
                     Property = "SequenceNumber",
                     Name = "Sequence Number"
                 };
@@ -109,7 +109,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
             {
                 return new PropertyMetadata
                 {
-                    CharType = CharType.CRUISER_ESTIMATED,
+                    CharType = CharType.CodedFloat,
                     MaxLen = 5,
                     Name = "Soil Percentage",
                     Property = "SoilPercentage"
@@ -127,7 +127,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
             {
                 return new PropertyMetadata
                 {
-                    CharType = CharType.FLAGGED,
+                    CharType = CharType.AlphaNumeric,
                     LookupSource = "Species",
                     MaxLen = 8,
                     Property = "Species"
@@ -143,7 +143,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
                 {
                     IsNullable = true,
                     MaxLen = 5,
-                    NumericType = Numeric.DECIMAL,
+                    NumericType = Numeric.Decimal,
                     Name = "Tall Shrubs Height",
                     Property = "TallShrubsHeight"
                 };
@@ -156,7 +156,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
             {
                 return new PropertyMetadata
                 {
-                    CharType = CharType.CRUISER_ESTIMATED,
+                    CharType = CharType.CodedFloat,
                     MaxLen = 5,
                     Name = "Tall Shrubs Percentage",
                     Property = "TallShrubsPercentage",
@@ -170,7 +170,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
             {
                 return new PropertyMetadata
                 {
-                    CharType = CharType.CRUISER_ESTIMATED,
+                    CharType = CharType.CodedFloat,
                     MaxLen = 5,
                     Name = "Tree Percentage",
                     Property = "TreePercentage"
@@ -184,7 +184,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
             {
                 return new PropertyMetadata
                 {
-                    CharType = CharType.CRUISER_ESTIMATED,
+                    CharType = CharType.CodedFloat,
                     MaxLen = 5,
                     Name = "Wood Percentage",
                     Property = "WoodPercentage"

@@ -28,7 +28,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.GroundCall
                     Maximum = 99,
                     MaxLen = 2,
                     Name = "Dead Tree Basal Area/HA",
-                    NumericType = Numeric.AnyPositiveInteger,
+                    NumericType = Numeric.PosIntegral,
                     Property = "DeadBasalArea"
                 };
             }
@@ -48,7 +48,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.GroundCall
                     Maximum = 999,
                     MaxLen = 3,
                     Name = "Dead Trees/HA",
-                    NumericType = Numeric.AnyPositiveInteger,
+                    NumericType = Numeric.PosIntegral,
                     Property = "DeadDensity"
                 };
             }
@@ -64,7 +64,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.GroundCall
                     Maximum = 99,
                     MaxLen = 2,
                     Name = "Live Tree Basal Area/HA",
-                    NumericType = Numeric.AnyPositiveInteger,
+                    NumericType = Numeric.PosIntegral,
                     Property = "LiveBasalArea"
                 };
             }
@@ -80,7 +80,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.GroundCall
                     Maximum = 999,
                     MaxLen = 3,
                     Name = "Live Trees/HA",
-                    NumericType = Numeric.AnyPositiveInteger,
+                    NumericType = Numeric.PosIntegral,
                     Property = "LiveDensity"
                 };
             }
@@ -96,7 +96,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.GroundCall
                     Maximum = 99,
                     MaxLen = 2,
                     Name = "Total Tree Basal Area/HA",
-                    NumericType = Numeric.AnyPositiveInteger,
+                    NumericType = Numeric.PosIntegral,
                     Property = "TotalBasalArea"
                 };
             }
@@ -112,7 +112,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.GroundCall
                     Maximum = 999,
                     MaxLen = 3,
                     Name = "Total Trees/HA",
-                    NumericType = Numeric.AnyPositiveInteger,
+                    NumericType = Numeric.PosIntegral,
                     Property = "TotalDensity"
                 };
             }

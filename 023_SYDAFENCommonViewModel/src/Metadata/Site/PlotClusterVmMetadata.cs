@@ -37,7 +37,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         public PropertyMetadata Number => new PropertyMetadata
         {
             MaxLen = 2,
-            NumericType = Numeric.Integer,
+            NumericType = Numeric.Integral,
             Name = "Grid",
             Property = nameof(PlotClusterVm.Number)
         };
@@ -48,7 +48,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         public PropertyMetadata AuxPlotSpacing => new PropertyMetadata
         {
             MaxLen = 2,
-            NumericType = Numeric.Integer,
+            NumericType = Numeric.Integral,
             Name = "Aux plot spacing (m)",
             Property = nameof(PlotClusterVm.AuxPlotSpacing)
         };
@@ -59,7 +59,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         public PropertyMetadata AzimuthBoundarySplit => new PropertyMetadata
         {
             MaxLen = 3,
-            NumericType = Numeric.Integer,
+            NumericType = Numeric.Integral,
             Name = "Bdr/Split Azimuth",
             Property = nameof(PlotClusterVm.AzimuthBoundarySplit)
         };
@@ -71,7 +71,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         {
             CharType = CharType.AlphaNumeric,
             MaxLen = 6,
-            Property = nameof(PlotClusterVm.Band),
+            Property = "Band",
             Name = "Relascope Band",
         };
 
@@ -81,7 +81,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         public PropertyMetadata BasalAreaFactor => new PropertyMetadata
         {
             CharType = CharType.AlphaNumeric,
-            NumericType = Numeric.DecimalOnly,
+            NumericType = Numeric.Decimal,
             MaxLen = 10,
             Property = nameof(PlotClusterVm.BasalAreaFactor),
             Name = "Prism Size",
@@ -95,7 +95,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
             LookupSource = "PlotMeasurementType",
             MaxLen = 10,
             Name = "Fixed or Variable Radius",
-            Property = nameof(PlotClusterVm.BtnPlotType),
+            Property = "BtnPlotType",
         };
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         /// </summary>
         public PropertyMetadata Elevation => new PropertyMetadata
         {
-            NumericType = Numeric.IntegerNegPos,
+            NumericType = Numeric.Integral,
             MaxLen = 4,
             Property = nameof(PlotClusterVm.Elevation),
         };
@@ -150,7 +150,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         /// </summary>
         public PropertyMetadata PlotArea => new PropertyMetadata
         {
-            NumericType = Numeric.DecimalOnly,
+            NumericType = Numeric.Decimal,
             MaxLen = 7,
             Property = nameof(PlotClusterVm.PlotArea),
             Name = "Plot Area",
@@ -165,7 +165,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
             MaxLen = 3,
             Name = "Plot Aspect",
             Property = nameof(PlotClusterVm.PlotAspect),
-            NumericType = Numeric.Integer,
+            NumericType = Numeric.Integral,
         };
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
             MaxLen = 4,
             Name = "Plot Length",
             Property = nameof(PlotClusterVm.PlotLength),
-            NumericType = Numeric.DecimalOnly,
+            NumericType = Numeric.Decimal,
         };
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         /// </summary>
         public PropertyMetadata PlotNumber => new PropertyMetadata
         {
-            NumericType = Numeric.Integer,
+            NumericType = Numeric.Integral,
             MaxLen = 2,
             Property = nameof(PlotClusterVm.PlotNumber),
             Name = "Plot Number",
@@ -209,7 +209,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         {
             MaxLen = 4,
             Name = "Plot Width",
-            NumericType = Numeric.DecimalOnly,
+            NumericType = Numeric.Decimal,
             Property = nameof(PlotClusterVm.PlotWidth),
         };
 
@@ -243,7 +243,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
             MaxLen = 3,
             Name = "Plot Slope %",
             Property = nameof(PlotClusterVm.PlotSlope),
-            NumericType = Numeric.Integer,
+            NumericType = Numeric.Integral,
         };
 
         /// <summary>
@@ -254,7 +254,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
             MaxLen = 5,
             Name = "Fixed plot radius (m)",
             Property = nameof(PlotClusterVm.PlotRadius),
-            NumericType = Numeric.DecimalOnly,
+            NumericType = Numeric.Decimal,
         };
 
         /// <summary>
@@ -267,7 +267,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         /// </summary>
         public PropertyMetadata SubPlotArea => new PropertyMetadata
         {
-            NumericType = Numeric.DecimalOnly,
+            NumericType = Numeric.Decimal,
             MaxLen = 6,
             Property = nameof(PlotClusterVm.SubPlotArea),
             Name = "Sub-plot Area",
@@ -279,9 +279,9 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         public PropertyMetadata SmallTreeSubplotRadius => new PropertyMetadata
         {
             MaxLen = 6,
-            NumericType = Numeric.DecimalOnly,
+            NumericType = Numeric.Decimal,
             Name = "Small Tree Sub Plot Radius",
-            Property = nameof(PlotClusterVm.SmallTreeSubplotRadius),
+            Property = nameof(PlotClusterVm.SmallTreeSubPlotRadius),
         };
 
         /// <summary>
@@ -290,7 +290,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         public PropertyMetadata StemMapBearingToPlotCenter => new PropertyMetadata
         {
             MaxLen = 3,
-            NumericType = Numeric.Integer,
+            NumericType = Numeric.Integral,
             Name = "Offset Pin Azimuth",
             Property = nameof(PlotClusterVm.StemMapBearingToPlotCenter),
         };
@@ -301,7 +301,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         public PropertyMetadata StemMapOffsetDistance => new PropertyMetadata
         {
             MaxLen = 6,
-            NumericType = Numeric.DecimalOnly,
+            NumericType = Numeric.Decimal,
             Name = "Offset Pin Distance",
             Property = nameof(PlotClusterVm.StemMapOffsetDistance),
         };
@@ -312,7 +312,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         public PropertyMetadata TieLineBearing => new PropertyMetadata
         {
             MaxLen = 3,
-            NumericType = Numeric.Integer,
+            NumericType = Numeric.Integral,
             Name = "Tie Line Bearing",
             Property = nameof(PlotClusterVm.TieLineBearing),
         };
@@ -323,7 +323,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         public PropertyMetadata TieLineDistance => new PropertyMetadata
         {
             MaxLen = 6,
-            NumericType = Numeric.DecimalOnly,
+            NumericType = Numeric.Decimal,
             Name = "Tie Line Distance",
             Property = nameof(PlotClusterVm.TieLineDistance),
         };
@@ -335,7 +335,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         {
             MaxLen = 2,
             IsNullable = true,
-            NumericType = Numeric.Integer,
+            NumericType = Numeric.Integral,
             Name = "UTM",
             Property = nameof(PlotClusterVm.UtmZone),
         };
@@ -347,7 +347,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         {
             MaxLen = 6,
             IsNullable = true,
-            NumericType = Numeric.DecimalOnly,
+            NumericType = Numeric.Decimal,
             Name = "Easting",
             Property = nameof(PlotClusterVm.UtmEasting),
         };
@@ -359,7 +359,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         {
             MaxLen = 7,
             IsNullable = true,
-            NumericType = Numeric.DecimalOnly,
+            NumericType = Numeric.Decimal,
             Name = "Northing",
             Property = nameof(PlotClusterVm.UtmNorthing),
         };

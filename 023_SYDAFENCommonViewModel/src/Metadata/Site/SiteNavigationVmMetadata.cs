@@ -19,7 +19,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
         }
 
         /// <summary>
-        /// Azimuths here allow at most 3 characters and use UnsignedPreserveMissing, so only whole
+        /// Azimuths here allow at most 3 characters and use PosIntegral, so only whole
         /// non-negative values fit, the largest being 999.
         /// </summary>
         public PropertyMetadata AccessPointToIpcAzimuth
@@ -29,7 +29,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 3,
-                    NumericType = Numeric.UnsignedPreserveMissing,
+                    NumericType = Numeric.PosIntegral,
                     Property = nameof(AccessPointToIpcAzimuth),
                     Name = "Access Point to IPC Azimuth",
                 };
@@ -48,7 +48,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 4,
-                    NumericType = Numeric.UnsignedPreserveMissing,
+                    NumericType = Numeric.PosIntegral,
                     Property = nameof(AccessPointToIpcDistance),
                     Name = "Access Point to IPC Distance"
                 };
@@ -62,7 +62,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 3,
-                    NumericType = Numeric.UnsignedPreserveMissing,
+                    NumericType = Numeric.PosIntegral,
                     Name = "IPC Gps Azimuth Offset",
                     Property = nameof(IntegratedPlotCenterGpsAzimuthOffset)
                 };
@@ -80,7 +80,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 6,
-                    NumericType = Numeric.Double,
+                    NumericType = Numeric.FloatingPoint,
                     Name = "IPC GPS Distance Offset",
                     Property = nameof(IntegratedPlotCenterGpsDistanceOffset)
                 };
@@ -114,7 +114,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 5,
-                    NumericType = Numeric.Double,
+                    NumericType = Numeric.FloatingPoint,
                     Name = "Calculated Magnetic Declination",
                     Property = nameof(IntegratedPlotCenterLocationCalculatedMagneticDeclination),
                 };
@@ -196,7 +196,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 6,
-                    NumericType = Numeric.Double,
+                    NumericType = Numeric.FloatingPoint,
                     Name = "IPC Magnetic Declination",
                     Property = nameof(IntegratedPlotCenterLocationMagneticDeclination),
                 };
@@ -277,7 +277,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 10,
-                    NumericType = Numeric.UnsignedPreserveMissing,
+                    NumericType = Numeric.PosIntegral,
                     Property = nameof(IntegratedPlotCenterScale),
                     Name = "IPC Scale"
                 };
@@ -292,7 +292,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 {
                     MaxLen = 3,
                     Name = "Feature To Reference Pin Azimuth",
-                    NumericType = Numeric.UnsignedPreserveMissing,
+                    NumericType = Numeric.PosIntegral,
                     Property = nameof(ReferencePointFeatureToReferencePinAzimuth)
                 };
             }
@@ -305,7 +305,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 6,
-                    NumericType = Numeric.Double,
+                    NumericType = Numeric.FloatingPoint,
                     Property = nameof(ReferencePointFeatureToReferencePinDistance),
                     Name = "Feature To Reference Pin Distance"
                 };
@@ -323,7 +323,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 5,
-                    NumericType = Numeric.Double,
+                    NumericType = Numeric.FloatingPoint,
                     Property = nameof(ReferencePointReferenceFeatureReferenceTreeDiameter),
                     Name = "Reference Tree Diameter"
                 };
@@ -343,7 +343,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                     MaxLen = 3,
                     Property = nameof(ReferencePointReferenceFeatureTreeSpecies),
                     Name = "Reference Point Tree Species",
-                    CharType = Utility.Strings.CharType.AlphaCharactersOnly,
+                    CharType = Utility.Strings.CharType.Letter,
                     LookupSource = "TreeSpecies"
                 };
             }
@@ -359,7 +359,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 3,
-                    NumericType = Numeric.UnsignedPreserveMissing,
+                    NumericType = Numeric.PosIntegral,
                     Property = nameof(ReferencePointToIpcAzimuth),
                     Name = "Bearing to IPC Azimuth"
                 };
@@ -373,7 +373,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 4,
-                    NumericType = Numeric.UnsignedPreserveMissing,
+                    NumericType = Numeric.PosIntegral,
                     Property = nameof(ReferencePointToIpcDistance),
                     Name = "Bearing to IPC Distance"
                 };
@@ -456,7 +456,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 3,
-                    NumericType = Numeric.UnsignedPreserveMissing,
+                    NumericType = Numeric.PosIntegral,
                     Property = nameof(TiePointFeatureToTiePointAzimuth),
                     Name = "Tie Pt. Tree to Pin Azimuth"
                 };
@@ -470,7 +470,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 6,
-                    NumericType = Numeric.Double,
+                    NumericType = Numeric.FloatingPoint,
                     Property = nameof(TiePointFeatureToTiePointDistance),
                     Name = "Tie Pt. Tree to Pin Distance"
                 };
@@ -488,7 +488,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 3,
-                    NumericType = Numeric.UnsignedPreserveMissing,
+                    NumericType = Numeric.PosIntegral,
                     Property = nameof(TiePointGpsAzimuthOffset),
                     Name = "Offset Reference Pin Azimuth"
                 };
@@ -502,7 +502,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 6,
-                    NumericType = Numeric.Double,
+                    NumericType = Numeric.FloatingPoint,
                     Property = nameof(TiePointGpsDistanceOffset),
                     Name = "Offset Reference Pin Distance"
                 };
@@ -594,7 +594,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
             {
                 return new PropertyMetadata()
                 {
-                    NumericType = Numeric.Double,
+                    NumericType = Numeric.FloatingPoint,
                     MaxLen = 5,
                     Property = nameof(TiePointReferenceFeatureReferenceTreeDiameter),
                     Name = "Reference Tree Diameter"
@@ -611,7 +611,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                     MaxLen = 3,
                     Property = nameof(TiePointReferenceFeatureTreeSpecies),
                     Name = "Tie Point Tree Species",
-                    CharType = Utility.Strings.CharType.AlphaCharactersOnly,
+                    CharType = Utility.Strings.CharType.Letter,
                     LookupSource = "TreeSpecies"
                 };
             }
@@ -624,7 +624,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 3,
-                    NumericType = Numeric.UnsignedPreserveMissing,
+                    NumericType = Numeric.PosIntegral,
                     Property = nameof(TiePointToIpcAzimuth),
                     Name = "Tie Pt. to IPC Azimuth"
                 };
@@ -641,7 +641,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 6,
-                    NumericType = Numeric.Double,
+                    NumericType = Numeric.FloatingPoint,
                     Property = nameof(TiePointToIpcDistance),
                     Name = "Tie Point To IPC Distance"
                 };

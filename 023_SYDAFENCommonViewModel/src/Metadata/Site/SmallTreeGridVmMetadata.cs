@@ -26,7 +26,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
 				return new PropertyMetadata
 				{
 					MaxLen = 3,					
-					NumericType = Numeric.UnsignedPreserveMissing,
+					NumericType = Numeric.PosIntegral,
 					Property = "TreeCount1",
 					Name = "Tree Count 1",
 				};
@@ -40,7 +40,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
 				return new PropertyMetadata
 				{
 					MaxLen = 3,					
-					NumericType = Numeric.UnsignedPreserveMissing,
+					NumericType = Numeric.PosIntegral,
 					Property = "TreeCount2",
 					Name = "Tree Count 2",
 				};
@@ -54,7 +54,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
 				return new PropertyMetadata
 				{
 					MaxLen = 3,					
-					NumericType = Numeric.UnsignedPreserveMissing,
+					NumericType = Numeric.PosIntegral,
 					Property = "TreeCount3",
 					Name = "Tree Count 3",
 				};
@@ -105,7 +105,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
 				{
 					MaxLen = 5,
 					Name = "Plot Radius",
-					NumericType = Numeric.Double,
+					NumericType = Numeric.FloatingPoint,
 					Property = "PlotRadius"
 				};
 			}
@@ -139,7 +139,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
 			{
 				return new PropertyMetadata
 				{
-					NumericType = Numeric.UnsignedPreserveMissing,
+					NumericType = Numeric.PosIntegral,
 					Property = "RowNumber",
 					Name = "Quick Key Number",
 					MaxLen = 1			
@@ -153,7 +153,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
 			{
 				return new PropertyMetadata
 				{
-					CharType = CharType.AlphaCharactersOnly,
+					CharType = CharType.Letter,
 					LookupSource = "TreeSpecies",
 					MaxLen = 3,			
 					Property = "TreeSpecies",

@@ -44,7 +44,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                     LookupFilter = new LookupFilter()
                     {
                         LookupFilterFieldType = LookupFilterFieldType.Description,
-                        FilterType = LookupFilterType.BeginsWith,
+                        FilterType = LookupFilterType.StartsWith,
                         FilterText = "DR"
                     },
                     LookupSource = "DamageAgent",
@@ -62,7 +62,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 5,
-                    NumericType = Numeric.Double,
+                    NumericType = Numeric.FloatingPoint,
                     Name = "Diameter Inside Bark",
                     Property = nameof(SYDAFEN.Common.Domain.ViewModel.Site.StumpTallyVm.DiameterInsideBark)
                     
@@ -76,15 +76,15 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 5,
-                    NumericType = Numeric.Double,
+                    NumericType = Numeric.FloatingPoint,
                     Name ="Diameter Outside Bark",
                     Property = nameof(SYDAFEN.Common.Domain.ViewModel.Site.StumpTallyVm.DiameterOutsideBark)
                 };
             }
         }
         /// <summary>
-        /// No Name is set, so there is no display label here. UnsignedOnly differs from the
-        /// UnsignedPreserveMissing type used elsewhere, and allows up to 3 digits.
+        /// No Name is set, so there is no display label here. Positive whole numbers of up to 3
+        /// digits.
         /// </summary>
         public  PropertyMetadata Frequency
         {
@@ -94,7 +94,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 3,
-                    NumericType = Numeric.UnsignedOnly,
+                    NumericType = Numeric.PosIntegral,
                     Property = nameof(SYDAFEN.Common.Domain.ViewModel.Site.StumpTallyVm.Frequency),
                     
                 };
@@ -111,7 +111,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 4,
-                    NumericType = Numeric.Double,
+                    NumericType = Numeric.FloatingPoint,
                     Property = nameof(SYDAFEN.Common.Domain.ViewModel.Site.StumpTallyVm.Length),
                    
                 };
@@ -124,7 +124,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     Name = "Sample Date",
-                    Property = nameof(SYDAFEN.Common.Domain.ViewModel.Site.StumpTallyVm.MeasurementDate)
+                    Property = "MeasurementDate"
                 };
             }
         }
@@ -139,7 +139,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                     LookupSource = "PartialPlotReason",
                     MaxLen = 10,
                     Name = "Partial Plot Reason",
-                    Property = nameof(SYDAFEN.Common.Domain.ViewModel.Site.StumpTallyVm.PartialPlotReason)
+                    Property = "PartialPlotReason"
                 };
             }
         }
@@ -152,8 +152,8 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 {
                     MaxLen = 10,
                     Name = "Plot Radius",
-                    NumericType = Numeric.Double,
-                    Property = nameof(SYDAFEN.Common.Domain.ViewModel.Site.StumpTallyVm.PlotRadius)
+                    NumericType = Numeric.FloatingPoint,
+                    Property = "PlotRadius"
                 };
             }
         }
@@ -168,7 +168,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                     LookupSource = "PlotSegment",
                     MaxLen = 10,
                     Name = "Plot Size",
-                    Property = nameof(SYDAFEN.Common.Domain.ViewModel.Site.StumpTallyVm.PlotSegment)
+                    Property = "PlotSegment"
                 };
             }
         }
@@ -184,7 +184,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     MaxLen = 3,
-                    NumericType = Numeric.UnsignedPreserveMissing,
+                    NumericType = Numeric.PosIntegral,
                     Name = "Sound Wood Percent",
                     Property = nameof(SYDAFEN.Common.Domain.ViewModel.Site.StumpTallyVm.SoundWoodPercent)
                 };
@@ -197,7 +197,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
             {
                 return new PropertyMetadata()
                 {
-                    CharType = CharType.AlphaCharactersOnly,
+                    CharType = CharType.Letter,
                     LookupSource = "TreeSpecies",
                     MaxLen = 3,
                     Name = "Tree Species",
@@ -217,7 +217,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     IsNullable = true,
-                    CharType = CharType.AlphaCharactersOnly,
+                    CharType = CharType.Letter,
                     LookupSource = "WildlifeSpecies",
                     MaxLen = 1,
                     Name = "Wildlife User",
@@ -237,7 +237,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata()
                 {
                     IsNullable = true,
-                    CharType = CharType.AlphaCharactersOnly,
+                    CharType = CharType.Letter,
                     LookupSource = "WildlifeUse",
                     MaxLen = 1,
                     Name = "Wildlife Activity",
@@ -258,12 +258,12 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
             {
                 return new PropertyMetadata()
                 {
-                    CharType = CharType.NumericOnly,
+                    CharType = CharType.Number,
                     DefaultValue = "1",
                     LookupSource = "WoodCondition",
                     MaxLen = 1,
                     Name = "Wood Condition",
-                    NumericType = Numeric.UnsignedPreserveMissing,
+                    NumericType = Numeric.PosIntegral,
                     Property = nameof(SYDAFEN.Common.Domain.ViewModel.Site.StumpTallyVm.WoodCondition)
                 };
 

@@ -32,7 +32,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata
                 {
                     MaxLen = 3,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.Integral,
                     Property = "Azimuth",
                     Name = "Bearing"
                 };
@@ -49,7 +49,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata
                 {
                     MaxLen = 5,
-                    NumericType = Numeric.DECIMAL,
+                    NumericType = Numeric.Decimal,
                     Property = "IpcToBoundaryDistance",
                     Name = "Plot Center To Boundary Distance"
                 };
@@ -67,7 +67,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata
                 {
                     MaxLen = 3,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.Integral,
                     Property = "Pin1",
                     Name = "Pin 1"
                 };
@@ -81,7 +81,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata
                 {
                     MaxLen = 3,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.Integral,
                     Property = "Pin2",
                     Name = "Pin 2"
                 };
@@ -95,7 +95,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata
                 {
                     MaxLen = 3,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.Integral,
                     Property = "Pin3",
                     Name = "Pin 3"
                 };
@@ -109,7 +109,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Site
                 return new PropertyMetadata
                 {
                     MaxLen = 3,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.Integral,
                     Property = "Pin4",
                     Name = "Pin 4"
                 };

@@ -63,7 +63,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
                 return new PropertyMetadata
                 {
                     MaxLen = 2,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.FloatingPoint,
                     Name = "UTM",
                     Property = "cbUtm"
                 };
@@ -79,7 +79,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
                 return new PropertyMetadata
                 {
                     MaxLen = 6,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.FloatingPoint,
                     Name = "Easting",
                     Property = "tbEasting"
                 };
@@ -95,7 +95,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
                 return new PropertyMetadata
                 {
                     MaxLen = 4,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.FloatingPoint,
                     Name = "Elevation",
                     Property = "tbElevation"
                 };
@@ -111,7 +111,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
                 return new PropertyMetadata
                 {
                     MaxLen = 10,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.FloatingPoint,
                     Name = "HDOP",
                     Property = "tbHdop"
                 };
@@ -128,7 +128,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
                 return new PropertyMetadata
                 {
                     MaxLen = 7,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.FloatingPoint,
                     Name = "Northing",
                     Property = "tbNorthing"
                 };
@@ -143,7 +143,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
                 return new PropertyMetadata
                 {
                     MaxLen = 10,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.FloatingPoint,
                     Property = "tbPdop",
                     Name = "PDOP"
                 };
@@ -159,7 +159,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
                 return new PropertyMetadata
                 {
                     MaxLen = 2,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.FloatingPoint,
                     Property = "tbSatelliteInView",
                     Name = "Satellites In View"
                 };

@@ -31,7 +31,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
                 return new PropertyMetadata
                 {
                     MaxLen = 10,
-                    NumericType = Numeric.DECIMAL,
+                    NumericType = Numeric.Decimal,
                     Property = "BasalArea",
                     Name = "Basal Area"
                 };
@@ -45,7 +45,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
                 return new PropertyMetadata
                 {
                     MaxLen = 10,
-                    NumericType = Numeric.DECIMAL,
+                    NumericType = Numeric.Decimal,
                     Property = "BasalAreaPercent",
                     Name = "Basal Area Percent"
                 };
@@ -76,7 +76,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
                 return new PropertyMetadata
                 {
                     MaxLen = 10,
-                    NumericType = Numeric.DECIMAL,
+                    NumericType = Numeric.Decimal,
                     Property = "Diameter",
                     Name = "Diameter"
                 };
@@ -90,7 +90,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
                 return new PropertyMetadata
                 {
                     MaxLen = 10,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.Integral,
                     Property = "EastStemCount",
                     Name = "East Stem Count"
                 };
@@ -108,7 +108,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
                 return new PropertyMetadata
                 {
                     MaxLen = 10,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.Integral,
                     Property = "IpcStemCount",
                     Name = "IPC Stem Count"
                 };
@@ -135,7 +135,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
                 return new PropertyMetadata
                 {
                     MaxLen = 10,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.Integral,
                     Property = "NorthStemCount",
                     Name = "North Stem Count"
                 };
@@ -168,7 +168,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
                 return new PropertyMetadata
                 {
                     MaxLen = 1,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.Integral,
                     Property = "Sector",
                     Name = "Sector"
                 };
@@ -182,7 +182,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
                 return new PropertyMetadata
                 {
                     MaxLen = 10,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.Integral,
                     Property = "SouthStemCount",
                     Name = "South Stem Count"
                 };
@@ -209,7 +209,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
                 return new PropertyMetadata
                 {
                     MaxLen = 10,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.Integral,
                     Property = "TotalStemCount",
                     Name = "Total Stem Count"
                 };
@@ -223,7 +223,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
                 return new PropertyMetadata
                 {
                     MaxLen = 10,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.Integral,
                     Property = "TreeNumber",
                     Name = "TreeNumber"
                 };
@@ -237,7 +237,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
                 return new PropertyMetadata
                 {
                     MaxLen = 10,
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.Integral,
                     Property = "WestStemCount",
                     Name = "West Stem Count"
                 };

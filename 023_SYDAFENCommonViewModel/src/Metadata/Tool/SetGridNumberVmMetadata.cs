@@ -20,7 +20,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Tool
             {
                 return new PropertyMetadata
                 {
-                    NumericType = Numeric.FLAGGED,
+                    NumericType = Numeric.Integral,
                     MaxLen = 2,
                     Name = "Grid#",
                     Property = "TbGridValue"

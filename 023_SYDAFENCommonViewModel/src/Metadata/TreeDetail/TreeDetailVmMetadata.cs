@@ -5,6 +5,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
     using System.Collections.Generic;
 
     using SYDAFEN.Common.Domain.Core;
+    using SYDAFEN.Common.Domain.Data.Lookup.Core;
     using SYDAFEN.Common.Domain.Enum;
     using SYDAFEN.Common.Domain.Metadata.Core;
     using SYDAFEN.Common.Domain.Metadata.TreeDetail;
@@ -51,20 +52,20 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         public PropertyMetadata AgeCoreMissedYears => new PropertyMetadata
         {
             Name = "Missed Years",
-            NumericType = Utility.Numerics.Numeric.n1Dec,
+            NumericType = Utility.Numerics.Numeric.Decimal,
             Property = nameof(TreeDetailVm.AgeCoreMissedYears)
         };
 
         public PropertyMetadata AgeCoreMissedYearsLab => new PropertyMetadata
         {
             Name = "Lab Missed Years",
-            NumericType = Utility.Numerics.Numeric.n1Dec,
+            NumericType = Utility.Numerics.Numeric.Decimal,
             Property = nameof(TreeDetailVm.AgeCoreMissedYearsLab)
         };
         public PropertyMetadata AgeCorrection => new PropertyMetadata
         {
             Name = "Direct Age Correction",
-            NumericType = Utility.Numerics.Numeric.n1Dec,
+            NumericType = Utility.Numerics.Numeric.Decimal,
             Property = nameof(TreeDetailVm.AgeCorrection)
         };
 
@@ -72,8 +73,8 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         {
             IsNullable = true,
             LookupSource = DataGlobal.SitePurpose.IsGroundCall() // NOTE: Ground Call Depedency! Field defaults different for ground call.
-                ? nameof(LookupKey.AgeMeasureGroundCall)
-                : nameof(LookupKey.AgeMeasure),
+                ? LookupName.AGE_MEASURE_GROUND_CALL
+                : LookupName.AGE_MEASURE,
             MaxLen = 3,
             Name = "Age Measure Code",
             Property = nameof(TreeDetailVm.AgeMeasure)
@@ -82,7 +83,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         public PropertyMetadata AgeMeasurementHeight => new PropertyMetadata
         {
             Name = "Bored Height",
-            NumericType = Utility.Numerics.Numeric.n3Dec,
+            NumericType = Utility.Numerics.Numeric.Decimal,
             Property = nameof(TreeDetailVm.AgeMeasurementHeight)
         };
 
@@ -96,15 +97,15 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
             Minimum = 0,
             Maximum = 359,
             Name = "Azimuth",
-            NumericType = Utility.Numerics.Numeric.n4NoDec,
+            NumericType = Utility.Numerics.Numeric.Integral,
             Property = nameof(TreeDetailVm.Azimuth)
         };
 
         public PropertyMetadata BarkRetention => new PropertyMetadata
         {
-            CharType = CharType.UpperAlphaNum,
+            CharType = CharType.AlphaNumeric,
             DefaultValue = "1",
-            LookupSource = nameof(LookupKey.BarkRetention),
+            LookupSource = LookupName.BARK_RETENTION,
             MaxLen = 1,
             Name = "Bark Retention",
             Property = nameof(TreeDetailVm.BarkRetention)
@@ -114,7 +115,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         {
             IsNullable = true,
             Name = "Boring Height Age",
-            NumericType = Utility.Numerics.Numeric.n4NoDec,
+            NumericType = Utility.Numerics.Numeric.Integral,
             Property = nameof(TreeDetailVm.BoringAge)
         };
 
@@ -139,7 +140,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
                     if (sitePurpose.IsCmi() || sitePurpose.IsVri())
                     {
                         // Each entry pairs the stored crown class code with a group value. The
-                        // filter matches on Group because of LookupFilterFieldType below.
+                        // filter matches on Value because of LookupFilterFieldType below.
                         lookupFilter.LookupCodes = new List<LookupCode>
                         {
                             new("D", "7D"), // Dominant
@@ -147,10 +148,10 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
                             new("I", "1I"), // Intermediate
                             new("S", "0S") // Suppressed
                         };
-                        // Together with the Group field type, this marks the listed codes as a
+                        // Together with the Value field type, this marks the listed codes as a
                         // group filter that is applied by default when the list is built.
                         lookupFilter.ExcludeByDefaultForList = true;
-                        lookupFilter.LookupFilterFieldType = LookupFilterFieldType.Group;
+                        lookupFilter.LookupFilterFieldType = LookupFilterFieldType.Value;
                     }
                 }
                 else
@@ -162,7 +163,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
                 {
                     DefaultValue = "C",
                     IsNullable = false,
-                    LookupSource = nameof(LookupKey.CrownClass),
+                    LookupSource = LookupName.CROWN_CLASS,
                     LookupFilter = lookupFilter,
                     MaxLen = 1,
                     Name = "Crown Class",
@@ -173,9 +174,9 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
 
         public PropertyMetadata CrownCondition => new PropertyMetadata
         {
-            CharType = CharType.UpperAlphaNum,
+            CharType = CharType.AlphaNumeric,
             DefaultValue = "1",
-            LookupSource = nameof(LookupKey.CrownCondition),
+            LookupSource = LookupName.CROWN_CONDITION,
             MaxLen = 1,
             Name = "Crown Condition",
             Property = nameof(TreeDetailVm.CrownCondition)
@@ -199,7 +200,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
             IsNullable = true,
             Minimum = 1f,
             Name = "DBH",
-            NumericType = Utility.Numerics.Numeric.n3Dec,
+            NumericType = Utility.Numerics.Numeric.Decimal,
             Property = nameof(TreeDetailVm.Diameter)
         };
 
@@ -208,13 +209,13 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
             IsNullable = true,
             Minimum = 1f,
             Name = "Diameter at boring height",
-            NumericType = Utility.Numerics.Numeric.n3Dec,
+            NumericType = Utility.Numerics.Numeric.Decimal,
             Property = nameof(TreeDetailVm.DiameterAtBoringHeight)
         };
         public PropertyMetadata DiameterSource => new PropertyMetadata
         {
             DefaultValue = "M",
-            LookupSource = nameof(LookupKey.DiameterSource),
+            LookupSource = LookupName.DIAMETER_SOURCE,
             MaxLen = 1,
             Name = "Diameter Measured/Estimated",
             Property = nameof(TreeDetailVm.DiameterSource)
@@ -228,16 +229,16 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         {
             DefaultNotAllowed = true, /* Grid, but default handled in ViewModel */
             Name = "Distance to plot center",
-            NumericType = Utility.Numerics.Numeric.n3Dec,
+            NumericType = Utility.Numerics.Numeric.Decimal,
             Property = nameof(TreeDetailVm.Distance)
         };
 
         public virtual PropertyMetadata DistanceTarget => new PropertyMetadata
         {
-            CharType = CharType.Alpha,
+            CharType = CharType.Letter,
             DefaultValue = "F",
             IsNullable = true,
-            LookupSource = nameof(LookupKey.DistanceTarget),
+            LookupSource = LookupName.DISTANCE_TARGET,
             MaxLen = 1,
             Property = nameof(TreeDetailVm.DistanceTarget)
         };
@@ -245,7 +246,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         public PropertyMetadata HeightSource => new PropertyMetadata
         {
             DefaultValue = "M",
-            LookupSource = nameof(LookupKey.HeightSource),
+            LookupSource = LookupName.HEIGHT_SOURCE,
             MaxLen = 1,
             Name = "Height Measured/Estimated",
             Property = nameof(TreeDetailVm.HeightSource)
@@ -255,7 +256,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         {
             DefaultNotAllowed = true, /* Grid, but default handled in ViewModel */
             IsNullable = true,
-            NumericType = Utility.Numerics.Numeric.n4NoDec,
+            NumericType = Utility.Numerics.Numeric.Integral,
             Name = "Height To Live Crown",
             Property = nameof(TreeDetailVm.HeightToLiveCrown)
         };
@@ -263,7 +264,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         {
             DefaultValue = "N",
             IsNullable = false,
-            LookupSource = nameof(LookupKey.YesNo),
+            LookupSource = LookupName.YES_NO,
             Name = "Broken Top",
             Property = nameof(TreeDetailVm.IsBrokenTop)
         };
@@ -315,7 +316,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
             /* No Default Value ... depends on SO Flag */
             Name = "Suitable For Age",
             Property = nameof(TreeDetailVm.IsSuitableForAge),
-            LookupSource = nameof(LookupKey.YesNo),
+            LookupSource = LookupName.YES_NO,
             MaxLen = 1
         };
 
@@ -325,7 +326,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
             /* No Default Value ... depends on SO Flag */
             Name = "Suitable For Height",
             Property = nameof(TreeDetailVm.IsSuitableForHeight),
-            LookupSource = nameof(LookupKey.YesNo),
+            LookupSource = LookupName.YES_NO,
             MaxLen = 1
         };
 
@@ -338,7 +339,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
             /* No Default Value ... depends on SO Flag */
             Name = "Suitable For Site",
             Property = nameof(TreeDetailVm.IsSuitableForSiteIndex),
-            LookupSource = nameof(LookupKey.YesNo),
+            LookupSource = LookupName.YES_NO,
             MaxLen = 1
         };
 
@@ -358,9 +359,9 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
 
         public PropertyMetadata Layer => new PropertyMetadata
         {
-            CharType = CharType.Numeric,
+            CharType = CharType.Number,
             DefaultValue = "1",
-            LookupSource = nameof(LookupKey.Layer),
+            LookupSource = LookupName.LAYER,
             MaxLen = 1,
             Property = nameof(TreeDetailVm.Layer)
         };
@@ -389,7 +390,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         public PropertyMetadata LogAssessmentsSummary => new PropertyMetadata
         {
             Name = "Log Assessment Summary",
-            Property = nameof(TreeDetailVm.LogAssessmentsSummary)
+            Property = "LogAssessmentsSummary"
         };
 
         /// <summary>
@@ -400,7 +401,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
             CharType = CharType.Upper,
             IsNullable = true,
             DefaultValue = "N",
-            LookupSource = nameof(LookupKey.MeasurementAnomaly),
+            LookupSource = LookupName.MEASUREMENT_ANOMALY,
             MaxLen = 1,
             Name = "Mode",
             Property = nameof(TreeDetailVm.MeasurementAnomaly)
@@ -409,7 +410,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         public PropertyMetadata MicroscopeAge => new PropertyMetadata
         {
             Name = "Microscope Age",
-            NumericType = Utility.Numerics.Numeric.n4NoDec,
+            NumericType = Utility.Numerics.Numeric.Integral,
             Property = nameof(TreeDetailVm.MicroscopeAge)
         };
 
@@ -420,14 +421,14 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         public PropertyMetadata Number => new PropertyMetadata
         {
             DefaultNotAllowed = true,
-            NumericType = Utility.Numerics.Numeric.n4NoDec,
+            NumericType = Utility.Numerics.Numeric.Integral,
             // NOTE: Default is handled in ViewModel loader depending on grid/individual add
             Property = nameof(TreeDetailVm.Number)
         };
         public PropertyMetadata NearTreeNumber => new PropertyMetadata
         {
             DefaultNotAllowed = true,
-            NumericType = Utility.Numerics.Numeric.n4NoDec,
+            NumericType = Utility.Numerics.Numeric.Integral,
             // NOTE: Default is handled in ViewModel loader depending on grid/individual add
             Property = nameof(TreeDetailVm.NearTreeNumber)
         };
@@ -449,7 +450,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
             DefaultNotAllowed = true, /* Grid, but default handled in ViewModel */
             IsNullable = true,
             Name = "Prorated Length",
-            NumericType = Utility.Numerics.Numeric.n3Dec,
+            NumericType = Utility.Numerics.Numeric.Decimal,
             Property = nameof(TreeDetailVm.ProratedLength)
         };
         public PropertyMetadata ProratedRingCount => new PropertyMetadata
@@ -457,7 +458,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
             DefaultNotAllowed = true, /* Grid, but default handled in ViewModel */
             IsNullable = true,
             Name = "Prorated Ring Count",
-            NumericType = Utility.Numerics.Numeric.n4NoDec,
+            NumericType = Utility.Numerics.Numeric.Integral,
             Property = nameof(TreeDetailVm.ProratedRingCount)
         };
         public PropertyMetadata Quadrant => new PropertyMetadata
@@ -471,14 +472,14 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         public virtual PropertyMetadata ResidualCode => new PropertyMetadata
         {
             DefaultValue = "-",
-            LookupSource = nameof(LookupKey.ResidualTree),
+            LookupSource = LookupName.RESIDUAL_TREE,
             MaxLen = 1,
             Name = "Residual Tree Code",
             Property = nameof(TreeDetailVm.ResidualCode)
         };
         public PropertyMetadata SetLeadingSpeciesType => new PropertyMetadata
         {
-            LookupSource = nameof(LookupKey.YesNo),
+            LookupSource = LookupName.YES_NO,
             MaxLen = 1,
             Name = "Set Leading Species Type",
             Property = nameof(TreeDetailVm.SetLeadingSpeciesType)
@@ -490,7 +491,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         public PropertyMetadata SetTopHeightTree => new PropertyMetadata
         {
             IsNullable = true, /* No need to be specific here and there is use of no. */
-            LookupSource = nameof(LookupKey.YesNo),
+            LookupSource = LookupName.YES_NO,
             MaxLen = 1,
             Name = "Set Top Height Tree",
             Property = nameof(TreeDetailVm.SetTopHeightTree)
@@ -508,7 +509,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         public PropertyMetadata SiteSectorNumber => new PropertyMetadata
         {
             Name = "Site Sector Number",
-            NumericType = Utility.Numerics.Numeric.n4NoDec,
+            NumericType = Utility.Numerics.Numeric.Integral,
             Property = nameof(TreeDetailVm.SiteSectorNumber),
             IsNullable = true /* No need to be specific here and there is use of no. */
         };
@@ -517,7 +518,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         {
             DefaultNotAllowed = true, /* Grid, but default handled in ViewModel */
             Name = "Angle from plot center to breast height on tree",
-            NumericType = Utility.Numerics.Numeric.n1Dec,
+            NumericType = Utility.Numerics.Numeric.Decimal,
             Property = nameof(TreeDetailVm.Slope)
         };
 
@@ -525,15 +526,15 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         {
             DefaultNotAllowed = true, /* Grid, but default handled in ViewModel */
             Name = "Slope distance to plot center",
-            NumericType = Utility.Numerics.Numeric.n3Dec,
+            NumericType = Utility.Numerics.Numeric.Decimal,
             Property = nameof(TreeDetailVm.SlopeDistance)
         };
 
         public virtual PropertyMetadata Species => new PropertyMetadata
         {
-            CharType = CharType.Alpha,
+            CharType = CharType.Letter,
             DefaultValue = "S",
-            LookupSource = nameof(LookupKey.TreeSpecies),
+            LookupSource = LookupName.TREE_SPECIES,
             MaxLen = 3,
             Property = nameof(TreeDetailVm.Species)
         };
@@ -541,7 +542,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         public PropertyMetadata TaggingSectorNumber => new PropertyMetadata
         {
             Name = "Tagging Sector Number",
-            NumericType = Utility.Numerics.Numeric.n4NoDec,
+            NumericType = Utility.Numerics.Numeric.Integral,
             Property = nameof(TreeDetailVm.TaggingSectorNumber)
         };
 
@@ -550,7 +551,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
             DefaultNotAllowed = true, /* Grid, but default handled in ViewModel */
             IsNullable = true,
             Name = "Total Age",
-            NumericType = Utility.Numerics.Numeric.n4NoDec,
+            NumericType = Utility.Numerics.Numeric.Integral,
             Property = nameof(TreeDetailVm.TotalAge)
         };
 
@@ -560,7 +561,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         public PropertyMetadata TotalExposedBark => new PropertyMetadata
         {
             Name = "Total Exposed Bark",
-            NumericType = Utility.Numerics.Numeric.n3Dec,
+            NumericType = Utility.Numerics.Numeric.Decimal,
             MaxLen = 5,
             Property = nameof(TreeDetailVm.TotalExposedBark)
         };
@@ -568,7 +569,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         public virtual PropertyMetadata TotalHeight => new PropertyMetadata
         {
             Name = "Total Height",
-            NumericType = Utility.Numerics.Numeric.n3Dec,
+            NumericType = Utility.Numerics.Numeric.Decimal,
             Property = nameof(TreeDetailVm.TotalHeight),
             DefaultNotAllowed = true, /* Grid, but default handled in ViewModel */
             IsNullable = true
@@ -576,10 +577,10 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
 
         public virtual PropertyMetadata TreeClass => new PropertyMetadata
         {
-            CharType = CharType.Numeric,
+            CharType = CharType.Number,
             DefaultValue = "1",
             IsNullable = true,
-            LookupSource = nameof(LookupKey.TreeClass),
+            LookupSource = LookupName.TREE_CLASS,
             MaxLen = 1,
             Name = "Tree Class",
             Property = nameof(TreeDetailVm.TreeClass)
@@ -590,9 +591,9 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         /// </summary>
         public PropertyMetadata TreeExtantStance => new PropertyMetadata
         {
-            CharType = CharType.Alpha,
+            CharType = CharType.Letter,
             DefaultValue = "L S",
-            LookupSource = nameof(LookupKey.TreeExtantStance),
+            LookupSource = LookupName.TREE_EXTANT_STANCE,
             MaxLen = 3,
             Name = "Tree Extant Stance",
             Property = nameof(TreeDetailVm.TreeExtantStance)
@@ -620,7 +621,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         public PropertyMetadata TreeLossIndicatorsSummary => new PropertyMetadata
         {
             Name = "Tree Loss Indicators Summary",
-            Property = nameof(TreeDetailVm.TreeLossIndicatorsSummary)
+            Property = "TreeLossIndicatorsSummary"
         };
 
         public PropertyMetadata TreeLossIndicatorTo0 => GetTreeLossIndicatorTo(0);
@@ -642,7 +643,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         public PropertyMetadata WalkthroughCode => new PropertyMetadata
         {
             DefaultValue = "-",
-            LookupSource = nameof(LookupKey.WalkthroughTree),
+            LookupSource = LookupName.WALKTHROUGH_TREE,
             MaxLen = 1,
             Name = "Walkthrough Code",
             Property = nameof(TreeDetailVm.WalkthroughTree)
@@ -655,16 +656,16 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
         {
             DefaultValue = "N",
             IsNullable = false,
-            LookupSource = nameof(LookupKey.YesBlank),
+            LookupSource = LookupName.YES_BLANK,
             Name = "Planted",
             Property = nameof(TreeDetailVm.IsPlanted),
         };
 
         public PropertyMetadata WoodCondition => new PropertyMetadata
         {
-            CharType = CharType.UpperAlphaNum,
+            CharType = CharType.AlphaNumeric,
             DefaultValue = "1",
-            LookupSource = nameof(LookupKey.WoodCondition),
+            LookupSource = LookupName.WOOD_CONDITION,
             MaxLen = 1,
             Name = "Wood Condition",
             Property = nameof(TreeDetailVm.WoodCondition)

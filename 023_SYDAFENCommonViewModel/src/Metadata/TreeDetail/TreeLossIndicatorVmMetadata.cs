@@ -22,7 +22,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
             {
                 return new Domain.Metadata.Core.PropertyMetadata
                 {
-                    CharType = Utility.Strings.CharType.NumericString,
+                    CharType = Utility.Strings.CharType.Number,
                     LookupSource = "TreeLossIndicator",
                     Name = "Tree Loss Indicator Code",
                     Property = "Code",
@@ -39,7 +39,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
                 {
                     IsNullable = true,
                     Name = "Frequency",
-                    NumericType = Utility.Numerics.Numeric.AnyPositiveInteger,
+                    NumericType = Utility.Numerics.Numeric.PosIntegral,
                     Property = "Frequency",
                     MaxLen = 2
                 };
@@ -58,7 +58,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
                 {
                     IsNullable = true,
                     Name = "From",
-                    NumericType = Utility.Numerics.Numeric.AnyNonNegativeRealNumber,
+                    NumericType = Utility.Numerics.Numeric.PosFloatingPoint,
                     Property = "LocationFrom",
                     MaxLen = 5
                 };
@@ -73,7 +73,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
                 {
                     IsNullable = true,
                     Name = "To",
-                    NumericType = Utility.Numerics.Numeric.AnyNonNegativeRealNumber,
+                    NumericType = Utility.Numerics.Numeric.PosFloatingPoint,
                     Property = "LocationTo",
                     MaxLen = 5
                 };
@@ -90,7 +90,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.TreeDetail
             {
                 return new Domain.Metadata.Core.PropertyMetadata
                 {
-                    CharType = Utility.Strings.CharType.Alpha,
+                    CharType = Utility.Strings.CharType.Letter,
                     IsNullable = true,
                     LookupSource = "TreeLossIndicatorLocation",
                     Name = "Location Code",

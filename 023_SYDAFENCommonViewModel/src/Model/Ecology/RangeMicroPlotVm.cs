@@ -43,7 +43,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             set
             {
                 MicroPlot.Collected = value;
-                Set(() => Collected, ref _collected, value);
+                Set("Collected", value, ref _collected);
             }
         }
 
@@ -54,7 +54,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             set
             {
                 MicroPlot.ForageDegree = value;
-                Set(() => ForageDegree, ref _forageDegree, value);
+                Set("ForageDegree", value, ref _forageDegree);
             }
         }
 
@@ -64,7 +64,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             set
             {
                 SetWeight(_FORBS_CODE, value);
-                Set(() => ForbsWeight, ref _forbsWeight, value);
+                Set("ForbsWeight", value, ref _forbsWeight);
             }
         }
 
@@ -74,7 +74,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             set
             {
                 SetWeight(_GRAMINOIDS_CODE, value);
-                Set(() => GraminoidsWeight, ref _graminoidsWeight, value);
+                Set("GraminoidsWeight", value, ref _graminoidsWeight);
             }
         }
 
@@ -123,7 +123,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             set
             {
                 MicroPlot.MeasuredArea = value;
-                Set(() => MeasuredArea, ref _measuredArea, value);
+                Set("MeasuredArea", value, ref _measuredArea);
             }
         }
 
@@ -139,7 +139,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             set
             {
                 MicroPlot.Number = value;
-                Set(() => Number, ref _number, value);
+                Set("Number", value, ref _number);
             }
         }
 
@@ -149,7 +149,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             set
             {
                 SetWeight(_OTHERS_CODE, value);
-                Set(() => OthersWeight, ref _othersWeight, value);
+                Set("OthersWeight", value, ref _othersWeight);
             }
         }
 

@@ -29,31 +29,31 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
         public string L1
         {
             get { return _l1; }
-            set { Set(() => L1, ref _l1, value); }
+            set { Set("L1", value, ref _l1); }
         }
 
         public string L2
         {
             get { return _l2; }
-            set { Set(() => L2, ref _l2, value); }
+            set { Set("L2", value, ref _l2); }
         }
 
         public string L3
         {
             get { return _l3; }
-            set { Set(() => L3, ref _l3, value); }
+            set { Set("L3", value, ref _l3); }
         }
 
         public string L4
         {
             get { return _l4; }
-            set { Set(() => L4, ref _l4, value); }
+            set { Set("L4", value, ref _l4); }
         }
 
         public string L5
         {
             get { return _l5; }
-            set { Set(() => L5, ref _l5, value); }
+            set { Set("L5", value, ref _l5); }
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             get { return _landCoverClassificationId; }
             set
             {
-                Set(() => LandCoverClassificationId, ref _landCoverClassificationId, value);
+                Set("LandCoverClassificationId", value, ref _landCoverClassificationId);
 
                 // Copying only happens when a record is attached; values set earlier stay only in
                 // this view model.
@@ -78,7 +78,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
         public string Location
         {
             get { return _location; }
-            set { Set(() => Location, ref _location, value); }
+            set { Set("Location", value, ref _location); }
         }
 
         public string SiteDescriptionLocation
@@ -86,7 +86,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             get { return _siteDescriptionLocation; }
             set
             {
-                Set(() => SiteDescriptionLocation, ref _siteDescriptionLocation, value);
+                Set("SiteDescriptionLocation", value, ref _siteDescriptionLocation);
 
                 if (_siteEcosystemLocation != null)
                 {
@@ -110,7 +110,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             get { return _siteSeriesPercentage; }
             set
             {
-                Set(() => SiteSeriesPercentage, ref _siteSeriesPercentage, value);
+                Set("SiteSeriesPercentage", value, ref _siteSeriesPercentage);
 
                 if (_siteEcosystemLocation != null)
                 {
@@ -127,7 +127,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             get { return _smr; }
             set
             {
-                Set(() => SMR, ref _smr, value);
+                Set("SMR", value, ref _smr);
 
                 if (_siteEcosystemLocation != null)
                 {
@@ -144,7 +144,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             get { return _snr; }
             set
             {
-                Set(() => SNR, ref _snr, value);
+                Set("SNR", value, ref _snr);
 
                 if (_siteEcosystemLocation != null)
                 {

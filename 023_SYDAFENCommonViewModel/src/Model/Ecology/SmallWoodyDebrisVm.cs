@@ -32,7 +32,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             get { return _decayClass; }
             set
             {
-                SetNotifiable(() => DecayClass, ref _decayClass, value);
+                SetNotifiable("DecayClass", value, ref _decayClass);
                 Measurement.DecayClass = value;
             }
         }
@@ -59,7 +59,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             get { return _pieceCount1; }
             set
             {
-                SetNotifiable(() => PieceCount1, ref _pieceCount1, value);
+                SetNotifiable("PieceCount1", value, ref _pieceCount1);
 
                 SetTally("1", value);
             }
@@ -70,7 +70,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             get { return _pieceCount2; }
             set
             {
-                SetNotifiable(() => PieceCount2, ref _pieceCount2, value);
+                SetNotifiable("PieceCount2", value, ref _pieceCount2);
 
                 SetTally("2", value);
             }
@@ -81,7 +81,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             get { return _pieceCount3; }
             set
             {
-                SetNotifiable(() => PieceCount3, ref _pieceCount3, value);
+                SetNotifiable("PieceCount3", value, ref _pieceCount3);
 
                 SetTally("3", value);
             }

@@ -1,10 +1,8 @@
 using SYDAFEN.Common.Domain.Attributes;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Utility.BaseClass;
-using SYDAFEN.Common.Utility.BaseClass.BaseTypes;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Map;
-using SYDAFEN.Common.Utility.Model.Data;
 using SYDAFEN.Common.Utility.Tracking;
 using System;
 
@@ -15,7 +13,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
     /// update, and the numbers give the table order.
     /// </summary>
     [Table("CrewMemberResponsibility", 2)]
-    [Table("CrewMember", 1, SqlOperationMode.Insert, SqlOperationMode.Update)]
+    [Table("CrewMember", 1, SqlOperationMode.Never, SqlOperationMode.Try)]
     [EntityMap("CrewMemberResponsibility")]
     public class CrewMemberResponsibilityVm : IdSelfTracking
     {

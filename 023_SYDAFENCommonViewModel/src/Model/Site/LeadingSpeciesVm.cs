@@ -1,4 +1,3 @@
-using SYDAFEN.Common.Domain.Entity.CoreFia;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Utility.BaseClass;
 using SYDAFEN.Common.Utility.Map;

@@ -18,9 +18,9 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
     /// operation modes from Plot. Properties map to these tables through their EntityMap
     /// attributes.
     /// </summary>
-    [Table("Site",1,SqlOperationMode.None,SqlOperationMode.None)]
-    [Table("SiteVisit", 2, SqlOperationMode.None, SqlOperationMode.RestrictedFields)]
-    [Table("Plot", 3, SqlOperationMode.RestrictedFields, SqlOperationMode.RestrictedFields)]
+    [Table("Site",1,SqlOperationMode.Try,SqlOperationMode.Try)]
+    [Table("SiteVisit", 2, SqlOperationMode.Try, SqlOperationMode.Never)]
+    [Table("Plot", 3, SqlOperationMode.Never, SqlOperationMode.Never)]
     [Table("Location", 4)]
     [Table("PlotMeasurement", 5)]
     [EntityMap("PlotMeasurement")]
@@ -86,7 +86,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _auxPlotSpacing; }
             set
             {
-                Set(()=>AuxPlotSpacing,ref _auxPlotSpacing,value);
+                Set("AuxPlotSpacing", value, ref _auxPlotSpacing);
             }
         }
 
@@ -97,7 +97,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _azimuthBoundarySplit; }
             set
             {
-                Set(()=>AzimuthBoundarySplit,ref _azimuthBoundarySplit,value);
+                Set("AzimuthBoundarySplit", value, ref _azimuthBoundarySplit);
             }
         }
 
@@ -108,7 +108,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _basalAreaFactor; }
             set
             {
-                Set(()=>BasalAreaFactor,ref _basalAreaFactor,value);
+                Set("BasalAreaFactor", value, ref _basalAreaFactor);
             }
         }
 
@@ -126,7 +126,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _canUseAuxiliaryPlotDeadOrFallen; }
             set
             {
-                Set(() => CanUseAuxiliaryPlotDeadOrFallen, ref _canUseAuxiliaryPlotDeadOrFallen, value);
+                Set("CanUseAuxiliaryPlotDeadOrFallen", value, ref _canUseAuxiliaryPlotDeadOrFallen);
             }
         }
 
@@ -140,7 +140,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
         {
             get { return _plotCategory; }
             set {
-                Set(() => Category, ref _plotCategory, value);
+                Set("Category", value, ref _plotCategory);
             }
         }
 
@@ -154,7 +154,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _collectionStatus; }
             set
             {
-                Set(() => MeasurementStatus, ref _collectionStatus, value);
+                Set("MeasurementStatus", value, ref _collectionStatus);
             }
         }
 
@@ -165,7 +165,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _elevation; }
             set
             {
-                Set(() => Elevation, ref _elevation, value);
+                Set("Elevation", value, ref _elevation);
             }
         }
 
@@ -175,7 +175,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
         public string GroundCallMeasure
         {
             get { return _groundCallMeasure; }
-            set { Set(()=>GroundCallMeasure,ref _groundCallMeasure,value); }
+            set { Set("GroundCallMeasure", value, ref _groundCallMeasure); }
         }
 
         [EntityMap()]
@@ -184,7 +184,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _isCmiIpcWalkthrough; }
             set
             {
-                Set(() => IsCmiIpcWalkthrough, ref _isCmiIpcWalkthrough, value);
+                Set("IsCmiIpcWalkthrough", value, ref _isCmiIpcWalkthrough);
             }
         }
 
@@ -194,7 +194,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _isOutOfPolygon; }
             set
             {
-                Set(() => IsOutOfPolygon, ref _isOutOfPolygon, value);
+                Set("IsOutOfPolygon", value, ref _isOutOfPolygon);
             }
         }
 
@@ -205,7 +205,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _isVariableRadius; }
             set
             {
-                Set(()=>IsVariableRadius,ref _isVariableRadius,value);
+                Set("IsVariableRadius", value, ref _isVariableRadius);
                 // Set runs before the recompute so the calculator reads the new flag.
                 UpdateInOutParameters();
             }
@@ -219,7 +219,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
         public Guid? LocationId
         {
             get { return _locationId; }
-            set { Set(() => LocationId, ref _locationId, value); }
+            set { Set("LocationId", value, ref _locationId); }
         }
 
         [EntityMap]
@@ -229,7 +229,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _measurementDate; }
             set
             {
-                Set(() => MeasurementDate, ref _measurementDate, value);
+                Set("MeasurementDate", value, ref _measurementDate);
             }
         }
 
@@ -260,7 +260,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _measurementType; }
             set
             {
-                Set(() => MeasurementType, ref _measurementType, value);
+                Set("MeasurementType", value, ref _measurementType);
             }
         }
 
@@ -282,7 +282,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
         public string PartialPlotReason
         {
             get { return _partialPlotReason; }
-            set { Set(()=>PartialPlotReason,ref _partialPlotReason,value); }
+            set { Set("PartialPlotReason", value, ref _partialPlotReason); }
         }
 
         [EntityMap()]
@@ -292,7 +292,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _plotArea; }
             set
             {
-                Set(() => PlotArea, ref _plotArea, value);
+                Set("PlotArea", value, ref _plotArea);
             }
         }
 
@@ -301,7 +301,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
         public int? PlotAspect
         {
             get { return _plotAspect; }
-            set { Set(()=>PlotAspect,ref _plotAspect,value); }
+            set { Set("PlotAspect", value, ref _plotAspect); }
         }
 
 
@@ -320,7 +320,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _plotComments; }
             set
             {
-                Set(() => PlotComments, ref _plotComments, value);
+                Set("PlotComments", value, ref _plotComments);
             }
         }
 
@@ -357,7 +357,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _plotId; }
             set
             {
-                Set(() => PlotId, ref _plotId, value);
+                Set("PlotId", value, ref _plotId);
             }
         }
 
@@ -368,7 +368,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _plotLength; }
             set
             {
-                Set(() => PlotLength, ref _plotLength, value);
+                Set("PlotLength", value, ref _plotLength);
             }
         }
 
@@ -395,7 +395,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
         public int? PlotNumber
         {
             get { return _plotNumber; }
-            set { Set(()=>PlotNumber,ref _plotNumber,value); }
+            set { Set("PlotNumber", value, ref _plotNumber); }
         }
 
         [XmlIgnore]
@@ -408,7 +408,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _plotRadius; }
             set
             {
-                Set(() => PlotRadius, ref _plotRadius, value);
+                Set("PlotRadius", value, ref _plotRadius);
                 // Set runs before the recompute so the calculator reads the new radius.
                 UpdateInOutParameters();
             }
@@ -421,7 +421,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _plotRadiusFactor; }
             set
             {
-                Set(()=>PlotRadiusFactor,ref _plotRadiusFactor,value);
+                Set("PlotRadiusFactor", value, ref _plotRadiusFactor);
                 // Set runs before the recompute so the calculator reads the new factor.
                 UpdateInOutParameters();
             }
@@ -433,7 +433,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
         public string PlotSegment
         {
             get { return _plotSegment; }
-            set { Set(()=>PlotSegment,ref _plotSegment,value); }
+            set { Set("PlotSegment", value, ref _plotSegment); }
         }
 
         [EntityMap()]
@@ -444,7 +444,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _plotShape; }
             set
             {
-                Set(()=>PlotShape,ref _plotShape,value);
+                Set("PlotShape", value, ref _plotShape);
                 // Set runs before the recompute so the calculator reads the new shape.
                 UpdateInOutParameters();
             }
@@ -455,7 +455,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
         public int? PlotSlope
         {
             get { return _plotSlope; }
-            set { Set(()=>PlotSlope,ref _plotSlope,value); }
+            set { Set("PlotSlope", value, ref _plotSlope); }
         }
 
         [XmlElement(IsNullable = true)]
@@ -466,7 +466,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
         public float? PlotWidth
         {
             get { return _plotWidth; }
-            set { Set(()=>PlotWidth,ref _plotWidth,value); }
+            set { Set("PlotWidth", value, ref _plotWidth); }
         }
 
         [XmlElement(IsNullable = true)]
@@ -482,7 +482,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _siteId; }
             set
             {
-                Set(() => SiteId, ref _siteId, value);
+                Set("SiteId", value, ref _siteId);
             }
         }
 
@@ -494,7 +494,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _siteVisitId; }
             set
             {
-                Set(()=>SiteVisitId,ref _siteVisitId,value);
+                Set("SiteVisitId", value, ref _siteVisitId);
             }
         }
 
@@ -512,7 +512,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
                 // Set runs first so the calculator and the area step below read the new radius.
                 // UpdateInOutParameters runs before SubPlotArea is recomputed, so the calculator
                 // still sees the previous sub-plot area.
-                Set(() => SmallTreeSubPlotRadius, ref _subplotRadius, value);
+                Set("SmallTreeSubPlotRadius", value, ref _subplotRadius);
                 UpdateInOutParameters();
                 // Area is in square metres from the radius in metres. A null radius gives a null
                 // area, so clearing the radius also clears SubPlotArea. For example, a radius of
@@ -533,7 +533,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _stemMapBearingToPlotCenter; }
             set
             {
-                Set(() => StemMapBearingToPlotCenter, ref _stemMapBearingToPlotCenter, value);
+                Set("StemMapBearingToPlotCenter", value, ref _stemMapBearingToPlotCenter);
             }
         }
 
@@ -546,7 +546,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _stemMapOffsetDistance; }
             set
             {
-                Set(() => StemMapOffsetDistance, ref _stemMapOffsetDistance, value);
+                Set("StemMapOffsetDistance", value, ref _stemMapOffsetDistance);
             }
         }
 
@@ -566,7 +566,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
         public float? TieLineDistance
         {
             get { return _tieLineDistance; }
-            set { Set(()=>TieLineDistance,ref _tieLineDistance,value); }
+            set { Set("TieLineDistance", value, ref _tieLineDistance); }
         }
 
         [EntityMap()]
@@ -574,7 +574,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
         public int? TieLineBearing
         {
             get { return _tieLineBearing; }
-            set { Set(()=>TieLineBearing,ref _tieLineBearing,value); }
+            set { Set("TieLineBearing", value, ref _tieLineBearing); }
         }
 
         [EntityMap("Location")]
@@ -584,7 +584,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _utmEasting; }
             set
             {
-                Set(() => UtmEasting, ref _utmEasting, value);
+                Set("UtmEasting", value, ref _utmEasting);
             }
         }
 
@@ -595,7 +595,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _utmNorthing; }
             set
             {
-                Set(() => UtmNorthing, ref _utmNorthing, value);
+                Set("UtmNorthing", value, ref _utmNorthing);
             }
         }
 
@@ -606,7 +606,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             get { return _utmZone; }
             set
             {
-                Set(() => UtmZone, ref _utmZone, value);
+                Set("UtmZone", value, ref _utmZone);
             }
         }
 
@@ -803,10 +803,10 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
 
         private void UpdateInOutParameters()
         {
-            // Plot parameters are recomputed only for XY-category plots whose instance is tracked.
+            // Plot parameters are recomputed only for TD-category plots whose instance is tracked.
             // In every other case the geometry setters just store their value. Category is read at
             // call time, so changing Category afterwards does not trigger a recompute on its own.
-            if (Category == PlotCategory.XY && Tracked)
+            if (Category == PlotCategory.TD && Tracked)
             {
                 // The calculator is resolved on every call, and it receives this instance, which
                 // it may change further.

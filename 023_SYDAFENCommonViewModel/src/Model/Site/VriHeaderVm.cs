@@ -1,5 +1,6 @@
 using System;
 using SYDAFEN.Common.Domain.Attributes;
+using SYDAFEN.Common.Domain.Data.Lookup.Core;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Common.Utility.Tracking;
@@ -362,14 +363,14 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             set => Set(nameof(SiCalcLocationCode), value, ref _siCalcLocationCode);
         }
 
-        [EntityMap("SiteVisit"), LookupSource(LookupEntities.AccessType)]
+        [EntityMap("SiteVisit"), LookupSource(LookupName.ACCESS_TYPE)]
         public string SiteAccessCodes
         {
             get => _siteAccessCodes;
             set => Set(nameof(SiteAccessCodes), value, ref _siteAccessCodes);
         }
 
-        [EntityMap("SiteVisit"), LookupSource(LookupEntities.AccessIssue)]
+        [EntityMap("SiteVisit"), LookupSource(LookupName.ACCESS_ISSUE)]
         public string SiteAccessIssueCodes
         {
             get => _siteAccessIssueCodes;
@@ -397,7 +398,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             }
         }
 
-        [EntityMap("SiteVisit"), LookupSource(LookupEntities.StandDisturbance)]
+        [EntityMap("SiteVisit"), LookupSource(LookupName.STAND_DISTURBANCE)]
         public string StandDisturbance
         {
             get => _standDisturbance;

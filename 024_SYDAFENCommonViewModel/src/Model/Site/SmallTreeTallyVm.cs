@@ -11,7 +11,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
     /// Writes to the SmallTreeTally table in insert mode, and properties marked EntityMap map to
     /// that entity.
     /// </summary>
-    [Table("SmallTreeTally", 1, SqlOperationMode.Insert)]
+    [Table("SmallTreeTally", 1, SqlOperationMode.Try)]
     [EntityMap("SmallTreeTally")]
     public class SmallTreeTallyVm : IdSelfTracking
     {

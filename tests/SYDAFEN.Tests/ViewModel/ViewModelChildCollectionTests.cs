@@ -1,0 +1,26 @@
+using System.Linq;
+using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.ViewModel.Model.GroundCall;
+using Xunit;
+
+namespace SYDAFEN.Tests.ViewModel;
+
+[Collection(TrackingServices.Collection)]
+public class ViewModelChildCollectionTests
+{
+    static ViewModelChildCollectionTests() => TrackingServices.Register();
+
+    [Fact]
+    public void RemovingALayerRowRemovesTheSameRecordFromTheCalibrationCall()
+    {
+        var call = new CalibrationCall();
+        var layers = new[] { "1", "2", "3" }.Select(code => new OcularLayer { Code = code }).ToList();
+        layers.ForEach(call.OcularLayers.Add);
+        var rows = new OcularLayerVmCollection(call, layers.Select(layer => new OcularLayerVm { OcularLayer = layer }).ToList());
+
+        rows.RemoveAt(1);
+
+        Assert.Equal(new[] { "1", "3" }, call.OcularLayers.Select(layer => layer.Code));
+        Assert.Equal(new[] { "1", "3" }, rows.Select(row => row.Code));
+    }
+}
