@@ -1,4 +1,3 @@
-using SYDAFEN.Common.Domain.Enums;
 using SYDAFEN.Common.ORM.Attribute;
 using System.Collections.Generic;
 using SYDAFEN.Common.Domain.Attributes;

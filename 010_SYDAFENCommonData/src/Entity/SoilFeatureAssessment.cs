@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.ORM;
 using SYDAFEN.Common.Utility.BaseClass; using SYDAFEN.Common.Data.CRUD.Read.Model.Core;
-using SYDAFEN.Common.Utility; using SYDAFEN.Common.Domain; using SYDAFEN.Common.Domain.Services; using SYDAFEN.Common.Data.CRUD.Read.Model; using SYDAFEN.Common.Data.CRUD.Properties; using SYDAFEN.Common.Data.CRUD.Read.Model.Internal;
+using SYDAFEN.Common.Utility; using SYDAFEN.Common.Domain; using SYDAFEN.Common.Data.CRUD.Read.Model;
 
 namespace SYDAFEN.Common.Data.Entity
 {

@@ -113,9 +113,9 @@ namespace SYDAFEN.Common.Data.Entity
             OldGrowthForest = (string)results[index++].DbNullable();
             // The integer counts are read as int?, so a database null becomes a null count rather
             // than zero.
-            OldTreeLive = (int?)results[index++].DbNullable();
-            OldTreeFallen = (int?)results[index++].DbNullable();
             OldTreeDead = (int?)results[index++].DbNullable();
+            OldTreeFallen = (int?)results[index++].DbNullable();
+            OldTreeLive = (int?)results[index++].DbNullable();
             OldTreeStumps = (int?)results[index++].DbNullable();
             PercentLivingOldTrees = (int?)results[index++].DbNullable();
             Snags = (string)results[index++].DbNullable();

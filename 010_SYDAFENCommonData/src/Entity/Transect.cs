@@ -3,7 +3,6 @@ using SYDAFEN.Common.ORM.Attribute;
 using SYDAFEN.Common.Data.Entity.Core;
 using SYDAFEN.Common.Data.CRUD.Read.Model.Core;
 using SYDAFEN.Common.Utility.BaseClass;
-using SYDAFEN.Common.Utility.Enumeration;
 
 namespace SYDAFEN.Common.Data.Entity
 {

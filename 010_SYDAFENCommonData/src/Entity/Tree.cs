@@ -4,7 +4,6 @@ using SYDAFEN.Common.Data.Entity.Core;
 using SYDAFEN.Common.ORM.Attribute;
 using SYDAFEN.Common.ORM.Entity;
 using SYDAFEN.Common.Utility.BaseClass;
-using SYDAFEN.Common.Utility.Enumeration;
 using System.Collections.Generic;
 
 namespace SYDAFEN.Common.Data.Entity
@@ -95,8 +94,8 @@ namespace SYDAFEN.Common.Data.Entity
             // present.
             Number = (int?)results[returnValue++].DbNullable();
             IsNetVolumeAdjustmentFactorTree = (bool?)results[returnValue++].DbNullable();
-            WasAged = (bool?)results[returnValue++].DbNullable();
             IsPlanted = (string)results[returnValue++].DbNullable();
+            WasAged = (bool?)results[returnValue++].DbNullable();
 
             // Base columns plus five, e.g. 3 base columns give 8.
             return returnValue;

@@ -1,7 +1,5 @@
 using SYDAFEN.Common.Data.Entity.Core;
-using SYDAFEN.Common.Data.Entity.ReadModel;
 using SYDAFEN.Common.Domain.Attributes;
-using SYDAFEN.Common.Domain.Entity;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.ORM.Attribute;
 using SYDAFEN.Common.Utility.BaseClass;
@@ -312,10 +310,6 @@ namespace SYDAFEN.Common.Data.Entity
 			TotalAge = (System.Nullable<int>)results[fieldCount++].DbNullable();
 			TotalHeight = (System.Nullable<float>)results[fieldCount++].DbNullable();
 			TreeClass = (string)results[fieldCount++].DbNullable();
-			// Read out of declaration order because the query returns these two columns at this
-			// position.
-			TreeDetailComments = (string)results[fieldCount++].DbNullable();
-			TreeDetailId = (System.Nullable<System.Guid>)results[fieldCount++].DbNullable();
 			TreeExtant = (string)results[fieldCount++].DbNullable();
 			// Non-nullable Guid read without DbNullable, so the row must hold a tree id.
 			TreeId = (System.Guid)results[fieldCount++];
@@ -327,6 +321,8 @@ namespace SYDAFEN.Common.Data.Entity
 			WalkthroughTree = (string)results[fieldCount++].DbNullable();
 			WasAged = (System.Nullable<bool>)results[fieldCount++].DbNullable();
 			WoodCondition = (string)results[fieldCount++].DbNullable();
+			TreeDetailComments = (string)results[fieldCount++].DbNullable();
+			TreeDetailId = (System.Nullable<System.Guid>)results[fieldCount++].DbNullable();
 			// The returned count is the index of the first unread value, which a subclass uses to
 			// continue mapping.
 			return fieldCount;			

@@ -69,13 +69,12 @@ namespace SYDAFEN.Common.Data.Entity
             InstanceId = (Guid)results[i++];
             Message = (string)results[i++].DbNullable();
             Properties = (string)results[i++].DbNullable();
+            QualityAssuranceScore = (float?)results[i++].DbNullable();
             // ValidationId is declared non-nullable, so it is cast without DbNullable; a stored
             // null would throw.
             ValidationId = (string)results[i++];
             ViewName = (string)results[i++].DbNullable();
 
-            // QualityAssuranceScore is not read here, so after a load it keeps its default of
-            // null.
             return i;
         }
 

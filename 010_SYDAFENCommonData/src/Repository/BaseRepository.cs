@@ -11,7 +11,6 @@ using SYDAFEN.Common.Domain.Metadata.Site;
 
 using SYDAFEN.Common.ORM;
 using SYDAFEN.Common.ORM.Entity;
-using SYDAFEN.Common.ORM.Interfaces;
 using SYDAFEN.Common.ORM.SQLStoreBase;
 
 using SYDAFEN.Common.Utility;
@@ -151,8 +150,8 @@ namespace SYDAFEN.Common.Data.Repository
 		}
 
 		/// <summary>
-		/// Returns the count that the caller adds toward its expected total. DoNotExecute counts as
-		/// 1 without running anything. UpdateIfExists always runs the statement and counts the rows
+		/// Returns the count that the caller adds toward its expected total. Never counts as
+		/// 1 without running anything. Required always runs the statement and counts the rows
 		/// it affects. Any other mode runs only when no row with the same id exists, and counts 1
 		/// when it is skipped, so a row that is already present does not fail the save. In that
 		/// last case the parameters must contain exactly one id parameter, or Single throws.
@@ -161,10 +160,10 @@ namespace SYDAFEN.Common.Data.Repository
 			SqlOperationMode sqlOperationMode, params string[] templateParameters)
 			where TProvider : IParameterizedSqlProvider, new()
 		{
-			var count = sqlOperationMode == SqlOperationMode.UpdateIfExists ? 0 : 1;
-			if (sqlOperationMode != SqlOperationMode.DoNotExecute)
+			var count = sqlOperationMode == SqlOperationMode.Required ? 0 : 1;
+			if (sqlOperationMode != SqlOperationMode.Never)
 			{
-				if (sqlOperationMode == SqlOperationMode.UpdateIfExists
+				if (sqlOperationMode == SqlOperationMode.Required
 				    || DoesNotExist(templateParameters[0],
 					    parameters.Single(parameter => parameter.SourceColumn == DataExtensions.IdName)))
 				{
@@ -176,7 +175,7 @@ namespace SYDAFEN.Common.Data.Repository
 		}
 
 		/// <summary>
-		/// DoNotExecute counts 1 without running anything. DoNotExecuteAndIgnoreErrors also counts
+		/// Never counts 1 without running anything. Try also counts
 		/// 1 but still runs the statement and swallows any error, so a missing optional row never
 		/// fails the save.
 		/// </summary>
@@ -184,11 +183,11 @@ namespace SYDAFEN.Common.Data.Repository
 			where TProvider : IParameterizedSqlProvider, new()
 		{
 			var count = 0;
-			if (sqlOperationMode == SqlOperationMode.DoNotExecute)
+			if (sqlOperationMode == SqlOperationMode.Never)
 			{
 				count = 1;
 			}
-			else if (sqlOperationMode == SqlOperationMode.DoNotExecuteAndIgnoreErrors)
+			else if (sqlOperationMode == SqlOperationMode.Try)
 			{
 				try
 				{
@@ -208,16 +207,16 @@ namespace SYDAFEN.Common.Data.Repository
 		}
 
 		/// <summary>
-		/// Without a transaction, the ignore-errors mode counts 0 when the statement throws, which
+		/// Without a transaction, the Try mode counts 0 when the statement throws, which
 		/// makes the caller's count fall short of expected.
 		/// </summary>
 		public int Delete<TProvider>(IEnumerable<SqlCeParameter> parameters, SqlOperationMode sqlOperationMode, params string[] templateParameters)
 			where TProvider : IParameterizedSqlProvider, new()
 		{
 			var count = 0;
-			if (sqlOperationMode != SqlOperationMode.DoNotExecute)
+			if (sqlOperationMode != SqlOperationMode.Never)
 			{
-				if (sqlOperationMode == SqlOperationMode.DoNotExecuteAndIgnoreErrors)
+				if (sqlOperationMode == SqlOperationMode.Try)
 				{
 					try
 					{
@@ -448,22 +447,22 @@ namespace SYDAFEN.Common.Data.Repository
 				.ToList();
 		}
 
-		protected IList<TModel> Query<TModel, TProvider>(params string[] queryTemplateParameters)
+		protected IList<TModel> Query<TModel, TProvider>(params string[] arrayOf)
 			where TModel : class, IQueryModel, new()
 			where TProvider : ISqlProvider, new()
 		{
-			return Query<TModel, TProvider>(null, queryTemplateParameters).ToList();
+			return Query<TModel, TProvider>(null, arrayOf).ToList();
 		}
 
-		protected IList<TModel> Query<TModel, TProvider>(IEnumerable<SqlCeParameter> parameters,
-			params string[] queryTemplateParameters)
+		protected IList<TModel> Query<TModel, TProvider>(IEnumerable<SqlCeParameter> sqlParameterCollection,
+			params string[] arrayOf)
 			where TModel : class, IQueryModel, new()
 			where TProvider : ISqlProvider, new()
 		{
 			var provider = new TProvider();
-			var sql = provider.Sql(queryTemplateParameters);
+			var sql = provider.Sql(arrayOf);
 
-			return _Store.Query(sql, parameters).Select(record =>
+			return _Store.Query(sql, sqlParameterCollection).Select(record =>
 			{
 				var model = new TModel();
 				model.Map(record);

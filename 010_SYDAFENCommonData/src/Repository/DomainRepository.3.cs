@@ -9,7 +9,6 @@ using SYDAFEN.Common.Data.CRUD.Read.Provider.Core;
 using SYDAFEN.Common.Data.CRUD.Read.Provider.Lookup;
 using SYDAFEN.Common.Data.CRUD.Read.Provider.Validation;
 using SYDAFEN.Common.Data.Entity;
-using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.ORM.Extension;
 using SYDAFEN.Common.Utility.BaseClass;
 using SYDAFEN.Common.Utility.Extensions;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data.SqlServerCe;
 using System.Data.SqlTypes;
 using System.Linq;
+using System.Text;
 using SYDAFEN.Common.Data.CRUD.Read.Model.Core;
 using SYDAFEN.Common.Data.CRUD.Read.Model.Site;
 using SYDAFEN.Common.Data.CRUD.Read.Model.TreeDetail;
@@ -301,6 +302,43 @@ namespace SYDAFEN.Common.Data.Repository
             var orderedEnum = _Mapper.Map<IIdSelfTrackingCollection<TreeDetailVm>>(q).OrderBy(
                 vm => vm.PlotMeasurementType.Order()).ThenBy(vm => vm.TaggingSectorNumber).ThenBy(vm => vm.Number);
             return orderedEnum.ToIdSelfTrackingCollection(false);
+        }
+
+        public IIdSelfTrackingCollection<TreeDetailVm> CalculatedSampleTreeDetails(IEnumerable<Guid> treeMeasurementIds)
+        {
+            // An empty input returns an empty collection without querying the store.
+            if (!treeMeasurementIds.Any())
+            {
+                return new IdSelfTrackingCollection<TreeDetailVm>();
+            }
+
+            // Each id is quoted and followed by a comma, and the trailing comma is cut off. For two ids
+            // this gives 'a','b'. The empty check above is required, because Substring(0, -1) would
+            // throw on an empty builder.
+            var whereBuilder = new StringBuilder();
+            treeMeasurementIds.ForEach(id => whereBuilder.AppendFormat("'{0}',", id));
+            var where = whereBuilder.ToString().Substring(0, whereBuilder.Length - 1);
+            var qms = Query<TreeDetailQm, CalculatedSampleTreeDetailsQp>(@where);
+            var treeMeasurements = _Mapper.Map<IIdSelfTrackingCollection<TreeDetailVm>>(qms);
+            // Re-sorting by enum value rather than by Order() differs from SampleTreeDetails.
+            // ToIdSelfTrackingCollection produces a new collection.
+            treeMeasurements = treeMeasurements
+                .OrderBy(vm => vm.SiteVisitId)
+                .ThenBy(vm => vm.PlotMeasurementType)
+                .ThenBy(vm => vm.TaggingSectorNumber)
+                .ThenBy(vm => vm.Number)
+                .ToIdSelfTrackingCollection();
+
+            return treeMeasurements;
+        }
+
+        public TreeDetailVm CalculatedTopHeightTreeDetail(Guid siteVisitId)
+        {
+            // Only the first mapped row is returned, or null when the query yields nothing. The query
+            // provider decides which tree comes first.
+            var qms = Query<TreeDetailQm, CalculatedTopHeightTreeDetailQp>(siteVisitId.ToString());
+            var vms = _Mapper.Map<IIdSelfTrackingCollection<TreeDetailVm>>(qms);
+            return vms.FirstOrDefault();
         }
 
         public IIdSelfTrackingCollection<TreeDetailVm> TreeDetails => TreeDetailsQuery();

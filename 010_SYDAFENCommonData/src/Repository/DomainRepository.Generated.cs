@@ -12,7 +12,6 @@ using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.EventAggregator.DbMetadataChange;
-using SYDAFEN.Common.Domain.Repository;
 using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.BaseClass;
 using SYDAFEN.Common.Utility.Extensions;
@@ -105,6 +104,9 @@ namespace SYDAFEN.Common.Data.Repository
 
         #region Public Properties
 
+        // SiteVisits and TreeMeasurements repeat the ones in DomainRepository.5.cs and .6.cs, which are built;
+        // these call All and QueryAll, defined nowhere.
+#if GENERATED_REPEATS
         /// <summary>
         /// Each read runs a new query over all visits and returns a fresh list. Changes made to the
         /// list are not tracked.
@@ -122,6 +124,7 @@ namespace SYDAFEN.Common.Data.Repository
         {
             get { return QueryAll<TreeMeasurement, TreeMeasurementEntity, AllRecordsAllFieldsWhereQp>(); }
         }
+#endif
 
 
         private ICollection<AccessNoteEntity> AccessNoteEntities
@@ -253,21 +256,21 @@ namespace SYDAFEN.Common.Data.Repository
                 switch (plotMeasurement.MeasurementType)
                 {
                     // Five measurement types share tree measurements as their child records.
-                    case PlotMeasurementType.LineIntercept:
-                    case PlotMeasurementType.Frequency:
-                    case PlotMeasurementType.PointIntercept:
-                    case PlotMeasurementType.Ocular:
-                    case PlotMeasurementType.BareSoil:
+                    case PlotMeasurementType.AuxE:
+                    case PlotMeasurementType.AuxN:
+                    case PlotMeasurementType.AuxS:
+                    case PlotMeasurementType.AuxW:
+                    case PlotMeasurementType.TM:
                         // Nested loaders get fillChildren false. Deeper levels are loaded only
                         // when fillGraph is set.
                         plotMeasurement.TreeMeasurements = TreeMeasurementEntities(false, fillGraph, hasCycles, plotMeasurement.Id);
                         if (hasCycles) plotMeasurement.TreeMeasurements.ForEach(item => { item.PlotMeasurement = plotMeasurement; });
                         break;
-                    case PlotMeasurementType.CoarseWoody:
+                    case PlotMeasurementType.CWD:
                         plotMeasurement.CoarseWoodyDebrisPieces = CoarseWoodyDebrisPieceEntities(plotMeasurement.Id);
                         if (hasCycles) plotMeasurement.CoarseWoodyDebrisPieces.ForEach(item => { item.PlotMeasurement = plotMeasurement; });
                         break;
-                    case PlotMeasurementType.ForestCrownCover:
+                    case PlotMeasurementType.ECO:
                         plotMeasurement.SiteEcosystemDescriptions = SiteEcosystemDescriptionEntities(false, fillGraph, hasCycles,
                             plotMeasurement.Id);
                         if (hasCycles)
@@ -275,8 +278,8 @@ namespace SYDAFEN.Common.Data.Repository
                         break;
                     // Ground and canopy gap measurements load both layer summaries and vegetative
                     // plot items.
-                    case PlotMeasurementType.Ground:
-                    case PlotMeasurementType.CanopyGaps:
+                    case PlotMeasurementType.HAM:
+                    case PlotMeasurementType.TAS:
                         plotMeasurement.VegetativeLayerSummaries = VegetativeLayerSummaryEntities(plotMeasurement.Id);
                         plotMeasurement.VegetativePlotItems = VegetativePlotItemEntities(false, fillGraph, hasCycles, plotMeasurement.Id);
                         if (hasCycles)
@@ -285,53 +288,53 @@ namespace SYDAFEN.Common.Data.Repository
                             plotMeasurement.VegetativePlotItems.ForEach(item => { item.PlotMeasurement = plotMeasurement; });
                         }
                         break;
-                    case PlotMeasurementType.UnNaturalDisturbance:
+                    case PlotMeasurementType.RS:
                         plotMeasurement.RangeMeasurements = RangeMeasurementEntities(false, fillGraph, hasCycles, plotMeasurement.Id);
                         if (hasCycles) plotMeasurement.RangeMeasurements.ForEach(item => { item.PlotMeasurement = plotMeasurement; });
                         break;
-                    case PlotMeasurementType.SuccessionQualitative:
+                    case PlotMeasurementType.SH:
                         plotMeasurement.SuccessionHistories = SuccessionHistoryEntities(false, fillGraph, hasCycles, plotMeasurement.Id);
                         if (hasCycles) plotMeasurement.SuccessionHistories.ForEach(item => { item.PlotMeasurement = plotMeasurement; });
                         break;
-                    case PlotMeasurementType.SoilCore:
+                    case PlotMeasurementType.SD:
                         plotMeasurement.SoilFeatureAssessments = SoilFeatureAssessmentEntities(false, fillGraph, hasCycles,
                             plotMeasurement.Id);
                         if (hasCycles)
                             plotMeasurement.SoilFeatureAssessments.ForEach(item => { item.PlotMeasurement = plotMeasurement; });
                         break;
-                    case PlotMeasurementType.SiteFeatures:
+                    case PlotMeasurementType.SFA:
                         plotMeasurement.SiteFeatureAssessments = SiteFeatureAssessmentEntities(plotMeasurement.Id);
                         if (hasCycles)
                             plotMeasurement.SiteFeatureAssessments.ForEach(item => { item.PlotMeasurement = plotMeasurement; });
                         break;
-                    case PlotMeasurementType.Shrub:
+                    case PlotMeasurementType.SHRUBT:
                         plotMeasurement.ShrubTallies = ShrubTallyEntities(plotMeasurement.Id);
                         if (hasCycles) plotMeasurement.ShrubTallies.ForEach(item => { item.PlotMeasurement = plotMeasurement; });
                         break;
-                    case PlotMeasurementType.SuccessionQuantitative:
+                    case PlotMeasurementType.SI:
                         plotMeasurement.SuccessionInterpretations = SuccessionInterpretationEntities(false, fillGraph, hasCycles,
                             plotMeasurement.Id);
                         if (hasCycles)
                             plotMeasurement.SuccessionInterpretations.ForEach(item => { item.PlotMeasurement = plotMeasurement; });
                         break;
-                    case PlotMeasurementType.SmallPlotSoil:
+                    case PlotMeasurementType.SS:
                         plotMeasurement.SoilSamples = SoilSampleEntities(false, fillGraph, hasCycles, plotMeasurement.Id);
                         if (hasCycles) plotMeasurement.SoilSamples.ForEach(item => { item.PlotMeasurement = plotMeasurement; });
                         break;
-                    case PlotMeasurementType.SmallPlotTrees:
+                    case PlotMeasurementType.SLTT:
                         plotMeasurement.SmallTreeTallies = SmallTreeTallyEntities(plotMeasurement.Id);
                         if (hasCycles) plotMeasurement.SmallTreeTallies.ForEach(item => { item.PlotMeasurement = plotMeasurement; });
                         break;
-                    case PlotMeasurementType.SurfaceGravel:
+                    case PlotMeasurementType.SURFS:
                         plotMeasurement.SurfaceSubstrates = SurfaceSubstrateEntities(plotMeasurement.Id);
                         if (hasCycles)
                             plotMeasurement.SurfaceSubstrates.ForEach(item => { item.PlotMeasurement = plotMeasurement; });
                         break;
-                    case PlotMeasurementType.StumpCoarseWoody:
+                    case PlotMeasurementType.STUMPT:
                         plotMeasurement.StumpTallies = StumpTallyEntities(plotMeasurement.Id);
                         if (hasCycles) plotMeasurement.StumpTallies.ForEach(item => { item.PlotMeasurement = plotMeasurement; });
                         break;
-                    case PlotMeasurementType.SmallWoody:
+                    case PlotMeasurementType.SWD:
                         plotMeasurement.SmallWoodyDebrisMeasurements = SmallWoodyDebrisMeasurementEntities(false, fillGraph, hasCycles,
                             plotMeasurement.Id);
                         if (hasCycles)

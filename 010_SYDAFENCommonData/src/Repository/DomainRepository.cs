@@ -1,5 +1,4 @@
 using SYDAFEN.Common.Data.CRUD.Read.Provider.Core;
-using SYDAFEN.Common.Data.CRUD.Read.Provider.ProcedureParameters;
 using SYDAFEN.Common.Data.Entity;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Enum;
@@ -7,7 +6,6 @@ using SYDAFEN.Common.ORM.Extension;
 using SYDAFEN.Common.Utility.BaseClass;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Logging;
-using SYDAFEN.Common.Utility.Operations;
 using SYDAFEN.Common.Utility.Tracking;
 using System;
 using System.Collections;
@@ -30,49 +28,49 @@ namespace SYDAFEN.Common.Data.Repository
             {
                 switch (plotMeasurement.MeasurementType)
                 {
-                    case PlotMeasurementType.PreExistingTags20ftPlot:
-                    case PlotMeasurementType.TagsAndMeasures20ftPlot:
-                    case PlotMeasurementType.CenterLineTransect:
-                    case PlotMeasurementType.PlotCenterBasalArea:
-                    case PlotMeasurementType.HillShading:
+                    case PlotMeasurementType.AuxE:
+                    case PlotMeasurementType.AuxN:
+                    case PlotMeasurementType.AuxS:
+                    case PlotMeasurementType.AuxW:
+                    case PlotMeasurementType.TM:
                         // These five measurement types all store their data as tree measurements.
                         plotMeasurement.TreeMeasurements = TreeMeasurementEntities(false, false, false, plotMeasurement.Id);
                         break;
-                    case PlotMeasurementType.CoarseWoodyDebris:
+                    case PlotMeasurementType.CWD:
                         plotMeasurement.CoarseWoodyDebrisPieces = CoarseWoodyDebrisPieceEntities(plotMeasurement.Id);
                         break;
-                    case PlotMeasurementType.SiteDescription:
+                    case PlotMeasurementType.ECO:
                         plotMeasurement.SiteEcosystemDescriptions = SiteEcosystemDescriptionEntities(false, true, false, plotMeasurement.Id);
                         break;
                     // Both full-plot types need both the layer summaries and the individual plot
                     // items.
-                    case PlotMeasurementType.FullPlot:
-                    case PlotMeasurementType.Plot20m:
+                    case PlotMeasurementType.HAM:
+                    case PlotMeasurementType.TAS:
                         plotMeasurement.VegetativeLayerSummaries = VegetativeLayerSummaryEntities(plotMeasurement.Id);
                         plotMeasurement.VegetativePlotItems = VegetativePlotItemEntities(false, true, false, plotMeasurement.Id);
                         break;
-                    case PlotMeasurementType.CornerSampling:
+                    case PlotMeasurementType.RS:
                         plotMeasurement.RangeMeasurements = RangeMeasurementEntities(false, true, false, plotMeasurement.Id);
                         break;
-                    case PlotMeasurementType.SuccessionDisturbance:
+                    case PlotMeasurementType.SH:
                         plotMeasurement.SuccessionHistories = SuccessionHistoryEntities(false, true, false, plotMeasurement.Id);
                         break;
-                    case PlotMeasurementType.SoilsSummary:
+                    case PlotMeasurementType.SD:
                         plotMeasurement.SoilFeatureAssessments = SoilFeatureAssessmentEntities(false, true, false, plotMeasurement.Id);
                         break;
-                    case PlotMeasurementType.SiteFeatures:
+                    case PlotMeasurementType.SFA:
                         plotMeasurement.SiteFeatureAssessments = SiteFeatureAssessmentEntities(plotMeasurement.Id);
                         break;
-                    case PlotMeasurementType.Succession:
+                    case PlotMeasurementType.SI:
                         plotMeasurement.SuccessionInterpretations = SuccessionInterpretationEntities(false, true, false, plotMeasurement.Id);
                         break;
-                    case PlotMeasurementType.SmallTree:
+                    case PlotMeasurementType.SLTT:
                         plotMeasurement.SmallTreeTallies = SmallTreeTallyEntities(plotMeasurement.Id);
                         break;
-                    case PlotMeasurementType.StumpTally:
+                    case PlotMeasurementType.STUMPT:
                         plotMeasurement.StumpTallies = StumpTallyEntities(plotMeasurement.Id);
                         break;
-                    case PlotMeasurementType.SmallWoodyDebris:
+                    case PlotMeasurementType.SWD:
                         plotMeasurement.SmallWoodyDebrisMeasurements = SmallWoodyDebrisMeasurementEntities(false, true, false, plotMeasurement.Id);
                         break;
                 }

@@ -1,4 +1,5 @@
 using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Utility.BaseClass;
 using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Common.Utility.Tracking;
 using System;
@@ -49,6 +50,48 @@ namespace SYDAFEN.Common.Domain.Data
         {
             get { return _trees; }
             set { SetObject("Trees", value, ref _trees); }
+        }
+
+        /// <summary>
+        /// Name-based property reader for the mapping layer. An unknown name is passed to
+        /// ProxyData, and the method returns null for a null object.
+        /// </summary>
+        private static object GetProxy(object obj, string name)
+        {
+            object objReturn = null;
+            if (obj != null)
+            {
+                var plot = (Plot)obj;
+
+                switch (name)
+                {
+                    case "Id":
+                        objReturn = plot.Id;
+                        break;
+                    case "Comments":
+                        objReturn = plot.Comments;
+                        break;
+                    case "Category":
+                        objReturn = plot.Category;
+                        break;
+                    case "Number":
+                        objReturn = plot.Number;
+                        break;
+                    case "Site":
+                        objReturn = plot.Site;
+                        break;
+                    case "SiteId":
+                        objReturn = plot.SiteId;
+                        break;
+                    case "Trees":
+                        objReturn = plot.Trees;
+                        break;
+                    default:
+                        ProxyData.GetProxyOutOfRange(name, obj);
+                        break;
+                }
+            }
+            return objReturn;
         }
     }
 }

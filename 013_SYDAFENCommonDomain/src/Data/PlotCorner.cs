@@ -1,3 +1,4 @@
+using SYDAFEN.Common.Utility.BaseClass;
 using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Common.Utility.Tracking;
 using System;
@@ -44,6 +45,45 @@ namespace SYDAFEN.Common.Domain.Data
         {
             get { return _distance; }
             set { Set("Distance", value, ref _distance); }
+        }
+
+        /// <summary>
+        /// Name-based property reader for the mapping layer. An unknown name is passed to
+        /// ProxyData, and the method returns null for a null object.
+        /// </summary>
+        private static object GetProxy(object obj, string name)
+        {
+            object objReturn = null;
+            if (obj != null)
+            {
+                var plotCorner = (PlotCorner)obj;
+
+                switch (name)
+                {
+                    case "Id":
+                        objReturn = plotCorner.Id;
+                        break;
+                    case "PlotMeasurement":
+                        objReturn = plotCorner.PlotMeasurement;
+                        break;
+                    case "PlotMeasurementId":
+                        objReturn = plotCorner.PlotMeasurementId;
+                        break;
+                    case "Number":
+                        objReturn = plotCorner.Number;
+                        break;
+                    case "Azimuth":
+                        objReturn = plotCorner.Azimuth;
+                        break;
+                    case "Distance":
+                        objReturn = plotCorner.Distance;
+                        break;
+                    default:
+                        ProxyData.GetProxyOutOfRange(name, obj);
+                        break;
+                }
+            }
+            return objReturn;
         }
     }
 }

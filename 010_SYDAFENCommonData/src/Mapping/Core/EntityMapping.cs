@@ -13,28 +13,28 @@ namespace SYDAFEN.Common.Data.Mapping.Core {
         /// Shared identity copies that every entity mapping calls first, so the domain Id survives
         /// the round trip.
         /// </summary>
-        protected void DomainToEntity(BaseData source, EntityData target) {
+        protected void DomainToEntity(BaseData domain, EntityData entity) {
             //take all of the base mappings. Important because otherwise we lose Domain Id.
-            target.Id = source.Id;
+            entity.Id = domain.Id;
         }
 
-        protected void DomainToEntity(IdSelfTracking source, EntityData target) {
+        protected void DomainToEntity(IdSelfTracking domain, EntityData entity) {
             //take all of the base mappings. Important because otherwise we lose Domain Id.
-            target.Id = source.Id;
+            entity.Id = domain.Id;
         }
 
-        protected void EntityToDomain(EntityData source, BaseData target) {
+        protected void EntityToDomain(EntityData entity, BaseData domain) {
             //take all of the id mappings. Important because otherwise we lose Domain Id.
-            target.Id = source.Id;
+            domain.Id = entity.Id;
         }
 
         /// <summary>
         /// An object loaded from storage already exists there, so it is marked not new.
         /// </summary>
-        protected void EntityToDomain(EntityData source, IdSelfTracking target) {
+        protected void EntityToDomain(EntityData entity, IdSelfTracking domain) {
             //take all of the base mappings. Important because otherwise we lose Domain Id.
-            target.Id = source.Id;
-            target.IsNew = false;
+            domain.Id = entity.Id;
+            domain.IsNew = false;
         }
     }
 

@@ -43,7 +43,7 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
             objectDomain.PspSiteIdentifier = objectEntity.PspSiteIdentifier;
             // The PSP purpose is parsed only for PSP sites with a non-empty stored value;
             // otherwise the target keeps whatever value it already had.
-            if (objectDomain.SitePurpose == SitePurpose.Psp
+            if (objectDomain.SitePurpose == SitePurpose.PSP
                 && !string.IsNullOrEmpty(objectEntity.PspSitePurpose))
                 objectDomain.PspSitePurpose = (PspSitePurpose)Enum.Parse(typeof(PspSitePurpose), objectEntity.PspSitePurpose);
             objectDomain.SiteId = new Guid(objectEntity.SiteId);
@@ -70,7 +70,7 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
             objectEntity.PspSiteIdentifier = objectDomain.PspSiteIdentifier;
             // A non-PSP site stores null here, matching the read side, which skips the field
             // unless the purpose is PSP.
-            objectEntity.PspSitePurpose = objectDomain.SitePurpose == SitePurpose.Psp
+            objectEntity.PspSitePurpose = objectDomain.SitePurpose == SitePurpose.PSP
                 ? objectDomain.PspSitePurpose.ToString()
                 : null;
             objectEntity.SiteId = objectDomain.SiteId.ToString();

@@ -29,8 +29,8 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
                 // A new dictionary is built on every read, with MapKeyComparer deciding which
                 // (from, to) pair matches a lookup.
                 return new Dictionary<MapKey, Converter>(comparer: new IsKeyComparer()) {
-                    { new MapKey(from: typeof (PlotMeasurement), to: typeof (Data.Entity.PlotMeasurement)), DomainToEntity },
-                    { new MapKey(from: typeof (Data.Entity.PlotMeasurement), to: typeof (PlotMeasurement)), EntityToDomain }
+                    { new MapKey(source: typeof (PlotMeasurement), target: typeof (Data.Entity.PlotMeasurement)), DomainToEntity },
+                    { new MapKey(source: typeof (Data.Entity.PlotMeasurement), target: typeof (PlotMeasurement)), EntityToDomain }
                 };
             }
         }

@@ -1,7 +1,6 @@
 namespace SYDAFEN.Common.Data.Mapping.Domain
 {
 	using Core;
-	using Entity.Domain;
 	using SYDAFEN.Common.Utility.Map;
 	using System.Collections.Generic;
 	using Utility.Exceptions;

@@ -2,7 +2,6 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
 {
 	using System;
 	using Core;
-	using Entity.Domain;
 	using SYDAFEN.Common.Utility.Map;
 	using System.Collections.Generic;
 	using Common.Domain.Data;

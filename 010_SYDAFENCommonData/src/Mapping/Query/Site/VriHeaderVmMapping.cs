@@ -42,7 +42,7 @@ namespace SYDAFEN.Common.Data.Mapping.Query.Site
             vm.SiteId = qm.SiteId;
             // The stored purpose is cast to the SitePurpose enum; a number with no named member is
             // still kept as that number, without an error.
-            vm.SitePurpose = (Domain.Enum.SitePurpose) qm.SitePurpose;
+            vm.SitePurpose = (SYDAFEN.Common.Domain.Enum.SitePurpose) qm.SitePurpose;
             vm.SiteVisitId = qm.SiteVisitId;
             vm.StandDisturbance = qm.StandDisturbance;
             // Start and end dates become nullable dates for the screen.

@@ -98,7 +98,7 @@ namespace SYDAFEN.Common.Data.Mapping.Query.TreeDetail
             viewModelObject.IsSuitableForHeight = queryModelObject.IsSuitableForHeight;
             viewModelObject.IsSuitableForSiteIndex = queryModelObject.IsSuitableForSiteIndex;
             // The stored number is cast straight to PlotMeasurementType without a range check.
-            viewModelObject.PlotMeasurementType = (Domain.Enum.PlotMeasurementType)queryModelObject.PlotMeasurementType;
+            viewModelObject.PlotMeasurementType = (SYDAFEN.Common.Domain.Enum.PlotMeasurementType)queryModelObject.PlotMeasurementType;
             viewModelObject.TotalAge = queryModelObject.TotalAge;
             viewModelObject.TreeClass = queryModelObject.TreeClass;
             viewModelObject.Slope = queryModelObject.Slope;

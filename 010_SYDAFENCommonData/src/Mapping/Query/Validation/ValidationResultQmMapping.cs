@@ -44,7 +44,7 @@ namespace SYDAFEN.Common.Data.Mapping.Query.Validation
             domainObject.AcceptedTime = queryModelObject.AcceptedTime;
             // The stored number is cast straight to ErrorType; a value with no matching member
             // still casts without error.
-            domainObject.ErrorType = (Domain.Enum.ErrorType)queryModelObject.ErrorType;
+            domainObject.ErrorType = (SYDAFEN.Common.Domain.Enum.ErrorType)queryModelObject.ErrorType;
             domainObject.ExcludeValidationIds = queryModelObject.ExcludeValidationIds.Divorce();
             domainObject.InstanceId = queryModelObject.InstanceId;
             domainObject.Message = queryModelObject.Message;

@@ -11,7 +11,7 @@ namespace SYDAFEN.Common.Data.CRUD.Read.Provider.Site
 				"s.[Id],s.[Comments],s.[PlotMeasurementId], s.[Class], s.[TreeCount], s.[TreeSpecies], s.[GridId], p.[Id] as PlotId",
 				"SmallTreeTally s join PlotMeasurement pm on s.PlotMeasurementId = pm.id " +
 				" join Plot p on pm.PlotId = p.Id",
-				" pm.MeasurementType = " + (int)MeasurementType.SmallTreeTally + " and p.Category = " + (int)PlotCategory.SmallTreePlot +
+				" pm.MeasurementType = " + (int)PlotMeasurementType.SLTT + " and p.Category = " + (int)PlotCategory.SM +
 				" and s.Class in ('1', '2', '3', '4') and pm.SiteVisitId = @Id;");
 		}
 	}

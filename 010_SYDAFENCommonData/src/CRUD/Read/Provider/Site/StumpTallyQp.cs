@@ -14,7 +14,7 @@ namespace SYDAFEN.Common.Data.CRUD.Read.Provider.Site
 			return base.Sql(
 				"s.[Id], s.[Comments], s.[PlotMeasurementId], s.[BarkRetention], s.[DamageAgent], s.[DiameterInsideBark], s.[DiameterOutsideBark], s.[Frequency], s.[Length], s.[SoundWoodPercent], s.[TreeSpecies], s.[WildlifeSpecies], s.[WildlifeUse], s.[WoodCondition]",
 				"StumpTally s inner join PlotMeasurement pm on s.[PlotMeasurementId] = pm.[Id] " +
-				"inner join Plot p on pm.[PlotId] = p.Id and pm.MeasurementType = " +((int) MeasurementType.StumpTally) + " and p.Category = " + (int)PlotCategory.StumpPlot,
+				"inner join Plot p on pm.[PlotId] = p.Id and pm.MeasurementType = " +((int) PlotMeasurementType.STUMPT) + " and p.Category = " + (int)PlotCategory.ST,
 				"pm.SiteVisitId");
 		}
 	}

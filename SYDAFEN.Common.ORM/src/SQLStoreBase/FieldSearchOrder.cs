@@ -1,0 +1,8 @@
+namespace SYDAFEN.Common.ORM.SQLStoreBase
+{
+    public enum FieldSearchOrder
+    {
+        Ascending,
+        Descending
+    }
+}
