@@ -104,12 +104,16 @@ public class RepositoryTests : IDisposable
         var site = new DomainData.Site { SiteIdentifier = 1, ProjectName = "North", ProjectStatus = "A" };
         var visit = new DomainData.SiteVisit { SiteId = site.Id, Number = 1 };
         site.SiteVisits.Add(visit);
+        site.Plots.Add(new DomainData.Plot { SiteId = site.Id, Number = 1, Category = PlotCategory.TD });
         repository.Save(site);
         var smallTrees = new DomainData.PlotMeasurement { SiteId = site.Id, SiteVisitId = visit.Id, MeasurementType = PlotMeasurementType.SLTT };
         smallTrees.SmallTreeTallies.Add(new DomainData.SmallTreeTally { PlotMeasurementId = smallTrees.Id, Class = "1", TreeSpecies = "FD", TreeCount = 4 });
         Assert.True(repository.Save(smallTrees));
 
-        var read = repository.Site(false, true, false).SiteVisits.Single().PlotMeasurements.Single();
+        var opened = repository.Site(false, true, false);
+        var read = opened.SiteVisits.Single().PlotMeasurements.Single();
+
+        Assert.Equal(PlotCategory.TD, opened.Plots.Single().Category);
 
         Assert.Equal(smallTrees.Id, read.Id);
         Assert.Equal(("FD", 4), read.SmallTreeTallies.Select(tally => (tally.TreeSpecies, tally.TreeCount)).Single());
