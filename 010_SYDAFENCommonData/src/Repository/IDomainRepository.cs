@@ -28,6 +28,7 @@ namespace SYDAFEN.Common.Data.Repository
         /// Null start or end sector leaves that bound of the page open.
         /// </summary>
         IIdSelfTrackingCollection<TreeDetailVm> PagedTreeDetails(int? startSector, int? endSector);
+        IIdSelfTrackingCollection<TreeDetailVm> SampleTreeDetails(Guid siteVisitId);
         IIdSelfTrackingCollection<TreeDetailVm> CalculatedSampleTreeDetails(IEnumerable<Guid> treeMeasurementIds);
         TreeDetailVm CalculatedTopHeightTreeDetail(Guid siteVisitId);
         IIdSelfTrackingCollection<TreeMeasurement> TreeMeasurements { get; }

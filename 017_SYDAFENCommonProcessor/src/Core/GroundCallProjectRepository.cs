@@ -137,7 +137,7 @@ namespace SYDAFEN.Common.Processor.Core
             var siteVisit = new SiteVisit
                             {
                                 Number = 1
-                              , Purpose = SiteVisitPurpose.IndividualVisit
+                              , Purpose = SiteVisitPurpose.Standard
                               , SiteId = site.SampleSiteId
                               , SitePurpose = sitePurpose
                               , Status = "DWNLD"

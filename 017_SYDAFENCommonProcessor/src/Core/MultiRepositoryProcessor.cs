@@ -169,7 +169,7 @@ namespace SYDAFEN.Common.Processor.Core
 			var metadata = _Mapper.Map<DomainMetadata>(payload.RepositoryIdentifier);
 			switch (payload.ChangeType)
 			{
-				case RepositoryChangeType.Created:
+				case RepositoryChangeType.Added:
 					// save all in repository then release repository
 					if (metadata.SiteVisitStatus == null)
 					{
@@ -181,7 +181,7 @@ namespace SYDAFEN.Common.Processor.Core
 					_DomainMetadataRepository.Add(metadata);
 					break;
 
-				case RepositoryChangeType.Deleted:
+				case RepositoryChangeType.Removed:
 					DomainMetadata deleted = _DomainMetadataRepository.GetMetadataUsingPath(payload.Path);
 					if (deleted != null)
 						_DomainMetadataRepository.Remove(deleted);

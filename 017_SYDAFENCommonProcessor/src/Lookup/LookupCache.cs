@@ -1,9 +1,6 @@
-using SYDAFEN.Common.Data.Processor;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Data.Lookup.Manual;
-using SYDAFEN.Common.Domain.EventAggregator.SiteVisit.MediumPayload;
-using SYDAFEN.Common.Domain.View.ManualLookup;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.View.Metadata.Core;

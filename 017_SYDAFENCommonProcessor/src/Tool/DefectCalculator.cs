@@ -1,7 +1,6 @@
 using System;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
-using SYDAFEN.Common.Processor.Tool.Interface;
 
 namespace SYDAFEN.Common.Processor.Tool
 {
@@ -73,7 +72,7 @@ namespace SYDAFEN.Common.Processor.Tool
                 case VolumeDeductionType.BlindConk:
                 case VolumeDeductionType.Conk:
                 case VolumeDeductionType.LargeRottenBranch:
-                case VolumeDeductionType.NetFactor:
+                case VolumeDeductionType.NetFactor50:
                     percent = DefaultDefectPercent(deductionType);
                     break;
 
@@ -82,7 +81,7 @@ namespace SYDAFEN.Common.Processor.Tool
                     break;
 
                 case VolumeDeductionType.ButtRot:
-                case VolumeDeductionType.ButtRotGuide:
+                case VolumeDeductionType.ButtRottGuide:
                     // The arg2/arg1 ratio picks a fixed deduction by quarter: up to .25 gives 0.2,
                     // up to .5 gives 0.4, up to .75 gives 1.2, and up to 1 gives 2.4. A ratio
                     // above 1 yields 101, a value outside the 0 to 100 range.
@@ -93,9 +92,9 @@ namespace SYDAFEN.Common.Processor.Tool
                                                     ratio <= .75 ? (float)1.2 : (float)2.4) : _ILLEGAL_DEFECT_PERCENT;
                     break;
 
-                case VolumeDeductionType.CatFaceCone:
-                case VolumeDeductionType.ScarCone:
-                case VolumeDeductionType.VolumeCone:
+                case VolumeDeductionType.ConicalCatFace:
+                case VolumeDeductionType.ConicalScar:
+                case VolumeDeductionType.ConicalVolume:
                 {
 					percent = NetFactor(Cylinder(arg0.Value, arg1.Value), Cone(arg2.Value, arg3.Value));
 					break;
@@ -106,9 +105,9 @@ namespace SYDAFEN.Common.Processor.Tool
 					percent = NetFactor(arg0.Value, (float)0.5);
 					break;
 
-				case VolumeDeductionType.CatFaceCylinder:
-				case VolumeDeductionType.ScarCylinder:
-				case VolumeDeductionType.VolumeCylinder:
+				case VolumeDeductionType.CylindricalCatFace:
+				case VolumeDeductionType.CylindricalScar:
+				case VolumeDeductionType.CylindricalVolume:
 					percent = NetFactor(Cylinder(arg0.Value, arg1.Value), Cylinder(arg2.Value, arg3.Value));
 					break;
 
@@ -122,7 +121,7 @@ namespace SYDAFEN.Common.Processor.Tool
 					break;
 				}
 
-                case VolumeDeductionType.DirectDeduction:
+                case VolumeDeductionType.DirectDeductionPercent:
                 {
 					// Takes arg2 directly as the percentage; a null arg2 gives 0 here rather than
 					// throwing.
@@ -140,17 +139,17 @@ namespace SYDAFEN.Common.Processor.Tool
 					break;
                 }
 
-				case VolumeDeductionType.LogVSDeduction:
+				case VolumeDeductionType.LogVsDeductLength:
 					percent = NetFactor(arg0.Value, arg1.Value);
 					break;
 
-				case VolumeDeductionType.CatFacePyramid:
+				case VolumeDeductionType.PyramidalCatFace:
 					percent = NetFactor(Cylinder(arg0.Value, arg1.Value), Pyramid(arg2.Value, arg3.Value, arg4.Value));
 					break; 
 
-				case VolumeDeductionType.CatFaceBox:
-				case VolumeDeductionType.ScarBox:
-				case VolumeDeductionType.VolumeBox:
+				case VolumeDeductionType.BoxCatFace:
+				case VolumeDeductionType.BoxScar:
+				case VolumeDeductionType.BoxVolume:
 					percent = NetFactor(Cylinder(arg0.Value, arg1.Value), Box(arg2.Value, arg3.Value, arg4.Value));
 					break;
 
@@ -158,7 +157,7 @@ namespace SYDAFEN.Common.Processor.Tool
 					percent = NetFactor(arg0.Value, (float)0.6);
 					break;
 
-				case VolumeDeductionType.Scar:
+				case VolumeDeductionType.ScarNonMeasureable:
 					// The deduction is arg3 divided by 6.3 times arg1, then multiplied by arg2,
 					// taken against the arg0 log value.
 					percent = NetFactor(arg0.Value, (arg3.Value / (6.3f * arg1.Value)) * arg2.Value);
@@ -198,7 +197,7 @@ namespace SYDAFEN.Common.Processor.Tool
             {
                 case VolumeDeductionType.BlindConk:
                 case VolumeDeductionType.Conk:
-                case VolumeDeductionType.NetFactor:
+                case VolumeDeductionType.NetFactor50:
                 case VolumeDeductionType.LargeRottenBranch:
                     percent = 50;
                     break;

@@ -4,9 +4,7 @@ using System.Linq;
 using SYDAFEN.Common.Domain;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.Domain.View;
 using SYDAFEN.Common.Domain.ViewModel;
-using SYDAFEN.Common.Domain.ViewModel.PlotDetails;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Data.TreeListPager;
 using SYDAFEN.Common.Data.Repository;
@@ -14,7 +12,6 @@ using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.ViewModel.Model.Lookup;
 using SYDAFEN.Common.ViewModel.Model.Site;
-using Utility.Extensions;
 
 namespace SYDAFEN.Common.Processor.Core
 {
@@ -264,7 +261,7 @@ namespace SYDAFEN.Common.Processor.Core
                 }
                 else
                 {
-                    var plotMeasurement = PlotMeasurement(plotMeasurementType);
+                    var plotMeasurement = PlotMeasurement(plotMeasurementType, SiteVisitSequence.Current, null, false);
                     if (plotMeasurement != null)
                     {
                         plotMeasurementId = plotMeasurement.Id;
@@ -305,15 +302,15 @@ namespace SYDAFEN.Common.Processor.Core
 
                 var persistedTreeDetails = TreeListPager.PersistedTreeDetailVms;
 
-                LoadPlotMeasurementTypeTreeDetails(treeDetails, persistedTreeDetails, PlotMeasurementType.SampleTreePlot);
+                LoadPlotMeasurementTypeTreeDetails(treeDetails, persistedTreeDetails, PlotMeasurementType.TM);
 
                 // Aux, sub, DI-sub and photo plot trees are loaded only for site purposes that
                 // have auxiliary plots. Sample tree plot trees are always loaded first.
                 if (_DataGlobal.SitePurpose.HasAuxiliaryPlots()) {
-                    LoadPlotMeasurementTypeTreeDetails(treeDetails, persistedTreeDetails, PlotMeasurementType.AuxPlot);
-                    LoadPlotMeasurementTypeTreeDetails(treeDetails, persistedTreeDetails, PlotMeasurementType.SubPlot);
-                    LoadPlotMeasurementTypeTreeDetails(treeDetails, persistedTreeDetails, PlotMeasurementType.DISubPlot);
-                    LoadPlotMeasurementTypeTreeDetails(treeDetails, persistedTreeDetails, PlotMeasurementType.PhotoPlot);
+                    LoadPlotMeasurementTypeTreeDetails(treeDetails, persistedTreeDetails, PlotMeasurementType.AuxE);
+                    LoadPlotMeasurementTypeTreeDetails(treeDetails, persistedTreeDetails, PlotMeasurementType.AuxN);
+                    LoadPlotMeasurementTypeTreeDetails(treeDetails, persistedTreeDetails, PlotMeasurementType.AuxS);
+                    LoadPlotMeasurementTypeTreeDetails(treeDetails, persistedTreeDetails, PlotMeasurementType.AuxW);
                 }
 
                 AddTreeDetailDependents(ref treeDetails);

@@ -2,7 +2,6 @@ namespace SYDAFEN.Common.Processor.Core {
     using SYDAFEN.Common.Data.Repository;
     using SYDAFEN.Common.Domain.Data;
     using SYDAFEN.Common.Domain.Enum;
-    using SYDAFEN.Common.Domain.Model.TreeDetail;
     using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
     using SYDAFEN.Common.Processor.Validation.Metadata.Core;
     using SYDAFEN.Common.Utility.DependencyInjection;
@@ -26,138 +25,198 @@ namespace SYDAFEN.Common.Processor.Core {
         /// while the list is built and switched on only just before it is returned, so building it
         /// is not recorded as edits.
         /// </summary>
-        protected IIdSelfTrackingCollection<TreeDetailVm> PlotMeasurementTypeTreeDetailVms(IEnumerable<TreeDetailVm> treeDetails, PlotMeasurementType plotMeasurementType) {
-            var treeDetailVmsDict = new Dictionary<SiteVisitSequence, IIdSelfTrackingCollection<TreeDetailVm>>();
-            // Groups the trees by site-visit sequence. Later steps index this dictionary by
-            // Previous and Current directly, so those keys must be present whenever they are
-            // reached.
-            _DataGlobal.SiteVisitPurposeSiteVisitSequence.ForEach(svt => treeDetailVmsDict[svt] = treeDetails.Where(td => td.SiteVisitId == _Global.GetSiteVisitId(svt)).ToIdSelfTracking());
-            var treeDetailVms = new IdSelfTrackingCollection<TreeDetailVm>();
+        protected IIdSelfTrackingCollection<TreeDetailVm> PlotMeasurementTypeTreeDetailVms(
+            IEnumerable<TreeDetailVm> treeDetails, PlotMeasurementType plotMeasurementType)
+        {
+            Dictionary<SiteVisitSequence, IIdSelfTrackingCollection<TreeDetailVm>> treeDetailVmsDict =
+                new Dictionary<SiteVisitSequence, IIdSelfTrackingCollection<TreeDetailVm>>();
+
+            _DataGlobal.SiteVisitPurposeSiteVisitSequence.ForEach(
+                siteVisitSequence =>
+                {
+                    Guid? siteVisitId = _Global.GetSiteVisitId(siteVisitSequence);
+                    if (siteVisitId != null)
+                    {
+                        treeDetailVmsDict.Add(siteVisitSequence,
+                            treeDetails.Where(td => td.SiteVisitId == siteVisitId.Value).ToIdSelfTrackingCollection());
+                    }
+                });
+
+            IdSelfTrackingCollection<TreeDetailVm> treeDetailVms = new IdSelfTrackingCollection<TreeDetailVm>();
+
+            // Tracking stays off while the list is assembled so inserts and flag changes are not
+            // recorded as edits. It is switched back on before returning.
             treeDetailVms.TrackingOff();
-            // The oldest-visit path needs both an Oldest entry and at least two site visits.
-            if (treeDetailVmsDict.ContainsKey(SiteVisitSequence.Oldest) && _Global.SiteVisitCount >= 2) {
+
+            // Join previous and oldest
+
+            if (treeDetailVmsDict.ContainsKey(SiteVisitSequence.Oldest) && _Global.SiteVisitCount >= 2)
+            {
                 treeDetailVmsDict[SiteVisitSequence.Previous].Join(
                     treeDetailVmsDict[SiteVisitSequence.Oldest],
                     previous => previous.TreeId,
                     oldest => oldest.TreeId,
-                    (previous, oldest) => new[] { oldest, previous })
-                    .ForEach(previousOldest => {
-                        // An oldest record with neither a tagging sector nor a tag number takes
-                        // flags from the previous record: each becomes 1 when the previous value
-                        // is above 1, otherwise 0. For example, previous sector 3 and tag 0 give 1
-                        // and 0.
-                        if (previousOldest[0].TaggingSector < 1 && previousOldest[0].TagNumber < 1) {
-                            if (previousOldest[1].TaggingSector > 1 || previousOldest[1].TagNumber > 1) {
-                                var taggingSectorNumber = previousOldest[1].TaggingSector > 1 ? 1 : 0;
-                                var treeNumber = previousOldest[1].TagNumber > 1 ? 1 : 0;
-                                previousOldest[0].ApplyTaggingSectorKeepSort(taggingSectorNumber, treeNumber);
-                            }
-                        }
-                    });
+                    (previous, oldest) => new[] { oldest, previous }).ForEach(
+                        join => treeDetailVms.AddRange(join));
 
-                // A tree that was recorded live at the oldest visit but not live at the previous
-                // visit gets a remeasure placeholder on the current site visit.
-                treeDetailVmsDict[SiteVisitSequence.Previous]
-                    .Where(previousTreeDetail => previousTreeDetail.TreeStatus != TreeRecordStatus.RecordedLive
-                        && treeDetailVmsDict[SiteVisitSequence.Oldest].Any(oldestTreeDetail => oldestTreeDetail.TreeId == previousTreeDetail.TreeId && oldestTreeDetail.TreeStatus == TreeRecordStatus.RecordedLive))
-                    .ForEach(previousTreeDetail => {
-                        treeDetailVms.Add(
-                            TreeDetailVm.CreateRemeasureTreePlaceHolder(
-                               Site,
-                               previousTreeDetail.PlotClusterId,
-                               previousTreeDetail.TreeId,
-                               _Global.SiteVisitId.Value,
-                               previousTreeDetail.Number,
-                               previousTreeDetail.Plot,
-                               previousTreeDetail.DecimalDistance,
-                               previousTreeDetail.Azimuth,
-                               previousTreeDetail.Species,
-                               previousTreeDetail.TaggingSector,
-                               previousTreeDetail.TagNumber));
-                    });
-            } else if (treeDetailVmsDict.ContainsKey(SiteVisitSequence.Previous)) {
-                treeDetailVms.AddRange(treeDetailVmsDict[SiteVisitSequence.Previous]);
+                treeDetailVmsDict[SiteVisitSequence.Previous].Where(
+                    told => treeDetailVmsDict[SiteVisitSequence.Oldest].FirstOrDefault(
+                        tprev => tprev.TreeId == told.TreeId) == null).ForEach(
+                            t =>
+                            {
+                                // Trees seen in the previous visit but not the oldest go after the
+                                // last record in the same tagging sector whose Number is not
+                                // greater, or at the front if there is none. For example, with
+                                // sector 2 holding numbers 3 and 7, tree 5 lands after 3.
+                                TreeDetailVm lastFitIn = treeDetailVms.LastOrDefault(
+                                    prev => prev.TaggingSectorNumber == t.TaggingSectorNumber &&
+                                        prev.Number <= t.Number);
+                                int index = lastFitIn != null ? treeDetailVms.IndexOf(lastFitIn) + 1 : 0;
+                                treeDetailVms.Insert(index, t);
+                            });
+            }
+            else
+            {
+                if (treeDetailVmsDict.ContainsKey(SiteVisitSequence.Previous))
+                    treeDetailVms.AddRange(treeDetailVmsDict[SiteVisitSequence.Previous]);
             }
 
-            if (treeDetailVms.Any()) {
+            if (treeDetailVms.Any())
+            {
+                // Every record gathered so far comes from earlier visits, so none of them may be
+                // edited.
                 treeDetailVms.ForEach(td => td.IsReadOnly = true);
-                var currentSiteVisitId = _Global.GetSiteVisitId(SiteVisitSequence.Current).Value;
-                var treePlotClusters = _Global.GetTreePlotClusters(SiteVisitSequence.Current);
-                var category = plotMeasurementType.GetPlotCategory(_DataGlobal.SitePurpose);
 
-                // Guid.Empty stands in when the current visit has no plot cluster for this
-                // category.
-                var plotMeasurementId = treePlotClusters.Keys.Any(c => c == category) ? treePlotClusters[category].First().Id : Guid.Empty;
-                // Pairs each previous tree with its current record. When a previous tree has no
-                // current record, a recorded-dead placeholder is created for it on the current
-                // visit.
-                var joinRecordedDead = from previousTreeDetail in treeDetailVmsDict[SiteVisitSequence.Previous]
-                                       join currentTreeDetail in treeDetailVmsDict[SiteVisitSequence.Current] on previousTreeDetail.TreeId equals currentTreeDetail.TreeId into tiJoin
-                                       select tiJoin.FirstOrDefault(td => td.SiteVisitId == currentSiteVisitId) ??
-                                       TreeDetailVm.CreateRecordedDeadTreePlaceHolder(Site, currentSiteVisitId,
-                                                               plotMeasurementId, previousTreeDetail.TreeDefaultId,
-                                                               previousTreeDetail.Xcoord, previousTreeDetail.Ycoord);
+                Guid currentSiteVisitId = _Global.GetSiteVisitId(SiteVisitSequence.Current).Value;
+                IDictionary<PlotCategory, IdSelfTrackingCollection<PlotClusterVm>> plotClustersDict =
+                    _Global.GetTreePlotClusters(SiteVisitSequence.Current);
+                PlotCategory plotCategory = plotMeasurementType.GetPlotCategory(_DataGlobal.SitePurpose);
+                // When no cluster exists for the category, placeholders get Guid.Empty. Otherwise
+                // they use the first cluster's id.
+                Guid plotMeasurementId = plotClustersDict.Keys.Any(k => k == plotCategory)
+                                             ? plotClustersDict[plotCategory].First().Id
+                                             : Guid.Empty;
 
-                var previousSiteVisitId = _Global.GetSiteVisitId(SiteVisitSequence.Previous).Value;
-                // The query is enumerated here, so any placeholders are created at this point. A
-                // null previous remeasure value makes both the tagging-sector and number fields
-                // take -97.
-                joinRecordedDead.ForEach(td => {
-                    td.ApplyTaggingSectorKeepSort(
-                        td.PreviousTaggingSectorRemeasure == null ? -97 : td.PreviousTaggingSectorRemeasure,
-                        td.PreviousTagNumberRemeasure == null ? -97 : td.PreviousTagNumberRemeasure);
+                // Add placeholders for current that did not exist
 
-                    td.ApplyNumberKeepSort(
-                        td.PreviousTaggingSectorRemeasure == null ? -97 : td.TaggingSectorNumber,
-                        td.PreviousTagNumberRemeasure == null ? -97 : td.Number);
+                IEnumerable<TreeDetailVm> dc = treeDetailVmsDict[SiteVisitSequence.Previous].GroupJoin(
+                    treeDetailVmsDict[SiteVisitSequence.Current],
+                    previous => previous.TreeId,
+                    current => current.TreeId,
+                    (previous, current) =>
+                    {
+                        // SingleOrDefault throws if a tree has more than one current-visit record.
+                        TreeDetailVm treeDetailVm = current.SingleOrDefault();
 
-                    td.PreviousSiteVisitId = previousSiteVisitId;
-                });
+                        if (treeDetailVm == null)
+                        {
+                            // The placeholder takes the tree's identity and location from the
+                            // previous visit, gets a fresh id and is untracked until the user
+                            // enters data.
+                            treeDetailVm = new TreeDetailVm
+                                               {
+                                                   Tracked = false,
+                                                   PlotMeasurementType = plotMeasurementType,
+                                                   PlotMeasurementId = plotMeasurementId,
+                                                   SiteVisitId = currentSiteVisitId,
+                                                   TreeDetailId = Guid.NewGuid(),
+                                                   PlotId = previous.PlotId,
+                                                   Azimuth = previous.Azimuth,
+                                                   Distance = previous.Distance,
+                                                   SiteSectorNumber = previous.SiteSectorNumber,
+                                                   TaggingSectorNumber = previous.TaggingSectorNumber,
+                                                   TreeId = previous.TreeId,
+                                                   Number = previous.Number,
+                                                   IsPlanted = previous.IsPlanted,
+                                                   IsPlaceHolder = true
+                                               };
+                        }
 
-                // These are current trees whose TreeId was not in the previous visit. Except also
-                // drops duplicate TreeIds.
-                var missingRecordedDead = treeDetailVmsDict[SiteVisitSequence.Current].Except(treeDetailVmsDict[SiteVisitSequence.Previous], new TreeDetailVmTreeIdComparer());
-                missingRecordedDead.ForEach(td => td.IsMissingTree = true);
+                        return treeDetailVm;
+                    });
 
-                if (_DataGlobal.SiteVisitPurpose == SiteVisitPurpose.BlowdownMeasurement)
-                    treeDetailVms
-                        .Where(td => td.Species.IsNullOrEmpty() && td.Diameter.IsNull() && td.SiteVisitId == _Global.SiteVisitId && !td.TreeDamages.Any() && !td.TreeLossIndicators.Any() && !td.LogAssessments.Any())
-                        .ForEach(tx => tx.RemeasureTreePlaceHolder = true);
-            } else {
-                // Returns the Current collection itself rather than a copy, so changes to the
-                // result also change that collection. The cast requires it to be an
-                // IdSelfTrackingCollection.
+                Guid previousSiteVisitId = _Global.GetSiteVisitId(SiteVisitSequence.Previous).Value;
+                // Each current record or placeholder is inserted right after the previous-visit
+                // record of the same tree, so a tree's visits sit next to each other.
+                dc.ForEach(
+                    current =>
+                    treeDetailVms.Insert(
+                        treeDetailVms.IndexOf(
+                            td => td.TreeId == current.TreeId && td.SiteVisitId == previousSiteVisitId) + 1, current));
+
+                // Trees measured only in the current visit are placed by Number alone, after the
+                // last record whose Number is not greater, whatever the tagging sector.
+                treeDetailVmsDict[SiteVisitSequence.Current].Except(
+                    treeDetailVmsDict[SiteVisitSequence.Previous], new TreeDetailVmTreeIdComparer()).ForEach(
+                        td =>
+                        {
+                            TreeDetailVm lastFitIn = treeDetailVms.LastOrDefault(
+                                prev => prev.Number <= td.Number);
+                            int index = lastFitIn != null ? treeDetailVms.IndexOf(lastFitIn) + 1 : 0;
+                            treeDetailVms.Insert(index, td);
+                        });
+
+                // In UsedInCalc visits, active-visit records with no species, diameter, damages,
+                // loss indicators or log assessments are flagged as remeasure placeholders.
+                if (_DataGlobal.SiteVisitPurpose == SiteVisitPurpose.Remeasurement)
+                    treeDetailVms.Where(
+                        td => td.Species.IsNullOrEmpty() && td.Diameter.IsNull() &&
+                              td.SiteVisitId == _Global.SiteVisitId &&
+                              !td.TreeDamages.Any() && !td.TreeLossIndicators.Any() && !td.LogAssessments.Any()).
+                        ForEach(
+                            tx => tx.RemeasureTreePlaceHolder = true);
+            }
+            else
+            {
+                // With no earlier-visit records, the current visit's collection is returned as is.
+                // The cast needs it to be an IdSelfTrackingCollection.
                 treeDetailVms = (IdSelfTrackingCollection<TreeDetailVm>)treeDetailVmsDict[SiteVisitSequence.Current];
                 treeDetailVms.TrackingOff();
             }
 
-            if (!_Global.IsCurrentSiteVisitQualityAssurance) {
-                // Within an equal tagging sector and number, read-only rows from earlier visits
-                // sort ahead of editable ones.
-                var recordedDeadInPlot = _DataGlobal.SitePurpose.HasTaggingSector()
-                    ? treeDetailVms.OrderBy(a => a.TaggingSectorNumber).ThenBy(b => b.Number).ThenBy(c => c.IsReadOnly ? 0 : 1).ToList()
-                    : treeDetailVms.OrderBy(b => b.Number).ThenBy(c => c.IsReadOnly ? 0 : 1).ToList();
+            // Unless this is Q/A, re-order correctly (read only before editable)
 
-                // Replaces the contents only when the sort produced rows, so an empty list is left
-                // as it is.
-                if (recordedDeadInPlot.Any()) {
+            if (_Global.IsCurrentSiteVisitQualityAssurance == false)
+            {
+                // Ties on sector and Number put read-only past records before editable ones.
+                // OrderBy is stable, so the oldest-then-previous order made by the join is kept.
+                List<TreeDetailVm> re
+                    = _DataGlobal.SitePurpose.HasTaggingSector()
+                          ? treeDetailVms.OrderBy(
+                              a => a.TaggingSectorNumber).ThenBy(
+                                  b => b.Number).ThenBy(
+                                      c => c.IsReadOnly ? 0 : 1).ToList()
+                          : treeDetailVms.OrderBy(
+                              b => b.Number).ThenBy(
+                                  c => c.IsReadOnly ? 0 : 1).ToList();
+
+                // An empty result leaves the list untouched.
+                if (re.Any())
+                {
                     treeDetailVms.Clear();
-                    treeDetailVms.AddRange(recordedDeadInPlot);
+                    treeDetailVms.AddRange(re);
                 }
             }
 
-            // Placeholders from other visits lose the flag. Current-visit placeholders have their
-            // tagging sector cleared with tracking off, so the clearing is not recorded as a
-            // change.
-            treeDetailVms.Where(td => td.IsPlaceHolder).ForEach(td => {
-                if (td.SiteVisitId != _Global.SiteVisitId) {
-                    td.IsPlaceHolder = false;
-                } else {
-                    td.TrackingOff();
-                    td.ClearTaggingSectorKeepSort();
-                    td.TrackingOn();
-                }
-            });
+            // Clear the old PlaceHolder flags (for data that isnt newly created)
+
+            treeDetailVms.Where(td => td.IsPlaceHolder).ForEach(
+                td =>
+                    {
+                        // The placeholder flag survives only on records of the active site visit.
+                        // Their tagging sector is cleared with tracking off so this is not seen as
+                        // a user edit.
+                        if (td.SiteVisitId != _Global.SiteVisitId)
+                        {
+                            td.IsPlaceHolder = false;
+                        }
+                        else
+                        {
+                            td.TrackingOff();
+                            td.ClearTaggingSectorKeepSort();
+                            td.TrackingOn();
+                        }
+                    });
 
             treeDetailVms.TrackingOn();
 

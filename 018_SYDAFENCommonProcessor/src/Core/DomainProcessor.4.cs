@@ -6,10 +6,8 @@ using System.Linq;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.Domain.Enum.Extensions;
 using SYDAFEN.Common.Domain.Metadata.Site;
 using SYDAFEN.Common.Domain.ViewModel;
-using SYDAFEN.Common.Domain.ViewModel.Mapping.Domain;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data.TreeListPager;
@@ -21,7 +19,6 @@ using SYDAFEN.Common.Utility.IO.Repository;
 using SYDAFEN.Common.Utility.Logging;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.Utility.Extensions;
-using SYDAFEN.Common.Utility.Extensions.Time;
 using SYDAFEN.Common.Utility.Strings;
 using SYDAFEN.Common.ViewModel.Model.GroundCall;
 using SYDAFEN.Common.ViewModel.Model.Site;
@@ -37,75 +34,80 @@ namespace SYDAFEN.Common.Processor.Core
 		public IdSelfTrackingCollection<CalculatedLayerVm> CalculatedLayerVms
 		{
 			get
-			{
-				// Ground-call sites use the ground-call calculator; every other purpose uses the
-				// VRI one.
-				var calculator = _DataGlobal.SitePurpose.IsGroundCall()
-					? Injector.Resolve<GroundCallSampleTreeCalculator>()
-					: (SampleTreeCalculator)Injector.Resolve<VriSampleTreeCalculator>();
+			{		
+				/* Calculate off of sample tree leading species */
+				SampleTreeCalculator calculator = null;
+				// Ground call sites and other sites use different calculators. Both are run for
+				// the second visit.
+				if(_DataGlobal.SitePurpose.IsGroundCall())
+					calculator = Injector.Resolve<GroundCallSampleTreeCalculator>();
+				else
+					calculator = Injector.Resolve<VriSampleTreeCalculator>();
+
 				var leadingSpeciesVmsDict = new Dictionary<string, IdSelfTrackingCollection<LeadingSpeciesVm>>();
-				// Blank or whitespace layers are dropped, so trees without a layer appear in no
-				// layer view model. With no layers at all, an empty collection is returned.
-				var layers = _Global.TreeDetails.Select(td => td.Layer).Distinct().Where(layer => !layer.IsNullOrWhiteSpace()).ToList();
+                // Blank layer codes are dropped. Each distinct code becomes one key in the
+                // dictionary, so there are no duplicate Add calls.
+                var layerCodes = _Global.TreeDetails.Select(td => td.Layer).Distinct().Where(layer => !layer.IsNullOrWhiteSpace()).ToList();
 				var layerVms = new List<CalculatedLayerVm>();
-				if (layers.Any())
+				if(layerCodes.Any())
 				{
-					layers.ForEach(x =>
-					{
+					layerCodes.ForEach(code => leadingSpeciesVmsDict.Add(code, calculator.Calculate(SiteVisitSequence.Current, code)));
+
+					layerVms = leadingSpeciesVmsDict.Select(kvp => {
+						var layerVm = new CalculatedLayerVm
+						{
+							Code = kvp.Key,
+							Density = Convert.ToInt32(kvp.Value.Sum(ls => ls.Density)),
+							BasalArea = Convert.ToInt32(kvp.Value.Sum(ls => ls.BasalArea)),
+							TreeSpecies = new IdSelfTrackingCollection<CalculatedLayerTreeSpecies>()
+						};
+						leadingSpeciesVmsDict[kvp.Key].ForEach(ls => layerVm.TreeSpecies.Add(new CalculatedLayerTreeSpecies
+						{
+							Species = ls.Species,
+							AverageHeight = ls.Height,
+							AverageTotalAge = Convert.ToInt32(ls.Age)
+						}));
 						
-
-						var leadingSpeciesVms = _Global.SpeciesSummary.SpeciesForLayer(x)
-				.Select(s =>
-				{
-					// All trees in the layer are projected once per species. The species filter is
-					// applied per statistic, because the tree-per-acre totals cover every live
-					// tree in the layer and not just this species.
-					var trees = _Global.TreeDetails
-						.Where(td => td.Layer == x)
-						.Select(td =>
-							new
+						// The first two leading species fill the slot 1 and slot 2 height and age.
+						// With only one species, slot 2 stays unset.
+						var layerSpecies = kvp.Value.Take(2).ToList();
+						if(layerSpecies.Any())
+						{
+							var first = layerSpecies.First();
+							layerVm.AverageHeight1 = first.Height;
+							layerVm.AverageTotalAge1 = first.Age == null ? (int?) null : Convert.ToInt32(first.Age);
+							if(layerSpecies.Count() > 1)
 							{
-								td.SampleGroup.SamplePrimaryProduct,
-								td.Species,
-								td.LiveDead
-							}).ToList();
+								var last = layerSpecies.Last();
+								layerVm.AverageHeight2 = last.Height;
+								layerVm.AverageTotalAge2 = last.Age == null ? (int?) null : Convert.ToInt32(last.Age);
+							}
 
-					return new LeadingSpeciesVm()
-					{
-						Species = s,
-						LoggingCrewType = (LoggingCrewType)_Global.HeaderStand.LoggingCrewType,
-						SpeciesTypeAll = (SpeciesType)_Global.SpeciesSummary.SpeciesAll.SpeciesType,
-						SpeciesTypeSpecies = (SpeciesType)s.SpeciesType,
-						BasalAreaPerAcreLive = calculator.BasalAreaPerAcreLive(trees.Where(td => s.IsSpCode(td.Species) && td.LiveDead == TreeStatus.Live.ToString())),
-						BasalAreaPerAcreLiveWithTolerance = calculator.BasalAreaPerAcreLiveWithTolerance(trees.Where(td => s.IsSpCode(td.Species) && td.LiveDead == TreeStatus.Live.ToString())),
-						NumberOfSampleTreesPerAcre = calculator.NumberOfSampleTreesPerAcre(trees.Where(td => s.IsSpCode(td.Species))),
-						TreesPerAcresAll = calculator.TreesPerAcre(trees.Where(tree => tree.LiveDead == TreeStatus.Live.ToString())),
-						TreesPerAcresWithTolerance = calculator.TreesPerAcreWithTolerance(trees.Where(tree => tree.LiveDead == TreeStatus.Live.ToString()))
-					};
-				}).ToIdSelfTrackingCollection(false);
-						// Dictionary.Add throws on a duplicate key; Distinct above keeps each
-						// layer unique.
-						leadingSpeciesVmsDict.Add(x, leadingSpeciesVms);
+							string speciesComp = string.Empty;
+							// The composition holds up to six species with a positive basal area
+							// percent, as "species percent" pairs joined by spaces. For example,
+							// it could read "Fd 60 Cw 40".
+							kvp.Value.Take(6).Where(ts => ts.BasalAreaPercent > 0).ForEach(ts => speciesComp += string.Format("{0} {1} ", ts.Species, Convert.ToInt32(ts.BasalAreaPercent)));
+							layerVm.SpeciesComposition = speciesComp.Trim();
+						}
+
+						return layerVm;
+					}).ToList();
+
+					// This runs over a copy because the loop adds to layerVms. Each calculated
+					// layer gets an empty sibling with an "o" suffix, and the original gets a "c"
+					// suffix, so layer "A" becomes "Ac" with the totals plus an empty "Ao".
+					layerVms.Select(lvm => lvm).ToList().ForEach(lo => {
+						layerVms.Add(new CalculatedLayerVm {
+							Code = lo.Code + "o"
+						});
+						lo.Code = lo.Code + "c";
 					});
-					layerVms = leadingSpeciesVmsDict.Select(lvm => new CalculatedLayerVm(lvm.Key, lvm.Value, _Global.HeaderStand.LoggingCrewType)).ToList();
-					var lvms = layerVms.Select(lvm => lvm).ToList();
-					lvms.ForEach(x =>
-					{
-						x.LoggingCrewType = (LoggingCrewType)_Global.HeaderStand.LoggingCrewType;
-						x.SetLiveTreesPerAcre= Calculator.LiveTreesPerAcre(_Global.TreeDetails.Where(td => td.Layer == x.Layer));
-						x.SetDeadTreesPerAcre = Calculator.DeadTreesPerAcre(_Global.TreeDetails.Where(td => td.Layer == x.Layer));
-						// Live and dead trees per acre are set before the leading species are
-						// calculated, since that calculation runs after them on the same view
-						// model.
-						x.CalculateLeadingSpeciesVms();
-					});
+
 					layerVms.Sort(new CalculatedLayerVmComparer());
-				}
+				}				
 
-				// Tracking is switched on only for the final sorted collection, so building it
-				// records no changes.
-				var lvmsResult = layerVms.ToIdSelfTrackingCollection(true);
-				return lvmsResult;
+				return layerVms.ToIdSelfTrackingCollection(true);
 			}
 		}
 
@@ -274,7 +276,7 @@ namespace SYDAFEN.Common.Processor.Core
 			var plotMeasurement = new PlotMeasurement
 			{
 				Id = id,
-				IsVariableRadius = thisSiteVisit.SitePurpose.IsVri() && plotMeasurementType == PlotMeasurementType.Vri,
+				IsVariableRadius = thisSiteVisit.SitePurpose.IsVri() && plotMeasurementType == PlotMeasurementType.TM,
 				Category = plotMeasurementType.GetPlotCategory(_DataGlobal.SitePurpose),
 				MeasurementStatus = null,
 				MeasurementType = plotMeasurementType,
@@ -282,10 +284,10 @@ namespace SYDAFEN.Common.Processor.Core
 				PlotMeasurementId = id,
 				SiteId = thisSiteVisit.SiteId,
 				SiteVisitId = thisSiteVisit.Id,
-				VriPlotMeasurementId = (plotMeasurementType == PlotMeasurementType.Vri)
-				|| (plotMeasurementType == PlotMeasurementType.Regen) ? (Guid?)null : Guid.NewGuid(),
-				PlotRadius = thisSiteVisit.SitePurpose.IsCmi() && plotMeasurementType == PlotMeasurementType.Cmi ? (float?)11.28
-						   : plotMeasurementType == PlotMeasurementType.Regen ? 2.52f
+				VriPlotMeasurementId = (plotMeasurementType == PlotMeasurementType.TM)
+				|| (plotMeasurementType == PlotMeasurementType.SLTT) ? (Guid?)null : Guid.NewGuid(),
+				PlotRadius = thisSiteVisit.SitePurpose.IsCmi() && plotMeasurementType == PlotMeasurementType.TM ? (float?)11.28
+						   : plotMeasurementType == PlotMeasurementType.SLTT ? 2.52f
 						   : (float?)null,
 				PlotSegment = _DataGlobal.SitePurpose.HasTransects() ? null : previousVisitPlotMeasurement != null ? previousVisitPlotMeasurement.PlotSegment : "FULL",
 				PlotShape = _DataGlobal.SitePurpose.HasTransects() ? null : previousVisitPlotMeasurement != null ? previousVisitPlotMeasurement.PlotShape : (thisSiteVisit.SitePurpose.IsCmi() || thisSiteVisit.SitePurpose.IsVri()) ? "CI" : "RE",
@@ -294,7 +296,7 @@ namespace SYDAFEN.Common.Processor.Core
 			};
 			// Integrated-plot CMI measurements start with status "NOC"; every other combination
 			// keeps the null status set above.
-			if (thisSiteVisit.SitePurpose == SitePurpose.IntegratedPlotCmi && plotMeasurementType == PlotMeasurementType.Cmi)
+			if (thisSiteVisit.SitePurpose == SitePurpose.I && plotMeasurementType == PlotMeasurementType.TM)
 			{
 				plotMeasurement.MeasurementStatus = "NOC";
 			}
@@ -318,7 +320,7 @@ namespace SYDAFEN.Common.Processor.Core
 			// A site that is not a ground call allows only plot number 1 (or none) in the TD
 			// category; a higher next number throws, naming the project and site when the global
 			// site visit is loaded.
-			if (plotMeasurement.Category == PlotCategory.Td && !_DataGlobal.SitePurpose.IsGroundCall())
+			if (plotMeasurement.Category == PlotCategory.TD && !_DataGlobal.SitePurpose.IsGroundCall())
 			{
 				if (plotMeasurement.PlotNumber is > 1)
 				{

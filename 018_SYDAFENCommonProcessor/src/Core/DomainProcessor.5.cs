@@ -2,28 +2,19 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using SYDAFEN.Common.Data.MappingViewModel;
-using SYDAFEN.Common.Data.MappingViewModel.Core;
-using SYDAFEN.Common.Data.MappingViewModel.MappingVmWithRepository;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Constant;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.Metadata.Site;
-using SYDAFEN.Common.Domain.Validator;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
-using SYDAFEN.Common.Domain.ViewModel.Vetrep;
-using SYDAFEN.Common.Processor.Data.FieldPager;
 using SYDAFEN.Common.Processor.Data.TreeListPager;
 using SYDAFEN.Common.Utility;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.IO.Repository;
-using SYDAFEN.Common.Utility.IO.Repository.TreeListPagingDto;
 using SYDAFEN.Common.Utility.Strings;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.ViewModel.Model.Site;
-using SYDAFEN.Common.ViewModel.Model.Site.TreeDetail;
-using SYDAFEN.Common.ViewModel.Model.Site.Vetrep;
 
 namespace SYDAFEN.Common.Processor.Core
 {   
@@ -52,7 +43,7 @@ namespace SYDAFEN.Common.Processor.Core
                 // PSP supplemental vegetation plots take a fixed circular plot of the first small
                 // tree tally radius and return early, so the radius adjustment and the length,
                 // width and area copies below never run for them.
-                if( copyPurpose.IsPsp() && plotMeasurement.Category == PlotCategory.SupplementalVegetationPlot )
+                if( copyPurpose.IsPsp() && plotMeasurement.Category == PlotCategory.SM )
                 {
                     plotMeasurement.PlotRadius = TreeConstants.SmallTreeTallyRadii[ 0 ];
                     plotMeasurement.PlotShape = "CI";
@@ -115,16 +106,21 @@ namespace SYDAFEN.Common.Processor.Core
         /// Placeholder with empty child collections, so callers can add to them without null
         /// checks.
         /// </summary>
-        private SuccessionInterpretation CreateSuccession( Guid plotMeasurementId )
+        private SuccessionInterpretation CreateSuccession(Guid plotMeasurementId)
         {
-            return new SuccessionInterpretation
+            // Placeholder successions start with empty disturbance and species collections rather
+            // than null.
+            var succession = new SuccessionInterpretation
             {
-                PlotMeasurementId = plotMeasurementId,
                 Id = Guid.NewGuid(),
+                PlotMeasurementId = plotMeasurementId,
                 Disturbances = new IdSelfTrackingCollection<SuccessionInterpretationDisturbance>(),
                 TreeSpecies = new IdSelfTrackingCollection<SuccessionInterpretationTreeSpecies>(),
-                IsPlaceHolder = true
-            }.MarkAsPlaceHolder();
+                IsPlaceHolder = true,
+            };
+            succession.IsPlaceHolder = true;
+
+            return succession;
         }
 
         /// <summary>

@@ -2,24 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SYDAFEN.Common.Data.CRUD;
-using SYDAFEN.Common.Data.CRUD.Core.Query;
 using SYDAFEN.Common.Data.CRUD.Read.Model.Core;
-using SYDAFEN.Common.Data.Prim;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Data;
-using SYDAFEN.Common.Domain.Data.StoredProcedure;
-using SYDAFEN.Common.Domain.Default;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.Domain.Global;
 using SYDAFEN.Common.Domain.Metadata.Site;
 using SYDAFEN.Common.Domain.ViewModel.Site;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
-using SYDAFEN.Common.Processor.Calculate;
-using SYDAFEN.Common.Processor.Data.Enum;
 using SYDAFEN.Common.Processor.Data.TreeListPager;
-using SYDAFEN.Common.Processor.Data.Util;
-using SYDAFEN.Common.Processor.Translate;
-using SYDAFEN.Common.Utility.Enum;
+using SYDAFEN.Common.Utility.Numerics;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.ViewModel.Model.Site;
 
@@ -34,63 +25,65 @@ namespace SYDAFEN.Common.Processor.Core
         public Plot GetPlot(PlotMeasurementType plotMeasurementType, IEnumerable<PlotMeasurement> existingPlotMeasurements, int? plotNumber)
         {
             Plot plot = null;
-            // With no active repository there is nothing to search, so null is returned instead of
-            // throwing.
-            if (_ActiveRepository == null) return null;
-            var plots = Plots;
-            var plotCategory = plotMeasurementType.GetPlotCategory(_DataGlobal.SitePurpose);
+
+            if (_ActiveRepository == null)
+                return null;
+
+            IEnumerable<Plot> plots = Plots;
+
+            PlotCategory plotCategory = plotMeasurementType.GetPlotCategory(_DataGlobal.SitePurpose);
             switch (plotCategory)
             {
-                case PlotCategory.MacroPlot:
-                case PlotCategory.EcoPlot:
-                case PlotCategory.NonPlot:
-                case PlotCategory.CheckSampledPsp:
-                case PlotCategory.MacroPlot_WP:
-                case PlotCategory.MacroPlot_SP:
-                case PlotCategory.MacroPlot_SPP:
-                    // A missing plot number matches only the plot whose PlotNumber is null;
-                    // SingleOrDefault throws if several plots share the number.
-                    plot = !plotNumber.HasValue ? plots.SingleOrDefault(p => p.PlotNumber == null) : plots.SingleOrDefault(p => p.PlotNumber == plotNumber);
+                case PlotCategory.TD:
+                case PlotCategory.AuxE:
+                case PlotCategory.AuxN:
+                case PlotCategory.AuxS:
+                case PlotCategory.AuxW:
+                case PlotCategory.SM:
+                case PlotCategory.ST:
+                    // SingleOrDefault throws if more than one plot matches the category, or the
+                    // category and number.
+                    plot = plotNumber.HasValue ? plots.SingleOrDefault(p => p.Category == plotCategory && p.Number == plotNumber.Value) : plots.SingleOrDefault(p => p.Category == plotCategory);
                     break;
-                case PlotCategory.TransectPlot:
-                    
-                    int? radius = plotMeasurementType.EcoPlotRadius();
-                    // A transect type with no eco plot radius yields no plot rather than an error.
-                    if (!radius.HasValue) break;
+                case PlotCategory.ECO:
+                    // Eco plots are told apart by radius, compared with a floating-point
+                    // tolerance. A type with no radius gets no plot.
+                    float? radius = plotMeasurementType.EcoPlotRadius();
+                    if (radius == null) break;
 
-                    // SingleOrDefault throws if more than one stored measurement of this type
-                    // exists across all site visits, so at most one per type is assumed.
-                    var existingEcoPlotMeasurement =
-                        _Global.PlotMeasurements.Values.SelectMany(kvp => kvp.Values)
-                            .SelectMany(pms => pms)
-                            .SingleOrDefault(pm => pm.PlotMeasurementType == plotMeasurementType);
-                    // Reuse the plot of an existing measurement of this type instead of assigning
-                    // a new one.
+                    // If a measurement with this category and radius already exists, its plot is
+                    // reused. SingleOrDefault throws if there are several.
+                    PlotMeasurement existingEcoPlotMeasurement = (from kvp in _Global.PlotMeasurements.Values.SelectMany(kvp => kvp.Values).SelectMany(pms => pms)
+                                                                  where kvp.Category == plotCategory
+                                                                    && ((radius == null && kvp.PlotRadius == null) || radius.FloatingPointEqual(kvp.PlotRadius))
+                                                                  select kvp).SingleOrDefault();
+
                     if (existingEcoPlotMeasurement != null)
                     {
-                        plot = plots.SingleOrDefault(p => p.PlotId == existingEcoPlotMeasurement.PlotId);
+                        plot = plots.SingleOrDefault(p => p.Id == existingEcoPlotMeasurement.PlotId);
                         break;
                     }
+                    else
+                    {
+                        // Otherwise the first plot of the category not yet used by a loaded
+                        // measurement of this category and radius, or by any caller-supplied
+                        // measurement of the category, is taken. The result is null when every
+                        // plot is used.
+                        IEnumerable<Guid?> usedEcoPlotIds = (from kvp in _Global.PlotMeasurements.Values.SelectMany(kvp => kvp.Values).SelectMany(pms => pms)
+                                                             where kvp.Category == plotCategory
+                                                               && ((radius == null && kvp.PlotRadius == null) || radius.FloatingPointEqual(kvp.PlotRadius))
+                                                             select kvp.PlotId).Concat(from pm in existingPlotMeasurements
+                                                                                       where pm.Category == plotCategory
+                                                                                       select pm.PlotId).Distinct();
 
-                    // A transect plot can only be used once per measurement type: exclude plots
-                    // already taken in global state and in the caller's pending list, so two new
-                    // measurements never land on the same plot.
-                    var usedEcoPlotIds = _Global.PlotMeasurements.Values.SelectMany(kvp => kvp.Values)
-                            .SelectMany(pms => pms)
-                            .Where(pm => pm.PlotMeasurementType == plotMeasurementType)
-                            .Select((pm) => pm.PlotId)
-                            .Concat(existingPlotMeasurements.Where(pm => pm.PlotMeasurementType == plotMeasurementType).Select(pm => pm.PlotId))
-                            .Distinct();
-                    // Candidate plots must match the eco plot radius and carry at least two
-                    // non-null ecosystem ids; the first match in Plots order wins, and null is
-                    // returned when none is free.
-                    plot = plots.FirstOrDefault(p => p.Radius == radius && !usedEcoPlotIds.Contains(p.PlotId) && p.PlotEcosystemIds.Count(pe => pe != null) >= 2);
+                        plot = plots.FirstOrDefault(p => p.Category == plotCategory && usedEcoPlotIds.All(plotId => plotId != p.Id));
+                    }
                     break;
                 default:
-                    // Any category not listed above is rejected so a new category cannot silently
-                    // return no plot.
+                    // Categories not listed above are rejected rather than resolved to a plot.
                     throw new ArgumentOutOfRangeException("plotCategory", plotCategory.ToString());
             }
+
             return plot;
         }
         public bool HasPlotMeasurementType(PlotMeasurementType plotMeasurementType, SiteVisitSequence siteVisitSequence)
@@ -131,29 +124,28 @@ namespace SYDAFEN.Common.Processor.Core
                 // throws rather than loading with a guessed setting.
                 switch (plotMeasurementType)
                 {
-                    case PlotMeasurementType.Top:
-                    case PlotMeasurementType.Slope:
-                    case PlotMeasurementType.Aspect:
-                    case PlotMeasurementType.Stoniness:
-                    case PlotMeasurementType.Macroplot:
-                    case PlotMeasurementType.AuxiliarySmallTreeGrid:
-                    case PlotMeasurementType.StumpTallyAuxTreeSpecies:
+                    case PlotMeasurementType.AuxE:
+                    case PlotMeasurementType.AuxN:
+                    case PlotMeasurementType.AuxS:
+                    case PlotMeasurementType.AuxW:
+                    case PlotMeasurementType.TM:
+                    case PlotMeasurementType.SLTT:
+                    case PlotMeasurementType.STUMPT:
                         fillChildren = false;
                         break;
-                    case PlotMeasurementType.CwdSample:
-                    case PlotMeasurementType.SiteEcosystemDescription:
-                    case PlotMeasurementType.NonForestedVegetationCoverObservation:
-                    case PlotMeasurementType.LayerSoilObservation:
-                    case PlotMeasurementType.Macroplot_WP:
-                    case PlotMeasurementType.Macroplot_SP:
-                    case PlotMeasurementType.Macroplot_SPP:
-                    case PlotMeasurementType.MacroplotWoodyDebris:
-                    case PlotMeasurementType.SiteFeature:
-                    case PlotMeasurementType.OpeningVectors:
-                    case PlotMeasurementType.PsPReg:
-                    case PlotMeasurementType.Succession:
-                    case PlotMeasurementType.SuccessionHistory:
-                    case PlotMeasurementType.Transect:
+                    case PlotMeasurementType.CWD:
+                    case PlotMeasurementType.ECO:
+                    case PlotMeasurementType.HAM:
+                    case PlotMeasurementType.SD:
+                    case PlotMeasurementType.RS:
+                    case PlotMeasurementType.SHRUBT:
+                    case PlotMeasurementType.TAS:
+                    case PlotMeasurementType.SWD:
+                    case PlotMeasurementType.SFA:
+                    case PlotMeasurementType.SS:
+                    case PlotMeasurementType.SI:
+                    case PlotMeasurementType.SH:
+                    case PlotMeasurementType.SURFS:
                         fillChildren = true;
                         break;
                     default: throw new NotImplementedException(string.Format("The plot measurement type, {0}, has NOT defined if it should fill its children", plotMeasurementType.ToString()));
@@ -169,30 +161,30 @@ namespace SYDAFEN.Common.Processor.Core
                 // Tracking is turned off so building the defaults below is not recorded as user
                 // edits.
                 plotMeasurement.TrackingOff();
-                if (plotMeasurementType == PlotMeasurementType.Succession && plotMeasurement.SuccessionInterpretation == null)
+                if (plotMeasurementType == PlotMeasurementType.SI && plotMeasurement.SuccessionInterpretation == null)
                 {
                     plotMeasurement.SuccessionInterpretation = CreateSuccession(plotMeasurement.Id);
                 }
-                else if (plotMeasurementType == PlotMeasurementType.SiteFeature)
+                else if (plotMeasurementType == PlotMeasurementType.SFA)
                 {
                     CreateSiteFeature(plotMeasurement);
                 }
-                else if (plotMeasurementType == PlotMeasurementType.SiteEcosystemDescription && null == plotMeasurement.SiteEcosystemDescription)
+                else if (plotMeasurementType == PlotMeasurementType.ECO && null == plotMeasurement.SiteEcosystemDescription)
                 {
                     CreateSiteEcosystemDescription(plotMeasurement);
                 }
-                else if (plotMeasurementType == PlotMeasurementType.SuccessionHistory && plotMeasurement.SuccessionHistory == null)
+                else if (plotMeasurementType == PlotMeasurementType.SH && plotMeasurement.SuccessionHistory == null)
                 {
                     plotMeasurement.SuccessionHistory = CreateSuccessionHistory(plotMeasurement.Id);
                 }
                 else if (siteVisitSequence == SiteVisitSequence.Current && plotMeasurementType.IsAuxiliaryTreePlotMeasurement())
                 {
-                    PlotMeasurement contextPlotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.Macroplot, SiteVisitSequence.Current);
+                    PlotMeasurement contextPlotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.TM, SiteVisitSequence.Current);
                     if (contextPlotMeasurement == null)
                     {
                         // Falls back to the repository without creating, so a missing macroplot is
                         // never created as a side effect here.
-                        contextPlotMeasurement = PlotMeasurement(PlotMeasurementType.Macroplot, SiteVisitSequence.Current, plotNumber, false);
+                        contextPlotMeasurement = PlotMeasurement(PlotMeasurementType.TM, SiteVisitSequence.Current, plotNumber, false);
                     }
                     if (contextPlotMeasurement != null)
                     {
@@ -216,14 +208,14 @@ namespace SYDAFEN.Common.Processor.Core
                     plotMeasurement.TreeDetailVms = _Global.PlotTreeDetails(plotMeasurement.PlotId.Value);
                     _Global.OnlyShowSiteTrees = onlyShowSiteTrees;
                 }
-                else if (plotMeasurementType == PlotMeasurementType.AuxiliarySmallTreeGrid)
+                else if (plotMeasurementType == PlotMeasurementType.SLTT)
                 {
                     IIdSelfTrackingCollection<SmallTreeGridVm> auxSmallTreeGridVms = SmallTreeGridVms(siteVisitSequence, plotMeasurement);
 
                     // On a remeasurement of the current visit, occasion 1 small-tree rows are
                     // loaded to order the current rows; on establishment there is no earlier
                     // occasion.
-                    IIdSelfTrackingCollection<SmallTreeGridVm> macroSmallTreeGridVms = !_Global.IsCurrentSiteVisitEstablishment && siteVisitSequence == SiteVisitSequence.Current ? SmallTreeGridVms(SiteVisitSequence.Occasion1, _Global.PlotMeasurementNoCreate(PlotMeasurementType.AuxiliarySmallTreeGrid, SiteVisitSequence.Occasion1)) : null;
+                    IIdSelfTrackingCollection<SmallTreeGridVm> macroSmallTreeGridVms = !_Global.IsCurrentSiteVisitEstablishment && siteVisitSequence == SiteVisitSequence.Current ? SmallTreeGridVms(SiteVisitSequence.Previous, _Global.PlotMeasurementNoCreate(PlotMeasurementType.SLTT, SiteVisitSequence.Previous)) : null;
 
                     // Sorting against the occasion 1 rows only happens when there are any;
                     // otherwise the current rows are used as loaded.
@@ -234,13 +226,13 @@ namespace SYDAFEN.Common.Processor.Core
                         plotMeasurement.PlotShape = "CI";
                     } 
                 }
-                else if (plotMeasurementType == PlotMeasurementType.StumpTallyAuxTreeSpecies)
+                else if (plotMeasurementType == PlotMeasurementType.STUMPT)
                 {
                     IIdSelfTrackingCollection<StumpTallyVm> auxStumpTallyVms = StumpTallyVms(siteVisitSequence.Value);
 
                     // Same rule as the small-tree grid: occasion 1 stump tallies order the current
                     // ones only on a remeasurement.
-                    IIdSelfTrackingCollection<StumpTallyVm> macroStumpTallyVms = !_Global.IsCurrentSiteVisitEstablishment && siteVisitSequence == SiteVisitSequence.Current ? StumpTallyVms(SiteVisitSequence.Occasion1) : null;
+                    IIdSelfTrackingCollection<StumpTallyVm> macroStumpTallyVms = !_Global.IsCurrentSiteVisitEstablishment && siteVisitSequence == SiteVisitSequence.Current ? StumpTallyVms(SiteVisitSequence.Previous) : null;
 
                     plotMeasurement.StumpTallyVms = (macroStumpTallyVms != null && macroStumpTallyVms.Any()) ? SortStumpTreeSpecies(auxStumpTallyVms, macroStumpTallyVms, plotMeasurement) : auxStumpTallyVms;
                     
@@ -260,7 +252,7 @@ namespace SYDAFEN.Common.Processor.Core
             var result = SelectQueryPassThrough(string.Format("SELECT COUNT(*) FROM TreeMeasurement WHERE PlotMeasurementId = '{0}'", plotMeasurementId));
             if (result.Any())
             {
-                count = (result.First()[0]).DbNullable<int>();
+                count = (int)(result.First()[0]).DbNullable();
             }
             return count;
         }

@@ -2,29 +2,17 @@
 
 using System;
 using System.Linq;
-using Sydafen.Common.Globalisation.Resources;
-using SYDAFEN.Common.Data.Helper;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.Domain.ViewModel.Db;
 using SYDAFEN.Common.Domain.ViewModel.Site;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
-using SYDAFEN.Common.Processor.Core.Sort;
 using SYDAFEN.Common.Processor.Data.TreeListPager;
-using SYDAFEN.Common.Processor.Helper;
-using SYDAFEN.Common.Processor.Helpers;
-using SYDAFEN.Common.Processor.Model;
-using SYDAFEN.Common.Processor.Model.TreeDetail;
-using SYDAFEN.Common.Resource;
 using SYDAFEN.Common.Utility;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Strings;
-using SYDAFEN.Common.Utility.Tools;
 using SYDAFEN.Common.Utility.Tracking;
-using SYDAFEN.Common.ViewModel.Model.Key;
 using SYDAFEN.Common.ViewModel.Model.Site;
-using SYDAFEN.Mobile.Utility.Tools;
 
 #endregion
 
@@ -265,57 +253,57 @@ namespace SYDAFEN.Common.Processor.Core
                 switch (plotMeasurement.MeasurementType)
                 {
                     // These types all save through the tree detail list.
-                    case PlotMeasurementType.Activity:
-                    case PlotMeasurementType.SpatialInformation:
-                    case PlotMeasurementType.PictureSelected:
-                    case PlotMeasurementType.PictureUnselected:
-                    case PlotMeasurementType.Tree:
+                    case PlotMeasurementType.AuxE:
+                    case PlotMeasurementType.AuxN:
+                    case PlotMeasurementType.AuxS:
+                    case PlotMeasurementType.AuxW:
+                    case PlotMeasurementType.TM:
                         retVal = SaveTreeDetails(plotMeasurement.TreeDetailVms);
                         break;
-                    case PlotMeasurementType.CoarseWoodyDebris:
+                    case PlotMeasurementType.CWD:
                         retVal = SaveCoarseWoodyDebrisPlotMeasurement(plotMeasurement);
                         break;
-                    case PlotMeasurementType.Ecosystem:
+                    case PlotMeasurementType.ECO:
                         retVal = SaveEcoPlotMeasurement(plotMeasurement);
                         break;
-                    case PlotMeasurementType.Range:
+                    case PlotMeasurementType.RS:
                         retVal = SaveRangeMeasurementPlotMeasurement(plotMeasurement);
                         break;
-                    case PlotMeasurementType.Soils:
+                    case PlotMeasurementType.SD:
                         retVal = SaveSoilDescriptionPlotMeasurement(plotMeasurement);
                         break;
-                    case PlotMeasurementType.EcositeDescription:
+                    case PlotMeasurementType.SFA:
                         retVal = SaveSiteFeatureAssessmentPlotMeasurement(plotMeasurement);
                         break;
-                    case PlotMeasurementType.SuccessionHistory:
+                    case PlotMeasurementType.SH:
                         retVal = SaveSuccessionHistoryPlotMeasurement(plotMeasurement);
                         break;
-                    case PlotMeasurementType.SurfaceSubstrates:
+                    case PlotMeasurementType.SURFS:
                         retVal = SaveSurfaceSubstrates(plotMeasurement);
                         break;
-                    case PlotMeasurementType.Understory:
+                    case PlotMeasurementType.HAM:
                         retVal = SaveHamTasPlotMeasurement(plotMeasurement);
                         break;
-                    case PlotMeasurementType.SmallTree:
+                    case PlotMeasurementType.SLTT:
                         // The site purpose decides how the small tree grid is turned into tallies.
                         retVal = SaveSmallTreeGridVms(plotMeasurement, _DataGlobal.SitePurpose.IsPsp());
                         break;
-                    case PlotMeasurementType.SmallWoodyDebris:
+                    case PlotMeasurementType.SWD:
                         retVal = SaveSmallWoodyDebrisPlotMeasurement(plotMeasurement);
                         break;
-                    case PlotMeasurementType.Shrub:
+                    case PlotMeasurementType.SHRUBT:
                         retVal = SaveShrubPlotMeasurement(plotMeasurement);
                         break;
-                    case PlotMeasurementType.Soil:
+                    case PlotMeasurementType.SS:
                         retVal = SaveSoilSamplePlotMeasurement(plotMeasurement);
                         break;
-                    case PlotMeasurementType.Succession:
+                    case PlotMeasurementType.SI:
                         retVal = SaveSuccessionInterpretationPlotMeasurement(plotMeasurement);
                         break;
-                    case PlotMeasurementType.StumpTally:
+                    case PlotMeasurementType.STUMPT:
                         retVal = SaveStumpTallyVms(plotMeasurement);
                         break;
-                    case PlotMeasurementType.UnstockedArea:
+                    case PlotMeasurementType.TAS:
                         retVal = SaveHamTasPlotMeasurement(plotMeasurement);
                         break;
                 }

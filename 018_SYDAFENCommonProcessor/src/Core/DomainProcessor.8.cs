@@ -8,10 +8,8 @@ using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.ViewModel.Site;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Data.TreeListPager;
-using SYDAFEN.Common.Processor.Exception;
 using SYDAFEN.Common.Processor.Validation.Core;
 using SYDAFEN.Common.Utility;
-using SYDAFEN.Common.Utility.Constants;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Logging;
 using SYDAFEN.Common.Utility.Tracking;
@@ -88,9 +86,9 @@ namespace SYDAFEN.Common.Processor.Core
             siteVisit.PlotMeasurements.ForEach(pm => { validator.ValidateAll = true; validator.Validate(pm); });
             _Global.TreeDetails.ForEach(td => { validator.ValidateAll = true; validator.Validate(td); });
             validator.ValidateAll = true;
-            validator.Validate(_Global.VriHeaderVm(SiteVisitSequence.Earliest));
+            validator.Validate(_Global.VriHeaderVm(SiteVisitSequence.Current));
             validator.ValidateAll = true;
-            validator.Validate(_Global.SiteNavigationVm(SiteVisitSequence.Earliest));
+            validator.Validate(_Global.SiteNavigationVm(SiteVisitSequence.Current));
             validator.ValidateAll = true;
             validator.Validate(siteVisit.CalibrationCall);
             validator.ValidateAll = true;
@@ -98,6 +96,60 @@ namespace SYDAFEN.Common.Processor.Core
             _Global.SiteVisitId = null;
             // Repositories are disconnected once validation is done.
             DisconnectAllRepositories();
+        }
+
+        /// <summary>Validates an imported site visit with validation</summary>
+        /// <param name="dataBasePath">The path to the imported site visit data base</param>
+        public void ValidateImportedVisit(string dataBasePath)
+        {
+            // Validation events are paused during the bulk run and resumed at the end; an
+            // exception before the end leaves them paused and the repository connected.
+            _validationManager.PausePublishEvents = true;
+            SetActiveRepository(dataBasePath, true);
+            // Only the last visit of the imported site is validated, and _Global.SiteVisitId is
+            // set so that the global view models resolve against it.
+            var siteVisit = EntireSite.SiteVisits.LastVisit();
+            _Global.SiteVisitId = siteVisit.Id;
+            var validator = Injector.Resolve<IValidator>();
+            _Global.ValidationResults = ValidationResults;
+            // ValidateAll is set before each Validate call, as a validation pass may reset it.
+            validator.ValidateAll = true;
+            validator.Validate(siteVisit.PlotMeasurements);
+            validator.ValidateAll = true;
+            siteVisit.PlotMeasurements.ForEach(pm => { validator.ValidateAll = true; validator.Validate(pm); });
+            validator.ValidateAll = true;
+            validator.Validate(_Global.VriHeaderVm());
+            validator.ValidateAll = true;
+            validator.Validate(_Global.SiteNavigationVm());
+            validator.ValidateAll = true;
+            // Results are saved while SiteVisitId still points at the visit; it is cleared and the
+            // repositories disconnected only afterwards.
+            _Global.SaveValidationResults();
+            _Global.SiteVisitId = null;
+            DisconnectAllRepositories();
+            _validationManager.PausePublishEvents = false;
+        }
+
+        public void AlignTreeNumbers()
+        {
+            var trees = _ActiveRepository.Trees;
+            // Only measurements from the last visit are compared.
+            var lastSiteVisitId = _ActiveRepository.SiteVisits.LastVisit().Id;
+            var treeMeasurements = _ActiveRepository.TreeMeasurements.Where((tm) => tm.SiteVisitId == lastSiteVisitId);
+            trees.ForEach((tree) =>
+            {
+                // Matches only when the tree has no number or its number differs from the measured
+                // one. SingleOrDefault throws if two measurements of the tree in that visit both
+                // match.
+                var treeMeasurement = treeMeasurements.SingleOrDefault((tm) => tm.TreeId == tree.Id && (tree.Number == null || tree.Number != tm.TreeNumber));
+                if (treeMeasurement != null)
+                {
+                    tree.Number = treeMeasurement.TreeNumber;
+                }
+            });
+
+            // All trees are saved, including those left unchanged.
+            Save(trees);
         }
 
         public bool SaveTreeDetails(IIdSelfTrackingCollection<TreeDetailVm> treeDetailVms)
@@ -214,7 +266,7 @@ namespace SYDAFEN.Common.Processor.Core
         {
             // With no sequence given, the earliest visit is used; with no visit, the grid is built
             // from an empty tally.
-            siteVisitSequence = siteVisitSequence ?? SiteVisitSequence.Earliest;
+            siteVisitSequence = siteVisitSequence ?? SiteVisitSequence.Current;
             var siteVisitId = _Global.GetSiteVisitId((SiteVisitSequence) siteVisitSequence);
             var smallTreeTallyVms = siteVisitId == null ? new IdSelfTrackingCollection<SmallTreeTallyVm>() : _ActiveRepository.SmallTreeTallyVms((Guid)siteVisitId);
             var smallTreeGridVms = TransformSmallTreeTallyVmsToGrid(smallTreeTallyVms, plotMeasurement);

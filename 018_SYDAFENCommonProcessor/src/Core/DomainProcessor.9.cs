@@ -13,11 +13,11 @@ using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.ViewModel.Model.Site;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Processor.Data.TreeListPager;
+using SYDAFEN.Common.Processor.Transfer;
 using SYDAFEN.Common.Processor.Validation.Core;
 using System.Diagnostics;
 using System.Text;
 using System.IO;
-using SYDAFEN.Common.Domain.ViewModel.Validation;
 
 namespace SYDAFEN.Common.Processor.Core
 {
@@ -284,44 +284,46 @@ namespace SYDAFEN.Common.Processor.Core
             return _ActiveRepository.CrewMember(crewMemberId);
         }
 
-        public IEnumerable<string> SaveDatabases(IEnumerable<Site> sites)
+        public IEnumerable<string> SaveDatabases(IEnumerable<Site> sites, TransferProgress progress = null)
         {
+            // The watcher stays stopped while files are copied in. Each new database is registered
+            // explicitly through AddRepository and the Add event below.
+            _DirectoryWatcher.Stop();
             var sitesList = sites.ToList();
-
-            sitesList.ForEach(site =>
+            sitesList.ForEach((site) =>
             {
-                string path = DatabasePath(site);
-
-                Log.Debug(path);
-                // Each site database starts as a copy of the empty template and overwrites any
-                // file already at that path.
-                File.Copy(_Settings.EmptyDomainDatabase, path, true);
-                var repository = CreateRepository<IDomainRepository>(path);
-                repository.ValidateRepository();
-                // A failed save is logged and reported as fatal but not rethrown, so the loop goes
-                // on and the invalid file stays on disk and is still registered.
-                try
-                {                    
-                    repository.Save(site);
-                }
-                catch (Exception ex)
+                var databasePath = DatabasePath(site);
+                Log.Debug(databasePath);
+                progress?.Invoke($"Transferring {site.ProjectName} - {site.SiteIdentifier}");
+                // Overwrite existing database.
+                System.IO.File.Copy(_Settings.EmptyDomainDatabase, databasePath, true);
+                using (var repository = CreateRepository<IDomainRepository>(databasePath))
                 {
-                    string msg = string.Format(
-                        "The imported data for site {0} in project {1} is invalid and will cause errors. You should DELETE IT!\r\n\r\nKeeping this file may cause errors while working with the sample and/or prevent SYDAFEN from starting.\r\n\r\nError:{2}\r\n\r\nAdditional error information is in the log files.",
-                        site.SiteIdentifier, site.ProjectName, ex.Message);
-                    Log.Error(msg, ex);
-                    _TownCrier.Fatal(msg, "Import Data Is Invalid");
+                    repository.ValidateRepository();
+                    try
+                    {
+                        // A save failure is logged and raised as fatal, but the loop carries on.
+                        // The file is still registered and published as added.
+                        repository.Save(site);
+                    }
+                    catch (Exception e)
+                    {
+                        var s = $"The imported data for site {site.SiteIdentifier} in project {site.ProjectName} is invalid and will cause errors. You should DELETE IT!\r\n\r\nKeeping this file may cause errors while working with the sample and/or prevent SYDAFEN from starting.\r\n\r\nError:{e.Message}\r\n\r\nAdditional error information is in the log files.";
+                        Log.Error(s, e);
+                        _TownCrier.Fatal(s, "Import Data Is Invalid");
+                    }
                 }
-                ((IDisposable)repository).Dispose();
-                // Forces collection after dispose so the database file handle is released before
-                // the file is registered below.
-                System.GC.Collect();
-                AddRepository(path);
 
+                GC.Collect();
+                AddRepository(databasePath);
+                _RepositoryChangeEvent.Publish(new RepositoryChangePayload(
+                    path: databasePath,
+                    changeType: RepositoryChangeType.Added,
+                    identifier: GetIdentifier(databasePath)));
             });
-
-            // Paths are recomputed per site; a site with no last visit yields a null path.
-            return sitesList.Select(site => DatabasePath(site)).ToList();
+            _DirectoryWatcher.Start();
+            // Paths are computed again from the sites. A site with no visits yields a null entry.
+            return sitesList.Select((site) => DatabasePath(site)).ToList();
         }
 
         public string DatabasePath(Site site)
@@ -343,7 +345,7 @@ namespace SYDAFEN.Common.Processor.Core
         {
             // Created events and changes to the ground call projects database are ignored; only
             // other changes reach the base handler.
-            if (payload.ChangeType != RepositoryChangeType.Created && payload.Path != _Settings.GroundCallProjectsDatabase)
+            if (payload.ChangeType != RepositoryChangeType.Added && payload.Path != _Settings.GroundCallProjectsDatabase)
             {
                 base.OnRepositoryChange(payload);
                 // Clears the pending removal marker once its removal event arrives.

@@ -104,7 +104,7 @@ namespace SYDAFEN.Common.Processor.Core
                 // the visit purpose and site purpose at the time of first use.
                 if (_treeListPager == null)
                 {
-                    _treeListPager = _DataGlobal.SiteVisitPurpose == SiteVisitPurpose.RemeasurePsp
+                    _treeListPager = _DataGlobal.SiteVisitPurpose == SiteVisitPurpose.Remeasurement
                                                   && _DataGlobal.SitePurpose.SitePurposeMayPageInEfr()
                                          ? new PspRemeasureTreeListPager(_ActiveRepository) as ITreeListPager
                                          : new SinglePageTreePager(_ActiveRepository);

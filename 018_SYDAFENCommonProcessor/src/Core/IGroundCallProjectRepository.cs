@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.Processor.Utility;
 using SYDAFEN.Common.Utility.Extensions;
 namespace SYDAFEN.Common.Processor.Core
 {
@@ -21,7 +20,7 @@ namespace SYDAFEN.Common.Processor.Core
         /// siteVisitId parameter may be null.
         /// </summary>
         IEnumerable<string> Create(GroundCallProject groundCallProject, SitePurpose sitePurpose,
-                                   int siteIdentifier, Guid? siteVisitId);
+                                   int siteIdentifier, Guid? siteVisitId = null);
         GroundCallProject GetProjectUsingName(string projectName);
         bool HasProject(Guid projectId);
         void Open(string xmlFilePath);

@@ -43,7 +43,7 @@ namespace SYDAFEN.Common.Processor.Core
     bool SaveNoReset(ISelfTracking selfTracking);
     bool SaveResetOnlyMe<T>(ISelfTrackingCollection<T> selfTrackingCollection) where T : ISelfTracking;
     bool SaveResetOnlyMe(ISelfTracking selfTracking);
-    void SetActiveRepository(string path);
+    void SetActiveRepository(string path, bool backup = true);
     /// <summary>
     /// Two ways to pick the active repository: by database path or by site visit id. The id is
     /// nullable.

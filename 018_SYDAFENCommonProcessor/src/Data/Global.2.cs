@@ -20,7 +20,7 @@ namespace SYDAFEN.Common.Processor.Data
             // A null sequence means the first visit. Unlike PlotMeasurement, this skips the
             // IsValid check and never asks the processor, so it can return an empty collection
             // that has just been created.
-            siteVisitSequence = siteVisitSequence ?? SiteVisitSequence.First;
+            siteVisitSequence = siteVisitSequence ?? SiteVisitSequence.Current;
 
             if (!PlotMeasurements.ContainsKey(plotMeasurementType))
             {
@@ -33,7 +33,7 @@ namespace SYDAFEN.Common.Processor.Data
             return PlotMeasurements[plotMeasurementType][(SiteVisitSequence)siteVisitSequence];
         }
 
-        public PlotMeasurement PlotMeasurementNoCreate(PlotMeasurementType plotMeasurementType, SiteVisitSequence? siteVisitSequence, int? plotNumber)
+        public PlotMeasurement PlotMeasurementNoCreate(PlotMeasurementType plotMeasurementType, SiteVisitSequence? siteVisitSequence = null, int? plotNumber = null)
         {
             PlotMeasurement result = PlotMeasurement(plotMeasurementType, siteVisitSequence, plotNumber, false);
             return result;
@@ -44,14 +44,14 @@ namespace SYDAFEN.Common.Processor.Data
             // An establishment visit allows only the First sequence, and the Variable sequence is
             // allowed only for quality assurance visits. Any other sequence returns a null
             // measurement.
-            return (siteVisitSequence == SiteVisitSequence.First || !SiteVisitPurpose.IsEstablishment())
-                && (siteVisitSequence != SiteVisitSequence.Variable || SiteVisitPurpose.IsQualityAssurance());
+            return (siteVisitSequence == SiteVisitSequence.Current || !SiteVisitPurpose.IsEstablishment())
+                && (siteVisitSequence != SiteVisitSequence.Oldest || SiteVisitPurpose.IsQualityAssurance());
         }
 
         public PlotMeasurement PlotMeasurement(PlotMeasurementType plotMeasurementType, SiteVisitSequence? siteVisitSequence, int? plotNumber, bool createIfMissing)
         {
             PlotMeasurement result = null;
-            siteVisitSequence = siteVisitSequence ?? SiteVisitSequence.First;
+            siteVisitSequence = siteVisitSequence ?? SiteVisitSequence.Current;
             if (IsValid((SiteVisitSequence)siteVisitSequence))
             {
                 if (!PlotMeasurements.ContainsKey(plotMeasurementType))
@@ -115,7 +115,7 @@ namespace SYDAFEN.Common.Processor.Data
         /// 1. Tree plot clusters
         /// 2. Gc plot clusters
         /// </summary>
-        public IDictionary<PlotCategory, IdSelfTrackingCollection<PlotClusterVm>> PlotClusters => GetTreePlotClusters(SiteVisitSequence.First);
+        public IDictionary<PlotCategory, IdSelfTrackingCollection<PlotClusterVm>> PlotClusters => GetTreePlotClusters(SiteVisitSequence.Current);
 
         public PlotClusterVm GetPlotCluster(Guid plotId)
         {
@@ -167,11 +167,11 @@ namespace SYDAFEN.Common.Processor.Data
             {
                 // The G category is added on first access so callers always get a collection and
                 // never null.
-                if (!PlotClusters.ContainsKey(PlotCategory.G))
+                if (!PlotClusters.ContainsKey(PlotCategory.GC))
                 {
-                    PlotClusters.Add(PlotCategory.G, new IdSelfTrackingCollection<PlotClusterVm>());
+                    PlotClusters.Add(PlotCategory.GC, new IdSelfTrackingCollection<PlotClusterVm>());
                 }
-                return PlotClusters[PlotCategory.G];
+                return PlotClusters[PlotCategory.GC];
             }
 
         }
@@ -180,8 +180,8 @@ namespace SYDAFEN.Common.Processor.Data
         {
             get
             {
-                var treePlotClusters = GetTreePlotClusters(SiteVisitSequence.First);
-                return treePlotClusters.ContainsKey(PlotCategory.I) == false ? null : treePlotClusters[PlotCategory.I];
+                var treePlotClusters = GetTreePlotClusters(SiteVisitSequence.Current);
+                return treePlotClusters.ContainsKey(PlotCategory.TD) == false ? null : treePlotClusters[PlotCategory.TD];
             }
         }
 
@@ -190,8 +190,8 @@ namespace SYDAFEN.Common.Processor.Data
         {
             get
             {
-                var treePlotClusters = GetTreePlotClusters(SiteVisitSequence.Second);
-                return treePlotClusters.ContainsKey(PlotCategory.I) == false ? null : treePlotClusters[PlotCategory.I];
+                var treePlotClusters = GetTreePlotClusters(SiteVisitSequence.Previous);
+                return treePlotClusters.ContainsKey(PlotCategory.TD) == false ? null : treePlotClusters[PlotCategory.TD];
             }
         }
 
@@ -202,11 +202,11 @@ namespace SYDAFEN.Common.Processor.Data
             var variablePlotClusters = new List<PlotClusterVm>();
             if (treePlotClusters.Any())
             {
-                var variableCountI = treePlotClusters.ContainsKey(PlotCategory.I) ? treePlotClusters[PlotCategory.I].Count(t => t.IsVariableRadius) : 0;
-                var variableCountA = treePlotClusters.ContainsKey(PlotCategory.A) ? treePlotClusters[PlotCategory.A].Count(t => t.IsVariableRadius) : 0;
-                var variableCountB = treePlotClusters.ContainsKey(PlotCategory.B) ? treePlotClusters[PlotCategory.B].Count(t => t.IsVariableRadius) : 0;
-                var variableCountAB = treePlotClusters.ContainsKey(PlotCategory.AB) ? treePlotClusters[PlotCategory.AB].Count(t => t.IsVariableRadius) : 0;
-                var variableCountBC = treePlotClusters.ContainsKey(PlotCategory.BC) ? treePlotClusters[PlotCategory.BC].Count(t => t.IsVariableRadius) : 0;
+                var variableCountI = treePlotClusters.ContainsKey(PlotCategory.TD) ? treePlotClusters[PlotCategory.TD].Count(t => t.IsVariableRadius) : 0;
+                var variableCountA = treePlotClusters.ContainsKey(PlotCategory.AuxE) ? treePlotClusters[PlotCategory.AuxE].Count(t => t.IsVariableRadius) : 0;
+                var variableCountB = treePlotClusters.ContainsKey(PlotCategory.AuxN) ? treePlotClusters[PlotCategory.AuxN].Count(t => t.IsVariableRadius) : 0;
+                var variableCountAB = treePlotClusters.ContainsKey(PlotCategory.AuxS) ? treePlotClusters[PlotCategory.AuxS].Count(t => t.IsVariableRadius) : 0;
+                var variableCountBC = treePlotClusters.ContainsKey(PlotCategory.AuxW) ? treePlotClusters[PlotCategory.AuxW].Count(t => t.IsVariableRadius) : 0;
 
                 var variableCountTotal = variableCountI + variableCountA + variableCountB + variableCountAB + variableCountBC;
 
@@ -216,11 +216,11 @@ namespace SYDAFEN.Common.Processor.Data
                 if (variableCountTotal > 0)
                 {
                     // Add all the tree plots
-                    variablePlotClusters.AddRange(treePlotClusters[PlotCategory.I].ToList());
-                    variablePlotClusters.AddRange(treePlotClusters[PlotCategory.A].ToList());
-                    variablePlotClusters.AddRange(treePlotClusters[PlotCategory.B].ToList());
-                    variablePlotClusters.AddRange(treePlotClusters[PlotCategory.AB].ToList());
-                    variablePlotClusters.AddRange(treePlotClusters[PlotCategory.BC].ToList());
+                    variablePlotClusters.AddRange(treePlotClusters[PlotCategory.TD].ToList());
+                    variablePlotClusters.AddRange(treePlotClusters[PlotCategory.AuxE].ToList());
+                    variablePlotClusters.AddRange(treePlotClusters[PlotCategory.AuxN].ToList());
+                    variablePlotClusters.AddRange(treePlotClusters[PlotCategory.AuxS].ToList());
+                    variablePlotClusters.AddRange(treePlotClusters[PlotCategory.AuxW].ToList());
                 }
             }
             return variablePlotClusters;
@@ -262,9 +262,9 @@ namespace SYDAFEN.Common.Processor.Data
             // known sequence, even when fewer than three visit ids are loaded.
             _siteVisitIdLookup = new Dictionary<SiteVisitSequence, Guid?>()
             {
-                { SiteVisitSequence.First, null },
-                { SiteVisitSequence.Second, null },
-                { SiteVisitSequence.Variable, null }
+                { SiteVisitSequence.Current, null },
+                { SiteVisitSequence.Previous, null },
+                { SiteVisitSequence.Oldest, null }
             };
 
             var siteVisitIds = DomainProcessor.SiteVisitIds;

@@ -5,12 +5,7 @@ using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.Core;
-using SYDAFEN.Common.Processor.Data.Core;
 using SYDAFEN.Common.Processor.Validation.Core;
-using SYDAFEN.Common.Processor.Validation.Data.Plot;
-using SYDAFEN.Common.Processor.Validation.Data.Site;
-using SYDAFEN.Common.Processor.Validation.Data.SoilFeatureAssessment;
-using SYDAFEN.Common.Processor.Validation.Data.Transect;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Logging;
 using SYDAFEN.Common.Utility.Tracking;
@@ -29,12 +24,12 @@ namespace SYDAFEN.Common.Processor.Data
         /// <summary>
         /// How many transects are there to iterate through?
         /// </summary>
-        public IIdSelfTrackingCollection<Transect> Transects(SiteVisitSequence? siteVisitSequence)
+        public IIdSelfTrackingCollection<Transect> Transects(SiteVisitSequence? siteVisitSequence = null)
         {
             // A null sequence means the new visit.
             if (siteVisitSequence == null)
             {
-                siteVisitSequence = SiteVisitSequence.New;
+                siteVisitSequence = SiteVisitSequence.Current;
             }
             if (_transects == null)
             {
@@ -70,7 +65,7 @@ namespace SYDAFEN.Common.Processor.Data
             {
                 // Placeholders are created only for the new visit. For an earlier visit a missing
                 // transect type is not added, and null is returned.
-                if (siteVisitSequence == SiteVisitSequence.New)
+                if (siteVisitSequence == SiteVisitSequence.Current)
                 {
                     transects.Add(new Transect
                     {
@@ -95,7 +90,7 @@ namespace SYDAFEN.Common.Processor.Data
             get
             {
                 // This uses the soil pit measurement resolved without an explicit sequence.
-                return PlotMeasurement(PlotMeasurementType.SoilPit).SoilFeatureAssessments;
+                return PlotMeasurement(PlotMeasurementType.SD).SoilFeatureAssessments;
             }
         }
 
@@ -107,13 +102,13 @@ namespace SYDAFEN.Common.Processor.Data
         /// <returns></returns>
         public SoilFeatureAssessment SoilFeatureAssessment(SiteVisitSequence siteVisitSequence, string measurementLocation)
         {
-            var soilPit = PlotMeasurement(PlotMeasurementType.SoilPit, siteVisitSequence);
+            var soilPit = PlotMeasurement(PlotMeasurementType.SD, siteVisitSequence);
 
             if (soilPit.SoilFeatureAssessments.All(sfa => sfa.MeasurementLocation != measurementLocation))
             {
                 var placeHolder = new SoilFeatureAssessment
                 {
-                    PlotMeasurementId = PlotMeasurement(PlotMeasurementType.SoilPit, siteVisitSequence).Id,
+                    PlotMeasurementId = PlotMeasurement(PlotMeasurementType.SD, siteVisitSequence).Id,
                     MeasurementLocation = measurementLocation,
                     IsPlaceHolder = true
                 };
@@ -244,7 +239,7 @@ namespace SYDAFEN.Common.Processor.Data
 
             // The right side of ?? repeats the same call, and for the new visit the first call
             // already adds a placeholder when the type is missing.
-            var transect = Transect(SiteVisitSequence.New, transectType) ?? Transect(SiteVisitSequence.New, transectType);
+            var transect = Transect(SiteVisitSequence.Current, transectType) ?? Transect(SiteVisitSequence.Current, transectType);
 
             // The owner is "R" when the id is the R transect itself or belongs to the current
             // range measurement, its micro plots or their layers. Any id not found in any of
@@ -252,9 +247,9 @@ namespace SYDAFEN.Common.Processor.Data
             if (transect.Id != rangeMeasurementOrMicroPlotOrLayerId)
             {
                 // Without a range plot measurement, any id other than the R transect's gives "S".
-                if (HasPlotMeasurementType(PlotMeasurementType.Range))
+                if (HasPlotMeasurementType(PlotMeasurementType.RS))
                 {
-                    var rm = CurrentPlotMeasurement(PlotMeasurementType.Range);
+                    var rm = CurrentPlotMeasurement(PlotMeasurementType.RS);
 
                     if (rm.RangeMeasurement.Id != rangeMeasurementOrMicroPlotOrLayerId)
                     {
@@ -276,16 +271,16 @@ namespace SYDAFEN.Common.Processor.Data
         {
             var transectType = "R";
 
-            var transect = Transect(SiteVisitSequence.New, transectType) ?? Transect(SiteVisitSequence.New, transectType);
+            var transect = Transect(SiteVisitSequence.Current, transectType) ?? Transect(SiteVisitSequence.Current, transectType);
 
             // The order is the R transect, then coarse woody debris, then small woody debris. A
             // missing measurement type counts as not containing the id, and an id found nowhere
             // gives "S".
             if (!transect.Contains(transectOrDebrisId))
             {
-                if (!HasPlotMeasurementType(PlotMeasurementType.CoarseWoodyDebris) || !CurrentPlotMeasurement(PlotMeasurementType.CoarseWoodyDebris).Contains(transectOrDebrisId))
+                if (!HasPlotMeasurementType(PlotMeasurementType.CWD) || !CurrentPlotMeasurement(PlotMeasurementType.CWD).Contains(transectOrDebrisId))
                 {
-                    if (!HasPlotMeasurementType(PlotMeasurementType.SmallWoodyDebris) || !CurrentPlotMeasurement(PlotMeasurementType.SmallWoodyDebris).Contains(transectOrDebrisId))
+                    if (!HasPlotMeasurementType(PlotMeasurementType.SWD) || !CurrentPlotMeasurement(PlotMeasurementType.SWD).Contains(transectOrDebrisId))
                     {
                         transectType = "S";
                     }
@@ -299,11 +294,11 @@ namespace SYDAFEN.Common.Processor.Data
         {
             var transectType = "R";
 
-            var transect = Transect(SiteVisitSequence.New, transectType) ?? Transect(SiteVisitSequence.New, transectType);
+            var transect = Transect(SiteVisitSequence.Current, transectType) ?? Transect(SiteVisitSequence.Current, transectType);
 
             if (!transect.Contains(transectOrSurfaceSubstrateId))
             {
-                if (!HasPlotMeasurementType(PlotMeasurementType.SurfaceSubstrateExpanded) || !CurrentPlotMeasurement(PlotMeasurementType.SurfaceSubstrateExpanded).Contains(transectOrSurfaceSubstrateId))
+                if (!HasPlotMeasurementType(PlotMeasurementType.SURFS) || !CurrentPlotMeasurement(PlotMeasurementType.SURFS).Contains(transectOrSurfaceSubstrateId))
                 {
                     transectType = "S";
                 }
@@ -320,8 +315,8 @@ namespace SYDAFEN.Common.Processor.Data
             var saveSurfaceSubstrates = !MustSaveSurfaceSubstrates();
 
             var saved = saveSurfaceSubstrates ||
-                        (DomainProcessor.Save(Transects(SiteVisitSequence.New)) &&
-                         SavePlotMeasurement(PlotMeasurementType.SurfaceSubstrateExpanded));
+                        (DomainProcessor.Save(Transects(SiteVisitSequence.Current)) &&
+                         SavePlotMeasurement(PlotMeasurementType.SURFS));
 
             return saved;
         }
@@ -364,9 +359,9 @@ namespace SYDAFEN.Common.Processor.Data
             // save and the method reports success.
             if (_siteNavigationVm != null)
             {
-                if (_siteNavigationVm.ContainsKey(SiteVisitSequence.New))
+                if (_siteNavigationVm.ContainsKey(SiteVisitSequence.Current))
                 {
-                    var siteNavigationVm = _siteNavigationVm[SiteVisitSequence.New];
+                    var siteNavigationVm = _siteNavigationVm[SiteVisitSequence.Current];
 
                     // Null reference tag numbers are stored as 0 before saving, but only when the
                     // view model is flagged to save. The save call below runs either way.
@@ -383,7 +378,7 @@ namespace SYDAFEN.Common.Processor.Data
                         }
                     }
 
-                    saved = DomainProcessor.Save(_siteNavigationVm[SiteVisitSequence.New]);
+                    saved = DomainProcessor.Save(_siteNavigationVm[SiteVisitSequence.Current]);
                 }
             }
 
@@ -394,11 +389,11 @@ namespace SYDAFEN.Common.Processor.Data
         {
             // Validation passes trivially when no clusters are loaded for the new visit or the
             // category map is empty.
-            var canSave = _plotClusters == null || !_plotClusters.ContainsKey(SiteVisitSequence.New) || !_plotClusters[SiteVisitSequence.New].Values.Any();
+            var canSave = _plotClusters == null || !_plotClusters.ContainsKey(SiteVisitSequence.Current) || !_plotClusters[SiteVisitSequence.Current].Values.Any();
 
             if (!canSave)
             {
-                var plots = _plotClusters[SiteVisitSequence.New];
+                var plots = _plotClusters[SiteVisitSequence.Current];
                 var plotsWithMustValidate = plots.Values.Where(pc => pc.MustValidate);
 
                 canSave = true;

@@ -27,14 +27,14 @@ namespace SYDAFEN.Common.Processor.Data
             // Nothing needs saving when the cache is null, has no Pre entry, or no Pre cluster is
             // flagged MustSave. In that case the save block is skipped and no validation results
             // are saved.
-            bool success = _plotClusters == null || !_plotClusters.ContainsKey(SiteVisitSequence.Pre) || _plotClusters[SiteVisitSequence.Pre].Values.All(pc => !pc.MustSave);
+            bool success = _plotClusters == null || !_plotClusters.ContainsKey(SiteVisitSequence.Current) || _plotClusters[SiteVisitSequence.Current].Values.All(pc => !pc.MustSave);
 			IEnumerable<PlotClusterVm> postPlotClusters = null;
 
             if (!success)
             {
 				if (_dataGlobal.SitePurpose.IsGroundCall())
 				{
-					Dictionary<PlotCategory, IdSelfTrackingCollection<PlotClusterVm>> pre = _plotClusters[SiteVisitSequence.Pre];
+					Dictionary<PlotCategory, IdSelfTrackingCollection<PlotClusterVm>> pre = _plotClusters[SiteVisitSequence.Current];
 					// ToList takes the dirty clusters now, before the saves and ResetTracking
 					// below run. A deferred query would be read only after tracking was reset.
 					postPlotClusters = pre.Select(pd => PlotClusters.Values).SelectMany(pcs => pcs).SelectMany(x => x).Where(ppc => ppc.IsDirty).ToList();
@@ -42,7 +42,7 @@ namespace SYDAFEN.Common.Processor.Data
 
                 success = true;
 
-                var plotClustersToSave = _plotClusters[SiteVisitSequence.Pre].Values
+                var plotClustersToSave = _plotClusters[SiteVisitSequence.Current].Values
                                                                              .Where(pc => pc.MustSave);
 
                 plotClustersToSave.ForEach(pc => 
@@ -104,14 +104,14 @@ namespace SYDAFEN.Common.Processor.Data
 			// ToList fixes the result set, so the caller can remove these entries from
 			// ValidationResults while iterating over them.
 			return ValidationResults.Where(vr => td.InstanceIds.Any(id => id == vr.InstanceId) && 
-																			!Validator.OutNonZTreeAllowedBvrs.Contains(vr.ValidationId)).ToList();
+																			!SYDAFEN.Common.Processor.Validation.Core.Validator.OutNonZTreeAllowedBvrs.Contains(vr.ValidationId)).ToList();
 		}
 
 		private void UpdateInOutCalculatorPlotParameters()
 		{
 			// This touches only clusters of the current visit on the current tree plot. If
 			// SiteVisitId or TreePlotId is null, no cluster is updated.
-			_plotClusters[SiteVisitSequence.Pre]
+			_plotClusters[SiteVisitSequence.Current]
 				.Values
 				.SelectMany(pcs => pcs)
 				.Where(cluster => SiteVisitId != null &&
@@ -150,15 +150,15 @@ namespace SYDAFEN.Common.Processor.Data
 		public bool ValidateSiteFeatureAssessment()
 		{
 			// Nothing to save counts as valid, and no validation runs.
-			bool valid = !MustSavePlotMeasurement(PlotMeasurementType.SiteFeatureAssessment);
+			bool valid = !MustSavePlotMeasurement(PlotMeasurementType.SFA);
 			if (!valid)
 			{
-				SiteFeatureAssessment sfaP = CurrentPlotMeasurement(PlotMeasurementType.SiteFeatureAssessment).SiteFeatureAssessments
+				SiteFeatureAssessment sfaP = CurrentPlotMeasurement(PlotMeasurementType.SFA).SiteFeatureAssessments
 						.FirstOrDefault(x => x.MeasurementLocation == "P");
 				// A missing P assessment, or one not flagged MustValidate, counts as valid.
 				bool validP = sfaP == null || !sfaP.MustValidate || Validator.Validate(sfaP);
 				
-				SiteFeatureAssessment sfaD = CurrentPlotMeasurement(PlotMeasurementType.SiteFeatureAssessment).SiteFeatureAssessments
+				SiteFeatureAssessment sfaD = CurrentPlotMeasurement(PlotMeasurementType.SFA).SiteFeatureAssessments
 						.FirstOrDefault(x => x.MeasurementLocation == "D");
 				// D is always validated, even when P failed, because both results are computed
 				// before they are combined.
@@ -303,11 +303,11 @@ namespace SYDAFEN.Common.Processor.Data
             return _walkThruVms[siteVisitSequence];            
         }
 
-        public bool SavePlotMeasurement(PlotMeasurementType measurementType, int? plotNumber)
+        public bool SavePlotMeasurement(PlotMeasurementType measurementType, int? plotNumber = null)
         {
             bool saveResult = true;
             // Only the Pre sequence is saved. When no measurement exists, the method returns true.
-            PlotMeasurement pm = PlotMeasurement(measurementType, SiteVisitSequence.Pre, plotNumber);
+            PlotMeasurement pm = PlotMeasurement(measurementType, SiteVisitSequence.Current, plotNumber);
             
             if (pm != null)
             {

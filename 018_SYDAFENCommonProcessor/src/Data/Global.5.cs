@@ -2,19 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SYDAFEN.Common.Utility.Tracking;
-using SYDAFEN.Common.Utility.Helper;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.ViewModel.Extensions;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Utility.Extensions;
-using SYDAFEN.Common.ViewModel.Mapping;
 using SYDAFEN.Common.ViewModel.Model.Site;
-using SYDAFEN.Common.Domain.Interface;
-using SYDAFEN.Common.Domain.Validator;
 using SYDAFEN.Common.ViewModel.Model.Ecology;
-using SYDAFEN.Common.Domain.Extensions;
 using SYDAFEN.Common.Utility.Map;
-using SYDAFEN.Common.Domain.Provider;
 using SYDAFEN.Common.ViewModel.Model.GroundCall;
 
 namespace SYDAFEN.Common.Processor.Data
@@ -25,15 +18,15 @@ namespace SYDAFEN.Common.Processor.Data
         {
             // Only visit sequence One is checked, and a collection with no items is never reported
             // as needing a save even when its MustSave flag is set.
-            return PlotMeasurements.Select(v => v.Value).Where(v => v.ContainsKey(SiteVisitSequence.One) && v[SiteVisitSequence.One].Any() && v[SiteVisitSequence.One].MustSave).Any();
+            return PlotMeasurements.Select(v => v.Value).Where(v => v.ContainsKey(SiteVisitSequence.Current) && v[SiteVisitSequence.Current].Any() && v[SiteVisitSequence.Current].MustSave).Any();
         }
 
         public bool MustSaveVriHeaderVm()
         {
             bool saveCadastre = false;
-            if (_vriHeaderVm != null && _vriHeaderVm.ContainsKey(SiteVisitSequence.One))
+            if (_vriHeaderVm != null && _vriHeaderVm.ContainsKey(SiteVisitSequence.Current))
             {
-                VriHeaderVm vriHeaderVm = _vriHeaderVm[SiteVisitSequence.One];
+                VriHeaderVm vriHeaderVm = _vriHeaderVm[SiteVisitSequence.Current];
                 saveCadastre = vriHeaderVm != null && vriHeaderVm.MustSave;
             }
             return saveCadastre;
@@ -42,9 +35,9 @@ namespace SYDAFEN.Common.Processor.Data
         public bool MustSaveGcHeaderNavVm()
         {
             bool recalculate = false;
-            if (_gcHeaderVm != null && _gcHeaderVm.ContainsKey(SiteVisitSequence.One))
+            if (_gcHeaderVm != null && _gcHeaderVm.ContainsKey(SiteVisitSequence.Current))
             {
-                GcHeaderNavVm vm = _gcHeaderVm[SiteVisitSequence.One];
+                GcHeaderNavVm vm = _gcHeaderVm[SiteVisitSequence.Current];
                 recalculate = vm != null && vm.MustSave;
             }
             return recalculate;
@@ -53,17 +46,17 @@ namespace SYDAFEN.Common.Processor.Data
         private bool MustSaveWalkThruVms()
         {
             bool save = false;
-            if (_walkThruVms != null && _walkThruVms.ContainsKey(SiteVisitSequence.One))
+            if (_walkThruVms != null && _walkThruVms.ContainsKey(SiteVisitSequence.Current))
             {
-                IIdSelfTrackingCollection<WalkThruVm> walkthruVms = _walkThruVms[SiteVisitSequence.One];
+                IIdSelfTrackingCollection<WalkThruVm> walkthruVms = _walkThruVms[SiteVisitSequence.Current];
                 save = walkthruVms != null && walkthruVms.MustSave;
             }
             return save;
         }
 
-        public bool MustSavePlotMeasurement(PlotMeasurementType plotMeasurementType, int? plotNumber)
+        public bool MustSavePlotMeasurement(PlotMeasurementType plotMeasurementType, int? plotNumber = null)
         {
-            PlotMeasurement plotMeasurement = PlotMeasurement(plotMeasurementType, SiteVisitSequence.One, plotNumber, false);
+            PlotMeasurement plotMeasurement = PlotMeasurement(plotMeasurementType, SiteVisitSequence.Current, plotNumber, false);
             bool save = plotMeasurement != null && plotMeasurement.MustSave; 
             return save;
         }
@@ -71,13 +64,13 @@ namespace SYDAFEN.Common.Processor.Data
         public bool MustSaveSoils()
         {
             // Soil data is only considered when the site purpose includes soils.
-            bool save = _dataGlobal.SitePurpose.HasSoils() && MustSavePlotMeasurement(PlotMeasurementType.SoilPitDepth, null);
+            bool save = _dataGlobal.SitePurpose.HasSoils() && MustSavePlotMeasurement(PlotMeasurementType.SD, null);
 
             if (save)
             {
                 // Checking for a soil save has a side effect: dirty assessments marked
                 // DepthIsNotApplicable lose all their depth values, so they are saved as nulls.
-                PlotMeasurement(PlotMeasurementType.SoilPitDepth, SiteVisitSequence.One, null).SoilFeatureAssessments.Where(
+                PlotMeasurement(PlotMeasurementType.SD, SiteVisitSequence.Current, null).SoilFeatureAssessments.Where(
                 sfa => sfa.IsDirty && sfa.DepthIsNotApplicable).ForEach(sfa =>
                 {
                     sfa.BedrockDepth = null;
@@ -97,7 +90,7 @@ namespace SYDAFEN.Common.Processor.Data
         {
             // The key check keeps the indexer from throwing when no transects were loaded for
             // visit One.
-            bool save = _dataGlobal.SitePurpose.HasTransects() && _transects != null && _transects.ContainsKey(SiteVisitSequence.One) && _transects[SiteVisitSequence.One].MustSave;
+            bool save = _dataGlobal.SitePurpose.HasTransects() && _transects != null && _transects.ContainsKey(SiteVisitSequence.Current) && _transects[SiteVisitSequence.Current].MustSave;
             
             return save;
         }
@@ -140,7 +133,7 @@ namespace SYDAFEN.Common.Processor.Data
 
             if (IsValid(siteVisitSequence) && !_rangeMeasurements.ContainsKey(siteVisitSequence))
             {
-                PlotMeasurement plotMeasurement = PlotMeasurement(PlotMeasurementType.Range, siteVisitSequence, null);
+                PlotMeasurement plotMeasurement = PlotMeasurement(PlotMeasurementType.RS, siteVisitSequence, null);
                 // Tracking is paused so that attaching the loaded or placeholder range measurement
                 // is not recorded as a user change to the plot measurement.
                 plotMeasurement.TrackingOff();
@@ -173,7 +166,7 @@ namespace SYDAFEN.Common.Processor.Data
         {
             // Surface substrates are stored with transects, so any pending transect save also
             // counts as a substrate save.
-            bool save = MustSaveTransects() || MustSavePlotMeasurement(PlotMeasurementType.SurfaceSubstrates, null);
+            bool save = MustSaveTransects() || MustSavePlotMeasurement(PlotMeasurementType.SURFS, null);
 
             return save;
         }
@@ -181,9 +174,9 @@ namespace SYDAFEN.Common.Processor.Data
         private bool MustSaveSiteNavigationVm()
         {
             bool savesiteloc = false;
-            if (_siteNavigationVm != null && _siteNavigationVm.ContainsKey(SiteVisitSequence.One))
+            if (_siteNavigationVm != null && _siteNavigationVm.ContainsKey(SiteVisitSequence.Current))
             {
-                SiteNavigationVm siteNavigationVm = _siteNavigationVm[SiteVisitSequence.One];
+                SiteNavigationVm siteNavigationVm = _siteNavigationVm[SiteVisitSequence.Current];
                 savesiteloc = siteNavigationVm != null && siteNavigationVm.MustSave;
             }
             return savesiteloc;
@@ -223,7 +216,7 @@ namespace SYDAFEN.Common.Processor.Data
             bool saved = true;
             // Every entry must contain sequence One or the indexer throws. Because of the
             // short-circuit, once one save fails, the remaining measurements are not attempted.
-            PlotMeasurements.SelectMany(pm => pm.Value[SiteVisitSequence.One]).Where(pm => pm.MustSave).ForEach(plotMeasurement =>
+            PlotMeasurements.SelectMany(pm => pm.Value[SiteVisitSequence.Current]).Where(pm => pm.MustSave).ForEach(plotMeasurement =>
             {
                 saved = saved && DomainProcessor.SavePlotMeasurement(plotMeasurement);
             });
@@ -251,7 +244,7 @@ namespace SYDAFEN.Common.Processor.Data
 
             if (_calibrationCall != null && _dataGlobal.SitePurpose.IsGroundCall() && (_calibrationCall.MustValidate || TreeDetails.MustValidate))
             {
-                IEnumerable<PlotMeasurement> plotMeasuremets =  PlotMeasurementsNoCreate(PlotMeasurementType.TreeMeasurements, SiteVisitSequence.One);
+                IEnumerable<PlotMeasurement> plotMeasuremets =  PlotMeasurementsNoCreate(PlotMeasurementType.TM, SiteVisitSequence.Current);
                 bool plotMeasuremetsAny = plotMeasuremets.Any();
                 // With no tree plots, both derived values are null. Otherwise the count is the
                 // number of plots and the basal area factor comes from the first plot only; for
@@ -332,7 +325,7 @@ namespace SYDAFEN.Common.Processor.Data
             // is treated as valid.
             if (MustSaveTransects())
             {
-                valid = Validator.Validate(_transects[SiteVisitSequence.One]);
+                valid = Validator.Validate(_transects[SiteVisitSequence.Current]);
             }
             return valid;
         }

@@ -36,7 +36,7 @@ namespace SYDAFEN.Common.Processor.Data
             {
                 pmList =
                     from pm in PlotMeasurements
-                    where pm.Value.ContainsKey(SiteVisitSequence.Site)
+                    where pm.Value.ContainsKey(SiteVisitSequence.Current)
                     select pm;
 
                 // Every type is validated even after an earlier one fails, so all validation
@@ -45,7 +45,7 @@ namespace SYDAFEN.Common.Processor.Data
                 {
                     // Deferred query: it is re-evaluated at each use below, so it reflects
                     // MustValidate as it stands at that point.
-                    var mustValidate = pmKeyValue.Value[SiteVisitSequence.Site].Where(pm => pm.MustValidate);
+                    var mustValidate = pmKeyValue.Value[SiteVisitSequence.Current].Where(pm => pm.MustValidate);
                     mustValidate.ForEach(pm =>
                     {
                         if (!pm.MeasurementDate.HasValue)
@@ -82,7 +82,7 @@ namespace SYDAFEN.Common.Processor.Data
                     {
                         // SingleOrDefault throws if more than one measurement needing validation
                         // has the Si category, so at most one is expected per type.
-                        var sisPm = mustValidate.SingleOrDefault(pm => pm.Category == PlotCategory.Si);
+                        var sisPm = mustValidate.SingleOrDefault(pm => pm.Category == PlotCategory.SM);
                         if (sisPm != null)
                         {
                             if (!sisPm.MeasurementDate.HasValue)
@@ -96,7 +96,7 @@ namespace SYDAFEN.Common.Processor.Data
 
                     if (_dataGlobal.SitePurpose.HasStumpPlot())
                     {
-                        var spsPm = mustValidate.SingleOrDefault(pm => pm.Category == PlotCategory.Sps);
+                        var spsPm = mustValidate.SingleOrDefault(pm => pm.Category == PlotCategory.ST);
                         if (spsPm != null)
                         {
                             if (!spsPm.MeasurementDate.HasValue)
@@ -108,7 +108,7 @@ namespace SYDAFEN.Common.Processor.Data
 
                     // Validates the whole Site collection, including measurements with
                     // MustValidate false.
-                    saved = saved && Validator.Validate(pmKeyValue.Value[SiteVisitSequence.Site]);
+                    saved = saved && Validator.Validate(pmKeyValue.Value[SiteVisitSequence.Current]);
                 });
             }
 
@@ -126,9 +126,9 @@ namespace SYDAFEN.Common.Processor.Data
         {
             var retVal = true;
 
-            if (WalkThruVms(SiteVisitSequence.Site) != null)
+            if (WalkThruVms(SiteVisitSequence.Current) != null)
             {
-                foreach (var walkThruVm in WalkThruVms(SiteVisitSequence.Site))
+                foreach (var walkThruVm in WalkThruVms(SiteVisitSequence.Current))
                 {
                     // New walk-throughs that are still unlinked get the current visit id;
                     // SiteVisitId.Value throws if the visit id is null.
@@ -156,9 +156,9 @@ namespace SYDAFEN.Common.Processor.Data
         {
             var retVal = true;
 
-            if (_walkThruVms != null && _walkThruVms.ContainsKey(SiteVisitSequence.Site))
+            if (_walkThruVms != null && _walkThruVms.ContainsKey(SiteVisitSequence.Current))
             {
-                retVal = DomainProcessor.Save(_walkThruVms[SiteVisitSequence.Site]);
+                retVal = DomainProcessor.Save(_walkThruVms[SiteVisitSequence.Current]);
             }
 
             return retVal;
@@ -224,7 +224,7 @@ namespace SYDAFEN.Common.Processor.Data
         public SoilSample CurrentVisitSoilSample(Guid soilSampleId)
         {
             // Throws if there is no soil sample with this id on the current visit's measurement.
-            return PlotMeasurementNoCreate(PlotMeasurementType.SoilSample).SoilSamples.Single(ss => ss.Id == soilSampleId);
+            return PlotMeasurementNoCreate(PlotMeasurementType.SS).SoilSamples.Single(ss => ss.Id == soilSampleId);
         }
 
         #endregion
@@ -442,7 +442,7 @@ namespace SYDAFEN.Common.Processor.Data
         {
             // This uses the _domainProcessor field directly, not the lazy property, so it relies
             // on the processor having been resolved already.
-            return !MustSaveTransects() || _domainProcessor.Save(Transects(SiteVisitSequence.Site));
+            return !MustSaveTransects() || _domainProcessor.Save(Transects(SiteVisitSequence.Current));
         }
 
         //Save all domain objects if they are dirty (new, changed or deleted)
@@ -546,9 +546,9 @@ namespace SYDAFEN.Common.Processor.Data
         public bool ValidateSiteNavigationVm()
         {
             var ret = true;
-            if (_siteNavigationVm != null && _siteNavigationVm.ContainsKey(SiteVisitSequence.Site))
+            if (_siteNavigationVm != null && _siteNavigationVm.ContainsKey(SiteVisitSequence.Current))
             {
-                ret = Validator.Validate(_siteNavigationVm[SiteVisitSequence.Site]);
+                ret = Validator.Validate(_siteNavigationVm[SiteVisitSequence.Current]);
             }
             return ret;
         }
@@ -559,9 +559,9 @@ namespace SYDAFEN.Common.Processor.Data
         public bool SaveVriHeaderVm()
         {
             var retVal = true;
-            if (_vriHeaderVm != null && _vriHeaderVm.ContainsKey(SiteVisitSequence.Site))
+            if (_vriHeaderVm != null && _vriHeaderVm.ContainsKey(SiteVisitSequence.Current))
             {
-                retVal = DomainProcessor.Save(_vriHeaderVm[SiteVisitSequence.Site]);
+                retVal = DomainProcessor.Save(_vriHeaderVm[SiteVisitSequence.Current]);
             }
 
             return retVal;
@@ -574,9 +574,9 @@ namespace SYDAFEN.Common.Processor.Data
         {
             var retVal = true;
             var navRetVal = true;
-            if (_gcHeaderVm != null && _gcHeaderVm.ContainsKey(SiteVisitSequence.Site))
+            if (_gcHeaderVm != null && _gcHeaderVm.ContainsKey(SiteVisitSequence.Current))
             {
-                var temp = _gcHeaderVm[SiteVisitSequence.Site];
+                var temp = _gcHeaderVm[SiteVisitSequence.Current];
                 if (temp != null)
                 {
                     if (temp.VriHeaderVm != null)

@@ -4,15 +4,11 @@ using System.Linq;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.Domain.ViewModel.Event;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.EventAggregator;
 using SYDAFEN.Common.Processor.EventAggregator.ActiveView;
-using SYDAFEN.Common.Processor.Site;
-using SYDAFEN.Common.Processor.Site.Plot;
 using SYDAFEN.Common.Processor.Tool;
-using SYDAFEN.Common.Processor.Data.Ecology;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Strings;
@@ -104,7 +100,7 @@ namespace SYDAFEN.Common.Processor.Data
 		{
 			get
 			{
-				return _dataGlobal.SiteVisitPurpose != null && _dataGlobal.SiteVisitPurpose.Value == SiteVisitPurpose.QualityAssurance;
+				return _dataGlobal.SiteVisitPurpose != null && _dataGlobal.SiteVisitPurpose.Value == SYDAFEN.Common.Domain.Enum.SiteVisitPurpose.QualityAssurance;
 			}
 		}
 
@@ -112,7 +108,7 @@ namespace SYDAFEN.Common.Processor.Data
 		{
 			get
 			{
-				return _dataGlobal.SiteVisitPurpose != null && _dataGlobal.SiteVisitPurpose.Value == SiteVisitPurpose.Remeasurement;
+				return _dataGlobal.SiteVisitPurpose != null && _dataGlobal.SiteVisitPurpose.Value == SYDAFEN.Common.Domain.Enum.SiteVisitPurpose.Remeasurement;
 			}
 		}
 
@@ -120,7 +116,7 @@ namespace SYDAFEN.Common.Processor.Data
 		{
 			get
 			{
-				return _dataGlobal.SiteVisitPurpose != null && _dataGlobal.SiteVisitPurpose.Value == SiteVisitPurpose.Establishment;
+				return _dataGlobal.SiteVisitPurpose != null && _dataGlobal.SiteVisitPurpose.Value == SYDAFEN.Common.Domain.Enum.SiteVisitPurpose.Establishment;
 			}
 		}
 
@@ -150,7 +146,7 @@ namespace SYDAFEN.Common.Processor.Data
 		public bool MustSaveRangeMeasurement()
 		{
 			bool mustSaveRangeMeasurement = MustSaveTransects() ||
-					MustSavePlotMeasurement(PlotMeasurementType.RangeMeasurement);
+					MustSavePlotMeasurement(PlotMeasurementType.RS);
 
 			return mustSaveRangeMeasurement;
 		}
@@ -166,7 +162,7 @@ namespace SYDAFEN.Common.Processor.Data
 			bool success = skipSave || 
 				(
                 DomainProcessor.Save(Transects()) &&
-                SavePlotMeasurement(PlotMeasurementType.RangeMeasurement)
+                SavePlotMeasurement(PlotMeasurementType.RS)
 				);
 
 			return success;
@@ -183,7 +179,7 @@ namespace SYDAFEN.Common.Processor.Data
 			bool isValidated = !MustSaveSurfaceSubstrates() ||
 								(
 								Validator.Validate(Transects()) &&
-								Validator.Validate(PlotMeasurement(PlotMeasurementType.SurfaceSubstrate, SiteVisitSequence.Current))
+								Validator.Validate(PlotMeasurement(PlotMeasurementType.SURFS, SiteVisitSequence.Current))
 								);
 
 			return isValidated;
@@ -194,7 +190,7 @@ namespace SYDAFEN.Common.Processor.Data
 			bool isValidated = !MustSaveSmallWoodyDebris() ||
 								(
 								Validator.Validate(Transects()) &&
-								Validator.Validate(PlotMeasurement(PlotMeasurementType.SmallWoodyDebris, SiteVisitSequence.Current))
+								Validator.Validate(PlotMeasurement(PlotMeasurementType.SWD, SiteVisitSequence.Current))
 								);
 
 			return isValidated;
@@ -205,10 +201,10 @@ namespace SYDAFEN.Common.Processor.Data
 			// Validation runs when either the range plot measurement or the transects have unsaved
 			// changes.
 			bool isValidated =
-				(!MustSavePlotMeasurement(PlotMeasurementType.RangeMeasurement) && !MustSaveTransects()) ||
+				(!MustSavePlotMeasurement(PlotMeasurementType.RS) && !MustSaveTransects()) ||
 					(
 						Validator.Validate(Transects()) &&
-						Validator.Validate(PlotMeasurement(PlotMeasurementType.RangeMeasurement, SiteVisitSequence.Current))
+						Validator.Validate(PlotMeasurement(PlotMeasurementType.RS, SiteVisitSequence.Current))
 					);
 
 			return isValidated;
@@ -267,7 +263,7 @@ namespace SYDAFEN.Common.Processor.Data
 
 		public bool MustSaveStumpTally()
 		{
-			bool mustSaveTally = MustSavePlotMeasurement(PlotMeasurementType.StumpTally);
+			bool mustSaveTally = MustSavePlotMeasurement(PlotMeasurementType.STUMPT);
 
 			return mustSaveTally;
 		}
@@ -275,7 +271,7 @@ namespace SYDAFEN.Common.Processor.Data
 		public bool MustSaveCoarseWoodyDebris()
 		{
 			bool mustSaveCoarseWoodyDebris = MustSaveTransects() ||
-				MustSavePlotMeasurement(PlotMeasurementType.CoarseWoodyDebris);
+				MustSavePlotMeasurement(PlotMeasurementType.CWD);
 
 			return mustSaveCoarseWoodyDebris;
 		}
@@ -283,14 +279,14 @@ namespace SYDAFEN.Common.Processor.Data
 		public bool MustSaveSmallWoodyDebris()
 		{
 			bool mustSaveSmallWoodyDebris = MustSaveTransects() ||
-				MustSavePlotMeasurement(PlotMeasurementType.SmallWoodyDebris);
+				MustSavePlotMeasurement(PlotMeasurementType.SWD);
 
 			return mustSaveSmallWoodyDebris;
 		}
 
 		public bool MustSaveSmallTreeTally()
 		{
-			bool mustSaveSmallTreeTally = MustSavePlotMeasurement(PlotMeasurementType.SmallTreeTally);
+			bool mustSaveSmallTreeTally = MustSavePlotMeasurement(PlotMeasurementType.SLTT);
 
 			return mustSaveSmallTreeTally;
 		}
@@ -404,7 +400,7 @@ namespace SYDAFEN.Common.Processor.Data
 		{
 			get 
             {
-                var plotMeasurement = CurrentPlotMeasurement(PlotMeasurementType.SuccessionDisturbance);
+                var plotMeasurement = CurrentPlotMeasurement(PlotMeasurementType.SH);
 
 				return plotMeasurement.SuccessionHistory;
 
@@ -425,23 +421,23 @@ namespace SYDAFEN.Common.Processor.Data
 		public void InitializePlotCluster(PlotClusterVm pc, PlotCategory plotCategory, SiteVisit siteVisit, int? plotNumber)
 		{
 			// Categories not listed below, including All, keep MicroPlot as the measurement type.
-			PlotMeasurementType measurementType = PlotMeasurementType.MicroPlot;
+			PlotMeasurementType measurementType = PlotMeasurementType.TM;
 
 			switch (plotCategory)
 			{
-				case PlotCategory.Primary:
-					measurementType = PlotMeasurementType.TreeSample;
+				case PlotCategory.TD:
+					measurementType = PlotMeasurementType.TM;
 					break;
-				case PlotCategory.TreeDensity:
-					measurementType = PlotMeasurementType.TreeDensitySample;
+				case PlotCategory.SM:
+					measurementType = PlotMeasurementType.SLTT;
 					break;
-				case PlotCategory.FpaRw:
-					measurementType = PlotMeasurementType.FpaRwSample;
+				case PlotCategory.ST:
+					measurementType = PlotMeasurementType.STUMPT;
 					break;
-				case PlotCategory.VriFcFixed:
-					measurementType = PlotMeasurementType.TreeCensus;
+				case PlotCategory.GC:
+					measurementType = PlotMeasurementType.TM;
 					break;
-				case PlotCategory.All:
+				case PlotCategory.AuxiliaryPlotCategory:
 					break;
 			}
 
@@ -472,9 +468,9 @@ namespace SYDAFEN.Common.Processor.Data
 			{
 				pc.MeasurementStatus = null;
 			}
-			else if (plotCategory == PlotCategory.ExtraPrimary)
+			else if (plotCategory == PlotCategory.TD)
 			{
-				pc.MeasurementStatus = _dataGlobal.SitePurpose == SitePurpose.Noc ? "NOC" : plotCategory == PlotCategory.Collocated ? "COL" : null;
+				pc.MeasurementStatus = _dataGlobal.SitePurpose == SitePurpose.N ? "NOC" : plotCategory == PlotCategory.GC ? "COL" : null;
 			}
 			else
 			{
@@ -510,7 +506,7 @@ namespace SYDAFEN.Common.Processor.Data
 					pc.IsCmiIpcWalkthrough = existingTreePlotCluster.IsCmiIpcWalkthrough;
 				}
 			}
-			if (pc.Category == PlotCategory.ExtraPrimary && !_dataGlobal.SitePurpose.IsGroundCall())
+			if (pc.Category == PlotCategory.TD && !_dataGlobal.SitePurpose.IsGroundCall())
 			{
 				// Outside ground call projects, an extra primary cluster may only have plot number
 				// 1 or none; any higher number stops initialization with an exception naming the
@@ -554,7 +550,7 @@ namespace SYDAFEN.Common.Processor.Data
 				pc.SmallTreeSubPlotRadius = 5.64f;
 			}
 			
-			if (pc.Category != PlotCategory.Collocated)
+			if (pc.Category != PlotCategory.GC)
 			{
 				Validator.Validate(pc);
 			}

@@ -9,10 +9,8 @@ using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.EventAggregator.SiteVisit;
 using SYDAFEN.Common.Domain.LookUp;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
-using SYDAFEN.Common.Domain.Extents;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.EventAggregator.ActiveView;
-using SYDAFEN.Common.Processor.Extents;
 using SYDAFEN.Common.ViewModel.Model.Ecology;
 using SYDAFEN.Common.ViewModel.Model.GroundCall;
 using SYDAFEN.Common.ViewModel.Model.Site;
@@ -31,7 +29,6 @@ namespace SYDAFEN.Common.Processor.Data
     private IDomainProcessor _domainProcessor;
     private Guid? _siteVisitId;
     private TreeDetailVm _treeDetail;
-    private IIdSelfTrackingCollection<TreeDetailVm> _treeDetails;
     private IValidator _validator;
     private Dictionary<SiteVisitSequence, VriHeaderVm> _vriHeaderVm;
     private Dictionary<SiteVisitSequence, GcHeaderNavVm> _gcHeaderVm;
@@ -239,13 +236,13 @@ namespace SYDAFEN.Common.Processor.Data
 
     #region PlotMeasurement
 
-    public PlotMeasurement CurrentPlotMeasurement(PlotMeasurementType plotMeasurementType, Int32? plotNumber)
+    public PlotMeasurement CurrentPlotMeasurement(PlotMeasurementType plotMeasurementType, Int32? plotNumber = null)
     {
       // The current plot measurement is the one for sequence 0.
       return PlotMeasurement(plotMeasurementType, 0, plotNumber);
     }
 
-    public PlotMeasurement PlotMeasurement(PlotMeasurementType plotMeasurementType, SiteVisitSequence? siteVisitSequence, Int32? plotNumber)
+    public PlotMeasurement PlotMeasurement(PlotMeasurementType plotMeasurementType, SiteVisitSequence? siteVisitSequence = null, Int32? plotNumber = null)
     {
       return PlotMeasurement(plotMeasurementType, siteVisitSequence, plotNumber, true);
     }
@@ -262,5 +259,7 @@ namespace SYDAFEN.Common.Processor.Data
     #endregion
 
     public bool ExportingGroundCallJson { get; set; }
+
+    public DataGridView DataGridView { get; set; }
   }
 }

@@ -29,7 +29,7 @@ namespace SYDAFEN.Common.Processor.Data
     /// </summary>
     Guid? SiteVisitId { get; set; }
 
-    Guid? GetSiteVisitId(SiteVisitSequence siteVisitSequence);
+    Guid? GetSiteVisitId(SiteVisitSequence siteVisitSequence = SiteVisitSequence.Current);
     TreeDamage TreeDamage { get; set; }
     TreeDetailVm TreeDetail { get; }
     IEnumerable<ValidationResult> NonOutBvrsForTree(TreeDetailVm td);
@@ -47,18 +47,18 @@ namespace SYDAFEN.Common.Processor.Data
     IIdSelfTrackingCollection<TreeDetailVm> SiteVisitTreeDetails(SiteVisitSequence siteVisitSequence);
     TreeLossIndicatorVm TreeLossIndicator { get; set; }
     IIdSelfTrackingCollection<ValidationResult> ValidationResults { get; set; }
-    VriHeaderVm VriHeaderVm(SiteVisitSequence siteVisitSequence);
+    VriHeaderVm VriHeaderVm(SiteVisitSequence siteVisitSequence = SiteVisitSequence.Current);
     GcHeaderNavVm GcHeaderVm(SiteVisitSequence siteVisitSequence);
     /// <summary>
     /// Results are grouped by PlotCategory, one tracked collection of clusters per category.
     /// </summary>
-    IDictionary<PlotCategory, IdSelfTrackingCollection<PlotClusterVm>> GetTreePlotClusters(SiteVisitSequence siteVisitSequence);
+    IDictionary<PlotCategory, IdSelfTrackingCollection<PlotClusterVm>> GetTreePlotClusters(SiteVisitSequence siteVisitSequence = SiteVisitSequence.Current);
     IDictionary<PlotCategory, IdSelfTrackingCollection<PlotClusterVm>> PlotClusters { get; }
     IIdSelfTrackingCollection<PlotClusterVm> IpcPlotClusters { get; }
     IIdSelfTrackingCollection<PlotClusterVm> IpcPlotClustersPrevious { get; }
-    List<PlotClusterVm> GetVariablePlotClusters(SiteVisitSequence siteVisitSequence);
-    SiteNavigationVm SiteNavigationVm(SiteVisitSequence siteVisitSequence);
-    IIdSelfTrackingCollection<WalkThruVm> WalkThruVms(SiteVisitSequence siteVisitSequence);
+    List<PlotClusterVm> GetVariablePlotClusters(SiteVisitSequence siteVisitSequence = SiteVisitSequence.Current);
+    SiteNavigationVm SiteNavigationVm(SiteVisitSequence siteVisitSequence = SiteVisitSequence.Current);
+    IIdSelfTrackingCollection<WalkThruVm> WalkThruVms(SiteVisitSequence siteVisitSequence = SiteVisitSequence.Current);
     /// <summary>
     /// Nullable count, so "unknown" is kept distinct from zero visits.
     /// </summary>
@@ -73,12 +73,12 @@ namespace SYDAFEN.Common.Processor.Data
     /// The sequence and plot number are nullable. The overload below adds createIfMissing, and
     /// PlotMeasurementNoCreate gives a lookup-only path.
     /// </summary>
-    PlotMeasurement PlotMeasurement(PlotMeasurementType plotMeasurementType, SiteVisitSequence? siteVisitSequence,
-                                    int? plotNumber);
+    PlotMeasurement PlotMeasurement(PlotMeasurementType plotMeasurementType, SiteVisitSequence? siteVisitSequence = null,
+                                    int? plotNumber = null);
     PlotMeasurement PlotMeasurement(PlotMeasurementType plotMeasurementType, SiteVisitSequence? siteVisitSequence,
                                     int? plotNumber, bool createIfMissing);
     PlotMeasurement PlotMeasurement(Guid plotMeasurementId);
-    PlotMeasurement PlotMeasurementNoCreate(PlotMeasurementType plotMeasurementType, SiteVisitSequence? siteVisitSequence, int? plotNumber);
+    PlotMeasurement PlotMeasurementNoCreate(PlotMeasurementType plotMeasurementType, SiteVisitSequence? siteVisitSequence = null, int? plotNumber = null);
     /// <summary>
     /// Save, Validate and MustSave form the general trio. Most areas below repeat the pattern with
     /// their own Save, Validate and MustSave members.
@@ -106,7 +106,7 @@ namespace SYDAFEN.Common.Processor.Data
     SiteVisitSequence GetSiteVisitSequence(Guid siteVisitId);
     PlotMeasurement CurrentPlotMeasurement(PlotMeasurementType plotMeasurementType, int? plotNumber);
     IEnumerable<int> PlotTreeNumbers(Guid plotId);
-    IIdSelfTrackingCollection<Transect> Transects(SiteVisitSequence? siteVisitSequence);
+    IIdSelfTrackingCollection<Transect> Transects(SiteVisitSequence? siteVisitSequence = null);
     Transect Transect(SiteVisitSequence siteVisitSequence, string transectType);
     string CoarseAndSmallWoodyDebrisTransectType(Guid transectOrDebrisId);
     string MeasurementLocation(SiteVisitSequence siteVisitSequence, Guid soilFeatureOrDescriptionId);
@@ -130,7 +130,7 @@ namespace SYDAFEN.Common.Processor.Data
     /// <summary>
     /// Get-or-create counterpart of GetPlotCluster(PlotCategory, int?) further down.
     /// </summary>
-    PlotClusterVm GetOrCreateTreePlotCluster(PlotCategory plotCategory, int? plotNumber);
+    PlotClusterVm GetOrCreateTreePlotCluster(PlotCategory plotCategory, int? plotNumber = null);
     OcularLayer Layer(Guid layerId);
     bool SaveValidationResults();
     IIdSelfTrackingCollection<PlotClusterVm> GcPlotClusters { get; }
@@ -174,6 +174,8 @@ namespace SYDAFEN.Common.Processor.Data
     bool SaveGcHeaderNavVm();
     bool ValidateGcHeaderNavVm();
     PowerMonitor PowerMonitor { get; set; }
+    DataGridView DataGridView { get; set; }
+    bool ExportingGroundCallJson { get; set; }
     /// <summary>
     /// Switches the tree list to site-tree candidates. SelectingSiteTreeCandidates reports that
     /// mode, and TreeListShowPlotTrees switches back.
@@ -192,8 +194,8 @@ namespace SYDAFEN.Common.Processor.Data
     /// Returns an enumerable rather than one measurement, and never creates, unlike the
     /// PlotMeasurement overloads.
     /// </summary>
-    IEnumerable<PlotMeasurement> PlotMeasurementsNoCreate(PlotMeasurementType plotMeasurementType, SiteVisitSequence? siteVisitSequence);
-    PlotClusterVm GetPlotCluster(PlotCategory plotCategory, int? plotNumber);
-    PlotClusterVm GetAvailableTreePlotCluster(int? plotNumber);
+    IEnumerable<PlotMeasurement> PlotMeasurementsNoCreate(PlotMeasurementType plotMeasurementType, SiteVisitSequence? siteVisitSequence = null);
+    PlotClusterVm GetPlotCluster(PlotCategory plotCategory, int? plotNumber = null);
+    PlotClusterVm GetAvailableTreePlotCluster(int? plotNumber = null);
   }
 }

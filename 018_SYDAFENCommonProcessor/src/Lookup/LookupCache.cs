@@ -4,7 +4,6 @@ using System.Linq;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Data.Lookup.Manual;
 using SYDAFEN.Common.Domain.EventAggregator.SiteVisit;
-using SYDAFEN.Common.Domain.Exceptions;
 using SYDAFEN.Common.Domain.LookUp;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
@@ -235,7 +234,7 @@ namespace SYDAFEN.Common.Processor.Lookup
                         // checked yet.
                         for (int i = codes.Count - 1; i >= 0; --i)
                         {
-                            if (filter.IsValidCodeInList(codes[i].Value, ref hotKey))
+                            if (filter.IsValidCodeInList(codes[i].Value, out hotKey))
                             {
                                 if (!string.IsNullOrEmpty(hotKey))
                                 {
@@ -337,7 +336,7 @@ namespace SYDAFEN.Common.Processor.Lookup
                     // Only return numeric values for "Rust Count" based on project type
                     if (damageAgentSeverityRating.DamageAgentSeverity == "STEMRUST1")
                     {
-                        if (_dataGlobal.SitePurpose != null && (_dataGlobal.SitePurpose == SitePurpose.CooperativeForestDamageInventory || _dataGlobal.SitePurpose == SitePurpose.SpecialProject))
+                        if (_dataGlobal.SitePurpose != null && (_dataGlobal.SitePurpose == SitePurpose.C || _dataGlobal.SitePurpose == SitePurpose.S))
                         {
                             // For these two purposes, rust count keeps only values whose Low
                             // starts with a digit. Entries with an empty Low are dropped.

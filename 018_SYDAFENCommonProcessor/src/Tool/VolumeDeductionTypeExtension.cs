@@ -26,19 +26,19 @@ namespace SYDAFEN.Common.Processor.Tool
 					s = "Butt Rot";
 					break;
 
-                case VolumeDeductionType.CatFaceCone:
+                case VolumeDeductionType.ConicalCatFace:
 					s = "Cat Face (Cone)";
 					break;
 
-                case VolumeDeductionType.CatFaceCylinder:
+                case VolumeDeductionType.CylindricalCatFace:
 					s = "Cat Face (Cylinder)";
 					break;
 
-                case VolumeDeductionType.CatFaceTriangle:
+                case VolumeDeductionType.BoxCatFace:
 					s = "Cat Face (Box)";
 					break;
 
-                case VolumeDeductionType.CatFacePyramid:
+                case VolumeDeductionType.PyramidalCatFace:
 					s = "Cat Face (Pyramid)";
 					break;
 
@@ -74,15 +74,15 @@ namespace SYDAFEN.Common.Processor.Tool
 					s = "Sap Rot";
 					break;
 
-                case VolumeDeductionType.ScarCone:
+                case VolumeDeductionType.ConicalScar:
 					s = "Scar (Cone)";
 					break;
 
-                case VolumeDeductionType.ScarCylinder:
+                case VolumeDeductionType.CylindricalScar:
 					s = "Scar (Cylinder)";
 					break;
 
-                case VolumeDeductionType.ScarTriangle:
+                case VolumeDeductionType.BoxScar:
 					s = "Scar (Box)";
 					break;
 
@@ -98,30 +98,30 @@ namespace SYDAFEN.Common.Processor.Tool
 					s = "Other";
 					break;
 
-                case VolumeDeductionType.ButtRotGuide:
+                case VolumeDeductionType.ButtRottGuide:
 					s = "Butt Rot Guide";
 					break;
 
-                case VolumeDeductionType.DirectDeduction:
+                case VolumeDeductionType.DirectDeductionPercent:
 					s = "Direct Deduction";
 					break;
 
-                case VolumeDeductionType.NetFactor:
+                case VolumeDeductionType.NetFactor50:
 					s = "Net Factor";
 					break;
-                case VolumeDeductionType.LogVsDeduction:
+                case VolumeDeductionType.LogVsDeductLength:
 					s = "Log VS Deduction";
 					break;
 
-                case VolumeDeductionType.VolumeCone:
+                case VolumeDeductionType.ConicalVolume:
 					s = "Volume (Cone)";
 					break;
 
-                case VolumeDeductionType.VolumeCylinder:
+                case VolumeDeductionType.CylindricalVolume:
 					s = "Volume (Cylinder)";
 					break;
 
-                case VolumeDeductionType.VolumeTriangle:
+                case VolumeDeductionType.BoxVolume:
 					s = "Volume (Box)";
 					break;
 

@@ -241,6 +241,11 @@ namespace SYDAFEN.Common.UI.ComboBoxes
 
         public bool IsDroppedDown => Win32Api.SendMessage(Handle, _CB_GET_DROPPED_STATE, 0, 0) != 0;
 
+        /// <summary>
+        /// Opens or closes the list; the handheld screens call it.
+        /// </summary>
+        public void ShowDropDown(bool drop) => DroppedDown = drop;
+
         protected virtual void OnKeyPress(object sender, KeyPressEventArgs e)
         {
             if (!e.Handled && !e.KeyChar.KeyCharHasDefaultValue(Metadata, Text))
@@ -371,14 +376,14 @@ namespace SYDAFEN.Common.UI.ComboBoxes
 
             if (metadata.CharType.HasValue)
             {
-                if (metadata.CharType == CharType.NumbersOnly)
+                if (metadata.CharType == CharType.Number)
                     this.NumbersOnly();
-                else if (!string.IsNullOrEmpty(metadata.LookupSource) || (metadata.CharType & CharType.LettersOnly) != 0)
+                else if (!string.IsNullOrEmpty(metadata.LookupSource) || (metadata.CharType & CharType.Upper) != 0)
                     this.ForceUpper();
             }
             else if (metadata.NumericType.HasValue) // screen out letters if this is a numeric field
             {
-                if (metadata.NumericType == Numeric.NumbersOnly || metadata.NumericType == Numeric.NumbersOnlyWithSign)
+                if (metadata.NumericType == Numeric.PosIntegral || metadata.NumericType == Numeric.Integral)
                     this.NumbersOnly();
             }
 

@@ -223,7 +223,7 @@ namespace SYDAFEN.Common.UI.Extensions
         processed = !((control is TextBox) || (control is ComboBox));
         if (!processed)
         {
-          processed = metadata.NumericType == Numeric.SIntegers || metadata.NumericType == Numeric.SReals || metadata.NumericType == Numeric.SReal5s ||
+          processed = metadata.NumericType == Numeric.Integral || metadata.NumericType == Numeric.PosIntegral || metadata.NumericType == Numeric.GreaterThanZeroIntegral ||
                       control.Text.IsNullOrWhiteSpace();
         }
       }
@@ -244,13 +244,13 @@ namespace SYDAFEN.Common.UI.Extensions
     /// A '.' key asks for the default; for numeric types other than the three listed it applies
     /// only while the value is null.
     /// </summary>
-    public static bool KeyCharHasDefaultValue(char c, ControlMetadata metadata, object value)
+    public static bool KeyCharHasDefaultValue(this char c, ControlMetadata metadata, object value)
     {
       if (c == '.' && metadata.HasDefaultValue)
       {
         if (metadata.NumericType != null)
         {
-          if (metadata.NumericType != Numeric.SIntegers && metadata.NumericType != Numeric.SReals && metadata.NumericType != Numeric.SReal5s)
+          if (metadata.NumericType != Numeric.Integral && metadata.NumericType != Numeric.PosIntegral && metadata.NumericType != Numeric.GreaterThanZeroIntegral)
             return value == null;
         }
         return true;

@@ -49,15 +49,15 @@ namespace SYDAFEN.Common.UI.Extensions
                                     newText = decimal.Parse(input).ToString(metadata.Format);
                                     break;
 
-                                case Utility.Numerics.Numeric.Integer:
-                                case Utility.Numerics.Numeric.UnsignedNumericToString:
+                                case Utility.Numerics.Numeric.Integral:
+                                case Utility.Numerics.Numeric.PosIntegral:
                                     // Values outside the int range fail to parse and return the
                                     // original text.
                                     newText = int.Parse(input).ToString(metadata.Format);
                                     break;
 
-                                case Utility.Numerics.Numeric.Float:
-                                case Utility.Numerics.Numeric.Double:
+                                case Utility.Numerics.Numeric.FloatingPoint:
+                                case Utility.Numerics.Numeric.PosFloatingPoint:
                                     newText = float.Parse(input).ToString(metadata.Format);
                                     break;
 

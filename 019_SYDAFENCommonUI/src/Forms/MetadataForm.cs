@@ -150,15 +150,15 @@ namespace SYDAFEN.Common.UI.Forms
         public bool AdvanceToNextSection(bool fromParent, object cell, int? fromSection)
         {
             // Hidden members are skipped even if enabled.
-            var list = SectionMembers.Where(sm => sm.Visible).ToList();
+            var list = SectionMembers.Where(sm => ((Control)sm).Visible).ToList();
 
             if (list.Any())
             {
                 int? nextSectionNumber = NextSectionNumber(fromSection);
 
                 Control c = nextSectionNumber != null
-                    ? list.FirstOrDefault(sm => sm.Section == nextSectionNumber && sm.Enabled && sm.Visible)
-                    : list.FirstOrDefault(sm => sm.Enabled && sm.Visible);
+                    ? (Control)list.FirstOrDefault(sm => sm.Section == nextSectionNumber && ((Control)sm).Enabled && ((Control)sm).Visible)
+                    : (Control)list.FirstOrDefault(sm => ((Control)sm).Enabled && ((Control)sm).Visible);
                 if (c == null)
                 {
                     if (nextSectionNumber != null)
@@ -204,12 +204,12 @@ namespace SYDAFEN.Common.UI.Forms
             {
                 if (CurrentSection != null)
                 {
-                    var list = SectionMembers.Where(sm => sm.Visible).ToList();
+                    var list = SectionMembers.Where(sm => ((Control)sm).Visible).ToList();
                     ISectionMember priorSection =
                         list.LastOrDefault(sm => sm.Section < CurrentSection);
                     int? priorSectionNumber = priorSection != null ? priorSection.Section : SectionMax;
-                    Control c = list.First(
-                        sm => sm.Section == priorSectionNumber && sm.Enabled && sm.Visible);
+                    Control c = (Control)list.First(
+                        sm => sm.Section == priorSectionNumber && ((Control)sm).Enabled && ((Control)sm).Visible);
                     if (c == null)
                     {
                         if (priorSectionNumber != null)

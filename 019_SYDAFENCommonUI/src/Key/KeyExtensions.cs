@@ -323,7 +323,7 @@ namespace SYDAFEN.Common.UI.Key
 
         // A numeric type wins over the character type, except for coded fields, which are always
         // checked by their character rules.
-        if (metadata.NumericType != null && metadata.CharType != CharType.Coded)
+        if (metadata.NumericType != null && metadata.CharType != CharType.CodedFloat)
         {
           switch (metadata.NumericType.Value)
           {
@@ -335,15 +335,15 @@ namespace SYDAFEN.Common.UI.Key
               e.Handled = (!c.IsIntegral());
               break;
 
-            case Numeric.Float:
+            case Numeric.FloatingPoint:
               e.Handled = (!c.IsFloatingPoint());
               break;
 
-            case Numeric.PositiveFloat:
+            case Numeric.PosFloatingPoint:
               e.Handled = (!c.IsPosFloatingPoint());
               break;
 
-            case Numeric.PositiveIntegral:
+            case Numeric.PosIntegral:
               e.Handled = (!c.IsPosIntegral());
               break;
 
@@ -374,11 +374,11 @@ namespace SYDAFEN.Common.UI.Key
 
           // The coded rule applies only when Coded is the sole flag, because the equality check
           // already excludes any combination.
-          if (!e.Handled && charType == CharType.Coded && (charType & CharType.Coded) != 0)
+          if (!e.Handled && charType == CharType.CodedFloat && (charType & CharType.CodedFloat) != 0)
           {
             e.Handled = !c.IsCodedFloat();
           }
-          else if (!e.Handled && (charType & CharType.NumberAndDashes) != 0)
+          else if (!e.Handled && (charType & CharType.Integral) != 0)
           {
             e.Handled = !c.IsIntegral();
           }
@@ -390,7 +390,7 @@ namespace SYDAFEN.Common.UI.Key
           {
             // Each remaining flag is checked in turn, and the character must pass every one of
             // them, so combining two character-class flags rejects everything.
-            if (!e.Handled && (charType & CharType.Alpha) != 0)
+            if (!e.Handled && (charType & CharType.Letter) != 0)
             {
               e.Handled = (!char.IsLetter(c));
             }
@@ -405,37 +405,37 @@ namespace SYDAFEN.Common.UI.Key
               e.Handled = (!char.IsLower(c));
             }
 
-            if (!e.Handled && (charType & CharType.Dashes) != 0)
+            if (!e.Handled && (charType & CharType.Dash) != 0)
             {
               e.Handled = (!c.IsDash());
             }
 
-            if (!e.Handled && (charType & CharType.Periods) != 0)
+            if (!e.Handled && (charType & CharType.Period) != 0)
             {
               e.Handled = (!c.IsPeriod());
             }
 
-            if (!e.Handled && (charType & CharType.ForwardSlashes) != 0)
+            if (!e.Handled && (charType & CharType.ForwardSlash) != 0)
             {
               e.Handled = (!c.IsForwardSlash());
             }
 
-            if (!e.Handled && (charType & CharType.Backslashes) != 0)
+            if (!e.Handled && (charType & CharType.BackSlash) != 0)
             {
               e.Handled = (!c.IsBackSlash());
             }
 
-            if (!e.Handled && (charType & CharType.Commas) != 0)
+            if (!e.Handled && (charType & CharType.Comma) != 0)
             {
               e.Handled = (!c.IsComma());
             }
 
-            if (!e.Handled && (charType & CharType.QuestionMarks) != 0)
+            if (!e.Handled && (charType & CharType.QuestionMark) != 0)
             {
               e.Handled = (!c.IsQuestionMark());
             }
 
-            if (!e.Handled && (charType & CharType.DecimalPeriod) != 0)
+            if (!e.Handled && (charType & CharType.Float) != 0)
             {
               e.Handled = (!c.IsPeriod() && !char.IsNumber(c));
             }
@@ -490,7 +490,7 @@ namespace SYDAFEN.Common.UI.Key
 
         if (metadata.NumericType != null)
         {
-          if (metadata.NumericType.Value == SYDAFEN.Common.Utility.Numerics.Numeric.Float || metadata.NumericType.Value == SYDAFEN.Common.Utility.Numerics.Numeric.PositiveFloat)
+          if (metadata.NumericType.Value == SYDAFEN.Common.Utility.Numerics.Numeric.FloatingPoint || metadata.NumericType.Value == SYDAFEN.Common.Utility.Numerics.Numeric.PosFloatingPoint)
           {
             #region Initial Decimal Validation
             // ## This item will handle:
@@ -597,7 +597,7 @@ namespace SYDAFEN.Common.UI.Key
         {
           if (metadata.CharType != null)
           {
-            if (metadata.CharType.Value == CharType.Coded && !string.IsNullOrEmpty(existingControlInput))
+            if (metadata.CharType.Value == CharType.CodedFloat && !string.IsNullOrEmpty(existingControlInput))
             {
               // Only the last character is checked, so characters pasted or typed earlier are not
               // validated again here.

@@ -145,7 +145,7 @@ namespace SYDAFEN.Common.UI.Labels
 
                 switch( Metadata.NumericType.Value )
                 {
-                    case Numeric.Double:
+                    case Numeric.Decimal:
                     {
                         // Double values are parsed as decimal, which keeps their digits exact
                         // while formatting.
@@ -153,15 +153,15 @@ namespace SYDAFEN.Common.UI.Labels
                         formattedStr = dbl.ToString( Metadata.Format );
                         break;
                     }
-                    case Numeric.Int:
-                    case Numeric.PositiveInt:
+                    case Numeric.Integral:
+                    case Numeric.PosIntegral:
                     {
                         var num = int.Parse( Text );
                         formattedStr = num.ToString( Metadata.Format );
                         break;
                     }
-                    case Numeric.Float:
-                    case Numeric.PositiveFloat:
+                    case Numeric.FloatingPoint:
+                    case Numeric.PosFloatingPoint:
                     {
                         var num = float.Parse( Text );
                         formattedStr = num.ToString( Metadata.Format );

@@ -106,7 +106,7 @@ namespace SYDAFEN.Common.UI.Labels
             {
                 switch( toolTipPayload.ErrorType.Value )
                 {
-                    case ErrorType.NoError:
+                    case ErrorType.None:
                         if( ForeColor != Theme.ReverseForeColor )
                         {
                             ForeColor = Theme.ReverseForeColor;

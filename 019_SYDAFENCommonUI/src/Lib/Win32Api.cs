@@ -20,6 +20,12 @@ namespace SYDAFEN.Common.UI.Lib
         public static extern int PostMessage( IntPtr hWnd, uint msg, int wParam, int lParam );
 
         [DllImport( "User32.dll" )]
+        public static extern IntPtr GetDC( IntPtr hWnd );
+
+        [DllImport( "Gdi32.dll" )]
+        public static extern IntPtr SelectObject( IntPtr hDc, IntPtr hObject );
+
+        [DllImport( "User32.dll" )]
         public static extern int GetWindowLong( IntPtr hWnd, Gwl nItem );
 
         [DllImport( "User32.dll" )]
@@ -56,7 +62,8 @@ namespace SYDAFEN.Common.UI.Lib
             var style = GetWindowLong( hwnd, Gwl.Style );
 
             style &= ~removeStyle;
-            SetWindowLong( hwnd, Gwl.Style, style );
+            if ( !TrySetWindowStyle( hwnd, style ) )
+                return;
 
             // SWP_FRAMECHANGED makes Windows apply the new style. The NOSIZE, NOMOVE and NOZORDER
             // flags make the zero position and size arguments ignored.
@@ -75,11 +82,29 @@ namespace SYDAFEN.Common.UI.Lib
             style &= ~removeStyle;
             style |= addStyle;
 
-            SetWindowLong( hwnd, Gwl.Style, style );
+            if ( !TrySetWindowStyle( hwnd, style ) )
+                return;
             SetWindowPos( hwnd,
                           Hwnd.TOP,
                           0, 0, 0, 0,
                           Swp.NOSIZE | Swp.NOMOVE | Swp.NOZORDER | Swp.NOACTIVATE | Swp.FRAMECHANGED );
+        }
+
+        /// <summary>
+        /// Mono's user32 has no SetWindowLong: there the style stays as WinForms made it, and the
+        /// frame is not redrawn.
+        /// </summary>
+        private static bool TrySetWindowStyle( IntPtr hwnd, int style )
+        {
+            try
+            {
+                SetWindowLong( hwnd, Gwl.Style, style );
+                return true;
+            }
+            catch ( EntryPointNotFoundException )
+            {
+                return false;
+            }
         }
 
         #endregion Static Methods

@@ -315,7 +315,7 @@ namespace SYDAFEN.Common.UI.Textboxes
         {
             return c == '.' && Metadata.HasDefaultValue &&
                    (Metadata.NumericType == null || Text == null ||
-                    Metadata.NumericType.Value != Numeric.PositiveDecimal && Metadata.NumericType.Value != Numeric.Decimal);
+                    Metadata.NumericType.Value != Numeric.PosFloatingPoint && Metadata.NumericType.Value != Numeric.Decimal);
         }
 
         /// <summary>
@@ -365,17 +365,17 @@ namespace SYDAFEN.Common.UI.Textboxes
                 bool hasLookup = !metadata.LookupSource.IsNullOrWhiteSpace();
 
                 // Lookup fields are always upper-cased, whatever CharType says.
-                if (hasLookup || metadata.CharType != null && (metadata.CharType.Value & CharType.UpperCase) > 0)
+                if (hasLookup || metadata.CharType != null && (metadata.CharType.Value & CharType.Upper) > 0)
                     this.ForceUpper();
                 else if (metadata.CharType != null)
                 {
-                    if (metadata.CharType.Value == CharType.Numeric
-                        || metadata.NumericType != null && metadata.NumericType.Value == Numeric.NonNegativeInteger)
+                    if (metadata.CharType.Value == CharType.Number
+                        || metadata.NumericType != null && metadata.NumericType.Value == Numeric.PosIntegral)
                         this.NumbersOnly();
                     else this.RemoveStyles();
                 }
-                else if (metadata.NumericType != null && (metadata.NumericType.Value == Numeric.NonNegativeInteger
-                                                          || metadata.NumericType.Value == Numeric.PositiveInteger))
+                else if (metadata.NumericType != null && (metadata.NumericType.Value == Numeric.PosIntegral
+                                                          || metadata.NumericType.Value == Numeric.GreaterThanZeroIntegral))
                     this.NumbersOnly();
 
                 // Numeric fields default to right alignment unless metadata explicitly gives a

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using SYDAFEN.Common.Utility.DependencyInjection;
-using SYDAFEN.Common.Utility.Enum;
 using SYDAFEN.Common.Utility.Lookup;
 using SYDAFEN.Common.Utility.Strings;
 using SYDAFEN.Common.Processor.Lookup;
@@ -105,7 +104,7 @@ namespace SYDAFEN.Common.UI.Buttons
                           ? Codes.First(co => co.Value != null)
                           : Text == StringConstants.DOES_NOT_APPLY
                                 ? Codes.First(co => co.Value != StringConstants.DOES_NOT_APPLY)
-                                : Codes.Next(cod => cod.Value == Text);
+                                : Codes.Next(cod => cod.Value == Text, true);
                 return code;
             }
         }
@@ -122,7 +121,7 @@ namespace SYDAFEN.Common.UI.Buttons
                           ? Codes.First(co => co.Description != null)
                           : Text == StringConstants.DOES_NOT_APPLY
                                 ? Codes.First(co => co.Value != StringConstants.DOES_NOT_APPLY)
-                                : Codes.Next(cod => cod.Description == Text);
+                                : Codes.Next(cod => cod.Description == Text, true);
                 return code;
             }
         }

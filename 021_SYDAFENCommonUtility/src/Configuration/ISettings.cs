@@ -60,6 +60,7 @@ namespace SYDAFEN.Common.Utility.Configuration
         /// Upper bound on the undo history length.
         /// </summary>
         int MaxAllowedUndoItems { get; }
+        int TreeListPageSize { get; }
         string MetadataDatabase { get; }
         string MetadataDatabaseRelativePath { get; }
         string PreMergeDatabaseBackupDirectory { get; }

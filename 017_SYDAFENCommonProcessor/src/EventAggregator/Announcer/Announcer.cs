@@ -39,25 +39,25 @@ namespace SYDAFEN.Common.Processor.EventAggregator.Announcer
 
         public void Inform(string message)
         {
-            var payload = new AnnouncerPayload { Message = message, ErrorType = Domain.Enum.ErrorType.Info };
+            var payload = new AnnouncerPayload { Message = message, ErrorType = Domain.Enum.ErrorType.None };
             Publish(payload);
         }
 
         public void Inform(string message, string title)
         {
-            var payload = new AnnouncerPayload { Message = message, Title = title, ErrorType = Domain.Enum.ErrorType.Info };
+            var payload = new AnnouncerPayload { Message = message, Title = title, ErrorType = Domain.Enum.ErrorType.None };
             Publish(payload);
         }
 
         public void Warn(string message)
         {
-            var payload = new AnnouncerPayload { Message = message, ErrorType = Domain.Enum.ErrorType.Warn };
+            var payload = new AnnouncerPayload { Message = message, ErrorType = Domain.Enum.ErrorType.Warning };
             Publish(payload);
         }
 
         public void Warn(string message, string title)
         {
-            var payload = new AnnouncerPayload { Message = message, Title = title, ErrorType = Domain.Enum.ErrorType.Warn };
+            var payload = new AnnouncerPayload { Message = message, Title = title, ErrorType = Domain.Enum.ErrorType.Warning };
             Publish(payload);
         }
     }

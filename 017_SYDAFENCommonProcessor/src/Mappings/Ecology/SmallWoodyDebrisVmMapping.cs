@@ -1,7 +1,6 @@
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Utility.DependencyInjection;
-using SYDAFEN.Common.Utility.Long;
 using SYDAFEN.Common.Utility.Map;
 using System;
 using System.Collections.Generic;

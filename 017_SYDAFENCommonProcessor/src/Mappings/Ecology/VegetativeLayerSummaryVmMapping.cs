@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SYDAFEN.Common.Domain.Data;
-using SYDAFEN.Common.Utility.Long;
 using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.ViewModel.Model.Ecology;

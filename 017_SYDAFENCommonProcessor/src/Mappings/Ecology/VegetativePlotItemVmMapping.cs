@@ -1,5 +1,4 @@
 using SYDAFEN.Common.Domain.Data;
-using SYDAFEN.Common.Utility.Long;
 using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Common.ViewModel.Model.Ecology;
 using System;

@@ -61,7 +61,7 @@ namespace SYDAFEN.Common.Processor.Tool.InOutCalculator
             {
                 _calculator = Injector.Resolve<PspInOutCalculator>();
             }
-            else if (_dataGlobal.SitePurpose == SitePurpose.VriFixedPlot)
+            else if (_dataGlobal.SitePurpose == SitePurpose.F)
             {
                 _calculator = Injector.Resolve<VriFixedPlotInOutCalculator>();
             }

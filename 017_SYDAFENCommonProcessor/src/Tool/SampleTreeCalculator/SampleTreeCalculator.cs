@@ -3,9 +3,6 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
     using Domain;
     using Domain.Core;
     using Domain.Enum;
-    using Domain.Enum.BEC;
-    using Domain.Enum.NotMapped;
-    using Domain.Enum.SpeciesType;
     using Domain.ViewModel.TreeDetail;
     using System;
     using System.Collections.Generic;
@@ -76,7 +73,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
             PlotSegments.Add(plot.MeasurementType, plotIsMeasured ? plot.PlotSegment.ToTitleCase() : "NOC");
         }
 
-        public virtual IdSelfTrackingCollection<LeadingSpeciesVm> Calculate(SiteVisitSequence siteVisitSequence, string layer)
+        public virtual IdSelfTrackingCollection<LeadingSpeciesVm> Calculate(SiteVisitSequence siteVisitSequence = SiteVisitSequence.Current, string layer = null)
         {
             PlotCount = MeasurePlotCount = 0;
             PlotSegments = new Dictionary<PlotMeasurementType, string>(5);
@@ -85,26 +82,26 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
             var plotClusters =
                 _Global.GetTreePlotClusters(siteVisitSequence)
                     .Where(clusters => clusters.Value.Any()); //We should have plots before doing these calculations
-            // The RecordingType1 cluster wins over Boundary; only one of them ever sets
-            // _IpcPlotCluster and the RecordingType1 weight.
-            if (plotClusters.Any(plots => plots.Key == PlotCategory.RecordingType1))
+            // The TD cluster wins over GC; only one of them ever sets
+            // _IpcPlotCluster and the TM weight.
+            if (plotClusters.Any(plots => plots.Key == PlotCategory.TD))
             {
-                _IpcPlotCluster = plotClusters.First(kvp => kvp.Key == PlotCategory.RecordingType1).Value.First();
-                PlotWeights.Add(PlotMeasurementType.RecordingType1, PlotWeight(_IpcPlotCluster.PlotSegment));
+                _IpcPlotCluster = plotClusters.First(kvp => kvp.Key == PlotCategory.TD).Value.First();
+                PlotWeights.Add(PlotMeasurementType.TM, PlotWeight(_IpcPlotCluster.PlotSegment));
                 CountPlot(_IpcPlotCluster);
             }
-            else if (plotClusters.Any(pc => pc.Key == PlotCategory.Boundary))
+            else if (plotClusters.Any(pc => pc.Key == PlotCategory.GC))
             {
-                _IpcPlotCluster = plotClusters.First(kvp => kvp.Key == PlotCategory.Boundary).Value.First();
-                // A Boundary cluster is stored under the RecordingType1 weight key, so
-                // PlotWeight(PlotMeasurementType.RecordingType1) works for either source.
-                PlotWeights.Add(PlotMeasurementType.RecordingType1, PlotWeight(_IpcPlotCluster.PlotSegment));
+                _IpcPlotCluster = plotClusters.First(kvp => kvp.Key == PlotCategory.GC).Value.First();
+                // A GC cluster is stored under the TM weight key, so
+                // PlotWeight(PlotMeasurementType.TM) works for either source.
+                PlotWeights.Add(PlotMeasurementType.TM, PlotWeight(_IpcPlotCluster.PlotSegment));
                 // Here every boundary plot counts, but only plots with GroundCallMeasure "M" count
                 // as measured, unlike CountPlot which checks variable radius and collected trees.
                 PlotCount =
-                    plotClusters.First(kvp => kvp.Key == PlotCategory.Boundary).Value.Count;
+                    plotClusters.First(kvp => kvp.Key == PlotCategory.GC).Value.Count;
                 MeasurePlotCount =
-                    plotClusters.First(kvp => kvp.Key == PlotCategory.Boundary)
+                    plotClusters.First(kvp => kvp.Key == PlotCategory.GC)
                         .Value.Where(gcp => gcp.GroundCallMeasure == "M")
                         .Count();
             }
@@ -114,55 +111,55 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                 // Each auxiliary category must hold exactly one plot: Single throws if a category
                 // has several, and PlotWeights.Add throws if the same measurement type is added
                 // twice.
-                if (plotClusters.Any(pc => pc.Key == PlotCategory.CoarseWoodyDebris))
+                if (plotClusters.Any(pc => pc.Key == PlotCategory.AuxE))
                 {
-                    PlotWeights.Add(PlotMeasurementType.CoarseWoodyDebris,
+                    PlotWeights.Add(PlotMeasurementType.AuxE,
                         PlotWeight(plotClusters
-                            .Single(kvp => kvp.Key == PlotCategory.CoarseWoodyDebris)
+                            .Single(kvp => kvp.Key == PlotCategory.AuxE)
                             .Value
                             .Single()
                             .PlotSegment));
                     CountPlot(plotClusters
-                        .Single(kvp => kvp.Key == PlotCategory.CoarseWoodyDebris)
+                        .Single(kvp => kvp.Key == PlotCategory.AuxE)
                         .Value
                         .Single());
                 }
-                if (plotClusters.Any(pc => pc.Key == PlotCategory.Understory))
+                if (plotClusters.Any(pc => pc.Key == PlotCategory.AuxN))
                 {
-                    PlotWeights.Add(PlotMeasurementType.Understory,
+                    PlotWeights.Add(PlotMeasurementType.AuxN,
                         PlotWeight(plotClusters
-                            .Single(kvp => kvp.Key == PlotCategory.Understory)
+                            .Single(kvp => kvp.Key == PlotCategory.AuxN)
                             .Value
                             .Single()
                             .PlotSegment));
                     CountPlot(plotClusters
-                        .Single(kvp => kvp.Key == PlotCategory.Understory)
+                        .Single(kvp => kvp.Key == PlotCategory.AuxN)
                         .Value
                         .Single());
                 }
-                if (plotClusters.Any(pc => pc.Key == PlotCategory.SoilInformation))
+                if (plotClusters.Any(pc => pc.Key == PlotCategory.AuxS))
                 {
-                    PlotWeights.Add(PlotMeasurementType.SoilInformation,
+                    PlotWeights.Add(PlotMeasurementType.AuxS,
                         PlotWeight(plotClusters
-                            .Single(kvp => kvp.Key == PlotCategory.SoilInformation)
+                            .Single(kvp => kvp.Key == PlotCategory.AuxS)
                             .Value
                             .Single()
                             .PlotSegment));
                     CountPlot(plotClusters
-                        .Single(kvp => kvp.Key == PlotCategory.SoilInformation)
+                        .Single(kvp => kvp.Key == PlotCategory.AuxS)
                         .Value
                         .Single());
                 }
-                if (plotClusters.Any(pc => pc.Key == PlotCategory.AnomalyCollection))
+                if (plotClusters.Any(pc => pc.Key == PlotCategory.AuxW))
                 {
-                    PlotWeights.Add(PlotMeasurementType.AnomalyCollection,
+                    PlotWeights.Add(PlotMeasurementType.AuxW,
                         PlotWeight(plotClusters
-                            .Single(kvp => kvp.Key == PlotCategory.AnomalyCollection)
+                            .Single(kvp => kvp.Key == PlotCategory.AuxW)
                             .Value
                             .Single()
                             .PlotSegment));
                     CountPlot(plotClusters
-                        .Single(kvp => kvp.Key == PlotCategory.AnomalyCollection)
+                        .Single(kvp => kvp.Key == PlotCategory.AuxW)
                         .Value
                         .Single());
                 }
@@ -226,12 +223,12 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
         }
 
         /// <summary>
-        /// A top height candidate is a live, standing, dominant or codominant RecordingType1 tree
+        /// A top height candidate is a live, standing, dominant or codominant TM tree
         /// over 4 in diameter and 1.3 in height, within 5.64 in distance.
         /// </summary>
         public static bool CanBeTopHeight(TreeDetailVm tvm)
         {
-            return !tvm.Species.IsNullOrEmpty() && tvm.PlotMeasurementType == PlotMeasurementType.RecordingType1
+            return !tvm.Species.IsNullOrEmpty() && tvm.PlotMeasurementType == PlotMeasurementType.TM
                    && tvm.Diameter.HasValue && tvm.Diameter > 4f &&
                    tvm.TotalHeight.HasValue && tvm.TotalHeight > 1.3 &&
                    !tvm.Species.IsNullOrEmpty() &&
@@ -421,7 +418,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
         }
 
         protected virtual IdSelfTrackingCollection<LeadingSpeciesVm> SortTies(
-            IEnumerable<LeadingSpeciesVm> leadingSpecies, bool bySector)
+            IEnumerable<LeadingSpeciesVm> leadingSpecies, bool bySector = false)
         {
             var orderedLeadingSpecies = new IdSelfTrackingCollection<LeadingSpeciesVm>();
             var treeDetails = _Global.TreeDetails;

@@ -113,7 +113,7 @@ namespace SYDAFEN.Common.Processor.Validation.Core
         /// Both the view and the control are null, which makes this the not-correctable form.
         /// </summary>
         protected PropertyValidation(string validationId, string idPropertyName, ErrorType errorType, string property, SiteVisitFilter filter, PropertyRule rule, params string[] excludeRuleIds)
-            : this(validationId, idPropertyName, errorType, property, filter, null, null, rule, excludeRuleIds)
+            : this(validationId, idPropertyName, errorType, property, filter, null, (string)null, rule, excludeRuleIds)
         {
         }
 

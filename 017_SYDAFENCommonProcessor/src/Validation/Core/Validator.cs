@@ -2,28 +2,19 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using SYDAFEN.Common.Data.Validation;
-using SYDAFEN.Common.DataProvider;
 using SYDAFEN.Common.Domain;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.Validation;
 using SYDAFEN.Common.Domain.ViewModel;
-using SYDAFEN.Common.Domain.ViewModel.Core;
-using SYDAFEN.Common.Domain.ViewModel.Data;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.Display.Core;
-using SYDAFEN.Common.Processor.Event;
-using SYDAFEN.Common.Processor.Event.Validation.Core;
-using SYDAFEN.Common.Processor.Validation.Core.Tracking;
-using SYDAFEN.Common.Processor.Validation.Data.Core;
 using SYDAFEN.Common.Processor.Validation.Metadata.Core;
 using SYDAFEN.Common.Processor.Validation.Metadata.Domain.Site;
 using SYDAFEN.Common.Processor.Validation.Rule.Core;
-using SYDAFEN.Common.Processor.Validation.Rule.ViewModel.Common;
 using SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail.Remeasurement;
 using SYDAFEN.Common.Utility.BaseClass;
@@ -31,14 +22,11 @@ using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Logging;
 using SYDAFEN.Common.Utility.Reflection;
 using SYDAFEN.Common.Utility.DependencyInjection;
-using SYDAFEN.Common.Utility.DependencyInjection.Extensions;
 using SYDAFEN.Common.Utility.Strings;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.Processor.Validation.Event.Validation;
 using SYDAFEN.Common.Processor.Validation.Event.ValidationTime;
 using SYDAFEN.Common.Processor.Validation.Formatting;
-using SYDAFEN.Common.Utility.BaseClass.Stream;
-using SYDAFEN.Common.Utility.Enum;
 
 namespace SYDAFEN.Common.Processor.Validation.Core
 {
@@ -222,10 +210,10 @@ namespace SYDAFEN.Common.Processor.Validation.Core
                 if (validationResult.InstanceType != null) //i.e. tree is saved
                     validationResults.Add(validationResult);
                 else
-                    validationResult.ErrorType = ErrorType.Good; //suppress errors on unsaved trees
+                    validationResult.ErrorType = ErrorType.None; //suppress errors on unsaved trees
             }
             else
-                validationResult.ErrorType = ErrorType.Good;
+                validationResult.ErrorType = ErrorType.None;
 
             // Every processed result is published, including Good ones, so listeners can clear
             // messages they showed earlier.
@@ -311,7 +299,7 @@ namespace SYDAFEN.Common.Processor.Validation.Core
                     // The order of these checks sets priority. A sample tree on a non-Category
                     // plot uses only the sample list, even if it is also out of plot or has an
                     // anomaly.
-                    if(tree.PlotMeasurementType != PlotMeasurementTypeEnum.Category && tree.IsSampleTreeFlagUsed)
+                    if(tree.PlotMeasurementType != PlotMeasurementType.TM && tree.IsSampleTreeFlagUsed)
                         mustRun = AuxPlotSampleTreeAllowedBvrs.Contains(validation.ValidationId);
                     else if(ValidatingTreeIsOut)
                         mustRun = OutNonZTreeAllowedBvrs.Contains(validation.ValidationId);
@@ -430,7 +418,7 @@ namespace SYDAFEN.Common.Processor.Validation.Core
 
                             // A list rule runs once for every item, each time with the whole list
                             // as context.
-                            var list = instance.Cast<ISelfTracking>().ToList();
+                            var list = ((IEnumerable)instance).Cast<ISelfTracking>().ToList();
                             ValidationLog($"na,0,looping BVR {validation.ValidationId} {validation.Type} instance vs list", instance);
                             list.ForEach(item =>
                                 {
@@ -476,7 +464,7 @@ namespace SYDAFEN.Common.Processor.Validation.Core
             }
         }
 
-        public static void ValidationLog(string msg, ISelfTracking instance)
+        public static void ValidationLog(string msg, ISelfTracking instance = null)
         {
         }
 

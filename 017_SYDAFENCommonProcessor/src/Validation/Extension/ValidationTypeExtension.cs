@@ -28,7 +28,7 @@ namespace SYDAFEN.Common.Processor.Validation.Extension
                     type = ErrorType.QualityAssurance;
                     break;
                 case "QAT":
-                    type = ErrorType.QualityAssuranceTemporary;
+                    type = ErrorType.QaTotalScore;
                     break;
             }
 
@@ -46,7 +46,7 @@ namespace SYDAFEN.Common.Processor.Validation.Extension
                     code = "QA";
                     break;
 
-                case ErrorType.QualityAssuranceTemporary:
+                case ErrorType.QaTotalScore:
                     code = "QAT";
                     break;
             }

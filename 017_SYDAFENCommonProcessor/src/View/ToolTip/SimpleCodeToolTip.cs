@@ -19,7 +19,7 @@ namespace SYDAFEN.Common.Processor.View.ToolTip
         {
             var code = context as Code;
             // The value must be a string; a non-string value throws an invalid cast.
-            var name = ((string) value).BlankSeparated();
+            var name = ((string) value).BlankSeparated(false);
             return code == null
                 ? string.Format("Select a {0}.", name)
                 : string.Format(_Msg, name, code.Value, code.Description);

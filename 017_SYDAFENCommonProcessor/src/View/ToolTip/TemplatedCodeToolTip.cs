@@ -33,7 +33,7 @@ namespace SYDAFEN.Common.Processor.View.ToolTip
 
         public override string Text(object value, object context)
         {
-            var header = _codeName.BlankSeparated();
+            var header = _codeName.BlankSeparated(false);
             var controlText = (string) value;
             var msg = string.IsNullOrEmpty(controlText)
                 ? string.Format("Select a {0}.", header)

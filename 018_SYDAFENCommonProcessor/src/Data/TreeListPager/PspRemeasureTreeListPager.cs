@@ -265,7 +265,7 @@ namespace SYDAFEN.Common.Processor.Data.TreeListPager
                 recs.ForEach(pd =>
                 {
                     numTrees = (int)pd[0];
-                    sector = pd[1].DbNullable<int>();
+                    sector = (int?)pd[1].DbNullable();
 
                     // Each sector's count is doubled because every tree can appear once for the
                     // previous visit and once for the current one. With page size 10, a sector of
@@ -334,17 +334,17 @@ namespace SYDAFEN.Common.Processor.Data.TreeListPager
                         // The reads follow the SELECT column order. InstanceId and PrevInstanceId
                         // are read first, and the trailing Species column is not read here.
                         int n = 0;
-                        var instanceId = td[n++].DbNullable<Guid>();
-                        var prevInstanceId = td[n++].DbNullable<Guid>();
+                        var instanceId = (Guid?)td[n++].DbNullable();
+                        var prevInstanceId = (Guid?)td[n++].DbNullable();
                         PagedTreeInfo tpcve = new PagedTreeInfo()
                         {
                             PreviousInstanceId = prevInstanceId,
-                            TreeNumber = ((int?)td[n++].DbNullable<int>()),
+                            TreeNumber = ((int?)td[n++].DbNullable()),
                             TreeId = (Guid)td[n++],
-                            CurrentVisitTreeMeasurementId = td[n++].DbNullable<Guid>(),
-                            Sector = (int?)td[n++].DbNullable<int>(),
-                            Quadrant = Calculations.QuadrantLabelFromAzimuth(td[n++].DbNullable<int>()),
-                            Diameter = (float?)(td[n++].DbNullable<float>()),
+                            CurrentVisitTreeMeasurementId = (Guid?)td[n++].DbNullable(),
+                            Sector = (int?)td[n++].DbNullable(),
+                            Quadrant = Calculations.QuadrantLabelFromAzimuth((int?)td[n++].DbNullable()),
+                            Diameter = (float?)(td[n++].DbNullable()),
                             IsLoaded = false
                         };
 
@@ -506,7 +506,7 @@ namespace SYDAFEN.Common.Processor.Data.TreeListPager
         {
             // Clearing TreeDetails first makes the next read rebuild it from the new current page.
             _Global.TreeDetails = null;
-            var tree = _Global.PlotMeasurements[PlotMeasurementType.FullPlotSampleType][SiteVisitSequence.Current][0];
+            var tree = _Global.PlotMeasurements[PlotMeasurementType.TM][SiteVisitSequence.Current][0];
             tree.SetUntrackedTreeDetailVms(_Global.PlotTreeDetails(tree.PlotId.Value));
         }
 

@@ -6,10 +6,8 @@ using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
-using SYDAFEN.Common.Processor.Data.Performance.Query;
 using SYDAFEN.Common.Processor.Data.TreeListPager;
 using SYDAFEN.Common.Processor.View;
-using SYDAFEN.Common.Processor.View.Currency;
 using SYDAFEN.Common.Processor.View.Metadata.View.Tools;
 using SYDAFEN.Common.Processor.View.ToolTip;
 using SYDAFEN.Common.Utility.Extensions;
@@ -46,7 +44,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
       // 100.
       const float speciesMinDiameter = 9;
 
-      var plotWeight = PlotWeight(PlotMeasurementType.Cmi);
+      var plotWeight = PlotWeight(PlotMeasurementType.TM);
 
       var leadingSppTreeList = GetPersistedTreeList();
 

@@ -28,7 +28,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
         {
             // The plot weight and plot multiple both scale every tree's basal area equally, so
             // they change magnitudes but not the ranking.
-            var plotWeight = PlotWeight(PlotMeasurementType.Cfg);
+            var plotWeight = PlotWeight(PlotMeasurementType.TM);
             var persistedTreeList = GetPersistedTreeList();
             var tally = new IdSelfTrackingCollection<LeadingSpeciesVm>();
 

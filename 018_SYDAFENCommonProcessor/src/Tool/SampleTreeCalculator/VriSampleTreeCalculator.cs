@@ -80,23 +80,23 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                     Plot = tree.PlotMeasurementType,
                     TreeMeasurementInstanceId = tree.Id,
                     IpcStemCount = !tree.IsOutOfPlotSampleTree &&
-                                   tree.PlotMeasurementType == PlotMeasurementType.Center
+                                   tree.PlotMeasurementType == PlotMeasurementType.TM
                         ? PlotWeight(tree.PlotMeasurementType)
                         : 0,
                     NorthStemCount = !tree.IsOutOfPlotSampleTree &&
-                                     tree.PlotMeasurementType == PlotMeasurementType.Banner
+                                     tree.PlotMeasurementType == PlotMeasurementType.AuxN
                         ? PlotWeight(tree.PlotMeasurementType)
                         : 0,
                     EastStemCount = !tree.IsOutOfPlotSampleTree &&
-                                    tree.PlotMeasurementType == PlotMeasurementType.Orange
+                                    tree.PlotMeasurementType == PlotMeasurementType.AuxE
                         ? PlotWeight(tree.PlotMeasurementType)
                         : 0,
                     SouthStemCount = !tree.IsOutOfPlotSampleTree &&
-                                     tree.PlotMeasurementType == PlotMeasurementType.Pink
+                                     tree.PlotMeasurementType == PlotMeasurementType.AuxS
                         ? PlotWeight(tree.PlotMeasurementType)
                         : 0,
                     WestStemCount = !tree.IsOutOfPlotSampleTree &&
-                                    tree.PlotMeasurementType == PlotMeasurementType.Blue
+                                    tree.PlotMeasurementType == PlotMeasurementType.AuxW
                         ? PlotWeight(tree.PlotMeasurementType)
                         : 0
                 }).ToIdSelfTrackingCollection();

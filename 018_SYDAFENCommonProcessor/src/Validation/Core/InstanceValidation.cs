@@ -118,7 +118,7 @@ namespace SYDAFEN.Common.Processor.Validation.Core
             SiteVisitFilter filter,
             InstanceRule rule,
             params string[] excludeRuleIds)
-            : this(validationId, idPropertyName, errorType, new[] { property }, filter, null, null, rule, excludeRuleIds)
+            : this(validationId, idPropertyName, errorType, new[] { property }, filter, null, (string)null, rule, excludeRuleIds)
         {
         }
 
@@ -133,7 +133,7 @@ namespace SYDAFEN.Common.Processor.Validation.Core
             SiteVisitFilter filter,
             InstanceRule rule,
             params string[] excludeRuleIds)
-            : this(validationId, idPropertyName, errorType, properties, filter, null, null, rule, excludeRuleIds)
+            : this(validationId, idPropertyName, errorType, properties, filter, null, (string)null, rule, excludeRuleIds)
         {
         }
 

@@ -4,7 +4,6 @@ using SYDAFEN.Common.Data;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.EventAggregator.SiteVisit;
 using SYDAFEN.Common.Domain.Validation;
-using SYDAFEN.Common.Domain.WarningsAndErrors;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.Validation.Event.ValidationChange;
 using SYDAFEN.Common.Utility.EventAggregator.Core;

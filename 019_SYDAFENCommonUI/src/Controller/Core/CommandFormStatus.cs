@@ -16,6 +16,17 @@ namespace SYDAFEN.Common.UI.Controller.Core
     {
         private readonly Dictionary<string, bool> _status;
 
+        /// <summary>
+        /// Shortcut labels of the tree list keys that a form may turn off: insert and delete tree
+        /// (keys 1 and 2) and copy down (F4).
+        /// </summary>
+        public static class FormFunctionId
+        {
+            public const string SampleTreeInsert = "1";
+            public const string SampleTreeDelete = "2";
+            public const string CopySample = "F4";
+        }
+
         public CommandFormStatus()
         {            
             _status = new Dictionary<string, bool>();

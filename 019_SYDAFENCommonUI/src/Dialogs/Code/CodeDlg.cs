@@ -243,7 +243,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Code
             this._lvPick.TabIndex = 2;
             this._lvPick.UseCompatibleStateImageBehavior = false;
             this._lvPick.MultiSelect = false;
-            this._lvPick.View = View.Details;
+            this._lvPick.View = System.Windows.Forms.View.Details;
             // 
             // _colCode
             // 

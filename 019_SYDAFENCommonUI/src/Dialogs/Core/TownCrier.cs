@@ -25,7 +25,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Core
 			{
 				switch (payload.ErrorType)
 				{
-					case ErrorType.Information:
+					case ErrorType.None:
 						// A blank title falls back to the message box's default title.
 						if (payload.Title.IsNullOrWhiteSpace())
 							Msg.Info(payload.Message);
@@ -38,10 +38,10 @@ namespace SYDAFEN.Common.UI.Dialogs.Core
 						else
 							Msg.Warn(payload.Message, payload.Title);
 						break;
-					// Critical and SysError both show as an error box; an error type not listed
+					// Fatal and Error both show as an error box; an error type not listed
 					// here throws.
-					case ErrorType.Critical:
-					case ErrorType.SysError:
+					case ErrorType.Fatal:
+					case ErrorType.Error:
 						if (payload.Title.IsNullOrWhiteSpace())
 							Msg.Error(payload.Message);
 						else

@@ -7,12 +7,9 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool {
     using SYDAFEN.Common.Domain.LookUp;
     using SYDAFEN.Common.Processor.Core;
     using SYDAFEN.Common.Processor.Data;
-    using SYDAFEN.Common.Processor.Enum;
     using SYDAFEN.Common.Processor.EventAggregator.ActiveView;
-    using SYDAFEN.Common.Processor.EventAggregator.Metadata;
     using SYDAFEN.Common.Processor.View.Metadata.Core;
     using SYDAFEN.Common.UI.Dialogs.Core;
-    using SYDAFEN.Common.UI.EventAggregator.Dialog;
     using SYDAFEN.Common.UI.EventAggregator.ToolTip;
     using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
     using SYDAFEN.Common.UI.Extensions;
@@ -144,7 +141,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool {
         protected override void OnLoad(object sender, EventArgs e)
         {
             base.OnLoad(sender, e);
-            var v = _Global.VriHeaderVm(SiteVisitSequence.First);
+            var v = _Global.VriHeaderVm(SiteVisitSequence.Current);
             _btnLocation.Bind(v);
             var vs = new BindingSource { _Global.TreeDetail };
             this._tbAge.Bind(vs);

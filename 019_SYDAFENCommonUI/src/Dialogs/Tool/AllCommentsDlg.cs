@@ -15,7 +15,6 @@ using SYDAFEN.Common.UI.Extensions;
 using SYDAFEN.Common.Domain.LookUp;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.Processor.Data.Sp;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.UI.Dialogs.Core;
@@ -23,13 +22,11 @@ using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
 using SYDAFEN.Common.Processor.EventAggregator.ActiveView;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.Display.Core;
-using SYDAFEN.Common.Utility.CodeMessage;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.UI.Labels;
 using SYDAFEN.Common.UI.View;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.View.Core;
-using SYDAFEN.Common.Processor.Settings.Client.Winform;
 
 namespace SYDAFEN.Common.UI.Dialogs.Tool
 {
@@ -180,7 +177,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             // current view.
             if (_Global.IsCurrentSiteVisitEstablishment)
             {
-                _ToolTip.Set("There is no data For a prior visit.", ErrorType.Information, true);
+                _ToolTip.Set("There is no data For a prior visit.", ErrorType.None, true);
             }
             else
             {

@@ -170,7 +170,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 			_lvPick.TabIndex = 2;
 			_lvPick.UseCompatibleStateImageBehavior = false;
 			_lvPick.MultiSelect = false;
-			_lvPick.View = View.Details;
+			_lvPick.View = System.Windows.Forms.View.Details;
 			_colNote.Text = "Notes   (ENTER to select, ESC to cancel)";
 			_colNote.Width = 635;
 			AutoScaleMode = AutoScaleMode.Inherit;

@@ -329,7 +329,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                 // divides by it.
                 valid = (topPercent) > (crownPercent) && (crownPercent) > (slopePercent);
                 if (!valid)
-                    _ToolTip.Set("Slopes must be decreasing from top to bottom.", SYDAFEN.Common.Domain.Enum.ErrorType.System);
+                    _ToolTip.Set("Slopes must be decreasing from top to bottom.", SYDAFEN.Common.Domain.Enum.ErrorType.Error);
             }
 
             return valid;

@@ -148,7 +148,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
 		private void SetTargetTree(TreeDetailVm targetTree)
 		{
-			_Global.TreeDetail = targetTree;
+			_Global.SetTreeDetail(targetTree);
 			// Value carries the chosen tree back to the caller once the dialog closes.
 			Value = targetTree;
 			SelectedTreeMeasurementId = (Guid) targetTree.TreeMeasurementId;

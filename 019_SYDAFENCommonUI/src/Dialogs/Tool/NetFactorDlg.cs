@@ -19,7 +19,6 @@ using SYDAFEN.Common.UI.Buttons;
 using SYDAFEN.Common.UI.Dialogs.Core;
 using SYDAFEN.Common.UI.Labels;
 using SYDAFEN.Common.UI.Textboxes;
-using SYDAFEN.Common.UI.Textboxes.Extensions;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
 using SYDAFEN.Common.Domain.LookUp;
@@ -167,16 +166,14 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
                 switch (volumeDeductionType)
                 {
-                    case VolumeDeductionType.Broken:
+                    case VolumeDeductionType.BrokenTop:
                     case VolumeDeductionType.Crook:
-                    case VolumeDeductionType.Plow:
-                    case VolumeDeductionType.SweepInLog:
+                    case VolumeDeductionType.Fork:
+                    case VolumeDeductionType.RootRot:
                         break;
 
-                    case VolumeDeductionType.Damage:
-                    case VolumeDeductionType.Fire:
-                    case VolumeDeductionType.Excurrent:
-                    case VolumeDeductionType.Decay:
+                    case VolumeDeductionType.ButtRot:
+                    case VolumeDeductionType.ButtRottGuide:
                         valid = Arg0IsValid && Arg1IsValid &&
                                 Arg2IsValid;
                         if (valid)
@@ -186,7 +183,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                             valid = Arg1 >= Arg2;
                             if (!valid)
                             {
-                                _ToolTip.Set("Butt rot diameter exceeds log diameter.", ErrorType.Bang);
+                                _ToolTip.Set("Butt rot diameter exceeds log diameter.", ErrorType.Warning);
                                 Msg.Bang("Butt rot diameter exceeds log diameter.");
                             }
                         }
@@ -195,18 +192,18 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
                     // These types always fail the check, so Add and Update stay disabled whenever
                     // one of them is chosen.
-                    case VolumeDeductionType.End1Swollen:
-                    case VolumeDeductionType.End2Swollen:
+                    case VolumeDeductionType.NetFactor50:
+                    case VolumeDeductionType.Other:
                         valid = false;
                         break;
 
                     // These types take no arguments, so they pass without any input.
-                    case VolumeDeductionType.None:
-                    case VolumeDeductionType.SplitsInside:
-                    case VolumeDeductionType.Split:
+                    case VolumeDeductionType.BlindConk:
+                    case VolumeDeductionType.Conk:
+                    case VolumeDeductionType.LargeRottenBranch:
                         break;
 
-                    case VolumeDeductionType.OtherPercent:
+                    case VolumeDeductionType.DirectDeductionPercent:
                         valid = Arg0IsValid;
                         if (valid)
                         {
@@ -214,15 +211,15 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                             valid = Arg0 > 0 && Arg0 < 100;
                             if (!valid)
                             {
-                                _ToolTip.Set("The percentage entered is not valid.", ErrorType.Bang);
+                                _ToolTip.Set("The percentage entered is not valid.", ErrorType.Warning);
                                 Msg.Bang("The percentage entered is not valid.");
                             }
                         }
 
                         break;
 
-                    case VolumeDeductionType.OtherPercentLength:
-                    case VolumeDeductionType.PercentLowQuality:
+                    case VolumeDeductionType.LogVsDeductLength:
+                    case VolumeDeductionType.FrostCrack:
                         valid = Arg0IsValid && Arg1IsValid;
                         if (valid)
                         {
@@ -231,15 +228,15 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                             valid = Arg0 >= Arg1;
                             if (!valid)
                             {
-                                _ToolTip.Set("The deduction length exceeds the log length.", ErrorType.Bang);
+                                _ToolTip.Set("The deduction length exceeds the log length.", ErrorType.Warning);
                                 Msg.Bang("The deduction length exceeds the log length.");
                             }
                         }
 
                         break;
 
-                    case VolumeDeductionType.Fork:
-                    case VolumeDeductionType.ScarSolid:
+                    case VolumeDeductionType.SapRot:
+                    case VolumeDeductionType.DeadTop:
                         valid = Arg0IsValid && Arg1IsValid &&
                                 Arg2IsValid;
                         if (valid)
@@ -247,21 +244,21 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                             valid = Arg1 >= Arg2;
                             if (!valid)
                             {
-                                _ToolTip.Set("Defect thickness exceeds log diameter.", ErrorType.Bang);
+                                _ToolTip.Set("Defect thickness exceeds log diameter.", ErrorType.Warning);
                                 Msg.Bang("Defect thickness exceeds log diameter.");
                             }
                         }
 
                         break;
 
-                    case VolumeDeductionType.Burl:
-                    case VolumeDeductionType.TrainHarvestScrapes:
-                    case VolumeDeductionType.Dog:
-                    case VolumeDeductionType.HorseCollarRot:
-                    case VolumeDeductionType.REIO:
-                    case VolumeDeductionType.ScarHollow:
-                    case VolumeDeductionType.Canker:
-                    case VolumeDeductionType.CankerIrregular:
+                    case VolumeDeductionType.ConicalCatFace:
+                    case VolumeDeductionType.ConicalScar:
+                    case VolumeDeductionType.ConicalVolume:
+                    case VolumeDeductionType.CylindricalCatFace:
+                    case VolumeDeductionType.CylindricalScar:
+                    case VolumeDeductionType.CylindricalVolume:
+                    case VolumeDeductionType.Sounding:
+                    case VolumeDeductionType.ScarNonMeasureable:
                         valid = Arg0IsValid && Arg1IsValid &&
                                 Arg2IsValid && Arg3IsValid;
                         if (valid)
@@ -271,17 +268,17 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                             valid = Arg0 >= Arg2 && Arg1 >= Arg3;
                             if (!valid)
                             {
-                                _ToolTip.Set("Deduction length or diameter exceeds log's values.", ErrorType.Bang);
+                                _ToolTip.Set("Deduction length or diameter exceeds log's values.", ErrorType.Warning);
                                 Msg.Bang("Deduction length or diameter exceeds log's values.");
                             }
                         }
 
                         break;
 
-                    case VolumeDeductionType.KnotHole:
-                    case VolumeDeductionType.Knots:
-                    case VolumeDeductionType.IrregularShaped:
-                    case VolumeDeductionType.Notch:
+                    case VolumeDeductionType.PyramidalCatFace:
+                    case VolumeDeductionType.BoxCatFace:
+                    case VolumeDeductionType.BoxScar:
+                    case VolumeDeductionType.BoxVolume:
                         valid = Arg0IsValid && Arg1IsValid &&
                                 Arg2IsValid && Arg3IsValid &&
                                 Arg4IsValid;
@@ -297,7 +294,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                             {
                                 _ToolTip.Set(
                                     "Deduction length or depth+width combo exceeds the log's values.",
-                                    ErrorType.Bang);
+                                    ErrorType.Warning);
                                 Msg.Bang("Deduction length or depth+width combo exceeds the log's values.");
                             }
                         }
@@ -656,13 +653,13 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
         private void SetErrorToolTip()
         {
-            _ToolTip.Set("Invalid Net Factor parameters or total NF will exceed 100%.", ErrorType.Bang);
+            _ToolTip.Set("Invalid Net Factor parameters or total NF will exceed 100%.", ErrorType.Warning);
             Msg.Bang("Invalid Net Factor parameters or total NF will exceed 100%.");
         }
 
         private void SetZeroToolTip()
         {
-            _ToolTip.Set("Parameters entered for this factor calculate zero loss.", ErrorType.Bang);
+            _ToolTip.Set("Parameters entered for this factor calculate zero loss.", ErrorType.Warning);
             Msg.Bang("Parameters entered for this factor calculate zero loss.");
         }
 
@@ -751,30 +748,28 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
             switch (volumeDeductionType)
             {
-                case VolumeDeductionType.Broken:
+                case VolumeDeductionType.BrokenTop:
                 case VolumeDeductionType.Crook:
-                case VolumeDeductionType.Plow:
-                case VolumeDeductionType.SweepInLog:
+                case VolumeDeductionType.Fork:
+                case VolumeDeductionType.RootRot:
                     SetLogLengthArgMetadata();
                     break;
 
-                case VolumeDeductionType.Damage:
-                case VolumeDeductionType.Decay:
-                case VolumeDeductionType.Excurrent:
-                case VolumeDeductionType.Fire:
+                case VolumeDeductionType.ButtRot:
+                case VolumeDeductionType.ButtRottGuide:
                     SetLogLengthArgMetadata();
                     SetLogDiameterArgMetadata();
                     SetRotDiameterArgMetadata();
                     break;
 
-                case VolumeDeductionType.Burl:
-                case VolumeDeductionType.Canker:
-                case VolumeDeductionType.CankerIrregular:
-                case VolumeDeductionType.Dog:
-                case VolumeDeductionType.HorseCollarRot:
-                case VolumeDeductionType.REIO:
-                case VolumeDeductionType.ScarHollow:
-                case VolumeDeductionType.TrainHarvestScrapes:
+                case VolumeDeductionType.ConicalCatFace:
+                case VolumeDeductionType.Sounding:
+                case VolumeDeductionType.ScarNonMeasureable:
+                case VolumeDeductionType.ConicalVolume:
+                case VolumeDeductionType.CylindricalCatFace:
+                case VolumeDeductionType.CylindricalScar:
+                case VolumeDeductionType.CylindricalVolume:
+                case VolumeDeductionType.ConicalScar:
                     SetLogLengthArgMetadata();
                     SetLogDiameterArgMetadata();
                     // For these types the deduction length sits in Arg2. For the knot group it
@@ -784,33 +779,33 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                     SetDeductionDiameterArgMetadata();
                     break;
 
-                case VolumeDeductionType.Fork:
-                case VolumeDeductionType.ScarSolid:
+                case VolumeDeductionType.SapRot:
+                case VolumeDeductionType.DeadTop:
                     SetLogLengthArgMetadata();
                     SetLogDiameterArgMetadata();
                     SetDefectThicknessArgMetadata();
                     break;
 
-                case VolumeDeductionType.End1Swollen:
-                case VolumeDeductionType.End2Swollen:
-                case VolumeDeductionType.None:
-                case VolumeDeductionType.SplitsInside:
-                case VolumeDeductionType.Split:
+                case VolumeDeductionType.NetFactor50:
+                case VolumeDeductionType.Other:
+                case VolumeDeductionType.BlindConk:
+                case VolumeDeductionType.Conk:
+                case VolumeDeductionType.LargeRottenBranch:
                     break;
-                case VolumeDeductionType.OtherPercent:
+                case VolumeDeductionType.DirectDeductionPercent:
                     SetPercentDeductionArgMetadata();
                     break;
 
-                case VolumeDeductionType.OtherPercentLength:
-                case VolumeDeductionType.PercentLowQuality:
+                case VolumeDeductionType.LogVsDeductLength:
+                case VolumeDeductionType.FrostCrack:
                     SetLogLengthArgMetadata();
                     SetDeductionLengthArgMetadata(_lblArg1, _tbArg1);
                     break;
 
-                case VolumeDeductionType.IrregularShaped:
-                case VolumeDeductionType.KnotHole:
-                case VolumeDeductionType.Knots:
-                case VolumeDeductionType.Notch:
+                case VolumeDeductionType.BoxScar:
+                case VolumeDeductionType.PyramidalCatFace:
+                case VolumeDeductionType.BoxCatFace:
+                case VolumeDeductionType.BoxVolume:
                     SetLogLengthArgMetadata();
                     SetLogDiameterArgMetadata();
                     SetDeductionDepthArgMetadata();
@@ -942,7 +937,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             _lvDeductions.Name = "_lvDeductions";
             _lvDeductions.Size = new Size(363, 110);
             _lvDeductions.TabIndex = 9;
-            _lvDeductions.View = View.Details;
+            _lvDeductions.View = System.Windows.Forms.View.Details;
             // 
             // DefectType
             // 

@@ -42,7 +42,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
         IDomainProcessor processor = Injector.Resolve<IDomainProcessor>();
         IGlobal global = Injector.Resolve<IGlobal>();
 
-        Guid? siteVisitId = global.GetSiteVisitId(SiteVisitSequence.V1);
+        Guid? siteVisitId = global.GetSiteVisitId(SiteVisitSequence.Current);
 
         IList<object[]> foo = processor.SelectQueryPassThrough($@"SELECT 
               TreeId, 

@@ -33,13 +33,13 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
       InitializeComponent();
     }
 
-    public TopHeightTreeDlg(Processor.Core.IDomainProcessor domainProcessor, Domain.Core.IDataGlobal dataGlobal, Processor.Data.IGlobal global, IWaitCursor waitCursor, IToolTipChange toolTip, Domain.LookUp.ILookupCache lookupCache, Processor.EventAggregator.ActiveView.IActiveView activeView, Processor.View.Metadata.Core.IViewMetadataProvider viewMetadataProvider) 
+    public TopHeightTreeDlg(Processor.Core.IDomainProcessor domainProcessor, SYDAFEN.Common.Domain.Core.IDataGlobal dataGlobal, Processor.Data.IGlobal global, IWaitCursor waitCursor, IToolTipChange toolTip, SYDAFEN.Common.Domain.LookUp.ILookupCache lookupCache, Processor.EventAggregator.ActiveView.IActiveView activeView, Processor.View.Metadata.Core.IViewMetadataProvider viewMetadataProvider) 
       : base(domainProcessor, dataGlobal, global, waitCursor, toolTip, lookupCache, activeView, viewMetadataProvider)
     {
        
     }
 
-    private IIdSelfTrackingCollection<TreeDetailVm> TreeDetails => _Global.SiteVisitTreeDetails(SiteVisitSequence.V1);
+    private IIdSelfTrackingCollection<TreeDetailVm> TreeDetails => _Global.SiteVisitTreeDetails(SiteVisitSequence.Current);
 
 
     /// <summary>

@@ -25,8 +25,8 @@ namespace SYDAFEN.Common.UI.Forms.Comments {
             PreviousVisitCommented = previousVisitCommented;
             DataDescription = dataDescription;
             Sequence = sequence;
-            // Previous-visit comments show first for every visit sequence except Last.
-            InitialDisplayIsPreviousVisitComments = siteVisitSequence !=  SiteVisitSequence.Last;
+            // Previous-visit comments show first for every visit sequence except Current.
+            InitialDisplayIsPreviousVisitComments = siteVisitSequence !=  SiteVisitSequence.Current;
         }
 
         public string ButtonLabel { get; set; }

@@ -28,7 +28,7 @@ namespace SYDAFEN.Common.UI.Metadata.Tools
             {
                 return new ControlMetadata
                 {
-                    NumericType = Numeric.NonNegativeInteger,
+                    NumericType = Numeric.PosIntegral,
                     Property = "",
                     Label = "Correction",
                     MaxLen = 2,
@@ -43,7 +43,7 @@ namespace SYDAFEN.Common.UI.Metadata.Tools
             {
                 return new ControlMetadata
                 {
-                    NumericType = Numeric.NonNegativeInteger,
+                    NumericType = Numeric.PosIntegral,
                     Property = "BoringAge",
                     Label = ControlMetadata._DataGlobal.SitePurpose.IsPsp() ? "Field Age" : "Bore Ht.Age",
                     MaxLen = 4,
@@ -101,7 +101,7 @@ namespace SYDAFEN.Common.UI.Metadata.Tools
             {
                 return new ControlMetadata
                 {
-                    NumericType = Numeric.PositiveDecimal,
+                    NumericType = Numeric.PosFloatingPoint,
                     Property = "TotalHeight",
                     Format = "F1",
                     HasTool = true,

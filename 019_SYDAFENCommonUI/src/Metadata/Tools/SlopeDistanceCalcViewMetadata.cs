@@ -69,7 +69,7 @@ namespace SYDAFEN.Common.UI.Metadata.Tools
                            Format = "F2",
                            Label = "Slope Distance",
                            MaxLen = 5,
-                           NumericType = Numeric.PositiveFloat,
+                           NumericType = Numeric.PosFloatingPoint,
                            Property = "HorizontalDistanceSlopeDistance",
                            ToolTip = new TextToolTip( "Enter the slope distance." )
                        };
@@ -109,7 +109,7 @@ namespace SYDAFEN.Common.UI.Metadata.Tools
                        {
                            Format = "F2",
                            MaxLen = 5,
-                           NumericType = Numeric.PositiveFloat,
+                           NumericType = Numeric.PosFloatingPoint,
                            Property = "SlopeDistance"
                        };
             }
@@ -151,7 +151,7 @@ namespace SYDAFEN.Common.UI.Metadata.Tools
             {
                 return new ControlMetadata
                        {
-                           NumericType = Numeric.Int,
+                           NumericType = Numeric.Integral,
                            MaxLen = 4,
                            Label = "Slope %",
                            Property = "SlopeDistanceSlopePercent",

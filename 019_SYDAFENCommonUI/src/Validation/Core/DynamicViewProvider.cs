@@ -4,7 +4,6 @@ using System.Linq;
 using SYDAFEN.Common.UI.View.Core;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Extensions;
-using View = SYDAFEN.Common.Domain.Generated.Validation.View;
 
 namespace SYDAFEN.Common.UI.Validation.Core
 {

@@ -1,11 +1,12 @@
 namespace SYDAFEN.Common.UI.EventAggregator.ToolTip
 {
     using SYDAFEN.Common.Domain.Enum;
+    using SYDAFEN.Common.Utility.EventAggregator.Core;
 
     /// <summary>
     /// Sets or clears the tooltip text, optionally with an error type and emphasis.
     /// </summary>
-    public interface IToolTipChange
+    public interface IToolTipChange : IPayloadEvent<ToolTipChangeEvent, ToolTipPayload>
     {
         void Clear();
 

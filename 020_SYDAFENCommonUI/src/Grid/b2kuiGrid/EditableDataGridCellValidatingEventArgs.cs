@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using SYDAFEN.Common.UI.Grid.Vm;
 using SYDAFEN.Common.Utility;
 using SYDAFEN.Common.Utility.BaseClass;
 

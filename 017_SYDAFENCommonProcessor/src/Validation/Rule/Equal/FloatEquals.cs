@@ -1,4 +1,3 @@
-using SYDAFEN.Common.Domain.Metadata.Core.Ecology.Crew;
 using SYDAFEN.Common.Domain.Validation;
 using SYDAFEN.Common.Processor.Validation.Rule.Core;
 using SYDAFEN.Common.Utility.Reflection;

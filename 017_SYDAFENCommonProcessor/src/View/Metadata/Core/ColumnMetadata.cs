@@ -3,19 +3,6 @@ namespace SYDAFEN.Common.Processor.View.Metadata.Core
   using Domain.Metadata.Core;
   using System.Drawing;
   using System.Windows.Forms;
-  using Utility.Convert;
-
-  public enum ColumnType
-  {
-    [EnumDescription("Button")]
-    Button = 0,
-
-    [EnumDescription("CodeButton")]
-    CodeButton,
-
-    [EnumDescription("TreeStance")]
-    TreeStanceButton
-  }
 
   public class ColumnMetadata : ControlMetadata, Processor.View.Core.ISectionMember
   {
@@ -98,7 +85,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.Core
       set
       {
         _columnType = value;
-        if (_columnType != ColumnType.Button) // text alignment
+        if (_columnType != ColumnType.Text) // text alignment
           if (!Alignment.HasValue)
             Alignment = HorizontalAlignment.Center;
       }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using SYDAFEN.Common.Domain.Enum;
 
 namespace SYDAFEN.Common.Processor.View.Metadata.Core
@@ -13,6 +14,8 @@ namespace SYDAFEN.Common.Processor.View.Metadata.Core
         public string ErrorMsg { get; set; }
 
         public string NameOfView { get; set; }
+
+        public IDictionary<string, string> NamePropertyMap { get; } = new Dictionary<string, string>();
 
         public string SaveMsg { get; set; }
 

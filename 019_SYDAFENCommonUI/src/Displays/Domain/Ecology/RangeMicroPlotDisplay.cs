@@ -36,7 +36,7 @@ namespace SYDAFEN.Common.UI.Displays.Domain.Ecology
             var transect = Global.Transects().Single(tran => tran.Id == detection.TransectId);
             // The plot measurement is chosen by the fixed RangeStationGrass type, not by an id
             // stored on the micro plot.
-            var plotMeasurement = DomainProcessor.PlotMeasurement(PlotMeasurementType.RangeStationGrass);
+            var plotMeasurement = DomainProcessor.PlotMeasurement(PlotMeasurementType.RS, SiteVisitSequence.Current, null, false);
             return string.Format("{0}, {1}, {2}", DisplayProvider[typeof(SYDAFEN.Common.Domain.Data.PlotMeasurement)].FullName(plotMeasurement), DisplayProvider[typeof(SYDAFEN.Common.Domain.Data.Transect)].Name(transect), Name(instance));
         }
 

@@ -1,8 +1,6 @@
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.Display.Core;
 using SYDAFEN.Common.Processor.Validation.Metadata.Core;
-using SYDAFEN.Common.Utility.Data;
-using SYDAFEN.Common.Utility.Scope;
 using SYDAFEN.Common.Utility.Strings;
 using SYDAFEN.Common.Utility.Tracking;
 

@@ -31,7 +31,7 @@ namespace SYDAFEN.Common.UI.Displays.Domain.Site
             string name;
 
             var msm = DomainProcessor.FirstPlotMeasurement(plot.Id);
-            if (plot.Category == PlotCategory.AddPlot)
+            if (plot.Category == PlotCategory.ECO)
             {
                 name = msm != null ? $"Plot #{plot.Number} {msm.MeasurementType.Name()}" 
                                     : PlotName(plot);

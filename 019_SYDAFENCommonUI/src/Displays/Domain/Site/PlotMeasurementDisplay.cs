@@ -41,7 +41,7 @@ namespace SYDAFEN.Common.UI.Displays.Domain.Site
         {
             var plotMeasurement = (PlotMeasurement)instance;
 
-            return (DataGlobal.SitePurpose.IsGroundCall() ? "p" + plotMeasurement.PlotNumber :  DataGlobal.SitePurpose.IsVri() ? (plotMeasurement.MeasurementType == PlotMeasurementType.VriEastPlot ? "E" : plotMeasurement.MeasurementType == PlotMeasurementType.VriNorthPlot ? "N" : plotMeasurement.MeasurementType == PlotMeasurementType.VriSouthPlot ? "S" : plotMeasurement.MeasurementType == PlotMeasurementType.VriWestPlot ? "W" :  plotMeasurement.MeasurementType == PlotMeasurementType.VriIPC ? "IPC" : LookupCache.Description("PlotMeasurementType", plotMeasurement.MeasurementType.ToString())) : plotMeasurement.MeasurementType == PlotMeasurementType.VriIPC ? string.Empty : LookupCache.Description("PlotMeasurementType", plotMeasurement.MeasurementType.ToString()));
+            return (DataGlobal.SitePurpose.IsGroundCall() ? "p" + plotMeasurement.PlotNumber :  DataGlobal.SitePurpose.IsVri() ? (plotMeasurement.MeasurementType == PlotMeasurementType.AuxE ? "E" : plotMeasurement.MeasurementType == PlotMeasurementType.AuxN ? "N" : plotMeasurement.MeasurementType == PlotMeasurementType.AuxS ? "S" : plotMeasurement.MeasurementType == PlotMeasurementType.AuxW ? "W" :  plotMeasurement.MeasurementType == PlotMeasurementType.TM ? "IPC" : LookupCache.Description("PlotMeasurementType", plotMeasurement.MeasurementType.ToString())) : plotMeasurement.MeasurementType == PlotMeasurementType.TM ? string.Empty : LookupCache.Description("PlotMeasurementType", plotMeasurement.MeasurementType.ToString()));
         }
     }
 }

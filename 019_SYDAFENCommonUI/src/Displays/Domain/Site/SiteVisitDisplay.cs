@@ -39,7 +39,7 @@ namespace SYDAFEN.Common.UI.Displays.Domain.Site
             switch (index)
             {
                 case 0:
-                    visitSequence = SiteVisitSequence.Latest;
+                    visitSequence = SiteVisitSequence.Current;
                     break;
                 case 1:
                     visitSequence = SiteVisitSequence.Previous;
@@ -53,8 +53,8 @@ namespace SYDAFEN.Common.UI.Displays.Domain.Site
                     throw new InvalidDataException();
             }
 
-            // The enum value is mapped back to the word shown, so Latest appears as "Current".
-            var name = $"{(visitSequence == SiteVisitSequence.Latest ? "Current" : visitSequence == SiteVisitSequence.Previous ? "Previous" : "Oldest")} Site Visit";
+            // The enum value is mapped back to the word shown.
+            var name = $"{(visitSequence == SiteVisitSequence.Current ? "Current" : visitSequence == SiteVisitSequence.Previous ? "Previous" : "Oldest")} Site Visit";
                 
             return name;
         }

@@ -19,7 +19,7 @@ namespace SYDAFEN.Common.UI.Displays.ViewModel.Ecology
       var rangeMicroPlot = (RangeMicroPlotVm)instance;
       // Single throws unless exactly one loaded transect matches the plot's TransectId.
       var transect = Global.Transects().Single(tran => tran.Id == rangeMicroPlot.TransectId);
-      var measurement = DomainProcessor.PlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.RangeMicroPlot);
+      var measurement = DomainProcessor.PlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.RS, SYDAFEN.Common.Domain.Enum.SiteVisitSequence.Current, null, false);
       // The name is built from three parts: the range micro plot measurement, then the transect,
       // then this plot with its number.
       return string.Format("{0}, {1}, {2}", DisplayProvider[typeof(SYDAFEN.Common.Domain.Data.PlotMeasurement)].FullName(measurement),

@@ -25,7 +25,7 @@ namespace SYDAFEN.Common.UI.Displays.ViewModel.Ecology
       var plotMeasurement = DomainProcessor.PlotMeasurement(vegetativePlotItemVm.PlotMeasurementId);
       // Every measurement type other than tree-shrub overstory is labelled "Herb & Moss", for
       // example "Tree & Shrub #2".
-      return string.Format("{0} #{1}", ((plotMeasurement.MeasurementType == PlotMeasurementType.TreeShrubOverstory) ? "Tree & Shrub" : "Herb & Moss"),
+      return string.Format("{0} #{1}", ((plotMeasurement.MeasurementType == PlotMeasurementType.TAS) ? "Tree & Shrub" : "Herb & Moss"),
         vegetativePlotItemVm.SequenceNumber);
     }
   }

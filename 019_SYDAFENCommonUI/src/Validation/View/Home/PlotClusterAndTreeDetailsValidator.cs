@@ -47,7 +47,7 @@ namespace SYDAFEN.Common.UI.Validation.View.Home
                 progress.SetMessage("Validating Plot Cluster...");
                 // Clusters from every key are flattened into one list, and each is flagged before
                 // it is validated.
-                _global.GetTreePlotClusters(SiteVisitSequence.Site1).SelectMany(kvp => kvp.Value).ToList()
+                _global.GetTreePlotClusters(SiteVisitSequence.Current).SelectMany(kvp => kvp.Value).ToList()
                     .ForEach(pc =>
                              {
                                  pc.MustValidate = true;
@@ -60,7 +60,7 @@ namespace SYDAFEN.Common.UI.Validation.View.Home
             }
         }
 
-        private PlotMeasurement TreePlot { get { return _plotMeasurement ?? (_plotMeasurement = _global.PlotMeasurement(PlotMeasurementType.TreeDetail)); } }
+        private PlotMeasurement TreePlot { get { return _plotMeasurement ?? (_plotMeasurement = _global.PlotMeasurement(PlotMeasurementType.TM)); } }
 
         private void ValidateAllPlots(ValidationProgressForm validationProgressForm)
         {
@@ -68,7 +68,7 @@ namespace SYDAFEN.Common.UI.Validation.View.Home
             // here.
             var loadedPlotMeasurements = _global.PlotMeasurements
                 .Where(pms => pms.Key.IsTreePlotMeasurement())
-                .SelectMany(p => p.Value[SiteVisitSequence.Site1]).ToList();
+                .SelectMany(p => p.Value[SiteVisitSequence.Current]).ToList();
 
             loadedPlotMeasurements.ForEach(pm =>
                                            {
@@ -80,16 +80,16 @@ namespace SYDAFEN.Common.UI.Validation.View.Home
             validationProgressForm.SetMessage("Finding stored modified trees...");
             // When no stored plot of a type exists, the helper adds one plot from the domain
             // processor, so the list is never empty.
-            IList<PlotMeasurement> allTreePlotDatas = TreePlotData(PlotMeasurementType.TreeDetail);
+            IList<PlotMeasurement> allTreePlotDatas = TreePlotData(PlotMeasurementType.TM);
 
 
-            // VRI sites also re-check the range measurement and site classification plots.
+            // VRI sites also re-check the four auxiliary tree plots.
             if (_dataGlobal.SitePurpose.IsVri())
                 allTreePlotDatas =
-                    allTreePlotDatas.Concat(TreePlotData(PlotMeasurementType.RangeMeasurementCountArea))
-                        .Concat(TreePlotData(PlotMeasurementType.RangeMeasurementCountWidth))
-                        .Concat(TreePlotData(PlotMeasurementType.RangeMeasurementFixedWidth))
-                        .Concat(TreePlotData(PlotMeasurementType.SiteClassification))
+                    allTreePlotDatas.Concat(TreePlotData(PlotMeasurementType.AuxN))
+                        .Concat(TreePlotData(PlotMeasurementType.AuxE))
+                        .Concat(TreePlotData(PlotMeasurementType.AuxS))
+                        .Concat(TreePlotData(PlotMeasurementType.AuxW))
                         .ToList();
 
             // Plots already validated from memory are dropped, so no plot is validated twice in
@@ -113,7 +113,7 @@ namespace SYDAFEN.Common.UI.Validation.View.Home
             var list = _global.PlotMeasurementsNoCreate(plotType).ToList();
             if (!list.Any())
             {
-                var pm = Injector.Resolve<IDomainProcessor>().PlotMeasurement(plotType);
+                var pm = Injector.Resolve<IDomainProcessor>().PlotMeasurement(plotType, SiteVisitSequence.Current, null, true);
                 list.Add(pm);
             }
 

@@ -52,7 +52,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Ecology
                 Injector.Resolve<AzimuthRange>(Injector.IsParameter(viewMetadata.TbAspectBearing.Name, "name"))));
 
             // BR-158: Valid Elevation range is 0-4500.
-            Add(PropertyValidation.Correctable("BR158", ErrorType.Information,
+            Add(PropertyValidation.Correctable("BR158", ErrorType.Warning,
                 viewMetadata.TbElevation, SiteVisitFilter.CmiNfiVriIncludeQa,
                 "Site Feature Assessment",
                 Injector.Resolve<NullableIntRange>(
@@ -95,7 +95,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Ecology
 
             #region Cross-field Errors
             // BR-156.1: Valid combined percent of Bedrock, Rock Fragment, Flowing Water and Standing Water.
-            Add(InstanceValidation.Correctable("BR156.1", ErrorType.Information,
+            Add(InstanceValidation.Correctable("BR156.1", ErrorType.Warning,
                 new ControlMetadata[]
                 {
                     viewMetadata.TbRockFragmentSubstratePercent,

@@ -23,7 +23,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Ecology
             // Location uniqueness can only be judged across the list. This rule uses the
             // GroundCall filter, unlike the per-sample rules, so it runs for a different set of
             // site visits.
-            Add(InstanceValidation.Correctable("BR3207", ErrorType.Quality, metadata.Location, SiteVisitFilter.GroundCall, "Soil Sample", "Soil Sample", Injector.Resolve<SoilSampleLocationUnique>()));
+            Add(InstanceValidation.Correctable("BR3207", ErrorType.QualityAssurance, metadata.Location, SiteVisitFilter.GroundCall, "Soil Sample", "Soil Sample", Injector.Resolve<SoilSampleLocationUnique>()));
         }
     }
 }

@@ -36,7 +36,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Ecology
                 PropertyValidation.Correctable(
                     "BR3200",
                     DataExtensions.IdName,
-                    ErrorType.CannotCorrect,
+                    ErrorType.Critical,
                     _viewMetadata.Species.Property,
                     SiteVisitFilter.CmiNfiVriNotYsm,
                     getViewName,
@@ -54,7 +54,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Ecology
 
             var measurementId = ((VegetativePlotItem)instance).PlotMeasurementId;
 
-            if (processor.PlotMeasurement(measurementId).MeasurementType != PlotMeasurementType.HerbAndMoss)
+            if (processor.PlotMeasurement(measurementId).MeasurementType != PlotMeasurementType.HAM)
             {
                 return "Tree And Shrub";
             }

@@ -23,7 +23,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.GroundCall
             // The sum of cover percents across the list is checked, not each row. Any BR016.1
             // error on the same record silences this one, so a single problem is not reported
             // twice.
-            Add(InstanceValidation.Correctable("BR016", ErrorType.Uncorrectable, metadata.CoverPercent, SiteVisitFilter.GroundCall, "Ground Call Ecology", "Non-Vegetated Cover", Injector.Resolve<NonVegetatedCoverListPercentSumLe100>(), "BR016.1"));
+            Add(InstanceValidation.Correctable("BR016", ErrorType.Critical, metadata.CoverPercent, SiteVisitFilter.GroundCall, "Ground Call Ecology", "Non-Vegetated Cover", Injector.Resolve<NonVegetatedCoverListPercentSumLe100>(), "BR016.1"));
         }
     }
 }

@@ -27,7 +27,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.GroundCall
             // The category must be a code found in the lookup source named by the metadata.
             Add(PropertyValidation
                 .Correctable("BR1015",
-                    ErrorType.Alert,
+                    ErrorType.Warning,
                     metadata.Category,
                     SiteVisitFilter.GroundCall,
                     "Ground Call Ecology",
@@ -38,7 +38,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.GroundCall
             // this call.
             Add(PropertyValidation
                .Correctable("BR016.1",
-                   ErrorType.Alert,
+                   ErrorType.Warning,
                    metadata.CoverPercent,
                    SiteVisitFilter.GroundCall,
                    "Ground Call Ecology",

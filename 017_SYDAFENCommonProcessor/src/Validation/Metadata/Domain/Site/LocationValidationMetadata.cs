@@ -26,7 +26,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Site
             Add(PropertyValidation
                 .Correctable("BR129",
                     nameof(Location.Id),
-                    ErrorType.Validation,
+                    ErrorType.Warning,
                     nameof(Location.UtmNorthing),
                     SiteVisitFilter.AllIncludeQa,
                     "Site Navigation",
@@ -40,7 +40,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Site
             Add(PropertyValidation
                 .Correctable("BR128",
                     nameof(Location.Id),
-                    ErrorType.Validation,
+                    ErrorType.Warning,
                     nameof(Location.UtmEasting),
                     SiteVisitFilter.AllIncludeQa,
                     "Site Navigation",

@@ -27,7 +27,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Site
             // AzimuthRange gets only the field name; its bounds are not passed in here.
             Add(PropertyValidation
                 .Correctable("BR3178",
-                    ErrorType.Alert,
+                    ErrorType.Warning,
                     metadata.Azimuth,
                     SiteVisitFilter.PspIncludeQa,
                     "Plot Cluster Psp",
@@ -38,7 +38,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Site
             // checks on the same field are linked both ways.
             Add(PropertyValidation
                 .Correctable("BR3179",
-                    ErrorType.Alert,
+                    ErrorType.Warning,
                     metadata.Distance,
                     SiteVisitFilter.PspIncludeQa,
                     "Plot Cluster Psp",
@@ -68,7 +68,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Site
             // class.
             Add(PropertyValidation
                 .Correctable("Plot Corner Number",
-                    ErrorType.Alert,
+                    ErrorType.Warning,
                     metadata.Number,
                     SiteVisitFilter.PspIncludeQa,
                     "Plot Cluster Psp",

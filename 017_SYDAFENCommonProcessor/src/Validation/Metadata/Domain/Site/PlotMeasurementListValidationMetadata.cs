@@ -30,7 +30,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Site
             // screen; each lists several fields so the alert can be tied to any of them.
             Add(InstanceValidation
                 .Correctable("BR3180",
-                    ErrorType.Alert,
+                    ErrorType.Warning,
                     new[]
                     {
                         treeDetail.TotalAge,
@@ -46,7 +46,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Site
           //  Alert
             Add(InstanceValidation
                 .Correctable("BR3181",
-                    ErrorType.Alert,
+                    ErrorType.Warning,
                     new[]
                     {
                         treeDetail.TotalHeight,
@@ -61,7 +61,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Site
             //Required
             Add(InstanceValidation
                 .Correctable("BR3085",
-                    ErrorType.Alert,
+                    ErrorType.Warning,
                     treeDetail.Layer,
                     SiteVisitFilter.GroundCall,
                     "Tree Details List",
@@ -72,7 +72,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Site
             // both alerts at once.
             Add(InstanceValidation
                 .Correctable("BR3001",
-                    ErrorType.Alert,
+                    ErrorType.Warning,
                     treeDetail.Layer,
                     SiteVisitFilter.GroundCall,
                     "Tree Details List",

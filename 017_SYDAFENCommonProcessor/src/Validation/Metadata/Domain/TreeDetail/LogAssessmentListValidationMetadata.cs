@@ -1,7 +1,6 @@
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.Processor.Localization;
 using SYDAFEN.Common.Processor.Validation.Core;
 using SYDAFEN.Common.Processor.Validation.Metadata.Core;
 using SYDAFEN.Common.Processor.Validation.Rule.Domain.TreeDetail;

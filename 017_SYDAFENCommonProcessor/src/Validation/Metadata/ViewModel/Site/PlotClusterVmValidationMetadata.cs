@@ -72,7 +72,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
             Add(
                 PropertyValidation.Correctable(
                     "BR3094",
-                    ErrorType.RequiredField,
+                    ErrorType.Error,
                     m.PlotNumber,
                     SiteVisitFilter.GroundCall,
                     "Plot Cluster Ground Call",
@@ -202,12 +202,12 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
             Add(
                 PropertyValidation.Correctable(
                     "BR3160",
-                    ErrorType.RequiredField,
+                    ErrorType.Error,
                     SiteVisitFilter.CmiNfiVriGc,
                     (PropertyMetadata)view.MeasurementStatus,
                     x => GetViewName(x),
                     Injector.Resolve<TreePlotAbsentSkippedHasNoData>(
-                        Injector.IsParameter(PlotMeasurementType.GroundCall, "plotMeasurementType"))));
+                        Injector.IsParameter(PlotMeasurementType.TM, "plotMeasurementType"))));
 
             // BR3164 requires that MeasurementStatus be set. The absent/skipped and collected
             // rules below attach to the view's MeasurementStatus metadata, cast to
@@ -215,7 +215,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
             Add(
                 PropertyValidation.Correctable(
                     "BR3164",
-                    ErrorType.RequiredField,
+                    ErrorType.Error,
                     SiteVisitFilter.CmiNfiVriGc,
                     m.MeasurementStatus,
                     x => GetViewName(x),
@@ -227,42 +227,42 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
             Add(
                 PropertyValidation.Correctable(
                     "BR3003",
-                    ErrorType.RequiredField,
+                    ErrorType.Error,
                     SiteVisitFilter.Vri,
                     (PropertyMetadata)view.MeasurementStatus,
                     x => GetViewName(x),
                     Injector.Resolve<TreePlotAbsentSkippedHasNoData>(
-                        Injector.IsParameter(PlotMeasurementType.G, "plotMeasurementType"))));
+                        Injector.IsParameter(PlotMeasurementType.AuxE, "plotMeasurementType"))));
 
             Add(
                 PropertyValidation.Correctable(
                     "BR3005",
-                    ErrorType.RequiredField,
+                    ErrorType.Error,
                     SiteVisitFilter.Vri,
                     (PropertyMetadata)view.MeasurementStatus,
                     x => GetViewName(x),
                     Injector.Resolve<TreePlotAbsentSkippedHasNoData>(
-                        Injector.IsParameter(PlotMeasurementType.N, "plotMeasurementType"))));
+                        Injector.IsParameter(PlotMeasurementType.AuxN, "plotMeasurementType"))));
 
             Add(
                 PropertyValidation.Correctable(
                     "BR3007",
-                    ErrorType.RequiredField,
+                    ErrorType.Error,
                     SiteVisitFilter.Vri,
                     (PropertyMetadata)view.MeasurementStatus,
                     x => GetViewName(x),
                     Injector.Resolve<TreePlotAbsentSkippedHasNoData>(
-                        Injector.IsParameter(PlotMeasurementType.V, "plotMeasurementType"))));
+                        Injector.IsParameter(PlotMeasurementType.AuxS, "plotMeasurementType"))));
 
             Add(
                 PropertyValidation.Correctable(
                     "BR3009",
-                    ErrorType.RequiredField,
+                    ErrorType.Error,
                     SiteVisitFilter.Vri,
                     (PropertyMetadata)view.MeasurementStatus,
                     x => GetViewName(x),
                     Injector.Resolve<TreePlotAbsentSkippedHasNoData>(
-                        Injector.IsParameter(PlotMeasurementType.P, "plotMeasurementType"))));
+                        Injector.IsParameter(PlotMeasurementType.AuxW, "plotMeasurementType"))));
 
             // The collected-has-data rules mirror the absent-or-skipped rules above. They use the
             // same measurement types and the same view property, differing only in the resolved
@@ -270,58 +270,58 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
             Add(
                 PropertyValidation.Correctable(
                     "BR3161",
-                    ErrorType.RequiredField,
+                    ErrorType.Error,
                     SiteVisitFilter.CmiNfiVriGc,
                     (PropertyMetadata)view.MeasurementStatus,
                     x => GetViewName(x),
                     Injector.Resolve<TreePlotCollectedHasData>(
-                        Injector.IsParameter(PlotMeasurementType.GroundCall, "plotMeasurementType"))));
+                        Injector.IsParameter(PlotMeasurementType.TM, "plotMeasurementType"))));
 
             Add(
                 PropertyValidation.Correctable(
                     "BR3004",
-                    ErrorType.RequiredField,
+                    ErrorType.Error,
                     SiteVisitFilter.Vri,
                     (PropertyMetadata)view.MeasurementStatus,
                     x => GetViewName(x),
                     Injector.Resolve<TreePlotCollectedHasData>(
-                        Injector.IsParameter(PlotMeasurementType.G, "plotMeasurementType"))));
+                        Injector.IsParameter(PlotMeasurementType.AuxE, "plotMeasurementType"))));
 
             Add(
                  PropertyValidation.Correctable(
                      "BR3006",
-                     ErrorType.RequiredField,
+                     ErrorType.Error,
                      SiteVisitFilter.Vri,
                      (PropertyMetadata)view.MeasurementStatus,
                      x => GetViewName(x),
                      Injector.Resolve<TreePlotCollectedHasData>(
-                         Injector.IsParameter(PlotMeasurementType.N, "plotMeasurementType"))));
+                         Injector.IsParameter(PlotMeasurementType.AuxN, "plotMeasurementType"))));
 
             Add(
                  PropertyValidation.Correctable(
                      "BR3008",
-                     ErrorType.RequiredField,
+                     ErrorType.Error,
                      SiteVisitFilter.Vri,
                      (PropertyMetadata)view.MeasurementStatus,
                      x => GetViewName(x),
                      Injector.Resolve<TreePlotCollectedHasData>(
-                         Injector.IsParameter(PlotMeasurementType.V, "plotMeasurementType"))));
+                         Injector.IsParameter(PlotMeasurementType.AuxS, "plotMeasurementType"))));
 
             Add(
                  PropertyValidation.Correctable(
                      "BR3010",
-                     ErrorType.RequiredField,
+                     ErrorType.Error,
                      SiteVisitFilter.Vri,
                      (PropertyMetadata)view.MeasurementStatus,
                      x => GetViewName(x),
                      Injector.Resolve<TreePlotCollectedHasData>(
-                         Injector.IsParameter(PlotMeasurementType.P, "plotMeasurementType"))));
+                         Injector.IsParameter(PlotMeasurementType.AuxW, "plotMeasurementType"))));
 
             // ground call
             Add(
                 PropertyValidation.Correctable(
                     "BR4000",
-                    ErrorType.RequiredField,
+                    ErrorType.Error,
                     m.GroundCallMeasure,
                     SiteVisitFilter.GroundCall,
                     "Plot Cluster Ground Call",
@@ -334,7 +334,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
             Add(
                 InstanceValidation.Correctable(
                     "BR1017",
-                    ErrorType.RequiredField,
+                    ErrorType.Error,
                     new PropertyMetadata[] { m.UtmEasting, m.UtmNorthing, m.UtmZone },
                     SiteVisitFilter.GroundCall,
                     "Plot Cluster Ground Call",

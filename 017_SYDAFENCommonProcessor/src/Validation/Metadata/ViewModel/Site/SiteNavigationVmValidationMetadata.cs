@@ -32,13 +32,13 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
 
 			// The zone range 7 to 12 is also used by BR3121 and BR3120.
 			Add(PropertyValidation.Correctable(
-				Code: "BR3122",
-				ErrorType: ErrorType.Error,
-				Target: VL.ClassMetadata.SiteNavigationLocationUtmZone,
-				VisibilityFilter: SiteVisitFilter.All,
-				ViewName: "Site Navigation",
-				ControlName: VL.BtnAccessPointGps.Name,
-				Rule: Injector.Resolve<NullableIntRange>(
+				"BR3122",
+				ErrorType.Error,
+				VL.ClassMetadata.SiteNavigationLocationUtmZone,
+				SiteVisitFilter.All,
+				"Site Navigation",
+				VL.BtnAccessPointGps.Name,
+				Injector.Resolve<NullableIntRange>(
 					Injector.IsParameter(7, "min"),
 					Injector.IsParameter(12, "max"),
 					Injector.IsParameter(VL.ClassMetadata.SiteNavigationLocationUtmZone.Name, "name"))));
@@ -46,61 +46,61 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
 			// This is Critical, unlike the Error-level range checks on the same button. A missing
 			// access point GPS is treated as more serious than an out-of-range value.
 			Add(InstanceValidation.Correctable(
-				Code: "BR145",
-				ErrorType: ErrorType.Critical,
-				TargetInstance: VL.BtnAccessPointGps,
-				VisibilityFilter: SiteVisitFilter.CmiNfiVriYsmIncludeQa,
-				ViewName: "Site Navigation",
-				Rule: Injector.Resolve<AccessPointGpsRequired>()));
+				"BR145",
+				ErrorType.Critical,
+				VL.BtnAccessPointGps,
+				SiteVisitFilter.CmiNfiVriYsmIncludeQa,
+				"Site Navigation",
+				Injector.Resolve<AccessPointGpsRequired>()));
 
 			// The actual-versus-intended checks for easting, northing and zone are all reported on
 			// the access point GPS button.
 			Add(InstanceValidation.Correctable(
-				Code: "BR128.2",
-				ErrorType: ErrorType.Critical,
-				TargetInstance: VL.BtnAccessPointGps,
-				VisibilityFilter: SiteVisitFilter.CmiNfiVriYsmIncludeQa,
-				ViewName: "Site Navigation",
-				Rule: Injector.Resolve<NavigationActualVsIntendedEasting>()));
+				"BR128.2",
+				ErrorType.Critical,
+				VL.BtnAccessPointGps,
+				SiteVisitFilter.CmiNfiVriYsmIncludeQa,
+				"Site Navigation",
+				Injector.Resolve<NavigationActualVsIntendedEasting>()));
 
 			Add(InstanceValidation.Correctable(
-				Code: "BR129.2",
-				ErrorType: ErrorType.Critical,
-				TargetInstance: VL.BtnAccessPointGps,
-				VisibilityFilter: SiteVisitFilter.CmiNfiVriYsmIncludeQa,
-				ViewName: "Site Navigation",
-				Rule: Injector.Resolve<NavigationActualVsIntendedNorthing>()));
+				"BR129.2",
+				ErrorType.Critical,
+				VL.BtnAccessPointGps,
+				SiteVisitFilter.CmiNfiVriYsmIncludeQa,
+				"Site Navigation",
+				Injector.Resolve<NavigationActualVsIntendedNorthing>()));
 
 			Add(InstanceValidation.Correctable(
-				Code: "BR3123",
-				ErrorType: ErrorType.Critical,
-				TargetInstance: VL.BtnAccessPointGps,
-				VisibilityFilter: SiteVisitFilter.CmiNfiVriYsmIncludeQa,
-				ViewName: "Site Navigation",
-				Rule: Injector.Resolve<NavigationActualVsIntendedUtmZone>()));
+				"BR3123",
+				ErrorType.Critical,
+				VL.BtnAccessPointGps,
+				SiteVisitFilter.CmiNfiVriYsmIncludeQa,
+				"Site Navigation",
+				Injector.Resolve<NavigationActualVsIntendedUtmZone>()));
 
 			// Only an upper bound of 3500 is set for elevation, and no lower bound is given. The
 			// same maximum is repeated in BR144.3 and BR144.1.
 			Add(PropertyValidation.Correctable(
-				Code: "BR144",
-				ErrorType: ErrorType.Error,
-				Target: VL.ClassMetadata.SiteNavigationLocationElevation,
-				VisibilityFilter: SiteVisitFilter.CmiNfiVriYsmIncludeQa,
-				ViewName: "Site Navigation",
-				ControlName: VL.BtnAccessPointGps.Name,
-				Rule: Injector.Resolve<NullableIntMaximum>(
+				"BR144",
+				ErrorType.Error,
+				VL.ClassMetadata.SiteNavigationLocationElevation,
+				SiteVisitFilter.CmiNfiVriYsmIncludeQa,
+				"Site Navigation",
+				VL.BtnAccessPointGps.Name,
+				Injector.Resolve<NullableIntMaximum>(
 					Injector.IsParameter(3500, "max"))));
 
 			// The same northing bounds are repeated for the tie point (BR129.3) and the plot
 			// center (BR129.1). Change all three together.
 			Add(PropertyValidation.Correctable(
-				Code: "BR129.4",
-				ErrorType: ErrorType.Error,
-				Target: VL.ClassMetadata.SiteNavigationLocationUtmNorthing,
-				VisibilityFilter: SiteVisitFilter.CmiNfiVriYsmIncludeQa,
-				ViewName: "Site Navigation",
-				ControlName: VL.BtnAccessPointGps.Name,
-				Rule: Injector.Resolve<NullableFloatRange>(
+				"BR129.4",
+				ErrorType.Error,
+				VL.ClassMetadata.SiteNavigationLocationUtmNorthing,
+				SiteVisitFilter.CmiNfiVriYsmIncludeQa,
+				"Site Navigation",
+				VL.BtnAccessPointGps.Name,
+				Injector.Resolve<NullableFloatRange>(
 					Injector.IsParameter(5338549f, "min"),
 					Injector.IsParameter(6655205f, "max"),
 					Injector.IsParameter(VL.ClassMetadata.SiteNavigationLocationUtmNorthing.Name, "name"))));
@@ -108,13 +108,13 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
 			// The easting bounds are shared with BR128.3 and BR128.1. This rule applies to all
 			// visit types, which is wider than the filter on the northing rule above.
 			Add(PropertyValidation.Correctable(
-				Code: "BR128.4",
-				ErrorType: ErrorType.Error,
-				Target: VL.ClassMetadata.SiteNavigationLocationUtmEasting,
-				VisibilityFilter: SiteVisitFilter.All,
-				ViewName: "Site Navigation",
-				ControlName: VL.BtnAccessPointGps.Name,
-				Rule: Injector.Resolve<NullableFloatRange>(
+				"BR128.4",
+				ErrorType.Error,
+				VL.ClassMetadata.SiteNavigationLocationUtmEasting,
+				SiteVisitFilter.All,
+				"Site Navigation",
+				VL.BtnAccessPointGps.Name,
+				Injector.Resolve<NullableFloatRange>(
 					Injector.IsParameter(280586f, "min"),
 					Injector.IsParameter(719413f, "max"),
 					Injector.IsParameter(VL.ClassMetadata.SiteNavigationLocationUtmEasting.Name, "name"))));
@@ -123,42 +123,42 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
 			// The filter is taken from the control itself, so this rule stays in step with when
 			// the control is shown.
 			Add(InstanceValidation.Correctable(
-				Code: "BR633.1",
-				ErrorType: ErrorType.Warning,
-				Targets: new[] { VL.TbTiePointReferenceFeatureTreeSpecies },
-				VisibilityFilter: VL.TbTiePointReferenceFeatureTreeSpecies.VisibilityFilter,
-				ViewName: "Site Navigation",
-				Rule: Injector.Resolve<NavigationTiePointSpeciesCodeValid>()));
+				"BR633.1",
+				ErrorType.Warning,
+				new[] { VL.TbTiePointReferenceFeatureTreeSpecies },
+				VL.TbTiePointReferenceFeatureTreeSpecies.VisibilityFilter,
+				"Site Navigation",
+				Injector.Resolve<NavigationTiePointSpeciesCodeValid>()));
 
 			// The diameter limit is checked together with the species, so both controls are
 			// targeted and both are flagged when the pair fails. The visibility filter comes from
 			// the diameter control, so the rule applies only when that control does.
 			Add(InstanceValidation.Correctable(
-				Code: "BR145.5",
-				ErrorType: ErrorType.Critical,
-				Targets: new[] { VL.TbTiePointReferenceTreeDiameter, VL.TbTiePointReferenceFeatureTreeSpecies },
-				VisibilityFilter: VL.TbTiePointReferenceTreeDiameter.VisibilityFilter,
-				ViewName: "Site Navigation",
-				Rule: Injector.Resolve<TiePointTreeMaxDiameter>()));
+				"BR145.5",
+				ErrorType.Critical,
+				new[] { VL.TbTiePointReferenceTreeDiameter, VL.TbTiePointReferenceFeatureTreeSpecies },
+				VL.TbTiePointReferenceTreeDiameter.VisibilityFilter,
+				"Site Navigation",
+				Injector.Resolve<TiePointTreeMaxDiameter>()));
 
 			Add(PropertyValidation.Correctable(
-				Code: "BR145.1",
-				ErrorType: ErrorType.Error,
-				Target: VL.TbTiePointFeatureToTiePointAzimuth,
-				VisibilityFilter: VL.TbTiePointFeatureToTiePointAzimuth.VisibilityFilter,
-				ViewName: "Site Navigation",
-				Rule: Injector.Resolve<AzimuthRange>(
+				"BR145.1",
+				ErrorType.Error,
+				VL.TbTiePointFeatureToTiePointAzimuth,
+				VL.TbTiePointFeatureToTiePointAzimuth.VisibilityFilter,
+				"Site Navigation",
+				Injector.Resolve<AzimuthRange>(
 					Injector.IsParameter(VL.TbTiePointFeatureToTiePointAzimuth.Name, "name"))));
 
 			// FloatRange is non-nullable, unlike the nullable ranges used for GPS values. The
 			// lower bound of 0.01 rejects a zero distance. The range is shared with BR145.8.
 			Add(PropertyValidation.Correctable(
-				Code: "BR145.7",
-				ErrorType: ErrorType.Error,
-				Target: VL.ClassMetadata.TiePointFeatureToTiePointDistance,
-				VisibilityFilter: VL.TbTiePointFeatureToTiePointDistance.VisibilityFilter,
-				ViewName: "Site Navigation",
-				Rule: Injector.Resolve<FloatRange>(
+				"BR145.7",
+				ErrorType.Error,
+				VL.ClassMetadata.TiePointFeatureToTiePointDistance,
+				VL.TbTiePointFeatureToTiePointDistance.VisibilityFilter,
+				"Site Navigation",
+				Injector.Resolve<FloatRange>(
 					Injector.IsParameter(0.01f, "min"),
 					Injector.IsParameter(9999.9f, "max"),
 					Injector.IsParameter(VL.ClassMetadata.TiePointFeatureToTiePointDistance.Name, "name"))));
@@ -167,47 +167,47 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
 			// because those fields also appear on the ground-call header. The access point rules
 			// above use a fixed "Site Navigation" view.
 			Add(PropertyValidation.Correctable2(
-				Code: "BR3121",
-				ErrorType: ErrorType.Error,
-				Target: VL.ClassMetadata.TiePointLocationUtmZone,
-				VisibilityFilter: VL.BtnTpGps.VisibilityFilter,
-				ViewName: GetViewName,
-				ControlName: VL.BtnTpGps.Name,
-				Rule: Injector.Resolve<NullableIntRange>(
+				"BR3121",
+				ErrorType.Error,
+				VL.ClassMetadata.TiePointLocationUtmZone,
+				VL.BtnTpGps.VisibilityFilter,
+				GetViewName,
+				VL.BtnTpGps.Name,
+				Injector.Resolve<NullableIntRange>(
 					Injector.IsParameter(7, "min"),
 					Injector.IsParameter(12, "max"),
 					Injector.IsParameter(VL.ClassMetadata.TiePointLocationUtmZone.Name, "name"))));
 
 			Add(PropertyValidation.Correctable2(
-				Code: "BR144.3",
-				ErrorType: ErrorType.Error,
-				Target: VL.ClassMetadata.TiePointLocationElevation,
-				VisibilityFilter: VL.BtnTpGps.VisibilityFilter,
-				ViewName: GetViewName,
-				ControlName: VL.BtnTpGps.Name,
-				Rule: Injector.Resolve<NullableIntMaximum>(
+				"BR144.3",
+				ErrorType.Error,
+				VL.ClassMetadata.TiePointLocationElevation,
+				VL.BtnTpGps.VisibilityFilter,
+				GetViewName,
+				VL.BtnTpGps.Name,
+				Injector.Resolve<NullableIntMaximum>(
 					Injector.IsParameter(3500, "max"))));
 
 			Add(PropertyValidation.Correctable2(
-				Code: "BR129.3",
-				ErrorType: ErrorType.Error,
-				Target: VL.ClassMetadata.TiePointLocationUtmNorthing,
-				VisibilityFilter: VL.BtnTpGps.VisibilityFilter,
-				ViewName: GetViewName,
-				ControlName: VL.BtnTpGps.Name,
-				Rule: Injector.Resolve<NullableFloatRange>(
+				"BR129.3",
+				ErrorType.Error,
+				VL.ClassMetadata.TiePointLocationUtmNorthing,
+				VL.BtnTpGps.VisibilityFilter,
+				GetViewName,
+				VL.BtnTpGps.Name,
+				Injector.Resolve<NullableFloatRange>(
 					Injector.IsParameter(5338549f, "min"),
 					Injector.IsParameter(6655205f, "max"),
 					Injector.IsParameter(VL.ClassMetadata.TiePointLocationUtmNorthing.Name, "name"))));
 
 			Add(PropertyValidation.Correctable2(
-				Code: "BR128.3",
-				ErrorType: ErrorType.Error,
-				Target: VL.ClassMetadata.TiePointLocationUtmEasting,
-				VisibilityFilter: VL.BtnTpGps.VisibilityFilter,
-				ViewName: GetViewName,
-				ControlName: VL.BtnTpGps.Name,
-				Rule: Injector.Resolve<NullableFloatRange>(
+				"BR128.3",
+				ErrorType.Error,
+				VL.ClassMetadata.TiePointLocationUtmEasting,
+				VL.BtnTpGps.VisibilityFilter,
+				GetViewName,
+				VL.BtnTpGps.Name,
+				Injector.Resolve<NullableFloatRange>(
 					Injector.IsParameter(280586f, "min"),
 					Injector.IsParameter(719413f, "max"),
 					Injector.IsParameter(VL.ClassMetadata.TiePointLocationUtmEasting.Name, "name"))));
@@ -216,116 +216,116 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
 			// so each of them is flagged. Its view is fixed to "Gc Header Nav" rather than
 			// resolved through GetViewName, because its filter already limits it to ground calls.
 			Add(InstanceValidation.Correctable(
-				Code: "BR1018",
-				ErrorType: ErrorType.Warning,
-				Targets: new PropertyMetadata[]
+				"BR1018",
+				ErrorType.Warning,
+				new PropertyMetadata[]
 				{
 					VL.ClassMetadata.TiePointLocationUtmEasting,
 					VL.ClassMetadata.TiePointLocationUtmNorthing,
 					VL.ClassMetadata.TiePointLocationUtmZone
 				},
-				VisibilityFilter: SiteVisitFilter.GroundCall,
-				ViewName: "Gc Header Nav",
-				Rule: Injector.Resolve<GroundCallCompleteTiePointGps>()));
+				SiteVisitFilter.GroundCall,
+				"Gc Header Nav",
+				Injector.Resolve<GroundCallCompleteTiePointGps>()));
 
 			// Species is checked against the "TreeSpecies" lookup. It is only a warning, so saving
 			// is not blocked, while BR145.6 below uses the species as a Critical check.
 			Add(PropertyValidation.Correctable(
-				Code: "BR633.2",
-				ErrorType: ErrorType.Warning,
-				Target: VL.TbReferencePointFeatureTreeSpecies,
-				VisibilityFilter: VL.TbReferencePointFeatureTreeSpecies.VisibilityFilter,
-				ViewName: "Site Navigation",
-				Rule: Injector.Resolve<CodeValid>(
+				"BR633.2",
+				ErrorType.Warning,
+				VL.TbReferencePointFeatureTreeSpecies,
+				VL.TbReferencePointFeatureTreeSpecies.VisibilityFilter,
+				"Site Navigation",
+				Injector.Resolve<CodeValid>(
 					Injector.IsParameter("TreeSpecies", "lookupSource"))));
 
 			Add(InstanceValidation.Correctable(
-				Code: "BR145.6",
-				ErrorType: ErrorType.Critical,
-				Targets: new[] { VL.TbReferencePointReferenceTreeDiameter, VL.TbReferencePointFeatureTreeSpecies },
-				VisibilityFilter: VL.TbReferencePointReferenceTreeDiameter.VisibilityFilter,
-				ViewName: "Site Navigation",
-				Rule: Injector.Resolve<ReferencePointTreeMaxDiameter>()));
+				"BR145.6",
+				ErrorType.Critical,
+				new[] { VL.TbReferencePointReferenceTreeDiameter, VL.TbReferencePointFeatureTreeSpecies },
+				VL.TbReferencePointReferenceTreeDiameter.VisibilityFilter,
+				"Site Navigation",
+				Injector.Resolve<ReferencePointTreeMaxDiameter>()));
 
 			Add(PropertyValidation.Correctable(
-				Code: "BR635",
-				ErrorType: ErrorType.Error,
-				Target: VL.TbReferencePointFeatureToReferencePinAzimuth,
-				VisibilityFilter: VL.TbReferencePointFeatureToReferencePinAzimuth.VisibilityFilter,
-				ViewName: "Site Navigation",
-				Rule: Injector.Resolve<AzimuthRange>(
+				"BR635",
+				ErrorType.Error,
+				VL.TbReferencePointFeatureToReferencePinAzimuth,
+				VL.TbReferencePointFeatureToReferencePinAzimuth.VisibilityFilter,
+				"Site Navigation",
+				Injector.Resolve<AzimuthRange>(
 					Injector.IsParameter(VL.TbReferencePointFeatureToReferencePinAzimuth.Name, "name"))));
 
 			// BR634 and BR632 below are a pair that cross-check the tie point GPS offset azimuth
 			// against its distance. Each one is attached to its own control, so the error appears
 			// on the field that disagrees with the other.
 			Add(InstanceValidation.Correctable(
-				Code: "BR634",
-				ErrorType: ErrorType.Error,
-				TargetInstance: VL.TbTiePointGpsAzimuthOffset,
-				VisibilityFilter: VL.TbTiePointGpsAzimuthOffset.VisibilityFilter,
-				ViewName: "Site Navigation",
-				Rule: Injector.Resolve<NavigationRefPinOffsetAzimuthVsDistance>()));
+				"BR634",
+				ErrorType.Error,
+				VL.TbTiePointGpsAzimuthOffset,
+				VL.TbTiePointGpsAzimuthOffset.VisibilityFilter,
+				"Site Navigation",
+				Injector.Resolve<NavigationRefPinOffsetAzimuthVsDistance>()));
 
 			Add(PropertyValidation.Correctable(
-				Code: "BR145.8",
-				ErrorType: ErrorType.Error,
-				Target: VL.ClassMetadata.ReferencePointFeatureToReferencePinDistance,
-				VisibilityFilter: VL.TbReferencePointFeatureToReferencePinDistance.VisibilityFilter,
-				ViewName: "Site Navigation",
-				ControlName: VL.TbReferencePointFeatureToReferencePinDistance.Name,
-				Rule: Injector.Resolve<FloatRange>(
+				"BR145.8",
+				ErrorType.Error,
+				VL.ClassMetadata.ReferencePointFeatureToReferencePinDistance,
+				VL.TbReferencePointFeatureToReferencePinDistance.VisibilityFilter,
+				"Site Navigation",
+				VL.TbReferencePointFeatureToReferencePinDistance.Name,
+				Injector.Resolve<FloatRange>(
 					Injector.IsParameter(0.01f, "min"),
 					Injector.IsParameter(9999.9f, "max"),
 					Injector.IsParameter(VL.ClassMetadata.ReferencePointFeatureToReferencePinDistance.Name, "name"))));
 
 			Add(PropertyValidation.Correctable(
-				Code: "BR145.2",
-				ErrorType: ErrorType.Error,
-				Target: VL.TbTiePointGpsAzimuthOffset,
-				VisibilityFilter: VL.TbTiePointGpsAzimuthOffset.VisibilityFilter,
-				ViewName: "Site Navigation",
-				Rule: Injector.Resolve<NullableAzimuthRange>(
+				"BR145.2",
+				ErrorType.Error,
+				VL.TbTiePointGpsAzimuthOffset,
+				VL.TbTiePointGpsAzimuthOffset.VisibilityFilter,
+				"Site Navigation",
+				Injector.Resolve<NullableAzimuthRange>(
 					Injector.IsParameter(VL.TbTiePointGpsAzimuthOffset.Name, "name"))));
 
 			Add(InstanceValidation.Correctable(
-				Code: "BR632",
-				ErrorType: ErrorType.Error,
-				TargetInstance: VL.TbTiePointGpsDistanceOffset,
-				VisibilityFilter: VL.TbTiePointGpsDistanceOffset.VisibilityFilter,
-				ViewName: "Site Navigation",
-				Rule: Injector.Resolve<NavigationRefPinOffsetDistanceVsAzimuth>()));
+				"BR632",
+				ErrorType.Error,
+				VL.TbTiePointGpsDistanceOffset,
+				VL.TbTiePointGpsDistanceOffset.VisibilityFilter,
+				"Site Navigation",
+				Injector.Resolve<NavigationRefPinOffsetDistanceVsAzimuth>()));
 
 			Add(PropertyValidation.Correctable2(
-				Code: "BR145.3",
-				ErrorType: ErrorType.Error,
-				Target: VL.ClassMetadata.ReferencePointToIpcAzimuth,
-				VisibilityFilter: VL.TbReferencePointToIpcAzimuth.VisibilityFilter,
-				ViewName: GetViewName,
-				ControlName: VL.TbReferencePointToIpcAzimuth.Name,
-				Rule: Injector.Resolve<AzimuthRange>(
+				"BR145.3",
+				ErrorType.Error,
+				VL.ClassMetadata.ReferencePointToIpcAzimuth,
+				VL.TbReferencePointToIpcAzimuth.VisibilityFilter,
+				GetViewName,
+				VL.TbReferencePointToIpcAzimuth.Name,
+				Injector.Resolve<AzimuthRange>(
 					Injector.IsParameter(VL.TbReferencePointToIpcAzimuth.Name, "name"))));
 
 			// Distance to the plot center is only required to be set and non-default. No range is
 			// applied to it.
 			Add(PropertyValidation.Correctable(
-				Code: "BR634.1",
-				ErrorType: ErrorType.Error,
-				Target: VL.ClassMetadata.ReferencePointToIpcDistance,
-				VisibilityFilter: VL.TbReferencePointToIpcDistance.VisibilityFilter,
-				ViewName: "Site Navigation",
-				ControlName: VL.TbReferencePointToIpcDistance.Name,
-				Rule: Injector.Resolve<NotNullNotDefault>()));
+				"BR634.1",
+				ErrorType.Error,
+				VL.ClassMetadata.ReferencePointToIpcDistance,
+				VL.TbReferencePointToIpcDistance.VisibilityFilter,
+				"Site Navigation",
+				VL.TbReferencePointToIpcDistance.Name,
+				Injector.Resolve<NotNullNotDefault>()));
 
 			// Declination is limited to 0 to 45, so negative values fail this rule.
 			Add(PropertyValidation.Correctable(
-				Code: "BR145.4",
-				ErrorType: ErrorType.Error,
-				Target: VL.ClassMetadata.IntegratedPlotCenterLocationMagneticDeclination,
-				VisibilityFilter: SiteVisitFilter.NfiVriNvafMyPspIncludeQa,
-				ViewName: "Site Navigation",
-				ControlName: VL.IpcMagneticDeclination.Name,
-				Rule: Injector.Resolve<FloatRange>(
+				"BR145.4",
+				ErrorType.Error,
+				VL.ClassMetadata.IntegratedPlotCenterLocationMagneticDeclination,
+				SiteVisitFilter.NfiVriNvafMyPspIncludeQa,
+				"Site Navigation",
+				VL.IpcMagneticDeclination.Name,
+				Injector.Resolve<FloatRange>(
 					Injector.IsParameter(0f, "min"),
 					Injector.IsParameter(45f, "max"),
 					Injector.IsParameter(VL.ClassMetadata.IntegratedPlotCenterLocationMagneticDeclination.Name, "name"))));
@@ -333,75 +333,75 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
 			// ControlName is null here because the target is already the offset control, not a
 			// class property.
 			Add(PropertyValidation.Correctable2(
-				Code: "BR123.2",
-				ErrorType: ErrorType.Error,
-				Target: VL.IpcGpsAzimuthOffset,
-				VisibilityFilter: SiteVisitFilter.All,
-				ViewName: GetViewName,
-				ControlName: null,
-				Rule: Injector.Resolve<NullableAzimuthRange>(
+				"BR123.2",
+				ErrorType.Error,
+				VL.IpcGpsAzimuthOffset,
+				SiteVisitFilter.All,
+				GetViewName,
+				null,
+				Injector.Resolve<NullableAzimuthRange>(
 					Injector.IsParameter(VL.IpcGpsAzimuthOffset.Name, "name"))));
 
 			// The plot center offset cross-check targets both the azimuth and distance controls.
 			// BR125.1 below repeats the check from the distance side, so editing either field can
 			// raise or clear an error.
 			Add(InstanceValidation.Correctable(
-				Code: "BR122.1",
-				ErrorType: ErrorType.Error,
-				Targets: new[] { VL.IpcGpsAzimuthOffset, VL.IpcGpsDistanceOffset },
-				VisibilityFilter: SiteVisitFilter.CmiNfiVriPspIncludeQa,
-				ViewName: "Site Navigation",
-				Rule: Injector.Resolve<NavigationOffsetGpsAzimuthVsDistance>()));
+				"BR122.1",
+				ErrorType.Error,
+				new[] { VL.IpcGpsAzimuthOffset, VL.IpcGpsDistanceOffset },
+				SiteVisitFilter.CmiNfiVriPspIncludeQa,
+				"Site Navigation",
+				Injector.Resolve<NavigationOffsetGpsAzimuthVsDistance>()));
 
 			Add(InstanceValidation.Correctable(
-				Code: "BR125.1",
-				ErrorType: ErrorType.Error,
-				TargetInstance: VL.IpcGpsDistanceOffset,
-				VisibilityFilter: SiteVisitFilter.CmiNfiVriPspIncludeQa,
-				ViewName: "Site Navigation",
-				Rule: Injector.Resolve<NavigationOffsetGpsDistanceVsAzimuth>()));
+				"BR125.1",
+				ErrorType.Error,
+				VL.IpcGpsDistanceOffset,
+				SiteVisitFilter.CmiNfiVriPspIncludeQa,
+				"Site Navigation",
+				Injector.Resolve<NavigationOffsetGpsDistanceVsAzimuth>()));
 
 			// The plot center offset distance may be 0, and the limit is 25. The tie point
 			// distances use a minimum of 0.01.
 			Add(PropertyValidation.Correctable(
-				Code: "BR126.1",
-				ErrorType: ErrorType.Error,
-				Target: VL.IpcGpsDistanceOffset,
-				VisibilityFilter: SiteVisitFilter.CmiNfiVriPspIncludeQa,
-				ViewName: "Site Navigation",
-				Rule: Injector.Resolve<NullableFloatRange>(
+				"BR126.1",
+				ErrorType.Error,
+				VL.IpcGpsDistanceOffset,
+				SiteVisitFilter.CmiNfiVriPspIncludeQa,
+				"Site Navigation",
+				Injector.Resolve<NullableFloatRange>(
 					Injector.IsParameter(0f, "min"),
 					Injector.IsParameter(25f, "max"),
 					Injector.IsParameter(VL.IpcGpsDistanceOffset.Name, "name"))));
 
 			Add(PropertyValidation.Correctable(
-				Code: "BR3140",
-				ErrorType: ErrorType.Error,
-				Target: VL.CbIpcGpsType,
-				VisibilityFilter: SiteVisitFilter.CmiNfiVriPspIncludeQa,
-				ViewName: "Site Navigation",
-				Rule: Injector.Resolve<StringNotEmpty>()));
+				"BR3140",
+				ErrorType.Error,
+				VL.CbIpcGpsType,
+				SiteVisitFilter.CmiNfiVriPspIncludeQa,
+				"Site Navigation",
+				Injector.Resolve<StringNotEmpty>()));
 
 			// The maximum length is read from the property metadata, so it follows the field
 			// definition instead of a hard-coded number.
 			Add(PropertyValidation.Correctable(
-				Code: "BR145.9",
-				ErrorType: ErrorType.Error,
-				Target: VL.ClassMetadata.IntegratedPlotCenterGpsProcessedFileName,
-				VisibilityFilter: SiteVisitFilter.CmiNfiVriPspIncludeQa,
-				ViewName: "Site Navigation",
-				ControlName: VL.IpcGpsProcessedFileName.Name,
-				Rule: Injector.Resolve<StringLength>(
+				"BR145.9",
+				ErrorType.Error,
+				VL.ClassMetadata.IntegratedPlotCenterGpsProcessedFileName,
+				SiteVisitFilter.CmiNfiVriPspIncludeQa,
+				"Site Navigation",
+				VL.IpcGpsProcessedFileName.Name,
+				Injector.Resolve<StringLength>(
 					Injector.IsParameter(VL.ClassMetadata.IntegratedPlotCenterGpsProcessedFileName.MaxLen, "max"))));
 
 			Add(PropertyValidation.Correctable2(
-				Code: "BR3120",
-				ErrorType: ErrorType.Error,
-				Target: VL.ClassMetadata.IntegratedPlotCenterLocationUtmZone,
-				VisibilityFilter: SiteVisitFilter.All,
-				ViewName: GetViewName,
-				ControlName: VL.BtnIpcPostGps.Name,
-				Rule: Injector.Resolve<NullableIntRange>(
+				"BR3120",
+				ErrorType.Error,
+				VL.ClassMetadata.IntegratedPlotCenterLocationUtmZone,
+				SiteVisitFilter.All,
+				GetViewName,
+				VL.BtnIpcPostGps.Name,
+				Injector.Resolve<NullableIntRange>(
 					Injector.IsParameter(7, "min"),
 					Injector.IsParameter(12, "max"),
 					Injector.IsParameter(VL.ClassMetadata.IntegratedPlotCenterLocationUtmZone.Name, "name"))));
@@ -409,36 +409,36 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
 			// Unlike the other elevation rules, this one passes the property name to the rule. The
 			// filter also includes QA visits, which the coordinate rules beside it do not.
 			Add(PropertyValidation.Correctable2(
-				Code: "BR144.1",
-				ErrorType: ErrorType.Error,
-				Target: VL.ClassMetadata.IntegratedPlotCenterLocationElevation,
-				VisibilityFilter: SiteVisitFilter.AllIncludeQa,
-				ViewName: GetViewName,
-				ControlName: VL.BtnIpcPostGps.Name,
-				Rule: Injector.Resolve<NullableIntMaximum>(
+				"BR144.1",
+				ErrorType.Error,
+				VL.ClassMetadata.IntegratedPlotCenterLocationElevation,
+				SiteVisitFilter.AllIncludeQa,
+				GetViewName,
+				VL.BtnIpcPostGps.Name,
+				Injector.Resolve<NullableIntMaximum>(
 					Injector.IsParameter(3500, "max"),
 					Injector.IsParameter(VL.ClassMetadata.IntegratedPlotCenterLocationElevation.Name, "name"))));
 
 			Add(PropertyValidation.Correctable2(
-				Code: "BR129.1",
-				ErrorType: ErrorType.Error,
-				Target: VL.ClassMetadata.IntegratedPlotCenterLocationUtmNorthing,
-				VisibilityFilter: SiteVisitFilter.All,
-				ViewName: GetViewName,
-				ControlName: VL.BtnIpcPostGps.Name,
-				Rule: Injector.Resolve<NullableFloatRange>(
+				"BR129.1",
+				ErrorType.Error,
+				VL.ClassMetadata.IntegratedPlotCenterLocationUtmNorthing,
+				SiteVisitFilter.All,
+				GetViewName,
+				VL.BtnIpcPostGps.Name,
+				Injector.Resolve<NullableFloatRange>(
 					Injector.IsParameter(5338549f, "min"),
 					Injector.IsParameter(6655205f, "max"),
 					Injector.IsParameter(VL.ClassMetadata.IntegratedPlotCenterLocationUtmNorthing.Name, "name"))));
 
 			Add(PropertyValidation.Correctable2(
-				Code: "BR128.1",
-				ErrorType: ErrorType.Error,
-				Target: VL.ClassMetadata.IntegratedPlotCenterLocationUtmEasting,
-				VisibilityFilter: SiteVisitFilter.All,
-				ViewName: GetViewName,
-				ControlName: VL.BtnIpcPostGps.Name,
-				Rule: Injector.Resolve<NullableFloatRange>(
+				"BR128.1",
+				ErrorType.Error,
+				VL.ClassMetadata.IntegratedPlotCenterLocationUtmEasting,
+				SiteVisitFilter.All,
+				GetViewName,
+				VL.BtnIpcPostGps.Name,
+				Injector.Resolve<NullableFloatRange>(
 					Injector.IsParameter(280586f, "min"),
 					Injector.IsParameter(719413f, "max"),
 					Injector.IsParameter(VL.ClassMetadata.IntegratedPlotCenterLocationUtmEasting.Name, "name"))));

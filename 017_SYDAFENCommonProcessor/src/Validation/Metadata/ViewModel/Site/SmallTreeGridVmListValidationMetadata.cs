@@ -2,7 +2,6 @@ using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.ViewModel.Site;
 using SYDAFEN.Common.ViewModel.Metadata.Site;
-using SYDAFEN.Common.Processor.Localization;
 using SYDAFEN.Common.Processor.Validation.Core;
 using SYDAFEN.Common.Processor.Validation.Metadata.Core;
 using SYDAFEN.Common.Processor.Validation.Rule.Domain.Site;
@@ -25,7 +24,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
             // linked, so renaming this code means changing that reference too.
             Add(ListValidation.Correctable(
                 "BR1100.4",
-                ErrorType.NonCritical,
+                ErrorType.Warning,
                 metadata.TreeSpecies,
                 SiteVisitFilter.All,
                 "Small Tree Dot Tally",

@@ -2,7 +2,6 @@ using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.ViewModel.Site;
 using SYDAFEN.Common.ViewModel.Metadata.Site;
-using SYDAFEN.Common.Processor.Localization;
 using SYDAFEN.Common.Processor.Validation.Core;
 using SYDAFEN.Common.Processor.Validation.Metadata.Core;
 using SYDAFEN.Common.Processor.Validation.Rule.Code;
@@ -24,7 +23,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
             // are linked to this rule.
             Add(PropertyValidation.Correctable(
                 "BR001.2",
-                ErrorType.NonCritical,
+                ErrorType.Warning,
                 metadata.TreeSpecies,
                 SiteVisitFilter.All,
                 "Small Tree Dot Tally",

@@ -2,7 +2,6 @@ using SYDAFEN.Common.ViewModel.Model.Site;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.ViewModel.Metadata.Site;
-using SYDAFEN.Common.Processor.Localization;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.Metadata.View.Site;
 using SYDAFEN.Common.Processor.Validation.Core;

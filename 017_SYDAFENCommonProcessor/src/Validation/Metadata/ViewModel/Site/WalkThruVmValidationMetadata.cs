@@ -2,7 +2,6 @@ using SYDAFEN.Common.ViewModel.Model.Site;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.ViewModel.Metadata.Site;
-using SYDAFEN.Common.Processor.Localization;
 using SYDAFEN.Common.Processor.Validation.Core;
 using SYDAFEN.Common.Processor.Validation.Metadata.Core;
 using SYDAFEN.Common.Processor.Validation.Rule.Core;
@@ -22,7 +21,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
             WalkThruVmMetadata walkThruVmMetadata = new WalkThruVmMetadata();
             Add(PropertyValidation.Correctable(
                 "BR130",
-                ErrorType.NonCritical,
+                ErrorType.Warning,
                 walkThruVmMetadata.Azimuth,
                 SiteVisitFilter.All,
                 "Walk Thru List",
@@ -34,7 +33,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
             // 22.56 is rejected.
             Add(PropertyValidation.Correctable(
                 "BR131",
-                ErrorType.NonCritical,
+                ErrorType.Warning,
                 walkThruVmMetadata.IpcToBoundaryDistance,
                 SiteVisitFilter.All,
                 "Walk Thru List",

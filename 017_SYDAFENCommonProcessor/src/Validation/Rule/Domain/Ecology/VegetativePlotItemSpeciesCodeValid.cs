@@ -25,7 +25,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Ecology
 
             // The lookup source is reset on every call because the same rule object validates
             // items from different plot measurements.
-            LookupSource = plotMeasurement.MeasurementType == Common.Domain.Enum.PlotMeasurementType.HerbHumusMoss
+            LookupSource = plotMeasurement.MeasurementType == Common.Domain.Enum.PlotMeasurementType.HAM
                 ? "HerbAndMossSpecies"
                 : "TreeAndShrubSpecies";
 

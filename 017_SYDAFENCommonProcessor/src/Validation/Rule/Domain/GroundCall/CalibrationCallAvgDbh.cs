@@ -4,7 +4,6 @@ using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.Validation;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.Validation.Rule.Core;
-using SYDAFEN.Common.Processor.Validation.Validator;
 using SYDAFEN.Common.Utility.Tracking;
 
 namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall
@@ -31,7 +30,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall
                     // This rule applies only when the primary site measurement exists and its
                     // radius type matches the one this instance was built for.
                     var plotMeasurement =
-                        _global.PlotMeasurementNoCreate(PlotMeasurementType.Site, SiteVisitSequence.Primary, 1);
+                        _global.PlotMeasurementNoCreate(PlotMeasurementType.TM, SiteVisitSequence.Current, 1);
                     if (plotMeasurement != null && plotMeasurement.IsVariableRadius == _isVariableRadius)
                     {
                         // This is the diameter of the mean basal-area circle, d = 2·sqrt(BA/N/π).

@@ -7,7 +7,6 @@ using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.Tool.SampleTreeCalculator;
 using SYDAFEN.Common.Processor.Validation.Rule.Core;
-using SYDAFEN.Common.Processor.Validation.Validator;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.ViewModel.Metadata.TreeDetail;
@@ -59,7 +58,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall
                         layer => layer,
                         value => value,
                         (layer, value) => layer).ForEach(layer =>
-                        leadingSpeciesDict.Add(layer, _leadingSpeciesCalculator.Calculate(SiteVisitSequence.Primary,
+                        leadingSpeciesDict.Add(layer, _leadingSpeciesCalculator.Calculate(SiteVisitSequence.Current,
                             layer)));
 
                     leadingSpeciesDict.ForEach(kvp =>

@@ -5,7 +5,6 @@ using SYDAFEN.Common.Domain.Validation;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.Validation.Rule.Core;
-using SYDAFEN.Common.Processor.Validation.Validator;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.ViewModel.Metadata.TreeDetail;

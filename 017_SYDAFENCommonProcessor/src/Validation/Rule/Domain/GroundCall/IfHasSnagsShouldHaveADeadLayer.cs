@@ -2,7 +2,6 @@ using System.Linq;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Validation;
 using SYDAFEN.Common.Processor.Validation.Rule.Core;
-using SYDAFEN.Common.Processor.Validation.Validator;
 using SYDAFEN.Common.Utility.Tracking;
 
 namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall

@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Site
         {
             string result = null;
             var plotMeasurement = (PlotMeasurement) instance;
-            if (plotMeasurement.MeasurementStatus != "NOC" && plotMeasurement.MeasurementType == PlotMeasurementType.SmallTree)
+            if (plotMeasurement.MeasurementStatus != "NOC" && plotMeasurement.MeasurementType == PlotMeasurementType.SLTT)
             {
                 if (plotMeasurement.PlotRadius == null)
                 {

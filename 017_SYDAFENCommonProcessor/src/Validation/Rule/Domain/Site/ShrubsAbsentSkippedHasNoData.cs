@@ -20,7 +20,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Site
             var result = new Core.RuleResult();
 
             var measurement = (PlotMeasurement)instance;
-            if (measurement.MeasurementType == PlotMeasurementType.Shrubs && measurement.MeasurementStatus != "NOC")
+            if (measurement.MeasurementType == PlotMeasurementType.SHRUBT && measurement.MeasurementStatus != "NOC")
             {
                 this.Collection = measurement.ShrubTallies.ToList();
                 result = base.Validate(data, instance, value);

@@ -19,7 +19,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Site
             var result = new Core.RuleResult();
 
             var measurement = (PlotMeasurement)instance;
-            if (measurement.MeasurementType == PlotMeasurementType.Shrubs)
+            if (measurement.MeasurementType == PlotMeasurementType.SHRUBT)
             {
                 this.Collection = measurement.ShrubTallies.ToList();
                 result = base.Validate(data, instance, value);

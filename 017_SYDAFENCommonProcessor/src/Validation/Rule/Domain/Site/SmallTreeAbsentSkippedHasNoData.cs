@@ -31,11 +31,11 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Site
 
             var plotMeasurement = (PlotMeasurement) instance;
 
-            if (plotMeasurement.MeasurementType == PlotMeasurementType.SmallTree)
+            if (plotMeasurement.MeasurementType == PlotMeasurementType.SLTT)
             {
                 // The grid always comes from the Visit1 small-tree measurement in the global
                 // store, not from the instance being checked.
-                var smallTreeGridVms = _global.PlotMeasurement(PlotMeasurementType.SmallTree, SiteVisitSequence.Visit1).SmallTreeGridVms;
+                var smallTreeGridVms = _global.PlotMeasurement(PlotMeasurementType.SLTT, SiteVisitSequence.Current).SmallTreeGridVms;
                 if (plotMeasurement.MeasurementStatus == "NIL" || plotMeasurement.MeasurementStatus == "NOC")
                 {
                     // Any non-zero count in any of the three columns, or any non-blank species,

@@ -23,9 +23,9 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Site
             var result = new Core.RuleResult();
 
             var measurement = (PlotMeasurement)instance;
-            if (measurement.MeasurementType == PlotMeasurementType.SmallTree)
+            if (measurement.MeasurementType == PlotMeasurementType.SLTT)
             {
-                var treeGridVms = _global.PlotMeasurement(PlotMeasurementType.SmallTree).SmallTreeGridVms;
+                var treeGridVms = _global.PlotMeasurement(PlotMeasurementType.SLTT).SmallTreeGridVms;
 
                 if (measurement.MeasurementStatus == "COL")
                 {

@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Site
             var result = new RuleResult();
             var plotMeasurement = (PlotMeasurement)instance;
 
-            if (plotMeasurement.MeasurementType == PlotMeasurementType.SmallTree && !plotMeasurement.MeasurementStatus.IsNullOrEmpty() && plotMeasurement.MeasurementStatus != "NOC")
+            if (plotMeasurement.MeasurementType == PlotMeasurementType.SLTT && !plotMeasurement.MeasurementStatus.IsNullOrEmpty() && plotMeasurement.MeasurementStatus != "NOC")
             {
                 if (plotMeasurement.PartialPlotReason == null)
                 {

@@ -20,9 +20,9 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Site
             var result = new Core.RuleResult();
 
             var measurement = (PlotMeasurement)instance;
-            if (measurement != null && measurement.MeasurementType == PlotMeasurementType.StumpTally)
+            if (measurement != null && measurement.MeasurementType == PlotMeasurementType.STUMPT)
             {
-                var smallTree = Global.PlotMeasurement(PlotMeasurementType.StumpTally);
+                var smallTree = Global.PlotMeasurement(PlotMeasurementType.STUMPT);
                 if (smallTree != null && smallTree.StumpTallyVms != null)
                 {
                     this.Collection = smallTree.StumpTallyVms.ToList();

@@ -18,9 +18,9 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Site
         {
             var result = new Core.RuleResult();
             var measurement = (PlotMeasurement)instance;
-            if (measurement.MeasurementType == PlotMeasurementType.StumpTally)
+            if (measurement.MeasurementType == PlotMeasurementType.STUMPT)
             {
-                this.Collection = Global.PlotMeasurement(PlotMeasurementType.StumpTally).StumpTallyVms.ToList();
+                this.Collection = Global.PlotMeasurement(PlotMeasurementType.STUMPT).StumpTallyVms.ToList();
                 result = base.Validate(data, instance, value);
             }
 

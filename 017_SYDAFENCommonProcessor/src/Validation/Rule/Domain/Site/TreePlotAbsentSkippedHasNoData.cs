@@ -32,14 +32,14 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Site
             var clusterVm = (PlotClusterVm)instance;
             if (clusterVm.MeasurementType == _plotMeasurementType && (clusterVm.MeasurementStatus == "NOC" || clusterVm.MeasurementStatus == "NIL"))
             {
-                if (this.Global.PlotMeasurements != null && this.Global.PlotMeasurements.ContainsKey(clusterVm.MeasurementType) && this.Global.PlotMeasurements[clusterVm.MeasurementType].ContainsKey(SiteVisitSequence.InitialVisit))
+                if (this.Global.PlotMeasurements != null && this.Global.PlotMeasurements.ContainsKey(clusterVm.MeasurementType) && this.Global.PlotMeasurements[clusterVm.MeasurementType].ContainsKey(SiteVisitSequence.Current))
                 {
-                    var plotMeasurement = this.Global.PlotMeasurement(clusterVm.MeasurementType, SiteVisitSequence.InitialVisit, clusterVm.PlotNumber);
+                    var plotMeasurement = this.Global.PlotMeasurement(clusterVm.MeasurementType, SiteVisitSequence.Current, clusterVm.PlotNumber);
                     this.Collection = plotMeasurement.TreeDetailVms.Where(td => td.SiteVisitId == plotMeasurement.SiteVisitId).ToList();
                 }
                 else
                 {
-                    var plotMeasurement = _domainProcessor.PlotMeasurement(_plotMeasurementType, SiteVisitSequence.InitialVisit, clusterVm.PlotNumber, false);
+                    var plotMeasurement = _domainProcessor.PlotMeasurement(_plotMeasurementType, SiteVisitSequence.Current, clusterVm.PlotNumber, false);
                     this.Collection = plotMeasurement != null ? plotMeasurement.TreeDetailVms.Where(td => td.SiteVisitId == plotMeasurement.SiteVisitId).ToList() : new List<TreeDetailVm>();
                 }
 

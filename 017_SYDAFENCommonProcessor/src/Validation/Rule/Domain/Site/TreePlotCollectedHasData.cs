@@ -35,21 +35,21 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Site
             var result = new Core.RuleResult();
 
             var clusterVm = (PlotClusterVm)instance;
-            if (_plotMeasurementType == PlotMeasurementType.Cluster && !_dataGlobal.SitePurpose.HasCenterTreePlot())
+            if (_plotMeasurementType == PlotMeasurementType.TM && !_dataGlobal.SitePurpose.HasCenterTreePlot())
             {
                 return null;
             }
 
             if (clusterVm.MeasurementType == _plotMeasurementType && clusterVm.MeasurementStatus == "COL")
             {
-                if (Global.PlotMeasurements != null && Global.PlotMeasurements.ContainsKey(clusterVm.MeasurementType) && Global.PlotMeasurements[clusterVm.MeasurementType].ContainsKey(SiteVisitSequence.InitialVisit))
+                if (Global.PlotMeasurements != null && Global.PlotMeasurements.ContainsKey(clusterVm.MeasurementType) && Global.PlotMeasurements[clusterVm.MeasurementType].ContainsKey(SiteVisitSequence.Current))
                 {
-                    var plotMeasurement = Global.PlotMeasurement(clusterVm.MeasurementType, SiteVisitSequence.InitialVisit, _dataGlobal.SitePurpose.IsGroundCall() ? clusterVm.Number : (int?)null);
+                    var plotMeasurement = Global.PlotMeasurement(clusterVm.MeasurementType, SiteVisitSequence.Current, _dataGlobal.SitePurpose.IsGroundCall() ? clusterVm.Number : (int?)null);
                     this.Collection = plotMeasurement.TreeDetailVms.Where(td => td.SiteVisitId == plotMeasurement.SiteVisitId).ToList();
                 }
                 else
                 {
-                    var plotMeasurement = _domainProcessor.PlotMeasurement(_plotMeasurementType, SiteVisitSequence.InitialVisit, clusterVm.PlotNumber, false);
+                    var plotMeasurement = _domainProcessor.PlotMeasurement(_plotMeasurementType, SiteVisitSequence.Current, clusterVm.PlotNumber, false);
                     this.Collection = plotMeasurement != null ? plotMeasurement.TreeDetailVms.Where(td => td.SiteVisitId == plotMeasurement.SiteVisitId).ToList() : new List<TreeDetailVm>();
                 }
 

@@ -12,7 +12,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.DamageAgent
     /// </summary>
     public class DamageAgentOneAndOnlyO : InstanceRule
     {
-        public override RuleResult Validate(Domain.Validation.ValidationData validation,
+        public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation,
                                             ISelfTracking instance)
         {
             IIdSelfTrackingCollection<TreeDamage> treeDamages =

@@ -27,7 +27,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.DamageAgent
             _dataGlobal = dataGlobal;
         }
 
-        public override RuleResult Validate(Domain.Validation.ValidationData validation, 
+        public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation, 
                                             ISelfTracking instance)
         {
             TreeDamage treeDamage = (TreeDamage)instance;
@@ -40,7 +40,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.DamageAgent
             if (damageAgentCode == null)
             {
                 // The error type is set to Null on this path whether or not a message is returned.
-                validation.ErrorType = ErrorType.Null;
+                validation.ErrorType = ErrorType.Error;
                 // A severity without an agent is an error; both absent passes.
                 return severityRating != null ? "Severity requires Damage Agent." : null;
             }

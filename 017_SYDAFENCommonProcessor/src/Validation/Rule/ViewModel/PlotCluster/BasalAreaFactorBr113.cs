@@ -2,7 +2,6 @@ using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Validation.Rule.Core;
 using SYDAFEN.Common.Processor.Validation.Rule.Enumerable;
 using SYDAFEN.Common.Processor.Validation.Rule.Required;
-using SYDAFEN.Common.Processor.Validation.Rule.Unique;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.ViewModel.Model.Site;
@@ -16,7 +15,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.PlotCluster
     /// </summary>
     public class BasalAreaFactorBr113 : InstanceRule
     {
-        public override RuleResult Validate(Domain.Validation.ValidationData validation,
+        public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation,
                                             ISelfTracking instance)
         {
             PlotClusterVm plotCluster = (PlotClusterVm)instance;

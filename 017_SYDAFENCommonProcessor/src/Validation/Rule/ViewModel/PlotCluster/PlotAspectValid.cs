@@ -25,7 +25,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.PlotCluster
         {
             var pc = (PlotClusterVm)instance;
 
-            if (pc.Category == PlotCategory.PSP && _dataGlobal.SitePurpose.HasCenterTreePlot() == false)
+            if (pc.Category == PlotCategory.TD && _dataGlobal.SitePurpose.HasCenterTreePlot() == false)
                 return null;
 
             // NOC plots with no slope are exempt, matching PlotSlopeValid.

@@ -8,14 +8,14 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.PlotCluster
     /// </summary>
     public class PlotRadiusBr105 : InstanceRule
     {
-        public override RuleResult Validate(Domain.Validation.ValidationData validation,
+        public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation,
                                             Utility.Tracking.ISelfTracking instance)
         {
             PlotClusterVm plotCluster = (PlotClusterVm)instance;
             string message = null;
 
-            if (plotCluster.Category == Domain.Enum.PlotCategory.Additional || 
-                plotCluster.Category == Domain.Enum.PlotCategory.BlowDown) 
+            if (plotCluster.Category == SYDAFEN.Common.Domain.Enum.PlotCategory.TD || 
+                plotCluster.Category == SYDAFEN.Common.Domain.Enum.PlotCategory.GC) 
             {
                 // Only fixed radius plots with shape "CI" are checked. Variable radius plots and
                 // other shapes pass without a radius.

@@ -25,7 +25,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.PlotCluster
             var pc = (PlotClusterVm)instance;
 
             // Same PSP exemption as the slope and aspect rules.
-            if (pc.Category == PlotCategory.PSP && _dataGlobal.SitePurpose.HasCenterTreePlot() == false)
+            if (pc.Category == PlotCategory.TD && _dataGlobal.SitePurpose.HasCenterTreePlot() == false)
                 return null;
 
             string message = null;

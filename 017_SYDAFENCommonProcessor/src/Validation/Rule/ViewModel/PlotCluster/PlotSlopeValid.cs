@@ -29,7 +29,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.PlotCluster
                 var pc = (PlotClusterVm)instance;
 
                 // PSP plots are exempt when the site purpose has no center tree plot.
-                if (pc.Category == PlotCategory.PSP && _dataGlobal.SitePurpose.HasCenterTreePlot() == false)
+                if (pc.Category == PlotCategory.TD && _dataGlobal.SitePurpose.HasCenterTreePlot() == false)
                     return null;
 
                 // A NOC plot with no slope is left alone; a NOC plot that has a slope is still

@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.PlotCluster
         {
             var pc = (PlotClusterVm)instance;
 
-            if (pc.Category != PlotCategory.PSP)
+            if (pc.Category != PlotCategory.TD)
                 return null;
 
             // Any shape other than CI, including a blank one, is treated as rectangular.

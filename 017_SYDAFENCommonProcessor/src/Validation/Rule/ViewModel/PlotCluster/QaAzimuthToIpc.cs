@@ -43,7 +43,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.PlotCluster
             }
 
             // Always a result object, with a null message on a pass.
-            return new RuleResult(message);
+            return new RuleResult(message, 1f);
         }
     }
 }

@@ -1,9 +1,7 @@
-using SYDAFEN.Common.Domain.Property;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Validation.Rule.Core;
 using SYDAFEN.Common.Processor.Validation.Rule.Enumerable;
 using SYDAFEN.Common.Processor.Validation.Rule.Required;
-using SYDAFEN.Common.Processor.Validation.Rule.Unique;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Tracking;
 using System;
@@ -26,7 +24,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.PlotCluster
             _domainProcessor = domainProcessor;
         }
 
-        public override RuleResult Validate(Domain.Validation.ValidationData validation,
+        public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation,
                                             ISelfTracking instance)
         {
             string message = null;
@@ -36,7 +34,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.PlotCluster
             // The baseline is the navigation of the initial site visit. The Value call assumes an
             // initial visit id always exists.
             SiteNavigationVm initialNavigation =
-                _domainProcessor.GetSiteNavigationVm(_global.GetSiteVisitId(SiteVisitSequence.Initial).Value);
+                _domainProcessor.GetSiteNavigationVm(_global.GetSiteVisitId(SiteVisitSequence.Previous).Value);
             
             // A message is only produced when the current visit has a reference point to IPC
             // distance. With no current distance the rule always passes.

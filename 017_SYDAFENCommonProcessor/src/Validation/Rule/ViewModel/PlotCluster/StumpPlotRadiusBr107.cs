@@ -23,13 +23,13 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.PlotCluster
             _DataGlobal = data;
         }
 
-        public override RuleResult Validate(Domain.Validation.ValidationData validation,
+        public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation,
                                             ISelfTracking instance)
         {
             PlotMeasurement plotMeasurement = (PlotMeasurement)instance;
             // Non-stump plots, plots with no measurement status and "NOC" plots are not checked.
             // Null means no result at all rather than a passing one.
-            if ((plotMeasurement.Category != PlotCategory.Stump) || 
+            if ((plotMeasurement.Category != PlotCategory.ST) || 
                 plotMeasurement.MeasurementStatus.IsNullOrEmpty() ||
                 plotMeasurement.MeasurementStatus == "NOC")
             {

@@ -21,13 +21,13 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
       _dataGlobal = dg;
       _global = g;
     }
-    public override RuleResult Validate(Domain.Validation.ValidationData validation, ISelfTracking instance)
+    public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation, ISelfTracking instance)
     {
       var vm = (TreeDetailVm) instance;
 
       if (vm.MeasurementAnomaly == "D" && vm.Diameter != null && vm.Distance != null)
       {
-        var plot = _global.PlotMeasurement(PlotMeasurementType.Layout);
+        var plot = _global.PlotMeasurement(PlotMeasurementType.TM);
         if (plot.PlotShape != "CI") return null;
         // The diameter threshold is 4 for PSP sites and 9 otherwise. For example, at a PSP site a
         // diameter of 3 uses the small-tree subplot radius, while a diameter of 5 uses the full

@@ -18,7 +18,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
             var treeDetail = (TreeDetailVm)instance;
 
             // Only in-cruise plot measurements are checked; every other type passes.
-            if (treeDetail.PlotMeasurementType != PlotMeasurementType.InCruise)
+            if (treeDetail.PlotMeasurementType != PlotMeasurementType.TM)
             {
                 return null;
             }

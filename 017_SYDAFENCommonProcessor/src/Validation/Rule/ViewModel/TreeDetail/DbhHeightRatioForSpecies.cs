@@ -21,7 +21,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
 
     protected object _Instance;
 
-    public override RuleResult Validate(Domain.Validation.ValidationData validation, ISelfTracking instance)
+    public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation, ISelfTracking instance)
     {
       string result = null;
       var tree = instance as TreeDetailVm;

@@ -15,11 +15,11 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
 
         public QaLeadingSpeciesTreeIncorrectSpeciesInstanceRule(IGlobal global) { _global = global; }
 
-        public override RuleResult Validate(Domain.Validation.ValidationData validation, Utility.Tracking.ISelfTracking instance)
+        public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation, Utility.Tracking.ISelfTracking instance)
         {
             var treeCollection = (Utility.Tracking.IIdSelfTrackingCollection<TreeDetailVm>)instance;
             var initialSiteVisitTrees = treeCollection.Where(a => a.SiteVisitId == _global.SiteVisitId && !string.IsNullOrEmpty(a.Species) && !string.IsNullOrEmpty(a.Species.Trim()));
-            var freezeTrees = treeCollection.Where(a => a.SiteVisitId == _global.GetSiteVisitId(SiteVisitSequence.Freeze));
+            var freezeTrees = treeCollection.Where(a => a.SiteVisitId == _global.GetSiteVisitId(SiteVisitSequence.Previous));
 
             var qaLeadingSpeciesTree = initialSiteVisitTrees.FirstOrDefault(q => q.IsALeadingSpeciesTree);
 

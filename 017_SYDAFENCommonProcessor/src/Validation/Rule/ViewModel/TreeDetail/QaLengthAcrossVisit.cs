@@ -17,7 +17,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
 
         public QaLengthAcrossVisit(IGlobal global) { _global = global; }
 
-        public override RuleResult Validate(Domain.Validation.ValidationData validation, Utility.Tracking.ISelfTracking instance)
+        public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation, Utility.Tracking.ISelfTracking instance)
         {
             var FormAvg = 0.0;
             var LengthVariation = 0.0;
@@ -26,7 +26,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
             // Despite the name, this holds the current visit's trees; Check holds the frozen
             // visit's trees.
             var Freeze = TreeCollection.Where(a => a.SiteVisitId == _global.SiteVisitId && a.TotalHeight != null);
-            var Check = TreeCollection.Where(a => a.SiteVisitId == _global.GetSiteVisitId(SiteVisitSequence.Freeze));
+            var Check = TreeCollection.Where(a => a.SiteVisitId == _global.GetSiteVisitId(SiteVisitSequence.Previous));
 
             foreach (var qaTree in Freeze)
             {

@@ -24,7 +24,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
                 if (treeDetail.TotalHeight != null)
                 {
                     //get Freezetree detail Height
-                    TreeDetailVm freeze = System.Linq.Enumerable.FirstOrDefault(_global.TreeDetails, (TreeDetailVm t) => (t.TreeId == treeDetail.TreeId && t.SiteVisitId == _global.GetSiteVisitId(Domain.Enum.SiteVisitSequence.Freeze)));
+                    TreeDetailVm freeze = System.Linq.Enumerable.FirstOrDefault(_global.TreeDetails, (TreeDetailVm t) => (t.TreeId == treeDetail.TreeId && t.SiteVisitId == _global.GetSiteVisitId(SYDAFEN.Common.Domain.Enum.SiteVisitSequence.Previous)));
 
                     if (null != freeze)
                     {

@@ -17,7 +17,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
 
         public QaLiveDeadList(IGlobal global) { _global = global; }
 
-        public override RuleResult Validate(Domain.Validation.ValidationData validation, Utility.Tracking.ISelfTracking instance)
+        public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation, Utility.Tracking.ISelfTracking instance)
         {
             var seed = 0;
 
@@ -25,7 +25,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
             // Blank or whitespace stances are excluded here, so Substring(0,1) on the current
             // value never sees an empty string.
             var Freeze = TreeCollection.Where(a => a.SiteVisitId == _global.SiteVisitId && !string.IsNullOrEmpty(a.TreeExtantStance) && !string.IsNullOrEmpty(a.TreeExtantStance.Trim()));
-            var Check = TreeCollection.Where(a => a.SiteVisitId == _global.GetSiteVisitId(SiteVisitSequence.Freeze));
+            var Check = TreeCollection.Where(a => a.SiteVisitId == _global.GetSiteVisitId(SiteVisitSequence.Previous));
 
             foreach (var qatree in Freeze)
             {

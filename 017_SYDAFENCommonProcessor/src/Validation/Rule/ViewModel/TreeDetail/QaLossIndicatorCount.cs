@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
 
         public QaLossIndicatorCount(IGlobal global) { _global = global; }
 
-        public override RuleResult Validate(Domain.Validation.ValidationData data, System.Collections.Generic.IEnumerable<Utility.Tracking.ISelfTracking> enumerable, Utility.Tracking.ISelfTracking instance)
+        public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData data, System.Collections.Generic.IEnumerable<Utility.Tracking.ISelfTracking> enumerable, Utility.Tracking.ISelfTracking instance)
         {
             string errors = null;
 
@@ -25,7 +25,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
             if (treeDetail.SiteVisitId == _global.SiteVisitId && treeDetail.TreeLossIndicators != null && treeDetail.TreeLossIndicators.Count > 0)
             {
                 // Takes the last frozen match when a tree appears more than once.
-                var freeze = enumerable.Cast<TreeDetailVm>().LastOrDefault(t => (t.TreeId == treeDetail.TreeId && t.SiteVisitId == _global.GetSiteVisitId(SiteVisitSequence.Freeze)));
+                var freeze = enumerable.Cast<TreeDetailVm>().LastOrDefault(t => (t.TreeId == treeDetail.TreeId && t.SiteVisitId == _global.GetSiteVisitId(SiteVisitSequence.Previous)));
 
                 if (null != freeze)
                 {

@@ -22,7 +22,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
             _cache = cache;
         }
 
-        public override RuleResult Validate(Domain.Validation.ValidationData data, System.Collections.Generic.IEnumerable<Utility.Tracking.ISelfTracking> enumerable, Utility.Tracking.ISelfTracking instance)
+        public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData data, System.Collections.Generic.IEnumerable<Utility.Tracking.ISelfTracking> enumerable, Utility.Tracking.ISelfTracking instance)
         {
             string errors = null;
 
@@ -31,7 +31,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
             // match in the list.
             if (treeDetail.SiteVisitId == _global.SiteVisitId && !string.IsNullOrEmpty(treeDetail.LogAssessmentGrade1))
             {
-                var freeze = enumerable.Cast<TreeDetailVm>().LastOrDefault(t => (t.TreeId == treeDetail.TreeId && t.SiteVisitId == _global.GetSiteVisitId(SiteVisitSequence.Freeze)));
+                var freeze = enumerable.Cast<TreeDetailVm>().LastOrDefault(t => (t.TreeId == treeDetail.TreeId && t.SiteVisitId == _global.GetSiteVisitId(SiteVisitSequence.Previous)));
 
                 if (null != freeze)
                 {

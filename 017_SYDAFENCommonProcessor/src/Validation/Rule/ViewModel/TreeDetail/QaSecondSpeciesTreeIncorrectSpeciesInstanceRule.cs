@@ -27,7 +27,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
             var collection = (IIdSelfTrackingCollection<TreeDetailVm>)instance;
             var firstVisitTreeDetails = collection.Where(a => a.SiteVisitId == _global.SiteVisitId
                 && !string.IsNullOrEmpty(a.Species) && !string.IsNullOrEmpty(a.Species.Trim()));
-            var secondVisitTreeDetails = collection.Where(a => a.SiteVisitId == _global.GetSiteVisitId(SiteVisitSequence.First));
+            var secondVisitTreeDetails = collection.Where(a => a.SiteVisitId == _global.GetSiteVisitId(SiteVisitSequence.Previous));
             var firstVisitSecondSpeciesTree = firstVisitTreeDetails.FirstOrDefault(q => q.IsASecondSpeciesTree);
             if (null == firstVisitSecondSpeciesTree || firstVisitSecondSpeciesTree.Species.Length < 2)
             {

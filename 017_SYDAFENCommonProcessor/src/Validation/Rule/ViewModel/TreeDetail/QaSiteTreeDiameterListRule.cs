@@ -30,7 +30,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
             {
                 if (treeDetail.IsALeadingSpeciesTree || treeDetail.IsASecondSpeciesTree || treeDetail.IsATopHeightTree || treeDetail.IsAExtraTree || treeDetail.IsAOtherTree)
                 {
-                    var firstTreeDetail = _global.TreeDetails.FirstOrDefault(t => t.TreeId == treeDetail.TreeId && t.SiteVisitId == _global.GetSiteVisitId(SiteVisitSequence.First));
+                    var firstTreeDetail = _global.TreeDetails.FirstOrDefault(t => t.TreeId == treeDetail.TreeId && t.SiteVisitId == _global.GetSiteVisitId(SiteVisitSequence.Previous));
                     // The tolerance is ±3% of the current diameter. For example, 20.0 accepts a
                     // first-visit diameter of 19.4 to 20.6; anything outside scores 1.0.
                     if (null != firstTreeDetail

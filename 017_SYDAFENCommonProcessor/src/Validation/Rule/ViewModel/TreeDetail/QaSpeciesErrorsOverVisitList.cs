@@ -24,7 +24,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
             // always has a non-empty string.
             var firstVisitTreeDetails = collection.Where(a => a.SiteVisitId == _global.SiteVisitId
                 && !string.IsNullOrEmpty(a.Species) && !string.IsNullOrEmpty(a.Species.Trim())).ToList();
-            var priorVisitTreeDetails = collection.Where(a => a.SiteVisitId == _global.GetSiteVisitId(SiteVisitSequence.First)).ToList();
+            var priorVisitTreeDetails = collection.Where(a => a.SiteVisitId == _global.GetSiteVisitId(SiteVisitSequence.Previous)).ToList();
 
             var count = 0;
             firstVisitTreeDetails.ForEach((td) =>

@@ -48,7 +48,7 @@ public abstract class LeadingSpeciesCalculatorInstanceRule : InstanceRule
             {
                 var g = Injector.Resolve<IGlobal>();
                 var plotCluster = g.SiteVisit.SitePurpose.IsGroundCall()
-                    ? g.GetPlotCluster(PlotCategory.GroundPlot)
+                    ? g.GetPlotCluster(PlotCategory.GC)
                     : g.GetAvailableTreePlotCluster();
 
                 _isVariablePlot = plotCluster.IsVariableRadius;
@@ -185,7 +185,7 @@ public class SampleTreeTypeVsLscCalculator : LeadingSpeciesCalculatorInstanceRul
         {
             // Lists the expected trees, for example "#12 FD,#15 FD", so the user can see which
             // trees were calculated.
-            var indexes = String.Join(",", leadingTrees.Select(p => $"#{p.TreeNumber} {p.Species}"));
+            var indexes = string.Join(",", leadingTrees.Select(p => $"#{p.TreeNumber} {p.Species}"));
             return new RuleResult {Instance = td, Message = $"Is not the suggested {sampleType} tree ({indexes}).", Properties = new[] {property}};
         }
         return null;

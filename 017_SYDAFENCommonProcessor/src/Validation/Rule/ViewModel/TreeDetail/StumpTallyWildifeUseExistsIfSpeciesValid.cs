@@ -11,7 +11,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
     {
       // Only fires when species has non-whitespace text and use is null, empty or whitespace; a
       // use with no species passes.
-      var vm = (Domain.ViewModel.Site.StumpTallyVm)instance;
+      var vm = (SYDAFEN.Common.Domain.ViewModel.Site.StumpTallyVm)instance;
       string message = null;
 
       // Trim guards against whitespace-only entries counting as filled.

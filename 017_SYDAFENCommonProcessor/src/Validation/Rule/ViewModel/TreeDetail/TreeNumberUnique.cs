@@ -16,7 +16,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
       _domainProcessor = domainProcessor;
     }
 
-    public override RuleResult Validate(Domain.Validation.ValidationData validation, ISelfTracking instance)
+    public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation, ISelfTracking instance)
     {
       var tree = (TreeDetailVm)instance;
       // Compares only trees of the same plot measurement and site visit, excluding placeholders

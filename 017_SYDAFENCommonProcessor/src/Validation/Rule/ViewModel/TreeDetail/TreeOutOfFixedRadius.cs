@@ -14,7 +14,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
       _global = global;
     }
 
-    public override RuleResult Validate(Domain.Validation.ValidationData validation, ISelfTracking instance)
+    public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation, ISelfTracking instance)
     {
       var td = (TreeDetailVm)instance;
       // Trees inside the plot, or already dropped or out-of-plot sample trees, never fail here.

@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
       _global = global;
     }
 
-    public override RuleResult Validate(Domain.Validation.ValidationData validation, ISelfTracking instance)
+    public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation, ISelfTracking instance)
     {
       var td = (TreeDetailVm)instance;
       // On a variable-radius cluster an out-of-plot tree needs a distance; zero counts as missing,

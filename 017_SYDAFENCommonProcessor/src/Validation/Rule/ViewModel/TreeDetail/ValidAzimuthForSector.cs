@@ -7,7 +7,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
 {
     public class ValidAzimuthForSector : InstanceRule
     {
-        public override RuleResult Validate(Domain.Validation.ValidationData validation, ISelfTracking instance)
+        public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation, ISelfTracking instance)
         {
             var td = (TreeDetailVm)instance;
             string message = null;

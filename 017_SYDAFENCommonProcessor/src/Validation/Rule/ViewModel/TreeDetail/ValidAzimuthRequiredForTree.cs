@@ -17,7 +17,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
       _global = g;
     }
 
-    public override RuleResult Validate(Domain.Validation.ValidationData validation, ISelfTracking instance)
+    public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation, ISelfTracking instance)
     {
       var td = (TreeDetailVm)instance;
       // Dead fallen trees take a separate path: azimuth is checked only on group-category plots
@@ -25,14 +25,14 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
       if (td.TreeExtantStance == "D F")
       {
         // This branch returns the range result without the "Azimuth " prefix added below.
-        return ((_global.SiteVisit.SitePurpose == SitePurpose.GEOApplied)
-          || (_global.SiteVisit.SitePurpose == SitePurpose.VSE))
-          && (_global.PlotMeasurement(td.PlotMeasurementId).Category == PlotCategory.Group)
+        return ((_global.SiteVisit.SitePurpose == SitePurpose.G)
+          || (_global.SiteVisit.SitePurpose == SitePurpose.S))
+          && (_global.PlotMeasurement(td.PlotMeasurementId).Category == PlotCategory.TD)
         ? _check.Validate(validation, td, td.Azimuth) : null;
       }
       // Enhanced measurements always need an azimuth; other trees are checked only once one has
       // been entered.
-      var result = ((td.PlotMeasurementType == PlotMeasurementType.Enhanced) || (td.Azimuth != null))
+      var result = ((td.PlotMeasurementType == PlotMeasurementType.TM) || (td.Azimuth != null))
         ? _check.Validate(validation, td, td.Azimuth) : null;
       return (result == null || result.Message == null) ? null : "Azimuth " + result.Message;
     }

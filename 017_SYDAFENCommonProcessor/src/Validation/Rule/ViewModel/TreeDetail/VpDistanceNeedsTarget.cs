@@ -36,13 +36,13 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
           // Ground-call visits use the variable plot cluster directly; others use whichever tree
           // cluster is available.
           _treePlot = _global.SiteVisit.SitePurpose.IsGroundCall()
-            ? _global.GetPlotCluster(PlotCategory.Variable) : _global.GetAvailableTreePlotCluster();
+            ? _global.GetPlotCluster(PlotCategory.GC) : _global.GetAvailableTreePlotCluster();
         }
         return _treePlot.IsVariableRadius;
       }
     }
 
-    public override RuleResult Validate(Domain.Validation.ValidationData validation, ISelfTracking instance)
+    public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation, ISelfTracking instance)
     {
       // Fixed-radius plots skip this rule entirely.
       if (!IsVariablePlot)

@@ -48,14 +48,14 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
     /// </summary>
     private string TreeLabel(TreeDetailVm t) { return string.Format("{0} {1}", t.Species, t.TreeExtantStance); }
 
-    public override RuleResult Validate(Domain.Validation.ValidationData validation, ISelfTracking instance)
+    public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation, ISelfTracking instance)
     {
       // No trees means nothing to compare, so no results.
       if ((_global.TreeDetails == null) || (_global.TreeDetails.Count == 0))
       {
         return null;
       }
-      if (_dataGlobal.SitePurpose == SitePurpose.VMEP)
+      if (_dataGlobal.SitePurpose == SitePurpose.M)
       {
         return null;
       }
@@ -108,7 +108,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
           int enhanceCount = 0;
           foreach (var tg in group)
           {
-            if (tg.PlotMeasurementType == PlotMeasurementType.Enhanced)
+            if (tg.PlotMeasurementType == PlotMeasurementType.TM)
             {
               enhanceCount = 1;
             }

@@ -18,12 +18,12 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
       _global = global;
     }
 
-    public override RuleResult Validate(Domain.Validation.ValidationData validation, ISelfTracking instance)
+    public override RuleResult Validate(SYDAFEN.Common.Domain.Validation.ValidationData validation, ISelfTracking instance)
     {
       var tree = (TreeDetailVm)instance;
       // Passes when the tree is enhanced, the cluster allows dead or fallen on auxiliary plots, or
       // the tree is not dead fallen.
-      var message = (tree.PlotMeasurementType == PlotMeasurementType.Enhanced)
+      var message = (tree.PlotMeasurementType == PlotMeasurementType.TM)
         || _global.GetAvailableTreePlotCluster().CanUseAuxiliaryPlotDeadOrFallen
         || (tree.TreeExtantStance != "D F") ? null : "Dead Fallen not allowed in Aux Plot.";
       return message;

@@ -29,7 +29,7 @@ public class VriCorrectLeadingTreeInAux : LeadingSpeciesCalculatorInstanceRule
             return null;
         }
 
-        if (!treeList.Any() || treeList[0].PlotMeasurementType == PlotMeasurementType.WaypointOnly)
+        if (!treeList.Any() || treeList[0].PlotMeasurementType == PlotMeasurementType.TM)
         {
             return null;
         }

@@ -46,7 +46,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
             }
             // Only the first tree's measurement type is checked. The whole list is treated as VRI
             // when that tree is.
-            if (treeList.Any() == false || treeList[0].PlotMeasurementType != PlotMeasurementTypeEnum.Vri) return null;
+            if (treeList.Any() == false || treeList[0].PlotMeasurementType != PlotMeasurementType.TM) return null;
             if (!IsVariablePlot) return null;
 
             // The calculator must be refreshed before reading LeadingSpp and SecondSpp, otherwise
@@ -77,7 +77,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
             // The candidate is the largest-diameter live D or C tree of the calculated species
             // within 5.64 m. OrderByDescending is stable, so when diameters tie, the first tree in
             // list order wins.
-            var lst = trees.Where(tvm => tvm.PlotMeasurementType == PlotMeasurementTypeEnum.Vri
+            var lst = trees.Where(tvm => tvm.PlotMeasurementType == PlotMeasurementType.TM
                                          && tvm.Species == calculated.Species
                                          && tvm.Diameter != null
                                          && tvm.IsLive
@@ -162,7 +162,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
                 return null;
             }
             var tree = (TreeDetailVm) instance;
-            if (tree.PlotMeasurementType != PlotMeasurementTypeEnum.Vri) return null;
+            if (tree.PlotMeasurementType != PlotMeasurementType.TM) return null;
             string msg = null;
             // When the tree is not flagged as leading, it is checked against the second-species
             // result.
@@ -190,7 +190,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
             }
             // The search runs over every tree in _global.TreeDetails, not only the instance being
             // validated. Any larger qualifying tree anywhere in the plot is reported.
-            var lst = _global.TreeDetails.Where(tvm => tvm.PlotMeasurementType == PlotMeasurementTypeEnum.Vri 
+            var lst = _global.TreeDetails.Where(tvm => tvm.PlotMeasurementType == PlotMeasurementType.TM 
                                                 && tvm.Species == calculated.Species
                                                 && tvm.Diameter != null 
                                                 && tvm.IsLive 
@@ -340,7 +340,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
                 // compare with last SA Tree
                 var precursor = enumerable.Cast<TreeDetailVm>().LastOrDefault(
                     t => t.TreeId == tree.TreeId &&
-                         t.SiteVisitId == _global.GetSiteVisitId(SiteVisitSequence.SA));
+                         t.SiteVisitId == _global.GetSiteVisitId(SiteVisitSequence.Previous));
                  if (null != precursor && !string.IsNullOrEmpty(precursor.TreeExtantStance))
                  {
                     // Substring(2) drops the live/dead letter and the space, leaving only the
@@ -426,7 +426,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
         {
             // The grade list is read from the lookup cache once, on first use, and joined into one
             // string. Later changes to the cache are not seen by this instance.
-            get { return _grades ?? (_grades = string.Join("", Injector.Resolve<Domain.LookUp.ILookupCache>().Values("LogGrade").ToArray())); }
+            get { return _grades ?? (_grades = string.Join("", Injector.Resolve<SYDAFEN.Common.Domain.LookUp.ILookupCache>().Values("LogGrade").ToArray())); }
         }
 
         #region Overrides of PropertyRule
@@ -445,7 +445,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
     public class MaxDiameter : InstanceRule
     {
         private readonly bool _canBeNull;
-        private readonly Domain.LookUp.ILookupCache _lookupCache;
+        private readonly SYDAFEN.Common.Domain.LookUp.ILookupCache _lookupCache;
         protected object _instance;
 
         protected virtual float? Diameter
@@ -465,7 +465,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
 
         #region Construction
 
-        public MaxDiameter(Domain.LookUp.ILookupCache lookupCache, bool canBeNull)
+        public MaxDiameter(SYDAFEN.Common.Domain.LookUp.ILookupCache lookupCache, bool canBeNull)
         {
             _lookupCache = lookupCache;
             _canBeNull = canBeNull;
@@ -506,10 +506,10 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
 
     public class MaxHeight : InstanceRule
     {
-        private readonly Domain.LookUp.ILookupCache _lookupCache;
+        private readonly SYDAFEN.Common.Domain.LookUp.ILookupCache _lookupCache;
         #region Construction
 
-        public MaxHeight(Domain.LookUp.ILookupCache lookupCache)
+        public MaxHeight(SYDAFEN.Common.Domain.LookUp.ILookupCache lookupCache)
         {
             _lookupCache = lookupCache;
         }

@@ -1,4 +1,3 @@
-using SYDAFEN.Common.Domain.Metadata.Core.Ecology.Crew;
 using SYDAFEN.Common.Domain.Validation;
 using SYDAFEN.Common.Processor.Validation.Rule.Core;
 using SYDAFEN.Common.Utility.Reflection;
@@ -14,7 +13,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeLoss
     {
         public override RuleResult Validate(ValidationData validation, ISelfTracking instance)
         {
-            var treeDetailVm = (Domain.ViewModel.TreeDetail.TreeDetailVm)instance;
+            var treeDetailVm = (SYDAFEN.Common.Domain.ViewModel.TreeDetail.TreeDetailVm)instance;
 
             RuleResult result = null;
             // Codes are compared case-sensitively.

@@ -14,7 +14,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeLoss
     {
         public override RuleResult Validate(ValidationData validation, ISelfTracking instance)
         {
-            var treeDetailVm = (Domain.ViewModel.TreeDetail.TreeDetailVm)instance;
+            var treeDetailVm = (SYDAFEN.Common.Domain.ViewModel.TreeDetail.TreeDetailVm)instance;
 
             RuleResult result = null;
             // Codes are compared case-sensitively.

@@ -1,6 +1,5 @@
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.ToolTip;
-using SYDAFEN.Common.Utility.Core;
 
 namespace SYDAFEN.Common.Processor.View.Metadata.View.Core
 {

@@ -19,32 +19,32 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
     /// L1 to L5 each draw their codes from their own lookup list and may be left empty. None sets a
     /// Name, so any display text must come from elsewhere.
     /// </summary>
-    public PropertyMetadata L1 => new PropertyMetadata { CharType = CharType.CodeOrCodeDescription, LookupSource = "LandBaseType", IsNullable = true, Property = "L1" };
+    public PropertyMetadata L1 => new PropertyMetadata { CharType = CharType.AlphaNumeric, LookupSource = "LandBaseType", IsNullable = true, Property = "L1" };
 
-    public PropertyMetadata L2 => new PropertyMetadata { CharType = CharType.CodeOrCodeDescription, LookupSource = "LandCoverType", IsNullable = true, Property = "L2" };
+    public PropertyMetadata L2 => new PropertyMetadata { CharType = CharType.AlphaNumeric, LookupSource = "LandCoverType", IsNullable = true, Property = "L2" };
 
-    public PropertyMetadata L3 => new PropertyMetadata { CharType = CharType.CodeOrCodeDescription, LookupSource = "LandscapePosition", IsNullable = true, Property = "L3" };
+    public PropertyMetadata L3 => new PropertyMetadata { CharType = CharType.AlphaNumeric, LookupSource = "LandscapePosition", IsNullable = true, Property = "L3" };
 
-    public PropertyMetadata L4 => new PropertyMetadata { CharType = CharType.CodeOrCodeDescription, LookupSource = "LandCoverComponent", IsNullable = true, Property = "L4" };
+    public PropertyMetadata L4 => new PropertyMetadata { CharType = CharType.AlphaNumeric, LookupSource = "LandCoverComponent", IsNullable = true, Property = "L4" };
 
-    public PropertyMetadata L5 => new PropertyMetadata { CharType = CharType.CodeOrCodeDescription, LookupSource = "NonVegetatedCategory", IsNullable = true, Property = "L5" };
+    public PropertyMetadata L5 => new PropertyMetadata { CharType = CharType.AlphaNumeric, LookupSource = "NonVegetatedCategory", IsNullable = true, Property = "L5" };
 
     /// <summary>
     /// Location holds at most one alphabetic character.
     /// </summary>
-    public PropertyMetadata Location => new PropertyMetadata { CharType = CharType.Alphabetic, IsNullable = true, MaxLen = 1, Name = "Location", Property = "Location" };
+    public PropertyMetadata Location => new PropertyMetadata { CharType = CharType.Letter, IsNullable = true, MaxLen = 1, Name = "Location", Property = "Location" };
 
     /// <summary>
     /// A MaxLen of 3 leaves room for a three-digit whole number such as 100.
     /// </summary>
-    public PropertyMetadata SiteSeriesPercentage => new PropertyMetadata { IsNullable = true, Name = "%", Property = "SiteSeriesPercentage", NumericType = Numerics.Numeric.Int, MaxLen = 3 };
+    public PropertyMetadata SiteSeriesPercentage => new PropertyMetadata { IsNullable = true, Name = "%", Property = "SiteSeriesPercentage", NumericType = Utility.Numerics.Numeric.Integral, MaxLen = 3 };
 
     /// <summary>
     /// The bound property is "SMR", not the member name, so a binding by member name would not find
     /// it.
     /// </summary>
-    public PropertyMetadata SoilMoistureRegime => new PropertyMetadata { IsNullable = true, Name = "SMR", Property = "SMR", CharType = CharType.CodeOrCodeDescription };
+    public PropertyMetadata SoilMoistureRegime => new PropertyMetadata { IsNullable = true, Name = "SMR", Property = "SMR", CharType = CharType.AlphaNumeric };
 
-    public PropertyMetadata SoilNutrientRegime => new PropertyMetadata { IsNullable = true, Name = "SNR", Property = "SNR", CharType = CharType.CodeOrCodeDescription };
+    public PropertyMetadata SoilNutrientRegime => new PropertyMetadata { IsNullable = true, Name = "SNR", Property = "SNR", CharType = CharType.AlphaNumeric };
   }
 }

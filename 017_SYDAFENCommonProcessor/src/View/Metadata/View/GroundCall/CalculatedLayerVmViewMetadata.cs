@@ -1,4 +1,3 @@
-using SYDAFEN.Common.Domain.Types;
 using SYDAFEN.Common.ViewModel.Metadata.GroundCall;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.ToolTip;
@@ -48,7 +47,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.GroundCall {
         public ControlMetadata BasalArea => new ControlMetadata(ClassMetadata.BasalArea) {
             Label = "BA",
             MaxLen = 4,
-            NumericType = Utility.Numerics.Numeric.Int,
+            NumericType = Utility.Numerics.Numeric.Integral,
             ToolTip = new TextToolTip("Total Basal Area/HA for the Layer.")
         };
 

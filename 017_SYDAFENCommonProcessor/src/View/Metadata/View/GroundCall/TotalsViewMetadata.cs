@@ -1,4 +1,3 @@
-using SYDAFEN.Common.Domain.Types;
 using SYDAFEN.Common.ViewModel.Metadata.GroundCall;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.ToolTip;

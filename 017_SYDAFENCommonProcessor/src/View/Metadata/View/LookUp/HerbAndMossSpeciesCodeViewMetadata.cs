@@ -6,7 +6,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp {
     /// Lookup rows come from the HerbAndMossSpecies source named here, so renaming that member
     /// changes which list fills the picker.
     /// </summary>
-    [LookupSource(nameof(ViewModel.LookUp.HerbAndMossSpecies))]
+    [LookupSource("HerbAndMossSpecies")]
     public class HerbAndMossSpeciesCodeViewMetadata : CodeViewMetadata {
         public HerbAndMossSpeciesCodeViewMetadata() {
             Label = "Select Herb and Moss Species";

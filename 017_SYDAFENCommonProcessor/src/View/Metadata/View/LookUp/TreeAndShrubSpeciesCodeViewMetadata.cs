@@ -6,7 +6,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp {
     /// Lookup rows come from the TreeAndShrubSpecies source named here, so renaming that member
     /// changes which list fills the picker.
     /// </summary>
-    [LookupSource(nameof(ViewModel.LookUp.TreeAndShrubSpecies))]
+    [LookupSource("TreeAndShrubSpecies")]
     public class TreeAndShrubSpeciesCodeViewMetadata : CodeViewMetadata {
         public TreeAndShrubSpeciesCodeViewMetadata() {
             Label = "Select Tree and Shrub Species";

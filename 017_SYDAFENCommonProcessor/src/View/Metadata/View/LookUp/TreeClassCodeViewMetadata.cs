@@ -2,7 +2,7 @@ using SYDAFEN.Common.Domain.Attributes;
 using SYDAFEN.Common.Processor.View.ToolTip;
 
 namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp {
-    [LookupSource(nameof(ViewModel.LookUp.TreeClass))]
+    [LookupSource("TreeClass")]
     public class TreeClassCodeViewMetadata : CodeViewMetadata {
         public TreeClassCodeViewMetadata() {
             // Nullable, so the user may clear the class even though a default code is set.

@@ -5,7 +5,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp {
     /// <summary>
     /// Unlike the location picker, this one does not set IsNullable here.
     /// </summary>
-    [LookupSource(nameof(ViewModel.LookUp.TreeLossIndicator))]
+    [LookupSource("TreeLossIndicator")]
     public class TreeLossIndicatorCodeViewMetadata : CodeViewMetadata {
         public TreeLossIndicatorCodeViewMetadata() {
             Label = "Select Tree Loss Indicator";

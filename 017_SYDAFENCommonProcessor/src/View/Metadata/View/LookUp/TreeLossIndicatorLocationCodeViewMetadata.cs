@@ -2,7 +2,7 @@ using SYDAFEN.Common.Domain.Attributes;
 using SYDAFEN.Common.Processor.View.ToolTip;
 
 namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp {
-    [LookupSource(nameof(ViewModel.LookUp.TreeLossIndicatorLocation))]
+    [LookupSource("TreeLossIndicatorLocation")]
     public class TreeLossIndicatorLocationCodeViewMetadata : CodeViewMetadata {
         public TreeLossIndicatorLocationCodeViewMetadata() {
             // Nullable, so the location may be left blank despite the default below.

@@ -2,7 +2,7 @@ using SYDAFEN.Common.Domain.Attributes;
 using SYDAFEN.Common.Processor.View.ToolTip;
 
 namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp {
-    [LookupSource(nameof(ViewModel.LookUp.TreeSpecies))]
+    [LookupSource("TreeSpecies")]
     public class TreeSpeciesCodeViewMetadata : CodeViewMetadata {
         public TreeSpeciesCodeViewMetadata() {
             Label = "Select Tree Species";

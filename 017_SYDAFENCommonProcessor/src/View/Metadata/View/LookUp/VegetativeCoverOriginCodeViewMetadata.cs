@@ -2,7 +2,7 @@ using SYDAFEN.Common.Domain.Attributes;
 using SYDAFEN.Common.Processor.View.ToolTip;
 
 namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp {
-    [LookupSource(nameof(ViewModel.LookUp.VegetativeCoverOrigin))]
+    [LookupSource("VegetativeCoverOrigin")]
     public class VegetativeCoverOriginCodeViewMetadata : CodeViewMetadata {
         public VegetativeCoverOriginCodeViewMetadata() {
             Label = "Select Vegetative Cover Origin";

@@ -2,7 +2,7 @@ using SYDAFEN.Common.Domain.Attributes;
 using SYDAFEN.Common.Processor.View.ToolTip;
 
 namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp {
-    [LookupSource(nameof(ViewModel.LookUp.VegetativeRegeneration))]
+    [LookupSource("VegetativeRegeneration")]
     public class VegetativeRegenerationCodeViewMetadata : CodeViewMetadata {
         public VegetativeRegenerationCodeViewMetadata() {
             Label = "Select Vegetative Regeneration";

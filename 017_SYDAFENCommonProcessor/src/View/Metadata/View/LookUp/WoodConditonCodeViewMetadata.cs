@@ -2,7 +2,7 @@ using SYDAFEN.Common.Domain.Attributes;
 using SYDAFEN.Common.Processor.View.ToolTip;
 
 namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp {
-    [LookupSource(nameof(ViewModel.LookUp.WoodCondition))]
+    [LookupSource("WoodCondition")]
     public class WoodConditonCodeViewMetadata : CodeViewMetadata {
         public WoodConditonCodeViewMetadata() {
             Label = "Select Wood Condition";

@@ -113,8 +113,8 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
         // Ground call numbers are forced to upper case and limited to 7 letters or digits.
         return new ControlMetadata
                {
-                 CharType = CharType.Uppercase,
-                 NumericType = Numeric.IntAndChar,
+                 CharType = Utility.Strings.CharType.Upper,
+                 NumericType = Numeric.Integral,
                  MaxLen = 7,
                  Name = "Ground Call Number", 
                  ToolTip = new TextToolTip(("Enter the ground call number."))

@@ -61,7 +61,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                 Label = "IPC Plot",
                 ToolTip = new TextToolTip("Select IPC Plot"),
                 Section = 30,
-                IsVisible = _DataGlobal.SitePurpose != SitePurpose.CENSUS_MONITORING_IPC,
+                IsVisible = _DataGlobal.SitePurpose != SitePurpose.I,
             };
 
         public ButtonMetadata BtnN => 
@@ -169,7 +169,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
         public ControlMetadata ChkWalk => 
             new ControlMetadata(ClassMetadata.IsCmiIpcWalkthrough)
             {
-                IsVisible = _DataGlobal.SitePurpose != SitePurpose.CENSUS_MONITORING,
+                IsVisible = _DataGlobal.SitePurpose != SitePurpose.C,
                 ToolTip = new TextToolTip("Check if Walkthrough plot."),
             };
         
@@ -564,15 +564,15 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
         {
             switch (plotCategory)
             {
-                case PlotCategory.NORTH:
+                case PlotCategory.AuxN:
                     return PLOT_LABEL_NORTH;
-                case PlotCategory.EAST:
+                case PlotCategory.AuxE:
                     return PLOT_LABEL_EAST;
-                case PlotCategory.SOUTH:
+                case PlotCategory.AuxS:
                     return PLOT_LABEL_SOUTH;
-                case PlotCategory.WEST:
+                case PlotCategory.AuxW:
                     return PLOT_LABEL_WEST;
-                case PlotCategory.IPC:
+                case PlotCategory.TD:
                     return PLOT_LABEL_IPC;
             }
             // This is reached for every category not listed above.

@@ -1,8 +1,6 @@
 using System;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.Domain.Site;
-using SYDAFEN.Common.Processor.View.Components;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.ToolTip;
 using SYDAFEN.Common.Utility.Strings;

@@ -3,10 +3,7 @@ using System.Windows.Forms;
 
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
-using SYDAFEN.Common.Processor.View.Metadata.Core.Extensions;
-using SYDAFEN.Common.Processor.View.Setting;
 using SYDAFEN.Common.Processor.View.ToolTip;
-using SYDAFEN.Common.Processor.View.Validation;
 using SYDAFEN.Common.Utility.Numerics;
 using SYDAFEN.Common.ViewModel.Metadata.Site;
 
@@ -92,11 +89,11 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                Section = 10,
                Columns =
                {
-                  new ColumnMetadata(RowNumber) { Label = RowNumber.Label, ColumnVisibility = ColumnVisibility.Frozen, ColumnType = ColumnType.Text, Index = ndx++, NumericType = Numeric.UInteger, Width = 30, ReadOnly = true },
+                  new ColumnMetadata(RowNumber) { Label = RowNumber.Label, ColumnVisibility = ColumnVisibility.Frozen, ColumnType = ColumnType.Text, Index = ndx++, NumericType = Numeric.PosIntegral, Width = 30, ReadOnly = true },
                   new ColumnMetadata(TreeSpecies) { ColumnVisibility = ColumnVisibility.Frozen, ColumnType = ColumnType.Text, Index = ndx++, Width = 80 },
-                  new ColumnMetadata(ColumnF7) { Label = $"{LblF7.Label}\r\n{ColumnF7.Label}", ColumnVisibility = ColumnVisibility.Frozen, ColumnType = ColumnType.Text, Index = ndx++, Width = 84, NumericType = Numeric.Float, Format = "F0", ReadOnly = true },
-                  new ColumnMetadata(ColumnF8) { Label = $"{LblF8.Label}\r\n{ColumnF8.Label}", ColumnVisibility = ColumnVisibility.Frozen, ColumnType = ColumnType.Text, Index = ndx++, Width = 84, NumericType = Numeric.Float, Format = "F0", ReadOnly = true },
-                  new ColumnMetadata(ColumnF9) { Label = $"{LblF9.Label}\r\n{ColumnF9.Label}", ColumnVisibility = ColumnVisibility.Frozen, ColumnType = ColumnType.Text, Index = ndx, Width = 84, NumericType = Numeric.Float, Format = "F0", ReadOnly = true }
+                  new ColumnMetadata(ColumnF7) { Label = $"{LblF7.Label}\r\n{ColumnF7.Label}", ColumnVisibility = ColumnVisibility.Frozen, ColumnType = ColumnType.Text, Index = ndx++, Width = 84, NumericType = Numeric.FloatingPoint, Format = "F0", ReadOnly = true },
+                  new ColumnMetadata(ColumnF8) { Label = $"{LblF8.Label}\r\n{ColumnF8.Label}", ColumnVisibility = ColumnVisibility.Frozen, ColumnType = ColumnType.Text, Index = ndx++, Width = 84, NumericType = Numeric.FloatingPoint, Format = "F0", ReadOnly = true },
+                  new ColumnMetadata(ColumnF9) { Label = $"{LblF9.Label}\r\n{ColumnF9.Label}", ColumnVisibility = ColumnVisibility.Frozen, ColumnType = ColumnType.Text, Index = ndx, Width = 84, NumericType = Numeric.FloatingPoint, Format = "F0", ReadOnly = true }
                }
             };
          }

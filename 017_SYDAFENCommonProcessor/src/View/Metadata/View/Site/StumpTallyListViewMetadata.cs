@@ -5,11 +5,7 @@ using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.Metadata.Core;
 using SYDAFEN.Common.Domain.ViewModel.Site;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
-using SYDAFEN.Common.Processor.View.Metadata.Core.Extensions;
-using SYDAFEN.Common.Processor.View.Setting;
 using SYDAFEN.Common.Processor.View.ToolTip;
-using SYDAFEN.Common.Processor.View.Validation;
-using SYDAFEN.Common.Utility.Formatters;
 using SYDAFEN.Common.Utility.Numerics;
 using SYDAFEN.Common.ViewModel.Metadata.Site;
 
@@ -191,7 +187,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                   new ColumnMetadata(Column01Spp) { ColumnType = ColumnType.Text, Index = ndx++, Width = 55 },
                   new ColumnMetadata(Column02Frequency) { Label = Column02Frequency.Label, ColumnType = ColumnType.Text, Width = 55, Index = ndx++ },
                   new ColumnMetadata(Column03Dib) { Label = Column03Dib.Label, ColumnType = ColumnType.Text, Index = ndx++, Width = 55 },
-                  new ColumnMetadata(DiameterOutsideBark) { Label = "Top\r\nDOB", ColumnType = ColumnType.Text, Index = ndx++, Width = 55, ColumnVisibility = ControlMetadata._DataGlobal.SitePurpose.IsNfi() ? ColumnVisibility.Hidden : ColumnVisibility.Visible },
+                  new ColumnMetadata(DiameterOutsideBark) { Label = "Top\r\nDOB", ColumnType = ColumnType.Text, Index = ndx++, Width = 55, ColumnVisibility = ControlMetadata._DataGlobal.SitePurpose.IsNfi() ? ColumnVisibility.Hidden : ColumnVisibility.Normal },
                   new ColumnMetadata(Column04Length) { ColumnType = ColumnType.Text, Index = ndx++, Width = 55, Format = Column04Length.Format },
                   new ColumnMetadata(Column05Sound) { ColumnType = ColumnType.Text, Index = ndx++, Width = 55 },
                   new ColumnMetadata(Column06Bark) { ColumnType = ColumnType.Text, Index = ndx++, Width = 55 },

@@ -16,10 +16,10 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Tools
         /// Tree numbers are positive integers of up to five digits, so 99999 is the largest that
         /// can be typed.
         /// </summary>
-        public ControlMetadata JumpTarget => new ControlMetadata { Label = "Jump to Tree Number: ", MaxLen = 5, NumericType = Numeric.IntegerPositive, ToolTip = new TextToolTip("Type the tree number and press Enter") };
+        public ControlMetadata JumpTarget => new ControlMetadata { Label = "Jump to Tree Number: ", MaxLen = 5, NumericType = Numeric.PosIntegral, ToolTip = new TextToolTip("Type the tree number and press Enter") };
         /// <summary>
         /// Sector numbers are positive integers of at most two digits.
         /// </summary>
-        public ControlMetadata SectorTarget => new ControlMetadata { Label = "Jump to Sector Number: ", MaxLen = 2, NumericType = Numeric.IntegerPositive, ToolTip = new TextToolTip("Type the sector number and press Enter") };
+        public ControlMetadata SectorTarget => new ControlMetadata { Label = "Jump to Sector Number: ", MaxLen = 2, NumericType = Numeric.PosIntegral, ToolTip = new TextToolTip("Type the sector number and press Enter") };
     }
 }

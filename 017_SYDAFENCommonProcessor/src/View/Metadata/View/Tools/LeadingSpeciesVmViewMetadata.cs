@@ -34,7 +34,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Tools
 				return new ControlMetadata(ClassMetadata.BasalArea)
 				{
 					Label = "Basal Area",
-					NumericType = Double,
+					NumericType = FloatingPoint,
 					Format = "F4",
 					ToolTip = new TextToolTip("Basal Area")
 				};
@@ -281,7 +281,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Tools
 						ColumnType = Text,
 						Index = i++,
 						Width = 70,
-						NumericType = Integer,
+						NumericType = Integral,
 						Format = "F0"
 					});
 				}
@@ -302,7 +302,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Tools
 					ColumnType = Text,
 					Index = i++,
 					Width = 70,
-					NumericType = Double,
+					NumericType = FloatingPoint,
 					Format = "F1"
 				});
 				if (!isVri)
@@ -325,7 +325,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Tools
 						ColumnType = Text,
 						Index = i++,
 						Width = 100,
-						NumericType = Double,
+						NumericType = FloatingPoint,
 						Format = "F0"
 					});
 					result.Columns.Add(new ColumnMetadata(BasalArea)
@@ -335,7 +335,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Tools
 						ColumnType = Text,
 						Index = i++,
 						Width = 100,
-						NumericType = Double,
+						NumericType = FloatingPoint,
 						Format = "F4"
 					});
 					// The stem count columns bind straight to ClassMetadata properties rather than
@@ -349,7 +349,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Tools
 						ColumnType = Text,
 						Index = i++,
 						Width = 50,
-						NumericType = Integer,
+						NumericType = Integral,
 						Format = "F0"
 					});
 					result.Columns.Add(new ColumnMetadata(ClassMetadata.NorthStemCount)
@@ -360,7 +360,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Tools
 						ColumnType = Text,
 						Index = i++,
 						Width = 50,
-						NumericType = Integer,
+						NumericType = Integral,
 						Format = "F0"
 					});
 					result.Columns.Add(new ColumnMetadata(ClassMetadata.EastStemCount)
@@ -371,7 +371,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Tools
 						ColumnType = Text,
 						Index = i++,
 						Width = 50,
-						NumericType = Integer,
+						NumericType = Integral,
 						Format = "F0"
 					});
 					result.Columns.Add(new ColumnMetadata(ClassMetadata.SouthStemCount)
@@ -382,7 +382,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Tools
 						ColumnType = Text,
 						Index = i++,
 						Width = 50,
-						NumericType = Integer,
+						NumericType = Integral,
 						Format = "F0"
 					});
 					result.Columns.Add(new ColumnMetadata(ClassMetadata.WestStemCount)
@@ -393,7 +393,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Tools
 						ColumnType = Text,
 						Index = i++,
 						Width = 50,
-						NumericType = Integer,
+						NumericType = Integral,
 						Format = "F0"
 					});
 				}

@@ -39,7 +39,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Tools
 				{
 					Label = "Plot Seed:",
 					MaxLen = 2,
-					NumericType = Byte,
+					NumericType = Integral,
 					ToolTip = new TextToolTip("Enter Plot Number")
 				};
 			}

@@ -130,7 +130,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Tools
                 // value of 100.
                 return new ControlMetadata
                 {
-                    NumericType = Numeric.IntAndChar,
+                    NumericType = Numeric.Integral,
                     MaxLen = 3,
                     Label = "%",
                     Name = "SiteSeriesPercentage",

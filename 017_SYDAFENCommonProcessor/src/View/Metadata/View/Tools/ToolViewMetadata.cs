@@ -1,8 +1,6 @@
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.ToolTip;
-using SYDAFEN.Common.Utility.Identity;
-using SYDAFEN.Common.Utility.Special;
 using SYDAFEN.Common.Utility.Strings;
 using SYDAFEN.Common.Utility.Tracking;
 

@@ -52,7 +52,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
         {
             Format = "F2",
             MaxLen = 5,
-            NumericType = Numeric.DecimalNumeric,
+            NumericType = Numeric.FloatingPoint,
             Property = "CriticalDistance",
             ReadOnly = true
         };
@@ -61,7 +61,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
         {
             Format = "F1",
             MaxLen = 5,
-            NumericType = Numeric.DecimalNumeric,
+            NumericType = Numeric.FloatingPoint,
             Property = "Diameter",
             ToolTip = new TextToolTip("Enter the diameter")
         };
@@ -70,7 +70,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
         {
             Format = "F2",
             MaxLen = 5,
-            NumericType = Numeric.DecimalNumeric,
+            NumericType = Numeric.FloatingPoint,
             Property = "HorizontalDistance",
             ReadOnly = true,
             ToolTip = new TextToolTip("Calculated horizontal distance")
@@ -83,7 +83,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
         {
             Format = "F4",
             MaxLen = 6,
-            NumericType = Numeric.DecimalNumeric,
+            NumericType = Numeric.FloatingPoint,
             Property = "Prf",
             ToolTip = new TextToolTip("Enter the percent")
         };
@@ -92,7 +92,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
         {
             Format = "F2",
             MaxLen = 5,
-            NumericType = Numeric.DecimalNumeric,
+            NumericType = Numeric.FloatingPoint,
             Property = "SlopeDistance",
             ToolTip = new TextToolTip("Enter the distance")
         };
@@ -103,7 +103,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
         public ControlMetadata TbSlopePct => new ControlMetadata
         {
             MaxLen = 3,
-            NumericType = Numeric.WholeNumeric,
+            NumericType = Numeric.Integral,
             Property = "Slope",
             ToolTip = new TextToolTip("Enter the Slope %")
         };

@@ -1,6 +1,5 @@
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.Metadata.TreeDetail;
-using SYDAFEN.Common.Domain.Model.TreeDetail;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.ToolTip;
 

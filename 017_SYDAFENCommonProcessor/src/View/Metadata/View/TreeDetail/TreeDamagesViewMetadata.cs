@@ -1,6 +1,5 @@
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.Metadata.TreeDetail;
-using SYDAFEN.Common.Domain.Model.TreeDetail;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 
 namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
@@ -26,7 +25,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
                     Label = "Damage Agents",
                     MaxRows = 5,
                     Name = "Tree Damage",
-                    Property = nameof(ITallyTreeMonitor.TreeDamages),
+                    Property = "TreeDamages",
                     Section = 23,
                     IsVisible = _DataGlobal.SitePurpose.HasTreeDetailDamageAndLoss(),
                     Columns =

@@ -213,8 +213,8 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
                         Index = index++,
                         Label = "Ht.\r\nLC",
                         Width = 36,
-                        ColumnVisibility = _Global.OnlyShowSiteTrees || _Global.SelectingSiteTreeCandidates || _DataGlobal.SitePurpose == SitePurpose.Chm ||
-                                           _DataGlobal.SitePurpose == SitePurpose.Psp || isGroundCallSite ? ColumnVisibility.Hidden : ColumnVisibility.Frozen
+                        ColumnVisibility = _Global.OnlyShowSiteTrees || _Global.SelectingSiteTreeCandidates || _DataGlobal.SitePurpose == SitePurpose.C ||
+                                           _DataGlobal.SitePurpose == SitePurpose.PSP || isGroundCallSite ? ColumnVisibility.Hidden : ColumnVisibility.Frozen
                     });
 
                     grid.Columns.Add(new ColumnMetadata(IsBrokenTop)
@@ -234,7 +234,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
                     grid.Columns.Add(new ColumnMetadata(WalkthroughCode)
                     {
                         ColumnType = ColumnType.CodeButton,
-                        Index = index++, Label = "Walk", Width = 45,  ColumnVisibility = (_DataGlobal.SitePurpose.IsNfi() || _DataGlobal.SitePurpose.IsCmi()  ||_DataGlobal.SitePurpose.IsEarlyYsm()) && !_Global.OnlyShowSiteTrees && _DataGlobal.SitePurpose != SitePurpose.Psp ? ColumnVisibility.Frozen : ColumnVisibility.Hidden
+                        Index = index++, Label = "Walk", Width = 45,  ColumnVisibility = (_DataGlobal.SitePurpose.IsNfi() || _DataGlobal.SitePurpose.IsCmi()  ||_DataGlobal.SitePurpose.IsEarlyYsm()) && !_Global.OnlyShowSiteTrees && _DataGlobal.SitePurpose != SitePurpose.PSP ? ColumnVisibility.Frozen : ColumnVisibility.Hidden
                     });
                     // The planted column is added, rather than hidden, only when the purpose uses
                     // the planted flag. RDF sites enter it through a code button; other sites use
@@ -244,7 +244,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
                         grid.Columns.Add(new ColumnMetadata(IsPlanted)
                         {
                             Alignment = HorizontalAlignment.Center,
-                            ColumnType =  _DataGlobal.SitePurpose == SitePurpose.Rdf ? ColumnType.CodeButton : ColumnType.Text,
+                            ColumnType =  _DataGlobal.SitePurpose == SitePurpose.R ? ColumnType.CodeButton : ColumnType.Text,
                             ColumnVisibility = ColumnVisibility.Normal,
                             Index = index++,
                             Label = "Planted",

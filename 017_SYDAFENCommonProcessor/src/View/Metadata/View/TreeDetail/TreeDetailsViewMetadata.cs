@@ -156,7 +156,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
         {
           Label = "Field Age",
           MaxLen = 4,
-          NumericType = Numeric.Int,
+          NumericType = Numeric.Integral,
           Section = 30,
           ToolTip = new TextToolTip(_DataGlobal.SitePurpose.IsPsp() ? 
             "Enter the field age." : 
@@ -545,7 +545,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
           Property = "IsInPlotCode",
           Label = "In",
           MaxLen = 1,
-          CharType = CharType.Any,
+          CharType = Utility.Strings.CharType.AlphaNumeric,
           ReadOnly = true
         };
 
@@ -1004,7 +1004,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
           IsVisible = _DataGlobal.SitePurpose.HasValue &&
             !(Global.OnlyShowSiteTrees || _Global.SelectingSiteTreeCandidates) &&
             !_DataGlobal.SitePurpose.IsGroundCall() &&
-            _DataGlobal.SitePurpose != SitePurpose.SiteTreeOnlyVisit
+            _DataGlobal.SitePurpose != SitePurpose.S
         };
 
         AddNamePropertyMapping(c);
@@ -1806,7 +1806,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
           IsVisible = (_DataGlobal.SitePurpose.IsCmi() ||
             _DataGlobal.SitePurpose.IsEarlyYsm() ||
             _DataGlobal.SitePurpose.IsNfi()) &&
-            _DataGlobal.SitePurpose != SitePurpose.FreeTreeVisitVisit
+            _DataGlobal.SitePurpose != SitePurpose.F
         };
         
         AddNamePropertyMapping(c);
@@ -1823,8 +1823,8 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
         ButtonMetadata c = new ButtonMetadata(ClassMetadata.IsPlanted)
         {
           // Leaving editing enabled so users can correct any obvious errors
-          Enabled = _DataGlobal.SitePurpose == SitePurpose.Qa,
-          ReadOnly = _DataGlobal.SitePurpose != SitePurpose.Qa,
+          Enabled = _DataGlobal.SitePurpose == SitePurpose.Q,
+          ReadOnly = _DataGlobal.SitePurpose != SitePurpose.Q,
           IsNullable = false,
           IsToggle = true,
           Label = "Plan\r\nted?",

@@ -1,5 +1,6 @@
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Domain.Metadata.Core;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.Metadata.Ecology;
 using SYDAFEN.Common.Processor.Validation.Core;

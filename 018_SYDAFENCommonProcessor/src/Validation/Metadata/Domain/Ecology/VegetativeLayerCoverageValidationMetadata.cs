@@ -72,7 +72,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Ecology
             var plotMeasurementId = vegItem.PlotMeasurementId;
             var plotMeasurement = domainProcessor.PlotMeasurement(plotMeasurementId);
 
-            if (plotMeasurement.MeasurementType == PlotMeasurementType.HerbsMosses)
+            if (plotMeasurement.MeasurementType == PlotMeasurementType.HAM)
             {
                 return "Herb And Moss";
             }

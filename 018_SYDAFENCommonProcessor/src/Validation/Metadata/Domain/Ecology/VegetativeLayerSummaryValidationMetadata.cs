@@ -35,7 +35,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Ecology {
     private static string GetViewName( object instance ) {
       var plotMeasurement = Injector.Resolve<IDomainProcessor>().PlotMeasurement( ( (VegetativeLayerSummary)instance ).PlotMeasurementId );
       // Any measurement type other than HerbAndMoss is shown as "Tree And Shrub".
-      return plotMeasurement.MeasurementType != PlotMeasurementType.HerbAndMoss ? "Tree And Shrub" : "Herb And Moss";
+      return plotMeasurement.MeasurementType != PlotMeasurementType.HAM ? "Tree And Shrub" : "Herb And Moss";
     }
 
     private static IEnumerable<string> MeasuredPercentagePropertyName( object instance ) {

@@ -6,7 +6,6 @@ using SYDAFEN.Common.Domain.Metadata.GroundCall;
 using SYDAFEN.Common.Domain.Validation;
 using SYDAFEN.Common.Processor.Validation.Core;
 using SYDAFEN.Common.Processor.Validation.Metadata.Core;
-using SYDAFEN.Common.Processor.Validation.Rule.Base;
 using SYDAFEN.Common.Processor.Validation.Rule.Code;
 using SYDAFEN.Common.Processor.Validation.Rule.Core;
 using SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall;
@@ -55,7 +54,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.GroundCall
 			Add(PropertyValidation.Correctable("BR1011", ErrorType.Warning, ccMetadata.SitePositionMeso, SiteVisitFilter.GroundCall, "Ground Call Ecology", Injector.Resolve<CodeValid>(Injector.IsParameter(ccMetadata.SitePositionMeso.LookupSource, "lookupSource"))));  
 			// Moisture regime is only a caution, and an empty value is allowed. Meso position and
 			// nutrient regime use CodeValid, not the nullable form.
-			Add(PropertyValidation.Correctable("BR175", ErrorType.Caution, ccMetadata.SoilMoistureRegime, SiteVisitFilter.GroundCall, "Ground Call Ecology", Injector.Resolve<NullableCodeValid>(Injector.IsParameter(ccMetadata.SoilMoistureRegime.LookupSource, "lookupSource"))));  
+			Add(PropertyValidation.Correctable("BR175", ErrorType.Warning, ccMetadata.SoilMoistureRegime, SiteVisitFilter.GroundCall, "Ground Call Ecology", Injector.Resolve<NullableCodeValid>(Injector.IsParameter(ccMetadata.SoilMoistureRegime.LookupSource, "lookupSource"))));  
 			Add(PropertyValidation.Correctable("BR1013", ErrorType.Warning, ccMetadata.SoilNutrientRegime, SiteVisitFilter.GroundCall, "Ground Call Ecology", Injector.Resolve<CodeValid>(Injector.IsParameter(ccMetadata.SoilNutrientRegime.LookupSource, "lookupSource"))));  
 			// BR1014  
 			Add(InstanceValidation.Correctable("BR1014", ErrorType.Error, new PropertyMetadata[]{

@@ -1,4 +1,5 @@
 using SYDAFEN.Common.Domain.Core;
+using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.Metadata.TreeDetail;
 using SYDAFEN.Common.Processor.Validation.Core;

@@ -52,7 +52,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Site
             // This one rule covers three controls: plot segment, partial plot reason and plot
             // radius. The property array and the name array are read by position, so they must
             // stay the same length and in the same order.
-            Add(PropertyValidation.Correctable("BR1100.2", DataExtensions.IdName, ErrorType.Hard,
+            Add(PropertyValidation.Correctable("BR1100.2", DataExtensions.IdName, ErrorType.Warning,
                     new string[] { validation.CbPlotSegment.Property, validation.CbPartialPlotReason.Property,
                             validation.CbPlotRadius.Property },
                         SiteVisitFilter.CmiNfiVriPsp, GetViewName, new string[] { validation.CbPlotSegment.Name,
@@ -62,7 +62,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Site
             // An instance rule, because the reason depends on the segment and the status together.
             // Its screen is the fixed "Small Tree Dot Tally" rather than GetViewName, and focus
             // goes to the partial plot reason control.
-            Add(InstanceValidation.Correctable("BR1100.1", DataExtensions.IdName, ErrorType.Soft,
+            Add(InstanceValidation.Correctable("BR1100.1", DataExtensions.IdName, ErrorType.Warning,
                     new string[] { validation.CbPartialPlotReason.Property, validation.CbPlotSegment.Property,
                             plotMeasurementM.MeasurementStatus.Property },
                         SiteVisitFilter.CmiNfiVriPsp, "Small Tree Dot Tally", validation.CbPartialPlotReason.Name,
@@ -70,18 +70,18 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Site
 
             // Applies to every site visit type, unlike BR1100.1 and BR1100.2, which are limited to
             // CmiNfiVriPsp.
-            Add(PropertyValidation.Correctable("BR1100.3", DataExtensions.IdName, ErrorType.Soft,
+            Add(PropertyValidation.Correctable("BR1100.3", DataExtensions.IdName, ErrorType.Warning,
                     validation.CbPlotRadius.Property, SiteVisitFilter.All, GetViewName,
                             validation.CbPlotRadius.Name, Injector.Resolve<PlotMeasurementPlotRadius>()));
 
             // Always reported against "Stump Tally" using the stump screen's plot radius control,
             // and also checked on QA visits.
-            Add(InstanceValidation.Correctable("BR107", DataExtensions.IdName, ErrorType.Soft,
+            Add(InstanceValidation.Correctable("BR107", DataExtensions.IdName, ErrorType.Warning,
                             stumpValidation.CbPlotRadius.Property, SiteVisitFilter.CmiNfiVriYsmIncludeQa,
                                     "Stump Tally", stumpValidation.CbPlotRadius.Name,
                             Injector.Resolve<StumpPlotRadiusBr107>()));
 
-            Add(PropertyValidation.Correctable("BR3097", DataExtensions.IdName, ErrorType.Soft,
+            Add(PropertyValidation.Correctable("BR3097", DataExtensions.IdName, ErrorType.Warning,
                     plotMeasurementM.MeasurementDate.Property, SiteVisitFilter.All, GetViewName,
                             plotMeasurementM.MeasurementDate.Name, Injector.Resolve<MeasureDateInFuture>()));
 
@@ -128,13 +128,13 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Site
             string viewName = null;
             switch (plotMeasurement.MeasurementType)
             {
-                case PlotMeasurementType.SmallTreePlots:
+                case PlotMeasurementType.SLTT:
                     viewName = "Small Tree Dot Tally";
                     break;
-                case PlotMeasurementType.StumpTally:
+                case PlotMeasurementType.STUMPT:
                     viewName = "Stump Tally";
                     break;
-                case PlotMeasurementType.Shrubs:
+                case PlotMeasurementType.SHRUBT:
                     viewName = "Shrubs";
                     break;
             }

@@ -1,7 +1,6 @@
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.Domain.Ruleset;
 using SYDAFEN.Common.Processor.Validation.Core;
 using SYDAFEN.Common.Processor.Validation.Metadata.Core;
 using SYDAFEN.Common.Processor.Validation.Rule.Core;
@@ -24,7 +23,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.TreeDetail
         /// </summary>
         public LogAssessmentValidationMetadata() : base(typeof(LogAssessment))
         {
-            Add(PropertyValidation.Uncorrectable("Log Assessment TM Id", "Id", ErrorType.Prevent, "TreeMeasurementId", SiteVisitFilter.Debugging, Injector.Resolve<NotDefault>()));
+            Add(PropertyValidation.Uncorrectable("Log Assessment TM Id", "Id", ErrorType.Warning, "TreeMeasurementId", SiteVisitFilter.Debugging, Injector.Resolve<NotDefault>()));
             Add(PropertyValidation.Correctable("BR093.1", "Id", ErrorType.Warning, "Grade", SiteVisitFilter.AllIncludeQa, "Tree Details", "Log Assessments", Injector.Resolve<LogGradeValid>()));
             Add(PropertyValidation.Correctable("BR3083", "Id", ErrorType.Warning, "Length", SiteVisitFilter.All, "Tree Details", "Log Assessments", Injector.Resolve<NotDefault>()));
             // Percent sound is checked against a minimum of 0 and labelled "% Sound" in messages;

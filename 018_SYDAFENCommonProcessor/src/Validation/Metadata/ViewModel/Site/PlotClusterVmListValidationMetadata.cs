@@ -23,13 +23,13 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
 			PlotClusterVmMetadata metadata = new PlotClusterVmMetadata( );
 
 			// The string arrays name other rules that are tied to this one.
-			Add(ListValidation.Correctable( "BR3090", ErrorType.Reject, new PropertyMetadata[] { metadata.PlotRadius, metadata.BasalAreaFactor, metadata.IsVariableRadius }, SiteVisitFilter.GroundCall, "Plot Cluster Ground Call", Injector.Resolve<AllPlotRadiiOrBaFactorsEqualBr1001>(), new[] { "BR113", "BR1000" }));
+			Add(ListValidation.Correctable( "BR3090", ErrorType.Error, new PropertyMetadata[] { metadata.PlotRadius, metadata.BasalAreaFactor, metadata.IsVariableRadius }, SiteVisitFilter.GroundCall, "Plot Cluster Ground Call", Injector.Resolve<AllPlotRadiiOrBaFactorsEqualBr1001>(), new[] { "BR113", "BR1000" }));
 			// All plots must be either fixed or variable radius.
-			Add(ListValidation.Correctable( "BR114", ErrorType.Reject, metadata.IsVariableRadius, SiteVisitFilter.GroundCall, "Plot Cluster Ground Call", Injector.Resolve<AllPlotsFixedOrVariable>(), new[] { "BR3090", "BR113", "BR1000" }));
+			Add(ListValidation.Correctable( "BR114", ErrorType.Error, metadata.IsVariableRadius, SiteVisitFilter.GroundCall, "Plot Cluster Ground Call", Injector.Resolve<AllPlotsFixedOrVariable>(), new[] { "BR3090", "BR113", "BR1000" }));
 			// Plot numbers must be unique within each category.
-			Add(ListValidation.Correctable("BR3089", ErrorType.Reject, metadata.PlotNumber, SiteVisitFilter.GroundCall, "Plot Cluster Ground Call", "Ground Call Plot Clusters", Injector.Resolve<AllPlotNumbersUniqueByCategory>()));
+			Add(ListValidation.Correctable("BR3089", ErrorType.Error, metadata.PlotNumber, SiteVisitFilter.GroundCall, "Plot Cluster Ground Call", "Ground Call Plot Clusters", Injector.Resolve<AllPlotNumbersUniqueByCategory>()));
 			// Rejects an XGV ground call unless it has one plot with GPS.
-			Add(InstanceValidation.Correctable("BR1016", ErrorType.Reject, new PropertyMetadata[] { metadata.UtmEasting, metadata.UtmNorthing, metadata.UtmZone, metadata.PlotNumber, metadata.MeasurementStatus }, SiteVisitFilter.GroundCallXgv, "Plot Cluster Ground Call", "Ground Call Plot Clusters",
+			Add(InstanceValidation.Correctable("BR1016", ErrorType.Error, new PropertyMetadata[] { metadata.UtmEasting, metadata.UtmNorthing, metadata.UtmZone, metadata.PlotNumber, metadata.MeasurementStatus }, SiteVisitFilter.GroundCallXgv, "Plot Cluster Ground Call", "Ground Call Plot Clusters",
 			Injector.Resolve<GroundCallXgvMustHaveOneGpsPlot>( )));
 			// The same GPS check on XGO visits, raised only as a warning.
 			Add(InstanceValidation.Correctable("BR1023", ErrorType.Warning, new PropertyMetadata[] { metadata.UtmEasting, metadata.UtmNorthing, metadata.UtmZone, metadata.PlotNumber, metadata.MeasurementStatus }, SiteVisitFilter.GroundCallXgo, "Plot Cluster Ground Call", "Ground Call Plot Clusters",

@@ -112,7 +112,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
                 nameof(VriHeaderVm.CrewMemberResponsibilities),
                 SiteVisitFilter.CmiNfiVriYsmIncludeQa,
                 GetViewName,
-                new[] { nameof(VriHeaderVm.CrewMemberEcologyResponsibility) },
+                new[] { nameof(SYDAFEN.Common.ViewModel.Metadata.TreeDetail.VriHeaderVmMetadata.CrewMemberEcologyResponsibility) },
                 Injector.Resolve<NeedEcoCrewBr134>()
            ));
 
@@ -150,7 +150,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
             (
                 "BR1019",
                 nameof(VriHeaderVm.SiteVisitId),
-                ErrorType.Information,
+                ErrorType.Critical,
                 nameof(VriHeaderVm.StartDate),
                 SiteVisitFilter.GroundCall,
                 GetViewName,

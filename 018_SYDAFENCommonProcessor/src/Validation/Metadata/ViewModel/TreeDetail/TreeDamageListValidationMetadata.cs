@@ -21,10 +21,10 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.TreeDetail
             var treeDamageMetadata = new TreeDamageMetadata();
             // Rule BR3172 applies to the damage agent and severity rating together, so the error
             // is tied to both fields for every site visit type.
-            Add(InstanceValidation.Correctable("BR3172", Domain.Enum.ErrorType.Critical, new[] { treeDamageMetadata.DamageAgent, treeDamageMetadata.DamageAgentSeverityRating }, Domain.Core.SiteVisitFilter.All, "Tree Details", "Tree Damage", Injector.Resolve<TreeDamageListSeverityRatingUnique>()));
+            Add(InstanceValidation.Correctable("BR3172", SYDAFEN.Common.Domain.Enum.ErrorType.Critical, new[] { treeDamageMetadata.DamageAgent, treeDamageMetadata.DamageAgentSeverityRating }, SYDAFEN.Common.Domain.Core.SiteVisitFilter.All, "Tree Details", "Tree Damage", Injector.Resolve<TreeDamageListSeverityRatingUnique>()));
             // Rule BR039.3 is fatal and also runs on QA visits, so the damage agent list is
             // checked even where BR3172's filter would exclude it.
-            Add(InstanceValidation.Correctable("BR039.3", Domain.Enum.ErrorType.Fatal, treeDamageMetadata.DamageAgent, Domain.Core.SiteVisitFilter.AllIncludeQa, "Tree Details", "Tree Damage", Injector.Resolve<DamageAgentOneAndOnlyO>()));
+            Add(InstanceValidation.Correctable("BR039.3", SYDAFEN.Common.Domain.Enum.ErrorType.Fatal, treeDamageMetadata.DamageAgent, SYDAFEN.Common.Domain.Core.SiteVisitFilter.AllIncludeQa, "Tree Details", "Tree Damage", Injector.Resolve<DamageAgentOneAndOnlyO>()));
         }
 
         #endregion Constructors

@@ -29,7 +29,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.TreeDetail
         /// The base call ties this set to TreeDetailVm under its own code BR3175, for all site
         /// visits. The checks below are added in source order.
         /// </summary>
-        public TreeDetailVmValidationMetadata(IDataGlobal dataGlobal) : base(typeof (Domain.ViewModel.TreeDetail.TreeDetailVm), "BR3175", SiteVisitFilter.All)
+        public TreeDetailVmValidationMetadata(IDataGlobal dataGlobal) : base(typeof (SYDAFEN.Common.Domain.ViewModel.TreeDetail.TreeDetailVm), "BR3175", SiteVisitFilter.All)
         {
             // One view-metadata instance is shared by every check, so all checks point at the same
             // control objects. Their names, lookup sources and visibility filters are read from
@@ -40,14 +40,14 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.TreeDetail
             Add(InstanceValidation.Correctable("BR3185", ErrorType.Error, new ControlMetadata[] { viewMetadata.TotalHeight, viewMetadata.MicroscopeAge }, SiteVisitFilter.GroundCall, "Tree Details List", "Tree Details",
                 Injector.Resolve<AgeShouldHaveHeight>()));
 
-            Add(InstanceValidation.Correctable("BR3030", ErrorType.Notice,
+            Add(InstanceValidation.Correctable("BR3030", ErrorType.Warning,
                 new ControlMetadata[] { viewMetadata.Azimuth, viewMetadata.Number }, SiteVisitFilter.GroundCall, "Tree Details List", "Tree Details",
                 Injector.Resolve<Number90SMustHaveAzimuth>()));
 
             // The trailing code names a related rule, BR3001, which is not registered in this
             // list. The lookup source comes from the Layer control, so the valid codes follow that
             // control's list.
-            Add(PropertyValidation.Correctable("BR3174", ErrorType.Notice, viewMetadata.Layer, SiteVisitFilter.GroundCall, "Tree Details List", "Tree Details",
+            Add(PropertyValidation.Correctable("BR3174", ErrorType.Warning, viewMetadata.Layer, SiteVisitFilter.GroundCall, "Tree Details List", "Tree Details",
                 Injector.Resolve<CodeValid>(Injector.IsParameter(viewMetadata.Layer.LookupSource, "lookupSource")), "BR3001"));
 
             Add(InstanceValidation.Correctable("BR1020", ErrorType.Error,
@@ -58,7 +58,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.TreeDetail
                 new ControlMetadata[] { viewMetadata.TotalAge, viewMetadata.TotalHeight }, SiteVisitFilter.GroundCall, "Tree Details List", "Tree Details",
                 Injector.Resolve<AgeLessThan60HeightGreaterThan40ValidSoilRegime>()));
 
-            Add(InstanceValidation.Correctable("BR1022", ErrorType.Notice,
+            Add(InstanceValidation.Correctable("BR1022", ErrorType.Warning,
                 new ControlMetadata[] { viewMetadata.Diameter, viewMetadata.TotalAge, viewMetadata.MeasurementAnomaly }, SiteVisitFilter.GroundCall, "Tree Details List", "Tree Details",
                 Injector.Resolve<AgeMustHaveDbh>()));
 
@@ -74,7 +74,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.TreeDetail
 
             // The tree number is only checked for being set and non-default here. BR183 further
             // down checks that it is unique.
-            Add(PropertyValidation.Correctable("BR3184", ErrorType.Notice, viewMetadata.Number, SiteVisitFilter.AllIncludeQa,
+            Add(PropertyValidation.Correctable("BR3184", ErrorType.Warning, viewMetadata.Number, SiteVisitFilter.AllIncludeQa,
                 "Tree Details List", "Tree Details",
                 Injector.Resolve<NotNullNotDefaultInt>()));
 
@@ -332,7 +332,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.TreeDetail
 
             // The lookup source is passed as a literal string here. The species, layer and NFI
             // code checks instead take it from the control's LookupSource.
-            Add(PropertyValidation.Correctable("BR3183", ErrorType.Notice, viewMetadata.MeasurementAnomaly, SiteVisitFilter.AllIncludeQa, "Tree Details List", "Tree Details",
+            Add(PropertyValidation.Correctable("BR3183", ErrorType.Warning, viewMetadata.MeasurementAnomaly, SiteVisitFilter.AllIncludeQa, "Tree Details List", "Tree Details",
                 Injector.Resolve<NullableCodeValid>(Injector.IsParameter("MeasurementAnomaly", "lookupSource"))));
 
             Add(InstanceValidation.Correctable("BR3193", ErrorType.Warning, new ControlMetadata[] { viewMetadata.Diameter, viewMetadata.Distance, viewMetadata.MeasurementAnomaly }, SiteVisitFilter.CmiPspIncludeQa, "Tree Details List", "Tree Details",
@@ -362,13 +362,13 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.TreeDetail
             Add(InstanceValidation.Correctable("BR690.5", ErrorType.Error, viewMetadata.HeightToLiveCrown, SiteVisitFilter.CmiNfiVriPspIncludeQa, "Tree Details List", "Tree Details",
                 Injector.Resolve<RemeasureHeightToLiveCrownChange>()));
 
-            Add(InstanceValidation.Correctable("BR201", ErrorType.Notice, new ControlMetadata[] { viewMetadata.TreeExtantStance, viewMetadata.MeasurementAnomaly }, SiteVisitFilter.CmiNfiVriPspGcIncludeQa, "Tree Details List", "Tree Details",
+            Add(InstanceValidation.Correctable("BR201", ErrorType.Warning, new ControlMetadata[] { viewMetadata.TreeExtantStance, viewMetadata.MeasurementAnomaly }, SiteVisitFilter.CmiNfiVriPspGcIncludeQa, "Tree Details List", "Tree Details",
                 Injector.Resolve<TreeExtantStanceValid>()));
 
             Add(InstanceValidation.Correctable("BR100.2", ErrorType.Warning, viewMetadata.TreeExtantStance, SiteVisitFilter.VriIncludeQa, "Tree Details List", "Tree Details",
                 Injector.Resolve<VriAuxNotUseDeafFallen>()));
 
-            Add(PropertyValidation.Correctable("BR001.1", ErrorType.Notice, viewMetadata.Species, SiteVisitFilter.AllIncludeQa, "Tree Details List", "Tree Details",
+            Add(PropertyValidation.Correctable("BR001.1", ErrorType.Warning, viewMetadata.Species, SiteVisitFilter.AllIncludeQa, "Tree Details List", "Tree Details",
                 Injector.Resolve<SpeciesCodeValid>()));
 
             // The tagging sector must lie between 1 and 8. BR189 above separately rejects the
@@ -378,24 +378,24 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.TreeDetail
                     Injector.IsParameter(8, "max"), Injector.IsParameter(viewMetadata.TaggingSectorNumber.Name, "name"))));
 
             // This and the next two code checks apply only to NFI visits.
-            Add(PropertyValidation.Correctable("BR1006.1", ErrorType.Notice, viewMetadata.BarkRetention, SiteVisitFilter.Nfi, "Tree Details List", "Tree Details",
+            Add(PropertyValidation.Correctable("BR1006.1", ErrorType.Warning, viewMetadata.BarkRetention, SiteVisitFilter.Nfi, "Tree Details List", "Tree Details",
                 Injector.Resolve<NullableCodeValid>(Injector.IsParameter(viewMetadata.BarkRetention.LookupSource, "lookupSource"))));
 
-            Add(PropertyValidation.Correctable("BR1006.2", ErrorType.Notice, viewMetadata.CrownCondition, SiteVisitFilter.Nfi, "Tree Details List", "Tree Details",
+            Add(PropertyValidation.Correctable("BR1006.2", ErrorType.Warning, viewMetadata.CrownCondition, SiteVisitFilter.Nfi, "Tree Details List", "Tree Details",
                 Injector.Resolve<NullableCodeValid>(Injector.IsParameter(viewMetadata.CrownCondition.LookupSource, "lookupSource"))));
 
-            Add(PropertyValidation.Correctable("BR1007.1", ErrorType.Notice, viewMetadata.WoodCondition, SiteVisitFilter.Nfi, "Tree Details List", "Tree Details",
+            Add(PropertyValidation.Correctable("BR1007.1", ErrorType.Warning, viewMetadata.WoodCondition, SiteVisitFilter.Nfi, "Tree Details List", "Tree Details",
                 Injector.Resolve<NullableCodeValid>(Injector.IsParameter(viewMetadata.WoodCondition.LookupSource, "lookupSource"))));
 
-            Add(InstanceValidation.Correctable("BR183", ErrorType.Notice, viewMetadata.Number, SiteVisitFilter.AllIncludeQa, "Tree Details List", "Tree Details",
+            Add(InstanceValidation.Correctable("BR183", ErrorType.Warning, viewMetadata.Number, SiteVisitFilter.AllIncludeQa, "Tree Details List", "Tree Details",
                 Injector.Resolve<TreeNumberUnique>()));
 
             // This check and the next require a source whenever diameter or height is entered.
             // Both are Notices.
-            Add(InstanceValidation.Correctable("BR109.1", ErrorType.Notice, new ControlMetadata[] { viewMetadata.DiameterSource, viewMetadata.Diameter }, SiteVisitFilter.CmiNfiVriPspGcIncludeQa, "Tree Details List", "Tree Details",
+            Add(InstanceValidation.Correctable("BR109.1", ErrorType.Warning, new ControlMetadata[] { viewMetadata.DiameterSource, viewMetadata.Diameter }, SiteVisitFilter.CmiNfiVriPspGcIncludeQa, "Tree Details List", "Tree Details",
                 Injector.Resolve<DiameterRequiresSource>()));
 
-            Add(InstanceValidation.Correctable("BR247.1", ErrorType.Notice, new ControlMetadata[] { viewMetadata.HeightSource, viewMetadata.TotalHeight }, SiteVisitFilter.CmiNfiVriPspGcIncludeQa, "Tree Details List", "Tree Details",
+            Add(InstanceValidation.Correctable("BR247.1", ErrorType.Warning, new ControlMetadata[] { viewMetadata.HeightSource, viewMetadata.TotalHeight }, SiteVisitFilter.CmiNfiVriPspGcIncludeQa, "Tree Details List", "Tree Details",
                 Injector.Resolve<HeightRequiresSource>()));
 
         }

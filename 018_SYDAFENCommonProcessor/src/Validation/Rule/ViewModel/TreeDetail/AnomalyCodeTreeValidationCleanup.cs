@@ -35,7 +35,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
             {
                 // ToList takes a snapshot first, so removing from ValidationResults does not
                 // change the sequence being iterated.
-                var triggeredResults = _global.ValidationResults.Where(v => v.InstanceId == treeDetailVm.Id && v.ErrorType != ErrorType.RestrictCollectionMode).ToList();
+                var triggeredResults = _global.ValidationResults.Where(v => v.InstanceId == treeDetailVm.Id && v.ErrorType != ErrorType.Fatal).ToList();
                 triggeredResults.ForEach(v =>
                 {
                     _global.ValidationResults.Remove(v);

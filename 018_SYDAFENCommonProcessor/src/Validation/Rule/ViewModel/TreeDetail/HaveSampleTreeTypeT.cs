@@ -32,7 +32,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
             // An empty list yields no result; the plot type is read from the first tree only, so
             // all trees are taken to share it.
             if(!treeList.Any()) return null;
-            if (treeList[0].PlotMeasurementType != PlotMeasurementType.VariableRadiusPlot) return null;
+            if (treeList[0].PlotMeasurementType != PlotMeasurementType.TM) return null;
 
             if(!IsVariablePlot)
             {

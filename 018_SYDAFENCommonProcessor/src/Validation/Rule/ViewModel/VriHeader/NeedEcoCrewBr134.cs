@@ -22,10 +22,10 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.VriHeader
             // The rule applies only to these four site purposes. With no site visit, or any other
             // purpose, it passes.
             var sitevisit = _global.SiteVisit;
-            if (sitevisit == null || (sitevisit.SitePurpose != SitePurpose.VRISampleTree &&
-                                        sitevisit.SitePurpose != SitePurpose.VRISupplemental &&
-                                        sitevisit.SitePurpose != SitePurpose.KillMortal &&
-                                        sitevisit.SitePurpose != SitePurpose.DisturbanceOrHazard))
+            if (sitevisit == null || (sitevisit.SitePurpose != SitePurpose.T &&
+                                        sitevisit.SitePurpose != SitePurpose.Q &&
+                                        sitevisit.SitePurpose != SitePurpose.M &&
+                                        sitevisit.SitePurpose != SitePurpose.D))
             {
                 return null;
             }

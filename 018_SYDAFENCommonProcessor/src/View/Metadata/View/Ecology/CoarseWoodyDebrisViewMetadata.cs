@@ -58,7 +58,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
                 gridMetadata.Columns.Add(new ColumnMetadata(piece.SequenceNumber) { ToolTip = new TextToolTip("The piece number (sequence)."), ReadOnly = true, Index = indexCounter++, Section = 1, Width = 55 });
                 // CodeButton with IsToggle set means a tap cycles through the code values instead
                 // of opening a list. Merchantable and likely-removed use the same setup.
-                gridMetadata.Columns.Add(new ColumnMetadata(piece.Shape) { ColumnType = Core.ColumnType.CodeButton, Index = indexCounter++, IsToggle = true, Section = 1, ToolTip = new TextToolTip("Enter the shape."), Width = 65 });
+                gridMetadata.Columns.Add(new ColumnMetadata(piece.Shape) { ColumnType = Metadata.Core.ColumnType.CodeButton, Index = indexCounter++, IsToggle = true, Section = 1, ToolTip = new TextToolTip("Enter the shape."), Width = 65 });
                 // HasTool adds a helper tool to the cell for picking the species. The at-transect
                 // decay class uses it too.
                 gridMetadata.Columns.Add(new ColumnMetadata(piece.Species) { HasTool = true, ToolTip = new TextToolTip("Enter the species."), Index = indexCounter++, Section = 1, Width = 75 });
@@ -71,8 +71,8 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
                 gridMetadata.Columns.Add(new ColumnMetadata(piece.AtTransectDecayClass) { HasTool = true, ToolTip = new TextToolTip("Enter the decay class."), Index = indexCounter++, Section = 1, Width = 55 });
                 gridMetadata.Columns.Add(new ColumnMetadata(piece.TiltAngle) { Index = indexCounter++, Section = 1, ToolTip = new TextToolTip("Enter the tilt angle."), Width = 45 });
 
-                gridMetadata.Columns.Add(new ColumnMetadata(piece.IsMerchantable) { ColumnType = Core.ColumnType.CodeButton, Index = indexCounter++, IsToggle = true, Section = 1, ToolTip = new TextToolTip("Indicate if merchantable."), Width = 60 });
-                gridMetadata.Columns.Add(new ColumnMetadata(piece.WasLikelyRemoved) { ColumnType = Core.ColumnType.CodeButton, Index = indexCounter++, IsToggle = true, Section = 1, ToolTip = new TextToolTip("Indicate if was likely removed."), Width = 60 });
+                gridMetadata.Columns.Add(new ColumnMetadata(piece.IsMerchantable) { ColumnType = Metadata.Core.ColumnType.CodeButton, Index = indexCounter++, IsToggle = true, Section = 1, ToolTip = new TextToolTip("Indicate if merchantable."), Width = 60 });
+                gridMetadata.Columns.Add(new ColumnMetadata(piece.WasLikelyRemoved) { ColumnType = Metadata.Core.ColumnType.CodeButton, Index = indexCounter++, IsToggle = true, Section = 1, ToolTip = new TextToolTip("Indicate if was likely removed."), Width = 60 });
 
                 gridMetadata.Columns.Add(new ColumnMetadata(piece.EntirePieceDecayClass) { Index = indexCounter, Section = 1, Width = 95, ToolTip = new TextToolTip("Enter the piece decay class.") });
                
@@ -141,12 +141,12 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
 
                 var sWoodyVm = new SmallWoodyDebrisVmMetadata();
 
-                gridMetadata.Columns.Add(new ColumnMetadata(sWoodyVm.DecayClass) { ColumnVisibility = Core.ColumnVisibility.Frozen, Index = indexCounter++, Section = 1, Width = 75, ToolTip = new TextToolTip("Enter the decay class.") });
+                gridMetadata.Columns.Add(new ColumnMetadata(sWoodyVm.DecayClass) { ColumnVisibility = Metadata.Core.ColumnVisibility.Frozen, Index = indexCounter++, Section = 1, Width = 75, ToolTip = new TextToolTip("Enter the decay class.") });
                 // The "\r\n" breaks the header into two lines so the range fits in the 75-pixel
                 // column.
-                gridMetadata.Columns.Add(new ColumnMetadata(sWoodyVm.PieceCount1) { ColumnVisibility = Core.ColumnVisibility.Frozen, Index = indexCounter++, Label = "1.1 to\r\n3.0 cm.", Section = 1, ToolTip = new TextToolTip("Enter the count (1.1 to 3.0 cm)."), Width = 75 });
-                gridMetadata.Columns.Add(new ColumnMetadata(sWoodyVm.PieceCount2) { ColumnVisibility = Core.ColumnVisibility.Frozen, Index = indexCounter++, Label = "3.1 to\r\n5.0 cm.", Section = 1, ToolTip = new TextToolTip("Enter the count (3.1 to 5.0 cm)."), Width = 75 });
-                gridMetadata.Columns.Add(new ColumnMetadata(sWoodyVm.PieceCount3) { ColumnVisibility = Core.ColumnVisibility.Frozen, Index = indexCounter, Label = "5.1 to\r\n7.5 cm.", Section = 1, ToolTip = new TextToolTip("Enter the count (5.1 to 7.5 cm)."), Width = 75 });
+                gridMetadata.Columns.Add(new ColumnMetadata(sWoodyVm.PieceCount1) { ColumnVisibility = Metadata.Core.ColumnVisibility.Frozen, Index = indexCounter++, Label = "1.1 to\r\n3.0 cm.", Section = 1, ToolTip = new TextToolTip("Enter the count (1.1 to 3.0 cm)."), Width = 75 });
+                gridMetadata.Columns.Add(new ColumnMetadata(sWoodyVm.PieceCount2) { ColumnVisibility = Metadata.Core.ColumnVisibility.Frozen, Index = indexCounter++, Label = "3.1 to\r\n5.0 cm.", Section = 1, ToolTip = new TextToolTip("Enter the count (3.1 to 5.0 cm)."), Width = 75 });
+                gridMetadata.Columns.Add(new ColumnMetadata(sWoodyVm.PieceCount3) { ColumnVisibility = Metadata.Core.ColumnVisibility.Frozen, Index = indexCounter, Label = "5.1 to\r\n7.5 cm.", Section = 1, ToolTip = new TextToolTip("Enter the count (5.1 to 7.5 cm)."), Width = 75 });
 
                 return gridMetadata;
             }

@@ -118,7 +118,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.GroundCall
                 var nonVegetatedCoverMetadata = new NonVegetatedCoverMetadata();
 
                 gridMetadata.Columns.Add(new ColumnMetadata(nonVegetatedCoverMetadata.Category) {
-                    ColumnVisibility = Core.ColumnVisibility.Frozen,
+                    ColumnVisibility = Metadata.Core.ColumnVisibility.Frozen,
                     Index = indexCounter++,
                     Label = "Cat.",
                     ToolTip = new TextToolTip("Enter " + nonVegetatedCoverMetadata.Category.Name),
@@ -126,7 +126,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.GroundCall
                 });
 
                 gridMetadata.Columns.Add(new ColumnMetadata(nonVegetatedCoverMetadata.CoverPercent) {
-                    ColumnVisibility = Core.ColumnVisibility.Frozen,
+                    ColumnVisibility = Metadata.Core.ColumnVisibility.Frozen,
                     Index = indexCounter,
                     Label = "Cover\r\nPercent",
                     ToolTip = new TextToolTip("Enter " + nonVegetatedCoverMetadata.CoverPercent.Name),

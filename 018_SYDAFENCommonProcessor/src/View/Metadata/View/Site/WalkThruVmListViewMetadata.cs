@@ -105,7 +105,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                 {
                     Format = "F2",
                     Label = "Dist",
-                    ToolTip = new TextToolTip(string.Format("IPC to Boundary Distance (max {0}m)", ControlMetadata._Global.PlotClusters.ContainsKey(PlotCategory.Regular) ? (ControlMetadata._Global.PlotClusters[PlotCategory.Regular][0].PlotRadius.HasValue ? (ControlMetadata._Global.PlotClusters[PlotCategory.Regular][0].PlotRadius * 2).ToString() : "no cluster ") : "no radius "))
+                    ToolTip = new TextToolTip(string.Format("IPC to Boundary Distance (max {0}m)", ControlMetadata._Global.PlotClusters.ContainsKey(PlotCategory.TD) ? (ControlMetadata._Global.PlotClusters[PlotCategory.TD][0].PlotRadius.HasValue ? (ControlMetadata._Global.PlotClusters[PlotCategory.TD][0].PlotRadius * 2).ToString() : "no cluster ") : "no radius "))
                 };
                 return md;
             }
@@ -206,10 +206,10 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                 md.Columns.Add(new ColumnMetadata(IpcToBoundaryDistance) { Label = "Distance", ColumnVisibility = ColumnVisibility.Frozen, ColumnType = ColumnType.Text, Index = idx++, Width = 100 });
                 // The numeric type and format are set again on the pin columns. The bearing and
                 // distance columns keep what their controls supply.
-                md.Columns.Add(new ColumnMetadata(Pin1) { Label = "Pin1", ColumnVisibility = ColumnVisibility.Frozen, ColumnType = ColumnType.Text, Index = idx++, Width = 100, NumericType = Numeric.Positive, Format = "F1" });
-                md.Columns.Add(new ColumnMetadata(Pin2) { Label = "Pin2", ColumnVisibility = ColumnVisibility.Frozen, ColumnType = ColumnType.Text, Index = idx++, Width = 100, NumericType = Numeric.Positive, Format = "F1" });
-                md.Columns.Add(new ColumnMetadata(Pin3) { Label = "Pin3", ColumnVisibility = ColumnVisibility.Frozen, ColumnType = ColumnType.Text, Index = idx++, Width = 100, NumericType = Numeric.Positive, Format = "F1" });
-                md.Columns.Add(new ColumnMetadata(Pin4) { Label = "Pin4", ColumnVisibility = ColumnVisibility.Frozen, ColumnType = ColumnType.Text, Index = idx, Width = 100, NumericType = Numeric.Positive, Format = "F1" });
+                md.Columns.Add(new ColumnMetadata(Pin1) { Label = "Pin1", ColumnVisibility = ColumnVisibility.Frozen, ColumnType = ColumnType.Text, Index = idx++, Width = 100, NumericType = Numeric.PosIntegral, Format = "F1" });
+                md.Columns.Add(new ColumnMetadata(Pin2) { Label = "Pin2", ColumnVisibility = ColumnVisibility.Frozen, ColumnType = ColumnType.Text, Index = idx++, Width = 100, NumericType = Numeric.PosIntegral, Format = "F1" });
+                md.Columns.Add(new ColumnMetadata(Pin3) { Label = "Pin3", ColumnVisibility = ColumnVisibility.Frozen, ColumnType = ColumnType.Text, Index = idx++, Width = 100, NumericType = Numeric.PosIntegral, Format = "F1" });
+                md.Columns.Add(new ColumnMetadata(Pin4) { Label = "Pin4", ColumnVisibility = ColumnVisibility.Frozen, ColumnType = ColumnType.Text, Index = idx, Width = 100, NumericType = Numeric.PosIntegral, Format = "F1" });
 
                 return md;
             }

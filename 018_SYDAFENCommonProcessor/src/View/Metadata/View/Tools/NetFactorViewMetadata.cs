@@ -354,7 +354,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Tools
                 // m.
                 return new ControlMetadata
                            {
-                               NumericType = Numeric.Integer,
+                               NumericType = Numeric.Integral,
                                MaxLen = 2,
                                Enabled = false,
                                IsVisible = false,
@@ -408,7 +408,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Tools
                 // MaxLen 2 caps the input at 99, so 100 percent cannot be typed in this field.
                 return new ControlMetadata
                            {
-                               NumericType = Numeric.Integer,
+                               NumericType = Numeric.Integral,
                                MaxLen = 2,
                                Enabled = true,
                                ToolTip = new TextToolTip("Enter the percent deduction.")
@@ -479,7 +479,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Tools
                 return new ControlMetadata(new LogAssessmentViewMetadata().Length)
                            {
                                Label = "Defect%:",
-                               NumericType = Numeric.Integer,
+                               NumericType = Numeric.Integral,
                                MaxLen = 3,
                            };
             }

@@ -28,7 +28,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Ecology.Transects
             Add(
                 PropertyValidation.Correctable(
                     "BR3105",
-                    ErrorType.CannotSave,
+                    ErrorType.Warning,
                     _viewMetadata.ForageDegree,
                     SiteVisitFilter.NfiIncludeQa,
                     "Range Neasurement Nfi",

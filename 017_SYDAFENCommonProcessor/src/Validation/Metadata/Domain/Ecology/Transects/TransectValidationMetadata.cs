@@ -29,7 +29,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Ecology.Transects
             Add(
                 PropertyValidation.Correctable(
                     "BR3162",
-                    ErrorType.CannotSave,
+                    ErrorType.Warning,
                     _viewMetadata.Azimuth,
                     SiteVisitFilter.CmiNfiVriNotYsm,
                     "Coarse Woody Debris",
@@ -41,7 +41,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Ecology.Transects
             Add(
                 PropertyValidation.Correctable(
                     "BR3165",
-                    ErrorType.CannotSave,
+                    ErrorType.Warning,
                     _viewMetadata.Length,
                     SiteVisitFilter.CmiNfiVriNotYsm,
                     "Coarse Woody Debris",
@@ -53,7 +53,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Ecology.Transects
             Add(
                 PropertyValidation.Correctable(
                     "BR291",
-                    ErrorType.CannotSave,
+                    ErrorType.Warning,
                     _viewMetadata.CwdObservedLength,
                     SiteVisitFilter.CmiNfiVriNotYsm,
                     "Coarse Woody Debris",
@@ -65,7 +65,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Ecology.Transects
             Add(
                 PropertyValidation.Correctable(
                     "BR291.1",
-                    ErrorType.CannotSave,
+                    ErrorType.Warning,
                     _viewMetadata.SwdObservedLength,
                     SiteVisitFilter.CmiNfiVriNotYsm,
                     "Coarse Woody Debris",
@@ -79,7 +79,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Ecology.Transects
             Add(
                 InstanceValidation.Correctable(
                     "BR293",
-                    ErrorType.CannotSave,
+                    ErrorType.Warning,
                     new[]
                     {
                         _viewMetadata.CwdObservedLength,
@@ -93,7 +93,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Ecology.Transects
             Add(
                 InstanceValidation.Correctable(
                     "BR293.1",
-                    ErrorType.CannotSave,
+                    ErrorType.Warning,
                     new[]
                     {
                         _viewMetadata.SwdObservedLength,

@@ -12,9 +12,9 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail.GroundCa
     /// </summary>
     public class MaxTotalAge : InstanceRule
     {
-        private readonly Domain.LookUp.ILookupCache _lookupCache;
+        private readonly SYDAFEN.Common.Domain.LookUp.ILookupCache _lookupCache;
 
-        public MaxTotalAge(Domain.LookUp.ILookupCache lookupCache)
+        public MaxTotalAge(SYDAFEN.Common.Domain.LookUp.ILookupCache lookupCache)
         {
             _lookupCache = lookupCache;
         }

@@ -48,7 +48,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail.Remeasur
                 return true;
             }
             RemeasureInstanceRule._PreviousTree = _Global.TreeDetails.Where(t => (t.TreeId == _TreeDetail.TreeId) &&
-                t.SiteVisitId == _Global.GetSiteVisitId(SiteVisitSequence.Prev)).FirstOrDefault() as TreeDetailVm;
+                t.SiteVisitId == _Global.GetSiteVisitId(SiteVisitSequence.Previous)).FirstOrDefault() as TreeDetailVm;
 
             return RemeasureInstanceRule._PreviousTree != null;
         }

@@ -3,7 +3,6 @@ using SYDAFEN.Common.Domain.Validation;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.Validation.Rule.Core;
-using SYDAFEN.Common.Utility.Globalization;
 using SYDAFEN.Common.Utility.Tracking;
 
 namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail.SampleTrees

@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using System.Linq;
+using SYDAFEN.Common.Domain.LookUp;
+using SYDAFEN.Common.Domain.Validation;
+using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
+using SYDAFEN.Common.Processor.Validation.Rule.Code;
+using SYDAFEN.Common.Processor.Validation.Rule.Core;
+using SYDAFEN.Common.Processor.Validation.Rule.Range;
+using SYDAFEN.Common.Processor.Validation.Rule.Required;
+using SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail;
+using SYDAFEN.Common.Processor.View.Metadata.Core;
+using SYDAFEN.Common.Processor.View.Metadata.View.LookUp;
+using Xunit;
+
+namespace SYDAFEN.Tests.Processor;
+
+/// <summary>The business rules the validator runs on a field or a whole tree.</summary>
+public class RuleTests
+{
+    public RuleTests() => ProcessorServices.Register();
+
+    public static TheoryData<PropertyRule, object, string> PropertyCases => new()
+    {
+        { new IntRange(1, 5, "Plot"), 1, null },
+        { new IntRange(1, 5, "Plot"), 5, null },
+        { new IntRange(1, 5, "Plot"), 0, "Is less than 1." },
+        { new IntRange(1, 5, "Plot"), 6, "Is greater than 5." },
+        { new IntRange(1, 5, "Plot"), null, "Must be entered." },
+        { new RequiredString(false), "", "must be entered." },
+        { new RequiredString(true), "", null },
+        { new RequiredString(true), null, "must be entered." },
+    };
+
+    [Theory]
+    [MemberData(nameof(PropertyCases))]
+    public void FieldRulesAcceptTheirBoundsAndNameWhatIsWrong(PropertyRule rule, object value, string message)
+    {
+        Assert.Equal(message, rule.Validate(new ValidationData(), null, value).Message);
+    }
+
+    [Theory]
+    [InlineData("2", null)]
+    [InlineData("9", "\"9\" is not a valid code for Tree Class.")]
+    [InlineData("3", "\"3\" is not a valid code for Tree Class.")]
+    [InlineData("NOTACODE123", "\"NOTACODE123\" is not a valid code for Tree Class.")]
+    [InlineData(null, "Tree Class must be entered.")]
+    public void CodeMustBeInTheLookupAndNotExcludedByItsPicker(string code, string message)
+    {
+        ProcessorServices.Bind<ILookupCache>(new Fake<ILookupCache>()
+            .On("Values", args => (string)args[0] == "TreeClass" ? new[] { "1", "2", "3" } : new string[0]).Object);
+        var picker = new CodeViewMetadata { Excludes = new[] { "3" } };
+        ProcessorServices.Bind<IViewMetadataProvider>(new Fake<IViewMetadataProvider>()
+            .On("IsRegistered", args => (string)args[0] == "TreeClass")
+            .On("get_Item", args => picker).Object);
+
+        Assert.Equal(message, new CodeValid("TreeClass").Validate(new ValidationData(), null, code).Message);
+    }
+
+    [Theory]
+    [InlineData("L", 11, 10.4f, true)]
+    [InlineData("L", 11, 10.5f, false)]
+    [InlineData("D", 11, 10.4f, false)]
+    [InlineData("L", null, 10.4f, false)]
+    public void LiveCrownMayNotStartAboveTheRoundedTreeLength(string extant, int? heightToLiveCrown, float totalHeight, bool fails)
+    {
+        var tree = new TreeDetailVm { TreeExtant = extant, HeightToLiveCrown = heightToLiveCrown, TotalHeight = totalHeight };
+
+        var result = new HeightToCrownVsHeight().Validate(new ValidationData(), tree);
+
+        Assert.Equal(fails ? "Height to Live Crown exceeds Tree Length." : null, result.Message);
+    }
+}

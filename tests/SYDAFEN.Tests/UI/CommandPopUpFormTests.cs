@@ -1,0 +1,74 @@
+using System.Windows.Forms;
+using SYDAFEN.Common.UI.Controller.Core;
+using SYDAFEN.Common.UI.EventAggregator.ToolTip;
+using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
+using SYDAFEN.Common.UI.Forms.Command;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Common.Utility.EventAggregator.Core;
+using SYDAFEN.Common.Utility.Logging;
+using Xunit;
+
+namespace SYDAFEN.Tests.UI;
+
+public class CommandPopUpFormTests
+{
+    // The forms log as they open and close; the program registers its logger first.
+    static CommandPopUpFormTests() => Injector.TryRegister<ILogger>(new Logger("SYDAFEN.Tests", new string[0]));
+
+    // Labels as the tree list controller gives them: keys 0 to 3 and 9, F4 copy down; F8 stands in for an empty F2.
+    class TreeListCommands : ICommandController
+    {
+        public string[] FunctionText => new[] { null, null, null, null, "Copy Down", null, null, null, "Prev Tree", null, null, null, null };
+        public string[] NumericText => new[] { "Canned Notes", "Insert Tree", "Delete Tree", "Tools", null, null, null, null, null, "Find Missed Trees", null, null };
+        public string Title => "Tree Details List";
+        public string View => "Tree Details List";
+        public CommandAction ShowMenu(CommandFormStatus status) => CommandAction.None;
+    }
+
+    class PopUp : CommandPopUpForm
+    {
+        public PopUp(CommandFormStatus status)
+            : base(null, null, null, new WaitCursorChange(new EventAggregator()), new ToolTipChange(new EventAggregator()), null, new TreeListCommands(), null, status)
+        {
+        }
+
+        public void Press(Keys key)
+        {
+            var message = new Message();
+            ProcessCmdKey(ref message, key);
+        }
+    }
+
+    [Theory]
+    [InlineData(Keys.D1, CommandAction.InsertTree)]
+    [InlineData(Keys.NumPad2, CommandAction.DeleteTree)]
+    [InlineData(Keys.D3, CommandAction.Tools)]
+    [InlineData(Keys.D9, CommandAction.FindMissedReMeasureTree)]
+    [InlineData(Keys.F4, CommandAction.F4)]
+    [InlineData(Keys.F8, CommandAction.F8)]
+    [InlineData(Keys.D5, CommandAction.None)]
+    public void AKeyOnThePopUpGivesTheActionOfItsLabel(Keys key, CommandAction expected)
+    {
+        using var form = new PopUp(new CommandFormStatus());
+        form.Show();
+
+        form.Press(key);
+
+        Assert.Equal(expected, form._Action);
+        Assert.Equal(expected != CommandAction.None, form.DialogResult == DialogResult.OK);
+    }
+
+    [Fact]
+    public void AKeyTurnedOffInTheStatusDoesNothing()
+    {
+        var status = new CommandFormStatus();
+        status.AddStatus(CommandFormStatus.FormFunctionId.SampleTreeInsert, false);
+        using var form = new PopUp(status);
+        form.Show();
+
+        form.Press(Keys.D1);
+
+        Assert.Equal(CommandAction.None, form._Action);
+        Assert.True(form.Visible);
+    }
+}
