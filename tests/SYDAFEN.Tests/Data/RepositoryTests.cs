@@ -1,19 +1,13 @@
 using System;
-using System.Collections.Specialized;
 using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.ORM.Attribute;
-using SYDAFEN.Common.Utility.BaseClass;
 using SYDAFEN.Common.Utility.Configuration;
-using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Encryption;
-using SYDAFEN.Common.Utility.EventAggregator.Core;
-using SYDAFEN.Common.Utility.EventAggregator.SelfTracking;
 using SYDAFEN.Common.Utility.Map;
-using SYDAFEN.Common.Utility.Tracking;
 using Xunit;
 using DomainData = SYDAFEN.Common.Domain.Data;
 
@@ -22,18 +16,13 @@ namespace SYDAFEN.Tests.Data;
 /// <summary>The site and lookup database jobs of both programs, on SQLite files through the SQL CE stand-in.</summary>
 public class RepositoryTests : IDisposable
 {
-    class Config : IConfigurationManager
-    {
-        public NameValueCollection AppSettings { get; set; } = new NameValueCollection();
-    }
-
     readonly string _folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
     readonly Settings _settings;
     readonly IMapper _mapper;
 
     public RepositoryTests()
     {
-        var config = new Config();
+        var config = new ProgramServices.Config();
         config.AppSettings["AppDataPath"] = _folder;
         config.AppSettings["DatabasesDirectoryRelativePath"] = "Databases";
         config.AppSettings["LookupDatabaseRelativePath"] = "Lookup.sdf";
@@ -41,16 +30,8 @@ public class RepositoryTests : IDisposable
         config.AppSettings["LookupDatabasePassword"] = config.AppSettings["DomainDatabasePassword"];
         _settings = new Settings(new Encryptor(), config);
 
-        // What the programs register before the first tracked object is made, and every mapping of
-        // the data layer, which the mapper gathers through the injector.
-        Injector.TryRegister<IGetProxyProvider>(new GetProxyProvider());
-        Injector.TryRegister<ISelfTrackingChildrenNames>(new SelfTrackingChildrenNames());
-        Injector.TryRegister<IDeleted>(new Deleted(new EventAggregator()));
-        foreach (var type in typeof(DomainRepository).Assembly.GetTypes().Where(t => typeof(IMapping).IsAssignableFrom(t) && !t.IsAbstract))
-        {
-            if (!Injector.CanResolve(typeof(IMapping), type.FullName))
-                Injector.Register(typeof(IMapping), Activator.CreateInstance(type, true), type.FullName);
-        }
+        ProgramServices.RegisterTracking();
+        ProgramServices.RegisterDataMappings();
         _mapper = new Mapper(new EmptyUseDestinationTypeMap());
     }
 

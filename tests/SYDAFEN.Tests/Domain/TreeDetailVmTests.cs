@@ -1,40 +1,12 @@
 using System.Linq;
-using SYDAFEN.Common.Domain.Core;
-using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.Domain.Tool;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
-using SYDAFEN.Common.Utility.BaseClass;
-using SYDAFEN.Common.Utility.DependencyInjection;
-using SYDAFEN.Common.Utility.EventAggregator.Core;
-using SYDAFEN.Common.Utility.EventAggregator.SelfTracking;
-using SYDAFEN.Common.Utility.Tracking;
 using Xunit;
 
 namespace SYDAFEN.Tests.Domain;
 
 public class TreeDetailVmTests
 {
-    private class NoInOut : IInOutCalculator
-    {
-        public bool? CalculateIsOut(TreeDetailVm tvm) => null;
-    }
-
-    static TreeDetailVmTests()
-    {
-        // What the program registers before the first tracked object is made, and what a tracked
-        // tree reads: the site purpose (not ground call, so no site-index call) and in/out.
-        Register<IGetProxyProvider>(new GetProxyProvider());
-        Register<ISelfTrackingChildrenNames>(new SelfTrackingChildrenNames());
-        Register<IDeleted>(new Deleted(new EventAggregator()));
-        Register<IDataGlobal>(new DataGlobal(null) { SitePurpose = SitePurpose.B });
-        Register<IInOutCalculator>(new NoInOut());
-    }
-
-    private static void Register<T>(object service)
-    {
-        if (!Injector.CanResolve<T>())
-            Injector.Register<T>(service);
-    }
+    static TreeDetailVmTests() => ProgramServices.RegisterTrackedTree();
 
     [Fact]
     public void FlatLogFieldsCreateNumberedLogsAndABlankLogIsPurged()

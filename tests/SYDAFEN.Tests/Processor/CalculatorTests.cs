@@ -17,7 +17,7 @@ namespace SYDAFEN.Tests.Processor;
 /// <summary>The in/out and leading species (sample tree) calculators of the tree tools.</summary>
 public class CalculatorTests
 {
-    public CalculatorTests() => ProcessorServices.Register();
+    public CalculatorTests() => ProgramServices.RegisterTrackedTree();
 
     private static TreeDetailVm Tree(string species, float? diameter, float? distance, int number = 1) => new()
     {

@@ -17,7 +17,7 @@ namespace SYDAFEN.Tests.Processor;
 /// <summary>The business rules the validator runs on a field or a whole tree.</summary>
 public class RuleTests
 {
-    public RuleTests() => ProcessorServices.Register();
+    public RuleTests() => ProgramServices.RegisterTrackedTree();
 
     public static TheoryData<PropertyRule, object, string> PropertyCases => new()
     {
@@ -46,10 +46,10 @@ public class RuleTests
     [InlineData(null, "Tree Class must be entered.")]
     public void CodeMustBeInTheLookupAndNotExcludedByItsPicker(string code, string message)
     {
-        ProcessorServices.Bind<ILookupCache>(new Fake<ILookupCache>()
+        ProgramServices.Bind<ILookupCache>(new Fake<ILookupCache>()
             .On("Values", args => (string)args[0] == "TreeClass" ? new[] { "1", "2", "3" } : new string[0]).Object);
         var picker = new CodeViewMetadata { Excludes = new[] { "3" } };
-        ProcessorServices.Bind<IViewMetadataProvider>(new Fake<IViewMetadataProvider>()
+        ProgramServices.Bind<IViewMetadataProvider>(new Fake<IViewMetadataProvider>()
             .On("IsRegistered", args => (string)args[0] == "TreeClass")
             .On("get_Item", args => picker).Object);
 

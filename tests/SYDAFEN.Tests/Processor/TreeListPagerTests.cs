@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using SYDAFEN.Common.Data.Repository;
@@ -9,10 +8,8 @@ using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.Data.TreeListPager;
 using SYDAFEN.Common.Utility.Configuration;
-using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Encryption;
 using SYDAFEN.Common.Utility.Map;
-using SYDAFEN.Common.Utility.Tracking;
 using Xunit;
 
 namespace SYDAFEN.Tests.Processor;
@@ -20,11 +17,6 @@ namespace SYDAFEN.Tests.Processor;
 /// <summary>The tree list of a visit read through the pager from a site database (SQLite through the SQL CE stand-in).</summary>
 public class TreeListPagerTests : IDisposable
 {
-    private class Config : IConfigurationManager
-    {
-        public NameValueCollection AppSettings { get; set; } = new NameValueCollection();
-    }
-
     private readonly string _folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
     private readonly DomainRepository _repository;
     private readonly SiteVisit _visit;
@@ -32,13 +24,9 @@ public class TreeListPagerTests : IDisposable
 
     public TreeListPagerTests()
     {
-        ProcessorServices.Register();
-        foreach (var type in typeof(DomainRepository).Assembly.GetTypes().Where(t => typeof(IMapping).IsAssignableFrom(t) && !t.IsAbstract))
-        {
-            if (!Injector.CanResolve(typeof(IMapping), type.FullName))
-                Injector.Register(typeof(IMapping), Activator.CreateInstance(type, true), type.FullName);
-        }
-        var config = new Config();
+        ProgramServices.RegisterTrackedTree();
+        ProgramServices.RegisterDataMappings();
+        var config = new ProgramServices.Config();
         config.AppSettings["AppDataPath"] = _folder;
         config.AppSettings["DomainDatabasePassword"] = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("pw"));
         var file = Path.Combine(_folder, "Site.sdf");
@@ -67,8 +55,8 @@ public class TreeListPagerTests : IDisposable
         _repository.Save(site);
         _repository.Save(_plotMeasurement);
 
-        ProcessorServices.Bind<IGlobal>(new Fake<IGlobal>().On("get_SiteVisitId", _ => (Guid?)_visit.Id).Object);
-        ProcessorServices.Bind<IDomainProcessor>(new Fake<IDomainProcessor>()
+        ProgramServices.Bind<IGlobal>(new Fake<IGlobal>().On("get_SiteVisitId", _ => (Guid?)_visit.Id).Object);
+        ProgramServices.Bind<IDomainProcessor>(new Fake<IDomainProcessor>()
             .On("SelectQueryPassThrough", args => _repository.SelectQuery((string)args[0])).Object);
     }
 

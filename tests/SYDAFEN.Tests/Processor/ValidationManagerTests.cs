@@ -27,14 +27,14 @@ public class ValidationManagerTests
 
     public ValidationManagerTests()
     {
-        ProcessorServices.Register();
+        ProgramServices.RegisterTrackedTree();
         var events = new EventAggregator();
         var global = new Fake<IGlobal>()
             .On("get_ValidationResults", _ => _results)
             .On("set_ValidationResults", args => _results = (IIdSelfTrackingCollection<ValidationResult>)args[0])
             .On("SaveValidationResults", _ => ++_saves > 0).Object;
         // The sorted list is read back from the visit database, which here holds what was saved.
-        ProcessorServices.Bind<IDomainProcessor>(new Fake<IDomainProcessor>().On("get_ValidationResults", _ => _results).Object);
+        ProgramServices.Bind<IDomainProcessor>(new Fake<IDomainProcessor>().On("get_ValidationResults", _ => _results).Object);
         var change = new ValidationChange(events);
         change.Subscribe(_changes.Add);
         _occurred = new ValidationOccurred(events);

@@ -17,11 +17,6 @@ public class UndoManagerTests
         public void OnUndo(ControlData data) => Restored.Add(data.Value);
     }
 
-    class Config : IConfigurationManager
-    {
-        public NameValueCollection AppSettings { get; set; }
-    }
-
     readonly Undo _undo = new Undo(new EventAggregator());
     readonly ToolTipChange _toolTip = new ToolTipChange(new EventAggregator());
     readonly List<string> _toolTips = new List<string>();
@@ -29,7 +24,7 @@ public class UndoManagerTests
     UndoManager Manager(int maxItems)
     {
         _toolTip.Subscribe(payload => _toolTips.Add(payload.ToolTip));
-        var settings = new Settings(null, new Config { AppSettings = new NameValueCollection { { "MaxAllowedUndoItems", maxItems.ToString() } } });
+        var settings = new Settings(null, new ProgramServices.Config { AppSettings = new NameValueCollection { { "MaxAllowedUndoItems", maxItems.ToString() } } });
         return new UndoManager(_undo, settings, _toolTip);
     }
 

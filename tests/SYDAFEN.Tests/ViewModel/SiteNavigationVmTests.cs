@@ -3,10 +3,9 @@ using Xunit;
 
 namespace SYDAFEN.Tests.ViewModel;
 
-[Collection(TrackingServices.Collection)]
 public class SiteNavigationVmTests
 {
-    static SiteNavigationVmTests() => TrackingServices.Register();
+    static SiteNavigationVmTests() => ProgramServices.RegisterTracking();
 
     [Theory]
     [InlineData(30f, 40f, 50, 37)]

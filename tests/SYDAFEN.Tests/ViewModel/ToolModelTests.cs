@@ -6,10 +6,9 @@ using Xunit;
 
 namespace SYDAFEN.Tests.ViewModel;
 
-[Collection(TrackingServices.Collection)]
 public class ToolModelTests
 {
-    static ToolModelTests() => TrackingServices.Register();
+    static ToolModelTests() => ProgramServices.RegisterTracking();
 
     [Fact]
     public void LeadingSpeciesTotalFollowsEveryStemCount()

@@ -6,10 +6,9 @@ using Xunit;
 
 namespace SYDAFEN.Tests.ViewModel;
 
-[Collection(TrackingServices.Collection)]
 public class TreeMappingTests
 {
-    static TreeMappingTests() => TrackingServices.Register();
+    static TreeMappingTests() => ProgramServices.RegisterTracking();
 
     [Theory]
     [InlineData(null, true, true)]

@@ -5,10 +5,9 @@ using Xunit;
 
 namespace SYDAFEN.Tests.ViewModel;
 
-[Collection(TrackingServices.Collection)]
 public class ViewModelChildCollectionTests
 {
-    static ViewModelChildCollectionTests() => TrackingServices.Register();
+    static ViewModelChildCollectionTests() => ProgramServices.RegisterTracking();
 
     [Fact]
     public void RemovingALayerRowRemovesTheSameRecordFromTheCalibrationCall()
