@@ -1,0 +1,58 @@
+using SYDAFEN.Common.Domain.Core;
+using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using Xunit;
+
+namespace SYDAFEN.Tests.Sindex;
+
+/// <summary>
+/// The ground-call age correction of a tracked tree, which calls the native site-index library
+/// (its stand-in built from stubs/Sindex) with the header's location.
+/// </summary>
+public class AgeCorrectionTests
+{
+    static AgeCorrectionTests() => ProgramServices.RegisterTrackedTree();
+
+    private static TreeDetailVm GroundCallTree(string species, float height)
+    {
+        var tree = new TreeDetailVm { LocationForAgeCalc = "I", Tracked = true };
+        tree.Species = species;
+        tree.MicroscopeAge = 40;
+        tree.TotalHeight = height;
+        return tree;
+    }
+
+    private static void AsGroundCall(System.Action test)
+    {
+        var global = Injector.Resolve<IDataGlobal>();
+        var purpose = global.SitePurpose;
+        global.SitePurpose = SitePurpose.XGO;
+        try { test(); }
+        finally { global.SitePurpose = purpose; }
+    }
+
+    [Fact]
+    public void CorrectedAgeMovesWithHeight() => AsGroundCall(() =>
+    {
+        var tree = GroundCallTree("FD", 10f);
+        var shortCorrection = tree.AgeCorrection;
+        Assert.True(shortCorrection > 0);
+        Assert.Equal(40 + shortCorrection, tree.TotalAge);
+
+        tree.TotalHeight = 25f;
+        Assert.True(tree.AgeCorrection > 0 && tree.AgeCorrection < shortCorrection);
+        Assert.Equal(40 + tree.AgeCorrection, tree.TotalAge);
+    });
+
+    [Fact]
+    public void UnknownSpeciesLeavesNoTotalAge() => AsGroundCall(() =>
+    {
+        var tree = GroundCallTree("FD", 10f);
+        Assert.NotNull(tree.TotalAge);
+
+        tree.Species = "QQ";
+        Assert.True(tree.AgeCorrection < 0);
+        Assert.Null(tree.TotalAge);
+    });
+}
