@@ -43,7 +43,7 @@ namespace SYDAFEN.BaseStation.Domain.Model
                 }
                 // Recomputed on every set, even when the parse fails, so it follows whatever
                 // SitePurpose currently holds.
-                MustMerge = SitePurpose == SitePurpose.Yes || SitePurpose == SitePurpose.DiscoverySiteConfirmation;
+                MustMerge = SitePurpose == SitePurpose.Y || SitePurpose == SitePurpose.D;
 			}
         }
         public string SiteVisitPurpose { get; set; }

@@ -14,7 +14,7 @@ using System.Windows.Forms;
 namespace SYDAFEN.BaseStation.Installer.Permissions
 {
     [RunInstaller(true)]
-    public partial class SydafenInstaller : Installer
+    public partial class SydafenInstaller : System.Configuration.Install.Installer
     {
         public SydafenInstaller()
         {

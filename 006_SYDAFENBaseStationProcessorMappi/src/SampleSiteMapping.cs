@@ -1,4 +1,3 @@
-using SYDAFEN.BaseStation.DataTransfer.Enumeration;
 using SYDAFEN.BaseStation.DataTransfer.Object;
 using SYDAFEN.Common.Domain.Constant;
 using SYDAFEN.Common.Domain.Data;
@@ -140,7 +139,7 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
 
             // set plot category code for plot measurements which do not have a plot.
             // created to resolve the issue #9070
-            plotMeasurements.Where(pm => pm.PlotId == null).ForEach(pm => pm.Category = SYDAFEN.Common.Domain.Enum.PlotCategory.Nvc);
+            plotMeasurements.Where(pm => pm.PlotId == null).ForEach(pm => pm.Category = SYDAFEN.Common.Domain.Enum.PlotCategory.ECO);
 
 
             // The join matches on plot Guid, not plot Id. A measurement whose plot was not a GCC
@@ -235,7 +234,7 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
             sampleSite.TsaSourceCode = site.TimberSupplyAreaSource;
 
             // The name of the enum value is sent as the measurement type code for tree plots.
-            string untyped = PlotMeasurementType.Untyped.ToString();
+            string untyped = PlotMeasurementType.TM.ToString();
             // Only sample measurements on tree-measurement plots are changed. Codes "XGV" and
             // "XGO" are kept, and every other code is replaced with the untyped name. The sample
             // measurements must already be mapped and the plot categories final before this runs.

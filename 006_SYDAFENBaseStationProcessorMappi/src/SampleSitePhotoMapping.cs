@@ -1,4 +1,3 @@
-using SYDAFEN.BaseStation.DataTransfer.Identity;
 using SYDAFEN.Common.Utility.Map;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SYDAFEN.Common.Domain.Data;
-using SYDAFEN.Common.Domain.Interface;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Common.Utility.Numerics;

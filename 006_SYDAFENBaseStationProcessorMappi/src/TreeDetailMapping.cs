@@ -6,6 +6,7 @@ using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Logging;
 using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Common.Utility.Numerics;
+using TreeMeasurement = SYDAFEN.Common.Domain.Data.TreeMeasurement;
 
 namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SYDAFEN.Common.Domain.Data;
-using SYDAFEN.Common.Domain.Interface;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Common.Utility.Numerics;

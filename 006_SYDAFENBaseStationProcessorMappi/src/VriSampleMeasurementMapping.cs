@@ -173,7 +173,7 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
 
 			// Stump tallies are exported only for baseline plots; for any other category
 			// plotVisit.StumpTallies is not set here.
-			if (plotMeasurement.Category == PlotCategory.BaseLine)
+			if (plotMeasurement.Category == PlotCategory.ST)
 			{
 				//Stump Tallies
 				plotVisit.StumpTallies = Mapper.Map<ICollection<dto.StumpTally>>(plotMeasurement.StumpTallies);

@@ -5,7 +5,6 @@ using SYDAFEN.Common.Domain.Metadata.Ecology;
 using SYDAFEN.Common.Domain.Metadata.GroundCall;
 using SYDAFEN.Common.Domain.Metadata.Site;
 using SYDAFEN.Common.Domain.Metadata.TreeDetail;
-using SYDAFEN.Common.Domain.Validators.TreeDetail;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.Display.Core;

@@ -2,12 +2,10 @@
 using SYDAFEN.BaseStation.Domain.Model;
 using SYDAFEN.BaseStation.Proxy.Core;
 using SYDAFEN.BaseStation.Proxy.Host;
-using SYDAFEN.BaseStation.Proxy.Indirect;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.Domain.ModelView;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
@@ -337,7 +335,7 @@ namespace SYDAFEN.BaseStation.Proxy.GroundCallContractorLink
                                 Path = _mdbFullPath,
                                 SiteIdentifier = rdr.GetInt32(1),
                                 SitePurposeName = rdr.GetString(2),
-                                SiteVisitPurpose = SiteVisitPurpose.Start.ToString()
+                                SiteVisitPurpose = SiteVisitPurpose.Establishment.ToString()
                             };
                             sites.Add(site);
                         }
@@ -547,7 +545,7 @@ namespace SYDAFEN.BaseStation.Proxy.GroundCallContractorLink
                             previousPlotId = plotId;
                             // PlotNumber is read with GetInt16, so the column must be an Integer
                             // (16-bit) field.
-                            plot = Global.GetOrCreateTreePlotCluster(PlotCategory.Tree, rdr.GetInt16(idx++));
+                            plot = Global.GetOrCreateTreePlotCluster(PlotCategory.GC, rdr.GetInt16(idx++));
                             plot.MeasurementDate = _surveyDate;
                             plot.MeasurementStatus = rdr.GetNullString(idx++);
                             plot.GroundCallMeasure = rdr.GetNullString(idx++);
@@ -576,7 +574,7 @@ namespace SYDAFEN.BaseStation.Proxy.GroundCallContractorLink
                             // Plot clusters are saved before the measurement lookup so that the
                             // lookup can see the plot just created.
                             Global.SavePlotClusters();
-                            plotMeasurement = Global.PlotMeasurementNoCreate(PlotMeasurementType.create, SiteVisitSequence.Current, plot.PlotNumber);
+                            plotMeasurement = Global.PlotMeasurementNoCreate(PlotMeasurementType.TM, SiteVisitSequence.Current, plot.PlotNumber);
                         }
                         else
                         {
@@ -604,7 +602,7 @@ namespace SYDAFEN.BaseStation.Proxy.GroundCallContractorLink
                             // Tree rows point to the plot's Id, and the export writes that same
                             // value as TREE_LIST.PlotCluster_ID.
                             tree.PlotMeasurementId = plot.Id;
-                            tree.PlotMeasurementType = PlotMeasurementType.create;
+                            tree.PlotMeasurementType = PlotMeasurementType.TM;
 
                             tree.Number = sn;
                             tree.Species = rdr.GetNullString(idx++);

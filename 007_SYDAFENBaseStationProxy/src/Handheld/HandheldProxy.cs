@@ -350,13 +350,13 @@ namespace SYDAFEN.BaseStation.Proxy.Handheld
       // Coarse woody debris is replaced wholesale: every base station record of both debris types
       // is removed, then the handheld records are added. ToList is needed because the collection
       // cannot be changed while it is being enumerated.
-      this._baseStationSiteVisit.PlotMeasurements.Where<PlotMeasurement>(pm => pm.MeasurementType == PlotMeasurementType.ShrubCoarseWoodyDebris || pm.MeasurementType == PlotMeasurementType.CoarseWoodyDebris).ToList<PlotMeasurement>().ForEach(pm => this._baseStationSiteVisit.PlotMeasurements.Remove(pm));
+      this._baseStationSiteVisit.PlotMeasurements.Where<PlotMeasurement>(pm => pm.MeasurementType == PlotMeasurementType.SWD || pm.MeasurementType == PlotMeasurementType.CWD).ToList<PlotMeasurement>().ForEach(pm => this._baseStationSiteVisit.PlotMeasurements.Remove(pm));
       IEnumerable<PlotMeasurement> collection = this._efrSiteVisit.PlotMeasurements.Where<PlotMeasurement>(pm =>
       {
         // Placeholder measurements from the handheld are never copied in.
         if (pm.IsPlaceHolder)
           return false;
-        return PlotMeasurementType.ShrubCoarseWoodyDebris == pm.MeasurementType || pm.MeasurementType == PlotMeasurementType.CoarseWoodyDebris;
+        return PlotMeasurementType.SWD == pm.MeasurementType || pm.MeasurementType == PlotMeasurementType.CWD;
       });
       this._baseStationSiteVisit.PlotMeasurements.AddRange(collection);
       // Transects go with the coarse woody debris, so the handheld transects replace the base
@@ -369,11 +369,11 @@ namespace SYDAFEN.BaseStation.Proxy.Handheld
       // Ecology measurements other than the two debris types are removed by Id, so every record
       // sharing a removed Id goes too. The list is then rebuilt as a new self-tracking collection,
       // and the handheld ecology records are added.
-      List<Guid> replacedIds = this._baseStationSiteVisit.PlotMeasurements.Where<PlotMeasurement>(pm => pm.MeasurementType != PlotMeasurementType.CoarseWoodyDebris && pm.MeasurementType != PlotMeasurementType.ShrubCoarseWoodyDebris && pm.Category == PlotCategory.Ecology).Select<PlotMeasurement, Guid>(pm => pm.Id).Distinct<Guid>().ToList<Guid>();
+      List<Guid> replacedIds = this._baseStationSiteVisit.PlotMeasurements.Where<PlotMeasurement>(pm => pm.MeasurementType != PlotMeasurementType.CWD && pm.MeasurementType != PlotMeasurementType.SWD && pm.Category == PlotCategory.ECO).Select<PlotMeasurement, Guid>(pm => pm.Id).Distinct<Guid>().ToList<Guid>();
       List<PlotMeasurement> plotMeasurements = this._baseStationSiteVisit.PlotMeasurements.ToList<PlotMeasurement>();
       replacedIds.ForEach(pmId => this._baseStationSiteVisit.PlotMeasurements.Where<PlotMeasurement>(pm => pm.Id == pmId).ForEach<PlotMeasurement>(pm => plotMeasurements.Remove(pm)));
       this._baseStationSiteVisit.PlotMeasurements = plotMeasurements.ToIdSelfTrackingCollection<PlotMeasurement>();
-      IEnumerable<PlotMeasurement> collection = this._efrSiteVisit.PlotMeasurements.Where<PlotMeasurement>(pm => !pm.IsPlaceHolder && pm.MeasurementType != PlotMeasurementType.ShrubCoarseWoodyDebris && pm.MeasurementType != PlotMeasurementType.CoarseWoodyDebris && pm.Category == PlotCategory.Ecology);
+      IEnumerable<PlotMeasurement> collection = this._efrSiteVisit.PlotMeasurements.Where<PlotMeasurement>(pm => !pm.IsPlaceHolder && pm.MeasurementType != PlotMeasurementType.SWD && pm.MeasurementType != PlotMeasurementType.CWD && pm.Category == PlotCategory.ECO);
       this._baseStationSiteVisit.PlotMeasurements.AddRange(collection);
     }
 

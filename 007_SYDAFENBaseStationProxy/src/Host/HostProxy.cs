@@ -7,17 +7,12 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using SYDAFEN.BaseStation.DataTransfer.Collection;
-using SYDAFEN.BaseStation.DataTransfer.EntityConversion;
 using SYDAFEN.BaseStation.DataTransfer.Object;
-using SYDAFEN.BaseStation.Domain.Extension;
 using SYDAFEN.BaseStation.Domain.Model;
+using SYDAFEN.BaseStation.Proxy.Core;
 using SYDAFEN.BaseStation.Proxy.GroundCallContractorLink;
 using SYDAFEN.BaseStation.Proxy.Mapping;
 using SYDAFEN.Common.Data.Clone;
-using SYDAFEN.Common.Data.Common.Connection;
-using SYDAFEN.Common.Data.Common.Metadata;
-using SYDAFEN.Common.Data.Extensions;
 using SYDAFEN.Common.Data.Mapping;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Data;
@@ -30,13 +25,19 @@ using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.IO.Directory;
-using SYDAFEN.Common.Utility.IO.File;
 using SYDAFEN.Common.Utility.IO.Repository;
 using SYDAFEN.Common.Utility.Logging;
 using SYDAFEN.Common.Utility.Strings;
-using SYDAFEN.Common.Utility.Threading;
 
 using SYDAFEN.Common.Processor.Validation;
+using SiteNavigation = SYDAFEN.Common.Domain.Data.SiteNavigation;
+using TreeMeasurement = SYDAFEN.Common.Domain.Data.TreeMeasurement;
+using IntegratedPlotCenter = SYDAFEN.Common.Domain.Data.IntegratedPlotCenter;
+using Plot = SYDAFEN.Common.Domain.Data.Plot;
+using ReferenceFeature = SYDAFEN.Common.Domain.Data.ReferenceFeature;
+using ReferencePoint = SYDAFEN.Common.Domain.Data.ReferencePoint;
+using TiePoint = SYDAFEN.Common.Domain.Data.TiePoint;
+using ValidationResult = SYDAFEN.Common.Domain.Data.ValidationResult;
 #pragma warning disable IDE0060 // Remove unused parameter
 #pragma warning disable IDE0018 // Inline variable declaration
 #pragma warning disable IDE0063 // Use simple 'using' statement
@@ -501,17 +502,17 @@ namespace SYDAFEN.BaseStation.Proxy.Host
             {
                // The secondary plot measurement is added only when the visit has none. An existing
                // site plot is reused before a new one numbered 1 is created.
-               if (visit.PlotMeasurements.FirstOrDefault(pm => pm.Category == PlotCategory.SecondaryPlot) == null)
+               if (visit.PlotMeasurements.FirstOrDefault(pm => pm.Category == PlotCategory.SM) == null)
                {
-                  var secPlot = site.Plots.SingleOrDefault(p => p.Category == PlotCategory.SecondaryPlot);
+                  var secPlot = site.Plots.SingleOrDefault(p => p.Category == PlotCategory.SM);
                   if (secPlot == null)
                   {
-                     secPlot = new Plot { Id = Guid.NewGuid(), Category = PlotCategory.SecondaryPlot, Number = 1, SiteId = site.Id };
+                     secPlot = new Plot { Id = Guid.NewGuid(), Category = PlotCategory.SM, Number = 1, SiteId = site.Id };
                      site.Plots.Add(secPlot);
                   }
 
                   //add in missing plot measurements for tree plot measurements
-                  _DomainProcessor.AddNewPlotMeasurement(site, PlotMeasurementType.TreePlotMeasurement, secPlot);
+                  _DomainProcessor.AddNewPlotMeasurement(site, PlotMeasurementType.SLTT, secPlot);
                }
             }
          });
@@ -526,7 +527,7 @@ namespace SYDAFEN.BaseStation.Proxy.Host
          var currentPurpose         = visits.First().SitePurpose;
          var previousSiteVisit      = visits.Skip(1).FirstOrDefault();
          // Disposition and ground call disposition are both treated as a final disposition.
-         bool isFinalDisp           = currentPurpose == SitePurpose.Disposition || currentPurpose == SitePurpose.GroundCallDisposition;
+         bool isFinalDisp           = currentPurpose == SitePurpose.D || currentPurpose == SitePurpose.G;
 
          if (previousSiteVisit != null && previousSiteVisit.SiteNavigation != null)
          {
@@ -795,7 +796,7 @@ namespace SYDAFEN.BaseStation.Proxy.Host
                gcproject.ForEach(shouldDelete =>
                {
                   sydafenFileTransfer.GroundSampleProjects.Remove(shouldDelete);
-                  _repositoryChange.Publish(new RepositoryChangePayload(_Settings.GroundCallProjectsDatabase, RepositoryChangeType.Delete, new RepositoryIdentifier { ProjectName = shouldDelete.ProjectName }));
+                  _repositoryChange.Publish(new RepositoryChangePayload(_Settings.GroundCallProjectsDatabase, RepositoryChangeType.Removed, new RepositoryIdentifier { ProjectName = shouldDelete.ProjectName }));
                });
                if (sydafenFileTransfer.GroundSampleProjects.Any())
                {
@@ -831,7 +832,7 @@ namespace SYDAFEN.BaseStation.Proxy.Host
                // For purposes with auxiliary plots, every tree measurement plot of the previous
                // visit is carried forward. Otherwise only the bole height plot is.
                foreach (var prevPlot in sv.SitePurpose.HasAuxiliaryPlots() ? visits[visits.Count - 2].PlotMeasurements.Where(p => p.MeasurementType.IsTreeMeasurement()) :
-                                                                             visits[visits.Count - 2].PlotMeasurements.Where(p => p.MeasurementType == PlotMeasurementType.BoleHeightPlotMeasurement))
+                                                                             visits[visits.Count - 2].PlotMeasurements.Where(p => p.MeasurementType == PlotMeasurementType.TM))
                {
                   var plotMeasurement = sv.PlotMeasurements.FirstOrDefault(p => p.MeasurementType == prevPlot.MeasurementType);
                   if (plotMeasurement == null)
@@ -847,7 +848,7 @@ namespace SYDAFEN.BaseStation.Proxy.Host
                         // Initialize the measurement status
                         // COL is used for subsequent visits for center plot when the site purpose has a center tree plot
                         // Otherwise use NOC - this is a newly added plot
-                        MeasurementStatus = prevPlot.Category == PlotCategory.CenterPlot ?
+                        MeasurementStatus = prevPlot.Category == PlotCategory.TD ?
                                        sv.SitePurpose.HasCenterTreePlot() ? "COL" : "NOC" : "NOC"
                      };
 
@@ -967,7 +968,7 @@ namespace SYDAFEN.BaseStation.Proxy.Host
                {
                   ValidationId = "QA000",
                   SiteVisitId = sv.Id,
-                  ErrorType = ErrorType.Qa,
+                  ErrorType = ErrorType.QaTotalScore,
                   Message = "this is a placeholder entry to hold the QA score in the Comments field of ValidationResults",
                   InstanceType = GetType(),
                };
@@ -1065,7 +1066,7 @@ namespace SYDAFEN.BaseStation.Proxy.Host
             _processor.SetActiveRepository(null, true);
             transferableSites.Select(ts => ts.Path).ForEach(path =>
             {
-               _processor.SetActiveRepository(path, includeFiles: true);
+               _processor.SetActiveRepository(path, true);
                var site = _processor.EntireSite;
                var qaVisits = site.SiteVisits.Where(sv => sv.Purpose == SiteVisitPurpose.QualityAssurance).ToList();
                UpdateQaScore(qaVisits);

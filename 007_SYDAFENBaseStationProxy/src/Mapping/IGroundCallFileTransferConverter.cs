@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using SYDAFEN.BaseStation.DataTransfer.Object;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.Utility.IO.File;
 
 namespace SYDAFEN.BaseStation.Proxy.Mapping
 {

@@ -4,7 +4,6 @@ using SYDAFEN.BaseStation.Domain.Model;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.Transfer;
-using SYDAFEN.Common.Utility.IO.File;
 
 namespace SYDAFEN.BaseStation.Proxy.Mapping
 {

@@ -101,7 +101,7 @@ namespace SYDAFEN.BaseStation.Proxy.Mapping
                             Path = path,
                             Project = project.ProjectName,
                             SiteIdentifier = null,
-                            SitePurposeCategory = SitePurposeCategory.GroundBio.ToString(),
+                            SitePurposeCategory = SitePurposeCategory.GroundCall.ToString(),
                             SiteVisitPurpose = SiteVisitPurpose.Download.ToString(),
                             SiteVisitStatus = "DWNLD"
                         });

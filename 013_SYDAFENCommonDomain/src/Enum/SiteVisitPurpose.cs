@@ -25,6 +25,11 @@ namespace SYDAFEN.Common.Domain.Enum
         /// </summary>
         PreExportCheck = 1 << 6,
 
+        /// <summary>
+        /// The purpose shown for a host project listed for download without sites; left out of All.
+        /// </summary>
+        Download = 1 << 7,
+
         All = Establishment | Match | QualityAssurance | Reconnaisance | Remeasurement | Silviculture,
         Standard = Establishment | Remeasurement,
         /// <summary>

@@ -50,7 +50,7 @@ namespace SYDAFEN.BaseStation.Proxy.Handheld.View
 
             // Start from NONE so the flags OR'd in on Transfer reflect only the boxes ticked this
             // time.
-            MergeType = MergeType.NONE;
+            MergeType = MergeType.None;
 
             // Handlers are wired in OnLoad, so the parameterless constructor gets a dialog whose
             // buttons do nothing.
@@ -72,11 +72,11 @@ namespace SYDAFEN.BaseStation.Proxy.Handheld.View
         private void OnBtnTransferClick(object sender, EventArgs e)
         {
             if (_checkBoxTrees.Checked)
-                MergeType |= MergeType.TREE;
+                MergeType |= MergeType.Trees;
             if (_checkBoxCoarseWoodyDebris.Checked)
-                MergeType |= MergeType.LOG;
+                MergeType |= MergeType.CoarseWoodyDebris;
             if (_checkBoxEcology.Checked)
-                MergeType |= MergeType.ECOLOGY;
+                MergeType |= MergeType.Ecology;
 
             DialogResult = DialogResult.OK;
             Close();
@@ -84,7 +84,7 @@ namespace SYDAFEN.BaseStation.Proxy.Handheld.View
 
         /// <summary>
         /// Keeps Transfer enabled only while at least one data type is ticked, so OK never returns
-        /// MergeType.NONE.
+        /// MergeType.None.
         /// </summary>
         private void OnCheckBoxSelected(object sender, EventArgs e)
         {
