@@ -26,5 +26,15 @@ namespace SYDAFEN.Common.Domain.Data
             // Starts with an empty list so crew members can be added without a null check.
             CrewMembers = new List<GroundCallCrewMember>();
         }
+
+        /// <summary>
+        /// Name-based property reader that SelfTracking looks up for every tracked type; the project
+        /// has no tracked children, so any name is out of range.
+        /// </summary>
+        private static object GetProxy(object obj, string name)
+        {
+            GetProxyOutOfRange(name, obj);
+            return null;
+        }
     }
 }
