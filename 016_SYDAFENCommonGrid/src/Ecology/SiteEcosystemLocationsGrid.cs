@@ -12,6 +12,7 @@ using System.Linq;
 using SYDAFEN.Common.UI.Textboxes;
 using SYDAFEN.Common.UI.Dialogs.Domain;
 using SYDAFEN.Common.Utility.DependencyInjection;
+using DataGridViewCellEventArgs = SYDAFEN.Mobile.Grid.Events.Arguments.DataGridViewCellEventArgs;
 
 namespace SYDAFEN.Common.Grid.Ecology
 {

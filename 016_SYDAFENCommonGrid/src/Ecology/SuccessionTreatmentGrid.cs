@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.UI.State;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Mobile.Grid.Core;

@@ -9,6 +9,7 @@ using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.ViewModel.Model.Site;
 using SYDAFEN.Mobile.Grid.Core;
 using SYDAFEN.Mobile.Grid.Events.Arguments;
+using DataGridViewCellEventArgs = SYDAFEN.Mobile.Grid.Events.Arguments.DataGridViewCellEventArgs;
 
 
 namespace SYDAFEN.Common.Grid.GroundCall
@@ -50,7 +51,7 @@ namespace SYDAFEN.Common.Grid.GroundCall
 
         protected override void OnItemAdded(int index, PlotClusterVm plotClusterVm)
         {
-            Global.InitializePlotCluster(plotClusterVm, PlotCategory.Gc, Global.SiteVisit);
+            Global.InitializePlotCluster(plotClusterVm, PlotCategory.GC, Global.SiteVisit, null);
 
             // Clusters after the first copy the first cluster's basal area factor, radius and
             // variable-radius flag, and are marked "COL". If no cluster has the minimum number,

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using SYDAFEN.Common.Domain.Data;
-using SYDAFEN.Common.UI.CF.Factory;
-using SYDAFEN.Common.UI.CF.ToolTip.Interface;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Strings;
 using SYDAFEN.Common.Utility.Tracking;
@@ -14,6 +12,10 @@ using SYDAFEN.Mobile.Grid.Cells;
 using SYDAFEN.Mobile.Grid.Core;
 using SYDAFEN.Mobile.Grid.Events.Arguments;
 using SYDAFEN.Mobile.Grid.Row;
+using DataGridViewCellEventArgs = SYDAFEN.Mobile.Grid.Events.Arguments.DataGridViewCellEventArgs;
+using DataGridViewRowsAddedEventArgs = SYDAFEN.Mobile.Grid.Events.Arguments.DataGridViewRowsAddedEventArgs;
+using DataGridViewCell = SYDAFEN.Mobile.Grid.Cells.DataGridViewCell;
+using DataGridViewRow = SYDAFEN.Mobile.Grid.Row.DataGridViewRow;
 
 namespace SYDAFEN.Common.Grid.GroundCall
 {

@@ -57,7 +57,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail
             // back within it.
             if (totalExposedBark > CurrentTree.Diameter && CurrentTree.Diameter != null && CurrentCell != null)
             {
-                ToolTip.Set("The entry causes the sum to exceed the tree's diameter!", Domain.Enum.ErrorType.Invalid, true);
+                ToolTip.Set("The entry causes the sum to exceed the tree's diameter!", Domain.Enum.ErrorType.Error, true);
                 CurrentCell.Style.BackColor = Theme.ErrorBackColor;
                 AllowUserToAddRows = false;
                 Invalidate();

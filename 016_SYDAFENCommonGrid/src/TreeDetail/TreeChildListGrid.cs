@@ -84,8 +84,8 @@ namespace SYDAFEN.Common.Grid.TreeDetail
             if (PlotMeasurement.IsVariableRadius)
             {
                 var sectorColumn = Metadata.Columns.SingleOrDefault(col => col.Property == "TaggingSectorNumber");
-                if (sectorColumn != null && sectorColumn.ColumnVisibility != ColumnVisibility.Visible)
-                    sectorColumn.ColumnVisibility = ColumnVisibility.Visible;
+                if (sectorColumn != null && sectorColumn.ColumnVisibility != ColumnVisibility.Normal)
+                    sectorColumn.ColumnVisibility = ColumnVisibility.Normal;
 
                 base.OnLoad();
                 // Child-item cells begin at the first non-frozen column.
@@ -124,7 +124,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail
 
             // Only rows of the primary site visit are locked or unlocked; other rows keep their
             // state.
-            if (id == null || id != Global.GetSiteVisitId(SiteVisitSequence.Primary))
+            if (id == null || id != Global.GetSiteVisitId(SiteVisitSequence.Current))
                 return;
 
             // A row with a measurement anomaly is fully read-only.

@@ -19,7 +19,6 @@ using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.UI.Core;
 using SYDAFEN.Common.UI.Dialogs.Core;
 using SYDAFEN.Common.UI.Dialogs.Tool;
-using SYDAFEN.Common.UI.Dialogs.TreeDetail;
 using SYDAFEN.Common.UI.Extensions;
 using SYDAFEN.Common.UI.Forms;
 using SYDAFEN.Common.UI.Menus;
@@ -37,6 +36,11 @@ using SYDAFEN.Mobile.Grid.Core;
 using SYDAFEN.Mobile.Grid.Events.Arguments;
 using SYDAFEN.Mobile.Grid.Row;
 using SYDAFEN.Common.Utility.DependencyInjection;
+using DataGridViewCell = SYDAFEN.Mobile.Grid.Cells.DataGridViewCell;
+using DataGridViewCellEventArgs = SYDAFEN.Mobile.Grid.Events.Arguments.DataGridViewCellEventArgs;
+using DataGridViewColumn = SYDAFEN.Mobile.Grid.Columns.DataGridViewColumn;
+using DataGridViewRowsAddedEventArgs = SYDAFEN.Mobile.Grid.Events.Arguments.DataGridViewRowsAddedEventArgs;
+using DataGridViewRow = SYDAFEN.Mobile.Grid.Row.DataGridViewRow;
 
 namespace SYDAFEN.Common.Grid.TreeDetail
 {
@@ -231,7 +235,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail
                 var treeDetailVm = (TreeDetailVm)Rows[rowIndex].DataBoundItem;
 
                 // Issue 1580, this code should not apply to read-only visits
-                if (!(treeDetailVm is null) && treeDetailVm.SiteVisitId == Global.GetSiteVisitId(SiteVisitSequence.Latest))
+                if (!(treeDetailVm is null) && treeDetailVm.SiteVisitId == Global.GetSiteVisitId(SiteVisitSequence.Current))
                 {
                     var enabled = false;
 
@@ -524,7 +528,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail
         {
             get
             {
-                return Global.GetTreePlotClusters(SiteVisitSequence.Latest);
+                return Global.GetTreePlotClusters(SiteVisitSequence.Current);
             }
         }
 
@@ -578,7 +582,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail
         /// </summary>
         protected override int AdjustedInsertIndex(int rowIndex)
         {
-            while (rowIndex > 0 && Global.GetSiteVisitSequence(((TreeDetailVm)Rows[rowIndex - 1].DataBoundItem).SiteVisitId) != SiteVisitSequence.Latest)
+            while (rowIndex > 0 && Global.GetSiteVisitSequence(((TreeDetailVm)Rows[rowIndex - 1].DataBoundItem).SiteVisitId) != SiteVisitSequence.Current)
             {
                 rowIndex--;
             }
@@ -618,7 +622,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail
             MetadataForm form = (MetadataForm)this.GetParentForm();
             form.AllowF4 = false;
 
-            bool tst = AdvanceToNextSection(false);
+            bool tst = AdvanceToNextSection(false, null);
 
             BeginInvoke(new Action(() =>
             {
@@ -728,7 +732,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail
             // as their subject.
             Global.SetTreeDetail(treeDetailVm);
 
-            if (treeDetailVm != null && treeDetailVm.SiteVisitId == Global.GetSiteVisitId(SiteVisitSequence.Latest))
+            if (treeDetailVm != null && treeDetailVm.SiteVisitId == Global.GetSiteVisitId(SiteVisitSequence.Current))
             {
                 var cell = this[e.ColumnIndex, e.RowIndex];
                 // A read-only cell in an editable grid cannot be entered. Focus is sent back one
@@ -1005,12 +1009,12 @@ namespace SYDAFEN.Common.Grid.TreeDetail
                 Metadata.Columns.First(c => c.Property == "Diameter").HasTool = true;
 
                 var col = Metadata.Columns.SingleOrDefault(c => c.Property == _TAGGING_SECTOR_PROPERTY);
-                if (col != null && col.ColumnVisibility != ColumnVisibility.VisibleInTree)
+                if (col != null && col.ColumnVisibility != ColumnVisibility.Normal)
                 {
-                    col.ColumnVisibility = ColumnVisibility.VisibleInTree;
+                    col.ColumnVisibility = ColumnVisibility.Normal;
                 }
 
-                Metadata.Columns.Single(c => c.Property == "DistanceTarget").ColumnVisibility = ColumnVisibility.HiddenInTree;
+                Metadata.Columns.Single(c => c.Property == "DistanceTarget").ColumnVisibility = ColumnVisibility.Hidden;
                 _firstSectionFirstColumnName = _SPECIES_PROPERTY;
             }
 
@@ -1109,7 +1113,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail
                         {
                             PlotCluster.MustValidate = true;
                             PlotMeasurement.MustValidate = true;
-                            tree.SetTreeMustValidate();
+                            tree.SetTreeMustValidate(true);
                         }
                     }
                 }
@@ -1173,10 +1177,10 @@ namespace SYDAFEN.Common.Grid.TreeDetail
             {
                 switch (siteVisitSequence)
                 {
-                    case SiteVisitSequence.Recent:
+                    case SiteVisitSequence.Previous:
                         currSeqBackClr = Theme.PreviousSequenceBackColor;
                         break;
-                    case SiteVisitSequence.Latest:
+                    case SiteVisitSequence.Current:
                         if (treeDetailVm.IsAOutOfPlotTree ||
                         (DataGlobal.SitePurpose.IsGroundCall() && (treeDetailVm.CrownClass == "I" || treeDetailVm.CrownClass == "S")) ||
                         (DataGlobal.SitePurpose.IsPsp() == false && treeDetailVm.IsInvalidTaggingSectorAzimuth))
@@ -1207,10 +1211,10 @@ namespace SYDAFEN.Common.Grid.TreeDetail
             {
                 var siteVm = (TreeDetailVm)Rows[rowIndex].DataBoundItem;
 
-                var siteVistSeq = siteVm == null ? SiteVisitSequence.Latest : Global.GetSiteVisitSequence(siteVm.SiteVisitId);
+                var siteVistSeq = siteVm == null ? SiteVisitSequence.Current : Global.GetSiteVisitSequence(siteVm.SiteVisitId);
                 // Colouring also sets the row read-only for every visit except the latest, so this
                 // method must run before the enable passes.
-                Rows[rowIndex].ReadOnly = siteVistSeq != SiteVisitSequence.Latest;
+                Rows[rowIndex].ReadOnly = siteVistSeq != SiteVisitSequence.Current;
 
                 if (Global.ShowTreesForAllPlots && !Global.OnlyShowSiteTrees)
                 {
@@ -1243,7 +1247,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail
                 {
                     // Highlighted rows use the reversed fore colour for contrast, except on the
                     // current row and on earlier-visit rows.
-                    foreClr = (CurrentCell != null && rowIndex == CurrentCell.RowIndex) || Global.GetSiteVisitSequence(tree.SiteVisitId) != SiteVisitSequence.Latest
+                    foreClr = (CurrentCell != null && rowIndex == CurrentCell.RowIndex) || Global.GetSiteVisitSequence(tree.SiteVisitId) != SiteVisitSequence.Current
                                 ? Theme.ForeColor
                                 : Theme.ReverseForeColor;
                 }
@@ -1469,7 +1473,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail
                             LeadingSpeciesCalculatorInstanceRule.Recalculate = true;
                             break;
                         case "SetLeadingSpeciesType":
-                            var results = LeadingSpeciesCalculator.Calculate(SiteVisitSequence.Latest);
+                            var results = LeadingSpeciesCalculator.Calculate(SiteVisitSequence.Current);
                             // Only a tree that the calculator ranks as L, S or O gets the matching
                             // flag set from the Y/N entry. The site types cell is then refreshed.
                             var lsResult = results.SingleOrDefault(ls => ls.TreeMeasurementInstanceId == treeDetailVm.Id);
@@ -1733,7 +1737,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail
 
                 if (tree != null)
                 {
-                    var thisVisitMeasurement = tree.SiteVisitId == Global.GetSiteVisitId(SiteVisitSequence.Latest);
+                    var thisVisitMeasurement = tree.SiteVisitId == Global.GetSiteVisitId(SiteVisitSequence.Current);
                     if (thisVisitMeasurement)
                     {
                         // With an empty anomaly code, only the properties allowed for that code

@@ -1,6 +1,7 @@
 using SYDAFEN.Mobile.Grid.Columns;
 using System.Drawing;
 using System.Windows.Forms;
+using DataGridViewColumn = SYDAFEN.Mobile.Grid.Columns.DataGridViewColumn;
 
 namespace SYDAFEN.Mobile.Grid.Cells
 {

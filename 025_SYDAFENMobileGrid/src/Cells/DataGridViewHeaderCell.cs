@@ -7,6 +7,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DataGridViewColumn = SYDAFEN.Mobile.Grid.Columns.DataGridViewColumn;
 
 namespace SYDAFEN.Mobile.Grid.Cells
 {

@@ -5,6 +5,9 @@ using SYDAFEN.Mobile.Grid.Controls;
 using SYDAFEN.Mobile.Grid.Core;
 using SYDAFEN.Mobile.Grid.Panels;
 using SYDAFEN.Mobile.Grid.Row;
+using DataGridViewColumn = SYDAFEN.Mobile.Grid.Columns.DataGridViewColumn;
+using DataGridViewRow = SYDAFEN.Mobile.Grid.Row.DataGridViewRow;
+using DataGridViewTextBoxEditingControl = SYDAFEN.Mobile.Grid.Controls.DataGridViewTextBoxEditingControl;
 
 namespace SYDAFEN.Mobile.Grid.Cells
 {

@@ -11,6 +11,11 @@ using SYDAFEN.Mobile.Grid.Controls;
 using SYDAFEN.Mobile.Grid.Core;
 using SYDAFEN.Mobile.Grid.Panels;
 using SYDAFEN.Mobile.Grid.Row;
+using DataGridView = SYDAFEN.Mobile.Grid.Core.DataGridView;
+using DataGridViewCellStyle = SYDAFEN.Mobile.Grid.Cells.DataGridViewCellStyle;
+using DataGridViewColumnHeaderCell = SYDAFEN.Mobile.Grid.Cells.DataGridViewColumnHeaderCell;
+using DataGridViewRow = SYDAFEN.Mobile.Grid.Row.DataGridViewRow;
+using IDataGridViewEditingControl = SYDAFEN.Mobile.Grid.Controls.IDataGridViewEditingControl;
 
 namespace SYDAFEN.Mobile.Grid.Columns {
 	public class DataGridViewColumn : ColumnMetadata {

@@ -6,6 +6,9 @@ using SYDAFEN.Common.UI.Forms;
 using SYDAFEN.Mobile.Grid.Cells;
 using SYDAFEN.Mobile.Grid.Core;
 using SYDAFEN.Mobile.Grid.Enums;
+using DataGridView = SYDAFEN.Mobile.Grid.Core.DataGridView;
+using DataGridViewCellStyle = SYDAFEN.Mobile.Grid.Cells.DataGridViewCellStyle;
+using DataGridViewDataErrorContexts = SYDAFEN.Mobile.Grid.Enums.DataGridViewDataErrorContexts;
 
 namespace SYDAFEN.Mobile.Grid.Controls
 {
@@ -63,6 +66,21 @@ namespace SYDAFEN.Mobile.Grid.Controls
         public bool RepositionEditingControlOnValueChange
         {
             get { return false; }
+        }
+
+        /// <summary>
+        /// Hooks the button's own text-changed handling while its cell is being edited.
+        /// </summary>
+        public void AttachTextChangedHandler(bool attach)
+        {
+            if (attach)
+            {
+                TextChanged += OnTextChanged;
+            }
+            else
+            {
+                TextChanged -= OnTextChanged;
+            }
         }
 
         protected override void OnGotFocus(object sender, EventArgs e)

@@ -8,6 +8,9 @@ using SYDAFEN.Mobile.Grid.Core;
 using SYDAFEN.Mobile.Grid.Enums;
 using System;
 using System.Windows.Forms;
+using DataGridView = SYDAFEN.Mobile.Grid.Core.DataGridView;
+using DataGridViewCellStyle = SYDAFEN.Mobile.Grid.Cells.DataGridViewCellStyle;
+using DataGridViewDataErrorContexts = SYDAFEN.Mobile.Grid.Enums.DataGridViewDataErrorContexts;
 
 namespace SYDAFEN.Mobile.Grid.Controls
 {

@@ -59,6 +59,21 @@ namespace SYDAFEN.Mobile.Grid.Controls
 
 		public bool RepositionEditingControlOnValueChange { get { return false; } }
 
+		/// <summary>
+		/// Hooks the button's text-changed handling while its cell is being edited.
+		/// </summary>
+		public void AttachTextChangedHandler(bool attach)
+		{
+			if (attach)
+			{
+				TextChanged += base.OnTextChanged;
+			}
+			else
+			{
+				TextChanged -= base.OnTextChanged;
+			}
+		}
+
 		protected override void OnGotFocus(object sender, EventArgs e)
 		{
 			base.OnGotFocus(sender, e);

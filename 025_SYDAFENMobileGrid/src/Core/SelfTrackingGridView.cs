@@ -14,6 +14,8 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SYDAFEN.Mobile.Grid.Cells;
+using DataGridViewRow = SYDAFEN.Mobile.Grid.Row.DataGridViewRow;
+using DataGridViewCell = SYDAFEN.Mobile.Grid.Cells.DataGridViewCell;
 
 namespace SYDAFEN.Mobile.Grid.Core
 {

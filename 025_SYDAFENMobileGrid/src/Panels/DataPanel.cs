@@ -16,7 +16,6 @@ using SYDAFEN.Mobile.Grid.Columns;
 using SYDAFEN.Mobile.Grid.Core;
 using SYDAFEN.Mobile.Grid.EventAggregator.Scrolling;
 using SYDAFEN.Mobile.Grid.Events.Arguments;
-using SYDAFEN.Mobile.Grid.Renderers.Cells;
 using SYDAFEN.Mobile.Grid.Row;
 
 namespace SYDAFEN.Mobile.Grid.Panels
@@ -109,7 +108,7 @@ namespace SYDAFEN.Mobile.Grid.Panels
             base.DrawEmptyCell(offset, cell, graphics, foreColor, backColor);
             if (cell.OwningRow.IsEmpty == false)
             {
-                if (cell.OwningColumn.ColumnType == ColumnType.Image || cell.OwningColumn.ColumnType == ColumnType.Button)
+                if (cell.OwningColumn.ColumnType == ColumnType.TreeStanceButton || cell.OwningColumn.ColumnType == ColumnType.CodeButton)
                 {
                     DrawControlOutline(offset, cell, graphics, foreColor);
                 }
@@ -361,7 +360,7 @@ namespace SYDAFEN.Mobile.Grid.Panels
 
         #region Event Handlers
 
-        protected override void PaintData(System.Windows.Forms.PaintEventArgs e)
+        protected override void PaintPanel(System.Windows.Forms.PaintEventArgs e)
         {
             // Only cells that meet the invalidated area are painted.
             foreach (var item in ViewCells.Where(cell => e.ClipRectangle.IntersectsWith(cell.ViewBounds)))

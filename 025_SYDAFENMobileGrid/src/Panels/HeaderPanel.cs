@@ -2,12 +2,14 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using SYDAFEN.Common.Processor.Equipment;
 using SYDAFEN.Common.Processor.View.Core;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Mobile.Grid.Cells;
 using SYDAFEN.Mobile.Grid.Columns;
 using SYDAFEN.Mobile.Grid.Core;
+using DataGridView = SYDAFEN.Mobile.Grid.Core.DataGridView;
+using DataGridViewCell = SYDAFEN.Mobile.Grid.Cells.DataGridViewCell;
+using DataGridViewColumn = SYDAFEN.Mobile.Grid.Columns.DataGridViewColumn;
 
 
 namespace SYDAFEN.Mobile.Grid.Panels
@@ -105,7 +107,7 @@ namespace SYDAFEN.Mobile.Grid.Panels
 
                 DrawEmptyCell(cPoint, cell, e.Graphics, foreColor, backColor);
 
-                cell.DrawString(cPoint, e.Graphics, foreColor);
+                cell.DrawString(cPoint, e.Graphics, foreColor, cell.Style.Alignment);
 
                 // The tool marker is drawn only when the grid is editable.
                 if (cell.OwningColumn.HasTool && !DataGridView.ReadOnly)

@@ -1,5 +1,6 @@
 using SYDAFEN.Mobile.Grid.Cells;
 using System.Windows.Forms;
+using DataGridViewCell = SYDAFEN.Mobile.Grid.Cells.DataGridViewCell;
 
 namespace SYDAFEN.Mobile.Grid.Panels
 {

@@ -10,6 +10,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DataGridView = SYDAFEN.Mobile.Grid.Core.DataGridView;
+using DataGridViewCell = SYDAFEN.Mobile.Grid.Cells.DataGridViewCell;
+using DataGridViewCellCollection = SYDAFEN.Mobile.Grid.Cells.DataGridViewCellCollection;
+using DataGridViewColumn = SYDAFEN.Mobile.Grid.Columns.DataGridViewColumn;
 
 namespace SYDAFEN.Mobile.Grid.Row
 {
@@ -68,13 +72,13 @@ namespace SYDAFEN.Mobile.Grid.Row
                             // Only Button, Code and TreeStance column types produce a cell; any
                             // other type leaves cell null and the value copy below would fail on
                             // it.
-                            case Common.Processor.View.Metadata.Core.ColumnType.Button:
+                            case Common.Processor.View.Metadata.Core.ColumnType.CodeButton:
                                 cell = new CodeButtonCell(column, this, column.DataPanel);
                                 break;
-                            case Common.Processor.View.Metadata.Core.ColumnType.Code:
+                            case Common.Processor.View.Metadata.Core.ColumnType.Text:
                                 cell = new MetadataTextBoxCell(column, this, column.DataPanel);
                                 break;
-                            case Common.Processor.View.Metadata.Core.ColumnType.TreeStance:
+                            case Common.Processor.View.Metadata.Core.ColumnType.TreeStanceButton:
                                 cell = new TreeStanceButtonCell(column, this, column.DataPanel);
                                 break;
                         }

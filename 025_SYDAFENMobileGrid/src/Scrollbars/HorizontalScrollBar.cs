@@ -1,5 +1,6 @@
 using SYDAFEN.Mobile.Grid.Core;
 using System.Windows.Forms;
+using DataGridView = SYDAFEN.Mobile.Grid.Core.DataGridView;
 
 namespace SYDAFEN.Mobile.Grid.Scrollbars
 {

@@ -1,0 +1,136 @@
+extern alias GridCF;
+
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using GridCF::SYDAFEN.Common.Grid.Site;
+using Ninject;
+using SYDAFEN.Common.Data.CRUD.Read.Model.Site;
+using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Domain.ViewModel.Site;
+using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.Processor.Lookup;
+using SYDAFEN.Common.Processor.View.Metadata.View.Site;
+using SYDAFEN.Common.UI.EventAggregator.ToolTip;
+using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
+using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
+using SYDAFEN.Common.UI.Forms;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Common.Utility.EventAggregator.Core;
+using SYDAFEN.Common.Utility.Logging;
+using SYDAFEN.Common.Utility.Lookup;
+using SYDAFEN.Common.Utility.Map;
+using SYDAFEN.Common.Utility.Tracking;
+using SYDAFEN.Mobile.Grid.EventAggregator.Scrolling;
+using SYDAFEN.Tests.Processor;
+using Xunit;
+
+namespace SYDAFEN.Tests.MobileGrid;
+
+/// <summary>The stump tally grid the Mobile program shows, on the handheld's own grid.</summary>
+public class MobileStumpTallyGridTests : IDisposable
+{
+    // Services the grid resolves, bound as the Mobile program binds them (scroll channel
+    // transient over one aggregator); the kernel is taken out again after each test.
+    public MobileStumpTallyGridTests()
+    {
+        ProgramServices.RegisterTrackedTree();
+        ProgramServices.RegisterDataMappings();
+        Injector.TryRegister<ILogger>(new Logger("SYDAFEN.Tests", new string[0]));
+        ProgramServices.Bind<IGlobal>(new Fake<IGlobal>().Object);
+        var kernel = new StandardKernel();
+        kernel.Bind<IEventAggregator>().ToConstant(new EventAggregator());
+        kernel.Bind<IScroll>().To<Scroll>();
+        kernel.Bind<IWaitCursor>().To<WaitCursorChange>();
+        kernel.Bind<IToolTipChange>().To<ToolTipChange>();
+        kernel.Bind<IMetadataLookupCache>().ToConstant(new Fake<IMetadataLookupCache>().On("Lookup", _ => new LookupCodes()).Object);
+        kernel.Bind<IUndo>().To<Undo>();
+        ProgramServices.Bind<IKernel>(kernel);
+    }
+
+    public void Dispose() => Injector.Release<IKernel>();
+
+    static IdSelfTrackingCollection<StumpTallyVm> Stumps(int count)
+    {
+        var mapper = new Mapper(new EmptyUseDestinationTypeMap());
+        var stumps = new IdSelfTrackingCollection<StumpTallyVm>();
+        for (var i = 0; i < count; i++)
+            stumps.Add(mapper.Map<StumpTallyVm>(new StumpTallyQm { Id = Guid.NewGuid(), TreeSpecies = "FD", Frequency = i + 1, Length = 1.5f }));
+        return stumps;
+    }
+
+    // As FormStumpTally does: metadata, then the bound list (the first binding builds the columns).
+    static StumpTallyVmGrid Show(Form form, IdSelfTrackingCollection<StumpTallyVm> stumps, int height)
+    {
+        var grid = new StumpTallyVmGrid { Name = "_grid", PlotMeasurement = new PlotMeasurement(), Size = new Size(240, height) };
+        form.Controls.Add(grid);
+        form.Show();
+        grid.SetMetadata(new StumpTallyListViewMetadata().StumpTallyGrid);
+        grid.BindSource(stumps);
+        Application.DoEvents();
+        return grid;
+    }
+
+    static void Key(StumpTallyVmGrid grid, Keys key)
+    {
+        grid.OnKeyDown(grid, new KeyEventArgs(key));
+        Application.DoEvents();
+    }
+
+    [Fact]
+    public void TheGridDrawsItsRowsMovesWithTheArrowKeysAndWritesAnEditBack()
+    {
+        var stumps = Stumps(3);
+        using var form = new MetadataForm { ClientSize = new Size(260, 320) };
+        var grid = Show(form, stumps, 300);
+
+        // The three items and the unbound row offering a new one.
+        Assert.Equal(4, grid.ViewRows.Count);
+        Assert.Null(grid.ViewRows[3].DataBoundItem);
+        Assert.Equal("FD", grid.ScrollingPanel.ViewCells.First(c => c.OwningColumn.DataPropertyName == "TreeSpecies").Text);
+        using (var bitmap = new Bitmap(grid.ScrollingPanel.Width, grid.ScrollingPanel.Height))
+        {
+            grid.ScrollingPanel.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+            // The value is drawn (black text on white) inside its cell's bounds.
+            var cell = grid["Frequency", 2].ViewBounds;
+            Assert.Contains(Enumerable.Range(cell.Left, cell.Width).SelectMany(x => Enumerable.Range(cell.Top, cell.Height).Select(y => bitmap.GetPixel(x, y))),
+                pixel => pixel.R < 100);
+        }
+
+        grid.CurrentCell = grid["Frequency", 0];
+        Key(grid, Keys.Down);
+        Assert.Same(grid["Frequency", 1], grid.CurrentCell);
+        Assert.True(grid.EditingControl.Visible);
+
+        grid.EditingControl.Text = "7";
+        Key(grid, Keys.Up);
+
+        Assert.Same(grid["Frequency", 0], grid.CurrentCell);
+        Assert.Equal(7, stumps[1].Frequency);
+        Assert.Equal(7, grid["Frequency", 1].Value);
+    }
+
+    [Fact]
+    public void PagingDownScrollsTheCurrentRowIntoViewAndStopsAtTheLastRow()
+    {
+        var stumps = Stumps(10);
+        using var form = new MetadataForm { ClientSize = new Size(260, 200) };
+        var grid = Show(form, stumps, 180);
+        var inView = grid.MaxNumRowsInView;
+        Assert.InRange(inView, 2, 5);
+
+        grid.CurrentCell = grid["Frequency", 0];
+        Assert.Equal(0, grid.CurrentRowIndex);
+        Key(grid, Keys.PageDown);
+        Assert.Equal(inView, grid.CurrentRowIndex);
+        Assert.Equal(1, grid.FirstViewRow.Index);
+        Assert.True(grid.CurrentCell.IsInView);
+
+        for (var i = 0; i < 5; i++)
+            Key(grid, Keys.PageDown);
+        Assert.Equal(9, grid.CurrentRowIndex);
+        Assert.Equal(10 - inView, grid.FirstViewRow.Index);
+        Assert.Equal(grid.Rows[9], grid.ViewRows.Last());
+    }
+}
