@@ -151,7 +151,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
         {
             get
             {
-                Control parent = Parent;
+                System.Windows.Forms.Control parent = Parent;
                 // Walks up the parent chain to the nearest IDynamicView. If there is no such
                 // ancestor, parent becomes null and the loop throws NullReferenceException.
                 while (!(parent is IDynamicView))
@@ -466,10 +466,15 @@ namespace SYDAFEN.BaseStation.Grid.Core
         {
             Columns.Clear();
 
+            // Mono's DataGridView throws when an auto-sized column is added while the new-row line
+            // shows, so the line is put back once the columns are in.
+            var allowUserToAddRows = AllowUserToAddRows;
+            AllowUserToAddRows = false;
             _Metadata.Columns.ForEach(column =>
                                       {
                                           Columns.Add(CreateColumn(column));
                                       });
+            AllowUserToAddRows = allowUserToAddRows;
         }
 
         protected virtual int AdjustedInsertIndex(int rowIndex)
@@ -595,7 +600,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
 
         private bool BubbleUp(Keys key)
         {
-            Control parent = Parent;
+            System.Windows.Forms.Control parent = Parent;
             while (parent != null && !(parent is IView))
             {
                 parent = parent.Parent;
@@ -655,7 +660,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
 
             if (_Metadata.DefaultFont != null && columnMetadata.Font == null)
             {
-                columnMetadata.Font = Control.DefaultFont;
+                columnMetadata.Font = _Metadata.DefaultFont;
             }
 
             if (_Metadata.DefaultHeaderAlignment != null && columnMetadata.HeaderAlignment == null)
@@ -672,13 +677,13 @@ namespace SYDAFEN.BaseStation.Grid.Core
             // and the property assignments below then throw.
             switch (columnMetadata.ColumnType)
             {
-                    case ColumnType.TextBox:
+                    case ColumnType.Text:
                     column = Injector.Resolve<MetadataTextBoxColumn>(Injector.IsParameter(columnMetadata, nameof(columnMetadata)));
                     break;
                 case ColumnType.CodeButton:
                     column = Injector.Resolve<CodeButtonColumn>(Injector.IsParameter(columnMetadata, nameof(columnMetadata)));
                     break;
-                case ColumnType.StanceButton:
+                case ColumnType.TreeStanceButton:
                     column = Injector.Resolve<TreeStanceButtonColumn>(Injector.IsParameter(columnMetadata, nameof(columnMetadata)), Injector.IsParameter(3, "x"));
                     break;
                 case ColumnType.CheckBox:
@@ -709,7 +714,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
 
             if (columnMetadata.AutoSize != SYDAFEN.Common.Processor.View.Metadata.Core.AutoSize.None)
             {
-                column.AutoSizeMode = columnMetadata.AutoSize;
+                column.AutoSizeMode = (DataGridViewAutoSizeColumnMode)columnMetadata.AutoSize;
             }
             else if (columnMetadata.Width.HasValue)
             {
@@ -960,11 +965,17 @@ namespace SYDAFEN.BaseStation.Grid.Core
             }
 
             //attempt at repairing content when errors occur in EditingControl content validation
-            this.BeginEdit(true);
-            // Begin and end edit is done around applying the text-box input style so that the
-            // editing control content is refreshed.
-            SetTextBoxWindowStyle();
-            this.EndEdit();
+            // Not on the new-row line: there Mono's EndEdit moves the current cell onto the line
+            // again, which re-enters here without end (the editing control still gets its style
+            // when it shows).
+            if (e.RowIndex != NewRowIndex)
+            {
+                this.BeginEdit(true);
+                // Begin and end edit is done around applying the text-box input style so that the
+                // editing control content is refreshed.
+                SetTextBoxWindowStyle();
+                this.EndEdit();
+            }
 
             DataGridViewCell cell = this[e.ColumnIndex, e.RowIndex];
 
@@ -1323,7 +1334,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
             // Pending edits are committed, then the nearest IHandleEscapeKey ancestor handles the
             // key. If there is none, the key is still consumed.
             Commit();
-            Control parent = Parent;
+            System.Windows.Forms.Control parent = Parent;
             while (parent != null && !(parent is IHandleEscapeKey))
             {
                 parent = parent.Parent;
@@ -1706,7 +1717,8 @@ namespace SYDAFEN.BaseStation.Grid.Core
             Undo.Remove(new UndoData { DgvCell = new DgvCell { RowIndex = e.RowIndex }, Undo = this });
             EndCurrentCellEdit();
 
-            if (e.RowIndex < RowCount)
+            // Mono leaves rows while binding, before their flags are added: only flagged rows are marked.
+            if (e.RowIndex < _MustColorRow.Count)
             {
                 _MustColorRow[e.RowIndex] = true;
                 // color focused row
@@ -2204,7 +2216,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
                 // columns force upper case.
                 ColumnMetadata columnMetadata = ((MetadataTextBoxColumn)CurrentCell.OwningColumn).Metadata;
                 if ((columnMetadata.CharType.HasValue && columnMetadata.CharType == CharType.Number) ||
-                    (columnMetadata.NumericType.HasValue && (columnMetadata.NumericType.Value == (Numeric.PositiveInteger | Numeric.Zero) || columnMetadata.NumericType.Value == (Numeric.Natural | Numeric.Zero))))
+                    (columnMetadata.NumericType.HasValue && columnMetadata.NumericType.Value == Numeric.PosIntegral))
                 {
                     box.NumbersOnly();
                 }
@@ -2263,5 +2275,14 @@ namespace SYDAFEN.BaseStation.Grid.Core
         }
 
         #endregion
+
+        // The interfaces (Common.UI, Processor) name these members as the mobile grid does; the desktop grid holds them under its own names.
+        public bool AllowF4 { get; set; }
+        bool IDataGridView.ContextMenuShowing { get => CodeContextMenuShowing; set => CodeContextMenuShowing = value; }
+        bool IDataGridView.OnArrowDown() => OnDownArrowCmdKey();
+        bool IDataGridView.OnArrowUp() => OnUpArrowCmdKey();
+        bool IDataGridView.OnBackTab() => OnBackTabCmdKey();
+        bool IDataGridView.OnTab() => OnTabCmdKey();
+        void IMetadataGridView.NavigateToF5View() => OnF5();
     }
 }

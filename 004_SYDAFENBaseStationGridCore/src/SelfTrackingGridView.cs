@@ -12,7 +12,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Forms;
 using SYDAFEN.Common.Processor.Validation.Event.Validation;
-using SYDAFEN.Common.Processor.View.Metadata.Provider;
 using SYDAFEN.Common.UI.Validation;
 using SYDAFEN.Common.Utility.DependencyInjection;
 

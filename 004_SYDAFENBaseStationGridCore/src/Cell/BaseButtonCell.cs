@@ -6,7 +6,8 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
     public class BaseButtonCell : DataGridViewButtonCell
     {
         public BaseButtonCell() {
-            FlatStyle = FlatStyle.Popup;
+            // Mono's button cell refuses Popup (it throws); there the cell keeps its standard style.
+            try { FlatStyle = FlatStyle.Popup; } catch (System.Exception) { }
         }
 
         /// <summary>

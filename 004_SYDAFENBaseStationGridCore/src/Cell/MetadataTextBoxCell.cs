@@ -106,7 +106,7 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
             if (DataGridView.EditingControl != null)
             {
                 // Digit and year columns take numbers only and skip the upper-case setup below.
-                if (columnMetadata.CharType == CharType.Digit || columnMetadata.NumericType == Numeric.Y || columnMetadata.NumericType == Numeric.y)
+                if (columnMetadata.CharType == CharType.Number || columnMetadata.NumericType == Numeric.Y || columnMetadata.NumericType == Numeric.y)
                 {
                     ((TextBox)DataGridView.EditingControl).NumbersOnly();
                     return;
@@ -114,7 +114,7 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
 
                 // Lookup columns and columns that allow upper-case letters force upper case, so
                 // typed codes match.
-                if (!string.IsNullOrEmpty(columnMetadata.LookupSource) || ((columnMetadata.CharType.HasValue && ((columnMetadata.CharType.Value & CharType.AlphaUpper) == CharType.AlphaUpper))))
+                if (!string.IsNullOrEmpty(columnMetadata.LookupSource) || ((columnMetadata.CharType.HasValue && ((columnMetadata.CharType.Value & (CharType.Letter | CharType.Upper)) == (CharType.Letter | CharType.Upper)))))
                 {
                     ((TextBox)DataGridView.EditingControl).ForceUpper();
                 }

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using SYDAFEN.BaseStation.Grid.Core;
-using SYDAFEN.BaseStation.Grid.Enum;
-using SYDAFEN.BaseStation.Grid.LookupGrids;
 using SYDAFEN.Common.Domain;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Data.Lookup.Manual;

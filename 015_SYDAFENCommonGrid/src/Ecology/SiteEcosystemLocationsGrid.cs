@@ -1,6 +1,4 @@
-using SYDAFEN.BaseStation.Grid.Attribute;
 using SYDAFEN.BaseStation.Grid.Core;
-using SYDAFEN.BaseStation.Grid.LookupGrids;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Data.Lookup.Manual;
 using SYDAFEN.Common.ViewModel.Model.Ecology;
@@ -11,8 +9,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using SYDAFEN.BaseStation.Grid.Enum;
-using SYDAFEN.Common.Utility.Messages;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.Utility.Reflection;
 using SYDAFEN.Common.Utility.DependencyInjection;
@@ -128,7 +124,7 @@ namespace SYDAFEN.Common.Grid.Ecology
                 {
                     try
                     {
-                        Textboxes.Msg.Error($"{string.Join(", ", invalidProps.ToArray())} on row {e.RowIndex + 1} have invalid values and must be corrected.");
+                        UI.Textboxes.Msg.Error($"{string.Join(", ", invalidProps.ToArray())} on row {e.RowIndex + 1} have invalid values and must be corrected.");
                         // Moving the current cell back keeps the user on the invalid row; any
                         // exception from this is swallowed so leaving the row always completes.
                         CurrentCell = this[e.ColumnIndex, e.RowIndex];

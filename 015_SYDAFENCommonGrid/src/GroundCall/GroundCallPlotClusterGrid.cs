@@ -25,7 +25,7 @@ namespace SYDAFEN.Common.Grid.GroundCall
         {
             // Initialisation comes first so the first-plot check below sees the new item's plot
             // number.
-            Global.InitializePlotCluster(plotClusterVm, PlotCategory.CURRENT, Global.SiteVisit);
+            Global.InitializePlotCluster(plotClusterVm, PlotCategory.GC, Global.SiteVisit, null);
             // Plots other than the first copy its factor, radius and radius type and start as COL;
             // FirstPlotCluster must not be null here.
             if (plotClusterVm != FirstPlotCluster)

@@ -1,7 +1,6 @@
 using SYDAFEN.BaseStation.Grid.Core;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.UI.View.BaseView.Core.Grid;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Strings;
 using SYDAFEN.Common.ViewModel.Model.GroundCall;

@@ -92,9 +92,9 @@ namespace SYDAFEN.Common.Grid.TreeDetail
 			if (PlotMeasurement.IsVariableRadius)
 			{
 				ColumnMetadata tagSectorNbrCol = Metadata.Columns.SingleOrDefault(col => col.Property == "TaggingSectorNumber");
-				if (tagSectorNbrCol != null && tagSectorNbrCol.ColumnVisibility != ColumnVisibility.Visible)
+				if (tagSectorNbrCol != null && tagSectorNbrCol.ColumnVisibility != ColumnVisibility.Normal)
 				{
-					tagSectorNbrCol.ColumnVisibility = ColumnVisibility.Visible;
+					tagSectorNbrCol.ColumnVisibility = ColumnVisibility.Normal;
 				}
 
 				base.OnLoad();
@@ -147,7 +147,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail
             var treeDetail = (TreeDetailVm)Rows[rowIndex].DataBoundItem;
             // Only trees from the first site visit are locked or unlocked here; rows from other
             // visits keep their current state.
-            if (treeDetail != null && treeDetail.SiteVisitId == Global.GetSiteVisitId(SiteVisitSequence.First))
+            if (treeDetail != null && treeDetail.SiteVisitId == Global.GetSiteVisitId(SiteVisitSequence.Current))
             {
                 if (!treeDetail.MeasurementAnomaly.IsNullOrWhiteSpace())
                 {

@@ -13,10 +13,8 @@ using SYDAFEN.Common.Processor.Tool.SampleTreeCalculator;
 using SYDAFEN.Common.Processor.Validation.Event.ValidationChange;
 using SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.View.Core;
-using SYDAFEN.Common.Processor.View.Extension;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.UI.Dialogs.Core;
-using SYDAFEN.Common.UI.Dialogs.TreeDetail;
 using SYDAFEN.Common.UI.Dialogs.Tool;
 using SYDAFEN.Common.UI.Textboxes;
 using SYDAFEN.Common.Utility.DependencyInjection;
@@ -104,7 +102,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
          }
       }
 
-      private IDictionary<PlotCategory, IdSelfTrackingCollection<PlotClusterVm>> PlotClusters => Global.GetTreePlotClusters(SiteVisitSequence.Append);
+      private IDictionary<PlotCategory, IdSelfTrackingCollection<PlotClusterVm>> PlotClusters => Global.GetTreePlotClusters(SiteVisitSequence.Current);
 
       public PlotMeasurement PlotMeasurement { get; set; }
       public PlotMeasurementType? PlotMeasurementType { get; set; }
@@ -129,7 +127,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
 			// Moves the insert point up so new rows never land below a row from another visit.
 			// Index 0 is always a valid result.
 			while (rowIndex > 0 && Global.GetSiteVisitSequence(((TreeDetailVm)Rows[rowIndex - 1].DataBoundItem).SiteVisitId) !=
-			       SiteVisitSequence.Append) {
+			       SiteVisitSequence.Current) {
 				rowIndex--;
 			}
 			return rowIndex;
@@ -268,9 +266,9 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
       protected override void OnCellEnter(object sender, DataGridViewCellEventArgs e) {
          base.OnCellEnter(sender, e);
          var treeDetail = (TreeDetailVm)Rows[e.RowIndex].DataBoundItem;
-         Global.TreeDetail = treeDetail;
+         Global.SetTreeDetail(treeDetail);
          if (treeDetail != null) {
-            if (treeDetail.SiteVisitId == Global.GetSiteVisitId(SiteVisitSequence.Append)) {
+            if (treeDetail.SiteVisitId == Global.GetSiteVisitId(SiteVisitSequence.Current)) {
                var cell = this[e.ColumnIndex, e.RowIndex];
                _EnteredCell = ReadOnly || !cell.ReadOnly;
                if (_EnteredCell) {
@@ -421,7 +419,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
 							if (!Undoing && this[e.ColumnIndex, e.RowIndex].Value == null) {
 								BeginInvoke(new Action(() => {
 											CurrentCell = this[e.ColumnIndex, e.RowIndex];
-											BeginInvoke(new Action(() => ToolTip.Set("A tree number must be entered!", ErrorType.Information)));
+											BeginInvoke(new Action(() => ToolTip.Set("A tree number must be entered!", ErrorType.None)));
 										}
 									));
 							}
@@ -432,7 +430,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
 							// Finds this tree's leading, second or other classification in the
 							// current-visit calculation. Only the matching flag is set from the
 							// Y/N entry, and the site-types cell is refreshed to show it.
-							var ls = LeadingSpeciesCalculator.Calculate(SiteVisitSequence.Append, null).SingleOrDefault(vm => vm.TreeMeasurementInstanceId == td.Id);
+							var ls = LeadingSpeciesCalculator.Calculate(SiteVisitSequence.Current, null).SingleOrDefault(vm => vm.TreeMeasurementInstanceId == td.Id);
 							if (ls != null) {
 								var yes = td.SetLeadingSpeciesType.IsYes();
 								switch (ls.LeadingCode) {
@@ -612,7 +610,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
                            Commit();
                            Injector.Resolve<IRemainingBarkCalcDlg>().ShowDialog();
                         } else {
-                           ToolTip.Set("Enter DBH before calculating Remaining Bark %.", ErrorType.Information);
+                           ToolTip.Set("Enter DBH before calculating Remaining Bark %.", ErrorType.None);
                         }
                      }
                   ));
@@ -657,7 +655,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
                               _PercentSound = netFactorDlg.PercentSound;
                            }
                            else {
-                              ToolTip.Set("Enter log length to calculate Net Factor.", ErrorType.Information, false);
+                              ToolTip.Set("Enter log length to calculate Net Factor.", ErrorType.None, false);
                               Msg.Warn("Enter log length to calculate Net Factor.");
                            }
                         }
@@ -746,7 +744,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
 					taggingSectorNumberMetadata.ColumnVisibility = ColumnVisibility.Hidden;
 				}
 
-				Metadata.Columns.Single(c => c.Property == "DistanceTarget").ColumnVisibility = ColumnVisibility.ReadOnly;
+				Metadata.Columns.Single(c => c.Property == "DistanceTarget").ReadOnly = true;
 
 				_firstSectionFirstColumnName = _SPECIES_PROPERTY;
 
@@ -862,8 +860,8 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
       private Color InnerRowBackColor(SiteVisitSequence siteVisitSequence, TreeDetailVm treeDetailVm, Color defaultRowColor) {
          if (treeDetailVm != null) {
             switch (siteVisitSequence) {
-               case SiteVisitSequence.Database: return Theme.PreviousSequenceBackColor;
-               case SiteVisitSequence.Append:
+               case SiteVisitSequence.Previous: return Theme.PreviousSequenceBackColor;
+               case SiteVisitSequence.Current:
 						if (!treeDetailVm.IsAOutOfPlotTree && !((DataGlobal.SitePurpose.IsGroundCall() && (treeDetailVm.CrownClass == "I" || treeDetailVm.CrownClass == "S"))) &&
 							 (DataGlobal.SitePurpose.IsPsp() || !treeDetailVm.IsInvalidTaggingSectorAzimuth)) {
 							if (!treeDetailVm.IsSiteTree) {
@@ -887,8 +885,8 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
          //On first load, CurrentCell property is always null because user hasn't entered grid yet.
          if (CurrentCell == null || CurrentCell.RowIndex != rowIndex && this.Rows[rowIndex].DataBoundItem != null) {
             var treeDetailVm = (TreeDetailVm)Rows[rowIndex].DataBoundItem;
-            var sequence = treeDetailVm == null ? SiteVisitSequence.Append : Global.GetSiteVisitSequence(treeDetailVm.SiteVisitId);
-            Rows[rowIndex].ReadOnly = sequence != SiteVisitSequence.Append;
+            var sequence = treeDetailVm == null ? SiteVisitSequence.Current : Global.GetSiteVisitSequence(treeDetailVm.SiteVisitId);
+            Rows[rowIndex].ReadOnly = sequence != SiteVisitSequence.Current;
             if (Global.ShowTreesForAllPlots && !Global.OnlyShowSiteTrees) {
                rowBackColor = InnerRowBackColor(sequence, treeDetailVm, Theme.ReadOnlyBackColor);
             } else {
@@ -916,7 +914,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
                  // Flagged rows use reversed text except on the focused row or on rows from
                  // earlier visits.
                  rowForeColor = (CurrentCell != null && rowIndex == CurrentCell.RowIndex
-                        || Global.GetSiteVisitSequence(treeDetailVm.SiteVisitId) != SiteVisitSequence.Append)
+                        || Global.GetSiteVisitSequence(treeDetailVm.SiteVisitId) != SiteVisitSequence.Current)
                                                  ? Theme.ForeColor : Theme.ReverseForeColor;
              }
          }
@@ -1023,7 +1021,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
 			   }
 
 			   if (tree != null) {
-				   if (tree.SiteVisitId == Global.GetSiteVisitId(SiteVisitSequence.Append)) {
+				   if (tree.SiteVisitId == Global.GetSiteVisitId(SiteVisitSequence.Current)) {
 
 					   // An empty anomaly code enables only species, sector and anomaly. The
 					   // D-code extras in AnomalyAllowedProperties are not reached from here.
@@ -1258,7 +1256,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
 		   if (changedCell == null || childGroup.ColumnPrefix.Any(prefix => changedCell.OwningColumn.Visible && changedCell.OwningColumn.DataPropertyName.StartsWith(prefix))) {
 			   TreeDetailVm treeDetail = (TreeDetailVm)Rows[rowIndex].DataBoundItem;
 				if (treeDetail != null) {
-					if (treeDetail.SiteVisitId == Global.GetSiteVisitId(SiteVisitSequence.Append)) {
+					if (treeDetail.SiteVisitId == Global.GetSiteVisitId(SiteVisitSequence.Current)) {
 						var enabled = false;
 						// Child columns are walked from the right-most visible one back to the
 						// left, in slices of PropertiesPerGroup. For example, 10 damage columns

@@ -34,6 +34,11 @@ namespace SYDAFEN.Common.Utility.Numerics
         /// Greater than zero number, Inegral and Floating point
         /// </summary>
         GreaterThanZeroIntegral,
+
+        /// <summary>
+        /// Day, month, year and two-digit year of a date (the desktop grid's date columns).
+        /// </summary>
+        D, M, Y, y,
     }
 
     /// <summary>
