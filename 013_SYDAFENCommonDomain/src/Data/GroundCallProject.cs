@@ -28,13 +28,26 @@ namespace SYDAFEN.Common.Domain.Data
         }
 
         /// <summary>
-        /// Name-based property reader that SelfTracking looks up for every tracked type; the project
-        /// has no tracked children, so any name is out of range.
+        /// Name-based property reader that SelfTracking looks up for every tracked type (the project
+        /// has no tracked children) and the mobile project grid reads its one column through.
+        /// Another name is out of range; a null object gives null.
         /// </summary>
         private static object GetProxy(object obj, string name)
         {
-            GetProxyOutOfRange(name, obj);
-            return null;
+            object objReturn = null;
+            if (obj != null)
+            {
+                switch (name)
+                {
+                    case "ProjectName":
+                        objReturn = ((GroundCallProject)obj).ProjectName;
+                        break;
+                    default:
+                        GetProxyOutOfRange(name, obj);
+                        break;
+                }
+            }
+            return objReturn;
         }
     }
 }

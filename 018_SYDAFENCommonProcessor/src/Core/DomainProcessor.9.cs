@@ -223,9 +223,7 @@ namespace SYDAFEN.Common.Processor.Core
                     (smallTreeTallyVm) =>
                     {
                         // Matches the row already holding this species, or else a blank row.
-                        // SingleOrDefault throws if more than one row qualifies, such as when
-                        // several blank rows remain beside no species match.
-                        var vm = smallTreeGridVms.SingleOrDefault(
+                        var vm = smallTreeGridVms.FirstOrDefault(
                             stgvm =>
                             stgvm.TreeSpecies == smallTreeTallyVm.TreeSpecies ||
                             string.IsNullOrEmpty(stgvm.TreeSpecies));

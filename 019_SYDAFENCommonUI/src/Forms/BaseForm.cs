@@ -569,6 +569,31 @@ namespace SYDAFEN.Common.UI.Forms {
         }
 
         /// <summary>
+        /// From the mobile copy (020): Up and Down that OnUp/OnDownArrow leave go to the focused handheld grid,
+        /// which does not move on its own; desktop grids (System.Windows.Forms.DataGridView) move themselves and
+        /// are left alone. Handheld forms override these. True when a handheld grid got the key.
+        /// </summary>
+        protected virtual bool OnArrowUp() {
+            var grid = FocusedHandheldGrid();
+            grid?.OnArrowUp();
+            return grid != null;
+        }
+
+        protected virtual bool OnArrowDown() {
+            var grid = FocusedHandheldGrid();
+            grid?.OnArrowDown();
+            return grid != null;
+        }
+
+        private IDataGridView FocusedHandheldGrid() {
+            var control = Extensions.ControlExtension.FindFocusedControl(this);
+            while (control != null && !(control is IDataGridView)) {
+                control = control.Parent;
+            }
+            return control is System.Windows.Forms.DataGridView ? null : (IDataGridView)control;
+        }
+
+        /// <summary>
         /// Marshals to the UI thread when called from another thread. There, null stands for no
         /// parameters, which DisplayDialog treats like an empty array.
         /// </summary>
@@ -645,11 +670,11 @@ namespace SYDAFEN.Common.UI.Forms {
                     break;
 
                 case Keys.Up:
-                    handled = InvokeKeyPress(OnUp);
+                    handled = InvokeKeyPress(OnUp) || InvokeKeyPress(OnArrowUp);
                     break;
 
                 case Keys.Down:
-                    handled = InvokeKeyPress(OnDownArrow);
+                    handled = InvokeKeyPress(OnDownArrow) || InvokeKeyPress(OnArrowDown);
                     break;
 
                 case Keys.Back:

@@ -14,6 +14,8 @@ using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Mobile.Grid.EventAggregator.Scrolling;
 using SYDAFEN.Mobile.UI.Dialogs.Site;
 using SYDAFEN.Mobile.UI.Dialogs.Tool;
+using SYDAFEN.BaseStation.UI.Dialogs.Tool;
+using SYDAFEN.BaseStation.UI.Metadata.Tool;
 using SYDAFEN.Mobile.UI.Forms.Ecology;
 using SYDAFEN.Mobile.UI.Forms.GroundCall;
 using SYDAFEN.Mobile.UI.Forms.Site;
@@ -112,7 +114,7 @@ namespace SYDAFEN.Mobile.UI.DependencyInjection
             Kernel.Bind<IViewMetadata>().To<BecDlgMetadata>();
 
             // Dialogs
-            Kernel.Bind<CodeDlg>().To<CodeDlg>().WithConstructorArgument("lookupFilter", null);
+            Kernel.Bind<CodeDlg>().To<CodeDlg>().WithConstructorArgument("lookupFilter", (object)null);
             // A single shared instance of the empty map serves every consumer of
             // IUseDestinationTypeMap in this kernel.
             Kernel.Bind<IUseDestinationTypeMap>().To<EmptyUseDestinationTypeMap>().InSingletonScope();
@@ -122,65 +124,65 @@ namespace SYDAFEN.Mobile.UI.DependencyInjection
             Kernel.Bind<INetFactorDlg>().To<PcNetFactorDlg>();
 
             // Forms
-            Kernel.Bind<FormAccessNotes>().To<FormAccessNotes>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null);
+            Kernel.Bind<FormAccessNotes>().To<FormAccessNotes>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null);
             Kernel.Bind<FormHome>().To<FormHome>();
             Kernel.Bind<FormMainMenu>().To<FormMainMenu>();
             // Any name passed to WithConstructorArgument must exactly match a constructor
             // parameter name on the target type. If a parameter is renamed, this binding fails
             // only when the form is resolved, not at build time. Here siteVisitSequence gets the
-            // SiteVisitSequence.NOT_APPLICABLE enum value, while most other forms get null for the
+            // SiteVisitSequence.None enum value, while most other forms get null for the
             // same argument.
-            Kernel.Bind<FormSiteTree>().To<FormSiteTree>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("siteVisitSequence", SiteVisitSequence.NOT_APPLICABLE);
-            Kernel.Bind<FormTreeDetails>().To<FormTreeDetails>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null);
+            Kernel.Bind<FormSiteTree>().To<FormSiteTree>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("siteVisitSequence", SiteVisitSequence.None);
+            Kernel.Bind<FormTreeDetails>().To<FormTreeDetails>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null);
             // plotMeasurementType defaults to null here, but FormStemMap below is given
-            // PlotMeasurementType.PSP_ALL_TREES. Callers that need another plot type must override
+            // PlotMeasurementType.TM. Callers that need another plot type must override
             // these defaults when they resolve the form.
-            Kernel.Bind<FormTreeDetailsList>().To<FormTreeDetailsList>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("plotMeasurementType", null).WithConstructorArgument("plotNumber", null).WithConstructorArgument("siteVisitSequence", SiteVisitSequence.NOT_APPLICABLE);
-            Kernel.Bind<FormSiteNavigation>().To<FormSiteNavigation>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("siteVisitSequence", null);
+            Kernel.Bind<FormTreeDetailsList>().To<FormTreeDetailsList>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("plotMeasurementType", (object)null).WithConstructorArgument("plotNumber", (object)null).WithConstructorArgument("siteVisitSequence", SiteVisitSequence.None);
+            Kernel.Bind<FormSiteNavigation>().To<FormSiteNavigation>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("siteVisitSequence", (object)null);
             // transectType defaults to "R" for this form, for FormRangeMeasurementNfi and for
             // FormSurfaceSubstrates. Callers that need another transect must pass their own value
             // at resolution time.
-            Kernel.Bind<FormCoarseWoodyDebris>().To<FormCoarseWoodyDebris>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("siteVisitSequence", null).WithConstructorArgument("transectType", "R");
-            Kernel.Bind<FormRangeMeasurementNfi>().To<FormRangeMeasurementNfi>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("siteVisitSequence", null).WithConstructorArgument("transectType", "R");
-            Kernel.Bind<FormRangeMeasurementVri>().To<FormRangeMeasurementVri>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("siteVisitSequence", null);
+            Kernel.Bind<FormCoarseWoodyDebris>().To<FormCoarseWoodyDebris>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("siteVisitSequence", (object)null).WithConstructorArgument("transectType", "R");
+            Kernel.Bind<FormRangeMeasurementNfi>().To<FormRangeMeasurementNfi>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("siteVisitSequence", (object)null).WithConstructorArgument("transectType", "R");
+            Kernel.Bind<FormRangeMeasurementVri>().To<FormRangeMeasurementVri>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("siteVisitSequence", (object)null);
             // isCreateQa defaults to false, so a plain resolution of the site list does not open
             // it in the QA-creation form.
-            Kernel.Bind<FormSiteList>().To<FormSiteList>().WithConstructorArgument("isCreateQa", false);
-            Kernel.Bind<FormSmallTreeTally>().To<FormSmallTreeTally>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("siteVisitSequence", null);
-            Kernel.Bind<FormStumpTally>().To<FormStumpTally>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("siteVisitSequence", null);
-            Kernel.Bind<FormVriHeader>().To<FormVriHeader>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("siteVisitSequence", null);
-            Kernel.Bind<FormGcHeaderNav>().To<FormGcHeaderNav>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("siteVisitSequence", null);
-            Kernel.Bind<FormPlotCluster>().To<FormPlotCluster>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("siteVisitSequence", null);
-            Kernel.Bind<FormPlotClusterVri>().To<FormPlotClusterVri>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("siteVisitSequence", null);
-            Kernel.Bind<FormPlotClusterPsp>().To<FormPlotClusterPsp>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("siteVisitSequence", null);
-            Kernel.Bind<FormPlotClusterGroundCall>().To<FormPlotClusterGroundCall>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("siteVisitSequence", null);
-            Kernel.Bind<FormWalkThruList>().To<FormWalkThruList>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null);
+            Kernel.Bind<FormSiteList>().To<FormSiteList>().WithConstructorArgument("selectionType", SiteListType.SiteList);
+            Kernel.Bind<FormSmallTreeTally>().To<FormSmallTreeTally>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("siteVisitSequence", (object)null);
+            Kernel.Bind<FormStumpTally>().To<FormStumpTally>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("siteVisitSequence", (object)null);
+            Kernel.Bind<FormVriHeader>().To<FormVriHeader>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("siteVisitSequence", (object)null);
+            Kernel.Bind<FormGcHeaderNav>().To<FormGcHeaderNav>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("siteVisitSequence", (object)null);
+            Kernel.Bind<FormPlotCluster>().To<FormPlotCluster>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("siteVisitSequence", (object)null);
+            Kernel.Bind<FormPlotClusterVri>().To<FormPlotClusterVri>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("siteVisitSequence", (object)null);
+            Kernel.Bind<FormPlotClusterPsp>().To<FormPlotClusterPsp>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("siteVisitSequence", (object)null);
+            Kernel.Bind<FormPlotClusterGroundCall>().To<FormPlotClusterGroundCall>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("siteVisitSequence", (object)null);
+            Kernel.Bind<FormWalkThruList>().To<FormWalkThruList>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null);
             // By default the validation list has no results and no follow-on view, and closingApp
             // is false. A caller that wants the list shown while the app closes must pass true
             // explicitly.
-            Kernel.Bind<FormValidationList>().To<FormValidationList>().WithConstructorArgument("validationResults", null).WithConstructorArgument("nextViewType", null).WithConstructorArgument("nextViewParameters", null).WithConstructorArgument("closingApp", false);
-            Kernel.Bind<CommandPopUpForm>().To<CommandPopUpForm>().WithConstructorArgument("status", null);
-            Kernel.Bind<FormSuccession>().To<FormSuccession>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("siteVisitSequence", null);
-            Kernel.Bind<FormSiteClassification>().To<FormSiteClassification>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null);
-            Kernel.Bind<FormSurfaceSubstrates>().To<FormSurfaceSubstrates>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("transectType", "R");
-            Kernel.Bind<FormSiteFeature>().To<FormSiteFeature>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("siteVisitSequence", null);
+            Kernel.Bind<FormValidationList>().To<FormValidationList>().WithConstructorArgument("validationResults", (object)null).WithConstructorArgument("nextViewType", (object)null).WithConstructorArgument("nextViewParameters", (object)null).WithConstructorArgument("closingApp", false);
+            Kernel.Bind<CommandPopUpForm>().To<CommandPopUpForm>().WithConstructorArgument("status", (object)null);
+            Kernel.Bind<FormSuccession>().To<FormSuccession>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("siteVisitSequence", (object)null);
+            Kernel.Bind<FormSiteClassification>().To<FormSiteClassification>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null);
+            Kernel.Bind<FormSurfaceSubstrates>().To<FormSurfaceSubstrates>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("transectType", "R");
+            Kernel.Bind<FormSiteFeature>().To<FormSiteFeature>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("siteVisitSequence", (object)null);
             // measurementLocation defaults to "P" when no value is supplied at resolution time.
-            Kernel.Bind<FormSoilFeatureAssessment>().To<FormSoilFeatureAssessment>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("siteVisitSequence", null).WithConstructorArgument("measurementLocation", "P");
-            Kernel.Bind<FormSoilSample>().To<FormSoilSample>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("siteVisitSequence", null);
-            Kernel.Bind<FormTreeAndShrub>().To<FormTreeAndShrub>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null);
-            Kernel.Bind<FormHerbAndMoss>().To<FormHerbAndMoss>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null);
-            Kernel.Bind<FormSuccessionHistory>().To<FormSuccessionHistory>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null);
-            Kernel.Bind<FormShrubs>().To<FormShrubs>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null);
-            Kernel.Bind<FormCalibrationCall>().To<FormCalibrationCall>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null);
-            Kernel.Bind<FormCalibrationCallSummary>().To<FormCalibrationCallSummary>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null);
-            Kernel.Bind<FormSuccessionHistoryNaturalDisturbance>().To<FormSuccessionHistoryNaturalDisturbance>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null);
+            Kernel.Bind<FormSoilFeatureAssessment>().To<FormSoilFeatureAssessment>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("siteVisitSequence", (object)null).WithConstructorArgument("measurementLocation", "P");
+            Kernel.Bind<FormSoilSample>().To<FormSoilSample>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("siteVisitSequence", (object)null);
+            Kernel.Bind<FormTreeAndShrub>().To<FormTreeAndShrub>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null);
+            Kernel.Bind<FormHerbAndMoss>().To<FormHerbAndMoss>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null);
+            Kernel.Bind<FormSuccessionHistory>().To<FormSuccessionHistory>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null);
+            Kernel.Bind<FormShrubs>().To<FormShrubs>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null);
+            Kernel.Bind<FormCalibrationCall>().To<FormCalibrationCall>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null);
+            Kernel.Bind<FormCalibrationCallSummary>().To<FormCalibrationCallSummary>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null);
+            Kernel.Bind<FormSuccessionHistoryNaturalDisturbance>().To<FormSuccessionHistoryNaturalDisturbance>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null);
             // With enableGps false and every coordinate null, the GPS dialog opens with no
             // position and GPS switched off, unless the caller supplies these values.
-            Kernel.Bind<DlgGps>().To<DlgGps>().WithConstructorArgument("validationResult", null).WithConstructorArgument("viewInfo", null).WithConstructorArgument("enableGps", false).WithConstructorArgument("utm", null).WithConstructorArgument("northing", null).WithConstructorArgument("easting", null).WithConstructorArgument("elevation", null);
+            Kernel.Bind<DlgGps>().To<DlgGps>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("enableGps", false).WithConstructorArgument("utm", (object)null).WithConstructorArgument("northing", (object)null).WithConstructorArgument("easting", (object)null).WithConstructorArgument("elevation", (object)null);
             // The height calculator opens editable unless isReadOnly is overridden when it is
             // resolved.
             Kernel.Bind<HeightCalcDlg>().To<HeightCalcDlg>().WithConstructorArgument("isReadOnly", false);
-            Kernel.Bind<FormStemMap>().To<FormStemMap>().WithConstructorArgument("plotMeasurementType", PlotMeasurementType.PSP_ALL_TREES);
+            Kernel.Bind<FormStemMap>().To<FormStemMap>().WithConstructorArgument("plotMeasurementType", PlotMeasurementType.TM);
             // The view manager is the one singleton among the view types. Every form and dialog
             // bound above uses Ninject's default transient scope, so each resolution builds a new
             // window, while all of them share this one manager for the life of the kernel.
@@ -230,10 +232,10 @@ namespace SYDAFEN.Mobile.UI.DependencyInjection
             Kernel.Bind<IValidationView>().To<FormSoilSampleValidationView>();
 
             // Validation processors
-            Kernel.Bind<CodeValid>().To<CodeValid>().WithConstructorArgument("lookupSource", null).WithConstructorArgument("lookupDescription", null);
+            Kernel.Bind<CodeValid>().To<CodeValid>().WithConstructorArgument("lookupSource", (object)null).WithConstructorArgument("lookupDescription", (object)null);
             // Like CodeValid above, this validator has no lookup source or description unless they
             // are supplied at resolution time.
-            Kernel.Bind<SoilSampleCodeValid>().To<SoilSampleCodeValid>().WithConstructorArgument("lookupSource", null).WithConstructorArgument("lookupDescription", null);
+            Kernel.Bind<SoilSampleCodeValid>().To<SoilSampleCodeValid>().WithConstructorArgument("lookupSource", (object)null).WithConstructorArgument("lookupDescription", (object)null);
 
             // Logging
             Kernel.Bind<FileLogProvider>().To<Log4NetProvider>().Named("SYDAFEN.HandHeld").WithConstructorArgument("source", "SYDAFEN.HandHeld").WithConstructorArgument("loggerNames", new[] { "SYDAFEN.HandHeld" });

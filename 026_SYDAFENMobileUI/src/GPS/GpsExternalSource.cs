@@ -5,7 +5,6 @@ using System.Threading;
 using InTheHand.Net;
 using InTheHand.Net.Bluetooth;
 using InTheHand.Net.Sockets;
-using InTheHand.Net.Ports;
 
 namespace SYDAFEN.Mobile.UI.GPS
 {    

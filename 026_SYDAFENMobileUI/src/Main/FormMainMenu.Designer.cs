@@ -25,7 +25,6 @@ namespace SYDAFEN.Mobile.UI.Main
     using SYDAFEN.Common.UI.Dialogs.Tool;
     using SYDAFEN.Common.Processor.View.Metadata.View.Tools;
     using SYDAFEN.Mobile.UI.Dialogs.Tool;
-    using SYDAFEN.Common.UI.Dialogs.Site;
     using SYDAFEN.Common.Processor.View.Metadata.View.Site;
     using SYDAFEN.Mobile.UI.Dialogs.Site;
     using SYDAFEN.Mobile.UI.Forms.Site;
@@ -192,6 +191,26 @@ namespace SYDAFEN.Mobile.UI.Main
             // _menuItemDefaultConfiguration
             // 
             this._menuItemDefaultConfiguration.Text = "&4 Defaults";
+            // 
+            // _mnuConfigure
+            // 
+            this._mnuConfigure.MenuItems.Add(this._menuItemKeyMaps);
+            this._mnuConfigure.MenuItems.Add(this._menuItemDefaultConfiguration);
+            // 
+            // _menuItemKeyMaps
+            // 
+            this._menuItemKeyMaps.Text = "&7 Keymaps";
+            this._menuItemKeyMaps.MenuItems.Add(this._menuItemTreeSpeciesKeymap);
+            this._menuItemKeyMaps.MenuItems.Add(this._menuItemGradeKeymap);
+            this._menuItemKeyMaps.MenuItems.Add(this._menuItemDamageAgentKeymap);
+            this._menuItemKeyMaps.MenuItems.Add(this._menuItemLossKeyMap);
+            // 
+            // _menuQa
+            // 
+            this._menuQa.MenuItems.Add(this._menuItemTreeQa);
+            this._menuQa.MenuItems.Add(this._menuItemGradeQa);
+            this._menuQa.MenuItems.Add(this._menuItemLossQa);
+            this._menuQa.MenuItems.Add(this._menuItemDamageQa);
             // 
             // _lblExitHint
             // 

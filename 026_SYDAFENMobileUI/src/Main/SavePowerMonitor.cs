@@ -6,6 +6,7 @@ using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.UI.Forms;
 using SYDAFEN.Common.UI.View;
 using SYDAFEN.Mobile.Utility.PowerManagement;
+using PowerState = SYDAFEN.Mobile.Utility.PowerManagement.PowerState;
 
 namespace SYDAFEN.Mobile.UI.Main
 {
@@ -18,7 +19,7 @@ namespace SYDAFEN.Mobile.UI.Main
         #region Private readonly fields.
 
         private readonly IGlobal _global;
-        private readonly IViewManager _viewManager;
+        private readonly View.ViewManager _viewManager;
 
         #endregion
 
@@ -42,7 +43,7 @@ namespace SYDAFEN.Mobile.UI.Main
                  PowerState.Suspend | PowerState.Unattended | PowerState.Reset | PowerState.UserIdle)
         {
             _global = global;
-            _viewManager = viewManager;
+            _viewManager = (View.ViewManager)viewManager;
         }
 
         #endregion Constructors 

@@ -81,6 +81,11 @@ namespace SYDAFEN.Mobile.UI.View
 
         public ContainerControl CurrentView { get; private set; }
 
+        public SYDAFEN.Common.UI.View.Core.IHandleEscapeKey CurrentViewEscHandler
+        {
+            get { return CurrentView as BaseForm; }
+        }
+
         public void Reset()
         {
             ShowProjectView();
@@ -283,7 +288,7 @@ namespace SYDAFEN.Mobile.UI.View
             if (parameters != null && viewType.GetAllBaseTypes().Any(type => type == _ToggleFormType) && parameters.All(parameter => parameter.Name != "viewInfo" && parameter.Name != "instanceId" && parameter.Name != "siteVisitSequence"))
             {
                 var list = parameters.ToList();
-                list.Add(Injector.IsParameter(SiteVisitSequence.PreFieldSeason, "siteVisitSequence"));
+                list.Add(Injector.IsParameter(SiteVisitSequence.Current, "siteVisitSequence"));
                 parameters = list.ToArray();
             }
             // A null or empty parameter array resolves the view with no injector parameters.

@@ -146,12 +146,12 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Tool
             if (_DataGlobal.SitePurpose.IsGroundCall())
             {
 
-                _plotVm = global.GetTreePlotClusters(SiteVisitSequence.Solo)[PlotCategory.GroundCall]
+                _plotVm = global.GetTreePlotClusters(SiteVisitSequence.Current)[PlotCategory.GC]
                     .FirstOrDefault(p => p.Id == _treeDetailVm.PlotMeasurementId);
             }
             else
             {
-                _plotVm = global.GetTreePlotClusters(SiteVisitSequence.Solo)[PlotCategory.Unknown].SingleOrDefault();
+                _plotVm = global.GetTreePlotClusters(SiteVisitSequence.Current)[PlotCategory.TD].SingleOrDefault();
             }
         }
 

@@ -31,6 +31,18 @@ namespace SYDAFEN.Common.Domain.Metadata.Site {
 
 		public DateTime? LastModifiedTime { get; set; }
 
+		/// <summary>
+		/// From the mobile copy (014): the local time of LastModifiedTime as text, empty when there is none; the
+		/// handheld's sample list shows it.
+		/// </summary>
+		[XmlIgnore]
+		public String LastModifiedTimeString {
+			get {
+				var time = SYDAFEN.Common.Utility.Extensions.DateTimeExtension.ToNullableLocalTime(LastModifiedTime);
+				return time == null ? string.Empty : time.ToString();
+			}
+		}
+
 		public String MeasurementStatus { get; set; }
 
 		public String Path { get; set; }

@@ -29,6 +29,22 @@ namespace SYDAFEN.Common.UI.Forms.Comments {
             InitialDisplayIsPreviousVisitComments = siteVisitSequence !=  SiteVisitSequence.Current;
         }
 
+        /// <summary>
+        /// The shorter forms the handheld screens call: no data description, sequence 0, no previous visit
+        /// unless given (then shown as for the current visit).
+        /// </summary>
+        public CommentSource(string description, string buttonLabel, ICommented commented)
+            : this(description, buttonLabel, commented, string.Empty, 0) {
+        }
+
+        public CommentSource(string description, string buttonLabel, ICommented commented, string dataDescription)
+            : this(description, buttonLabel, commented, dataDescription, 0) {
+        }
+
+        public CommentSource(string description, string buttonLabel, ICommented commented, ICommented previousVisitCommented)
+            : this(description, buttonLabel, commented, previousVisitCommented, string.Empty, 0, SiteVisitSequence.Current) {
+        }
+
         public string ButtonLabel { get; set; }
         public ICommented Commented { get; set; }
         public string DataDescription { get; set; }

@@ -105,6 +105,22 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             set { this.SetObject(nameof(SiteEcosystemLocation), value, ref _siteEcosystemLocation); }
         }
 
+        /// <summary>
+        /// The location's site series code, held on the record as BecSiteSeries (the handheld's site classification
+        /// sets it).
+        /// </summary>
+        public string SiteSeriesId
+        {
+            get { return _siteEcosystemLocation != null ? _siteEcosystemLocation.BecSiteSeries : null; }
+            set
+            {
+                if (_siteEcosystemLocation != null)
+                {
+                    _siteEcosystemLocation.BecSiteSeries = value;
+                }
+            }
+        }
+
         public int? SiteSeriesPercentage
         {
             get { return _siteSeriesPercentage; }

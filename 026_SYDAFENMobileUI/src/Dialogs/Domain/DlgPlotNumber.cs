@@ -63,7 +63,7 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Domain
 
             // The list is filled with planned plot numbers only; the selected text is later parsed
             // as an int.
-            _cbPlotNumber.DataSource = new BindingList<int>(_DomainProcessor.PlotNumbers(PlotCategory.PlanPlotNumber).ToList());
+            _cbPlotNumber.DataSource = new BindingList<int>(_DomainProcessor.PlotNumbers(PlotCategory.TD).ToList());
         }
 
         protected override void SetMetadata()
@@ -97,7 +97,7 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Domain
                 if (pcVm.MeasurementStatus == "COL")
                 {
                     _Global.TreePlotNumber = plotNumber;
-                    ViewManager.SwitchToView<FormTreeDetailsList>(Injector.IsParameter(PlotMeasurementType.TreeDetails, "plotMeasurementType"),
+                    ViewManager.SwitchToView<FormTreeDetailsList>(Injector.IsParameter(PlotMeasurementType.TM, "plotMeasurementType"),
                                                      Injector.IsParameter(_Global.TreePlotNumber, "plotNumber"));
                 }
                 else

@@ -12,13 +12,11 @@ using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.LookUp;
-using SYDAFEN.Common.Domain.ViewModel.Analysis;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 
 using SYDAFEN.Mobile.UI;
 
 using SYDAFEN.Common.Processor.Core;
-using SYDAFEN.Common.Processor.Metadata;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.EventAggregator.ActiveView;
 

@@ -297,7 +297,7 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Site
             InitializeComponent();
             base.Initialize();
             // Default matches the XGO button that OnLoad checks.
-            _sitePurpose = SitePurpose.GroundCallObservation;
+            _sitePurpose = SitePurpose.XGO;
         }
 
         private void OnBtnBeginDataEntryClick(object sender, EventArgs e)
@@ -430,7 +430,7 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Site
 
         private void SetSitePurpose()
         {
-            _sitePurpose = _rbXgo.Checked ? SitePurpose.GroundCallObservation : SitePurpose.GroundCallVegetation;
+            _sitePurpose = _rbXgo.Checked ? SitePurpose.XGO : SitePurpose.XGV;
         }
 
         private void SetUpEvents()

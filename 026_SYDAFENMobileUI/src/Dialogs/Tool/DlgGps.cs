@@ -3,18 +3,13 @@ using System.Globalization;
 using System.Windows.Forms;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Data;
-using SYDAFEN.Common.Domain.Language;
 using SYDAFEN.Common.Domain.LookUp;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.EventAggregator.ActiveView;
-using SYDAFEN.Common.Processor.EventAggregator.RefreshClient;
-using SYDAFEN.Common.Processor.Language;
-using SYDAFEN.Common.Processor.LookUp;
 using SYDAFEN.Common.Processor.Validation.Core;
 using SYDAFEN.Common.Processor.View.Core;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
-using SYDAFEN.Common.Processor.View.ViewStateManagement;
 using SYDAFEN.Common.UI.ComboBoxes;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
@@ -24,7 +19,6 @@ using SYDAFEN.Common.UI.Labels;
 using SYDAFEN.Common.UI.Textboxes;
 using SYDAFEN.Common.UI.View;
 using SYDAFEN.Common.Utility.Numerics;
-using SYDAFEN.Common.Utility.View;
 using SYDAFEN.Mobile.UI.Dialogs.Core;
 using SYDAFEN.Mobile.UI.GPS;
 using InTheHand.Net.Sockets;
@@ -764,13 +758,13 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Tool
             e.Handled = true;
             switch (e.KeyValue)
             {
-                case ((int)SYDAFEN.Common.Domain.Core.Keys.Apostrophe):
+                case ((int)Keys.OemQuotes):
                     btnGpsSource_Click(null, null);
                     break;
-                case ((int)SYDAFEN.Common.Domain.Core.Keys.CarriageReturn):
+                case ((int)Keys.Return):
                     btnSetGps_Click(null, null);
                     break;
-                case ((int)SYDAFEN.Common.Domain.Core.Keys.Semicolon):
+                case ((int)Keys.OemSemicolon):
                     btnSetAverage_Click(null, null);
                     break;
                 default:

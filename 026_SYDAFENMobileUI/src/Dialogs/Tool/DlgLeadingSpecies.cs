@@ -262,15 +262,15 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Tool
                 // that order.
                 int i = _dgvLeadingSpeciesVmDetails.Columns.IndexOf(c => c.HeaderText == "I");
                 _dgvLeadingSpeciesVmDetails.Columns[i++].Label = string.Format("I{0}{1}", System.Environment.NewLine,
-                    _leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.Interior]);
+                    _leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.TM]);
                 _dgvLeadingSpeciesVmDetails.Columns[i++].Label = string.Format("N{0}{1}", System.Environment.NewLine,
-                    _leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.North]);
+                    _leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.AuxN]);
                 _dgvLeadingSpeciesVmDetails.Columns[i++].Label = string.Format("E{0}{1}", System.Environment.NewLine,
-                    _leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.East]);
+                    _leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.AuxE]);
                 _dgvLeadingSpeciesVmDetails.Columns[i++].Label = string.Format("S{0}{1}", System.Environment.NewLine,
-                    _leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.South]);
+                    _leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.AuxS]);
                 _dgvLeadingSpeciesVmDetails.Columns[i++].Label = string.Format("W{0}{1}", System.Environment.NewLine,
-                    _leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.West]);
+                    _leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.AuxW]);
                 _dgvLeadingSpeciesVmDetails.Focus();
             }
             else

@@ -12,7 +12,6 @@ using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.UI.Textboxes;
-using SYDAFEN.Common.UI.Dialogs.Transect;
 
 namespace SYDAFEN.Mobile.UI.Dialogs.Tool
 {

@@ -17,7 +17,6 @@ using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
 using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
 using SYDAFEN.Common.UI.Forms.Command;
-using SYDAFEN.Common.UI.LookUp;
 using SYDAFEN.Common.UI.View;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.LookUp;

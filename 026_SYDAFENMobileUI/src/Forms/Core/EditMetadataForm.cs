@@ -22,12 +22,12 @@ using SYDAFEN.Common.UI.Textboxes;
 using SYDAFEN.Common.UI.Validation.Core;
 using SYDAFEN.Common.UI.View;
 using SYDAFEN.Common.UI.View.Core;
-using SYDAFEN.Common.UI.View.Metadata;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.UI.Dialogs.Tool;
 using SYDAFEN.Mobile.Grid.Core;
+using DataGridView = SYDAFEN.Mobile.Grid.Core.DataGridView;
 
 namespace SYDAFEN.Mobile.UI.Forms.Core
 {

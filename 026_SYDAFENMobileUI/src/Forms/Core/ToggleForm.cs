@@ -9,7 +9,6 @@ using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
 using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
 using SYDAFEN.Common.UI.View;
 using SYDAFEN.Common.Utility.DependencyInjection;
-using SYDAFEN.Mobile.UI.Controls.Data;
 using SYDAFEN.Common.UI.Forms;
 using System;
 using SYDAFEN.Common.Processor.Data;
@@ -30,7 +29,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Core
         public ToggleForm(IDomainProcessor domainProcessor, IDataGlobal dataGlobal, IGlobal global, IWaitCursor waitCursor, IToolTipChange toolTip, IValidator validator, ILookupCache lookupCache, IViewMetadataProvider viewMetadataProvider, IActiveView activeView, IUndo undo, IViewMappingProvider viewMappingProvider, ViewInfo viewInfo, ValidationResult validationResult, SiteVisitSequence? siteVisitSequence) 
 			:base(domainProcessor, dataGlobal, global, waitCursor, toolTip, validator, lookupCache, viewMetadataProvider, activeView, undo, viewMappingProvider, viewInfo, validationResult)
         { 
-            SiteVisitSequence = siteVisitSequence ?? SiteVisitSequence.Sequential;
+            SiteVisitSequence = siteVisitSequence ?? SiteVisitSequence.Current;
         }
 
         #endregion Constructors
@@ -44,7 +43,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Core
 
 		public SiteVisitSequence SiteVisitSequence
     	{
-			get { return _siteVisitSequence ?? SiteVisitSequence.Sequential; }
+			get { return _siteVisitSequence ?? SiteVisitSequence.Current; }
 			set { _siteVisitSequence = value; }
     	}
 
@@ -52,7 +51,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Core
     	{
 			// Reading this property has a side effect: it flips SiteVisitSequence and returns the
 			// new value, so every read toggles the mode again.
-			get { return SiteVisitSequence = SiteVisitSequence == SiteVisitSequence.Sequential ? SiteVisitSequence.Compare : SiteVisitSequence.Sequential; }
+			get { return SiteVisitSequence = SiteVisitSequence == SiteVisitSequence.Current ? SiteVisitSequence.Previous : SiteVisitSequence.Current; }
     	}
 
         #endregion
@@ -88,7 +87,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Core
 			base.OnLoad(sender, args);
 			// Comparison mode is read-only. So is a form made with the parameterless constructor,
 			// whose _siteVisitSequence stays null even though the property reports Sequential.
-			ReadOnly = SiteVisitSequence != SiteVisitSequence.Sequential || _siteVisitSequence == null;
+			ReadOnly = SiteVisitSequence != SiteVisitSequence.Current || _siteVisitSequence == null;
 		}
 
         #endregion Overriden Methods

@@ -128,7 +128,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             this._dgvSmallWoodyDebris.AllowUserToDeleteRows = false;
             this._dgvSmallWoodyDebris.AutoGenerateColumns = false;
             this._dgvSmallWoodyDebris.AutoSize = false;
-            this._dgvSmallWoodyDebris.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Core.DataGridViewAutoSizeColumnsMode.None;
+            this._dgvSmallWoodyDebris.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Enums.DataGridViewAutoSizeColumnsMode.None;
             this._dgvSmallWoodyDebris.BackColor = System.Drawing.Color.Black;
             this._dgvSmallWoodyDebris.BorderPen = null;
             this._dgvSmallWoodyDebris.CannotAddRows = false;
@@ -180,7 +180,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             this._dgvCoarseWoodyDebris.AllowUserToDeleteRows = false;
             this._dgvCoarseWoodyDebris.AutoGenerateColumns = false;
             this._dgvCoarseWoodyDebris.AutoSize = false;
-            this._dgvCoarseWoodyDebris.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Core.DataGridViewAutoSizeColumnsMode.None;
+            this._dgvCoarseWoodyDebris.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Enums.DataGridViewAutoSizeColumnsMode.None;
             this._dgvCoarseWoodyDebris.BackColor = System.Drawing.Color.Black;
             this._dgvCoarseWoodyDebris.BorderPen = null;
             this._dgvCoarseWoodyDebris.CannotAddRows = false;

@@ -80,7 +80,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
                         "Plot Measurement",
                         "Plot Measurement",
                         this.CwdPlotMeasurement,
-                        this._Global.PlotMeasurement(PlotMeasurementType.FuelLoading, SiteVisitSequence.One),
+                        this._Global.PlotMeasurement(PlotMeasurementType.CWD, SiteVisitSequence.Current),
                         string.Empty,
                         0,
                         this.SiteVisitSequence)
@@ -94,7 +94,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             {
                 // Fuel loading holds the coarse pieces; it is looked up once per form instance and
                 // cached, as is the small woody debris measurement below.
-                return _cwdPlotMeasurement ?? (_cwdPlotMeasurement = this._Global.PlotMeasurement(Common.Domain.Enum.PlotMeasurementType.FuelLoading, this.SiteVisitSequence));
+                return _cwdPlotMeasurement ?? (_cwdPlotMeasurement = this._Global.PlotMeasurement(Common.Domain.Enum.PlotMeasurementType.CWD, this.SiteVisitSequence));
             }
         }
         public override IEnumerable<Guid> InstanceIds
@@ -139,7 +139,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         }
         private PlotMeasurement SwdPlotMeasurement
         {
-            get { return _swdPlotMeasurement ?? (_swdPlotMeasurement = this._Global.PlotMeasurement(PlotMeasurementType.SmallWoodyDebris, this.SiteVisitSequence)); }
+            get { return _swdPlotMeasurement ?? (_swdPlotMeasurement = this._Global.PlotMeasurement(PlotMeasurementType.SWD, this.SiteVisitSequence)); }
         }
         public Transect Transect
         {
@@ -227,7 +227,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             // visit and a previous visit exists.
             if(this._Global.IsCurrentSiteVisitEstablishment || !HasPreviousVisit)
             {
-                this._ToolTip.Set("There is no data For a prior visit.", ErrorType.Message, true);
+                this._ToolTip.Set("There is no data For a prior visit.", ErrorType.None, true);
             }
             else
             {
@@ -274,8 +274,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             // Validation below short-circuits in the same order.
             var result = 
                 this._Global.SaveTransects() 
-                && this._Global.SavePlotMeasurement(PlotMeasurementType.FuelLoading) 
-                && this._Global.SavePlotMeasurement(PlotMeasurementType.SmallWoodyDebris);
+                && this._Global.SavePlotMeasurement(PlotMeasurementType.CWD, null) 
+                && this._Global.SavePlotMeasurement(PlotMeasurementType.SWD, null);
 
             return result; 
         }
@@ -283,8 +283,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         {
             var result =
                 this._Global.ValidateTransects()
-                && this._Global.ValidatePlotMeasurement(PlotMeasurementType.FuelLoading)
-                && this._Global.ValidatePlotMeasurement(PlotMeasurementType.SmallWoodyDebris);
+                && this._Global.ValidatePlotMeasurement(PlotMeasurementType.CWD, null)
+                && this._Global.ValidatePlotMeasurement(PlotMeasurementType.SWD, null);
 
             return result;
         }

@@ -128,7 +128,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         /// <value>
         /// The grid vms.
         /// </value>
-        private SYDAFEN.Common.ViewModel.Model.Ecology.VegetativePlotItemVmCollection GridVms { get { return _Global.VegetativePlotItemVms(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HerbAndMossCover, SiteVisitSequence); } }
+        private SYDAFEN.Common.ViewModel.Model.Ecology.VegetativePlotItemVmCollection GridVms { get { return _Global.VegetativePlotItemVms(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HAM, SiteVisitSequence); } }
 
         /// <summary>
         /// Gets the instance ids.
@@ -169,7 +169,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         {
             get
             {
-                var result = _Global.MustSavePlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HerbAndMossCoverTotalMeasuredPercent) || _Global.MustSavePlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HerbAndMossCover);
+                var result = _Global.MustSavePlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HAM, null) || _Global.MustSavePlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HAM, null);
                 return result;
             }
         }
@@ -177,12 +177,12 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         /// <summary>
         /// Gets the plot measurement.
         /// </summary>
-        private SYDAFEN.Common.Domain.Data.PlotMeasurement PlotMeasurement { get { return _Global.PlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HerbAndMossCover, SiteVisitSequence); } }
+        private SYDAFEN.Common.Domain.Data.PlotMeasurement PlotMeasurement { get { return _Global.PlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HAM, SiteVisitSequence); } }
 
         /// <summary>
         /// Gets the summary vm.
         /// </summary>
-        private SYDAFEN.Common.ViewModel.Model.Ecology.VegetativeLayerSummaryVm SummaryVm { get { return _Global.VegetativeLayerSummaryVm(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HerbAndMossCover, SiteVisitSequence); } }
+        private SYDAFEN.Common.ViewModel.Model.Ecology.VegetativeLayerSummaryVm SummaryVm { get { return _Global.VegetativeLayerSummaryVm(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HAM, SiteVisitSequence); } }
 
         /// <summary>
         /// Gets the view name.
@@ -275,8 +275,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         protected override bool OnSave()
         {
             var result = 
-                _Global.SavePlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HerbAndMossCoverTotalMeasuredPercent) && 
-                _Global.SavePlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HerbAndMossCover);
+                _Global.SavePlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HAM, null) && 
+                _Global.SavePlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HAM, null);
 
             return result;
         }
@@ -290,8 +290,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         protected override bool OnValidate()
         {
             var result = 
-                _Global.ValidatePlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HerbAndMossCoverTotalMeasuredPercent) && 
-                _Global.ValidatePlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HerbAndMossCover);
+                _Global.ValidatePlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HAM, null) && 
+                _Global.ValidatePlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HAM, null);
 
             return result;
         }
@@ -379,7 +379,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         /// </summary>
         private void SetupComments()
         {
-            var summary = new SYDAFEN.Common.UI.Forms.Comments.CommentSource(_COMMENTS_LABEL, _COMMENTS_LABEL, _Global.PlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HerbAndMossCover, SYDAFEN.Common.Domain.Enum.SiteVisitSequence.First), _Global.PlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HerbAndMossCover, SYDAFEN.Common.Domain.Enum.SiteVisitSequence.Second), string.Empty, 0, SiteVisitSequence);
+            var summary = new SYDAFEN.Common.UI.Forms.Comments.CommentSource(_COMMENTS_LABEL, _COMMENTS_LABEL, _Global.PlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HAM, SYDAFEN.Common.Domain.Enum.SiteVisitSequence.Current), _Global.PlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HAM, SYDAFEN.Common.Domain.Enum.SiteVisitSequence.Previous), string.Empty, 0, SiteVisitSequence);
 
             CommentSources.Clear();
             CommentSources.Add(summary);

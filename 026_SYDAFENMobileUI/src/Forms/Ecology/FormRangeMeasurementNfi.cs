@@ -26,8 +26,6 @@ using SYDAFEN.Common.Utility.BaseClass;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.ViewModel.Model.Ecology;
 using SYDAFEN.Mobile.UI.Forms.Core;
-using SYDAFEN.Mobile.UI.Forms.Ecology.CollectionForms;
-using SYDAFEN.Mobile.UI.Forms.Ecology.Editors;
 using SYDAFEN.Common.Domain.LookUp;
 using SiteVisitSequence = SYDAFEN.Common.Domain.Enum.SiteVisitSequence;
 using RangeMicroplotsGrid = SYDAFEN.Common.Grid.Ecology.RangeMicroplotsGrid;
@@ -96,7 +94,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             this._dgvRangeMicroplotsGrid.AllowUserToDeleteRows = false;
             this._dgvRangeMicroplotsGrid.AutoGenerateColumns = false;
             this._dgvRangeMicroplotsGrid.AutoSize = false;
-            this._dgvRangeMicroplotsGrid.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Sizing.DataGridViewAutoSizeColumnsMode.None;
+            this._dgvRangeMicroplotsGrid.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Enums.DataGridViewAutoSizeColumnsMode.None;
             this._dgvRangeMicroplotsGrid.BackColor = System.Drawing.Color.Black;
             this._dgvRangeMicroplotsGrid.BorderPen = null;
             this._dgvRangeMicroplotsGrid.CannotAddRows = false;
@@ -324,8 +322,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
                 // The plot source uses index -1 and the range source uses index 0. Both always
                 // pass the Posterior and Subsequent records, and the form's own sequence is passed
                 // separately.
-                commentSources.Add(new CommentSource("Plot", "Plot", _Global.PlotMeasurement(PlotMeasurementType.RangeMeasurement, SiteVisitSequence.Posterior), _Global.PlotMeasurement(PlotMeasurementType.RangeMeasurement, SiteVisitSequence.Subsequent), String.Empty, -1, SiteVisitSequence));
-                commentSources.Add(new CommentSource(Metadata.Label, Metadata.Label, _Global.RangeMeasurement(SiteVisitSequence.Posterior), _Global.RangeMeasurement(SiteVisitSequence.Subsequent), String.Empty, 0, SiteVisitSequence));
+                commentSources.Add(new CommentSource("Plot", "Plot", _Global.PlotMeasurement(PlotMeasurementType.RS, SiteVisitSequence.Current), _Global.PlotMeasurement(PlotMeasurementType.RS, SiteVisitSequence.Previous), String.Empty, -1, SiteVisitSequence));
+                commentSources.Add(new CommentSource(Metadata.Label, Metadata.Label, _Global.RangeMeasurement(SiteVisitSequence.Current), _Global.RangeMeasurement(SiteVisitSequence.Previous), String.Empty, 0, SiteVisitSequence));
 
                 return commentSources;
             }
@@ -353,7 +351,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             {
                 // Dirtiness always checks the Posterior transects, whatever sequence this form
                 // shows. Plot-level changes are picked up through PlotMeasurement.MustSave.
-                var dirty = _Global.Transects(SiteVisitSequence.Posterior).MustSave || PlotMeasurement.MustSave;
+                var dirty = _Global.Transects(SiteVisitSequence.Current).MustSave || PlotMeasurement.MustSave;
                 return dirty;
             }
         }
@@ -372,7 +370,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         {
             // The plot measurement is looked up once per form instance and then cached. Because a
             // sequence change opens a new form, the cache never outlives its sequence.
-            get { return _plotMeasurement ?? (_plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.RangeMeasurement, SiteVisitSequence)); }
+            get { return _plotMeasurement ?? (_plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.RS, SiteVisitSequence)); }
         }
 
         private RangeMeasurement RangeMeasurement
@@ -461,7 +459,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         {
             if (!HasPreviousVisit)
             {
-                _ToolTip.Set("There is no data For a prior visit.", ErrorType.Retry, true);
+                _ToolTip.Set("There is no data For a prior visit.", ErrorType.Warning, true);
             }
             else
             {

@@ -74,12 +74,12 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
                 // -1; range comments use index 0. Both visits are passed so either visit's
                 // comments can be reached.
                 commentSources.Add(new CommentSource("Plot", "Plot", 
-                    _Global.PlotMeasurement(PlotMeasurementType.PlotCheck, SiteVisitSequence.First), 
-                    _Global.PlotMeasurement(PlotMeasurementType.PlotCheck, SiteVisitSequence.Second), 
+                    _Global.PlotMeasurement(PlotMeasurementType.RS, SiteVisitSequence.Current), 
+                    _Global.PlotMeasurement(PlotMeasurementType.RS, SiteVisitSequence.Previous), 
                     string.Empty, -1, SiteVisitSequence));
                 commentSources.Add(new CommentSource(Metadata.Label, Metadata.Label,
-                                      _Global.RangeMeasurement(SiteVisitSequence.First),
-                                      _Global.RangeMeasurement(SiteVisitSequence.Second), string.Empty, 0, SiteVisitSequence));
+                                      _Global.RangeMeasurement(SiteVisitSequence.Current),
+                                      _Global.RangeMeasurement(SiteVisitSequence.Previous), string.Empty, 0, SiteVisitSequence));
                 return commentSources;
             }
         }
@@ -107,7 +107,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
                 // Dirty if either the first-visit transects or the current visit's plot check
                 // measurement still need saving. The transects are always checked on the first
                 // visit, whatever SiteVisitSequence is.
-                bool isDirty = _Global.Transects(SiteVisitSequence.First).MustSave || PlotMeasurement.MustSave;
+                bool isDirty = _Global.Transects(SiteVisitSequence.Current).MustSave || PlotMeasurement.MustSave;
                 return isDirty;
             }
         }
@@ -121,7 +121,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         {
             // This is resolved on every access for the current SiteVisitSequence and is never
             // cached, so it follows a change of visit.
-            get { return _Global.PlotMeasurement(PlotMeasurementType.PlotCheck, SiteVisitSequence); }
+            get { return _Global.PlotMeasurement(PlotMeasurementType.RS, SiteVisitSequence); }
         }
 
         private RangeMeasurement RangeMeasurement

@@ -67,8 +67,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
                 commentSources.Add(new CommentSource(
                     _Metadata.Label, 
                     _Metadata.Label,
-                    _Global.PlotMeasurement(PlotMeasurementType.Shrub, SiteVisitSequence.Primary),
-                    _Global.PlotMeasurement(PlotMeasurementType.Shrub, SiteVisitSequence.Secondary),
+                    _Global.PlotMeasurement(PlotMeasurementType.SHRUBT, SiteVisitSequence.Current),
+                    _Global.PlotMeasurement(PlotMeasurementType.SHRUBT, SiteVisitSequence.Previous),
                     string.Empty,
                     0,
                     SiteVisitSequence));
@@ -120,7 +120,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
                 // Resolved once on first access and cached for the form's lifetime, keyed by this
                 // form's SiteVisitSequence; a null result is not cached, so each later access
                 // queries again.
-                return _plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.Shrub, SiteVisitSequence);
+                return _plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SHRUBT, SiteVisitSequence);
             }
         }
 
@@ -182,14 +182,14 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         protected override bool OnSave()
         {
             // Saves by measurement type alone; no visit sequence is passed here.
-            bool result = _Global.SavePlotMeasurement(PlotMeasurementType.Shrub);
+            bool result = _Global.SavePlotMeasurement(PlotMeasurementType.SHRUBT, null);
 
             return result;
         }
 
         protected override bool OnValidate()
         {
-            bool result = _Global.ValidatePlotMeasurement(PlotMeasurementType.Shrub);
+            bool result = _Global.ValidatePlotMeasurement(PlotMeasurementType.SHRUBT, null);
 
             return result;
         }
@@ -266,7 +266,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             this._dgvShrubTallies.AllowUserToDeleteRows = false;
             this._dgvShrubTallies.AutoGenerateColumns = false;
             this._dgvShrubTallies.AutoSize = false;
-            this._dgvShrubTallies.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Core.AutoSizeColumnsMode.None;
+            this._dgvShrubTallies.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Enums.DataGridViewAutoSizeColumnsMode.None;
             this._dgvShrubTallies.BackColor = System.Drawing.Color.Black;
             this._dgvShrubTallies.BorderPen = null;
             this._dgvShrubTallies.CannotAddRows = false;

@@ -5,16 +5,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using SYDAFEN.Mobile.UI.Forms.Core;
-using SYDAFEN.Mobile.UI.Forms.Utility;
 using SYDAFEN.Common.UI;
 using SYDAFEN.Common.UI.Forms.Comments;
-using SYDAFEN.Common.UI.Dialogs.Info;
 using SYDAFEN.Common.UI.Dialogs.Core;
 using SYDAFEN.Common.UI.Dialogs.Tool;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.ViewModel.Model.Ecology;
-using SYDAFEN.Common.UI.EventAggregator.StatusMask;
-using SYDAFEN.Mobile.UI.Event.MenuItem;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Utility.Reflection;
@@ -49,7 +45,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
 		private SYDAFEN.Common.UI.ComboBoxes.CodeComboBox _cbSiteUniformity;
 
 		private PlotMeasurement _plotMeasurement;
-		private Site _site;
+		private Common.Domain.Data.Site _site;
 		#endregion
 
 		#region Constructor
@@ -121,7 +117,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
 			get
 			{
 				var dirty = _Global.MustSavePlotMeasurement(
-					PlotMeasurementType.Ecology_SiteClassification);
+					PlotMeasurementType.ECO, null);
 				return dirty;
 			}
 		}
@@ -165,7 +161,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
 				// The result is cached in _plotMeasurement, but the value returned below comes
 				// from a fresh _Global call. Both must refer to the same object for the
 				// placeholder description set here to be seen by callers.
-				var plotMeasurement = _plotMeasurement ?? (_plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.Ecology_SiteClassification, SiteVisitSequence));
+				var plotMeasurement = _plotMeasurement ?? (_plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.ECO, SiteVisitSequence));
 				// If plot measurement cannot be created for some reason, create an empty one
 				if (plotMeasurement.SiteEcosystemDescription == null) {
 					plotMeasurement.TrackingOff();
@@ -174,7 +170,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
 				}
 
 				return 
-					_Global.PlotMeasurement(PlotMeasurementType.Ecology_SiteClassification, SiteVisitSequence);
+					_Global.PlotMeasurement(PlotMeasurementType.ECO, SiteVisitSequence);
 			}
 		}
 
@@ -232,7 +228,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
 		}
 
 		private void FormSiteClassification_Closing(object sender, EventArgs e) {
-			// 1. at this point, the PlotMeasurement is still a PlaceHolder (not new ), which was originated from the "_Global.PlotMeasurement(PlotMeasurementType.Ecology_SiteClassification);" line.
+			// 1. at this point, the PlotMeasurement is still a PlaceHolder (not new ), which was originated from the "_Global.PlotMeasurement(PlotMeasurementType.ECO);" line.
 			// 2. the form load function sets all of the properties of the PlotMeasurement and for collections, their items.
 			// 3. that will turn PlotMeasurement.SiteEcosystemDescription.IsDirty = true (and any other changes) 
 			// but does not turn PlotMeasurement.SiteEcosystemDescription.IsNew = true, so the changes are not written to the Database.
@@ -243,6 +239,16 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
 					PlotMeasurement.IsNew = true;
 				}
 			}
+		}
+
+		/// <summary>
+		/// The site series the BEC codes name, when they name exactly one (the lookup's site series hold the
+		/// series code only, so no moisture or nutrient regime comes with it); null otherwise.
+		/// </summary>
+		private SiteSeries GetSeriesFromCodes(string zone, string subzone, string variant, string phase) {
+			var codes = Injector.Resolve<SYDAFEN.Common.Processor.Core.ILookupProcessor>().BgcSiteSeries(zone, subzone, variant, phase)
+				.Where(code => !string.IsNullOrEmpty(code)).Distinct().ToList();
+			return codes.Count == 1 ? new SiteSeries { Id = codes[0] } : null;
 		}
 
 		private SiteEcoSystemLocationVm GetSelVmFromSel(SiteEcosystemLocation sel, string siteDescriptionLocation, Guid siteEcosystemDescriptionId) {
@@ -289,7 +295,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
 			// Defaults come from the site series only when the row has no moisture, nutrient, land
 			// cover or series set. Any one of these values being present keeps the row exactly as
 			// stored.
-			if (sel.SoilMoistureRegime == null && sel.SoilNutrientRegime == null && sel.LandCoverClassificationId == null && sel.SiteSeriesId == null)
+			if (sel.SoilMoistureRegime == null && sel.SoilNutrientRegime == null && sel.LandCoverClassificationId == null && sel.BecSiteSeries == null)
 			{
 				var s = GetSeriesFromCodes(PlotMeasurement.SiteEcosystemDescription.BgcZone, PlotMeasurement.SiteEcosystemDescription.BgcSubzone, PlotMeasurement.SiteEcosystemDescription.BgcVariant, PlotMeasurement.SiteEcosystemDescription.BgcPhase);
 				if (s != null)
@@ -302,7 +308,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
 					selVm.SiteSeriesId = s.Id;
 					// Only SiteSeriesId is written back to the entity. SMR, SNR and the percentage
 					// are set on the view model alone.
-					sel.SiteSeriesId = s.Id;
+					sel.BecSiteSeries = s.Id;
 				}
 			}
 
@@ -396,12 +402,12 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
 		/// measurement type, so they stay consistent with each other.
 		/// </summary>
 		protected override bool OnSave() {
-			var saved = _Global.SavePlotMeasurement(PlotMeasurementType.Ecology_SiteClassification);
+			var saved = _Global.SavePlotMeasurement(PlotMeasurementType.ECO, null);
 			return saved;
 		}
 
 		protected override bool OnValidate() {
-			var result = _Global.ValidatePlotMeasurement(PlotMeasurementType.Ecology_SiteClassification);
+			var result = _Global.ValidatePlotMeasurement(PlotMeasurementType.ECO, null);
 			return result;
 		}
 
@@ -432,8 +438,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
 			CommentSources.Clear();
 			CommentSources.Add(new CommentSource(_Metadata.Label,
 												  _Metadata.Label,
-												  _Global.PlotMeasurement(PlotMeasurementType.Ecology_SiteClassification, SiteVisitSequence.Layout),
-												  _Global.PlotMeasurement(PlotMeasurementType.Ecology_SiteClassification, SiteVisitSequence.GroundSample),
+												  _Global.PlotMeasurement(PlotMeasurementType.ECO, SiteVisitSequence.Current),
+												  _Global.PlotMeasurement(PlotMeasurementType.ECO, SiteVisitSequence.Previous),
 												  String.Empty,
 												  0,
 												  SiteVisitSequence));
@@ -577,7 +583,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
 			this._dgvSiteEcosystemLocations.AllowUserToDeleteRows = false;
 			this._dgvSiteEcosystemLocations.AutoGenerateColumns = false;
 			this._dgvSiteEcosystemLocations.AutoSize = false;
-			this._dgvSiteEcosystemLocations.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Core.DataGridViewAutoSizeColumnsMode.NotSet;
+			this._dgvSiteEcosystemLocations.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Enums.DataGridViewAutoSizeColumnsMode.NotSet;
 			this._dgvSiteEcosystemLocations.BackColor = System.Drawing.Color.Black;
 			this._dgvSiteEcosystemLocations.CannotAddRows = false;
 			this._dgvSiteEcosystemLocations.CellPaintingHandled = false;

@@ -28,7 +28,6 @@ using SYDAFEN.Common.Utility.BaseClass;
 using SYDAFEN.Common.Utility.Lookup;
 using SYDAFEN.Mobile.Utility;
 using SYDAFEN.Mobile.UI.Metadata.Ecology;
-using SYDAFEN.Mobile.UI.Views;
 
 namespace SYDAFEN.Mobile.UI.Forms.Ecology
 {
@@ -306,7 +305,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
 
             _showDominantStratum = false;
 
-            PlotMeasurement pm = _Global.PlotMeasurement(PlotMeasurementType.SiteFeature, SiteVisitSequence);
+            PlotMeasurement pm = _Global.PlotMeasurement(PlotMeasurementType.SFA, SiteVisitSequence);
             PlotMeasurementId = pm.Id;
 
             // Only the first record with location "P" is used. If there are duplicates, the later
@@ -353,7 +352,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         /// </summary>
         protected override bool OnSave()
         {
-            bool success = _Global.SavePlotMeasurement(PlotMeasurementType.SiteFeature);
+            bool success = _Global.SavePlotMeasurement(PlotMeasurementType.SFA, null);
 
             return success;
         }
@@ -369,7 +368,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         {
             // Validation is also run over the whole plot measurement rather than only the
             // displayed record.
-            bool isValid = _Global.ValidatePlotMeasurement(PlotMeasurementType.SiteFeature);
+            bool isValid = _Global.ValidatePlotMeasurement(PlotMeasurementType.SFA, null);
 
             return isValid;
         }
@@ -491,8 +490,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         {
             CommentSources.Clear();
             CommentSources.Add(new CommentSource("Plot Measurement", "Plot Measurement",
-                _Global.PlotMeasurement(PlotMeasurementType.SiteFeature, SiteVisitSequence.Previous),
-                _Global.PlotMeasurement(PlotMeasurementType.SiteFeature, SiteVisitSequence.Current),
+                _Global.PlotMeasurement(PlotMeasurementType.SFA, SiteVisitSequence.Previous),
+                _Global.PlotMeasurement(PlotMeasurementType.SFA, SiteVisitSequence.Current),
                 string.Empty, 0,
                 SiteVisitSequence));
 

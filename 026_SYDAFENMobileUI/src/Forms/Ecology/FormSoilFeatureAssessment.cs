@@ -19,7 +19,6 @@ using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
 using SYDAFEN.Common.UI.Forms.Comments;
 using SYDAFEN.Common.UI.Labels;
 using SYDAFEN.Common.UI.Textboxes;
-using SYDAFEN.Common.UI.UserControls;
 using SYDAFEN.Common.UI.View;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Tracking;
@@ -82,7 +81,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
                 // The comment source carries the plot measurement for both the current and the
                 // previous visit, whatever visit this form shows. The visit used to choose between
                 // them is passed as the last argument.
-                commentSources.Add(new CommentSource(_Metadata.Label, _Metadata.Label, _Global.PlotMeasurement(PlotMeasurementType.SoilFeatureAssessment, SiteVisitSequence.Current, null), _Global.PlotMeasurement(PlotMeasurementType.SoilFeatureAssessment, SiteVisitSequence.Previous, null), string.Empty, 0, SiteVisitSequence));
+                commentSources.Add(new CommentSource(_Metadata.Label, _Metadata.Label, _Global.PlotMeasurement(PlotMeasurementType.SD, SiteVisitSequence.Current, null), _Global.PlotMeasurement(PlotMeasurementType.SD, SiteVisitSequence.Previous, null), string.Empty, 0, SiteVisitSequence));
                 return commentSources;
             }
         }
@@ -130,7 +129,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
                 // opens a new view.
                 if (_plotMeasurement == null)
                  {
-                     _plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SoilFeatureAssessment, SiteVisitSequence, null);
+                     _plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SD, SiteVisitSequence, null);
                  }
                  return _plotMeasurement;
             }
@@ -212,7 +211,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             // open.
             if (_Global.IsCurrentSiteVisitEstablishment || !HasPreviousVisit)
             {
-                _ToolTip.Set("There is no data For a prior visit.", ErrorType.Question, true);
+                _ToolTip.Set("There is no data For a prior visit.", ErrorType.Warning, true);
             }
             else if (!_InstanceId.HasValue)
             {
@@ -271,13 +270,13 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         {
             // Saving and validating work on the whole soil feature plot measurement, with a null
             // filter, not just the location shown on this form.
-            var isGood = _Global.SavePlotMeasurement(PlotMeasurementType.SoilFeatureAssessment, null);
+            var isGood = _Global.SavePlotMeasurement(PlotMeasurementType.SD, null);
             return isGood;
         }
 
         protected override bool OnValidate()
         {
-            var isGood = _Global.ValidatePlotMeasurement(PlotMeasurementType.SoilFeatureAssessment, null);
+            var isGood = _Global.ValidatePlotMeasurement(PlotMeasurementType.SD, null);
 
             return isGood;
         }
@@ -656,7 +655,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             _dgvOrganicSoilDescriptions.AllowUserToDeleteRows = false;
             _dgvOrganicSoilDescriptions.AutoGenerateColumns = false;
             _dgvOrganicSoilDescriptions.AutoSize = false;
-            _dgvOrganicSoilDescriptions.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Cells.DataGridViewAutoSizeColumnsMode.None;
+            _dgvOrganicSoilDescriptions.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Enums.DataGridViewAutoSizeColumnsMode.None;
             _dgvOrganicSoilDescriptions.BackColor = System.Drawing.Color.Black;
             _dgvOrganicSoilDescriptions.BorderPen = null;
             _dgvOrganicSoilDescriptions.CannotAddRows = false;
@@ -722,7 +721,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             _dgvSoilDescriptions.AllowUserToDeleteRows = false;
             _dgvSoilDescriptions.AutoGenerateColumns = false;
             _dgvSoilDescriptions.AutoSize = false;
-            _dgvSoilDescriptions.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Cells.DataGridViewAutoSizeColumnsMode.None;
+            _dgvSoilDescriptions.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Enums.DataGridViewAutoSizeColumnsMode.None;
             _dgvSoilDescriptions.BackColor = System.Drawing.Color.Black;
             _dgvSoilDescriptions.BorderPen = null;
             _dgvSoilDescriptions.CannotAddRows = false;

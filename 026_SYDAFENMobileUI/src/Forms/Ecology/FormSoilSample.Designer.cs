@@ -104,7 +104,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             this._dgvHorizons.AllowUserToDeleteRows = false;
             this._dgvHorizons.AutoGenerateColumns = false;
             this._dgvHorizons.AutoSize = false;
-            this._dgvHorizons.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Core.AutoSizeColumnsModes.None;
+            this._dgvHorizons.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Enums.DataGridViewAutoSizeColumnsMode.None;
             this._dgvHorizons.BackColor = System.Drawing.Color.Black;
             this._dgvHorizons.BorderPen = null;
             this._dgvHorizons.CannotAddRows = false;
@@ -151,7 +151,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             this._dgvSoilSamples.AllowUserToDeleteRows = false;
             this._dgvSoilSamples.AutoGenerateColumns = false;
             this._dgvSoilSamples.AutoSize = false;
-            this._dgvSoilSamples.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Core.AutoSizeColumnsModes.None;
+            this._dgvSoilSamples.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Enums.DataGridViewAutoSizeColumnsMode.None;
             this._dgvSoilSamples.BackColor = System.Drawing.Color.Black;
             this._dgvSoilSamples.BorderPen = null;
             this._dgvSoilSamples.CannotAddRows = false;

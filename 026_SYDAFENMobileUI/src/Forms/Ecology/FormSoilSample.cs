@@ -27,6 +27,7 @@ using SYDAFEN.Common.Utility.Strings;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Mobile.Grid.Events.Arguments;
 using SYDAFEN.Mobile.UI.Forms.Core;
+using DataGridViewCellEventArgs = SYDAFEN.Mobile.Grid.Events.Arguments.DataGridViewCellEventArgs;
 
 namespace SYDAFEN.Mobile.UI.Forms.Ecology
 {
@@ -77,11 +78,11 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
                 // The first visit's measurement is cast to ICommented.
                 commentSources.Add(
                     new CommentSource(_COMMENT_PARENT_LABEL, _COMMENT_F4_BUTTON_LABEL,
-                                      (ICommented) _Global.PlotMeasurement(PlotMeasurementType.Soils,
-                                                                           SiteVisitSequence.One), _Global.PlotMeasurement(
-                                                                                                           PlotMeasurementType.Soils,
+                                      (ICommented) _Global.PlotMeasurement(PlotMeasurementType.SS,
+                                                                           SiteVisitSequence.Current), _Global.PlotMeasurement(
+                                                                                                           PlotMeasurementType.SS,
                                                                                                            SiteVisitSequence
-                                                                                                               .Two),
+                                                                                                               .Previous),
                                       string.Empty, 0, SiteVisitSequence));
 
                 return commentSources;
@@ -114,7 +115,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         {
             // This is looked up on every access for the form's own site visit rather than cached,
             // so it reflects the current global measurement.
-            get { return _Global.PlotMeasurement(PlotMeasurementType.Soils, SiteVisitSequence); }
+            get { return _Global.PlotMeasurement(PlotMeasurementType.SS, SiteVisitSequence); }
         }
 
         /// <summary>
@@ -138,7 +139,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             var bindingSource = new BindingSource {DataSource = PlotMeasurement};
 
             _cbDataPresence.Bind(bindingSource);
-            _dgvSoilSamples.BindSource(PlotMeasurement.SoilSamples);
+            _dgvSoilSamples.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.SoilSample>)PlotMeasurement.SoilSamples);
 
             // The first sample, or null when there are none, is pushed to the horizons grid at row
             // 0. The horizons grid then reflects the first row before any row-enter event fires.
@@ -170,7 +171,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             if (hasItem)
             {
                 _dgvHorizons.SoilSampleId = e.Item.Id;
-                _dgvHorizons.BindSource(e.Item.Horizons);
+                _dgvHorizons.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.SoilHorizon>)e.Item.Horizons);
                 // Horizons are editable only while the samples grid is editable and the sample's
                 // method is not "F". A sample with method "F" keeps its horizons visible but
                 // read-only.
@@ -236,7 +237,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
 
         protected override bool OnSave()
         {
-            bool saved = _Global.SavePlotMeasurement(PlotMeasurementType.Soils);
+            bool saved = _Global.SavePlotMeasurement(PlotMeasurementType.SS, null);
             return saved;
         }
 
@@ -249,7 +250,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
                 _dgvSoilSamples.CurrentRow != null && e.RowIndex == _dgvSoilSamples.CurrentRow.Index)
             {
                 _dgvHorizons.SoilSampleId = _dgvSoilSamples.Collection[e.RowIndex].Id;
-                _dgvHorizons.BindSource(_dgvSoilSamples.Collection[e.RowIndex].Horizons);
+                _dgvHorizons.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.SoilHorizon>)_dgvSoilSamples.Collection[e.RowIndex].Horizons);
                 // This enables horizons without rechecking the collection status or the "F" method
                 // rule that OnBindExternalControls applies.
                 _dgvHorizons.Enabled = true;
@@ -270,7 +271,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
 
         protected override bool OnValidate()
         {
-            bool saved = _Global.ValidatePlotMeasurement(PlotMeasurementType.Soils);
+            bool saved = _Global.ValidatePlotMeasurement(PlotMeasurementType.SS, null);
             return saved;
         }
 

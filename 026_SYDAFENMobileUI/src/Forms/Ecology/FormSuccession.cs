@@ -141,7 +141,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
             // PlotMeasurement is dereferenced directly, so a missing measurement for this visit
             // throws here. A measurement without an interpretation leaves Succession null, and
             // binding is then skipped.
-            this.Succession = _Global.PlotMeasurement(PlotMeasurementType.Succession, SiteVisitSequence).SuccessionInterpretation;
+            this.Succession = _Global.PlotMeasurement(PlotMeasurementType.SI, SiteVisitSequence).SuccessionInterpretation;
 
             // The order matters: lookup sources come first, then the comment sources, then
             // bindings, so bound values resolve against populated lists.
@@ -171,7 +171,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
         protected override bool OnValidate() {
             // Validation and saving go through the global store for the whole Succession
             // measurement type, not through the form's own bound record.
-            bool results = _Global.ValidatePlotMeasurement(PlotMeasurementType.Succession);
+            bool results = _Global.ValidatePlotMeasurement(PlotMeasurementType.SI, null);
             return results;
         }
 
@@ -195,7 +195,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
         /// <returns></returns>
         protected override bool OnSave()
         {
-            bool success = _Global.SavePlotMeasurement(PlotMeasurementType.Succession);
+            bool success = _Global.SavePlotMeasurement(PlotMeasurementType.SI, null);
             return success;
         }
 
@@ -392,12 +392,12 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
         {
             // The "Plot" source is given both visits, with current first and previous second. The
             // interpretation source has an order value of 0, while the plot source has -1.
-            PlotMeasurement plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.Succession, SiteVisitSequence.Previous);
-            PlotMeasurement plotMeasurementValidation = _Global.PlotMeasurement(PlotMeasurementType.Succession, SiteVisitSequence.Current);
+            PlotMeasurement plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SI, SiteVisitSequence.Previous);
+            PlotMeasurement plotMeasurementValidation = _Global.PlotMeasurement(PlotMeasurementType.SI, SiteVisitSequence.Current);
             CommentSources.Add(new CommentSource("Plot", "Plot", plotMeasurementValidation, plotMeasurement, string.Empty, -1 , SiteVisitSequence));
             // The previous interpretation is passed only when a previous measurement exists;
             // otherwise null is passed. The current measurement is dereferenced without a check.
-            CommentSources.Add(new CommentSource(_COMMENTS_LABEL, _COMMENTS_LABEL, _Global.PlotMeasurement(PlotMeasurementType.Succession,SiteVisitSequence.Current).SuccessionInterpretation, plotMeasurement != null ? plotMeasurement.SuccessionInterpretation : null, string.Empty, 0, SiteVisitSequence));
+            CommentSources.Add(new CommentSource(_COMMENTS_LABEL, _COMMENTS_LABEL, _Global.PlotMeasurement(PlotMeasurementType.SI,SiteVisitSequence.Current).SuccessionInterpretation, plotMeasurement != null ? plotMeasurement.SuccessionInterpretation : null, string.Empty, 0, SiteVisitSequence));
         }
         #region CalculatedNonCalculated
 

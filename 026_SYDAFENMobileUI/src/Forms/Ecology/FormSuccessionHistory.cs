@@ -86,7 +86,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         /// Fetched once for this screen's visit sequence and cached, so later reads see the same
         /// object.
         /// </summary>
-        private PlotMeasurement PlotMeasurement { get { return _plotMeasurement ?? (_plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.Succession, SiteVisitSequence)); } }
+        private PlotMeasurement PlotMeasurement { get { return _plotMeasurement ?? (_plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SH, SiteVisitSequence)); } }
 
         private PlotMeasurement _plotMeasurement;
 
@@ -164,12 +164,12 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
 
         protected override bool OnSave()
         {
-            return _Global.SavePlotMeasurement(PlotMeasurementType.Succession);
+            return _Global.SavePlotMeasurement(PlotMeasurementType.SH, null);
         }
 
         protected override bool OnValidate()
         {
-            return _Global.ValidatePlotMeasurement(PlotMeasurementType.Succession);
+            return _Global.ValidatePlotMeasurement(PlotMeasurementType.SH, null);
         }
 
         /// <summary>
@@ -212,8 +212,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         /// </summary>
         private void SetupComments()
         {
-            var plotMeasurementSequence02 = _Global.PlotMeasurement(PlotMeasurementType.Succession, SiteVisitSequence.Sequence02);
-            var plotMeasurementSequence01 = _Global.PlotMeasurement(PlotMeasurementType.Succession, SiteVisitSequence.Sequence01);
+            var plotMeasurementSequence02 = _Global.PlotMeasurement(PlotMeasurementType.SH, SiteVisitSequence.Previous);
+            var plotMeasurementSequence01 = _Global.PlotMeasurement(PlotMeasurementType.SH, SiteVisitSequence.Current);
 
             // The first source covers the plot-level measurement at position -1, and the
             // succession record follows at position 0.

@@ -126,7 +126,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             get
             {
                 if (_plotMeasurement == null)
-                    _plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SuccessionHistory, SiteVisitSequence);
+                    _plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SH, SiteVisitSequence);
 
                 return _plotMeasurement;
             }
@@ -222,13 +222,13 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
 
         protected override bool OnSave()
         {
-            bool saved = _Global.SavePlotMeasurement(PlotMeasurementType.SuccessionHistory);
+            bool saved = _Global.SavePlotMeasurement(PlotMeasurementType.SH, null);
             return saved;
         }
 
         protected override bool OnValidate()
         {
-            bool valid = _Global.ValidatePlotMeasurement(PlotMeasurementType.SuccessionHistory);
+            bool valid = _Global.ValidatePlotMeasurement(PlotMeasurementType.SH, null);
             return valid;
         }
 
@@ -246,9 +246,9 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         {
             // Both visits are loaded so comments from visit one and visit two can be shown side by
             // side.
-            PlotMeasurement plot = _Global.PlotMeasurement(PlotMeasurementType.SuccessionHistory, SiteVisitSequence.Two);
-            PlotMeasurement plotPlots = _Global.PlotMeasurement(PlotMeasurementType.SuccessionHistory,
-                                                                SiteVisitSequence.One);
+            PlotMeasurement plot = _Global.PlotMeasurement(PlotMeasurementType.SH, SiteVisitSequence.Previous);
+            PlotMeasurement plotPlots = _Global.PlotMeasurement(PlotMeasurementType.SH,
+                                                                SiteVisitSequence.Current);
 
             // Visit one's plot is dereferenced without a null check, so it must exist; visit two
             // may be missing.
@@ -295,7 +295,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             this._dgvNaturalDisturbance.AutoGenerateColumns = false;
             this._dgvNaturalDisturbance.AutoSize = false;
             this._dgvNaturalDisturbance.AutoSizeColumnsMode =
-                SYDAFEN.Mobile.Grid.Core.DataGridViewAutoSizeColumnsMode.AllCells;
+                SYDAFEN.Mobile.Grid.Enums.DataGridViewAutoSizeColumnsMode.AllCells;
             this._dgvNaturalDisturbance.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (128)))),
                                                                                   ((int) (((byte) (128)))),
                                                                                   ((int) (((byte) (128)))));

@@ -81,7 +81,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             get
             {
                 var result = new List<CommentSource>();
-                result.Add(new CommentSource(_Metadata.Label, _Metadata.Label, _Global.PlotMeasurement(PlotMeasurementType.SurfaceSubstrate, SiteVisitSequence.CurrentVisit), _Global.PlotMeasurement(PlotMeasurementType.SurfaceSubstrate, SiteVisitSequence.PreviousVisit), string.Empty, 0, SiteVisitSequence));
+                result.Add(new CommentSource(_Metadata.Label, _Metadata.Label, _Global.PlotMeasurement(PlotMeasurementType.SURFS, SiteVisitSequence.Current), _Global.PlotMeasurement(PlotMeasurementType.SURFS, SiteVisitSequence.Previous), string.Empty, 0, SiteVisitSequence));
                 return result;
             }
         }
@@ -115,13 +115,13 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         /// Cached on first use for the current visit only; a form opened for the previous visit
         /// still reads and writes current-visit data here.
         /// </summary>
-        private PlotMeasurement PlotMeasurement { get { return _plotMeasurement ?? (_plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SurfaceSubstrate, SiteVisitSequence.CurrentVisit)); } }
+        private PlotMeasurement PlotMeasurement { get { return _plotMeasurement ?? (_plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SURFS, SiteVisitSequence.Current)); } }
 
         /// <summary>
         /// Cached on first use, so the transect stays fixed for the life of the form; switching
         /// transects opens a new form instead of resetting this field.
         /// </summary>
-        public Transect Transect { get { return _transect ?? (_transect = _Global.Transect(SiteVisitSequence.CurrentVisit, TransectType)); } }
+        public Transect Transect { get { return _transect ?? (_transect = _Global.Transect(SiteVisitSequence.Current, TransectType)); } }
 
         private string TransectType
         {
@@ -135,7 +135,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             }
         }
 
-        private IIdSelfTrackingCollection<Transect> Transects { get { return _Global.Transects(SiteVisitSequence.CurrentVisit); } }
+        private IIdSelfTrackingCollection<Transect> Transects { get { return _Global.Transects(SiteVisitSequence.Current); } }
 
         public override string View { get { return "Surface Substrate"; } }
 

@@ -16,8 +16,6 @@ using SYDAFEN.Common.Processor.Validation.Core;
 using SYDAFEN.Common.Processor.View.Core;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.Metadata.View.Ecology;
-using SYDAFEN.Common.Processor.View.Metadata.View.Identification;
-using SYDAFEN.Common.Processor.View.Metadata.View.Topography;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
 using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
@@ -30,6 +28,8 @@ using SYDAFEN.Common.Utility.Numerics;
 using SYDAFEN.Common.ViewModel.Model.Ecology;
 using SYDAFEN.Mobile.Grid.Events.Arguments;
 using SYDAFEN.Mobile.UI.Forms.Core;
+using DataGridViewRowsRemovedEventArgs = SYDAFEN.Mobile.Grid.Events.Arguments.DataGridViewRowsRemovedEventArgs;
+using DataGridViewCellEventArgs = SYDAFEN.Mobile.Grid.Events.Arguments.DataGridViewCellEventArgs;
 
 namespace SYDAFEN.Mobile.UI.Forms.Ecology
 {
@@ -380,8 +380,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
                 {
                     new CommentSource(
                         _COMMENTS_LABEL, _COMMENTS_LABEL,
-                        _Global.PlotMeasurement(PlotMeasurementType.TreeShrub, SiteVisitSequence.Normal),
-                        _Global.PlotMeasurement(PlotMeasurementType.TreeShrub, SiteVisitSequence.Regen),
+                        _Global.PlotMeasurement(PlotMeasurementType.TAS, SiteVisitSequence.Current),
+                        _Global.PlotMeasurement(PlotMeasurementType.TAS, SiteVisitSequence.Previous),
                         string.Empty,
                         default(int),
                         SiteVisitSequence)
@@ -404,7 +404,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             {
                 // Fetched from _Global on each access, so rows always reflect the current
                 // SiteVisitSequence rather than a cached list.
-                return _Global.VegetativePlotItemVms(PlotMeasurementType.TreeShrub, SiteVisitSequence);
+                return _Global.VegetativePlotItemVms(PlotMeasurementType.TAS, SiteVisitSequence);
             }
         }
 
@@ -436,7 +436,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             {
                 // HerbMoss is checked as well as TreeShrub, so pending Herb and Moss edits also
                 // keep this screen dirty; both screens share one save and validate cycle.
-                bool isDirty = _Global.MustSavePlotMeasurement(PlotMeasurementType.TreeShrub) || _Global.MustSavePlotMeasurement(PlotMeasurementType.HerbMoss);
+                bool isDirty = _Global.MustSavePlotMeasurement(PlotMeasurementType.TAS, null) || _Global.MustSavePlotMeasurement(PlotMeasurementType.HAM, null);
                 return isDirty;
             }
         }
@@ -445,7 +445,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         {
             get
             {
-                var plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.TreeShrub, SiteVisitSequence);
+                var plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.TAS, SiteVisitSequence);
                 return plotMeasurement;
             }
         }
@@ -454,7 +454,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         {
             get
             {
-                var loVm = _Global.VegetativeLayerSummaryVm(PlotMeasurementType.TreeShrub, SiteVisitSequence);
+                var loVm = _Global.VegetativeLayerSummaryVm(PlotMeasurementType.TAS, SiteVisitSequence);
                 return loVm;
             }
         }
@@ -562,8 +562,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         {
             // TreeShrub is saved first and the && short-circuits, so if it fails HerbMoss is not
             // attempted and the result is false.
-            bool success = _Global.SavePlotMeasurement(PlotMeasurementType.TreeShrub) &&
-                           _Global.SavePlotMeasurement(PlotMeasurementType.HerbMoss);
+            bool success = _Global.SavePlotMeasurement(PlotMeasurementType.TAS, null) &&
+                           _Global.SavePlotMeasurement(PlotMeasurementType.HAM, null);
             return success;
         }
 
@@ -571,8 +571,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         {
             // Same order as OnSave: HerbMoss is validated only when TreeShrub passes, so a
             // TreeShrub failure hides any HerbMoss errors.
-            bool success = _Global.ValidatePlotMeasurement(PlotMeasurementType.TreeShrub) &&
-                           _Global.ValidatePlotMeasurement(PlotMeasurementType.HerbMoss);
+            bool success = _Global.ValidatePlotMeasurement(PlotMeasurementType.TAS, null) &&
+                           _Global.ValidatePlotMeasurement(PlotMeasurementType.HAM, null);
             return success;
         }
 

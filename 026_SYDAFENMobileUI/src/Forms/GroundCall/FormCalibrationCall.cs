@@ -95,7 +95,7 @@ namespace SYDAFEN.Mobile.UI.Forms.GroundCall
       _tbBryoidCoverPercent.Bind( bindingSource );
       _tbSoilMoistureRegime.Bind( bindingSource );
       _tbSoilNutrientRegime.Bind( bindingSource );
-      _dgvNonVegetatedCovers.BindSource( CalibrationCall.NonVegetatedCovers );
+      _dgvNonVegetatedCovers.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.NonVegetatedCover>)CalibrationCall.NonVegetatedCovers);
     }
 
     protected override void Initialize( )

@@ -1,8 +1,4 @@
 using System.Windows.Forms;
-using SYDAFEN.Mobile.Grid.DataGridViewColumn;
-using SYDAFEN.Mobile.Grid.DataGridViewColumn.TextBox;
-using SYDAFEN.Common.UI.Controls.DatePickerControl;
-using SYDAFEN.Common.UI.Controls.PlotNumberControl;
 
 namespace SYDAFEN.Mobile.UI.Forms.GroundCall
 {
@@ -67,7 +63,7 @@ namespace SYDAFEN.Mobile.UI.Forms.GroundCall
             this._dgvCalculatedLayers.AllowUserToDeleteRows = false;
             this._dgvCalculatedLayers.AutoGenerateColumns = false;
             this._dgvCalculatedLayers.AutoSize = false;
-            this._dgvCalculatedLayers.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.DataGridViewAutoSizeColumnsMode.None;
+            this._dgvCalculatedLayers.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Enums.DataGridViewAutoSizeColumnsMode.None;
             this._dgvCalculatedLayers.BackColor = System.Drawing.Color.Black;
             this._dgvCalculatedLayers.CannotAddRows = false;
             this._dgvCalculatedLayers.CellPaintingHandled = false;
@@ -98,7 +94,7 @@ namespace SYDAFEN.Mobile.UI.Forms.GroundCall
             this._dgvOcularLayers.AllowUserToDeleteRows = false;
             this._dgvOcularLayers.AutoGenerateColumns = false;
             this._dgvOcularLayers.AutoSize = false;
-            this._dgvOcularLayers.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.DataGridViewAutoSizeColumnsMode.None;
+            this._dgvOcularLayers.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Enums.DataGridViewAutoSizeColumnsMode.None;
             this._dgvOcularLayers.BackColor = System.Drawing.Color.Black;
             this._dgvOcularLayers.CannotAddRows = false;
             this._dgvOcularLayers.CellPaintingHandled = false;
@@ -127,7 +123,7 @@ namespace SYDAFEN.Mobile.UI.Forms.GroundCall
             this._dgvTotals.AllowUserToDeleteRows = false;
             this._dgvTotals.AutoGenerateColumns = false;
             this._dgvTotals.AutoSize = false;
-            this._dgvTotals.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.DataGridViewAutoSizeColumnsMode.None;
+            this._dgvTotals.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Enums.DataGridViewAutoSizeColumnsMode.None;
             this._dgvTotals.BackColor = System.Drawing.Color.Black;
             this._dgvTotals.CannotAddRows = false;
             this._dgvTotals.CellPaintingHandled = false;

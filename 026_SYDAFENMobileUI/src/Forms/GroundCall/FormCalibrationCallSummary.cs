@@ -26,6 +26,7 @@ using SYDAFEN.Mobile.Grid;
 using SYDAFEN.Mobile.Grid.Events.Arguments;
 using SYDAFEN.Mobile.Grid.Core;
 using SYDAFEN.Common.UI.Labels;
+using DataGridViewCellEventArgs = SYDAFEN.Mobile.Grid.Events.Arguments.DataGridViewCellEventArgs;
 
 namespace SYDAFEN.Mobile.UI.Forms.GroundCall
 {
@@ -85,7 +86,7 @@ namespace SYDAFEN.Mobile.UI.Forms.GroundCall
                 return new List<CommentSource>
                            {
                                new CommentSource("Ocular Layer", "Ocular Layer", OcularLayer,
-                                                 (ICommented)_Global.PlotMeasurement(PlotMeasurementType.OcularDistance, SiteVisitSequence.First))
+                                                 (ICommented)_Global.PlotMeasurement(PlotMeasurementType.TM, SiteVisitSequence.Current))
                            };
             }
         }
@@ -177,7 +178,7 @@ namespace SYDAFEN.Mobile.UI.Forms.GroundCall
                 Controls.Add(_dgvTotals);
                 // Metadata and binding are applied once, on the first switch to totals; later
                 // switches reuse the bound grid.
-                if(_dgvTotals._Metadata == null)
+                if(_dgvTotals.Metadata == null)
                 {
                     _dgvTotals.SetMetadata(Metadata.TotalsGrid);
                     _dgvTotals.BindSource(Totals);

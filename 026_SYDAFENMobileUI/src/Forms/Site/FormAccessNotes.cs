@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.LookUp;
-using SYDAFEN.Common.Domain.Tracking;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.EventAggregator.ActiveView;

@@ -53,7 +53,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             this._dgvAccessNotes.AllowUserToDeleteRows = false;
             this._dgvAccessNotes.AutoGenerateColumns = false;
             this._dgvAccessNotes.AutoSize = false;
-            this._dgvAccessNotes.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.DataGridViewAutoSizeColumnsMode.None;
+            this._dgvAccessNotes.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Enums.DataGridViewAutoSizeColumnsMode.None;
             this._dgvAccessNotes.BackColor = System.Drawing.Color.Black;
             this._dgvAccessNotes.BorderPen = null;
             this._dgvAccessNotes.CannotAddRows = false;

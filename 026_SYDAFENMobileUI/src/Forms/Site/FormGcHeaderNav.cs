@@ -136,7 +136,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         {
             // The crew handler is tied to the Gc visit sequence, matching the view model used by
             // this form.
-            _crewUi = new CrewUiHandler(global, SiteVisitSequence.Gc);
+            _crewUi = new CrewUiHandler(global, SiteVisitSequence.Current);
         }
         #endregion
 
@@ -167,7 +167,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         /// </summary>
         private GcHeaderNavVm GcHeaderNavVm
         {
-            get { return _Global.GcHeaderVm(SiteVisitSequence.Gc); }
+            get { return _Global.GcHeaderVm(SiteVisitSequence.Current); }
         }
 
         private VriHeaderVm Header
@@ -497,7 +497,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             // The same label serves as both the name and the title. Commented is read from the
             // global Gc header, not from this view model.
             var commentSource = new CommentSource(_COMMENTS_LABEL, _COMMENTS_LABEL, Header)
-                                    { Commented = _Global.VriHeaderVm(SiteVisitSequence.Gc) };
+                                    { Commented = _Global.VriHeaderVm(SiteVisitSequence.Current) };
             // Clearing first means loading the form again leaves a single comment source, not
             // duplicates.
             CommentSources.Clear();

@@ -17,11 +17,9 @@ using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.Metadata.View.Core;
 using SYDAFEN.Common.UI.Buttons;
 using SYDAFEN.Common.UI.Dialogs.Tool;
-using SYDAFEN.Common.UI.EventAggregator.MiniMap;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
 using SYDAFEN.Common.UI.Forms;
-using SYDAFEN.Common.UI.Validation.Validator;
 using SYDAFEN.Common.ViewModel.Model.Core;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.ViewModel.Model.Site;
@@ -32,7 +30,6 @@ using SYDAFEN.Mobile.UI.Forms.TreeDetail;
 using SYDAFEN.Common.UI.Labels;
 using SYDAFEN.Common.UI.Textboxes;
 using SYDAFEN.Common.DependencyInjection;
-using SYDAFEN.Common.Data.CRUD.Read.Model.Query;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Logging;
 using SYDAFEN.Mobile.UI.Main;
@@ -528,9 +525,9 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 
             // Psp is the one category with an extra rule: even with a qualifying cluster, the item
             // stays disabled when the site purpose is RAVALUATION.
-            if (enabled && plotCategory == PlotCategory.Psp)
+            if (enabled && plotCategory == PlotCategory.TD)
             {
-                enabled = _DataGlobal.SitePurpose != SitePurpose.RAVALUATION;
+                enabled = _DataGlobal.SitePurpose != SitePurpose.R;
             }
 
             PlotCategoryTreeMenuItems(plotCategory).Enabled = enabled;
@@ -541,17 +538,17 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             // The categories checked here must match the keys that PlotCategoryTreeMenuItems
             // builds for the same site purpose. Otherwise the lookup would throw.
             if (_DataGlobal.SitePurpose.IsGroundCall())
-                EnableMenuItemsBasedOnPlotCluster(PlotCategory.GroundCall);
+                EnableMenuItemsBasedOnPlotCluster(PlotCategory.GC);
             else
             {
-                EnableMenuItemsBasedOnPlotCluster(PlotCategory.Psp);
+                EnableMenuItemsBasedOnPlotCluster(PlotCategory.TD);
 
                 if (_DataGlobal.SitePurpose.IsVri())
                 {
-                    EnableMenuItemsBasedOnPlotCluster(PlotCategory.North);
-                    EnableMenuItemsBasedOnPlotCluster(PlotCategory.South);
-                    EnableMenuItemsBasedOnPlotCluster(PlotCategory.East);
-                    EnableMenuItemsBasedOnPlotCluster(PlotCategory.West);
+                    EnableMenuItemsBasedOnPlotCluster(PlotCategory.AuxN);
+                    EnableMenuItemsBasedOnPlotCluster(PlotCategory.AuxS);
+                    EnableMenuItemsBasedOnPlotCluster(PlotCategory.AuxE);
+                    EnableMenuItemsBasedOnPlotCluster(PlotCategory.AuxW);
                 }
             }
         }
@@ -974,8 +971,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             if (!_menuItemTreesEastPlot.Enabled)
                 return;
             _Global.ShowTreesForAllPlots = false;
-            ViewManager.SwitchToView<FormTreeDetailsList>(Injector.IsParameter(PlotMeasurementType.EastWestAzimuthPlot, "plotMeasurementType"),
-                Injector.IsParameter(PlotNumber(PlotMeasurementType.EastWestAzimuthPlot), "plotNumber")
+            ViewManager.SwitchToView<FormTreeDetailsList>(Injector.IsParameter(PlotMeasurementType.AuxE, "plotMeasurementType"),
+                Injector.IsParameter(PlotNumber(PlotMeasurementType.AuxE), "plotNumber")
                 );
             base.OnEsc();
         }
@@ -986,8 +983,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                 return;
             _Global.ShowTreesForAllPlots = false;
 
-            ViewManager.SwitchToView<FormTreeDetailsList>(Injector.IsParameter(PlotMeasurementType.IndividualInclusionPlot, "plotMeasurementType"),
-                Injector.IsParameter(PlotNumber(PlotMeasurementType.IndividualInclusionPlot), "plotNumber"));
+            ViewManager.SwitchToView<FormTreeDetailsList>(Injector.IsParameter(PlotMeasurementType.TM, "plotMeasurementType"),
+                Injector.IsParameter(PlotNumber(PlotMeasurementType.TM), "plotNumber"));
             base.OnEsc();
         }
 
@@ -1000,8 +997,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 
 
             ViewManager.SwitchToView<FormTreeDetailsList>(
-            Injector.IsParameter(PlotMeasurementType.NorthSouthAzimuthPlot, "plotMeasurementType"),
-            Injector.IsParameter(PlotNumber(PlotMeasurementType.NorthSouthAzimuthPlot), "plotNumber")
+            Injector.IsParameter(PlotMeasurementType.AuxN, "plotMeasurementType"),
+            Injector.IsParameter(PlotNumber(PlotMeasurementType.AuxN), "plotNumber")
             );
             base.OnEsc();
         }
@@ -1013,8 +1010,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             _Global.ShowTreesForAllPlots = false;
 
             ViewManager.SwitchToView<FormTreeDetailsList>(
-            Injector.IsParameter(PlotMeasurementType.SouthNorthAzimuthPlot, "plotMeasurementType"),
-            Injector.IsParameter(PlotNumber(PlotMeasurementType.SouthNorthAzimuthPlot), "plotNumber"));
+            Injector.IsParameter(PlotMeasurementType.AuxS, "plotMeasurementType"),
+            Injector.IsParameter(PlotNumber(PlotMeasurementType.AuxS), "plotNumber"));
             base.OnEsc();
         }
 
@@ -1024,8 +1021,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                 return;
             _Global.ShowTreesForAllPlots = false;
             ViewManager.SwitchToView<FormTreeDetailsList>(
-            Injector.IsParameter(PlotMeasurementType.WestEastAzimuthPlot, "plotMeasurementType"),
-            Injector.IsParameter(PlotNumber(PlotMeasurementType.WestEastAzimuthPlot), "plotNumber")
+            Injector.IsParameter(PlotMeasurementType.AuxW, "plotMeasurementType"),
+            Injector.IsParameter(PlotNumber(PlotMeasurementType.AuxW), "plotNumber")
             );
             base.OnEsc();
         }
@@ -1164,18 +1161,18 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                 _plotMeasurementTypeTreeMenuItems =
                     _DataGlobal.SitePurpose.IsVri() ? new Dictionary<PlotCategory, ActionMenuItem>
                     {
-                        {PlotCategory.East, _menuItemTreesEastPlot},
-                        {PlotCategory.North, _menuItemTreesNorthPlot},
-                        {PlotCategory.South, _menuItemTreesSouthPlot},
-                        {PlotCategory.West, _menuItemTreesWestPlot},
-                        {PlotCategory.Psp, _menuItemTreesIpcPlot},
+                        {PlotCategory.AuxE, _menuItemTreesEastPlot},
+                        {PlotCategory.AuxN, _menuItemTreesNorthPlot},
+                        {PlotCategory.AuxS, _menuItemTreesSouthPlot},
+                        {PlotCategory.AuxW, _menuItemTreesWestPlot},
+                        {PlotCategory.TD, _menuItemTreesIpcPlot},
                     }
                   : (_DataGlobal.SitePurpose.IsGroundCall() ? new Dictionary<PlotCategory, ActionMenuItem>
                     {
-                        {PlotCategory.GroundCall, _menuItemGroundCallSummary},
+                        {PlotCategory.GC, _menuItemGroundCallSummary},
                     } : new Dictionary<PlotCategory, ActionMenuItem>
                     {
-                        {PlotCategory.Psp, _menuItemTreesIpcPlot},
+                        {PlotCategory.TD, _menuItemTreesIpcPlot},
                     });
 
             // The lookup table is built once, on first use, from the site purpose at that moment,
@@ -1270,10 +1267,10 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             }
             else
             {
-                var plotNumber = PlotNumber(PlotMeasurementType.IndividualInclusionPlot);
+                var plotNumber = PlotNumber(PlotMeasurementType.TM);
                 ViewManager.SwitchToView<FormTreeDetailsList>
                   (
-                  Injector.IsParameter(PlotMeasurementType.IndividualInclusionPlot, "plotMeasurementType"),
+                  Injector.IsParameter(PlotMeasurementType.TM, "plotMeasurementType"),
                   Injector.IsParameter(plotNumber, "plotNumber")
                   );
             }

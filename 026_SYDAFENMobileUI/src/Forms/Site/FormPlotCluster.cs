@@ -79,7 +79,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             // Built once on first read and cached. With no visit sequence the current fixed-radius
             // cluster is fetched or created; otherwise the first fixed-radius cluster of that
             // sequence is used, and First throws if that sequence has none.
-            get { return _plotCluster ?? (_plotCluster = (SiteVisitSequence == SiteVisitSequence.None) ? _Global.GetOrCreateTreePlotCluster(PlotCategory.FixedRadius) : _Global.GetTreePlotClusters(SiteVisitSequence)[PlotCategory.FixedRadius].First()); }
+            get { return _plotCluster ?? (_plotCluster = (SiteVisitSequence == SiteVisitSequence.None) ? _Global.GetOrCreateTreePlotCluster(PlotCategory.TD) : _Global.GetTreePlotClusters(SiteVisitSequence)[PlotCategory.TD].First()); }
         }
         public override string View { get { return "Plot Cluster Cmi"; } }
 
@@ -213,11 +213,11 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         {
             // Comments always attach to the current cluster, even while previous visit data is
             // displayed.
-            var currentItem = _Global.GetOrCreateTreePlotCluster(PlotCategory.FixedRadius);
+            var currentItem = _Global.GetOrCreateTreePlotCluster(PlotCategory.TD);
             var comment = new CommentSource(_COMMENTS_LABEL,
                 _COMMENTS_LABEL,
                 currentItem,
-                _Global.IsCurrentSiteVisitEstablishment ? null : _Global.GetTreePlotClusters(SiteVisitSequence.Previous)[PlotCategory.FixedRadius].Single(),
+                _Global.IsCurrentSiteVisitEstablishment ? null : _Global.GetTreePlotClusters(SiteVisitSequence.Previous)[PlotCategory.TD].Single(),
                 string.Empty, 0, SiteVisitSequence);
             
             // Cleared first so that loading the form again does not add a duplicate source.

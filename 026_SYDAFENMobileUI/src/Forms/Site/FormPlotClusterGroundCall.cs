@@ -25,7 +25,6 @@ using SYDAFEN.Common.UI.View;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.UI.ComboBoxes;
-using SYDAFEN.Common.ViewModel.Interfaces;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.ViewModel.Model.Site;
 using SYDAFEN.Mobile.Grid.Events.Arguments;
@@ -33,6 +32,7 @@ using SYDAFEN.Mobile.Utility;
 using SYDAFEN.Mobile.UI.Forms.Core;
 using SYDAFEN.Mobile.UI.Dialogs.Tool;
 using SYDAFEN.Common.Grid.GroundCall;
+using DataGridViewCellEventArgs = SYDAFEN.Mobile.Grid.Events.Arguments.DataGridViewCellEventArgs;
 
 namespace SYDAFEN.Mobile.UI.Forms.Site
 {
@@ -374,7 +374,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         {
             get
             {
-                return _plotCluster ?? (_plotCluster = _Global.GetOrCreateTreePlotCluster(PlotCategory.GroundCall, _plotNumber));
+                return _plotCluster ?? (_plotCluster = _Global.GetOrCreateTreePlotCluster(PlotCategory.GC, _plotNumber));
             }
         }
 
@@ -600,7 +600,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             {
                 // Each changed measure is pushed onto its measurement and the trees are validated
                 // again, because tree rules depend on the ground call measure.
-                var plotMeasurement = _DomainProcessor.PlotMeasurement(PlotMeasurementType.GroundCall, cgc.Id, cgc.PlotNumber);
+                var plotMeasurement = _DomainProcessor.PlotMeasurement(PlotMeasurementType.TM, cgc.Id, cgc.PlotNumber);
                 if (plotMeasurement != null)
                 {
                     plotMeasurement.GroundCallMeasure = cgc.GroundCallMeasure;

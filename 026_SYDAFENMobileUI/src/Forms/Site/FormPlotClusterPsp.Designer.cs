@@ -276,7 +276,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             // 
             this._dgvPlotCorners.AutoGenerateColumns = false;
             this._dgvPlotCorners.AutoSize = false;
-            this._dgvPlotCorners.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.NotSet;
+            this._dgvPlotCorners.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Enums.DataGridViewAutoSizeColumnsMode.NotSet;
             this._dgvPlotCorners.BackColor = System.Drawing.Color.Black;
             this._dgvPlotCorners.Location = new System.Drawing.Point(306, 265);
             this._dgvPlotCorners.MultiSelect = false;

@@ -78,9 +78,9 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                 // Built once and cached. With a known visit sequence the first PSP cluster of that
                 // visit is used, and First throws if that visit has none; otherwise a PSP cluster
                 // is fetched or created for the current visit.
-                var result = _plotCluster ?? (_plotCluster = SiteVisitSequence != SiteVisitSequence.Unknown
-                                                                 ? _Global.GetTreePlotClusters(SiteVisitSequence)[PlotCategory.PSP].First()
-                                                                 : _Global.GetOrCreateTreePlotCluster(PlotCategory.PSP));
+                var result = _plotCluster ?? (_plotCluster = SiteVisitSequence != SiteVisitSequence.Current
+                                                                 ? _Global.GetTreePlotClusters(SiteVisitSequence)[PlotCategory.TD].First()
+                                                                 : _Global.GetOrCreateTreePlotCluster(PlotCategory.TD));
                 return result;
             }
         }
@@ -221,7 +221,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             if (!_InstanceId.HasValue &&
                 !_Global.IsCurrentSiteVisitEstablishment)
             {
-                toggleStatus = "F10-Toggle : " + (SiteVisitSequence != SiteVisitSequence.Unknown
+                toggleStatus = "F10-Toggle : " + (SiteVisitSequence != SiteVisitSequence.Current
                                                       ? "Current"
                                                       : "Previous");
             }
@@ -229,7 +229,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 
             // The establishment visit's small-tree PSP measurement, if there is one. With no
             // subplot radius on it, the subplot is taken to be the whole plot.
-            var establishmentPspIfAny = _Global.PlotMeasurementNoCreate(PlotMeasurementType.SmallTreePSP, SiteVisitSequence.E);
+            var establishmentPspIfAny = _Global.PlotMeasurementNoCreate(PlotMeasurementType.SLTT, SiteVisitSequence.Previous);
 
             if (PlotCluster.PlotShape == "RE" || PlotCluster.PlotShape == "SQ")
             {
@@ -389,11 +389,11 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             _tbPlotAspect.Bind(parentBindingSource);
             _tbPlotSlope.Bind(parentBindingSource);
 
-            _dgvPlotCorners.BindSource(PlotCluster.PlotCorners);
+            _dgvPlotCorners.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.PlotCorner>)PlotCluster.PlotCorners);
 
             if (!_Global.IsCurrentSiteVisitEstablishment)
             {
-                var prevMeasurement = _Global.GetTreePlotClusters(SiteVisitSequence.Previous)[PlotCategory.PSP].FirstOrDefault();
+                var prevMeasurement = _Global.GetTreePlotClusters(SiteVisitSequence.Previous)[PlotCategory.TD].FirstOrDefault();
             }
         }
 
@@ -404,7 +404,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             var currentPlotClusterPsp = new CommentSource(_COMMENTS_LABEL, _COMMENTS_LABEL, PlotCluster
                                                 , _Global.IsCurrentSiteVisitEstablishment
                                                     ? null
-                                                    : _Global.GetTreePlotClusters(SiteVisitSequence.Previous)[PlotCategory.PSP].Single()
+                                                    : _Global.GetTreePlotClusters(SiteVisitSequence.Previous)[PlotCategory.TD].Single()
                                                 , string.Empty, 0, SiteVisitSequence);
             // Clearing the list first keeps a second load from adding a duplicate comment source.
             CommentSources.Clear();

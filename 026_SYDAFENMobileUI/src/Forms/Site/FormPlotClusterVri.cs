@@ -53,7 +53,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         private readonly Color _backColorSelected = Theme.FocusBackColor;
         private readonly BasalAreaFactorValueLookup _basalAreaFactorValueLookup;
         private bool _ignoreComboBoxChange;
-        private PlotCategory _plotCategory = PlotCategory.IPC;
+        private PlotCategory _plotCategory = PlotCategory.TD;
 
         private PlotClusterVm _plotCluster;
 
@@ -232,27 +232,27 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 
         private void BtnE_Click(object sender, EventArgs e)
         {
-            OnPlotButtonClick(PlotCategory.E);
+            OnPlotButtonClick(PlotCategory.AuxE);
         }
 
         private void BtnIpc_Click(object sender, EventArgs e)
         {
-            OnPlotButtonClick(PlotCategory.IPC);
+            OnPlotButtonClick(PlotCategory.TD);
         }
 
         private void BtnN_Click(object sender, EventArgs e)
         {
-            OnPlotButtonClick(PlotCategory.N);
+            OnPlotButtonClick(PlotCategory.AuxN);
         }
 
         private void BtnS_Click(object sender, EventArgs e)
         {
-            OnPlotButtonClick(PlotCategory.S);
+            OnPlotButtonClick(PlotCategory.AuxS);
         }
 
         private void BtnW_Click(object sender, EventArgs e)
         {
-            OnPlotButtonClick(PlotCategory.W);
+            OnPlotButtonClick(PlotCategory.AuxW);
         }
 
         private void CopyValues(PlotClusterVm dest)
@@ -283,7 +283,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             // Called with null arguments just to apply the enabled state and clearing rules for
             // the plot loaded first.
             OnPartialPlotReasonSelectionChanged(null, null);
-            SetDataPresenceCombo(PlotMeasurementType.IpcPlotCluster);
+            SetDataPresenceCombo(PlotMeasurementType.TM);
             SetPlotTypeControlStates();
         }
 
@@ -432,7 +432,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             {
                 // Earlier visits can only show categories that exist at establishment. A missing
                 // category falls back to the first category in the establishment dictionary.
-                var plotClusters = _Global.GetTreePlotClusters(SiteVisitSequence.Establishment);
+                var plotClusters = _Global.GetTreePlotClusters(SiteVisitSequence.Previous);
                 if (!plotClusters.Keys.Contains(plotCategory))
                 {
                     plotCategory = plotClusters.First()
@@ -441,11 +441,11 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                 }
             }
             // The button for the plot now shown is disabled, so pressing it again does nothing.
-            _btnE.Enabled = plotCategory != PlotCategory.E;
-            _btnS.Enabled = plotCategory != PlotCategory.S;
-            _btnN.Enabled = plotCategory != PlotCategory.N;
-            _btnW.Enabled = plotCategory != PlotCategory.W;
-            _btnIpc.Enabled = plotCategory != PlotCategory.IPC;
+            _btnE.Enabled = plotCategory != PlotCategory.AuxE;
+            _btnS.Enabled = plotCategory != PlotCategory.AuxS;
+            _btnN.Enabled = plotCategory != PlotCategory.AuxN;
+            _btnW.Enabled = plotCategory != PlotCategory.AuxW;
+            _btnIpc.Enabled = plotCategory != PlotCategory.TD;
 
             // The cache must be cleared and _plotCategory set before PlotCluster is read again.
             // Any read in between would re-cache the previously shown plot.
@@ -531,7 +531,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         {
             // The grid dialog opens only for satellite plots; the grid box is hidden on IPC. It is
             // given the current grid text and the numbers already used.
-            if (e.KeyCode == Keys.Enter && PlotCluster.Category != PlotCategory.IPC)
+            if (e.KeyCode == Keys.Enter && PlotCluster.Category != PlotCategory.TD)
             {
                 DlgSetGridNumber dlg = Show<DlgSetGridNumber>(_tbGrid.Text.IsParameter("defaultValue"),
                                                               PlotCluster.PlotNumbersList.IsParameter("plotNumberList"));
@@ -562,7 +562,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             _cbDataPresence.UnBind();
             // An IPC-cluster measurement type leaves "NOC" out of the status choices. Other types
             // list every code.
-            _cbDataPresence.DataSource = (plotMeasurementType == PlotMeasurementType.IpcPlotCluster ? _LookupCache.Codes("MeasurementStatus").Where(code => code.Value != "NOC") : _LookupCache.Codes("MeasurementStatus")).ToList();
+            _cbDataPresence.DataSource = (plotMeasurementType == PlotMeasurementType.TM ? _LookupCache.Codes("MeasurementStatus").Where(code => code.Value != "NOC") : _LookupCache.Codes("MeasurementStatus")).ToList();
             _cbDataPresence.Bind(new BindingSource { DataSource = PlotCluster });
         }
 
@@ -600,19 +600,19 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                 {
                     switch (plot.Category)
                     {
-                        case PlotCategory.N:
+                        case PlotCategory.AuxN:
                             BtnN_Click(this, null);
                             break;
 
-                        case PlotCategory.S:
+                        case PlotCategory.AuxS:
                             BtnS_Click(this, null);
                             break;
 
-                        case PlotCategory.E:
+                        case PlotCategory.AuxE:
                             BtnE_Click(this, null);
                             break;
 
-                        case PlotCategory.W:
+                        case PlotCategory.AuxW:
                             BtnW_Click(this, null);
                             break;
 
@@ -632,19 +632,19 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                             {
                                 switch (f10category.Value)
                                 {
-                                    case PlotCategory.E:
+                                    case PlotCategory.AuxE:
                                         BtnE_Click(null, null);
                                         break;
 
-                                    case PlotCategory.N:
+                                    case PlotCategory.AuxN:
                                         BtnN_Click(null, null);
                                         break;
 
-                                    case PlotCategory.S:
+                                    case PlotCategory.AuxS:
                                         BtnS_Click(null, null);
                                         break;
 
-                                    case PlotCategory.W:
+                                    case PlotCategory.AuxW:
                                         BtnW_Click(null, null);
                                         break;
 
@@ -660,7 +660,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             {
                 // With no instance id and no remembered category, a Skelmax site opens on the N
                 // plot instead of IPC.
-                if (_DataGlobal.SitePurpose == SitePurpose.Skelmax)
+                if (_DataGlobal.SitePurpose == SitePurpose.S)
                 {
                     BtnN_Click(this, null);
                     return;
@@ -721,22 +721,22 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         {
             switch (plotCategory)
             {
-                case PlotCategory.E:
+                case PlotCategory.AuxE:
                     ResetPlotBtnBackColors();
                     _btnE.BackColor = _backColorSelected;
                     break;
 
-                case PlotCategory.W:
+                case PlotCategory.AuxW:
                     ResetPlotBtnBackColors();
                     _btnW.BackColor = _backColorSelected;
                     break;
 
-                case PlotCategory.S:
+                case PlotCategory.AuxS:
                     ResetPlotBtnBackColors();
                     _btnS.BackColor = _backColorSelected;
                     break;
 
-                case PlotCategory.N:
+                case PlotCategory.AuxN:
                     ResetPlotBtnBackColors();
                     _btnN.BackColor = _backColorSelected;
                     break;
@@ -839,7 +839,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             // that category existed then.
             if (!_Global.IsCurrentSiteVisitEstablishment)
             {
-                var establishmentPlotClusters = _Global.GetTreePlotClusters(SiteVisitSequence.Establishment);
+                var establishmentPlotClusters = _Global.GetTreePlotClusters(SiteVisitSequence.Previous);
                 if (establishmentPlotClusters.Keys.Contains(_plotCategory))
                 {
                     establishmentPlotCluster = establishmentPlotClusters[_plotCategory].Single();
@@ -863,11 +863,11 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             if (!_Global.IsCurrentSiteVisitEstablishment)
             {
                 var current = SiteVisitSequence == SiteVisitSequence.Current;
-                var plotClusters = _Global.GetTreePlotClusters(SiteVisitSequence.Establishment);
-                _btnN.Visible = current || plotClusters.Keys.Contains(PlotCategory.N);
-                _btnE.Visible = current || plotClusters.Keys.Contains(PlotCategory.E);
-                _btnS.Visible = current || plotClusters.Keys.Contains(PlotCategory.S);
-                _btnW.Visible = current || plotClusters.Keys.Contains(PlotCategory.W);
+                var plotClusters = _Global.GetTreePlotClusters(SiteVisitSequence.Previous);
+                _btnN.Visible = current || plotClusters.Keys.Contains(PlotCategory.AuxN);
+                _btnE.Visible = current || plotClusters.Keys.Contains(PlotCategory.AuxE);
+                _btnS.Visible = current || plotClusters.Keys.Contains(PlotCategory.AuxS);
+                _btnW.Visible = current || plotClusters.Keys.Contains(PlotCategory.AuxW);
             }
         }
 
@@ -889,7 +889,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 
         private void SetupFormControlsDisplay()
         {
-            _lblGrid.Visible = _tbGrid.Visible = PlotCluster.Category != PlotCategory.IPC;
+            _lblGrid.Visible = _tbGrid.Visible = PlotCluster.Category != PlotCategory.TD;
             // Radius factor labels are refreshed for the newly bound plot.
             SetPrfLabelValues();
         }

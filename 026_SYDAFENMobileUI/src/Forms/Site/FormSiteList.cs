@@ -12,7 +12,6 @@ using SYDAFEN.Common.UI.Forms;
 using SYDAFEN.Common.UI.Labels;
 using SYDAFEN.Common.UI.Textboxes;
 using SYDAFEN.Mobile.UI.Main;
-using SYDAFEN.Mobile.UI.Resources;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Processor.Core;
@@ -31,12 +30,14 @@ using SYDAFEN.Common.ViewModel.Model.Site;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Logging;
 using SYDAFEN.Common.Utility.Tracking;
-using SYDAFEN.Common.Utility.Utility;
 using SYDAFEN.Mobile.UI.Grids.Core;
 
 
 namespace SYDAFEN.Mobile.UI.Forms.Site
 {
+    // The handheld's own Tuple (First, Second), found before System.Tuple.
+    using SYDAFEN.Common.Utility.Utility;
+
     /// <summary>
     /// Lists the site visits recorded in the metadata database, filtered by sample type and
     /// project. Depending on the SiteListType it opens the chosen visit, makes a QA copy of it, or
@@ -128,7 +129,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             var canShow = true;
             if (_selectionType == SiteListType.Qa)
             {
-                if (metadata.SiteVisitPurpose != SiteVisitPurpose.Qa)
+                if (metadata.SiteVisitPurpose != SiteVisitPurpose.QualityAssurance)
                 {
                     canShow = true;
 
@@ -158,10 +159,10 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             var cTrees = _Global.TreeDetails.Where(td => td.SiteVisitId == siteVisitToBeCopied.Id);
             // Ground plot measurements of these four types are requested before the tree check, so
             // they are asked for even when the copy stops for lack of trees.
-            _Global.PlotMeasurementsNoCreate(PlotMeasurementType.Cbis, SiteVisitSequence.Ground);
-            _Global.PlotMeasurementsNoCreate(PlotMeasurementType.Cmi, SiteVisitSequence.Ground);
-            _Global.PlotMeasurementsNoCreate(PlotMeasurementType.Boundary, SiteVisitSequence.Ground);
-            _Global.PlotMeasurementsNoCreate(PlotMeasurementType.Psp, SiteVisitSequence.Ground);
+            _Global.PlotMeasurementsNoCreate(PlotMeasurementType.TM, SiteVisitSequence.Current);
+            _Global.PlotMeasurementsNoCreate(PlotMeasurementType.TM, SiteVisitSequence.Current);
+            _Global.PlotMeasurementsNoCreate(PlotMeasurementType.TM, SiteVisitSequence.Current);
+            _Global.PlotMeasurementsNoCreate(PlotMeasurementType.TM, SiteVisitSequence.Current);
 
             if (!cTrees.Any())
             {
@@ -177,7 +178,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                 {
                     Id = Guid.Empty,
                     SiteId = siteVisit.SiteId,
-                    Purpose = SiteVisitPurpose.Qa,
+                    Purpose = SiteVisitPurpose.QualityAssurance,
                     StartDate = DateTime.Today,
                     Number = siteVisit.Number + 1,
                     SitePurpose = siteVisit.SitePurpose,
@@ -244,7 +245,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             var sites = _DomainProcessor.SiteVisits.ToList();
 
             //if current site is already a qa site, stop
-            if (sites.Any(s => s.Purpose == SiteVisitPurpose.Qa))
+            if (sites.Any(s => s.Purpose == SiteVisitPurpose.QualityAssurance))
             {
                 Invoke((Action) (() => ProcessCreateQaResult(0)));
                 return;
@@ -272,7 +273,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                                   {
                                       Id = Guid.Empty,
                                       SiteId = siteVisitToBeQaed.SiteId,
-                                      Purpose = SiteVisitPurpose.Qa,
+                                      Purpose = SiteVisitPurpose.QualityAssurance,
                                       StartDate = DateTime.Today,
                                       Number = siteVisitToBeQaed.Number + 1,
                                       SitePurpose = siteVisitToBeQaed.SitePurpose,
@@ -430,7 +431,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                                          {
                                             dbMetadata.ProjectName,
                                              dbMetadata.SiteIdentifier,
-                                             dbMetadata.SitePurpose == SitePurposeType.PspCompanion
+                                             dbMetadata.SitePurpose == SitePurpose.PSP
                                                  ? string.Format("{0} {1} {2}", dbMetadata.SitePurposeCode,
                                                                  dbMetadata.SiteVisitPurpose.ToCode(),
                                                                  dbMetadata.PspSitePurposeCode)
@@ -453,9 +454,9 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         private void LoadTreeDetails()
         {
             Log.Debug("Started Tree Details Load Thread");
-            var plotClusters = _Global.GetTreePlotClusters(SiteVisitSequence.Ground);
+            var plotClusters = _Global.GetTreePlotClusters(SiteVisitSequence.Current);
 
-            if (plotClusters.Keys.Contains(PlotCategory.TreeDetail))
+            if (plotClusters.Keys.Contains(PlotCategory.TD))
             {
                 var xx = _Global.TreeDetails.FirstOrDefault();
                 Log.Debug(string.Format("Tree Details Load Thread Completed, loaded {0} trees", _Global.TreeDetails.Count));
@@ -607,8 +608,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 
                 // Warns when a non-QA visit is opened on a site that also has a QA visit, because
                 // changes made here are not carried over to the QA copy.
-                if (selectedSiteVisit.SiteVisitPurpose != SiteVisitPurpose.Qa 
-                    && _domainMetadatas.Any(dm => dm.SiteVisitPurpose == SiteVisitPurpose.Qa 
+                if (selectedSiteVisit.SiteVisitPurpose != SiteVisitPurpose.QualityAssurance 
+                    && _domainMetadatas.Any(dm => dm.SiteVisitPurpose == SiteVisitPurpose.QualityAssurance 
                         && dm.SiteId == tag.First)) 
                 {
                     Msg.Bang("There's a QA file for this sample. Changes to this sample won't be applied to the QA sample.");

@@ -10,7 +10,6 @@ using SYDAFEN.Common.Domain.LookUp;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.EventAggregator.ActiveView;
-using SYDAFEN.Common.Processor.EventAggregator.ActiveViewChangedSequence;
 using SYDAFEN.Common.Processor.Validation.Core;
 using SYDAFEN.Common.Processor.View.Core;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
@@ -35,7 +34,6 @@ using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.ViewModel.Model.Site;
 using SYDAFEN.Mobile.UI.Dialogs.Tool;
 using SYDAFEN.Mobile.UI.Forms.Core;
-using SYDAFEN.Mobile.UI.Misc;
 using SYDAFEN.Mobile.UI.Properties;
 using SYDAFEN.Common.Utility.Tracking;
 
@@ -446,9 +444,9 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 			// The copy tie-point-to-reference-point button is hidden for PSP, Baseline and
 			// QualityAssurance site purposes.
 			this._btnCopyTiePt.Visible = !this.IsPspSample && (this._DataGlobal.SitePurpose !=
-			                                                   SitePurpose.Baseline &&
+			                                                   SitePurpose.B &&
 			                                                   this._DataGlobal.SitePurpose !=
-			                                                   SitePurpose.QualityAssurance);
+			                                                   SitePurpose.Q);
 			// PSP layout: the declination labels are moved up to the "Dist." header row, and their
 			// values to the Access Point to IPC value row, filling space in the lower block. The
 			// copy button sits 3 pixels above the value row.

@@ -9,38 +9,20 @@ using SYDAFEN.Common.Domain.Enum;
 using System.Collections.ObjectModel;
 using SYDAFEN.Common.Domain.LookUp;
 using SYDAFEN.Common.Domain.ViewModel.Site;
-using SYDAFEN.Common.Processor.SampleData.Generator;
 using SYDAFEN.Common.Utility;
 using SYDAFEN.Common.Utility.BaseClass;
-using SYDAFEN.Common.Utility.Exception;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Tracking;
-using SYDAFEN.Mobile.UI.Events.Board.Arguments;
 using SYDAFEN.Common.Domain.Core;
-using SYDAFEN.Common.Domain.EventAggregator.UndoRedo;
 using SYDAFEN.Common.Domain.ViewModel.Site;
-using SYDAFEN.Common.Domain.WarmStart;
 using SYDAFEN.Common.Processor.EventAggregator.ActiveView;
 using SYDAFEN.Common.Processor.Validation.Core;
 using SYDAFEN.Common.Processor.View.Core;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
-using SYDAFEN.Common.UI.Control;
-using SYDAFEN.Common.UI.Control.Labels;
-using SYDAFEN.Common.UI.Controller.Behavior;
-using SYDAFEN.Common.UI.Controller.Behavior.Board;
-using SYDAFEN.Common.UI.Controller.EventAggregator.WaitCursor;
-using SYDAFEN.Common.UI.Controller.Validation;
-using SYDAFEN.Common.UI.Data;
-using SYDAFEN.Common.UI.EventAggregator.Behavior;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
 using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
-using SYDAFEN.Common.UI.Metadata.ViewSchema;
-using SYDAFEN.Common.UI.ViewManager;
-using SYDAFEN.Mobile.UI.Events;
-using SYDAFEN.Mobile.UI.Events.Board;
 using SYDAFEN.Mobile.UI.Forms.Core;
-using UndoEvent = SYDAFEN.Mobile.UI.Events.Board.UndoEvent;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.UI.Metadata;
 using SYDAFEN.Common.UI.View;
@@ -175,7 +157,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         {
             get
             {
-                return _Global.PlotMeasurement(PlotMeasurementType.SmallTreeVariablePlot, SiteVisitSequence);
+                return _Global.PlotMeasurement(PlotMeasurementType.SLTT, SiteVisitSequence);
             }
         }
 
@@ -444,7 +426,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                         // measurement exists.
                         if(!PlotMeasurement.PlotRadius.HasValue){
                             var prev = _Global.PlotMeasurementNoCreate(
-                                PlotMeasurementType.SiteFixedPlot, 
+                                PlotMeasurementType.SLTT, 
                                 SiteVisitSequence.Previous
                             );
                             if (prev != null) {
@@ -619,14 +601,14 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 
         protected override bool OnSave()
         {
-            var retVal = _Global.SavePlotMeasurement(PlotMeasurementType.SmallTreeVariablePlot, null);
+            var retVal = _Global.SavePlotMeasurement(PlotMeasurementType.SLTT, null);
             return retVal;
 
         }
 
         protected override bool OnValidate()
         {
-            var retVal = _Global.ValidatePlotMeasurement(PlotMeasurementType.SmallTreeVariablePlot, null);
+            var retVal = _Global.ValidatePlotMeasurement(PlotMeasurementType.SLTT, null);
             return retVal;
         }
 
@@ -822,9 +804,9 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                 CommentSources.Add(new CommentSource("Plot Measurement",
                                                      _PLOT_MEASURE_BUTTON_LABEL,
                                                      _Global.PlotMeasurement(
-                                                         PlotMeasurementType.SmallTreeVariablePlot, SiteVisitSequence.Previous),
+                                                         PlotMeasurementType.SLTT, SiteVisitSequence.Previous),
                                                      _Global.PlotMeasurement(
-                                                         PlotMeasurementType.SmallTreeVariablePlot, SiteVisitSequence.Current),
+                                                         PlotMeasurementType.SLTT, SiteVisitSequence.Current),
                                                      string.Empty,0, SiteVisitSequence));
 
             }

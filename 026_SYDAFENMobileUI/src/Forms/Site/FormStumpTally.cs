@@ -15,13 +15,11 @@ using SYDAFEN.Common.Processor.EventAggregator.ActiveView;
 using SYDAFEN.Common.Processor.Validation.Core;
 using SYDAFEN.Common.Processor.View.Core;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
-using SYDAFEN.Common.Processor.View.Metadata.Site;
 using SYDAFEN.Common.Processor.View.Metadata.View.Site;
 using SYDAFEN.Common.UI.ComboBoxes;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
 using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
-using SYDAFEN.Common.UI.Forms.BaseNonGenerics;
 using SYDAFEN.Common.UI.Forms.Comments;
 using SYDAFEN.Common.UI.Labels;
 using SYDAFEN.Common.UI.View;
@@ -110,7 +108,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                         | System.Windows.Forms.AnchorStyles.Right)));
             this._grid.AutoGenerateColumns = false;
             this._grid.AutoSize = false;
-            this._grid.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Cells.DataGridViewAutoSizeColumnsMode.None;
+            this._grid.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Enums.DataGridViewAutoSizeColumnsMode.None;
             this._grid.BackColor = System.Drawing.Color.Black;
             this._grid.BorderPen = null;
             this._grid.CannotAddRows = false;
@@ -352,7 +350,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             {
                 // Only the first visit sequence can be dirty. A later sequence, or missing plot
                 // data, never asks to save.
-                if (SiteVisitSequence != SiteVisitSequence.First
+                if (SiteVisitSequence != SiteVisitSequence.Current
                     || PlotMeasurement == null
                     || StumpTallyVms == null)
                 {
@@ -366,7 +364,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                 // one being dirty is enough.
                 if (!plotMeasDirty)
                 {
-                    stumpTallyDirty = SiteVisitSequence == SiteVisitSequence.First && StumpTallyVms != null &&
+                    stumpTallyDirty = SiteVisitSequence == SiteVisitSequence.Current && StumpTallyVms != null &&
                                       StumpTallyVms.MustSave;
                 }
 
@@ -376,7 +374,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 
         private PlotMeasurement PlotMeasurement
         {
-            get { return _Global.PlotMeasurement(PlotMeasurementType.PlotMeasurement, SiteVisitSequence); }
+            get { return _Global.PlotMeasurement(PlotMeasurementType.STUMPT, SiteVisitSequence); }
         }
 
         private Guid? SiteVisitId
@@ -409,7 +407,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             _cbPartialPlotReason.Bind(bindingSourceStumpTally);
             _cbDataPresence.Bind(bindingSourceStumpTally);
 
-            _grid.BindSource(StumpTallyVms);
+            _grid.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.ViewModel.Site.StumpTallyVm>)StumpTallyVms);
         }
 
         private void OnCbRadiusSelectedValueChanged(object sender, EventArgs e)
@@ -448,7 +446,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         {
             // On a site visit that is not an establishment visit, sequences other than First
             // swallow F1 without the base action.
-            var handled = !_Global.IsCurrentSiteVisitEstablishment && SiteVisitSequence != SiteVisitSequence.First 
+            var handled = !_Global.IsCurrentSiteVisitEstablishment && SiteVisitSequence != SiteVisitSequence.Current 
                 ? true 
                 : base.OnF1();
             return handled;
@@ -457,7 +455,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         protected override bool OnF12()
         {
             // F12 is blocked under the same rule as F1.
-            var handled = !_Global.IsCurrentSiteVisitEstablishment && SiteVisitSequence != SiteVisitSequence.First 
+            var handled = !_Global.IsCurrentSiteVisitEstablishment && SiteVisitSequence != SiteVisitSequence.Current 
                 ? true 
                 : base.OnF12();
             return handled;
@@ -548,7 +546,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         {
             // The save and validate steps cover the whole plot measurement of this type, and the
             // tally rows belong to it.
-            var saved = _Global.SavePlotMeasurement(PlotMeasurement.MeasurementType);
+            var saved = _Global.SavePlotMeasurement(PlotMeasurement.MeasurementType, null);
             return saved;
         }
 
@@ -572,7 +570,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 
         protected override bool OnValidate()
         {
-            var validated = _Global.ValidatePlotMeasurement(PlotMeasurement.MeasurementType);
+            var validated = _Global.ValidatePlotMeasurement(PlotMeasurement.MeasurementType, null);
             return validated;
         }
 
@@ -702,8 +700,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             // measurements, and the current sequence is passed along. It uses an empty description
             // and -1.
             CommentSources.Add(new CommentSource(_COMMENT_PARENT_LABEL, _COMMENT_F4_BUTTON_LABEL, 
-                _Global.PlotMeasurement(PlotMeasurementType.PlotMeasurement, SiteVisitSequence.First), 
-                _Global.PlotMeasurement(PlotMeasurementType.PlotMeasurement, SiteVisitSequence.Second), 
+                _Global.PlotMeasurement(PlotMeasurementType.STUMPT, SiteVisitSequence.Current), 
+                _Global.PlotMeasurement(PlotMeasurementType.STUMPT, SiteVisitSequence.Previous), 
                 string.Empty, -1, SiteVisitSequence));
         }
 

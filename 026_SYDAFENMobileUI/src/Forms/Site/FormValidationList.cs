@@ -102,7 +102,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         {
            double qaScore = 0.0;
 
-            if (_DataGlobal.SiteVisitPurpose == SiteVisitPurpose.Survey)
+            if (_DataGlobal.SiteVisitPurpose == SiteVisitPurpose.QualityAssurance)
             {
                 foreach (ValidationResult val in _validationResults)
                 {

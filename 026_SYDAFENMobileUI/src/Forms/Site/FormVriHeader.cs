@@ -18,7 +18,6 @@ using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.UI.Buttons;
 using SYDAFEN.Common.UI.Checkboxes;
 using SYDAFEN.Common.UI.DateTimePickers;
-using SYDAFEN.Common.UI.Dialogs.Sample;
 using SYDAFEN.Common.UI.Dialogs.Tool;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
@@ -107,7 +106,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         {
             // The crew handler needs a concrete sequence, so a null sequence falls back to Initial
             // here. The base class still receives the value unchanged, null included.
-            _CrewUi = new CrewUiHandler(global, siteVisitSequence ?? SiteVisitSequence.Initial);
+            _CrewUi = new CrewUiHandler(global, siteVisitSequence ?? SiteVisitSequence.Current);
         }
 
         #endregion Public Constructors
@@ -210,7 +209,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         {
             // On QA or remeasurement visits, while showing a non-Initial sequence, F1 is reported
             // as handled and never reaches the base. Otherwise the base decides.
-            var isValid = (_Global.IsCurrentSiteVisitQualityAssurance || _Global.IsCurrentSiteVisitRemeasurement) && SiteVisitSequence != SiteVisitSequence.Initial;
+            var isValid = (_Global.IsCurrentSiteVisitQualityAssurance || _Global.IsCurrentSiteVisitRemeasurement) && SiteVisitSequence != SiteVisitSequence.Current;
             if (!isValid)
             {
                 isValid = base.OnF1();
@@ -222,7 +221,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         {
             // Same rule as OnF1. F12 is swallowed on QA or remeasurement visits unless this form
             // shows the Initial sequence.
-            var isValid = (_Global.IsCurrentSiteVisitQualityAssurance || _Global.IsCurrentSiteVisitRemeasurement) && SiteVisitSequence != SiteVisitSequence.Initial;
+            var isValid = (_Global.IsCurrentSiteVisitQualityAssurance || _Global.IsCurrentSiteVisitRemeasurement) && SiteVisitSequence != SiteVisitSequence.Current;
             if (!isValid)
             {
                 isValid = base.OnF12();
@@ -267,7 +266,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             {
                 if (_Global.IsCurrentSiteVisitQualityAssurance || _Global.IsCurrentSiteVisitRemeasurement)
                 {
-                    toggleText = "F10-Toggle : " + (SiteVisitSequence == SiteVisitSequence.Initial ? "Previous" : "Current");
+                    toggleText = "F10-Toggle : " + (SiteVisitSequence == SiteVisitSequence.Current ? "Previous" : "Current");
                 }
             }
             lbToggleStatus.Text = toggleText;
@@ -404,8 +403,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             // The comment source always receives both the Initial and the Final headers, whichever
             // sequence this form shows. The current sequence is passed separately.
             var commentSource = new CommentSource(_COMMENTS_LABEL, _COMMENTS_LABEL,
-                                                  _Global.VriHeaderVm(SiteVisitSequence.Initial),
-                                                  _Global.VriHeaderVm(SiteVisitSequence.Final), string.Empty, 0, SiteVisitSequence);
+                                                  _Global.VriHeaderVm(SiteVisitSequence.Current),
+                                                  _Global.VriHeaderVm(SiteVisitSequence.Previous), string.Empty, 0, SiteVisitSequence);
             CommentSources.Clear();
             CommentSources.Add(commentSource);
         }

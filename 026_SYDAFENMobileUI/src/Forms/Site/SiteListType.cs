@@ -1,10 +1,4 @@
 using System.Windows.Forms;
-using SYDAFEN.Common.UI.CF;
-using SYDAFEN.Mobile.UI.Controls.Command;
-using SYDAFEN.Mobile.UI.Controls.Site;
-using SYDAFEN.Mobile.UI.Controls.Staff;
-using SYDAFEN.Mobile.UI.Controls.SummaryReport;
-using SYDAFEN.Mobile.UI.Grids.Sample;
 
 
 namespace SYDAFEN.Mobile.UI.Forms.Site

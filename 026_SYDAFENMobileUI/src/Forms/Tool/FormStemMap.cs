@@ -11,7 +11,6 @@ using SYDAFEN.Common.UI.Dialogs;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.ViewModel;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
-using SYDAFEN.Common.Utility.Retrievers;
 using SYDAFEN.Common.Domain.ViewModel.Site;
 using SYDAFEN.Common.UI.Dialogs.Tool;
 using SYDAFEN.Common.Domain.Core;

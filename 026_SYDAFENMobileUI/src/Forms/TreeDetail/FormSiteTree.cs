@@ -308,7 +308,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
 
             // The save result is returned whether or not re-validation is flagged below, so a
             // failed save still marks changed trees for validation.
-            var success = _Global.SavePlotMeasurement(_Global.TreeDetail.PlotMeasurementType);
+            var success = _Global.SavePlotMeasurement(_Global.TreeDetail.PlotMeasurementType, null);
 
             if (treeMeasurementsToValidate.Any())
             {

@@ -39,12 +39,14 @@ using SYDAFEN.Mobile.Grid.Enums;
 using SYDAFEN.Common.UI.Forms.Command;
 using SYDAFEN.Mobile.UI.Dialogs.Domain;
 using SYDAFEN.Mobile.UI.Dialogs.Tool;
+using SYDAFEN.BaseStation.UI.Dialogs.Tool;
 using SYDAFEN.Mobile.UI.Forms.Tool;
 using Msg = SYDAFEN.Common.UI.Textboxes.Msg;
 using SYDAFEN.Common.Processor.EventAggregator.ActiveView;
 using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Domain.Core;
+using DataGridViewDataErrorContexts = SYDAFEN.Mobile.Grid.Enums.DataGridViewDataErrorContexts;
 
 namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
 {
@@ -295,7 +297,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
                 return
                     _Global.TreeDetails.Any(
                         td =>
-                        td.Number == CurrentTree.Number && td.SiteVisitId == _Global.GetSiteVisitId(SiteVisitSequence.ReMeasure));
+                        td.Number == CurrentTree.Number && td.SiteVisitId == _Global.GetSiteVisitId(SiteVisitSequence.Previous));
             }
         }
 
@@ -384,9 +386,9 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
             _dgvLogAssessments.TreeMeasurementId = CurrentTree.Id;
             _dgvTreeDamages.TreeMeasurementId = CurrentTree.Id;
             _dgvTreeLossIndicatorVms.TreeMeasurementId = CurrentTree.Id;
-            _dgvLogAssessments.BindSource(CurrentTree.LogAssessments);
-            _dgvTreeDamages.BindSource(CurrentTree.TreeDamages);
-            _dgvTreeLossIndicatorVms.BindSource(CurrentTree.TreeLossIndicators);
+            _dgvLogAssessments.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.LogAssessment>)CurrentTree.LogAssessments);
+            _dgvTreeDamages.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.TreeDamage>)CurrentTree.TreeDamages);
+            _dgvTreeLossIndicatorVms.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.ViewModel.TreeDetail.TreeLossIndicatorVm>)CurrentTree.TreeLossIndicators);
 
             CurrentTree.SetSiteType();
             _btnSiteTree.Text = @"Ctrl-F5 Sample " + CurrentTree.TreeSiteTypes;
@@ -612,7 +614,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
                             // reopened on that tree.
                             var nextSequence = SiteVisitSequence != SiteVisitSequence.Current
                                               ? SiteVisitSequence.Current
-                                              : SiteVisitSequence.ReMeasure;
+                                              : SiteVisitSequence.Previous;
                             var foundTree =
                                 _Global.TreeDetails.FirstOrDefault(
                                 td =>
@@ -678,7 +680,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
 
         private bool IsLogAssessmentEnabledForSite
         {
-            get { return !_DataGlobal.SitePurpose.Value.IsCmiLite() && _DataGlobal.SitePurpose != SitePurpose.RemoteSensing; }
+            get { return !_DataGlobal.SitePurpose.Value.IsCmiLite() && _DataGlobal.SitePurpose != SitePurpose.R; }
         }
 
         protected override void OnLoad(object sender, EventArgs e)
@@ -853,7 +855,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
             // being edited on this view by other users (i.e. after a data merge).
             var alterableTreeDetails = TreeDetails.Where(td => td.ItemInTreeMustValidate()).ToList();
 
-            var saveOk = _Global.SavePlotMeasurement(_Global.TreeDetail.PlotMeasurementType);
+            var saveOk = _Global.SavePlotMeasurement(_Global.TreeDetail.PlotMeasurementType, null);
 
             if (alterableTreeDetails.Any())
             {

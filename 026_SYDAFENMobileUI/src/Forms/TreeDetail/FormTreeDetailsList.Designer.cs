@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.UI.Controls.TreeDetail;
 using SYDAFEN.Common.UI.Forms;
 using SYDAFEN.Common.UI.Labels;
 using SYDAFEN.Common.UI.Textboxes;
@@ -65,7 +64,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail {
             this._dgvTreeDetails.AllowUserToDeleteRows = false;
             this._dgvTreeDetails.AutoGenerateColumns = false;
             this._dgvTreeDetails.AutoSize = false;
-            this._dgvTreeDetails.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Columns.AutoSizeColumnsModeType.None;
+            this._dgvTreeDetails.AutoSizeColumnsMode = SYDAFEN.Mobile.Grid.Enums.DataGridViewAutoSizeColumnsMode.None;
             this._dgvTreeDetails.BackColor = System.Drawing.Color.Black;
             this._dgvTreeDetails.BorderPen = null;
             this._dgvTreeDetails.CannotAddRows = false;

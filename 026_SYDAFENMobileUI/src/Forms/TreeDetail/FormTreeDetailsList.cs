@@ -15,12 +15,9 @@ using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.Data.TreeListPager;
 using SYDAFEN.Common.Processor.EventAggregator.ActiveView;
-using SYDAFEN.Common.Processor.EventAggregator.Message;
-using SYDAFEN.Common.Processor.EventAggregator.ReMeasureMessage;
 using SYDAFEN.Common.Processor.Validation.Core;
 using SYDAFEN.Common.Processor.View.Core;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
-using SYDAFEN.Common.Processor.View.Metadata.Core.Providers;
 using SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail;
 using SYDAFEN.Common.UI.Controller.Core;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
@@ -41,7 +38,9 @@ using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Mobile.Grid;
 using SYDAFEN.Mobile.Grid.Columns;
 using SYDAFEN.Mobile.UI.Dialogs.Tool;
+using SYDAFEN.BaseStation.UI.Dialogs.Tool;
 using Ninject;
+using DataGridViewColumn = SYDAFEN.Mobile.Grid.Columns.DataGridViewColumn;
 
 namespace SYDAFEN.Mobile.UI.Forms.TreeDetail {
     /// <summary>
@@ -290,7 +289,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail {
                                                    "Sample Tree",
                                                    CurrentTree.Id,
                                                    typeof(TreeDetailVm),
-                                                   Injector.IsParameter(CurrentSequence, "siteVisitSequence")));
+                                                   Injector.IsParameter(SiteVisitSequence, "siteVisitSequence")));
                     // The list closes after switching views; the Sample Tree view is opened for
                     // the current tree and sequence.
                     Close();
@@ -341,7 +340,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail {
         protected override bool OnF4() {
             // F4 only moves on from the notes box, returning the user to the grid sections.
             if(_tbNotes.Focused) {
-                AdvanceToNextSection();
+                AdvanceToNextSection(false, null);
             }
             return true;
         }
@@ -522,7 +521,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail {
             UpdateTreeCountText();
             // Tree comment sources are kept only for establishment visits, with one entry that is
             // retargeted to whichever tree is current.
-            if(oldRowIndex >= 0 && CurrentSequence == SiteVisitSequence.Establishment && _dgvTreeDetails.RowCount > 0) {
+            if(oldRowIndex >= 0 && SiteVisitSequence == SiteVisitSequence.Previous && _dgvTreeDetails.RowCount > 0) {
                 if(CurrentTree != null) {
                     CommentSource cs = CommentSources.SingleOrDefault(x => x.Commented is TreeDetailVm);
                     if(cs == null) {
@@ -544,7 +543,16 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail {
             // The button's font is selected into the DC while measuring. The "..." button is shown
             // only when the note text is wider than the box.
             IntPtr hFont = _btnNotes.Font.ToHfont();
-            IntPtr dc = Win32Api.GetDC(_btnNotes.Handle);
+            IntPtr dc;
+            try {
+                dc = Win32Api.GetDC(_btnNotes.Handle);
+            } catch(EntryPointNotFoundException) {
+                // Mono's user32 has no GetDC: the text is measured on the button's own Graphics.
+                using(var g = _btnNotes.CreateGraphics()) {
+                    _btnNotes.Visible = _btnNotes.Enabled = (g.MeasureString(_tbNotes.Text, _tbNotes.Font).Width > _tbNotes.Width);
+                }
+                return;
+            }
             using(var graph = Graphics.FromHdc(dc)) {
                 IntPtr oldHFont = Win32Api.SelectObject(dc, hFont);
                 var size = graph.MeasureString(_tbNotes.Text, _tbNotes.Font);

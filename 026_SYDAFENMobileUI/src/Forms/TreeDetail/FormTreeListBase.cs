@@ -9,12 +9,10 @@ using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.LookUp;
 using SYDAFEN.Common.Domain.ViewModel;
-using SYDAFEN.Common.Domain.ViewModel.Comments;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Grid.TreeDetail;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
-using SYDAFEN.Common.Processor.Data.Container;
 using SYDAFEN.Common.Processor.Data.TreeListPager;
 using SYDAFEN.Common.Processor.EventAggregator.ActiveView;
 using SYDAFEN.Common.Processor.Tool;
@@ -30,8 +28,6 @@ using SYDAFEN.Common.UI.Forms;
 using SYDAFEN.Common.UI.Forms.Command;
 using SYDAFEN.Common.UI.Forms.Comments;
 using SYDAFEN.Common.UI.Textboxes;
-using SYDAFEN.Common.UI.Validation.Dialogs;
-using SYDAFEN.Common.UI.ValidationReplyForms;
 using SYDAFEN.Common.UI.View;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Extensions;
@@ -39,13 +35,12 @@ using SYDAFEN.Common.Utility.Logging;
 using SYDAFEN.Common.Utility.Reflection;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Mobile.Grid;
-using SYDAFEN.Mobile.Grid.Column;
 using SYDAFEN.Mobile.UI.Forms.Core;
-using SYDAFEN.Mobile.UI.Forms.Menus;
 using SYDAFEN.Mobile.UI.Forms.Tool;
 using SYDAFEN.Common.ViewModel.Model.Site;
 using SYDAFEN.Common.UI;
 using DataGridView = SYDAFEN.Mobile.Grid.Core.DataGridView;
+using SYDAFEN.Mobile.UI.Grids.Core;
 
 namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
 {
@@ -154,7 +149,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
                 // SingleOrDefault throws if two loaded trees share the instance id; a tree not
                 // found falls back to showing all plot types.
                 var treeDetail = AllTreeDetails.SingleOrDefault(td => td.Id == _InstanceId.Value);
-                PlotMeasurementType = treeDetail != null ? treeDetail.PlotMeasurementType : Common.Domain.Enum.PlotMeasurementType.All;
+                PlotMeasurementType = treeDetail != null ? treeDetail.PlotMeasurementType : Common.Domain.Enum.PlotMeasurementType.TM;
             }
             else
             {
@@ -165,7 +160,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
                 }
                 else
                 {
-                    PlotMeasurementType = Common.Domain.Enum.PlotMeasurementType.All;
+                    PlotMeasurementType = Common.Domain.Enum.PlotMeasurementType.TM;
                     // Set only when neither an instance nor a plot type was given; a constructor
                     // passing All explicitly leaves this flag false.
                     _plotMeasurementTypeAll = true;
@@ -409,7 +404,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
             }
 
             // Add a text for the previous visit to the counter label.
-            if (SiteVisitSequence == SiteVisitSequence.Establishment)
+            if (SiteVisitSequence == SiteVisitSequence.Previous)
             {
                 RowCountLabel.Text += " Prev.";
             }
@@ -436,7 +431,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
                !_Global.OnlyShowSiteTrees &&
                !_Global.TreeDetails.All(td => td.SiteVisitId != _Global.SiteVisitId))
             {
-                var dlg = Show<JumpDlg>(IsParameter(PlotMeasurementType, "plotMeasurementType"));
+                var dlg = Show<JumpDlg>(Injector.IsParameter(PlotMeasurementType, "plotMeasurementType"));
                 if (dlg.DialogResult == DialogResult.OK)
                 {
                     _WaitCursor.Wait();
@@ -506,10 +501,10 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
             {
                 // Switches only when the requested type differs from the current one; a null
                 // current type also switches.
-                if (PlotMeasurementType != Common.Domain.Enum.PlotMeasurementType.All ||
+                if (PlotMeasurementType != Common.Domain.Enum.PlotMeasurementType.TM ||
                     !PlotMeasurementType.HasValue)
                 {
-                    ViewManager.SwitchToView(GetType(), IsParameter(Common.Domain.Enum.PlotMeasurementType.All, "plotMeasurementType"));
+                    ViewManager.SwitchToView(GetType(), Injector.IsParameter(Common.Domain.Enum.PlotMeasurementType.TM, "plotMeasurementType"));
                 }
             }
 
@@ -525,10 +520,10 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
         {
             if (_DataGlobal.SitePurpose.HasAuxiliaryPlots())
             {
-                if (PlotMeasurementType != Common.Domain.Enum.PlotMeasurementType.Established ||
+                if (PlotMeasurementType != Common.Domain.Enum.PlotMeasurementType.AuxN ||
                     !PlotMeasurementType.HasValue)
                 {
-                    ViewManager.SwitchToView(GetType(), IsParameter(Common.Domain.Enum.PlotMeasurementType.Established, "plotMeasurementType"));
+                    ViewManager.SwitchToView(GetType(), Injector.IsParameter(Common.Domain.Enum.PlotMeasurementType.AuxN, "plotMeasurementType"));
                 }
             }
 
@@ -544,10 +539,10 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
         {
             if (_DataGlobal.SitePurpose.HasAuxiliaryPlots())
             {
-                if (PlotMeasurementType != Common.Domain.Enum.PlotMeasurementType.Primary ||
+                if (PlotMeasurementType != Common.Domain.Enum.PlotMeasurementType.AuxE ||
                     !PlotMeasurementType.HasValue)
                 {
-                    ViewManager.SwitchToView(GetType(), IsParameter(Common.Domain.Enum.PlotMeasurementType.Primary, "plotMeasurementType"));
+                    ViewManager.SwitchToView(GetType(), Injector.IsParameter(Common.Domain.Enum.PlotMeasurementType.AuxE, "plotMeasurementType"));
                 }
             }
 
@@ -563,10 +558,10 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
         {
             if (_DataGlobal.SitePurpose.HasAuxiliaryPlots())
             {
-                if (PlotMeasurementType != Common.Domain.Enum.PlotMeasurementType.CorneredIntensified ||
+                if (PlotMeasurementType != Common.Domain.Enum.PlotMeasurementType.AuxS ||
                     !PlotMeasurementType.HasValue)
                 {
-                    ViewManager.SwitchToView(GetType(), IsParameter(Common.Domain.Enum.PlotMeasurementType.CorneredIntensified, "plotMeasurementType"));
+                    ViewManager.SwitchToView(GetType(), Injector.IsParameter(Common.Domain.Enum.PlotMeasurementType.AuxS, "plotMeasurementType"));
                 }
             }
 
@@ -582,10 +577,10 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
         {
             if (_DataGlobal.SitePurpose.HasAuxiliaryPlots())
             {
-                if (PlotMeasurementType != Common.Domain.Enum.PlotMeasurementType.IntensifiedReferenceQuadrat ||
+                if (PlotMeasurementType != Common.Domain.Enum.PlotMeasurementType.AuxW ||
                     !PlotMeasurementType.HasValue)
                 {
-                    ViewManager.SwitchToView(GetType(), IsParameter(Common.Domain.Enum.PlotMeasurementType.IntensifiedReferenceQuadrat, "plotMeasurementType"));
+                    ViewManager.SwitchToView(GetType(), Injector.IsParameter(Common.Domain.Enum.PlotMeasurementType.AuxW, "plotMeasurementType"));
                 }
             }
 
@@ -628,9 +623,9 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
                 // is wanted, only do the toggle if the plot measurement category
                 // was found in the current establishment.
                 var inEstablishment = !_Global.IsCurrentSiteVisitEstablishment;
-                if (inEstablishment && toggledSiteVisitSequence == SiteVisitSequence.Establishment && !_Global.ShowTreesForAllPlots)
+                if (inEstablishment && toggledSiteVisitSequence == SiteVisitSequence.Previous && !_Global.ShowTreesForAllPlots)
                 {
-                    inEstablishment = _Global.GetTreePlotClusters(SiteVisitSequence.Establishment).Keys.Contains(PlotMeasurement.Category);
+                    inEstablishment = _Global.GetTreePlotClusters(SiteVisitSequence.Previous).Keys.Contains(PlotMeasurement.Category);
                 }
 
                 if (!inEstablishment)
@@ -643,9 +638,9 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
                     // type, and this instance then closes.
                     ViewManager.SwitchToView(
                             GetType(),
-                            IsParameter(toggledSiteVisitSequence, "siteVisitSequence"),
-                            IsParameter(PlotMeasurement.PlotNumber, "plotNumber"),
-                            IsParameter(PlotMeasurement.MeasurementType, "plotMeasurementType"));
+                            Injector.IsParameter(toggledSiteVisitSequence, "siteVisitSequence"),
+                            Injector.IsParameter(PlotMeasurement.PlotNumber, "plotNumber"),
+                            Injector.IsParameter(PlotMeasurement.MeasurementType, "plotMeasurementType"));
                     Close();
                 }
             }
@@ -766,7 +761,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
                         {
                             // The stem map is shown modally and disposed on return; ground call
                             // sites skip it but the action still counts as handled.
-                            using (var frm = Show<FormStemMap>(IsParameter(PlotMeasurementType, "plotMeasurementType")))
+                            using (var frm = Show<FormStemMap>(Injector.IsParameter(PlotMeasurementType, "plotMeasurementType")))
                             {
                             }
                         }
@@ -820,9 +815,9 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
         {
             if (CurrentTree != null && !CurrentTree.IsReadOnly)
             {
-                Show<CommentsDlg>(IsParameter(CommentSources, "comments"),
-                                  IsParameter(CommentsTitleText, "commentsTitle"),
-                                  IsParameter(SiteVisitSequence.Current, "siteVisitSequence")
+                Show<CommentsDlg>(Injector.IsParameter(CommentSources, "comments"),
+                                  Injector.IsParameter(CommentsTitleText, "commentsTitle"),
+                                  Injector.IsParameter(SiteVisitSequence.Current, "siteVisitSequence")
                 );
             }
         }
@@ -847,7 +842,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
                 }
                 else
                 {
-                    ViewManager.SwitchToView<FormTreeDetailsList>(IsParameter(PlotMeasurementType, "plotMeasurementType"), IsParameter(PlotNumber, "plotNumber"));
+                    ViewManager.SwitchToView<FormTreeDetailsList>(Injector.IsParameter(PlotMeasurementType, "plotMeasurementType"), Injector.IsParameter(PlotNumber, "plotNumber"));
                 }
             }
 
@@ -872,7 +867,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
                  Grid.CurrentCell.RowIndex == TreeDetails.Count - 1)
             {
                 // Get the work done on the UI thread.
-                BeginInvoke(new Action(() => FetchPage("next", _DomainProcessor.NextTreePage, base.OnArrowDown)));
+                BeginInvoke(new Action(() => FetchPage("next", _DomainProcessor.FetchNextTreePage, base.OnArrowDown)));
                 return true;
             }
 
@@ -887,7 +882,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
                  Grid.CurrentCell.RowIndex <= 1)
             {
                 // Get the work done on the UI thread.
-                BeginInvoke(new Action(() => FetchPage("previous", _DomainProcessor.PreviousTreePage, base.OnArrowUp)));
+                BeginInvoke(new Action(() => FetchPage("previous", _DomainProcessor.FetchPreviousTreePage, base.OnArrowUp)));
                 return true;
             }
 

@@ -234,8 +234,16 @@ namespace SYDAFEN.Mobile.UI.Grids.Core
                     }
                 );
 
-                ToolTip.Set("The validation has been removed and the list of validations has been corrected.", ErrorType.Info);
+                ToolTip.Set("The validation has been removed and the list of validations has been corrected.", ErrorType.None);
             }
+        }
+
+        /// <summary>
+        /// The column a selection lands in when no column is named or the named one is not found: the first.
+        /// </summary>
+        protected virtual int HomeColumnIndex
+        {
+            get { return 0; }
         }
 
         private void InternalSelectValidationError(ValidationResult validationResult)

@@ -1,4 +1,3 @@
-using SYDAFEN.Common.UI.CF.Grid;
 namespace SYDAFEN.Mobile.UI.Grids.Core
 {
     /// <summary>

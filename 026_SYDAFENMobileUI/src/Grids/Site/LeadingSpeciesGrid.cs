@@ -8,7 +8,6 @@ using SYDAFEN.Common.ViewModel.Model.Site;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.Processor.Core;
-using SYDAFEN.Common.Processor.Domain;
 
 
 namespace SYDAFEN.Mobile.UI.Grids.Site

@@ -9,7 +9,6 @@ using System.Linq;
 using SYDAFEN.Common.UI.Grid.Core;
 using SYDAFEN.Common.Utility.Exceptions;
 using System.Collections.ObjectModel;
-using SYDAFEN.Common.Utility.Culture;
 using System.Data;
 
 namespace SYDAFEN.Mobile.UI.Grids.Site

@@ -1,7 +1,6 @@
 using System.Data;
 using System.Windows.Forms;
 using SYDAFEN.Common.Domain.Data;
-using SYDAFEN.Common.UI.Grids.Metadata;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Mobile.UI.Main;

@@ -1,5 +1,4 @@
 using SYDAFEN.Common.Processor.View.Metadata.Core;
-using SYDAFEN.Common.Processor.View.Metadata.Core.Attributes;
 using SYDAFEN.Common.Processor.View.ToolTip;
 using SYDAFEN.Mobile.UI.Camera;
 

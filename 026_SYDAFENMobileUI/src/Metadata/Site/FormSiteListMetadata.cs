@@ -1,12 +1,9 @@
 using System;
-using SYDAFEN.Common.Domain.Metadata.Attribute;
 using SYDAFEN.Common.Domain.Metadata.Core;
 using SYDAFEN.Common.Domain.ViewModel.Site;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.ToolTip;
-using SYDAFEN.Common.Utility.Retrievers;
 using SYDAFEN.Mobile.UI.Forms.Site;
-using SYDAFEN.Mobile.UI.ToolTip;
 
 namespace SYDAFEN.Mobile.UI.Metadata.Site
 {

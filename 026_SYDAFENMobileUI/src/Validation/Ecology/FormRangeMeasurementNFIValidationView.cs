@@ -1,5 +1,4 @@
 using System;
-using SYDAFEN.Common.Processor.View.MVC.Core;
 using SYDAFEN.Common.UI.View;
 using SYDAFEN.Common.UI.Validation.View.Ecology;
 using SYDAFEN.Mobile.UI.Forms.Ecology;

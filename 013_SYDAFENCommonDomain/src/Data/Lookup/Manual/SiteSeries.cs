@@ -7,5 +7,12 @@ namespace SYDAFEN.Common.Domain.Data.Lookup.Manual
     /// </summary>
     public class SiteSeries
     {
+        // What the handheld's site classification reads (FormSiteClassification): the series code and its
+        // soil moisture and nutrient regimes.
+        public string Id { get; set; }
+
+        public string Mr { get; set; }
+
+        public string Nr { get; set; }
     }
 }

@@ -89,7 +89,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             _defectCalculator = defectCalculator;
             // Lists every public static field of the enum, including None, so every type gets a
             // menu entry. ToDictionary throws if two values share a display name.
-            _deductionTypeMap = GetValues(VolumeDeductionType.None)
+            _deductionTypeMap = GetValues(VolumeDeductionType.BlindConk)
                 .Cast<VolumeDeductionType>()
                 .ToDictionary(item => item.ToName(), item => item);
             LogAssessment = logAssessment;
@@ -340,23 +340,23 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                 {
                     // These types take no typed arguments, so the check passes as long as a row is
                     // selected.
-                    case VolumeDeductionType.None:
-                    case VolumeDeductionType.BarkLoss:
-                    case VolumeDeductionType.CrookSweep:
-                    case VolumeDeductionType.Bluing:
-                    case VolumeDeductionType.Exposure:
-                    case VolumeDeductionType.RedForkSlit:
-                    case VolumeDeductionType.ScarringStorageRot:
-                    case VolumeDeductionType.WinchScars:
+                    case VolumeDeductionType.BlindConk:
+                    case VolumeDeductionType.BrokenTop:
+                    case VolumeDeductionType.Crook:
+                    case VolumeDeductionType.RootRot:
+                    case VolumeDeductionType.Fork:
+                    case VolumeDeductionType.Conk:
+                    case VolumeDeductionType.LargeRottenBranch:
+                    case VolumeDeductionType.NetFactor50:
                         break;
 
                     // This type always fails the check, so Update stays disabled whenever it is
                     // selected.
-                    case VolumeDeductionType.TaperLoss:
+                    case VolumeDeductionType.Other:
                         isValid = false;
                         break;
 
-                    case VolumeDeductionType.Deformity:
+                    case VolumeDeductionType.DirectDeductionPercent:
                         isValid = Arg2IsValid;
                         if (isValid)
                         {
@@ -372,8 +372,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
                         break;
 
-                    case VolumeDeductionType.DozerDamage:
-                    case VolumeDeductionType.CompletePartialReduction:
+                    case VolumeDeductionType.FrostCrack:
+                    case VolumeDeductionType.LogVsDeductLength:
                         isValid = Arg1IsValid;
                         if (isValid)
                         {
@@ -389,8 +389,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
                         break;
 
-                    case VolumeDeductionType.EndRot:
-                    case VolumeDeductionType.RotCiricleSegmentEndRot:
+                    case VolumeDeductionType.ButtRot:
+                    case VolumeDeductionType.ButtRottGuide:
                         isValid = Arg1IsValid && Arg2IsValid;
                         if (isValid)
                         {
@@ -406,8 +406,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
                         break;
 
-                    case VolumeDeductionType.RoundDefect:
-                    case VolumeDeductionType.SolidDefect:
+                    case VolumeDeductionType.SapRot:
+                    case VolumeDeductionType.DeadTop:
                         isValid = Arg1IsValid && Arg2IsValid;
                         if (isValid)
                         {
@@ -421,14 +421,14 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
                         break;
 
-                    case VolumeDeductionType.CatCalHzdArdDamage:
-                    case VolumeDeductionType.LightBurns:
-                    case VolumeDeductionType.ScarrWound:
-                    case VolumeDeductionType.Sweep:
-                    case VolumeDeductionType.Shake:
-                    case VolumeDeductionType.StainStageII:
-                    case VolumeDeductionType.StainStageI:
-                    case VolumeDeductionType.DeformityMultipleSweep:
+                    case VolumeDeductionType.ConicalCatFace:
+                    case VolumeDeductionType.ConicalScar:
+                    case VolumeDeductionType.CylindricalScar:
+                    case VolumeDeductionType.ConicalVolume:
+                    case VolumeDeductionType.CylindricalCatFace:
+                    case VolumeDeductionType.CylindricalVolume:
+                    case VolumeDeductionType.Sounding:
+                    case VolumeDeductionType.ScarNonMeasureable:
                         isValid = Arg1IsValid && Arg2IsValid && Arg3IsValid;
                         if (isValid)
                         {
@@ -444,10 +444,10 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
                         break;
 
-                    case VolumeDeductionType.BluntWound:
-                    case VolumeDeductionType.Burls:
-                    case VolumeDeductionType.Crack:
-                    case VolumeDeductionType.RotCircleSegment:
+                    case VolumeDeductionType.PyramidalCatFace:
+                    case VolumeDeductionType.BoxCatFace:
+                    case VolumeDeductionType.BoxScar:
+                    case VolumeDeductionType.BoxVolume:
                         isValid = Arg1IsValid && Arg2IsValid && Arg3IsValid && Arg4IsValid;
                         if (isValid)
                         {
@@ -1141,50 +1141,50 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             NetFactorArgsToText(nf);
             switch (volumeDeductionType)
             {
-                case VolumeDeductionType.BarkLoss:
-                case VolumeDeductionType.CrookSweep:
-                case VolumeDeductionType.Exposure:
-                case VolumeDeductionType.Bluing:
+                case VolumeDeductionType.BrokenTop:
+                case VolumeDeductionType.Crook:
+                case VolumeDeductionType.Fork:
+                case VolumeDeductionType.RootRot:
                     SetLogLengthArgMetadata();
                     // For these types the percentage is recomputed from the item right away,
                     // because they take no typed arguments.
                     nf.PercentDefect = _defectCalculator.PercentDefect(nf);
                     break;
-                case VolumeDeductionType.EndRot:
-                case VolumeDeductionType.RotCiricleSegmentEndRot:
+                case VolumeDeductionType.ButtRot:
+                case VolumeDeductionType.ButtRottGuide:
                     SetLogLengthArgMetadata();
                     SetLogDiameterArgMetadata();
                     SetRotDiameterArgMetadata();
                     break;
-                case VolumeDeductionType.RoundDefect:
-                case VolumeDeductionType.SolidDefect:
+                case VolumeDeductionType.SapRot:
+                case VolumeDeductionType.DeadTop:
                     SetLogLengthArgMetadata();
                     SetLogDiameterArgMetadata();
                     SetDefectThicknessArgMetadata();
                     break;
-                case VolumeDeductionType.CompletePartialReduction:
-                case VolumeDeductionType.DozerDamage:
+                case VolumeDeductionType.LogVsDeductLength:
+                case VolumeDeductionType.FrostCrack:
                     SetLogLengthArgMetadata();
                     SetDeductionLengthArgMetadata(_lblArg1, _tbArg1);
                     break;
-                case VolumeDeductionType.BluntWound:
-                case VolumeDeductionType.Burls:
-                case VolumeDeductionType.Crack:
-                case VolumeDeductionType.RotCircleSegment:
+                case VolumeDeductionType.PyramidalCatFace:
+                case VolumeDeductionType.BoxCatFace:
+                case VolumeDeductionType.BoxScar:
+                case VolumeDeductionType.BoxVolume:
                     SetLogLengthArgMetadata();
                     SetLogDiameterArgMetadata();
                     SetDeductionDepthArgMetadata();
                     SetDeductionWidthArgMetadata();
                     SetDeductionLengthArgMetadata(_lblArg4, _tbArg4);
                     break;
-                case VolumeDeductionType.CatCalHzdArdDamage:
-                case VolumeDeductionType.LightBurns:
-                case VolumeDeductionType.ScarrWound:
-                case VolumeDeductionType.Shake:
-                case VolumeDeductionType.StainStageI:
-                case VolumeDeductionType.StainStageII:
-                case VolumeDeductionType.Sweep:
-                case VolumeDeductionType.DeformityMultipleSweep:
+                case VolumeDeductionType.ConicalCatFace:
+                case VolumeDeductionType.ConicalScar:
+                case VolumeDeductionType.CylindricalScar:
+                case VolumeDeductionType.CylindricalCatFace:
+                case VolumeDeductionType.Sounding:
+                case VolumeDeductionType.CylindricalVolume:
+                case VolumeDeductionType.ConicalVolume:
+                case VolumeDeductionType.ScarNonMeasureable:
                     SetLogLengthArgMetadata();
                     SetLogDiameterArgMetadata();
                     // Arg2 holds the length here. SetDeductionDiameterArgMetadata then puts the
@@ -1192,15 +1192,15 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                     SetDeductionLengthArgMetadata(_lblArg2, _tbArg2);
                     SetDeductionDiameterArgMetadata();
                     break;
-                case VolumeDeductionType.Deformity:
+                case VolumeDeductionType.DirectDeductionPercent:
                     SetPercentDeductionArgMetadata();
                     break;
                 // These types show no argument boxes.
-                case VolumeDeductionType.None:
-                case VolumeDeductionType.TaperLoss:
-                case VolumeDeductionType.RedForkSlit:
-                case VolumeDeductionType.ScarringStorageRot:
-                case VolumeDeductionType.WinchScars:
+                case VolumeDeductionType.BlindConk:
+                case VolumeDeductionType.Other:
+                case VolumeDeductionType.Conk:
+                case VolumeDeductionType.LargeRottenBranch:
+                case VolumeDeductionType.NetFactor50:
                     break;
                 default:
                     throw new ArgumentOutOfRangeException("volumeDeductionType", "This is an invalid deduction type.");

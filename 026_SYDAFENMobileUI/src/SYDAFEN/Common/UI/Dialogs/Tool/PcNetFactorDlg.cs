@@ -10,7 +10,6 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
     using SYDAFEN.Common.Domain.Core;
     using SYDAFEN.Common.Domain.Data;
     using SYDAFEN.Common.Domain.Enum;
-    using SYDAFEN.Common.Domain.Extensions.Data.LogAssessment;
     using SYDAFEN.Common.Domain.LookUp;
     using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
     using SYDAFEN.Common.Processor.Core;
@@ -23,7 +22,6 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
     using SYDAFEN.Common.UI.Buttons;
     using SYDAFEN.Common.UI.Extensions;
     using SYDAFEN.Common.UI.Labels;
-    using SYDAFEN.Common.UI.Prompt;
     using SYDAFEN.Common.UI.Textboxes;
     using SYDAFEN.Common.Utility.Extensions;
     using SYDAFEN.Common.UI.Dialogs.Core;

@@ -1,0 +1,10 @@
+using SYDAFEN.Common.Processor.View.Metadata.Core;
+using SYDAFEN.Common.Processor.View.Metadata.View.Ecology;
+
+namespace SYDAFEN.Mobile.UI.Metadata.Ecology
+{
+    [ViewMetadata(typeof(SYDAFEN.Mobile.UI.Forms.Ecology.FormSuccession), "Succession")]
+    public class FormSuccessionMetadata : SuccessionVmViewMetadata
+    {
+    }
+}

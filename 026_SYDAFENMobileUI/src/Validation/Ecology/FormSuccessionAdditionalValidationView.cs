@@ -1,0 +1,14 @@
+using System;
+using SYDAFEN.Common.UI.Validation.View.Ecology;
+using SYDAFEN.Mobile.UI.Forms.Ecology;
+
+namespace SYDAFEN.Mobile.UI.Validation.Ecology
+{
+    public class FormSuccessionAdditionalValidationView : SuccessionHistoryValidationView
+    {
+        public override Type Type
+        {
+            get { return typeof(FormSuccessionHistory); }
+        }
+    }
+}
