@@ -65,7 +65,7 @@ namespace SYDAFEN.Common.UI.ComboBoxes
         /// </summary>
         /// <param name="allCrew">List of all crew members</param>
         /// <param name="cbs">Array of all crewcode combo boxes keyed off of their tag value</param>
-        public void InitializeCrewComboBoxes(List<CrewMemberLookup> allCrew, MetadataComboBox[] cbs)
+        public void InitializeCrewComboBoxes(List<CrewMemberLookup> allCrew, params MetadataComboBox[] cbs)
         {
             List<CrewMemberLookup> ecoCrewMembers;
             List<CrewMemberLookup> treeCrewMembers;
