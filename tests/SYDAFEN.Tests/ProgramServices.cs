@@ -1,6 +1,10 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
+using System.Reflection;
+using Ninject;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Enum;
@@ -66,5 +70,32 @@ internal static class ProgramServices
     {
         Injector.Release<T>();
         Injector.Register<T>(service);
+    }
+
+    /// <summary>
+    /// The program's own kernel alone answers, as in the program: what other tests put in the injector is
+    /// set aside until the returned object is disposed.
+    /// </summary>
+    public static IDisposable AsProgram(IKernel kernel) => new SetAside(kernel);
+
+    private sealed class SetAside : IDisposable
+    {
+        private readonly IDictionary _locator;
+        private readonly List<DictionaryEntry> _saved;
+
+        public SetAside(IKernel kernel)
+        {
+            var container = typeof(Injector).GetField("_container", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            _locator = (IDictionary)container.GetType().GetField("_locator", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(container);
+            _saved = _locator.Cast<DictionaryEntry>().ToList();
+            _locator.Clear();
+            Injector.Register<IKernel>(kernel);
+        }
+
+        public void Dispose()
+        {
+            _locator.Clear();
+            _saved.ForEach(entry => _locator.Add(entry.Key, entry.Value));
+        }
     }
 }

@@ -81,6 +81,7 @@ public class MainMenuTests : IClassFixture<MainMenuTests.DataFolder>, IDisposabl
 
     readonly ProgramServices.Config _config;
     StandardKernel _kernel;
+    IDisposable _program;
 
     public MainMenuTests(DataFolder data)
     {
@@ -93,9 +94,7 @@ public class MainMenuTests : IClassFixture<MainMenuTests.DataFolder>, IDisposabl
     {
         _kernel = new StandardKernel(new MobileDependencyRegistry());
         _kernel.Rebind<IConfigurationManager>().ToConstant(_config);
-        foreach (var type in new[] { typeof(IKernel), typeof(SYDAFEN.Common.Domain.Core.IDataGlobal), typeof(SYDAFEN.Common.Domain.Tool.IInOutCalculator) })
-            Injector.Release(type);
-        Injector.Register<IKernel>(_kernel);
+        _program = ProgramServices.AsProgram(_kernel);
         SYDAFEN.Mobile.UI.Main.Program._Data = Database.MakeDs();
     }
 
@@ -103,7 +102,7 @@ public class MainMenuTests : IClassFixture<MainMenuTests.DataFolder>, IDisposabl
     {
         foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
         _kernel?.Dispose();
-        Injector.Release<IKernel>();
+        _program?.Dispose();
     }
 
     /// <summary>One site database in the data folder, made with the ORM as the program's own code makes them.</summary>
