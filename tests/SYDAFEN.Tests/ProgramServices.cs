@@ -87,7 +87,7 @@ internal static class ProgramServices
         {
             var container = typeof(Injector).GetField("_container", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             _locator = (IDictionary)container.GetType().GetField("_locator", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(container);
-            _saved = _locator.Cast<DictionaryEntry>().ToList();
+            _saved = _locator.Keys.Cast<object>().Select(key => new DictionaryEntry(key, _locator[key])).ToList();
             _locator.Clear();
             Injector.Register<IKernel>(kernel);
         }
