@@ -4,12 +4,15 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using Ninject;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.Tool;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
+using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Utility.BaseClass;
 using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.DependencyInjection;
@@ -51,7 +54,8 @@ internal static class ProgramServices
     public static void RegisterTrackedTree()
     {
         RegisterTracking();
-        Injector.TryRegister<IDataGlobal>(new DataGlobal(null) { SitePurpose = SitePurpose.B });
+        if (!Locator.Contains(Key(typeof(IDataGlobal))))
+            Bind<IDataGlobal>(new DataGlobal(null) { SitePurpose = SitePurpose.B });
         Injector.TryRegister<IInOutCalculator>(new NoInOut());
     }
 
@@ -68,6 +72,11 @@ internal static class ProgramServices
     /// <summary>Binds service to T, in place of whatever another test bound.</summary>
     public static void Bind<T>(T service)
     {
+        if (Forwarder.KeptInStatics.Contains(typeof(T)))
+        {
+            Forwarder.For(typeof(T)).Target = () => service;
+            return;
+        }
         Injector.Release<T>();
         Injector.Register<T>(service);
     }
@@ -78,24 +87,79 @@ internal static class ProgramServices
     /// </summary>
     public static IDisposable AsProgram(IKernel kernel) => new SetAside(kernel);
 
+    private static IDictionary Locator
+    {
+        get
+        {
+            var container = typeof(Injector).GetField("_container", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            return (IDictionary)container.GetType().GetField("_locator", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(container);
+        }
+    }
+
+    private static DependencyKey Key(Type type) => new DependencyKey(type, null);
+
+    /// <summary>
+    /// ControlMetadata keeps the two globals in statics from its first use on, for the rest of the run. The
+    /// injector holds one forwarder of each instead, which hands every call on to what the running test bound.
+    /// </summary>
+    private sealed class Forwarder : RealProxy
+    {
+        public static readonly Type[] KeptInStatics = { typeof(IGlobal), typeof(IDataGlobal) };
+        private static readonly Dictionary<Type, Forwarder> _forwarders = new Dictionary<Type, Forwarder>();
+
+        public Func<object> Target;
+
+        private Forwarder(Type type) : base(type) { }
+
+        public static Forwarder For(Type type)
+        {
+            if (!_forwarders.TryGetValue(type, out var forwarder))
+                _forwarders[type] = forwarder = new Forwarder(type);
+            Locator[Key(type)] = forwarder.GetTransparentProxy();
+            return forwarder;
+        }
+
+        public override IMessage Invoke(IMessage message)
+        {
+            var call = (IMethodCallMessage)message;
+            var args = call.Args;
+            try
+            {
+                var result = call.MethodBase.Invoke(Target(), args);
+                return new ReturnMessage(result, args, args.Length, call.LogicalCallContext, call);
+            }
+            catch (TargetInvocationException e)
+            {
+                return new ReturnMessage(e.InnerException, call);
+            }
+        }
+    }
+
     private sealed class SetAside : IDisposable
     {
-        private readonly IDictionary _locator;
         private readonly List<DictionaryEntry> _saved;
+        private readonly Dictionary<Forwarder, Func<object>> _targets = new Dictionary<Forwarder, Func<object>>();
 
         public SetAside(IKernel kernel)
         {
-            var container = typeof(Injector).GetField("_container", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            _locator = (IDictionary)container.GetType().GetField("_locator", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(container);
-            _saved = _locator.Keys.Cast<object>().Select(key => new DictionaryEntry(key, _locator[key])).ToList();
-            _locator.Clear();
+            _saved = Locator.Keys.Cast<object>().Select(key => new DictionaryEntry(key, Locator[key])).ToList();
+            Locator.Clear();
             Injector.Register<IKernel>(kernel);
+            foreach (var type in Forwarder.KeptInStatics)
+            {
+                var forwarder = Forwarder.For(type);
+                var proxy = forwarder.GetTransparentProxy();
+                var previous = _targets[forwarder] = forwarder.Target;
+                forwarder.Target = () => kernel.Get(type) is var service && service != proxy ? service : previous?.Invoke();
+            }
         }
 
         public void Dispose()
         {
-            _locator.Clear();
-            _saved.ForEach(entry => _locator.Add(entry.Key, entry.Value));
+            Locator.Clear();
+            _saved.ForEach(entry => Locator.Add(entry.Key, entry.Value));
+            foreach (var target in _targets)
+                target.Key.Target = target.Value;
         }
     }
 }
