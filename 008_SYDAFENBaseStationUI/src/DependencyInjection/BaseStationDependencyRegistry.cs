@@ -209,6 +209,8 @@ namespace SYDAFEN.BaseStation.UI.DependencyInjection
             // The view manager is the only singleton in the UI group. Screens that depend on it
             // share its state.
             Kernel.Bind<IViewManager>().To<ViewManager>().InSingletonScope();
+            // The main window is made once: the dialogs that take it get the open one.
+            Kernel.Bind<SYDAFEN.BaseStation.UI.Main.MainForm>().ToSelf().InSingletonScope();
             Kernel.Bind<IToolsView>().To<ToolsDlg>();
 
             // These three controls are always built with transect type "R" when resolved through

@@ -1,6 +1,5 @@
 using SYDAFEN.Common.UI.Labels;
 using SYDAFEN.Common.Utility.DependencyInjection;
-using SYDAFEN.Common.Utility.EventAggregator.Extension;
 using SYDAFEN.Common.Processor.Validation.Event.ValidationTime;
 using System;
 using System.Drawing;

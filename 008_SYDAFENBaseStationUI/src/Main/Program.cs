@@ -13,7 +13,9 @@ namespace SYDAFEN.BaseStation.UI.Main;
 
 internal static class Program
 {
-    private static readonly bool lim2One = true;
+    // Under Mono every program runs as a process named "mono" and user32 is absent, so the
+    // one-instance check (by process name, through user32) is left off there.
+    private static readonly bool lim2One = Type.GetType("Mono.Runtime") == null;
 
     // This prevents another instance from starting.
     [DllImport("user32.dll")]

@@ -1,5 +1,3 @@
-using SYDAFEN.Common.UI.DateTimes;
-using SYDAFEN.Common.UI.Images;
 using SYDAFEN.Common.Utility.Configuration;
 
 namespace SYDAFEN.BaseStation.UI.Properties

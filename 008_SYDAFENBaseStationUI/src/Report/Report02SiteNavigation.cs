@@ -15,7 +15,6 @@ using SYDAFEN.Common.Domain.LookUp;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
-using SYDAFEN.Common.Processor.Persistence;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Logging;
 using SYDAFEN.Common.Utility.Strings;
@@ -347,19 +346,19 @@ namespace SYDAFEN.BaseStation.UI.Report
             var rc = "";
             switch (plotcategory)
             {
-                case PlotCategory.North:
+                case PlotCategory.AuxN:
                     rc = "N";
                     break;
-                case PlotCategory.South:
+                case PlotCategory.AuxS:
                     rc = "S";
                     break;
-                case PlotCategory.East:
+                case PlotCategory.AuxE:
                     rc = "E";
                     break;
-                case PlotCategory.West:
+                case PlotCategory.AuxW:
                     rc = "W";
                     break;
-                case PlotCategory.Integrated:
+                case PlotCategory.TD:
                     rc = "I";
                     break;
             }
@@ -648,17 +647,17 @@ namespace SYDAFEN.BaseStation.UI.Report
             if (Global.PlotClusters != null && Global.PlotClusters.Any())
             {
                 foreach (var item in Global.PlotClusters)
-                    if (item.Key == PlotCategory.Integrated ||
-                        item.Key == PlotCategory.North ||
-                        item.Key == PlotCategory.South ||
-                        item.Key == PlotCategory.East ||
-                        item.Key == PlotCategory.West)
+                    if (item.Key == PlotCategory.TD ||
+                        item.Key == PlotCategory.AuxN ||
+                        item.Key == PlotCategory.AuxS ||
+                        item.Key == PlotCategory.AuxE ||
+                        item.Key == PlotCategory.AuxW)
                     {
                         var plotCluster = item.Value.ToList();
                         ipcs.AddRange(plotCluster);
                     }
 
-                ipc = ipcs.FirstOrDefault(x => x.Category == PlotCategory.Integrated);
+                ipc = ipcs.FirstOrDefault(x => x.Category == PlotCategory.TD);
 
                 // Everything after this point depends on an integrated plot. Without one, no XML
                 // or dataset is produced, and the method returns NotPrinted.
@@ -724,12 +723,12 @@ namespace SYDAFEN.BaseStation.UI.Report
                         PlotLayoutUseDeadFallenTreesInAux =
                             StringExtension.ToYorN(siteVisit.CanUseAuxiliaryPlotDeadOrFallen),
                         PlotClusterIntegrated =
-                            StringExtension.ToYorN(ipcs.Any(x => x.Category == PlotCategory.Integrated)),
-                        PlotClusterNorth = StringExtension.ToYorN(ipcs.Any(x => x.Category == PlotCategory.North)),
-                        PlotClusterEast = StringExtension.ToYorN(ipcs.Any(x => x.Category == PlotCategory.East)),
-                        PlotClusterSouth = StringExtension.ToYorN(ipcs.Any(x => x.Category == PlotCategory.South)),
-                        PlotClusterWest = StringExtension.ToYorN(ipcs.Any(x => x.Category == PlotCategory.West)),
-                        PlotClusterEco = StringExtension.ToYorN(ipcs.Any(x => x.Category == PlotCategory.Ecology)),
+                            StringExtension.ToYorN(ipcs.Any(x => x.Category == PlotCategory.TD)),
+                        PlotClusterNorth = StringExtension.ToYorN(ipcs.Any(x => x.Category == PlotCategory.AuxN)),
+                        PlotClusterEast = StringExtension.ToYorN(ipcs.Any(x => x.Category == PlotCategory.AuxE)),
+                        PlotClusterSouth = StringExtension.ToYorN(ipcs.Any(x => x.Category == PlotCategory.AuxS)),
+                        PlotClusterWest = StringExtension.ToYorN(ipcs.Any(x => x.Category == PlotCategory.AuxW)),
+                        PlotClusterEco = StringExtension.ToYorN(ipcs.Any(x => x.Category == PlotCategory.ECO)),
                         PlotClusterCwd = _NOT_IMPLEMENTED,
                         BecZoneMapBasedZone = site.BgcZone ?? string.Empty,
                         BecZoneMapBasedSubZone = site.BgcSubzone ?? string.Empty,
@@ -796,7 +795,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                     catch (Exception ex)
                     {
                         Log.Error("Report02: Site Navigation Report Error Constructing Xml Data", ex);
-                        return Common.ViewModel.Model.Report.ReportManager.PrintStatus.PrintError;
+                        return ReportManager.PrintStatus.PrintError;
                     }
 
                     #endregion create XML - end
@@ -829,7 +828,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                             rptDocument.Load(reportPath);
                             rptDocument.SetDataSource(rptSiteNavigation);
                             rc = ReportManager.PrintCrystalReport(rptDocument, parms.ReportName)
-                                ? ReportManager.PrintStatus.PrintSuccess
+                                ? ReportManager.PrintStatus.Printed
                                 : ReportManager.PrintStatus.PrintError;
                         }
                     }

@@ -134,8 +134,8 @@ namespace SYDAFEN.BaseStation.UI.Report
             // Plots from the first three visits are gathered because PlotSortOrder must find the
             // plot of every row, current or previous. First throws if a plot is missing.
             Global.GetTreePlotClusters().ForEach( pc => _plots.AddRange( pc.Value ) );
-            Global.GetTreePlotClusters( SiteVisitSequence.Second ).ForEach( pc => _plots.AddRange( pc.Value ) );
-            Global.GetTreePlotClusters( SiteVisitSequence.Third ).ForEach( pc => _plots.AddRange( pc.Value ) );
+            Global.GetTreePlotClusters( SiteVisitSequence.Previous ).ForEach( pc => _plots.AddRange( pc.Value ) );
+            Global.GetTreePlotClusters( SiteVisitSequence.Oldest ).ForEach( pc => _plots.AddRange( pc.Value ) );
 
             
             // This copy is restored into parms at the end, because later steps may rewrite
@@ -161,7 +161,7 @@ namespace SYDAFEN.BaseStation.UI.Report
 
 
             // Allow for case where previous visit does not exist, but user says use it...
-            var siteVisitIdPrevious = Global.GetSiteVisitId(SiteVisitSequence.Second);
+            var siteVisitIdPrevious = Global.GetSiteVisitId(SiteVisitSequence.Previous);
             // When no previous visit exists, any request other than "C" falls back to current
             // only. Without this, the "P" or "B" paths would filter on a null visit id and return
             // nothing.
@@ -184,7 +184,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                 case "B":
                     _useCurrentData = true;
                     _usePreviousData = true;
-                    if (purposeCurrent != SiteVisitPurpose.RANDOM && purposeCurrent != SiteVisitPurpose.TDA)
+                    if (purposeCurrent != SiteVisitPurpose.QualityAssurance && purposeCurrent != SiteVisitPurpose.Remeasurement)
                     {
                         _usePreviousData = false;
                     }
@@ -196,7 +196,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                     break;
 
                 case "P":
-                    _usePreviousData = (purposeCurrent == SiteVisitPurpose.RANDOM || purposeCurrent == SiteVisitPurpose.TDA);
+                    _usePreviousData = (purposeCurrent == SiteVisitPurpose.QualityAssurance || purposeCurrent == SiteVisitPurpose.Remeasurement);
                     break;
             }
             
@@ -219,7 +219,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                 {
                     // RANDOM visits tag current rows "Q" and zero their tagging sector, so QA rows
                     // ignore sector order. Other visits tag them "C".
-                    n.Sort            = purposeCurrent == SiteVisitPurpose.RANDOM ? "Q" : "C";
+                    n.Sort            = purposeCurrent == SiteVisitPurpose.QualityAssurance ? "Q" : "C";
                     n.ReportJoinId    = parms.ReportJoinId;
                     if ( n.Sort == "Q" ) n.TaggingSectorNumber = 0;
                     _tempData.Add( n );
@@ -316,7 +316,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                         {
                             // The new current-side blank takes "Q" on a RANDOM visit and "C"
                             // otherwise, the same rule used for real current rows.
-                            var v = CreateBlankTree( tvm: r2, parms: parms, sort: purposeCurrent == SiteVisitPurpose.RANDOM ? "Q" : "C" );
+                            var v = CreateBlankTree( tvm: r2, parms: parms, sort: purposeCurrent == SiteVisitPurpose.QualityAssurance ? "Q" : "C" );
                             _tempData.Add( v );
                         }
                         else if ( r2.IsShowOnReport == "Y" )
@@ -354,7 +354,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                 // Within a tree, RANDOM sorts Sort ascending ("P" before "Q") and other visits
                 // descending ("P" before "C"), so the previous row always comes first in each
                 // pair.
-                if ( purposeCurrent == SiteVisitPurpose.RANDOM )
+                if ( purposeCurrent == SiteVisitPurpose.QualityAssurance )
                 {
                     _treeDetails = parms.SortOption == "BYTAGGINGSEC"
                                        ? _tempData.OrderBy( p => PlotSortOrder( p ) ).ThenBy( r => r.TaggingSectorNumber ?? 0 ).ThenBy( s => s.Number ?? 0 ).ThenBy( t => t.Sort ).ToList()
@@ -409,7 +409,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             ReportManager.SetCrewNames(parms);
 
             // A missing start date prints as 01/01/0001, not as an empty value.
-            parms.MeasurementDate = ( Global.VriHeaderVm( SiteVisitSequence.First ).StartDate ?? DateTime.MinValue ).ToString( "MM/dd/yyyy" );
+            parms.MeasurementDate = ( Global.VriHeaderVm( SiteVisitSequence.Current ).StartDate ?? DateTime.MinValue ).ToString( "MM/dd/yyyy" );
             parms.SiteVisitId     = Global.SiteVisitId ?? Guid.Empty;
 
             var snv = Global.SiteNavigationVm();
@@ -433,8 +433,8 @@ namespace SYDAFEN.BaseStation.UI.Report
 
             // ipc and ipcOld are never null here, so the null checks only matter if the
             // placeholders above are removed.
-            plotCategoryCur  = ipc       != null && ipc.Category == PlotCategory.None ? "" : ipc.Category.ToCode();
-            plotCategoryPrev = ipcOld    != null && ipcOld.Category == PlotCategory.None ? "" : ipcOld.Category.ToCode();
+            plotCategoryCur  = ipc       != null && ipc.Category == default(PlotCategory) ? "" : ipc.Category.ToCode();
+            plotCategoryPrev = ipcOld    != null && ipcOld.Category == default(PlotCategory) ? "" : ipcOld.Category.ToCode();
 
             plotShapeCur = ipc    == null ? " " : ipc.PlotShape    ?? " ";
             plotShapePrev = ipcOld == null ? " " : ipcOld.PlotShape ?? " ";
@@ -482,7 +482,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             rptDetails.AuxPlotSpacing          = auxSpc;
             rptDetails.AuxPlotSpacingPrevious  = auxSpcPrev;
 
-            rptDetails.IsQA = ( purposeCurrent == SiteVisitPurpose.RANDOM ).ToYorN();
+            rptDetails.IsQA = ( purposeCurrent == SiteVisitPurpose.QualityAssurance ).ToYorN();
 
             rptDetails.PlotRadius         = ipc.PlotRadius    ?? 0f;
             rptDetails.PlotRadiusPrevious = ipcOld.PlotRadius ?? 0f;
@@ -520,9 +520,9 @@ namespace SYDAFEN.BaseStation.UI.Report
             ds.ReadXml( doc.CreateReader(), XmlReadMode.ReadSchema );
             ds.AcceptChanges();
             // ReSharper disable once LocalizableElement
-            ds.WriteXml( @"C:\programdata\sydafen\treedetail_dataset.xml", XmlWriteMode.IgnoreSchema );
+            ds.WriteXml( ReportManager._DataPath + "treedetail_dataset.xml", XmlWriteMode.IgnoreSchema );
             // ReSharper disable once LocalizableElement
-            doc.Save( @"C:\programdata\sydafen\treedetail_alldata.xml" );
+            doc.Save( ReportManager._DataPath + "treedetail_alldata.xml" );
             
             
             var strReportFile = "";
@@ -551,7 +551,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                 else if ( parms.IsExcelReport2 ) reportTag    = "CMITDXL";
                 else reportTag    = "CMITD";
 
-                datasetList.Add( ReportManager.ReportDataset.Make( parms, sample, site, ds, smv, ( parms.IsExcelReport || parms.IsExcelReport2 ) ? ReportManager.FileType.Excel : ReportManager.FileType.Pdf, strReportFile, reportTag, siteVisitId, sampleType ) );
+                datasetList.Add( ReportManager.ReportDataset.Make( parms, sample, site, ds, smv, ( parms.IsExcelReport || parms.IsExcelReport2 ) ? ReportManager.FileType.xls : ReportManager.FileType.pdf, strReportFile, reportTag, siteVisitId, sampleType ) );
             }
             else
             {
@@ -606,7 +606,7 @@ namespace SYDAFEN.BaseStation.UI.Report
 
             var p = _plots.First( ( pc ) => pc.Id == td.PlotMeasurementId );
             
-            var sortPrim  = p.Category == PlotCategory.Subject ? 2 : p.Category == PlotCategory.Reference ? 3 : p.Category == PlotCategory.QaQc ? 4 : p.Category == PlotCategory.Integrated ? 5 : 1;
+            var sortPrim  = p.Category == PlotCategory.AuxE ? 2 : p.Category == PlotCategory.AuxS ? 3 : p.Category == PlotCategory.AuxW ? 4 : p.Category == PlotCategory.TD ? 5 : 1;
             var sortSec = p.Number ?? 0;
             var sortOrder = sortPrim * 10000 + sortSec;
             return sortOrder;
@@ -620,11 +620,11 @@ namespace SYDAFEN.BaseStation.UI.Report
         {
 
             var condOne = tvm.SiteVisitId == visitId;
-            var condTwo = tvm.PlotMeasurementType == PlotMeasurementType.Main ||
-                          tvm.PlotMeasurementType == PlotMeasurementType.Subject ||
-                          tvm.PlotMeasurementType == PlotMeasurementType.Reference ||
-                          tvm.PlotMeasurementType == PlotMeasurementType.QaQc ||
-                          tvm.PlotMeasurementType == PlotMeasurementType.Integrated;
+            var condTwo = tvm.PlotMeasurementType == PlotMeasurementType.TM ||
+                          tvm.PlotMeasurementType == PlotMeasurementType.AuxE ||
+                          tvm.PlotMeasurementType == PlotMeasurementType.AuxS ||
+                          tvm.PlotMeasurementType == PlotMeasurementType.AuxW ||
+                          tvm.PlotMeasurementType == PlotMeasurementType.AuxN;
 
             return condOne && condTwo;
         }

@@ -124,7 +124,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             parms.CreateUser = NOT_IMPLEMENTED;
             ReportManager.SetCrewNames(parms);
             parms.MeasurementDate =
-                (Global.VriHeaderVm(SiteVisitSequence.SiteVisit).StartDate ?? DateTime.MinValue).ToString("yyyy-MM-dd");
+                (Global.VriHeaderVm(SiteVisitSequence.Current).StartDate ?? DateTime.MinValue).ToString("yyyy-MM-dd");
             parms.SiteVisitId = (Global.SiteVisitId ?? Guid.Empty);
 
                 // QA mode keeps only QualityAssurance results. Otherwise the Error, Hard and Soft
@@ -132,12 +132,12 @@ namespace SYDAFEN.BaseStation.UI.Report
                 var validationResults =
                     (ShowQualityAssurance
                         ? ValidationResults.Where(x =>
-                                x.ErrorTypeByte == (byte)ValidationErrorType.QualityAssurance)
+                                x.ErrorTypeByte == (byte)ErrorType.QualityAssurance)
                             .ToList()
                         : ValidationResults.Where(x =>
-                            x.ErrorTypeByte == (byte)ValidationErrorType.Error ||
-                            x.ErrorTypeByte == (byte)ValidationErrorType.Hard ||
-                            x.ErrorTypeByte == (byte)ValidationErrorType.Soft)
+                            x.ErrorTypeByte == (byte)ErrorType.Error ||
+                            x.ErrorTypeByte == (byte)ErrorType.Fatal ||
+                            x.ErrorTypeByte == (byte)ErrorType.Warning)
                                .ToList());
 
                 // HasData is taken before the placeholder row is added, so an empty report still
@@ -149,7 +149,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                     validationResults.Add(new ValidationResult()
                     {
                         Message = "x99x",
-                        ErrorTypeByte = (byte)ValidationErrorType.Error
+                        ErrorTypeByte = (byte)ErrorType.Error
                     });
 
                 }

@@ -83,7 +83,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             {
                 // Depends on Global.SiteVisitId, so this must not be read before RunReport sets
                 // it.
-                return Global.PlotMeasurementNoCreate(PlotMeasurementType.SuccessionInterpretation, SiteVisitSequence.SiteVisit );
+                return Global.PlotMeasurementNoCreate(PlotMeasurementType.SI, SiteVisitSequence.Current );
             }
         }
 
@@ -156,7 +156,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             parms.CreateUser = NOT_IMPLEMENTED;
             ReportManager.SetCrewNames(parms);
             parms.MeasurementDate =
-                (Global.VriHeaderVm(SiteVisitSequence.SiteVisit).StartDate ?? DateTime.MinValue).ToString("yyyy-MM-dd");
+                (Global.VriHeaderVm(SiteVisitSequence.Current).StartDate ?? DateTime.MinValue).ToString("yyyy-MM-dd");
             parms.SiteVisitId = (Global.SiteVisitId ?? Guid.Empty);
 
             // A record holding only the visit id is still serialized when there is no data, so the

@@ -56,7 +56,7 @@ namespace SYDAFEN.BaseStation.UI.Report
       get
       {
         // search only the SiteVisit attached to this measurement
-        return this.Global.PlotMeasurementNoCreate(PlotMeasurementType.Succession);
+        return this.Global.PlotMeasurementNoCreate(PlotMeasurementType.SH);
       }
     }
 
@@ -122,7 +122,7 @@ namespace SYDAFEN.BaseStation.UI.Report
 
       // This runs before the site is read. Its return value is discarded, so only its effect on
       // Global matters here.
-      this.Global.SiteNavigationVm(SiteVisitSequence.OneAndOnly);
+      this.Global.SiteNavigationVm(SiteVisitSequence.Current);
       var site = DomainProcessor.SiteWithSiteVisits;
       // This throws if the visit is not on the site, again outside the try block.
       var visit = site.SiteVisits.First(x => x.Id == siteVisitId);
@@ -150,7 +150,7 @@ namespace SYDAFEN.BaseStation.UI.Report
       parms.CreateUser = NOT_IMPLEMENTED;
       ReportManager.SetCrewNames(parms);
       // When the start date is null, the date prints as "0001-01-01".
-      parms.MeasurementDate = Global.VriHeaderVm(SiteVisitSequence.OneAndOnly).StartDate.GetValueOrDefault(DateTime.MinValue).ToString("yyyy-MM-dd");
+      parms.MeasurementDate = Global.VriHeaderVm(SiteVisitSequence.Current).StartDate.GetValueOrDefault(DateTime.MinValue).ToString("yyyy-MM-dd");
       parms.SiteVisitId = this.Global.SiteVisitId.GetValueOrDefault();
 
       try

@@ -71,7 +71,7 @@ namespace SYDAFEN.BaseStation.UI.Report
       get
       {
         // search only the SiteVisit attached to this measurement
-        return this.Global.PlotMeasurementNoCreate(PlotMeasurementType.Succession);
+        return this.Global.PlotMeasurementNoCreate(PlotMeasurementType.SH);
       }
     }
 
@@ -143,7 +143,7 @@ namespace SYDAFEN.BaseStation.UI.Report
       parms.CreateUser = NOT_IMPLEMENTED;
       ReportManager.SetCrewNames(parms);
       // A missing start date is formatted as "0001-01-01" rather than left blank.
-      parms.MeasurementDate = this.Global.VriHeaderVm(SiteVisitSequence.OneAndOnly).StartDate.GetValueOrDefault(DateTime.MinValue).ToString("yyyy-MM-dd");
+      parms.MeasurementDate = this.Global.VriHeaderVm(SiteVisitSequence.Current).StartDate.GetValueOrDefault(DateTime.MinValue).ToString("yyyy-MM-dd");
       parms.SiteVisitId = this.Global.SiteVisitId.GetValueOrDefault();
 
       try

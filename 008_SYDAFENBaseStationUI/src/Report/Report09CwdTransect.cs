@@ -50,7 +50,7 @@ namespace SYDAFEN.BaseStation.UI.Report
         /// </summary>
         private PlotMeasurement CwdPlotMeasurement
         {
-            get { return Global.PlotMeasurementNoCreate(PlotMeasurementType.CoarseWoodyDebrisTransectMetrics, SiteVisitSequence.Normal); }
+            get { return Global.PlotMeasurementNoCreate(PlotMeasurementType.CWD, SiteVisitSequence.Current); }
         }
         private IDomainProcessor DomainProcessor
         {
@@ -88,7 +88,7 @@ namespace SYDAFEN.BaseStation.UI.Report
         }
         private PlotMeasurement SwdPlotMeasurement
         {
-            get { return Global.PlotMeasurementNoCreate(PlotMeasurementType.SwdPlotMetrics, SiteVisitSequence.Normal); }
+            get { return Global.PlotMeasurementNoCreate(PlotMeasurementType.SWD, SiteVisitSequence.Current); }
         }
 
         private List<Transect> Transects { get { return Global.Transects().ToList(); } }
@@ -344,7 +344,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                     Report.Load(reportFile);
                     Report.SetDataSource(dsRpt);
                     // The status becomes Printed or Failed according to the print call's result.
-                    statusResult = ReportManager.PrintCrystalReport(Report, parms.ReportName) ? ReportManager.PrintStatus.Printed : ReportManager.PrintStatus.Failed;
+                    statusResult = ReportManager.PrintCrystalReport(Report, parms.ReportName) ? ReportManager.PrintStatus.Printed : ReportManager.PrintStatus.PrintError;
                 }
             }
             return statusResult;

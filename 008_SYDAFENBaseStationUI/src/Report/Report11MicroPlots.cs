@@ -71,7 +71,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             {
                 // The NoCreate variant is used so that printing a report never adds a measurement
                 // record; it may return null, which the HasData check relies on.
-                return this.Global.PlotMeasurementNoCreate(PlotMeasurementType.RangeMicroPlot, SiteVisitSequence.One);
+                return this.Global.PlotMeasurementNoCreate(PlotMeasurementType.RS, SiteVisitSequence.Current);
             }
         }
 
@@ -79,7 +79,7 @@ namespace SYDAFEN.BaseStation.UI.Report
         {
             get
             {
-                return this.Global.RangeMeasurement(SiteVisitSequence.One);
+                return this.Global.RangeMeasurement(SiteVisitSequence.Current);
             }
         }
 
@@ -91,7 +91,7 @@ namespace SYDAFEN.BaseStation.UI.Report
         {
             get
             {
-                return this.Global.Transects(SiteVisitSequence.One).ToList();
+                return this.Global.Transects(SiteVisitSequence.Current).ToList();
             }
         }
         #region Code Snippets
@@ -179,7 +179,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             parms.CreateUser = NOT_IMPLEMENTED;
             ReportManager.SetCrewNames(parms);
             // A visit with no start date prints as 0001-01-01 rather than leaving the date blank.
-            parms.MeasurementDate = Global.VriHeaderVm(SiteVisitSequence.One).StartDate?.ToString("yyyy-MM-dd") ?? DateTime.MinValue.ToString("yyyy-MM-dd");
+            parms.MeasurementDate = Global.VriHeaderVm(SiteVisitSequence.Current).StartDate?.ToString("yyyy-MM-dd") ?? DateTime.MinValue.ToString("yyyy-MM-dd");
             parms.SiteVisitId = Global.SiteVisitId ?? Guid.Empty;
 
             try
@@ -338,7 +338,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                     rDoc.Load(reportPath);
                     rDoc.SetDataSource(ds);
 
-                    ReturnStatus = (ReportManager.PrintCrystalReport(rDoc, parms.ReportName) ? ReportManager.PrintStatus.PrintSuccess : ReportManager.PrintStatus.PrintError);
+                    ReturnStatus = (ReportManager.PrintCrystalReport(rDoc, parms.ReportName) ? ReportManager.PrintStatus.Printed : ReportManager.PrintStatus.PrintError);
                 }
             }
 

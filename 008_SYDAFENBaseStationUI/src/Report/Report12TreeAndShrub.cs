@@ -37,15 +37,15 @@ namespace SYDAFEN.BaseStation.UI.Report
         /// Every report view model used here is read for the pre-disturbance sample site
         /// measurement of the current visit.
         /// </summary>
-        private PlotMeasurement PlotMeasurement => Global.PlotMeasurementNoCreate(PlotMeasurementType.PreDisturbance_SampleSite, SiteVisitSequence.Current);
+        private PlotMeasurement PlotMeasurement => Global.PlotMeasurementNoCreate(PlotMeasurementType.TAS, SiteVisitSequence.Current);
         /// <summary>
         /// An empty guid is used when the visit has no such plot measurement, so the report data
         /// still carries an id.
         /// </summary>
         private Guid PlotMeasurementId => PlotMeasurement?.Id ?? Guid.Empty;
 
-        private VegetativeLayerSummaryVm  SummaryVm => Global.VegetativeLayerSummaryVm(PlotMeasurementType.PreDisturbance_SampleSite, SiteVisitSequence.Current);
-        private IdSelfTrackingCollection<VegetativePlotItemVm> TreeAndShrubGridVms => Global.VegetativePlotItemVms(PlotMeasurementType.PreDisturbance_SampleSite, SiteVisitSequence.Current);
+        private VegetativeLayerSummaryVm  SummaryVm => Global.VegetativeLayerSummaryVm(PlotMeasurementType.TAS, SiteVisitSequence.Current);
+        private IdSelfTrackingCollection<VegetativePlotItemVm> TreeAndShrubGridVms => Global.VegetativePlotItemVms(PlotMeasurementType.TAS, SiteVisitSequence.Current);
 
         /// <summary>
         /// Retrieves the long description for a given lookup value, prefixed by the code and the hyphenation character "-".

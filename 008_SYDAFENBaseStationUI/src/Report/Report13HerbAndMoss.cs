@@ -8,7 +8,6 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using CrystalDecisions.Shared;
-using SYDAFEN.BaseStation.ViewModel.Logic;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Utility.Logging;
@@ -22,11 +21,7 @@ using SYDAFEN.Common.Utility.Strings;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.ViewModel.Model;
 using SYDAFEN.Common.ViewModel.Model.Ecology;
-using SYDAFEN.Common.ViewModel.Model.Humus;
-using SYDAFEN.Common.ViewModel.Model.MinSoil;
 using SYDAFEN.Common.ViewModel.Model.Report;
-using SYDAFEN.Common.ViewModel.Model.Samples;
-using SYDAFEN.Common.ViewModel.Model.Vri;
 
 namespace SYDAFEN.BaseStation.UI.Report
 {
@@ -64,7 +59,7 @@ namespace SYDAFEN.BaseStation.UI.Report
         {
             get
             {
-                return Global.VegetativePlotItemVms(PlotMeasurementType.HerbAndMoss, SiteVisitSequence.Main);
+                return Global.VegetativePlotItemVms(PlotMeasurementType.HAM, SiteVisitSequence.Current);
             }
         }
 
@@ -78,7 +73,7 @@ namespace SYDAFEN.BaseStation.UI.Report
         {
             get
             {
-                return Global.PlotMeasurement(PlotMeasurementType.HerbAndMoss, SiteVisitSequence.Main);
+                return Global.PlotMeasurement(PlotMeasurementType.HAM, SiteVisitSequence.Current);
             }
         }
 
@@ -91,7 +86,7 @@ namespace SYDAFEN.BaseStation.UI.Report
         {
             get
             {
-                return Global.VegetativeLayerSummaryVm(PlotMeasurementType.HerbAndMoss, SiteVisitSequence.Main);
+                return Global.VegetativeLayerSummaryVm(PlotMeasurementType.HAM, SiteVisitSequence.Current);
             }
         }
 
@@ -136,7 +131,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             // Global.SiteVisitId has to be set before GridVms, PlotMeasurement and SummaryVm are
             // read, since those getters ask Global for the current visit.
             Global.SiteVisitId = siteVisitId;
-            Global.SiteNavigationVm(SiteVisitSequence.Main);
+            Global.SiteNavigationVm(SiteVisitSequence.Current);
             var site = DomainProcessor.SiteWithSiteVisits;
             // First throws when the visit is not on the site, and this happens outside the try
             // block, so the exception reaches the caller and no PrintError status is returned.
@@ -161,7 +156,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             parms.CreateUser = NOT_IMPLEMENTED;
             ReportManager.SetCrewNames(parms);
             // A visit with no start date is printed as "0001-01-01" and not left blank.
-            parms.MeasurementDate = (Global.VriHeaderVm(SiteVisitSequence.Main).StartDate??DateTime.MinValue).ToString("yyyy-MM-dd");
+            parms.MeasurementDate = (Global.VriHeaderVm(SiteVisitSequence.Current).StartDate??DateTime.MinValue).ToString("yyyy-MM-dd");
             parms.SiteVisitId = Global.SiteVisitId ?? Guid.Empty;
             try
             {

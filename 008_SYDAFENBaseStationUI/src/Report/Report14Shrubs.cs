@@ -8,7 +8,6 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using CrystalDecisions.Shared;
-using SYDAFEN.BaseStation.ViewModel.Logic;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Utility.Logging;
@@ -22,7 +21,6 @@ using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.ViewModel.Model;
 using SYDAFEN.Common.ViewModel.Model.Ecology;
 using SYDAFEN.Common.ViewModel.Model.Report;
-using SYDAFEN.Common.ViewModel.Model.Samples;
 using System.IO.Compression;
 
 namespace SYDAFEN.BaseStation.UI.Report
@@ -80,7 +78,7 @@ namespace SYDAFEN.BaseStation.UI.Report
         {
             get
             {
-                return Global.PlotMeasurement(PlotMeasurementType.Shrub, SiteVisitSequence.Main);
+                return Global.PlotMeasurement(PlotMeasurementType.SHRUBT, SiteVisitSequence.Current);
             }
         }
 
@@ -151,7 +149,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             parms.DataSource = NOT_IMPLEMENTED;
             parms.CreateUser = NOT_IMPLEMENTED;
             ReportManager.SetCrewNames(parms);
-            parms.MeasurementDate = (Global.VriHeaderVm(SiteVisitSequence.Main).StartDate??DateTime.MinValue).ToString("yyyy-MM-dd");
+            parms.MeasurementDate = (Global.VriHeaderVm(SiteVisitSequence.Current).StartDate??DateTime.MinValue).ToString("yyyy-MM-dd");
             parms.SiteVisitId = Global.SiteVisitId ?? Guid.Empty;
             try
             {

@@ -7,13 +7,10 @@ using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
 using CrystalDecisions.CrystalReports.Engine;
-using SYDAFEN.BaseStation.Proxy.Proxy.Domain;
 using SYDAFEN.Common.Domain.LookUp;
 using SYDAFEN.Common.Domain.Data.Lookup.Manual;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Utility;
-using SYDAFEN.Common.UI.DataCollection;
-using SYDAFEN.Common.UI.Report;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.ViewModel.Model.Report;
@@ -21,14 +18,11 @@ using System.Xml.Linq;
 using SYDAFEN.BaseStation.UI.Report.Schema;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Data;
-using SYDAFEN.Common.Domain.Util;
 using SYDAFEN.Common.Grid;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
-using SYDAFEN.Common.ViewModel.Model.Base;
 using SYDAFEN.Common.ViewModel.Model.Ecology;
 using Ninject;
-using ReportManager = SYDAFEN.BaseStation.UI.DataCollection.ReportManager;
 
 
 namespace SYDAFEN.BaseStation.UI.Report
@@ -102,7 +96,7 @@ namespace SYDAFEN.BaseStation.UI.Report
         /// Read again from Global on every access rather than cached. It depends on the site visit
         /// that RunReport sets in Global.
         /// </summary>
-        protected PlotMeasurement PlotMeasurement => Global.PlotMeasurement(PlotMeasurementType.Ss);
+        protected PlotMeasurement PlotMeasurement => Global.PlotMeasurement(PlotMeasurementType.ECO);
 
 
         private Guid PlotMeasurementId => PlotMeasurement == null ? Guid.Empty : PlotMeasurement.Id;
@@ -270,7 +264,7 @@ namespace SYDAFEN.BaseStation.UI.Report
 
             // A missing start date is written as DateTime.MinValue, which gives "0001-01-01", so
             // the field is never empty.
-            parms.MeasurementDate = Global.VriHeaderVm(SiteVisitSequence.First).StartDate?.ToString("yyyy-MM-dd") ?? DateTime.MinValue.ToString("yyyy-MM-dd");
+            parms.MeasurementDate = Global.VriHeaderVm(SiteVisitSequence.Current).StartDate?.ToString("yyyy-MM-dd") ?? DateTime.MinValue.ToString("yyyy-MM-dd");
             
             parms.SiteVisitId = Global.SiteVisitId ?? Guid.Empty;
             var hasData = false;
@@ -370,7 +364,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                     rptDoc.Load(path);
                     rptDoc.SetDataSource(ds);
                     // Ok or Error reflects only the boolean returned by PrintCrystalReport.
-                    printStatus = ReportManager.PrintCrystalReport(rptDoc, parms.ReportName) ?  ReportManager.PrintStatus.Ok : ReportManager.PrintStatus.Error;
+                    printStatus = ReportManager.PrintCrystalReport(rptDoc, parms.ReportName) ?  ReportManager.PrintStatus.Printed : ReportManager.PrintStatus.PrintError;
                 }
             }
             return printStatus;

@@ -40,7 +40,7 @@ public class Report16SiteFeatures
     /// <summary>
     ///     Gets the current PlotMeasurement.
     /// </summary>
-    protected PlotMeasurement PlotMeasurement => Global.PlotMeasurement(PlotMeasurementType.FIELD);
+    protected PlotMeasurement PlotMeasurement => Global.PlotMeasurement(PlotMeasurementType.SFA);
 
     /// <summary>
     ///     Gets the current PlotMeasurement id.

@@ -174,7 +174,7 @@ namespace SYDAFEN.BaseStation.UI.Report
         /// Re-read from Global on each access; a missing soil plot measurement yields Guid.Empty as
         /// the id.
         /// </summary>
-        protected PlotMeasurement PlotMeasurement => Global.PlotMeasurement(PlotMeasurementType.Soil);
+        protected PlotMeasurement PlotMeasurement => Global.PlotMeasurement(PlotMeasurementType.SD);
 
         private Guid PlotMeasurementId => PlotMeasurement != null ? PlotMeasurement.Id : Guid.Empty;
 
@@ -260,7 +260,7 @@ namespace SYDAFEN.BaseStation.UI.Report
 
             ReportManager.SetCrewNames(parms);
             // A missing start date falls back to DateTime.MinValue, which prints as "0001-01-01".
-            parms.MeasurementDate = (Global.VriHeaderVm(SiteVisitSequence.Initial).StartDate ?? DateTime.MinValue).ToString("yyyy-MM-dd");
+            parms.MeasurementDate = (Global.VriHeaderVm(SiteVisitSequence.Current).StartDate ?? DateTime.MinValue).ToString("yyyy-MM-dd");
 
             // Global.SiteVisitId was assigned just above, so the Guid.Empty fallback only applies
             // if the setter does not keep the value.

@@ -572,7 +572,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             get { return this._global ?? (this._global = Injector.Resolve<IGlobal>()); }
         }
 
-        private GcHeaderNavVm HeaderNavVm => _global.GcHeaderVm(SiteVisitSequence.Initial);
+        private GcHeaderNavVm HeaderNavVm => _global.GcHeaderVm(SiteVisitSequence.Current);
 
         /// <summary>
         /// The first plot, in PlotNumber order, decides whether the whole call is shown as variable
@@ -791,8 +791,8 @@ namespace SYDAFEN.BaseStation.UI.Report
             var currentSiteVisit =
                 Site.SiteVisits.First(x => x.Id == siteVisitId);
 
-            if (currentSiteVisit.SitePurpose != SitePurpose.GroundCall &&
-                currentSiteVisit.SitePurpose != SitePurpose.Dispute)
+            if (currentSiteVisit.SitePurpose != SitePurpose.XGV &&
+                currentSiteVisit.SitePurpose != SitePurpose.XGO)
             {
                 return status;
             }
@@ -827,7 +827,7 @@ namespace SYDAFEN.BaseStation.UI.Report
 
             // When there is no start date, DateTime.MinValue is printed as "0001-01-01", which
             // stands for "no date".
-            parms.MeasurementDate = Global.VriHeaderVm(SiteVisitSequence.Initial).StartDate?.ToString("yyyy-MM-dd") ??
+            parms.MeasurementDate = Global.VriHeaderVm(SiteVisitSequence.Current).StartDate?.ToString("yyyy-MM-dd") ??
                                     DateTime.MinValue.ToString("yyyy-MM-dd");
 
             parms.SiteVisitId = Global.SiteVisitId ?? Guid.Empty;
@@ -1146,7 +1146,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                     rd.SetDataSource(ds);
                     // PrintCrystalReport's boolean result is mapped to PrintSuccess or PrintError.
                     status = ReportManager.PrintCrystalReport(rd, parms.ReportName)
-                                 ? ReportManager.PrintStatus.PrintSuccess
+                                 ? ReportManager.PrintStatus.Printed
                                  : ReportManager.PrintStatus.PrintError;
                 }
             }

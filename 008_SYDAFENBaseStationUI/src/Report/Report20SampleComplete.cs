@@ -5,7 +5,6 @@ using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Utility;
 using SYDAFEN.Common.Utility.DependencyInjection;
-using SYDAFEN.Common.Utility.ExtensionMethods;
 using SYDAFEN.Common.Utility.Logging;
 using SYDAFEN.Common.Utility.Strings;
 using SYDAFEN.Common.ViewModel.Model.Report;
@@ -119,7 +118,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                     // database and visit is active.
                     DomainProcessor.SetActiveRepository(sample.DatabasePath, true);
                     Global.SiteVisitId = _siteVisitId;
-                    var siteLocation = Global.SiteNavigationVm(SiteVisitSequence.Both);
+                    var siteLocation = Global.SiteNavigationVm(SiteVisitSequence.Current);
                     var site = DomainProcessor.SiteWithSiteVisits;
                     // Only a completed visit (EndDate set) gives a row. An open visit is skipped
                     // quietly, with no log entry.
@@ -145,7 +144,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                     var _plotMeasurementType = _treeDetails?.FirstOrDefault()?.PlotMeasurementType;
                     if (_plotMeasurementType.HasValue)
                     {
-                        var p = Global.PlotMeasurement(_plotMeasurementType.Value, SiteVisitSequence.Both);
+                        var p = Global.PlotMeasurement(_plotMeasurementType.Value, SiteVisitSequence.Current);
                         note = p != null && p.Comments != null ? p.Comments.Trim() : " ";
                         Slope = p != null && p.PlotSlope.HasValue ? p.PlotSlope.ToString() : " ";
                     }
@@ -270,7 +269,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                 if (parms.PrintOptions != ReportManager.PrintOptions.Print)
                 {
                     returnValue = ReportManager.PrintStatus.Cached;
-                    datasetList.Add(ReportManager.ReportDataset.MakeMultiSampleXls(parms, dataset, reportName, "rpt20SampleCompLogExcel.rpt", Guid.Empty));
+                    datasetList.Add(ReportManager.ReportDataset.MakeMultiSampleXls(parms, dataset, reportName, "SAMPLECOMPLETION", Guid.Empty));
                 }
                 else
                 {

@@ -38,11 +38,11 @@ namespace SYDAFEN.BaseStation.UI.Report
         /// </summary>
         public ReportManager()
         {
-            _ReportPath = Settings.ReportsDirectory.AddPathEndSeparator();
-            _ReportAssetPath = Settings.ReportAssetsDirectory.AddPathEndSeparator();
+            _ReportPath = PathExtension.AddPathEndSeparator(Settings.ReportsDirectory);
+            _ReportAssetPath = PathExtension.AddPathEndSeparator(Settings.ReportAssetsDirectory);
             // Graphics are loaded from the same folder as the report assets.
             _GraphicsPath = _ReportAssetPath;
-            _DataPath = Settings.ReportsDirectory.AddPathEndSeparator();
+            _DataPath = PathExtension.AddPathEndSeparator(Settings.ReportsDirectory);
         }
 
         public enum FileType { pdf, xls }
@@ -995,7 +995,8 @@ namespace SYDAFEN.BaseStation.UI.Report
         public void DisplayReports(Guid siteVisitId)
         {
             //close existing report windows only (not every window opened )
-            WinApi.CloseWindowByCaption("SYDAFEN Report Viewer");
+            // Mono's user32 has no FindWindow: there the viewers already open stay open.
+            try { WinApi.CloseWindowByCaption("SYDAFEN Report Viewer"); } catch (EntryPointNotFoundException) { }
             // The viewer comes from the container each time it is called.
             var r = Injector.Resolve<ReportViewer>();
             r.DisplayReportViewer(_reportDatasets.Where(x => x.IsGenerated).ToList());
@@ -1273,7 +1274,8 @@ namespace SYDAFEN.BaseStation.UI.Report
             if (!string.IsNullOrEmpty(folder)
                 && Directory.Exists(folder))
             {
-                Process.Start(folder);
+                // Under Mono without a desktop opener (xdg-open) the folder cannot be shown; the files are written.
+                try { Process.Start(folder); } catch (System.ComponentModel.Win32Exception ex) { Log.Warning("ReportManager: cannot open folder " + folder, ex); }
             }
         }
 
@@ -1301,7 +1303,9 @@ namespace SYDAFEN.BaseStation.UI.Report
             {
                 if (printerName != string.Empty)
                 {
-                    printerSettings.PrinterName = printerName;
+                    // Mono throws on naming a printer it does not have (no CUPS queue of that name): the
+                    // settings then name none, and the report stand-in prints to a PDF file.
+                    try { printerSettings.PrinterName = printerName; } catch (NullReferenceException) { }
                     rpt.PrintToPrinter(printerSettings, pageSettings, false, layoutSettings);
                     printed = true;
                 }
@@ -1656,7 +1660,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                     SampleType = sampleType,
                     Program = site.ProjectBusinessProgram,
                     MeasurementNumber = svMap.MeasurementNo,
-                    Intent = svMap.Intent == SiteVisitPurpose.QA ? "QA" : svMap.Intent == SiteVisitPurpose.Remeasurement ? "REM" : "EST",
+                    Intent = svMap.Intent == SiteVisitPurpose.QualityAssurance ? "QA" : svMap.Intent == SiteVisitPurpose.Remeasurement ? "REM" : "EST",
                     IsGenerated = true,
                     ProgramName = LookupCache.Description("BusinessProgram", sample.Program),
                     SampleName = sample.SiteIdentifier.ToString(),

@@ -68,7 +68,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                 // checks only that a current measurement exists, so previous rows are skipped
                 // whenever there is no current small-tree measurement.
                 list = Global
-                    .PlotMeasurement(PlotMeasurementType.SmallTree, seq)
+                    .PlotMeasurement(PlotMeasurementType.SLTT, seq)
                     .SmallTreeGridVms?.ToList() ?? new List<SmallTreeGridVm>();
                 // Grid rows with a blank species are treated as empty entry lines and dropped
                 // before counting and reporting.
@@ -80,9 +80,9 @@ namespace SYDAFEN.BaseStation.UI.Report
             return list;
         }
 
-        private PlotMeasurement SmallTreePlotMeasurementCurrent => Global.PlotMeasurementNoCreate(PlotMeasurementType.SmallTree);
+        private PlotMeasurement SmallTreePlotMeasurementCurrent => Global.PlotMeasurementNoCreate(PlotMeasurementType.SLTT);
 
-        private PlotMeasurement SmallTreePlotMeasurementPrevious => Global.PlotMeasurementNoCreate(PlotMeasurementType.SmallTree, SiteVisitSequence.Previous);
+        private PlotMeasurement SmallTreePlotMeasurementPrevious => Global.PlotMeasurementNoCreate(PlotMeasurementType.SLTT, SiteVisitSequence.Previous);
 
         #endregion
 
@@ -166,11 +166,11 @@ namespace SYDAFEN.BaseStation.UI.Report
 
             // The current visit must be a cruise for current small-tree data to be reported; any
             // other purpose marks the current section as skipped.
-            var isCruise = site.SiteVisits.FirstOrDefault(x => x.Id == siteVisitIdCurrent).Purpose == SiteVisitPurpose.Cruise;
+            var isCruise = site.SiteVisits.FirstOrDefault(x => x.Id == siteVisitIdCurrent).Purpose == SiteVisitPurpose.Remeasurement;
 
             var siteVisitIdPrevious = Global.GetSiteVisitId(SiteVisitSequence.Previous);
             SiteVisit prevSiteVisit = null;
-            var purpose = SiteVisitPurpose.Unknown;
+            var purpose = default(SiteVisitPurpose);
             var hasPrevData = true;
             // True for "P" and "B"; it decides whether the previous visit is looked up at all.
             var reportPrevCurr = currPrevBothSelect == "P" || currPrevBothSelect == "B";
@@ -197,7 +197,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             {
                 case "P":
                     // only previous was selected
-                    _usePreviousData = hasPrevData && (purpose == SiteVisitPurpose.Cruise || purpose == SiteVisitPurpose.Establishment);
+                    _usePreviousData = hasPrevData && (purpose == SiteVisitPurpose.Remeasurement || purpose == SiteVisitPurpose.Establishment);
                     break;
                 case "C":
                     _useCurrentData = true;

@@ -243,6 +243,15 @@ namespace SYDAFEN.BaseStation.UI.View
 
         }
 
+        /// <summary>
+        /// The main window keeps the validation results listed beside the screen, so going home
+        /// does not need to pass through a results view first.
+        /// </summary>
+        public void ShowHomeOrValidationResults()
+        {
+            ShowHomeView();
+        }
+
         public void ShowHomeView()
         {
             SwitchToView<CtrlHomeNfi>();
@@ -400,7 +409,7 @@ namespace SYDAFEN.BaseStation.UI.View
                 if (parameters.All(parameter => parameter.Name != "instanceId" && parameter.Name != "siteVisitSequence"))
                 {
                     var p = parameters.ToList();
-                    p.Add(Injector.IsParameter(SiteVisitSequence.Normal, "siteVisitSequence"));
+                    p.Add(Injector.IsParameter(SiteVisitSequence.Current, "siteVisitSequence"));
                     parameters = p.ToArray();
                 }
             }

@@ -173,7 +173,7 @@ namespace SYDAFEN.Common.Processor.Data
 
         public TreeDamage TreeDamage { get; set; }
 
-        public TreeDetailVm TreeDetail { get { return _treeDetail; } }
+        public TreeDetailVm TreeDetail { get { return _treeDetail; } set { SetTreeDetail(value); } }
 
         /// <summary>
         /// Changing the current tree drops the assessment, damage and loss indicator picked for the

@@ -31,7 +31,7 @@ namespace SYDAFEN.Common.Processor.Data
 
     Guid? GetSiteVisitId(SiteVisitSequence siteVisitSequence = SiteVisitSequence.Current);
     TreeDamage TreeDamage { get; set; }
-    TreeDetailVm TreeDetail { get; }
+    TreeDetailVm TreeDetail { get; set; }
     IEnumerable<ValidationResult> NonOutBvrsForTree(TreeDetailVm td);
     /// <summary>
     /// Returns a TreeDetailVm as well as taking one, so callers should use the returned instance.
@@ -182,7 +182,7 @@ namespace SYDAFEN.Common.Processor.Data
     /// </summary>
     void TreeListShowSiteTreeCandidates(PlotMeasurementType? plotType);
     void TreeListShowPlotTrees();
-    bool SelectingSiteTreeCandidates { get; }
+    bool SelectingSiteTreeCandidates { get; set; }
     OcularLayerVmCollection OcularLayerVms { get; }
     IdSelfTrackingCollection<CalculatedLayerVm> CalculatedLayerVms { get; }
     bool ShowTreesForAllPlots { get; set; }

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using SYDAFEN.Common.Domain.Core;
-using SYDAFEN.Common.Domain.Extensions;
 using SYDAFEN.Common.Domain.LookUp;
 using SYDAFEN.Common.UI.Controller.Core;
 using SYDAFEN.Common.UI.Dialogs.Core;

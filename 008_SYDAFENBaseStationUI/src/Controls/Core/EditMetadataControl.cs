@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.Domain.Extensions;
 using SYDAFEN.Common.Domain.LookUp;
 using SYDAFEN.Common.UI;
 using SYDAFEN.Common.UI.Dialogs.Core;

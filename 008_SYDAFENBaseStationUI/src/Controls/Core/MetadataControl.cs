@@ -15,7 +15,6 @@ using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
 using SYDAFEN.Common.UI.Extensions;
 using SYDAFEN.Common.UI.Forms.Command;
 using SYDAFEN.Common.UI.Forms.Comments;
-using SYDAFEN.Common.UI.Forms.Toolbar;
 using SYDAFEN.Common.UI.Grid.Core;
 using SYDAFEN.Common.UI.Tools;
 using SYDAFEN.Common.UI.View;
@@ -88,6 +87,11 @@ namespace SYDAFEN.BaseStation.UI.Controls.Core
         }
 
         public int? CurrentSection { get; set; }
+
+        /// <summary>
+        /// As on MetadataForm: set while F4 moves between sections.
+        /// </summary>
+        public bool AllowF4 { get; set; }
 
         public int CurrentSequence { get; set; }
 

@@ -84,7 +84,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Core
             string instanceType)
             : base(domainProcessor, dataGlobal, global, waitCursor, toolTip, validator, lookupCache, viewMetadataProvider, activeView, undo, viewMappingProvider, instanceId, instanceType)
         {
-            SiteVisitSequence = SiteVisitSequence.CurrentVisit;
+            SiteVisitSequence = SiteVisitSequence.Current;
         }
 
         protected virtual bool HasPreviousVisit
@@ -98,14 +98,14 @@ namespace SYDAFEN.BaseStation.UI.Controls.Core
         {
             // Reading this property also toggles the stored sequence, so each read flips it:
             // current becomes establishment, and anything else becomes current.
-            get { return SiteVisitSequence = SiteVisitSequence != SiteVisitSequence.CurrentVisit ? SiteVisitSequence.CurrentVisit : SiteVisitSequence.EstablishmentVisit; }
+            get { return SiteVisitSequence = SiteVisitSequence != SiteVisitSequence.Current ? SiteVisitSequence.Current : SiteVisitSequence.Previous; }
         }
 
         protected override bool OnF10()
         {
             if (!HasPreviousVisit)
             {
-                _ToolTip.Set("There is no data For a prior visit.", ErrorType.Warning, quick: true);
+                _ToolTip.Set("There is no data For a prior visit.", ErrorType.Warning, true);
             }
             else
             {
@@ -118,7 +118,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Core
         protected override void OnLoad(object sender, EventArgs args)
         {
             base.OnLoad(sender, args);
-            ReadOnly = SiteVisitSequence != SiteVisitSequence.CurrentVisit;
+            ReadOnly = SiteVisitSequence != SiteVisitSequence.Current;
         }
 
         protected override void ShowCommentsForm()

@@ -56,7 +56,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
 
         public override List<CommentSource> CommentSources => new List<CommentSource>()
         {
-            new CommentSource("Plot Measurement", "Plot Measurement", CwdPlotMeasurement, _Global.PlotMeasurement(PlotMeasurementType.CoarseWoodyDebris, SiteVisitSequence.Previous), string.Empty, 0, SiteVisitSequence)
+            new CommentSource("Plot Measurement", "Plot Measurement", CwdPlotMeasurement, _Global.PlotMeasurement(PlotMeasurementType.CWD, SiteVisitSequence.Previous), string.Empty, 0, SiteVisitSequence)
         };
 
         public override string CommentsTitleText => "Coarse Woody Debris Comments";
@@ -67,7 +67,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
             {
                 // Fetched on first use and cached for the life of the control. A new control is
                 // built when switching visit or transect, so the cache never has to be reset.
-                return _cwdPlotMeasurement ?? (_cwdPlotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.CoarseWoodyDebris, SiteVisitSequence));
+                return _cwdPlotMeasurement ?? (_cwdPlotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.CWD, SiteVisitSequence));
             }
         }
 
@@ -98,7 +98,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
 
         private PlotMeasurement SwdPlotMeasurement
         {
-            get { return _swdPlotMeasurement ?? (_swdPlotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SmallWoodyDebris, SiteVisitSequence)); }
+            get { return _swdPlotMeasurement ?? (_swdPlotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SWD, SiteVisitSequence)); }
         }
 
         public Transect Transect
@@ -189,7 +189,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
             // shown. The key still counts as handled.
             if (!HasPreviousVisit)
             {
-                _ToolTip.Set("There is no data For a prior visit.", ErrorType.Information, true);
+                _ToolTip.Set("There is no data For a prior visit.", ErrorType.Warning, true);
             }
             else
             {

@@ -91,7 +91,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
     /// The collection is looked up on every access rather than cached, so callers always see the
     /// collection for the current SiteVisitSequence.
     /// </summary>
-    private VegetativePlotItemVmCollection GridVms => _Global.VegetativePlotItemVms(PlotMeasurementType.HERB_MOSS_LICHEN_CONTE, SiteVisitSequence);
+    private VegetativePlotItemVmCollection GridVms => _Global.VegetativePlotItemVms(PlotMeasurementType.HAM, SiteVisitSequence);
 
     /// <summary>
     /// Gathers the ids of the summary and of every plot item shown here. A null summary or grid
@@ -119,9 +119,9 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
       }
     }
 
-    private PlotMeasurement PlotMeasurement => _Global.PlotMeasurement(PlotMeasurementType.HERB_MOSS_LICHEN_CONTE, SiteVisitSequence);
+    private PlotMeasurement PlotMeasurement => _Global.PlotMeasurement(PlotMeasurementType.HAM, SiteVisitSequence);
 
-    private VegetativeLayerSummaryVm SummaryVm => _Global.VegetativeLayerSummaryVm(PlotMeasurementType.HERB_MOSS_LICHEN_CONTE, SiteVisitSequence);
+    private VegetativeLayerSummaryVm SummaryVm => _Global.VegetativeLayerSummaryVm(PlotMeasurementType.HAM, SiteVisitSequence);
 
     #endregion
 
@@ -268,8 +268,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
       // Both visits are fetched regardless of the current SiteVisitSequence, so the comments form
       // can show visit one and visit two side by side. The current sequence is passed separately
       // below to mark which visit is active.
-      ICommented sitevisit1 = _Global.PlotMeasurement(PlotMeasurementType.HERB_MOSS_LICHEN_CONTE, SiteVisitSequence.ONE);
-      ICommented sitevisit2 = _Global.PlotMeasurement(PlotMeasurementType.HERB_MOSS_LICHEN_CONTE, SiteVisitSequence.TWO);
+      ICommented sitevisit1 = _Global.PlotMeasurement(PlotMeasurementType.HAM, SiteVisitSequence.Current);
+      ICommented sitevisit2 = _Global.PlotMeasurement(PlotMeasurementType.HAM, SiteVisitSequence.Previous);
 
       var source = new CommentSource(_COMMENTS_LABEL, _COMMENTS_LABEL, sitevisit1, sitevisit2, string.Empty, 0, SiteVisitSequence);
 

@@ -1,15 +1,11 @@
 using SYDAFEN.BaseStation.UI.Controls.Core;
-using SYDAFEN.BaseStation.UI.Controls.Macroplot;
-using SYDAFEN.Common.Data.Structure;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.Domain.Global;
 using SYDAFEN.Common.Domain.LookUp;
 using SYDAFEN.Common.Grid.Core;
 using SYDAFEN.Common.Grid.Ecology;
 using SYDAFEN.Common.Processor.Data;
-using SYDAFEN.Common.Processor.Data.Ecology.Interface;
 using SYDAFEN.Common.Processor.EventAggregator.ActiveView;
 using SYDAFEN.Common.Processor.Validation.Core;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
@@ -19,7 +15,6 @@ using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
 using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
 using SYDAFEN.Common.Utility.DependencyInjection;
-using SYDAFEN.Common.ViewModel.Collection;
 using SYDAFEN.Common.ViewModel.Model.Ecology;
 using System;
 using System.Collections.Generic;
@@ -28,7 +23,6 @@ using System.Linq;
 using System.Windows.Forms;
 using SYDAFEN.Common.Processor.View.Core;
 using SYDAFEN.Common.Processor.Core;
-using SYDAFEN.Common.Processor.View.Metadata.View.Macroplot;
 
 namespace SYDAFEN.BaseStation.UI.Controls.Ecology
 {
@@ -82,9 +76,9 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
                 var commentSources = new List<Common.UI.Forms.Comments.CommentSource>();
                 // The plot-level comment source uses index -1 and the range measurement source
                 // uses index 0. Each one pairs the Site record with its Library counterpart.
-                commentSources.Add(new Common.UI.Forms.Comments.CommentSource("Plot", "Plot", _Global.PlotMeasurement(PlotMeasurementType.RangeMeasurement, SiteVisitSequence.Site)
-                    , _Global.PlotMeasurement(PlotMeasurementType.RangeMeasurement, SiteVisitSequence.Library), string.Empty, -1, SiteVisitSequence));
-                commentSources.Add(new Common.UI.Forms.Comments.CommentSource(Metadata.Label, Metadata.Label, _Global.RangeMeasurement(SiteVisitSequence.Site), _Global.RangeMeasurement(SiteVisitSequence.Library), string.Empty, 0, SiteVisitSequence));
+                commentSources.Add(new Common.UI.Forms.Comments.CommentSource("Plot", "Plot", _Global.PlotMeasurement(PlotMeasurementType.RS, SiteVisitSequence.Current)
+                    , _Global.PlotMeasurement(PlotMeasurementType.RS, SiteVisitSequence.Previous), string.Empty, -1, SiteVisitSequence));
+                commentSources.Add(new Common.UI.Forms.Comments.CommentSource(Metadata.Label, Metadata.Label, _Global.RangeMeasurement(SiteVisitSequence.Current), _Global.RangeMeasurement(SiteVisitSequence.Previous), string.Empty, 0, SiteVisitSequence));
 
                 return commentSources;
             }
@@ -125,7 +119,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
 
         private PlotMeasurement PlotMeasurement
         {
-            get { return _Global.PlotMeasurement(PlotMeasurementType.RangeMeasurement, SiteVisitSequence); }
+            get { return _Global.PlotMeasurement(PlotMeasurementType.RS, SiteVisitSequence); }
         }
 
         private RangeMeasurement RangeMeasurement

@@ -46,8 +46,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
             get
             {
                 var commentSources = new System.Collections.Generic.List<Common.UI.Forms.Comments.CommentSource>();
-                commentSources.Add(new Common.UI.Forms.Comments.CommentSource(Metadata.Label, Metadata.Label, _Global.PlotMeasurement(Common.Domain.Enum.PlotMeasurementType.RangePlot, Common.Domain.Enum.SiteVisitSequence.First), _Global.PlotMeasurement(Common.Domain.Enum.PlotMeasurementType.RangePlot, Common.Domain.Enum.SiteVisitSequence.Second), string.Empty, -1, SiteVisitSequence));
-                commentSources.Add(new Common.UI.Forms.Comments.CommentSource(Metadata.Label, Metadata.Label, _Global.RangeMeasurement(Common.Domain.Enum.SiteVisitSequence.First), _Global.RangeMeasurement(Common.Domain.Enum.SiteVisitSequence.Second), string.Empty, 0, SiteVisitSequence));
+                commentSources.Add(new Common.UI.Forms.Comments.CommentSource(Metadata.Label, Metadata.Label, _Global.PlotMeasurement(Common.Domain.Enum.PlotMeasurementType.RS, Common.Domain.Enum.SiteVisitSequence.Current), _Global.PlotMeasurement(Common.Domain.Enum.PlotMeasurementType.RS, Common.Domain.Enum.SiteVisitSequence.Previous), string.Empty, -1, SiteVisitSequence));
+                commentSources.Add(new Common.UI.Forms.Comments.CommentSource(Metadata.Label, Metadata.Label, _Global.RangeMeasurement(Common.Domain.Enum.SiteVisitSequence.Current), _Global.RangeMeasurement(Common.Domain.Enum.SiteVisitSequence.Previous), string.Empty, 0, SiteVisitSequence));
                 return commentSources;
             }
         }
@@ -66,7 +66,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
         /// Looked up on every access rather than cached, so it always reflects the current site
         /// visit sequence.
         /// </summary>
-        private Common.Domain.Data.PlotMeasurement PlotMeasurement => _Global.PlotMeasurement(Common.Domain.Enum.PlotMeasurementType.RangePlot, SiteVisitSequence);
+        private Common.Domain.Data.PlotMeasurement PlotMeasurement => _Global.PlotMeasurement(Common.Domain.Enum.PlotMeasurementType.RS, SiteVisitSequence);
 
         private Common.Domain.Data.RangeMeasurement RangeMeasurement => _Global.RangeMeasurement(SiteVisitSequence);
 

@@ -61,7 +61,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
                 return new List<CommentSource>
                 {
                     new CommentSource(_Metadata.Label, _Metadata.Label,
-                    _Global.PlotMeasurement(PlotMeasurementType.ShrubPlot, SiteVisitSequence.Normal), _Global.PlotMeasurement(PlotMeasurementType.ShrubPlot, SiteVisitSequence.Redo),
+                    _Global.PlotMeasurement(PlotMeasurementType.SHRUBT, SiteVisitSequence.Current), _Global.PlotMeasurement(PlotMeasurementType.SHRUBT, SiteVisitSequence.Previous),
                     string.Empty, 0, this.SiteVisitSequence)
                 };
             }
@@ -92,7 +92,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
         {
             // Cached on first read for the control's SiteVisitSequence, so later reads return the
             // same object even if the global measurement is replaced.
-            get { return _plotMeasurement ?? (_plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.ShrubPlot, SiteVisitSequence)); }
+            get { return _plotMeasurement ?? (_plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SHRUBT, SiteVisitSequence)); }
         }
 
         public override string View
@@ -110,7 +110,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
             // dereferences PlotMeasurement, so a null measurement is not carried through binding.
             _dgvShrubTallies.PlotMeasurementId = this.PlotMeasurement?.Id ?? Guid.NewGuid();
             _cbDataPresence.Bind(new BindingSource { DataSource = PlotMeasurement });
-            _dgvShrubTallies.BindSource(PlotMeasurement.ShrubTallies);
+            _dgvShrubTallies.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.ShrubTally>)PlotMeasurement.ShrubTallies);
         }
 
         protected override void Initialize()

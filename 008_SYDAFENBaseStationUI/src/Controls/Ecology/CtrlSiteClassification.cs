@@ -38,7 +38,7 @@ public class CtrlSiteClassification : ToggleControl
     private readonly System.ComponentModel.IContainer
         components = null;
 
-    private Site _site;
+    private Common.Domain.Data.Site _site;
     private SiteEcosystemLocationsGrid _dgvSiteEcosystemLocations;
     private Common.UI.Textboxes.MetadataTextBox _tbObservedBec;
     private Common.UI.Labels.MetadataLabel _lblObservedBec;
@@ -164,7 +164,7 @@ public class CtrlSiteClassification : ToggleControl
             // fetches it again from _Global, so the value returned can differ from the cached one
             // if _Global hands out a different instance.
             var plotMeasurement =
-                _plotMeasurement ??= _Global.PlotMeasurement(PlotMeasurementType.SiteClassification, SiteVisitSequence);
+                _plotMeasurement ??= _Global.PlotMeasurement(PlotMeasurementType.ECO, SiteVisitSequence);
 
             // Every read guarantees a SiteEcosystemDescription exists, so callers such as
             // SiteEcosystemLocations never see null; the one created here is marked IsPlaceHolder
@@ -178,7 +178,7 @@ public class CtrlSiteClassification : ToggleControl
                 plotMeasurement.TrackingOff();
             }
 
-            return _Global.PlotMeasurement(PlotMeasurementType.SiteClassification, SiteVisitSequence);
+            return _Global.PlotMeasurement(PlotMeasurementType.ECO, SiteVisitSequence);
         }
     }
 
@@ -417,8 +417,8 @@ public class CtrlSiteClassification : ToggleControl
         // control edits the measurement for its own SiteVisitSequence.
         CommentSources.Add(new(
             _Metadata.Label, _Metadata.Label,
-            _Global.PlotMeasurement(PlotMeasurementType.SiteClassification, SiteVisitSequence.SiteVisit1),
-            _Global.PlotMeasurement(PlotMeasurementType.SiteClassification, SiteVisitSequence.Final), string.Empty, 0,
+            _Global.PlotMeasurement(PlotMeasurementType.ECO, SiteVisitSequence.Current),
+            _Global.PlotMeasurement(PlotMeasurementType.ECO, SiteVisitSequence.Previous), string.Empty, 0,
             SiteVisitSequence));
     }
 

@@ -89,7 +89,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
         /// </summary>
         protected PlotMeasurement PlotMeasurement
         {
-            get { return _plotMeasurement ?? (_plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.IntegratedPlot, SiteVisitSequence)); }
+            get { return _plotMeasurement ?? (_plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SFA, SiteVisitSequence)); }
         }
 
         protected Guid PlotMeasurementId
@@ -320,7 +320,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
             CommentSources.Clear();
 
             CommentSources
-                .Add(new CommentSource("Plot Measurement", "Plot Measurement", _Global.PlotMeasurement(PlotMeasurementType.IntegratedPlot, SiteVisitSequence.Current), _Global.PlotMeasurement(PlotMeasurementType.IntegratedPlot, SiteVisitSequence.Previous), string.Empty, 0, SiteVisitSequence));
+                .Add(new CommentSource("Plot Measurement", "Plot Measurement", _Global.PlotMeasurement(PlotMeasurementType.SFA, SiteVisitSequence.Current), _Global.PlotMeasurement(PlotMeasurementType.SFA, SiteVisitSequence.Previous), string.Empty, 0, SiteVisitSequence));
         }
 
         /// <summary>

@@ -22,7 +22,6 @@ using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Processor.Data;
-using static SYDAFEN.Common.Processor.View.Core.ViewBuilding;
 using SYDAFEN.BaseStation.UI.Controls.Core;
 using SYDAFEN.BaseStation.Grid.Core;
 
@@ -115,8 +114,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
             _tbFrozenLayerDepth.Bind(sfaSource);
             _tbCarbonatesDepth.Bind(sfaSource);
 
-            _dgvSoilDescriptions.BindSource(SoilFeatureAssessment.SoilDescriptions);
-            _dgvOrganicSoilDescriptions.BindSource(SoilFeatureAssessment.OrganicSoilDescriptions);
+            _dgvSoilDescriptions.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.SoilDescription>)SoilFeatureAssessment.SoilDescriptions);
+            _dgvOrganicSoilDescriptions.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.SoilDescription>)SoilFeatureAssessment.OrganicSoilDescriptions);
         }
 
         protected override void Initialize()
@@ -282,7 +281,7 @@ ARE YOU SURE?", @"Depths will be deleted!", MessageBoxButtons.YesNo, MessageBoxI
                 List<CommentSource> commentSources = new List<CommentSource>();
                 // A single comment source built from the Ecology plot measurement for the current
                 // sequence and for the second sequence.
-                commentSources.Add(new CommentSource(_Metadata.Label, _Metadata.Label, _Global.PlotMeasurement(PlotMeasurementType.Ecology), _Global.PlotMeasurement(PlotMeasurementType.Ecology, SiteVisitSequence.Second), String.Empty, 0, SiteVisitSequence));
+                commentSources.Add(new CommentSource(_Metadata.Label, _Metadata.Label, _Global.PlotMeasurement(PlotMeasurementType.SD), _Global.PlotMeasurement(PlotMeasurementType.SD, SiteVisitSequence.Previous), String.Empty, 0, SiteVisitSequence));
                 return commentSources;
             }
         }

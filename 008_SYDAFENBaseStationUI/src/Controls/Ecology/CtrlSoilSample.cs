@@ -71,8 +71,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
                 commentSources.Add(
                     new CommentSource(_COMMENT_PARENT_LABEL,
                                       _COMMENT_F4_BUTTON_LABEL,
-                                      _Global.PlotMeasurement(PlotMeasurementType.SoilSam, SiteVisitSequence.Primary, null),
-                                      _Global.PlotMeasurement(PlotMeasurementType.SoilSam, SiteVisitSequence.Alternate, null),
+                                      _Global.PlotMeasurement(PlotMeasurementType.SS, SiteVisitSequence.Current, null),
+                                      _Global.PlotMeasurement(PlotMeasurementType.SS, SiteVisitSequence.Previous, null),
                                       String.Empty,
                                       0,
                                       SiteVisitSequence));
@@ -111,7 +111,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
         {
             get
             {
-                return _Global.PlotMeasurement(PlotMeasurementType.SoilSam, SiteVisitSequence);
+                return _Global.PlotMeasurement(PlotMeasurementType.SS, SiteVisitSequence);
             }
         }
 
@@ -135,7 +135,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
 
             _cbDataPresence.Bind(bs);
 
-            _dgvSoilSamples.BindSource(PlotMeasurement.SoilSamples);
+            _dgvSoilSamples.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.SoilSample>)PlotMeasurement.SoilSamples);
         }
 
         protected override void Initialize()
@@ -155,7 +155,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
             if (e.Item != null && e.Item.Method != "F")
             {
                 _dgvHorizons.SoilSampleId = e.Item.Id;
-                _dgvHorizons.BindSource(e.Item.Horizons);
+                _dgvHorizons.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.SoilHorizon>)e.Item.Horizons);
                 _dgvHorizons.Enabled = _dgvSoilSamples.Enabled;
             }
             else
@@ -218,7 +218,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
                     e.RowIndex == _dgvSoilSamples.CurrentRow.Index)
                 {
                     _dgvHorizons.SoilSampleId = _dgvSoilSamples.Collection[e.RowIndex].Id;
-                    _dgvHorizons.BindSource(_dgvSoilSamples.Collection[e.RowIndex].Horizons);
+                    _dgvHorizons.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.SoilHorizon>)_dgvSoilSamples.Collection[e.RowIndex].Horizons);
                     _dgvHorizons.Enabled = true;
                 }
             }

@@ -139,7 +139,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
         /// replaced, so the control is tied to the visit it first saw.
         /// </summary>
         private PlotMeasurement PlotMeasurement => _plotMeasurement ??
-                                                    (_plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SuccessionHistory, SiteVisitSequence));
+                                                    (_plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SH, SiteVisitSequence));
 
         private SuccessionHistory SuccessionHistory => PlotMeasurement.SuccessionHistory;
 
@@ -248,9 +248,9 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
 
             // Comments always pair the Current and Primary visits, whatever SiteVisitSequence this
             // control was built for; that sequence is only passed through to each source.
-            current = _Global.PlotMeasurement(PlotMeasurementType.SuccessionHistory, SiteVisitSequence.Current);
+            current = _Global.PlotMeasurement(PlotMeasurementType.SH, SiteVisitSequence.Current);
 
-            primary = _Global.PlotMeasurement(PlotMeasurementType.SuccessionHistory, SiteVisitSequence.Primary);
+            primary = _Global.PlotMeasurement(PlotMeasurementType.SH, SiteVisitSequence.Current);
 
             // The plot-level source passes the whole measurement and order -1, so it sorts ahead
             // of the succession source at order 0.

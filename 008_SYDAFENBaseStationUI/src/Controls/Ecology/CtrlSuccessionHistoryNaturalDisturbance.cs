@@ -105,7 +105,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
             // Cached on first use, so the control keeps working against the measurement current at
             // that moment even if the global current measurement changes later.
             return _plotMeasurement ??
-               (_plotMeasurement = _Global.CurrentPlotMeasurement(PlotMeasurementType.SuccessionHistory));
+               (_plotMeasurement = _Global.CurrentPlotMeasurement(PlotMeasurementType.SH, null));
          }
       }
 
@@ -201,8 +201,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
 
       private void SetupComments()
       {
-         var plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SuccessionHistory, SiteVisitSequence.Previous);
-         var thisPlotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SuccessionHistory, SiteVisitSequence.ThisSiteVisit);
+         var plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SH, SiteVisitSequence.Previous);
+         var thisPlotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SH, SiteVisitSequence.Current);
 
          // The plot-level source always receives this visit's measurement and the previous one,
          // which may be null; the succession-history source below guards its previous side with a

@@ -65,7 +65,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
                 // The comment source pairs the Observations measurement for the current visit with
                 // the one for the previous visit. It uses fixed Current and Previous values,
                 // whatever this control's own sequence is.
-                commentSources.Add(new CommentSource(_Metadata.Label, _Metadata.Label, _Global.PlotMeasurement(PlotMeasurementType.Observations, SiteVisitSequence.Current), _Global.PlotMeasurement(PlotMeasurementType.Observations, SiteVisitSequence.Previous), string.Empty, 0, SiteVisitSequence));
+                commentSources.Add(new CommentSource(_Metadata.Label, _Metadata.Label, _Global.PlotMeasurement(PlotMeasurementType.SURFS, SiteVisitSequence.Current), _Global.PlotMeasurement(PlotMeasurementType.SURFS, SiteVisitSequence.Previous), string.Empty, 0, SiteVisitSequence));
 
                 return commentSources;
             }
@@ -95,7 +95,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
             {
                 // This is cached on first use for this control's visit sequence. Later changes to
                 // SiteVisitSequence do not refresh it.
-                return _plotMeasurement ?? (_plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.Observations, SiteVisitSequence));
+                return _plotMeasurement ?? (_plotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.SURFS, SiteVisitSequence));
             }
         }
 

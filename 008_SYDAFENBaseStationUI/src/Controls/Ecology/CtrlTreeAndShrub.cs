@@ -123,8 +123,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
                 list.Add(new CommentSource(
                      _COMMENTS_LABEL, 
                      _COMMENTS_LABEL, 
-                     _Global.PlotMeasurement(PlotMeasurementType.TreeAndShrub, SiteVisitSequence.First, null),
-                     _Global.PlotMeasurement(PlotMeasurementType.TreeAndShrub, SiteVisitSequence.Second, null),
+                     _Global.PlotMeasurement(PlotMeasurementType.TAS, SiteVisitSequence.Current, null),
+                     _Global.PlotMeasurement(PlotMeasurementType.TAS, SiteVisitSequence.Previous, null),
                      string.Empty,
                      0,
                      SiteVisitSequence)
@@ -137,7 +137,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
 
         private VegetativePlotItemVmCollection GridVms
         {
-            get { return _Global.VegetativePlotItemVms(PlotMeasurementType.TreeAndShrub, SiteVisitSequence); }
+            get { return _Global.VegetativePlotItemVms(PlotMeasurementType.TAS, SiteVisitSequence); }
         }
 
         /// <summary>
@@ -171,12 +171,12 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
 
         private PlotMeasurement PlotMeasurement
         {
-            get { return _Global.PlotMeasurement(PlotMeasurementType.TreeAndShrub, SiteVisitSequence); }
+            get { return _Global.PlotMeasurement(PlotMeasurementType.TAS, SiteVisitSequence); }
         }
 
         private VegetativeLayerSummaryVm SummaryVm
         {
-            get { return _Global.VegetativeLayerSummaryVm(PlotMeasurementType.TreeAndShrub, SiteVisitSequence); }
+            get { return _Global.VegetativeLayerSummaryVm(PlotMeasurementType.TAS, SiteVisitSequence); }
         }
 
         public override string View { get { return _COMMENTS_LABEL; } }

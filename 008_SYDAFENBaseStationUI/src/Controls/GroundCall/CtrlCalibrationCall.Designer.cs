@@ -116,7 +116,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.GroundCall
             _tbBryoidCoverPercent.Bind(source);
             _tbSoilMoistureRegime.Bind(source);
             _tbSoilNutrientRegime.Bind(source);
-            _dgvNonVegetatedCovers.BindSource(CalibrationCall.NonVegetatedCovers);
+            _dgvNonVegetatedCovers.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.NonVegetatedCover>)CalibrationCall.NonVegetatedCovers);
         }
         protected override void Initialize()
         {

@@ -76,7 +76,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             _domainProcessor = domainProcessor;
             _groundCallProjectRepository = groundCallProjectRepository;
             _groundCallProjectRepository.Open(settings.GroundCallProjectsDatabase);
-            _CrewUi = Injector.Resolve<SYDAFEN.Common.UI.ComboBoxes.CrewUiHandler>(Injector.IsParameter(SiteVisitSequence.First, "siteVisitSequence"));
+            _CrewUi = Injector.Resolve<SYDAFEN.Common.UI.ComboBoxes.CrewUiHandler>(Injector.IsParameter(SiteVisitSequence.Current, "siteVisitSequence"));
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             _groundCallProjectRepository = groundCallProjectRepository;
             _groundCallProjectRepository.Open(settings.GroundCallProjectsDatabase);
 
-            _CrewUi = Injector.Resolve<SYDAFEN.Common.UI.ComboBoxes.CrewUiHandler>(Injector.IsParameter(SiteVisitSequence.First, "siteVisitSequence"));
+            _CrewUi = Injector.Resolve<SYDAFEN.Common.UI.ComboBoxes.CrewUiHandler>(Injector.IsParameter(SiteVisitSequence.Current, "siteVisitSequence"));
 
         }
 
@@ -124,7 +124,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
         public override string CommentsTitleText => "Site Visit Comments";
 
         private GcHeaderNavVm GcHeaderNavVm =>
-            _Global.GcHeaderVm(SYDAFEN.Common.Domain.Enum.SiteVisitSequence.First);
+            _Global.GcHeaderVm(SYDAFEN.Common.Domain.Enum.SiteVisitSequence.Current);
 
         private Common.ViewModel.Model.Site.VriHeaderVm Header =>
             GcHeaderNavVm.VriHeaderVm;
@@ -219,7 +219,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
         {
             // Only the text "XGO", in any letter case, maps to a site visit; every other
             // selection, "XGV" included, maps to Vri.
-            Header.SitePurpose = _cbCallType.Text.ToUpper() == "XGO" ? SitePurpose.SiteVisit : SitePurpose.Vri;
+            Header.SitePurpose = _cbCallType.Text.ToUpper() == "XGO" ? SitePurpose.XGO : SitePurpose.XGV;
         }
 
         private void CbTiePointGpsType_SelectedIndexChanged(object sender, EventArgs e)
@@ -290,7 +290,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             // back to Header.SitePurpose.
             _cbCallType.Items.AddRange(new[] { "XGO", "XGV" });
             // Any purpose other than Vri is shown as "XGO".
-            _cbCallType.Text = (Header.SitePurpose == SitePurpose.Vri ? "XGV" : "XGO");
+            _cbCallType.Text = (Header.SitePurpose == SitePurpose.XGV ? "XGV" : "XGO");
             
             // The project list and the tie point GPS button are set up only when the repository
             // has projects; without them the button gets no click handler and keeps its designer
@@ -453,7 +453,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
                 Header,
                 string.Empty,
                 0)
-                {Commented = _Global.VriHeaderVm(SYDAFEN.Common.Domain.Enum.SiteVisitSequence.First)};
+                {Commented = _Global.VriHeaderVm(SYDAFEN.Common.Domain.Enum.SiteVisitSequence.Current)};
 
             CommentSources.Clear();
             CommentSources.Add(cs);

@@ -122,23 +122,23 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
       IDictionary<PlotCategory, IdSelfTrackingCollection<PlotClusterVm>> dataPlotClusters = _Global.PlotClusters;
       IdSelfTrackingCollection<PlotClusterVm> dataPlotCluster = dataPlotClusters.ContainsKey(plotCategory) ? dataPlotClusters[plotCategory] : null;
       bool isTreeScanning = dataPlotCluster != null && dataPlotCluster.Any(vm => vm.MeasurementStatus == "COL");
-      isTreeScanning = isTreeScanning && (plotCategory != PlotCategory.IpcPlot || _DataGlobal.SitePurpose != SitePurpose.GroundCall);
+      isTreeScanning = isTreeScanning && (plotCategory != PlotCategory.TD || _DataGlobal.SitePurpose != SitePurpose.XGO);
       PlotCategoryTreeMenuItems(plotCategory).Enabled = isTreeScanning;
     }
 
     private void EnableTreeDetailsMenuItemsForPlotCluster()
     {
       if (_DataGlobal.SitePurpose.IsGroundCall())
-        EnableMenuItemsBasedOnPlotCluster(PlotCategory.GroundCall);
+        EnableMenuItemsBasedOnPlotCluster(PlotCategory.GC);
       else
       {
-        EnableMenuItemsBasedOnPlotCluster(PlotCategory.IpcPlot);
+        EnableMenuItemsBasedOnPlotCluster(PlotCategory.TD);
         if (_DataGlobal.SitePurpose.IsVri())
         {
-          EnableMenuItemsBasedOnPlotCluster(PlotCategory.EastPlot);
-          EnableMenuItemsBasedOnPlotCluster(PlotCategory.NorthPlot);
-          EnableMenuItemsBasedOnPlotCluster(PlotCategory.SouthPlot);
-          EnableMenuItemsBasedOnPlotCluster(PlotCategory.WestPlot);
+          EnableMenuItemsBasedOnPlotCluster(PlotCategory.AuxE);
+          EnableMenuItemsBasedOnPlotCluster(PlotCategory.AuxN);
+          EnableMenuItemsBasedOnPlotCluster(PlotCategory.AuxS);
+          EnableMenuItemsBasedOnPlotCluster(PlotCategory.AuxW);
         }
       }
     }
@@ -449,8 +449,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
     {
       _Global.ShowTreesForAllPlots = false;
       ViewManager.SwitchToView<CtrlTreeDetailsList>(
-        Injector.IsParameter(PlotMeasurementType.EastPlot, "plotMeasurementType"),
-        Injector.IsParameter(PlotNumber(PlotMeasurementType.EastPlot), "plotNumber")
+        Injector.IsParameter(PlotMeasurementType.AuxE, "plotMeasurementType"),
+        Injector.IsParameter(PlotNumber(PlotMeasurementType.AuxE), "plotNumber")
         );
     }
 
@@ -458,8 +458,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
     {
       _Global.ShowTreesForAllPlots = false;
       ViewManager.SwitchToView<CtrlTreeDetailsList>(
-        Injector.IsParameter(PlotMeasurementType.IpcPlot, "plotMeasurementType"),
-        Injector.IsParameter(PlotNumber(PlotMeasurementType.IpcPlot), "plotNumber")
+        Injector.IsParameter(PlotMeasurementType.TM, "plotMeasurementType"),
+        Injector.IsParameter(PlotNumber(PlotMeasurementType.TM), "plotNumber")
         );
     }
 
@@ -467,8 +467,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
     {
       _Global.ShowTreesForAllPlots = false;
       ViewManager.SwitchToView<CtrlTreeDetailsList>(
-        Injector.IsParameter(PlotMeasurementType.NorthPlot, "plotMeasurementType"),
-        Injector.IsParameter(PlotNumber(PlotMeasurementType.NorthPlot), "plotNumber")
+        Injector.IsParameter(PlotMeasurementType.AuxN, "plotMeasurementType"),
+        Injector.IsParameter(PlotNumber(PlotMeasurementType.AuxN), "plotNumber")
         );
     }
 
@@ -476,8 +476,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
     {
       _Global.ShowTreesForAllPlots = false;
       ViewManager.SwitchToView<CtrlTreeDetailsList>(
-        Injector.IsParameter(PlotMeasurementType.SouthPlot, "plotMeasurementType"),
-        Injector.IsParameter(PlotNumber(PlotMeasurementType.SouthPlot), "plotNumber")
+        Injector.IsParameter(PlotMeasurementType.AuxS, "plotMeasurementType"),
+        Injector.IsParameter(PlotNumber(PlotMeasurementType.AuxS), "plotNumber")
         );
     }
 
@@ -485,8 +485,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
     {
       _Global.ShowTreesForAllPlots = false;
       ViewManager.SwitchToView<CtrlTreeDetailsList>(
-        Injector.IsParameter(PlotMeasurementType.WestPlot, "plotMeasurementType"),
-        Injector.IsParameter(PlotNumber(PlotMeasurementType.WestPlot), "plotNumber")
+        Injector.IsParameter(PlotMeasurementType.AuxW, "plotMeasurementType"),
+        Injector.IsParameter(PlotNumber(PlotMeasurementType.AuxW), "plotNumber")
         );
     }
 
@@ -623,24 +623,24 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
         _plotMeasurementTypeTreeMenuItems = _DataGlobal.SitePurpose.IsVri() ?
           new Dictionary<PlotCategory, ActionMenuItem>
           {
-            {PlotCategory.EastPlot, _menuItemTreesEastPlot},
-            {PlotCategory.NorthPlot, _menuItemTreesNorthPlot},
-            {PlotCategory.SouthPlot, _menuItemTreesSouthPlot},
-            {PlotCategory.WestPlot, _menuItemTreesWestPlot},
-            {PlotCategory.IpcPlot, _menuItemTreesIpcPlot}
+            {PlotCategory.AuxE, _menuItemTreesEastPlot},
+            {PlotCategory.AuxN, _menuItemTreesNorthPlot},
+            {PlotCategory.AuxS, _menuItemTreesSouthPlot},
+            {PlotCategory.AuxW, _menuItemTreesWestPlot},
+            {PlotCategory.TD, _menuItemTreesIpcPlot}
           } : _DataGlobal.SitePurpose.IsGroundCall() ?
           new Dictionary<PlotCategory, ActionMenuItem>
           {
-            {PlotCategory.GroundCall, _menuItemGroundCallSummary}
+            {PlotCategory.GC, _menuItemGroundCallSummary}
           } :
-          new Dictionary<PlotCategory, ActionMenuItem> { { PlotCategory.IpcPlot, _menuItemTreesIpcPlot } };
+          new Dictionary<PlotCategory, ActionMenuItem> { { PlotCategory.TD, _menuItemTreesIpcPlot } };
       }
       return _plotMeasurementTypeTreeMenuItems[plotCategory];
     }
 
     private int? PlotNumber(PlotMeasurementType plotMeasurementType)
     {
-      return _DomainProcessor.PlotMeasurement(plotMeasurementType, SiteVisitSequence.Site).PlotNumber;
+      return _DomainProcessor.PlotMeasurement(plotMeasurementType, SiteVisitSequence.Current, null, true).PlotNumber;
     }
 
     protected override void SetMetadata()
@@ -700,8 +700,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
         _menuTrees.Show(button, Theme.ZeroPoint);
       else
         ViewManager.SwitchToView<CtrlTreeDetailsList>(
-          Injector.IsParameter(PlotMeasurementType.IpcPlot, "plotMeasurementType"), 
-          Injector.IsParameter(PlotNumber(PlotMeasurementType.IpcPlot), "plotNumber"));
+          Injector.IsParameter(PlotMeasurementType.TM, "plotMeasurementType"), 
+          Injector.IsParameter(PlotNumber(PlotMeasurementType.TM), "plotNumber"));
     }
 
     #endregion

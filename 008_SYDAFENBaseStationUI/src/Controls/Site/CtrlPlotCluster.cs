@@ -88,9 +88,9 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site {
                     // cluster is created if it is missing. For an earlier visit the category must
                     // already exist in the dictionary and hold at least one cluster, otherwise
                     // First or the indexer throws.
-                    _plotCluster = (SiteVisitSequence == SiteVisitSequence.CURRENT)
-                       ? _Global.GetOrCreateTreePlotCluster(PlotCategory.CmiWalkthrough)
-                       : _Global.GetTreePlotClusters(SiteVisitSequence)[PlotCategory.CmiWalkthrough].First();
+                    _plotCluster = (SiteVisitSequence == SiteVisitSequence.Current)
+                       ? _Global.GetOrCreateTreePlotCluster(PlotCategory.TD)
+                       : _Global.GetTreePlotClusters(SiteVisitSequence)[PlotCategory.TD].First();
                 }
 
                 return _plotCluster;
@@ -127,7 +127,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site {
             // the sequence the toggle switches to: "Previous" while on current, and "Current"
             // otherwise.
             if (!_InstanceId.HasValue && !_Global.IsCurrentSiteVisitEstablishment) {
-                toggleStatus = "F10-Toggle : " + ((SiteVisitSequence != SiteVisitSequence.CURRENT)
+                toggleStatus = "F10-Toggle : " + ((SiteVisitSequence != SiteVisitSequence.Current)
                     ? "Current"
                     : "Previous");
             }
@@ -242,8 +242,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site {
             // sequence is shown. The previous one is null when this visit is an establishment.
             // Otherwise Single throws unless exactly one previous walkthrough cluster exists.
             CommentSource plotMeasurementCommentSource = new CommentSource(_COMMENTS_LABEL, _COMMENTS_LABEL,
-               _Global.GetOrCreateTreePlotCluster(PlotCategory.CmiWalkthrough),
-               _Global.IsCurrentSiteVisitEstablishment ? null : _Global.GetTreePlotClusters(SiteVisitSequence.PREVIOUS)[PlotCategory.CmiWalkthrough].Single(),
+               _Global.GetOrCreateTreePlotCluster(PlotCategory.TD),
+               _Global.IsCurrentSiteVisitEstablishment ? null : _Global.GetTreePlotClusters(SiteVisitSequence.Previous)[PlotCategory.TD].Single(),
                string.Empty, 0, SiteVisitSequence
                );
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using SYDAFEN.BaseStation.UI.Controls.Core;
-using SYDAFEN.BaseStation.UI.Controls.Tree;
 using SYDAFEN.Common.Domain.Constant;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Data;
@@ -127,7 +126,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
                 // The plot is loaded lazily for the current _plotNumber. Set _plotCluster to null
                 // or assign it from a row to switch plots.
                 if (_plotCluster == null)
-                    _plotCluster = _Global.GetOrCreateTreePlotCluster(PlotCategory.PlotCluster, _plotNumber);
+                    _plotCluster = _Global.GetOrCreateTreePlotCluster(PlotCategory.GC, _plotNumber);
 
                 return _plotCluster;
             }
@@ -367,7 +366,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
                     // trees are marked for re-validation, since values depending on it may change.
                     // A plot with no measurement is skipped.
                     var plotMeasurement = _DomainProcessor.PlotMeasurement(
-                        PlotMeasurementType.GcMeasurement,
+                        PlotMeasurementType.TM,
                         cgc.Id,
                         cgc.PlotNumber);
 

@@ -13,8 +13,6 @@ using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.Metadata.View.Site;
 using SYDAFEN.Common.UI;
 using SYDAFEN.Common.UI.Controller.Core;
-using SYDAFEN.Common.UI.Controls.Core;
-using SYDAFEN.Common.UI.Controls.Site;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
 using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
@@ -22,9 +20,7 @@ using SYDAFEN.Common.UI.Forms.Comments;
 using SYDAFEN.Common.UI.Forms.Command;
 using SYDAFEN.Common.UI.Grid.Core;
 using SYDAFEN.Common.UI.Labels;
-using SYDAFEN.Common.UI.Util;
 using SYDAFEN.Common.Utility.BaseClass;
-using SYDAFEN.Common.Utility.Core;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Utility.Lookup;
@@ -124,7 +120,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
                     // Loaded once and cached. An establishment visit creates the cluster if
                     // needed. Any other visit takes the first existing cluster for the sequence,
                     // and First throws if that list is empty.
-                    _plotCluster = (SiteVisitSequence == SiteVisitSequence.Establishment) ? _Global.GetOrCreateTreePlotCluster(PlotCategory.SubPlot4Radius, null) : (_Global.GetTreePlotClusters(SiteVisitSequence)[PlotCategory.SubPlot4Radius]).First();
+                    _plotCluster = (SiteVisitSequence == SiteVisitSequence.Previous) ? _Global.GetOrCreateTreePlotCluster(PlotCategory.TD, null) : (_Global.GetTreePlotClusters(SiteVisitSequence)[PlotCategory.TD]).First();
                 }
                 return _plotCluster;
             }
@@ -218,7 +214,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             // This looks up the validation-visit small-tree subplot measurement without creating
             // one. The defaults below apply only when that record exists and has no subplot
             // radius.
-            var plotMeasBeforePropertyGenerated = _Global.PlotMeasurementNoCreate(PlotMeasurementType.TreeSmallTreeSubplot, SiteVisitSequence.Validation, null);
+            var plotMeasBeforePropertyGenerated = _Global.PlotMeasurementNoCreate(PlotMeasurementType.SLTT, SiteVisitSequence.Current, null);
 
             if (PlotCluster.PlotShape == PlotConstants.PLOT_SHAPE_RECTANGULAR || PlotCluster.PlotShape == PlotConstants.PLOT_SHAPE_SQUARE)
             {
@@ -390,11 +386,11 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             _tbPlotAspect.Bind(bs);
             _tbPlotSlope.Bind(bs);
 
-            _dgvPlotCorners.BindSource(PlotCluster.PlotCorners);
+            _dgvPlotCorners.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.PlotCorner>)PlotCluster.PlotCorners);
 
             if (!_Global.IsCurrentSiteVisitEstablishment)
             {
-                _Global.GetTreePlotClusters(SiteVisitSequence.Validation)[PlotCategory.SubPlot4Radius].FirstOrDefault();
+                _Global.GetTreePlotClusters(SiteVisitSequence.Current)[PlotCategory.TD].FirstOrDefault();
             }
         }
 
@@ -402,7 +398,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
         {
             // On a non-establishment visit, Single throws unless exactly one validation cluster
             // exists for this category.
-            var commentSource = new CommentSource(_COMMENTS_LABEL, _COMMENTS_LABEL, _Global.GetOrCreateTreePlotCluster(PlotCategory.SubPlot4Radius), _Global.IsCurrentSiteVisitEstablishment ? null : _Global.GetTreePlotClusters(SiteVisitSequence.Validation)[PlotCategory.SubPlot4Radius].Single(), string.Empty, 0, SiteVisitSequence);
+            var commentSource = new CommentSource(_COMMENTS_LABEL, _COMMENTS_LABEL, _Global.GetOrCreateTreePlotCluster(PlotCategory.TD), _Global.IsCurrentSiteVisitEstablishment ? null : _Global.GetTreePlotClusters(SiteVisitSequence.Current)[PlotCategory.TD].Single(), string.Empty, 0, SiteVisitSequence);
 
             CommentSources.Clear();
             CommentSources.Add(commentSource);

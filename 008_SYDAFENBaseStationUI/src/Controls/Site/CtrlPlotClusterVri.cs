@@ -38,7 +38,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
         private const string _COMMENTS_LABEL = "Plot Measurement";
         private readonly Color _backColorSelected = Theme.FocusBackColor;
         private readonly BasalAreaFactorValueLookup _basalAreaFactorValueLookup;
-        private PlotCategory _fCtrlPlotPlotCluster = PlotCategory.InternalPerimeterCruise;
+        private PlotCategory _fCtrlPlotPlotCluster = PlotCategory.TD;
         private PlotClusterVm _plotCluster;
         private bool _ignoreComboBoxChange;
         /// <summary>
@@ -96,7 +96,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
                 // Establishment creates the cluster on demand. Other visits index the dictionary,
                 // which throws if the category is missing or its collection is empty.
                 if (_plotCluster is null)
-                    _plotCluster = SiteVisitSequence == SiteVisitSequence.Establishment
+                    _plotCluster = SiteVisitSequence == SiteVisitSequence.Previous
                        ? _Global.GetOrCreateTreePlotCluster(_fCtrlPlotPlotCluster)
                        : _Global.GetTreePlotClusters(SiteVisitSequence)[_fCtrlPlotPlotCluster].First();
 
@@ -114,27 +114,27 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
 
         private void BtnE_Click(object sender, EventArgs e)
         {
-            OnPlotButtonClick(PlotCategory.EastPlot);
+            OnPlotButtonClick(PlotCategory.AuxE);
         }
 
         private void BtnIpc_Click(object sender, EventArgs e)
         {
-            OnPlotButtonClick(PlotCategory.InternalPerimeterCruise);
+            OnPlotButtonClick(PlotCategory.TD);
         }
 
         private void BtnN_Click(object sender, EventArgs e)
         {
-            OnPlotButtonClick(PlotCategory.NorthPlot);
+            OnPlotButtonClick(PlotCategory.AuxN);
         }
 
         private void BtnS_Click(object sender, EventArgs e)
         {
-            OnPlotButtonClick(PlotCategory.SouthPlot);
+            OnPlotButtonClick(PlotCategory.AuxS);
         }
 
         private void BtnW_Click(object sender, EventArgs e)
         {
-            OnPlotButtonClick(PlotCategory.WestPlot);
+            OnPlotButtonClick(PlotCategory.AuxW);
         }
 
         /// <summary>
@@ -291,7 +291,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
 
         private void OnPlotButtonClick(PlotCategory plotCategory)
         {
-            if (SiteVisitSequence == SiteVisitSequence.Establishment)
+            if (SiteVisitSequence == SiteVisitSequence.Previous)
             {
                 // A new compass plot in an establishment visit starts with the shared settings of
                 // the plot shown now. CopyValues reads PlotCluster, which still holds the previous
@@ -304,7 +304,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             }
             else
             {
-                var previousPlotClusters = _Global.GetTreePlotClusters(SiteVisitSequence.Remeasurement);
+                var previousPlotClusters = _Global.GetTreePlotClusters(SiteVisitSequence.Previous);
                 // In a later visit, a category with no prior cluster falls back to the first
                 // category that has one. The buttons and label then follow that fallback, not the
                 // one requested.
@@ -313,11 +313,11 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             }
 
             // Disable the plot button for the current plot
-            _btnE.Enabled = plotCategory != PlotCategory.EastPlot;
-            _btnS.Enabled = plotCategory != PlotCategory.SouthPlot;
-            _btnN.Enabled = plotCategory != PlotCategory.NorthPlot;
-            _btnW.Enabled = plotCategory != PlotCategory.WestPlot;
-            _btnIpc.Enabled = plotCategory != PlotCategory.InternalPerimeterCruise;
+            _btnE.Enabled = plotCategory != PlotCategory.AuxE;
+            _btnS.Enabled = plotCategory != PlotCategory.AuxS;
+            _btnN.Enabled = plotCategory != PlotCategory.AuxN;
+            _btnW.Enabled = plotCategory != PlotCategory.AuxW;
+            _btnIpc.Enabled = plotCategory != PlotCategory.TD;
 
             // The cached plot must be dropped before the category changes. Any read of PlotCluster
             // between here and the next line would cache the old plot again under the new label.
@@ -402,7 +402,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
         private void OnTbGridKeyDown(object sender, KeyEventArgs e)
         {
             // IPC has no grid field, so the grid dialog is only offered for compass plots.
-            if (e.KeyCode == Keys.Return && PlotCluster.Category != PlotCategory.InternalPerimeterCruise)
+            if (e.KeyCode == Keys.Return && PlotCluster.Category != PlotCategory.TD)
             {
                 SetGridNumberDlg dlg = Show<SetGridNumberDlg>(_tbGrid.Text.IsParameter("defaultValue"), 
                     PlotCluster.PlotNumbersList.IsParameter("plotNumberList"));
@@ -436,7 +436,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             // data source.
             _cbDataPresence.UnBind();
             // The IPC list omits the NOC code. The compass plots get the full list.
-            _cbDataPresence.DataSource = (plotCategory == PlotCategory.InternalPerimeterCruise
+            _cbDataPresence.DataSource = (plotCategory == PlotCategory.TD
                     ? _LookupCache.Codes("MeasurementStatus")
                     .Where(code => code.Value != "NOC")
                     : _LookupCache.Codes("MeasurementStatus")).ToList();
@@ -472,16 +472,16 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
                     // Any category other than the four compass plots opens IPC.
                     switch (plot.Category)
                     {
-                        case PlotCategory.NorthPlot:
+                        case PlotCategory.AuxN:
                             BtnN_Click(this, null);
                             break;
-                        case PlotCategory.SouthPlot:
+                        case PlotCategory.AuxS:
                             BtnS_Click(this, null);
                             break;
-                        case PlotCategory.EastPlot:
+                        case PlotCategory.AuxE:
                             BtnE_Click(this, null);
                             break;
-                        case PlotCategory.WestPlot:
+                        case PlotCategory.AuxW:
                             BtnW_Click(this, null);
                             break;
                         default:
@@ -499,19 +499,19 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
                     var category = _f10Category.Value;
                     switch (category)
                     {
-                        case PlotCategory.EastPlot:
+                        case PlotCategory.AuxE:
                             BtnE_Click(null, null);
                             break;
-                        case PlotCategory.NorthPlot:
+                        case PlotCategory.AuxN:
                             BtnN_Click(null, null);
                             break;
-                        case PlotCategory.SouthPlot:
+                        case PlotCategory.AuxS:
                             BtnS_Click(null, null);
                             break;
-                        case PlotCategory.WestPlot:
+                        case PlotCategory.AuxW:
                             BtnW_Click(null, null);
                             break;
-                        case PlotCategory.InternalPerimeterCruise:
+                        case PlotCategory.TD:
                             BtnIpc_Click(null, null);
                             break;
                     }
@@ -519,7 +519,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
                     _f10Category = null;
                 }));
             }
-            else if (_DataGlobal.SitePurpose == SitePurpose.Audit)
+            else if (_DataGlobal.SitePurpose == SitePurpose.A)
                 BtnN_Click(this, null);
             else
                 BtnIpc_Click(this, null);
@@ -578,19 +578,19 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
         {
             switch (plotCategory)
             {
-                case PlotCategory.EastPlot:
+                case PlotCategory.AuxE:
                     ResetPlotBtnBackColors();
                     _btnE.BackColor = _backColorSelected;
                     break;
-                case PlotCategory.WestPlot:
+                case PlotCategory.AuxW:
                     ResetPlotBtnBackColors();
                     _btnW.BackColor = _backColorSelected;
                     break;
-                case PlotCategory.SouthPlot:
+                case PlotCategory.AuxS:
                     ResetPlotBtnBackColors();
                     _btnS.BackColor = _backColorSelected;
                     break;
-                case PlotCategory.NorthPlot:
+                case PlotCategory.AuxN:
                     ResetPlotBtnBackColors();
                     _btnN.BackColor = _backColorSelected;
                     break;
@@ -695,7 +695,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             // A previous-visit plot is passed to comments only when that category existed before.
             if (!_Global.IsCurrentSiteVisitEstablishment)
             {
-                var previousPlotClusters = _Global.GetTreePlotClusters(SiteVisitSequence.Remeasurement);
+                var previousPlotClusters = _Global.GetTreePlotClusters(SiteVisitSequence.Previous);
 
                 if (previousPlotClusters.Keys.Contains(_fCtrlPlotPlotCluster))
                     previousPlot = previousPlotClusters[_fCtrlPlotPlotCluster].Single();
@@ -715,13 +715,13 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
                 // True only when this control's own sequence is Establishment. Otherwise compass
                 // buttons show only for categories that existed in the previous visit. IPC is
                 // always shown.
-                var visible = SiteVisitSequence == SiteVisitSequence.Establishment;
-                var previousPlotClusters = _Global.GetTreePlotClusters(SiteVisitSequence.Remeasurement);
+                var visible = SiteVisitSequence == SiteVisitSequence.Previous;
+                var previousPlotClusters = _Global.GetTreePlotClusters(SiteVisitSequence.Previous);
 
-                _btnN.Visible = visible || previousPlotClusters.Keys.Contains(PlotCategory.NorthPlot);
-                _btnE.Visible = visible || previousPlotClusters.Keys.Contains(PlotCategory.EastPlot);
-                _btnS.Visible = visible || previousPlotClusters.Keys.Contains(PlotCategory.SouthPlot);
-                _btnW.Visible = visible || previousPlotClusters.Keys.Contains(PlotCategory.WestPlot);
+                _btnN.Visible = visible || previousPlotClusters.Keys.Contains(PlotCategory.AuxN);
+                _btnE.Visible = visible || previousPlotClusters.Keys.Contains(PlotCategory.AuxE);
+                _btnS.Visible = visible || previousPlotClusters.Keys.Contains(PlotCategory.AuxS);
+                _btnW.Visible = visible || previousPlotClusters.Keys.Contains(PlotCategory.AuxW);
             }
         }
 
@@ -742,7 +742,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
 
         private void SetupFormControlsDisplay()
         {
-            _lblGrid.Visible = _tbGrid.Visible = PlotCluster.Category != PlotCategory.InternalPerimeterCruise;
+            _lblGrid.Visible = _tbGrid.Visible = PlotCluster.Category != PlotCategory.TD;
 
             SetPrfLabelValues();
         }

@@ -4,12 +4,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SYDAFEN.BaseStation.UI.Controls.Core;
-using SYDAFEN.BaseStation.UI.Forms;
 using SYDAFEN.BaseStation.UI.Properties;
 using CommandFormStatus = SYDAFEN.Common.UI.Controller.Core.CommandFormStatus;
 using CommandAction = SYDAFEN.Common.UI.Forms.Command.CommandAction;
 using MessageBox = System.Windows.Forms.MessageBox;
-using ControlExtension = SYDAFEN.Common.Utility.Extensions.ControlExtension;
+using ControlExtension = SYDAFEN.Common.UI.Extensions.ControlExtension;
 using SitePurpose = SYDAFEN.Common.Domain.Enum.SitePurpose;
 using EnumExtension = SYDAFEN.Common.Domain.Enum.EnumExtension;
 using SiteNavigationVmViewMetadata = SYDAFEN.Common.Processor.View.Metadata.View.Site.SiteNavigationVmViewMetadata;
@@ -599,7 +598,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
          _lblToggleStatus.Text = toggleLabel;
 
          // The tie-point-to-reference-point copy button is hidden for PSP, NPP and YSM sites.
-         _btnCopyTiePt.Visible = !IsPspSample && _DataGlobal.SitePurpose != SitePurpose.Npp && _DataGlobal.SitePurpose != SitePurpose.Ysm;
+         _btnCopyTiePt.Visible = !IsPspSample && _DataGlobal.SitePurpose != SitePurpose.N && _DataGlobal.SitePurpose != SitePurpose.Y;
          if (IsPspSample)
          {
             // For PSP sites, the declination labels and boxes move up to the rows of the distance

@@ -123,7 +123,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
         /// </summary>
         private bool IsPsp => _isPsp ?? (_isPsp = DataGlobal != null && DataGlobal.SitePurpose.IsPsp()).Value;
 
-        private PlotMeasurement PlotMeasurement => _Global.PlotMeasurement(PlotMeasurementType.SmallTreeCollect, SiteVisitSequence);
+        private PlotMeasurement PlotMeasurement => _Global.PlotMeasurement(PlotMeasurementType.SLTT, SiteVisitSequence);
 
         private IIdSelfTrackingCollection<SmallTreeGridVm> SmallTreeTallyGridVms => PlotMeasurement.SmallTreeGridVms;
 
@@ -250,7 +250,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
                 }
                 else
                 {
-                    _ToolTip.Set("Species must be set before adding counts.", ErrorType.Warn);
+                    _ToolTip.Set("Species must be set before adding counts.", ErrorType.Warning);
                 }
             }
 
@@ -258,7 +258,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             {
                 // The radius warning is shown only when collection is blocked, not when the cursor
                 // is merely outside a count column.
-                if (!CanCollectGrid) { _ToolTip.Set("The plot radius must be set before small trees can be tallied.", ErrorType.Warn); }
+                if (!CanCollectGrid) { _ToolTip.Set("The plot radius must be set before small trees can be tallied.", ErrorType.Warning); }
                 base.OnEnterKey();
             }
 
@@ -319,7 +319,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
 
             _cbDataPresence.Bind(source);
 
-            if (IsPsp && SiteVisitSequence != SiteVisitSequence.Establishment)
+            if (IsPsp && SiteVisitSequence != SiteVisitSequence.Previous)
             {
                 switch (PlotMeasurement.PlotShape)
                 {
@@ -330,7 +330,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
                         {
                             if (!PlotMeasurement.PlotRadius.HasValue)
                             {
-                                var pfh = _Global.PlotMeasurementNoCreate(PlotMeasurementType.PspFiledHistory, SiteVisitSequence.Establishment);
+                                var pfh = _Global.PlotMeasurementNoCreate(PlotMeasurementType.SLTT, SiteVisitSequence.Previous);
                                 if (pfh != null)
                                 {
                                     PlotMeasurement.PlotRadius = pfh.SmallTreeSubplotRadius;
@@ -372,7 +372,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             {
                 // The label names the sequence that F10 would switch to, so an establishment view
                 // reads "Previous".
-                _lblToggleStatus.Text = "F10-Toggle : " + (SiteVisitSequence != SiteVisitSequence.Establishment ? "Current" : "Previous");
+                _lblToggleStatus.Text = "F10-Toggle : " + (SiteVisitSequence != SiteVisitSequence.Previous ? "Current" : "Previous");
             }
             else
             {
@@ -623,7 +623,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             {
                 // Comments pair the current and previous visit records so either can be viewed
                 // from the same button.
-                CommentSources.Add(new CommentSource("Plot Measurement", _PLOT_MEASURE_BUTTON_LABEL, _Global.PlotMeasurement(PlotMeasurementType.SmallTreeCollect, SiteVisitSequence.Current), _Global.PlotMeasurement(PlotMeasurementType.SmallTreeCollect, SiteVisitSequence.Previous), string.Empty, 0, SiteVisitSequence));
+                CommentSources.Add(new CommentSource("Plot Measurement", _PLOT_MEASURE_BUTTON_LABEL, _Global.PlotMeasurement(PlotMeasurementType.SLTT, SiteVisitSequence.Current), _Global.PlotMeasurement(PlotMeasurementType.SLTT, SiteVisitSequence.Previous), string.Empty, 0, SiteVisitSequence));
             }
         }
 

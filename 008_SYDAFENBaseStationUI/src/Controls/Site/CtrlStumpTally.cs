@@ -135,7 +135,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site {
         }
 
         private PlotMeasurement PlotMeasurement =>
-            _Global.PlotMeasurement(PlotMeasurementType.Plot, SiteVisitSequence, null);
+            _Global.PlotMeasurement(PlotMeasurementType.STUMPT, SiteVisitSequence, null);
 
         private SYDAFEN.Common.Utility.Tracking.IIdSelfTrackingCollection<StumpTallyVm> StumpTallyVms =>
             PlotMeasurement.StumpTallyVms;
@@ -220,7 +220,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site {
                     if (stumpTallyVm != null) {
                         var source = CommentSources.SingleOrDefault(cm => cm.Commented is StumpTallyVm);
                         if (source == null) {
-                            CommentSources.Add(new CommentSource(_COMMENT_CURRENT_LABEL, _COMMENT_F5_BUTTON_LABEL, stumpTallyVm, " - Species: " + stumpTallyVm.TreeSpecies));
+                            CommentSources.Add(new CommentSource(_COMMENT_CURRENT_LABEL, _COMMENT_F5_BUTTON_LABEL, stumpTallyVm, " - Species: " + stumpTallyVm.TreeSpecies, 0));
                         } else if (source.Id != stumpTallyVm.Id) {
                             source.Commented = stumpTallyVm;
                             source.DataDescription = (" - Species: " + (stumpTallyVm.TreeSpecies));
@@ -400,7 +400,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site {
         private void SetupCommentsParent() {
             // The parent comment source, opened with F4, is given both the previous and the
             // current plot measurement, along with the sequence shown on this screen.
-            CommentSources.Add(new CommentSource(_COMMENT_PARENT_LABEL, _COMMENT_F4_BUTTON_LABEL,  _Global.PlotMeasurement(PlotMeasurementType.Plot, SiteVisitSequence.Previous, null),  _Global.PlotMeasurement(PlotMeasurementType.Plot, SiteVisitSequence.Current, null), string.Empty, -1, SiteVisitSequence));
+            CommentSources.Add(new CommentSource(_COMMENT_PARENT_LABEL, _COMMENT_F4_BUTTON_LABEL,  _Global.PlotMeasurement(PlotMeasurementType.STUMPT, SiteVisitSequence.Previous, null),  _Global.PlotMeasurement(PlotMeasurementType.STUMPT, SiteVisitSequence.Current, null), string.Empty, -1, SiteVisitSequence));
         }
 
         protected override void Dispose(bool disposing) {

@@ -56,7 +56,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
                 var plot = _DomainProcessor.PlotMeasurement(tree.PlotMeasurementId);
                 // The plot is fetched again through _Global so the tree comes from the
                 // Normal-sequence plot, not from the instance the domain processor returned.
-                plot = _Global.PlotMeasurement(plot.MeasurementType, SiteVisitSequence.Normal, plot.PlotNumber);
+                plot = _Global.PlotMeasurement(plot.MeasurementType, SiteVisitSequence.Current, plot.PlotNumber);
 
                 _Global.TreeDetail = plot.TreeDetailVms.Single(td => td.Id == tree.Id);
 

@@ -3,7 +3,6 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
     using SYDAFEN.BaseStation.Grid;
     using SYDAFEN.BaseStation.UI.Controls.Core;
     using SYDAFEN.BaseStation.UI.Dialogs.Tool;
-    using SYDAFEN.BaseStation.UI.Forms.Dendro;
     using SYDAFEN.Common.Domain.Core;
     using SYDAFEN.Common.Domain.Data;
     using SYDAFEN.Common.Domain.Enum;
@@ -16,7 +15,6 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
     using SYDAFEN.Common.Processor.Validation.Core;
     using SYDAFEN.Common.Processor.View.Core;
     using SYDAFEN.Common.Processor.View.Metadata.Core;
-    using SYDAFEN.Common.Processor.View.Metadata.View.PlotMeasurement;
     using SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail;
     using SYDAFEN.Common.UI.Buttons;
     using SYDAFEN.Common.UI.Controller.Core;
@@ -201,7 +199,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
         /// A tree counts as a re-measure when a tree with the same number exists in the
         /// establishment visit. Such trees keep their number and cannot be deleted.
         /// </summary>
-        private bool CurrentTreeIsReMeasure => _Global.TreeDetails.Any(td => td.Number == CurrentTree.Number && td.SiteVisitId == _Global.GetSiteVisitId(SiteVisitSequence.Establishment));
+        private bool CurrentTreeIsReMeasure => _Global.TreeDetails.Any(td => td.Number == CurrentTree.Number && td.SiteVisitId == _Global.GetSiteVisitId(SiteVisitSequence.Previous));
 
         #endregion Properties
 
@@ -289,11 +287,11 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
             _dgvLogAssessments.TreeMeasurementId = CurrentTree.Id;
             _dgvTreeDamages.TreeMeasurementId = CurrentTree.Id;
             _dgvTreeLossIndicatorVms.TreeMeasurementId = CurrentTree.Id;
-            _dgvLogAssessments.BindSource(CurrentTree.LogAssessments);
+            _dgvLogAssessments.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.LogAssessment>)CurrentTree.LogAssessments);
             CurrentTree.LogAssessments.CollectionChanged += new NotifyCollectionChangedEventHandler(OnLogAssessmentChanged);
-            _dgvTreeDamages.BindSource(CurrentTree.TreeDamages);
+            _dgvTreeDamages.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.TreeDamage>)CurrentTree.TreeDamages);
             CurrentTree.TreeDamages.CollectionChanged += new NotifyCollectionChangedEventHandler(OnTreeDamagesChanged);
-            _dgvTreeLossIndicatorVms.BindSource(CurrentTree.TreeLossIndicators);
+            _dgvTreeLossIndicatorVms.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.ViewModel.TreeDetail.TreeLossIndicatorVm>)CurrentTree.TreeLossIndicators);
             CurrentTree.TreeLossIndicators.CollectionChanged += new NotifyCollectionChangedEventHandler(OnLossIndicatorsChanged);
 
             CurrentTree.SetSiteType();
@@ -445,7 +443,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
             {
                 // F10 toggles between the current and the establishment visit, matching trees by
                 // tree number.
-                var nextSequence = SiteVisitSequence == SiteVisitSequence.Current ? SiteVisitSequence.Establishment : SiteVisitSequence.Current;
+                var nextSequence = SiteVisitSequence == SiteVisitSequence.Current ? SiteVisitSequence.Previous : SiteVisitSequence.Current;
 
                 // Get any tree with a matching number from the alternate visit
                 var tree = _Global.TreeDetails.FirstOrDefault(td => td.Number == CurrentTree.Number && td.SiteVisitId == _Global.GetSiteVisitId(nextSequence));
@@ -622,7 +620,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
                 {
                     BeginInvoke(new Action(() =>
                     {
-                        _dgvLogAssessments.BindSource(CurrentTree.LogAssessments);
+                        _dgvLogAssessments.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.LogAssessment>)CurrentTree.LogAssessments);
                     }));
                 }
                 catch { } // If control is not visible, just ignore invoke
@@ -637,14 +635,14 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
                 {
                     BeginInvoke(new Action(() =>
                     {
-                        _dgvTreeLossIndicatorVms.BindSource(CurrentTree.TreeLossIndicators);
+                        _dgvTreeLossIndicatorVms.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.ViewModel.TreeDetail.TreeLossIndicatorVm>)CurrentTree.TreeLossIndicators);
                     }));
                 }
                 catch { } // If control is not visible, just ignore invoke
             }
         }
 
-        private bool IsLogAssessmentEnabledForSite => _DataGlobal.SitePurpose.Value.IsCmiLite() ? false : !(_DataGlobal.SitePurpose.Value == SitePurpose.InvasiveNonNative);
+        private bool IsLogAssessmentEnabledForSite => _DataGlobal.SitePurpose.Value.IsCmiLite() ? false : !(_DataGlobal.SitePurpose.Value == SitePurpose.I);
 
         private void OnMeasurementMissingReasonTextChanged(object sender, EventArgs e)
         {
@@ -752,7 +750,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
                 {
                     BeginInvoke(new Action(() =>
                     {
-                        _dgvTreeDamages.BindSource(CurrentTree.TreeDamages);
+                        _dgvTreeDamages.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.TreeDamage>)CurrentTree.TreeDamages);
                     }));
                 }
                 catch { } // If control is not visible, just ignore invoke

@@ -72,6 +72,33 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
             this.InitializeComponent();
         }
 
+        /// <summary>
+        /// For the container: the registry names the last five arguments.
+        /// </summary>
+        public CtrlTreeDetailsList(
+            SYDAFEN.Common.Processor.Core.IDomainProcessor domainProcessor,
+            SYDAFEN.Common.Domain.Core.IDataGlobal dataGlobal,
+            SYDAFEN.Common.Processor.Data.IGlobal global,
+            SYDAFEN.Common.UI.EventAggregator.WaitCursor.IWaitCursor waitCursor,
+            SYDAFEN.Common.UI.EventAggregator.ToolTip.IToolTipChange toolTipChange,
+            SYDAFEN.Common.Processor.Validation.Core.IValidator validator,
+            SYDAFEN.Common.Domain.LookUp.ILookupCache lookupCache,
+            SYDAFEN.Common.Processor.View.Metadata.Core.IViewMetadataProvider viewMetadataProvider,
+            SYDAFEN.Common.Processor.EventAggregator.ActiveView.IActiveView activeView,
+            SYDAFEN.Common.UI.EventAggregator.UndoRedo.IUndo undo,
+            SYDAFEN.Common.Processor.View.Core.IViewMappingProvider viewMappingProvider,
+            ICommandControllerProvider commandControllerProvider,
+            PlotMeasurementType? plotMeasurementType,
+            int? plotNumber,
+            SiteVisitSequence? siteVisitSequence,
+            Guid? instanceId,
+            string instanceType)
+            : base(domainProcessor, dataGlobal, global, waitCursor, toolTipChange, validator, lookupCache, viewMetadataProvider,
+                   activeView, undo, viewMappingProvider, commandControllerProvider, plotMeasurementType, plotNumber, siteVisitSequence,
+                   instanceId, instanceType)
+        {
+        }
+
         #endregion
 
         #region Public Properties
@@ -167,7 +194,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
                 var idx = this.TreeDetails.ToList().IndexOf(vm);
                 return idx < 1 ? default(TreeDetailVm) : this.TreeDetails[idx - 1];
             }
-            else if (seq == SiteVisitSequence.Prior)
+            else if (seq == SiteVisitSequence.Previous)
             {
                 var idx = this.TreeDetails.ToList().IndexOf(vm);
                 return idx > this.TreeDetails.Count - 2 ? default(TreeDetailVm) : this.TreeDetails[idx + 1];
@@ -257,7 +284,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
                           : this._dgvTreeDetails.Metadata.Columns.First(c => c.Index == this._dgvTreeDetails.CurrentCell.ColumnIndex)
                               .Section.Value;
             var section = this.Metadata.FirstSectionInGroup(col);
-            this._dgvTreeDetails.AdvanceToNextSection(toNextRow: false, toColumn: null, initialSection: section);
+            this._dgvTreeDetails.AdvanceToNextSection(false, null, section);
             return true;
         }
 
@@ -349,15 +376,15 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
                 var session = this.ToggledSequence;
 
                 var hasPriorVisitData = !this._Global.IsCurrentSiteVisitEstablishment;
-                if (hasPriorVisitData && session == SiteVisitSequence.Prior && !this._Global.ShowTreesForAllPlots)
+                if (hasPriorVisitData && session == SiteVisitSequence.Previous && !this._Global.ShowTreesForAllPlots)
                 {
-                    hasPriorVisitData = this._Global.GetTreePlotClusters(SiteVisitSequence.Prior).Keys
+                    hasPriorVisitData = this._Global.GetTreePlotClusters(SiteVisitSequence.Previous).Keys
                         .Contains(this.PlotMeasurement.Category);
                 }
 
                 if (!hasPriorVisitData)
                 {
-                    this._ToolTip.Set("There is no data For a prior visit.", isAlertType: true);
+                    this._ToolTip.Set("There is no data For a prior visit.", ErrorType.Warning, true);
                 }
                 else
                 {
@@ -391,7 +418,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
         {
             if (this._tbNotes.Focused)
             {
-                this.AdvanceToNextSection();
+                this.AdvanceToNextSection(false, null);
             }
 
             return true;
@@ -435,7 +462,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
                                                       ? -1
                                                       : this.Metadata.TreeDetailsListGrid.Columns.First(c => c.Index == this._dgvTreeDetails.CurrentCell.ColumnIndex).Section.Value;
                                         var section = this.Metadata.LastSectionInGroup(col);
-                                        this._dgvTreeDetails.AdvanceToNextSection(false, initialSection: section);
+                                        this._dgvTreeDetails.AdvanceToNextSection(false, null, section);
                                         this._dgvTreeDetails.BeginEdit(true);
                                     }
                                 }
@@ -512,7 +539,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
 
             this.UpdateTreeCountText();
 
-            if(prevIdx >= 0 && this.CurrentSequence == SiteVisitSequence.Current && this._dgvTreeDetails.RowCount > 0)
+            if(prevIdx >= 0 && this.SiteVisitSequence == SiteVisitSequence.Current && this._dgvTreeDetails.RowCount > 0)
             {
                 var tree = this._dgvTreeDetails.Rows[prevIdx].DataBoundItem as TreeDetailVm;
                 if (tree != null)
@@ -525,11 +552,11 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
                     if(commentSource == null)
                     {
                         commentSource = new CommentSource(
-                            this._COMMENT_CURRENT_LABEL,
-                            this._COMMENT_F5_BUTTON_LABEL,
+                            _COMMENT_CURRENT_LABEL,
+                            _COMMENT_F5_BUTTON_LABEL,
                             tree,
-                            $" - Tree#: {tree.Number}, Species: {tree.Species}");
-                        if (seq == SiteVisitSequence.Current || seq == SiteVisitSequence.Prior)
+                            $" - Tree#: {tree.Number}, Species: {tree.Species}", 0);
+                        if (seq == SiteVisitSequence.Current || seq == SiteVisitSequence.Previous)
                         {
                             if (seq == SiteVisitSequence.Current)
                             {
@@ -549,7 +576,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
                     {
                         commentSource.Commented = tree;
                         commentSource.DataDescription = $" - Tree#: {tree.Number}, Species: {tree.Species}";
-                        if (seq == SiteVisitSequence.Current || seq == SiteVisitSequence.Prior)
+                        if (seq == SiteVisitSequence.Current || seq == SiteVisitSequence.Previous)
                         {
                             if (seq == SiteVisitSequence.Current)
                             {
@@ -627,7 +654,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
         public void ResetStemMapReadonlyFields()
         {
             this._dgvTreeDetails.SetColumnReadonly(false, this._dgvTreeDetails.Columns.Cast<DataGridViewColumn>().Except(this._stemMapReadOnlyList));
-            this._dgvTreeDetails.Rows.Cast<DataGridViewRow>().ForEach(row => this._dgvTreeDetails.SetRowCellsEnabledState(row.Index));
+            this._dgvTreeDetails.Rows.Cast<DataGridViewRow>().ForEach(row => this._dgvTreeDetails.SetRowCellsEnabledState(row.Index, null));
             this._dgvTreeDetails.MustColorRows = true;
             this._dgvTreeDetails.Invalidate();
             this._lblCtrlAStatus.Text = string.Empty;

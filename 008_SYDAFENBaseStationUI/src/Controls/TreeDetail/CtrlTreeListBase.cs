@@ -102,17 +102,17 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
 
           // When the opened tree is not found, the type falls back to K30_TreeFixed.
           // SingleOrDefault throws if more than one tree has the id.
-          PlotMeasurementType = treeDetail?.PlotMeasurementType ?? PlotMeasurementKind.K30_TreeFixed;
+          PlotMeasurementType = treeDetail?.PlotMeasurementType ?? PlotMeasurementKind.TM;
         }
         else if (_DataGlobal.SitePurpose.HasCenterTreePlot())
         {
-          PlotMeasurementType = PlotMeasurementKind.K30_TreeFixed;
+          PlotMeasurementType = PlotMeasurementKind.TM;
         }
         else
         {
           // First throws when the primary visit has no tree plot clusters, or when the first
           // cluster group is empty.
-          PlotClusterVm plotCluster = _Global.GetTreePlotClusters(SiteVisitSequence.Primary)
+          PlotClusterVm plotCluster = _Global.GetTreePlotClusters(SiteVisitSequence.Current)
                              .First()
                              .Value.First();
 
@@ -277,7 +277,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
 
       // The suffix is appended after every branch above, so it is added to whichever text the
       // label was given.
-      if (SiteVisitSequence == SiteVisitSequence.Primary)
+      if (SiteVisitSequence == SiteVisitSequence.Current)
       {
         RowCountLabel.Text += " Previous";
       }
@@ -341,9 +341,9 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
     {
       if (_DataGlobal.SitePurpose.HasAuxiliaryPlots())
       {
-        if (PlotMeasurementType != PlotMeasurementKind.K30_TreeFixed)
+        if (PlotMeasurementType != PlotMeasurementKind.TM)
         {
-          ViewManager.SwitchToView(GetType(), PlotMeasurementKind.K30_TreeFixed.IsParameter("plotMeasurementType"));
+          ViewManager.SwitchToView(GetType(), PlotMeasurementKind.TM.IsParameter("plotMeasurementType"));
         }
       }
 
@@ -354,9 +354,9 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
     {
       if (_DataGlobal.SitePurpose.HasAuxiliaryPlots())
       {
-        if (PlotMeasurementType != PlotMeasurementKind.Small)
+        if (PlotMeasurementType != PlotMeasurementKind.AuxN)
         {
-          ViewManager.SwitchToView(GetType(), PlotMeasurementKind.Small.IsParameter("plotMeasurementType"));
+          ViewManager.SwitchToView(GetType(), PlotMeasurementKind.AuxN.IsParameter("plotMeasurementType"));
         }
       }
 
@@ -367,9 +367,9 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
     {
       if (_DataGlobal.SitePurpose.HasAuxiliaryPlots())
       {
-        if (PlotMeasurementType != PlotMeasurementKind.Designated)
+        if (PlotMeasurementType != PlotMeasurementKind.AuxE)
         {
-          ViewManager.SwitchToView(GetType(), PlotMeasurementKind.Designated.IsParameter("plotMeasurementType"));
+          ViewManager.SwitchToView(GetType(), PlotMeasurementKind.AuxE.IsParameter("plotMeasurementType"));
         }
       }
 
@@ -380,9 +380,9 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
     {
       if (_DataGlobal.SitePurpose.HasAuxiliaryPlots())
       {
-        if (PlotMeasurementType != PlotMeasurementKind.General)
+        if (PlotMeasurementType != PlotMeasurementKind.AuxS)
         {
-          ViewManager.SwitchToView(GetType(), PlotMeasurementKind.General.IsParameter("plotMeasurementType"));
+          ViewManager.SwitchToView(GetType(), PlotMeasurementKind.AuxS.IsParameter("plotMeasurementType"));
         }
       }
 
@@ -393,9 +393,9 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
     {
       if (_DataGlobal.SitePurpose.HasAuxiliaryPlots())
       {
-        if (PlotMeasurementType != PlotMeasurementKind.Regen)
+        if (PlotMeasurementType != PlotMeasurementKind.AuxW)
         {
-          ViewManager.SwitchToView(GetType(), PlotMeasurementKind.Regen.IsParameter("plotMeasurementType"));
+          ViewManager.SwitchToView(GetType(), PlotMeasurementKind.AuxW.IsParameter("plotMeasurementType"));
         }
       }
 

@@ -10,7 +10,6 @@ using SYDAFEN.Common.UI.Buttons;
 using SYDAFEN.Common.UI.ComboBoxes;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
-using SYDAFEN.Common.UI.Factories.Controls;
 using SYDAFEN.Common.UI.Labels;
 using SYDAFEN.Common.ViewModel;
 using SYDAFEN.Common.ViewModel.Model.Site;

@@ -69,7 +69,7 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Domain
             _btnOk.Click += OnOk;
             _btnCancel.Click += OnCancel;
             // Only tree-category plot numbers are offered; the list is rebuilt on every load.
-            _cbPlotNumber.DataSource = new BindingList<int>(_DomainProcessor.PlotNumbers(PlotCategory.Tree).ToList());
+            _cbPlotNumber.DataSource = new BindingList<int>(_DomainProcessor.PlotNumbers(PlotCategory.TD).ToList());
             // Set after base.OnLoad so the caller-supplied position overrides the designer's
             // CenterScreen start position.
             Location = _location;
@@ -83,13 +83,13 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Domain
             // First throws if no landing plot cluster has this number. Only the exact status code
             // "COL" opens the tree list; any other value, including null, takes the warning
             // branch.
-            if (_DomainProcessor.PlotClusterVms(SiteVisitSequence.Landing).First(p => p.Number==plotNumber).MeasurementStatus=="COL")
+            if (_DomainProcessor.PlotClusterVms(SiteVisitSequence.Current).First(p => p.Number==plotNumber).MeasurementStatus=="COL")
             {
                 // Stored globally before switching so the tree view and later screens share the
                 // same plot number.
                 _Global.TreePlotNumber = plotNumber;
                 ViewManager.SwitchToView<CtrlTreeDetailsList>(
-                    Injector.IsParameter(PlotMeasurementType.TreeCallTree, "plotMeasurementType"),
+                    Injector.IsParameter(PlotMeasurementType.TM, "plotMeasurementType"),
                     Injector.IsParameter(_Global.TreePlotNumber, "plotNumber"));
             }
             else

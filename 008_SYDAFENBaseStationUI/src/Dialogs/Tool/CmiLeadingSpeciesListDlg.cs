@@ -227,11 +227,11 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Tool
       {
         // For VRI sites, each quadrant column header gets a second line showing the calculator's
         // plot segment value for that column.
-        _dgvLeadingSpeciesVmDetails.Columns["I"].HeaderText = $"I\r\n{_leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.PlotInModule]}";
-        _dgvLeadingSpeciesVmDetails.Columns["N"].HeaderText = $"N\r\n{_leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.PlotQuadrant2]}";
-        _dgvLeadingSpeciesVmDetails.Columns["E"].HeaderText = $"E\r\n{_leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.PlotQuadrant1]}";
-        _dgvLeadingSpeciesVmDetails.Columns["S"].HeaderText = $"S\r\n{_leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.PlotQuadrant3]}";
-        _dgvLeadingSpeciesVmDetails.Columns["W"].HeaderText = $"W\r\n{_leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.PlotQuadrant4]}";
+        _dgvLeadingSpeciesVmDetails.Columns["I"].HeaderText = $"I\r\n{_leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.TM]}";
+        _dgvLeadingSpeciesVmDetails.Columns["N"].HeaderText = $"N\r\n{_leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.AuxN]}";
+        _dgvLeadingSpeciesVmDetails.Columns["E"].HeaderText = $"E\r\n{_leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.AuxE]}";
+        _dgvLeadingSpeciesVmDetails.Columns["S"].HeaderText = $"S\r\n{_leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.AuxS]}";
+        _dgvLeadingSpeciesVmDetails.Columns["W"].HeaderText = $"W\r\n{_leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.AuxW]}";
       }
 
       // Click handlers and the F2 to F6 keys only work while the quadrant buttons are visible, so

@@ -497,7 +497,7 @@ namespace SYDAFEN.BaseStation.UI.Metadata.Report
             ToolTip = new TextToolTip("Enter Measurement Number"),
             MaxLen = 50,
             IsVisible = true,
-            CharType=CharType.AlphaNumeric
+            CharType=Common.Utility.Strings.CharType.AlphaNumeric
         };
     }
 }

@@ -83,15 +83,15 @@ namespace SYDAFEN.BaseStation.UI.Metadata.Site
                         new ColumnMetadata(ClassMetadata.Value)
                         {
                             // File names are read only; only the Selected check box can be edited.
-                            ColumnVisibility = ColumnVisibility.Visible,
+                            ColumnVisibility = ColumnVisibility.Normal,
                             ReadOnly = true,
                             ToolTip = new TextToolTip("The name of the file in the import directory."),
                             Width = 310
                         },
                         new ColumnMetadata(ClassMetadata.Selected)
                         {
-                            ColumnType = ColumnType.Boolean,
-                            ColumnVisibility = ColumnVisibility.Visible,
+                            ColumnType = ColumnType.CheckBox,
+                            ColumnVisibility = ColumnVisibility.Normal,
                             ToolTip = new TextToolTip("Select to import a file."),
                             Width = 75
                         },
@@ -121,7 +121,7 @@ namespace SYDAFEN.BaseStation.UI.Metadata.Site
                         {
                             // Not read only, unlike the file name column, so the project can be
                             // edited.
-                            ColumnVisibility = ColumnVisibility.Visible,
+                            ColumnVisibility = ColumnVisibility.Normal,
                             Label = "Project",
                             ToolTip = new TextToolTip("The name of the project the site will be created in."),
                             Width = 150

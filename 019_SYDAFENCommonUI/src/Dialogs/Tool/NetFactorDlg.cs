@@ -204,11 +204,11 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                         break;
 
                     case VolumeDeductionType.DirectDeductionPercent:
-                        valid = Arg0IsValid;
+                        valid = Arg2IsValid;
                         if (valid)
                         {
                             // A plain percentage must lie strictly between 0 and 100.
-                            valid = Arg0 > 0 && Arg0 < 100;
+                            valid = Arg2 > 0 && Arg2 < 100;
                             if (!valid)
                             {
                                 _ToolTip.Set("The percentage entered is not valid.", ErrorType.Warning);
@@ -823,10 +823,10 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
         private void SetPercentDeductionArgMetadata()
         {
-            _lblArg0.SetMetadata(NetFactorViewMetadata.PercentDeductionArgLabel);
-            _tbArg0.SetMetadata(NetFactorViewMetadata.PercentDeductionArg);
-            _lblArg0.Visible = true;
-            _tbArg0.Visible = true;
+            _lblArg2.SetMetadata(NetFactorViewMetadata.PercentDeductionArgLabel);
+            _tbArg2.SetMetadata(NetFactorViewMetadata.PercentDeductionArg);
+            _lblArg2.Visible = true;
+            _tbArg2.Visible = true;
         }
 
         private void SetRotDiameterArgMetadata()

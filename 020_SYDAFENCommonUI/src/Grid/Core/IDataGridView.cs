@@ -18,5 +18,7 @@ namespace SYDAFEN.Common.UI.Grid.Core
         void Refresh();
 
         bool OnEnterKey();
+
+        bool Commit();
     }
 }

@@ -16,7 +16,7 @@ namespace SYDAFEN.Common.Utility.IO.Directory
         private System.IO.DirectoryInfo _directoryInfo;
         private readonly string[] _filters;
 
-        public DirectoryInfoProvider(string[] filters)
+        public DirectoryInfoProvider(params string[] filters)
         {
             _filters = filters;
             // The joined form is only for display, because each pattern is searched separately.

@@ -1,0 +1,26 @@
+// Stands in for Crystal Reports' CrystalDecisions.ReportSource cache contract, which the generated
+// Cachedrpt* components implement.
+using System;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
+
+namespace CrystalDecisions.ReportSource
+{
+    public interface ICachedReport
+    {
+        bool IsCacheable { get; set; }
+
+        bool ShareDBLogonInfo { get; set; }
+
+        TimeSpan CacheTimeOut { get; set; }
+
+        ReportDocument CreateReport();
+
+        string GetCustomizedCacheKey(RequestContext request);
+    }
+
+    public static class CachedReportConstants
+    {
+        public static readonly TimeSpan DEFAULT_TIMEOUT = TimeSpan.FromMinutes(360);
+    }
+}

@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Ninject;
+using SYDAFEN.BaseStation.Proxy.Host;
+using SYDAFEN.BaseStation.UI.DependencyInjection;
+using SYDAFEN.BaseStation.UI.Report;
+using SYDAFEN.Common.Processor.Core;
+using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.Utility.Configuration;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using Xunit;
+
+namespace SYDAFEN.Tests.Reports;
+
+/// <summary>
+/// BaseStation as it starts: the start-up data placed by the build's own script, the program's
+/// kernel, the shipped sample site downloaded from the host folder (its trees renumbered 171-173),
+/// and the reports dialog over it.
+/// </summary>
+public class ReportsFixture : IDisposable
+{
+    readonly IDisposable _program;
+
+    public readonly string Root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+    public readonly CtrlReportsDlg Dialog;
+    public readonly string Assets;
+
+    class ExeFolder : IExecutableDirectoryInfo
+    {
+        public IEnumerable<string> CurrentFiles => Enumerable.Empty<string>();
+        public string Directory { get; set; }
+        public DirectoryInfo DirectoryInfo => new DirectoryInfo(Directory);
+        public string Filter => "*";
+    }
+
+    static string RepoFolder([CallerFilePath] string file = "") => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), "../../.."));
+
+    public ReportsFixture()
+    {
+        var repo = RepoFolder();
+        var exe = Path.Combine(Root, "exe");
+        using (var place = Process.Start(new ProcessStartInfo("python3", $"\"{repo}/StartupData/place_startup_data.py\" BaseStation \"{exe}\" \"{Root}/data\"") { UseShellExecute = false }))
+            place.WaitForExit();
+        var data = Path.Combine(Root, "data", "BaseStation");
+        Assets = Path.Combine(data, "Reports", "Assets");
+        var sample = Path.Combine(data, "Download", "SYDAFEN.Sample.json");
+        File.WriteAllText(sample, File.ReadAllText(sample).Replace("\"TreeNumber\": 1,", "\"TreeNumber\": 171,")
+            .Replace("\"TreeNumber\": 2,", "\"TreeNumber\": 172,").Replace("\"TreeNumber\": 3,", "\"TreeNumber\": 173,"));
+
+        var kernel = new StandardKernel(new BaseStationDependencyRegistry());
+        kernel.Rebind<IExecutableDirectoryInfo>().ToConstant(new ExeFolder { Directory = exe });
+        _program = ProgramServices.AsProgram(kernel);
+
+        var host = Injector.Resolve<IHostProxy>(Injector.IsParameter((object)exe, "appDirectory"));
+        host.Download(host.External.ToList(), _ => { });
+        var processor = Injector.Resolve<IDomainProcessor>();
+        processor.LoadRepositories();
+        processor.SetActiveRepository(processor.DatabasePaths.Single(), false);
+        Injector.Resolve<IGlobal>().SiteVisitId = processor.SiteWithSiteVisits.SiteVisits.Single().Id;
+        Dialog = Injector.Resolve<CtrlReportsDlg>();
+        Dialog.LoadSamples();
+    }
+
+    public void Dispose()
+    {
+        Dialog.Dispose();
+        Injector.Resolve<IDomainProcessor>().DisconnectAllRepositories();
+        _program.Dispose();
+        Directory.Delete(Root, true);
+    }
+
+    /// <summary>Runs the reports numbered as in the catalogue into a new folder, as Run Batch does with one file per sample.</summary>
+    public (List<ReportManager.PrintStatus> Statuses, string[] Files) Run(params string[] numbers)
+    {
+        var folder = Directory.CreateDirectory(Path.Combine(Root, "out", Path.GetRandomFileName())).FullName;
+        var reports = new ReportManager().REPORTS_LIST.Where(r => numbers.Contains(r.ReportNumber)).ToList();
+        var statuses = Dialog.RunBatch(Dialog.Samples, reports, ReportManager.PrintOptions.SaveSeperateFiles, folder, "Reports");
+        return (statuses, Directory.GetFiles(folder));
+    }
+}
+
+public class ReportTests : IClassFixture<ReportsFixture>
+{
+    readonly ReportsFixture _fixture;
+
+    public ReportTests(ReportsFixture fixture) => _fixture = fixture;
+
+    [Fact]
+    public void TreeDetailReportExportedToPdfHoldsTheSiteVisitsTrees()
+    {
+        var (statuses, files) = _fixture.Run("03");
+
+        Assert.Equal(ReportManager.PrintStatus.Cached, statuses.Single());
+        using var pdf = UglyToad.PdfPig.PdfDocument.Open(files.Single(f => Path.GetFileName(f).StartsWith("CMITD_") && f.EndsWith(".pdf")));
+        var words = pdf.GetPages().SelectMany(page => page.GetWords()).Select(word => word.Text).ToList();
+        Assert.Contains("171", words);
+        Assert.Contains("172", words);
+        Assert.Contains("173", words);
+    }
+
+    [Fact]
+    public void TreeDetailReportExportedToExcelHoldsOneRowPerTree()
+    {
+        var (_, files) = _fixture.Run("03E");
+
+        var lines = File.ReadAllLines(files.Single(f => Path.GetFileName(f).StartsWith("CMITDXS_") && f.EndsWith(".xls")));
+        var header = Array.IndexOf(lines, "TreeDetailVm") + 1;
+        var species = lines[header].Split(',').ToList().IndexOf("Species");
+        var rows = lines.Skip(header + 1).TakeWhile(line => line != string.Empty).ToList();
+        Assert.Equal(new[] { "FD", "PL", "SX" }, rows.Select(row => row.Split(',')[species]).OrderBy(s => s));
+    }
+
+    [Fact]
+    public void AReportWhoseLayoutIsMissingIsRunButWritesNoFile()
+    {
+        var layout = Path.Combine(_fixture.Assets, "rpt02SiteNavigation.rpt");
+        File.Move(layout, layout + ".away");
+        try
+        {
+            var (statuses, files) = _fixture.Run("02");
+
+            Assert.Equal(ReportManager.PrintStatus.Cached, statuses.Single());
+            Assert.Empty(files);
+        }
+        finally
+        {
+            File.Move(layout + ".away", layout);
+        }
+    }
+
+    [Fact]
+    public void SmallTreeReportRunsForAVisitWithASmallTreePlot()
+    {
+        var (statuses, files) = _fixture.Run("04");
+
+        Assert.Equal(ReportManager.PrintStatus.Cached, statuses.Single());
+        Assert.Single(files, f => Path.GetFileName(f).StartsWith("SMTRSTMP_"));
+    }
+}
