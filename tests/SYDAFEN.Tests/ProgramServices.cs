@@ -18,6 +18,7 @@ using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.EventAggregator.Core;
 using SYDAFEN.Common.Utility.EventAggregator.SelfTracking;
+using SYDAFEN.Common.Utility.IO.Directory;
 using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Common.Utility.Tracking;
 
@@ -145,6 +146,8 @@ internal static class ProgramServices
             _saved = Locator.Keys.Cast<object>().Select(key => new DictionaryEntry(key, Locator[key])).ToList();
             Locator.Clear();
             Injector.Register<IKernel>(kernel);
+            // The folder providers keep the settings they first met in a static: the program's are meant.
+            typeof(DirectoryInfoProvider).GetField("_settings", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             foreach (var type in Forwarder.KeptInStatics)
             {
                 var forwarder = Forwarder.For(type);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Ninject;
 using SYDAFEN.BaseStation.UI.Controls.Site;
@@ -79,8 +78,6 @@ public class MainFormTests : IDisposable
         _kernel = new StandardKernel(new BaseStationDependencyRegistry());
         _kernel.Rebind<IConfigurationManager>().ToConstant(_config);
         _program = ProgramServices.AsProgram(_kernel);
-        // The folder providers keep the settings they first met in a static: this folder's are meant.
-        typeof(DirectoryInfoProvider).GetField("_settings", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
     }
 
     /// <summary>One site database in the databases folder, made with the ORM as the program's own code makes them.</summary>
