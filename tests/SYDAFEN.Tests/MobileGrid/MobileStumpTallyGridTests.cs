@@ -109,6 +109,9 @@ public class MobileStumpTallyGridTests : IDisposable
         Assert.Same(grid["Frequency", 0], grid.CurrentCell);
         Assert.Equal(7, stumps[1].Frequency);
         Assert.Equal(7, grid["Frequency", 1].Value);
+        // The one editor is bound to each row in turn: every row's item and drawn text keep its own value.
+        Assert.Equal(new int?[] { 1, 7, 3 }, stumps.Select(s => s.Frequency));
+        Assert.Equal(new[] { "1", "7", "3" }, Enumerable.Range(0, 3).Select(i => grid["Frequency", i].Text));
     }
 
     [Fact]
