@@ -549,7 +549,6 @@ namespace SYDAFEN.Common.DependencyInjection
             Kernel.Bind<Processor.View.Metadata.Core.IViewMetadata>().To<UI.Metadata.Tools.CommentsViewMetadata>();
             Kernel.Bind<Processor.View.Metadata.Core.IViewMetadata>().To<UI.Metadata.Tools.CodeDlgViewMetadata>();
             Kernel.Bind<Processor.View.Metadata.Core.IViewMetadata>().To<UI.Metadata.Tools.CannedNoteDlgViewMetadata>();
-            Kernel.Bind<Processor.View.Metadata.Core.IViewMetadata>().To<UI.Metadata.Tools.RemainingBarkCalcViewMetadata>();
 
             Kernel.Bind<UI.Validation.Core.IDynamicViewProvider>().To<UI.Validation.Core.DynamicViewProvider>().InSingletonScope();
             Kernel.Bind<PlotClusterAndTreeDetailsValidator>().To<PlotClusterAndTreeDetailsValidator>().InSingletonScope();
@@ -625,8 +624,6 @@ namespace SYDAFEN.Common.DependencyInjection
             // The dialogs are self-bound with no scope, so every request creates a new dialog
             // window instead of reusing one that may already have been closed.
             Kernel.Bind<UI.Dialogs.Tool.NetFactorDlg>().To<UI.Dialogs.Tool.NetFactorDlg>();
-            // Both tree-details grids resolve the remaining bark calculator by its interface.
-            Kernel.Bind<UI.Dialogs.Tool.IRemainingBarkCalcDlg>().To<UI.Dialogs.Tool.RemainingBarkCalcDlg>();
             // Each sample tree calculator variant is its own singleton. They are requested by
             // concrete type, not through a shared interface.
             Kernel.Bind<Processor.Tool.SampleTreeCalculator.SampleTreeCalculator>().To<Processor.Tool.SampleTreeCalculator.SampleTreeCalculator>().InSingletonScope();

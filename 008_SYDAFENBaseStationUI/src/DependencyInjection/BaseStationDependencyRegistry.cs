@@ -159,6 +159,7 @@ namespace SYDAFEN.BaseStation.UI.DependencyInjection
             Kernel.Bind<IViewMetadata>().To<ToolsDlgMetadata>();
             Kernel.Bind<IViewMetadata>().To<CtrlStemMapMetadata>();
             Kernel.Bind<IViewMetadata>().To<InOutCalcDlgMetadata>();
+            Kernel.Bind<IViewMetadata>().To<RemainingBarkCalcDlgMetadata>();
             Kernel.Bind<IViewMetadata>().To<HeightCalcDlgMetadata>();
             Kernel.Bind<IViewMetadata>().To<JumpDlgMetadata>();
             Kernel.Bind<IViewMetadata>().To<BecDlgMetadata>();
@@ -204,6 +205,7 @@ namespace SYDAFEN.BaseStation.UI.DependencyInjection
             Kernel.Bind<ImportGroundCallDlg>().To<ImportGroundCallDlg>();
             Kernel.Bind<CmiLeadingSpeciesListDlg>().To<CmiLeadingSpeciesListDlg>();
             Kernel.Bind<IInOutCalcDlg>().To<InOutCalcDlg>();
+            Kernel.Bind<IRemainingBarkCalcDlg>().To<RemainingBarkCalcDlg>();
             Kernel.Bind<StemMapDlg>().To<StemMapDlg>();
             Kernel.Bind<INetFactorDlg>().To<SYDAFEN.Common.UI.Dialogs.Tool.PcNetFactorDlg>();
             // The view manager is the only singleton in the UI group. Screens that depend on it

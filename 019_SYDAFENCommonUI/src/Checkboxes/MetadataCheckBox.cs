@@ -290,7 +290,7 @@ namespace SYDAFEN.Common.UI.Checkboxes
 
 		public void UnBind()
 		{
-			DataBindings.Clear();
+			this.ClearBindings();
 			IsBound = false;
 		}
 	}

@@ -488,7 +488,7 @@ namespace SYDAFEN.Common.UI.ComboBoxes
         #region IUnBind
         public void UnBind()
         {
-            DataBindings.Clear();
+            this.ClearBindings();
             IsBound = false;
         }
         #endregion

@@ -298,7 +298,7 @@ namespace SYDAFEN.Common.UI.DateTimePickers
 
 		public void UnBind()
 		{
-			DataBindings.Clear();
+			this.ClearBindings();
 			IsBound = false;
 		}
 

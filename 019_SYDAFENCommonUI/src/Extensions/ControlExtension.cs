@@ -25,12 +25,23 @@ namespace SYDAFEN.Common.UI.Extensions
       return control.Bind(controlProperty, source, dataProperty, true, DataSourceUpdateMode.OnPropertyChanged, nullValue);
     }
 
+    /// <summary>
+    /// Drops every binding of the control. Under Mono a binding taken off the collection still writes the
+    /// control's value into its source, so each is first set to write nothing.
+    /// </summary>
+    public static void ClearBindings(this Control control)
+    {
+      foreach (System.Windows.Forms.Binding binding in control.DataBindings)
+        binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+      control.DataBindings.Clear();
+    }
+
     public static System.Windows.Forms.Binding Bind(this Control control, string controlProperty, object source, string dataProperty, bool formattingEnabled, DataSourceUpdateMode dataSourceUpdateMode,
         object nullValue)
     {
       // Any earlier bindings on the control are dropped first, so a control holds only this one
       // binding after the call.
-      control.DataBindings.Clear();
+      control.ClearBindings();
       var binding = new System.Windows.Forms.Binding(controlProperty, source, dataProperty, formattingEnabled, dataSourceUpdateMode, nullValue);
       control.DataBindings.Add(binding);
       return binding;
@@ -41,7 +52,7 @@ namespace SYDAFEN.Common.UI.Extensions
     {
       // Clears old bindings before attaching handlers, so repeated calls leave one binding and one
       // set of handlers.
-      control.DataBindings.Clear();
+      control.ClearBindings();
       var binding = new System.Windows.Forms.Binding(controlProperty, source, dataProperty, formattingEnabled, dataSourceUpdateMode, nullValue);
       binding.Format += onBindingFormat;
       binding.Parse += onBindingParse;

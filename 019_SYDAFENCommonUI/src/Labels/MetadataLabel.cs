@@ -46,7 +46,7 @@ namespace SYDAFEN.Common.UI.Labels
         /// </summary>
         public void UnBind()
         {
-            DataBindings.Clear();
+            this.ClearBindings();
             IsBound = false;
         }
 

@@ -472,7 +472,7 @@ namespace SYDAFEN.Common.UI.Textboxes
         public void UnBind()
         {
             // Handlers attached by AttachHandlers stay subscribed on the old Binding object.
-            this.DataBindings.Clear();
+            this.ClearBindings();
             IsBound = false;
         }
     }

@@ -624,7 +624,7 @@ namespace SYDAFEN.Common.UI.Buttons
     public void UnBind()
     {
       // Removes the bindings but keeps the _Binding reference and its handlers.
-      DataBindings.Clear();
+      this.ClearBindings();
       IsBound = false;
             }
 

@@ -72,6 +72,7 @@ namespace SYDAFEN.Mobile.UI.DependencyInjection
             Kernel.Bind<IViewMetadata>().To<FormValidationListMetadata>();
             Kernel.Bind<IViewMetadata>().To<FormStemMapMetadata>();
             Kernel.Bind<IViewMetadata>().To<InOutCalcDlgMetadata>();
+            Kernel.Bind<IViewMetadata>().To<RemainingBarkCalcDlgMetadata>();
             Kernel.Bind<IViewMetadata>().To<CtrlCmiLeadingSpeciesListMetadata>();
             Kernel.Bind<IViewMetadata>().To<FormWalkThruListMetadata>();
             Kernel.Bind<IViewMetadata>().To<ToolsDlgMetadata>();
@@ -121,6 +122,7 @@ namespace SYDAFEN.Mobile.UI.DependencyInjection
 
             Kernel.Bind<DlgCreateGroundCall>().To<DlgCreateGroundCall>();
             Kernel.Bind<IInOutCalcDlg>().To<InOutCalcDlg>();
+            Kernel.Bind<IRemainingBarkCalcDlg>().To<RemainingBarkCalcDlg>();
             Kernel.Bind<INetFactorDlg>().To<PcNetFactorDlg>();
 
             // Forms

@@ -1,41 +1,43 @@
-namespace SYDAFEN.Common.UI.Dialogs.Tool
+namespace SYDAFEN.BaseStation.UI.Dialogs.Tool
 {
     using System;
     using System.Windows.Forms;
+    using SYDAFEN.BaseStation.UI.Metadata.Tool;
     using SYDAFEN.Common.Domain.Core;
-    using SYDAFEN.Common.Domain.Enum;
     using SYDAFEN.Common.Domain.LookUp;
     using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
+    using SYDAFEN.Common.Grid.TreeDetail;
     using SYDAFEN.Common.Processor.Core;
     using SYDAFEN.Common.Processor.Data;
     using SYDAFEN.Common.Processor.EventAggregator.ActiveView;
     using SYDAFEN.Common.Processor.View.Metadata.Core;
     using SYDAFEN.Common.UI.Buttons;
     using SYDAFEN.Common.UI.Dialogs.Core;
+    using SYDAFEN.Common.UI.Dialogs.Tool;
     using SYDAFEN.Common.UI.EventAggregator.ToolTip;
     using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
     using SYDAFEN.Common.UI.Labels;
-    using SYDAFEN.Common.UI.Metadata.Tools;
     using SYDAFEN.Common.UI.Textboxes;
-    using SYDAFEN.Common.Utility.Numerics;
+    using SYDAFEN.Common.Utility.Containers;
 
     /// <summary>
-    /// Remaining bark calculator the tree-details grids open from the remaining bark cell. The user
-    /// enters the total exposed bark (in the units of the diameter); Apply writes the remaining bark
-    /// percent of the current tree from it and the tree's diameter, the inverse of the tree's own
-    /// TotalExposedBark = Diameter - RemainingBarkPercent * Diameter / 100.
+    /// Remaining bark calculator the tree-details grids open from the remaining bark cell. It hosts the
+    /// exposed bark length grid (015's in BaseStation, 016's in Mobile, which compiles this file by a
+    /// link): the grid keeps the current tree's remaining bark percent in step with the sum of the
+    /// lengths entered. Apply keeps that percent; Cancel puts back the one the tree had.
     /// </summary>
     public class RemainingBarkCalcDlg : MetadataDialog, IRemainingBarkCalcDlg
     {
         private MetadataLabel _lblDiameter;
         private MetadataTextBox _tbDiameter;
-        private MetadataLabel _lblExposedBark;
-        private MetadataTextBox _tbExposedBark;
+        private MetadataLabel _lblExposedBarkLengths;
+        private ExposedBarkLengthGrid _dgvExposedBarkLengths;
         private MetadataLabel _lblRemainingBarkPercent;
-        private MetadataLabel _remainingBarkPercent;
+        private MetadataTextBox _tbRemainingBarkPercent;
         private MetadataButton _btnApply;
         private MetadataButton _btnCancel;
         private ToolTipLabel _lblTooltip;
+        private int? _remainingBarkPercent;
 
         public RemainingBarkCalcDlg()
         {
@@ -49,33 +51,6 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
         public TreeDetailVm CurrentTree => _Global.TreeDetail;
 
         protected override DialogResult EscKeyDialogResult => DialogResult.Cancel;
-
-        /// <summary>
-        /// The entered exposed bark; empty or unparsable text reads as null.
-        /// </summary>
-        private float? ExposedBark
-        {
-            get
-            {
-                float value;
-                return float.TryParse(_tbExposedBark.Text, out value) ? value : (float?)null;
-            }
-        }
-
-        /// <summary>
-        /// As the exposed bark length grid computes it: the exposed share of the diameter, rounded
-        /// with RoundedInteger, taken from 100. Null without an entry or when the entry exceeds the
-        /// diameter.
-        /// </summary>
-        private int? RemainingBarkPercent
-        {
-            get
-            {
-                var exposedBark = ExposedBark;
-                if (exposedBark == null || CurrentTree.Diameter == null || exposedBark > CurrentTree.Diameter) return null;
-                return 100 - ((exposedBark.Value / CurrentTree.Diameter.Value) * 100).RoundedInteger();
-            }
-        }
 
         protected override bool CloseOnEscapeKey()
         {
@@ -92,18 +67,18 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
         {
             base.OnLoad(sender, e);
 
-            _tbDiameter.Bind(new BindingSource { CurrentTree });
+            _remainingBarkPercent = CurrentTree.RemainingBarkPercent;
+            var binder = new BindingSource { CurrentTree };
+            _tbDiameter.Bind(binder);
+            _tbRemainingBarkPercent.Bind(binder);
+
+            _dgvExposedBarkLengths.OnLoad();
+            _dgvExposedBarkLengths.BindSource(new NotifiableCollection<ExposedBarkLength>());
+            // After the grid has brought the tree's percent in step with the lengths, the box shows it.
+            _dgvExposedBarkLengths.CellValueChanged += (s, args) => binder.ResetBindings(false);
 
             _btnApply.Click += OnBtnApplyClick;
             _btnCancel.Click += OnBtnCancelClick;
-            _tbExposedBark.TextChanged += OnExposedBarkChanged;
-        }
-
-        private void OnExposedBarkChanged(object sender, EventArgs e)
-        {
-            if (ExposedBark > CurrentTree.Diameter)
-                _ToolTip.Set("The exposed bark exceeds the tree's diameter!", ErrorType.Error, true);
-            _remainingBarkPercent.Text = RemainingBarkPercent?.ToString();
         }
 
         private void OnBtnApplyClick(object sender, EventArgs e)
@@ -116,17 +91,22 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             OnEsc();
         }
 
+        protected override bool OnEsc()
+        {
+            CurrentTree.RemainingBarkPercent = _remainingBarkPercent;
+            return base.OnEsc();
+        }
+
         /// <summary>
-        /// Writes the percent to the tree and closes with OK; without a valid entry nothing is
-        /// written and the dialog stays open.
+        /// Closes with OK and the tree's percent as the grid left it; while the lengths exceed the
+        /// diameter (the grid flags that) the dialog stays open.
         /// </summary>
         protected override bool OnF4()
         {
-            var percent = RemainingBarkPercent;
-            if (percent != null)
+            _dgvExposedBarkLengths.EndCurrentCellEdit();
+            if (_dgvExposedBarkLengths.TotalExposedBark <= CurrentTree.Diameter)
             {
-                CurrentTree.RemainingBarkPercent = percent;
-                Value = percent;
+                Value = CurrentTree.RemainingBarkPercent;
                 DialogResult = DialogResult.OK;
                 Close();
             }
@@ -137,12 +117,13 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
         {
             base.SetMetadata();
 
-            var m = (RemainingBarkCalcViewMetadata)_Metadata;
+            var m = (RemainingBarkCalcDlgMetadata)_Metadata;
             _lblDiameter.SetMetadata(m.Diameter);
             _tbDiameter.SetMetadata(m.Diameter);
-            _lblExposedBark.SetMetadata(m.ExposedBark);
-            _tbExposedBark.SetMetadata(m.ExposedBark);
+            _lblExposedBarkLengths.SetMetadata(m.ExposedBarkLengthGrid);
+            _dgvExposedBarkLengths.SetMetadata(m.ExposedBarkLengthGrid);
             _lblRemainingBarkPercent.SetMetadata(m.RemainingBarkPercent);
+            _tbRemainingBarkPercent.SetMetadata(m.RemainingBarkPercent);
             _btnApply.SetMetadata(m.BtnApply);
             _btnCancel.SetMetadata(m.BtnCancel);
         }
@@ -152,10 +133,10 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             _lblTooltip = new ToolTipLabel();
             _lblDiameter = new MetadataLabel();
             _tbDiameter = new MetadataTextBox();
-            _lblExposedBark = new MetadataLabel();
-            _tbExposedBark = new MetadataTextBox();
+            _lblExposedBarkLengths = new MetadataLabel();
+            _dgvExposedBarkLengths = new ExposedBarkLengthGrid();
             _lblRemainingBarkPercent = new MetadataLabel();
-            _remainingBarkPercent = new MetadataLabel();
+            _tbRemainingBarkPercent = new MetadataTextBox();
             _btnApply = new MetadataButton();
             _btnCancel = new MetadataButton();
             SuspendLayout();
@@ -167,7 +148,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             _lblTooltip.ForeColor = System.Drawing.Color.White;
             _lblTooltip.Location = new System.Drawing.Point(0, 0);
             _lblTooltip.Name = "_lblTooltip";
-            _lblTooltip.Size = new System.Drawing.Size(340, 18);
+            _lblTooltip.Size = new System.Drawing.Size(410, 18);
             _lblTooltip.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             //
             // _lblDiameter
@@ -184,44 +165,44 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             _tbDiameter.Size = new System.Drawing.Size(60, 25);
             _tbDiameter.TabStop = false;
             //
-            // _lblExposedBark
+            // _lblExposedBarkLengths
             //
-            _lblExposedBark.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold);
-            _lblExposedBark.Location = new System.Drawing.Point(90, 30);
-            _lblExposedBark.Name = "_lblExposedBark";
-            _lblExposedBark.Size = new System.Drawing.Size(100, 23);
+            _lblExposedBarkLengths.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold);
+            _lblExposedBarkLengths.Location = new System.Drawing.Point(90, 30);
+            _lblExposedBarkLengths.Name = "_lblExposedBarkLengths";
+            _lblExposedBarkLengths.Size = new System.Drawing.Size(160, 23);
             //
-            // _tbExposedBark
+            // _dgvExposedBarkLengths
             //
-            _tbExposedBark.Location = new System.Drawing.Point(90, 56);
-            _tbExposedBark.Name = "_tbExposedBark";
-            _tbExposedBark.Size = new System.Drawing.Size(60, 25);
-            _tbExposedBark.TabIndex = 0;
+            _dgvExposedBarkLengths.Location = new System.Drawing.Point(90, 56);
+            _dgvExposedBarkLengths.Name = "_dgvExposedBarkLengths";
+            _dgvExposedBarkLengths.Size = new System.Drawing.Size(130, 150);
+            _dgvExposedBarkLengths.TabIndex = 0;
             //
             // _lblRemainingBarkPercent
             //
             _lblRemainingBarkPercent.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold);
-            _lblRemainingBarkPercent.Location = new System.Drawing.Point(200, 30);
+            _lblRemainingBarkPercent.Location = new System.Drawing.Point(255, 30);
             _lblRemainingBarkPercent.Name = "_lblRemainingBarkPercent";
-            _lblRemainingBarkPercent.Size = new System.Drawing.Size(130, 23);
+            _lblRemainingBarkPercent.Size = new System.Drawing.Size(150, 23);
             //
-            // _remainingBarkPercent
+            // _tbRemainingBarkPercent
             //
-            _remainingBarkPercent.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
-            _remainingBarkPercent.Location = new System.Drawing.Point(200, 58);
-            _remainingBarkPercent.Name = "_remainingBarkPercent";
-            _remainingBarkPercent.Size = new System.Drawing.Size(60, 21);
+            _tbRemainingBarkPercent.Location = new System.Drawing.Point(255, 56);
+            _tbRemainingBarkPercent.Name = "_tbRemainingBarkPercent";
+            _tbRemainingBarkPercent.Size = new System.Drawing.Size(60, 25);
+            _tbRemainingBarkPercent.TabStop = false;
             //
             // _btnApply
             //
-            _btnApply.Location = new System.Drawing.Point(60, 100);
+            _btnApply.Location = new System.Drawing.Point(95, 220);
             _btnApply.Name = "_btnApply";
             _btnApply.Size = new System.Drawing.Size(100, 50);
             _btnApply.TabIndex = 1;
             //
             // _btnCancel
             //
-            _btnCancel.Location = new System.Drawing.Point(180, 100);
+            _btnCancel.Location = new System.Drawing.Point(215, 220);
             _btnCancel.Name = "_btnCancel";
             _btnCancel.Size = new System.Drawing.Size(100, 50);
             _btnCancel.TabIndex = 2;
@@ -230,17 +211,17 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             //
             AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             AutoScaleMode = AutoScaleMode.Dpi;
-            ClientSize = new System.Drawing.Size(340, 170);
+            ClientSize = new System.Drawing.Size(410, 290);
             ControlBox = false;
             MaximizeBox = false;
             MinimizeBox = false;
             FormBorderStyle = FormBorderStyle.FixedSingle;
             Controls.Add(_lblDiameter);
             Controls.Add(_tbDiameter);
-            Controls.Add(_lblExposedBark);
-            Controls.Add(_tbExposedBark);
+            Controls.Add(_lblExposedBarkLengths);
+            Controls.Add(_dgvExposedBarkLengths);
             Controls.Add(_lblRemainingBarkPercent);
-            Controls.Add(_remainingBarkPercent);
+            Controls.Add(_tbRemainingBarkPercent);
             Controls.Add(_btnApply);
             Controls.Add(_btnCancel);
             Controls.Add(_lblTooltip);

@@ -1,0 +1,87 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Ninject;
+using SYDAFEN.BaseStation.UI.DependencyInjection;
+using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
+using SYDAFEN.Common.Grid.TreeDetail;
+using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.UI.Dialogs.Tool;
+using SYDAFEN.Common.Utility.Configuration;
+using SYDAFEN.Common.Utility.Containers;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using Xunit;
+
+namespace SYDAFEN.Tests.BaseStation;
+
+/// <summary>
+/// The remaining bark calculator as the tree-details grid opens it: resolved by its interface from the
+/// desktop program's registry, on the program's current tree, with the exposed bark length grid it hosts.
+/// </summary>
+public class RemainingBarkCalcDlgTests : IDisposable
+{
+    readonly StandardKernel _kernel = new StandardKernel(new BaseStationDependencyRegistry());
+    readonly TreeDetailVm _tree;
+    readonly string _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+    readonly IDisposable _program;
+
+    // The tree is made before the program's kernel answers: its diameter asks for an in/out calculator,
+    // which the program would make from its settings.
+    public RemainingBarkCalcDlgTests()
+    {
+        ProgramServices.RegisterTrackedTree();
+        _tree = new TreeDetailVm { Diameter = 40f };
+        // The App.config the build wrote beside the program, pointed at an empty data folder of the test's own.
+        var config = new ProgramServices.Config();
+        foreach (var add in XDocument.Load(Path.Combine(ExeFolder(), "App.config")).Descendants("add"))
+            config.AppSettings[(string)add.Attribute("key")] = (string)add.Attribute("value");
+        config.AppSettings["AppDataPath"] = _folder;
+        Directory.CreateDirectory(Path.Combine(_folder, "Databases"));
+        File.WriteAllText(Path.Combine(_folder, "Databases", "Metadata.xml"), "<ArrayOfDomainMetadata />");
+        _kernel.Rebind<IConfigurationManager>().ToConstant(config);
+        _program = ProgramServices.AsProgram(_kernel);
+    }
+
+    static string ExeFolder([CallerFilePath] string file = "") =>
+        Path.Combine(Path.GetDirectoryName(file), "../../../008_SYDAFENBaseStationUI/bin/Debug/net48");
+
+    public void Dispose()
+    {
+        _program.Dispose();
+        _kernel.Dispose();
+        Directory.Delete(_folder, true);
+    }
+
+    [Fact]
+    public void TheLengthsEnteredInTheGridSetTheTreesRemainingBarkPercent()
+    {
+        Injector.Resolve<IGlobal>().TreeDetail = _tree;
+        var dlg = Injector.Resolve<IRemainingBarkCalcDlg>();
+        var form = (Form)dlg;
+        form.Shown += (s, e) =>
+        {
+            // Two empty rows bound (Mono's grid fails to commit its new-row line), then each length typed
+            // into its cell.
+            var grid = form.Controls.OfType<ExposedBarkLengthGrid>().Single();
+            grid.BindSource(new NotifiableCollection<ExposedBarkLength> { new ExposedBarkLength(), new ExposedBarkLength() });
+            foreach (var (row, length) in new[] { (0, "6"), (1, "4") })
+            {
+                grid.CurrentCell = grid[0, row];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = length;
+                grid.EndEdit();
+            }
+            ((Button)form.Controls.Find("_btnApply", true).Single()).PerformClick();
+            if (form.Visible) form.Close();
+        };
+
+        Assert.Equal(DialogResult.OK, dlg.ShowDialog());
+        // 6 + 4 of a 40 diameter exposed: 25 %, so 75 % remains.
+        Assert.Equal(75, _tree.RemainingBarkPercent);
+        Assert.Equal(10f, _tree.TotalExposedBark);
+        form.Dispose();
+    }
+}
