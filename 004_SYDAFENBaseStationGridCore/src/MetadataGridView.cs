@@ -79,6 +79,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
 
         protected bool _DeletingItem;
         private BindingList<T> _bindingList;
+        private bool _togglingEndEdit;
         private IViewManager _viewManager;
         private IViewMetadataProvider _viewMetadataProvider;
 
@@ -1856,6 +1857,13 @@ namespace SYDAFEN.BaseStation.Grid.Core
             return FocusCellAfterUpDown(this[CurrentCell.ColumnIndex, newRowIndex]);
         }
 
+        protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+        {
+            // Mono raises this on entering the new-row line and keeps the item's row as that line, which it then cancels or re-adds on the next cell move: there the item is added before the line.
+            if (e.Row.IsNewRow) { _bindingList.AddNew(); return; }
+            base.OnUserAddedRow(e);
+        }
+
         protected void PaintToolBorder(DataGridViewCellPaintingEventArgs e)
         {
             if (!ReadOnly)
@@ -2241,7 +2249,8 @@ namespace SYDAFEN.BaseStation.Grid.Core
                         {
                             // Any pending edit is committed before the cell becomes writable
                             // again, so the value being typed is not lost.
-                            EndEdit(DataGridViewDataErrorContexts.Commit);
+                            // Mono's EndEdit has no guard against re-entry: its commit comes back here (CellValueChanged) without end, so a nested call leaves the commit to the outer one.
+                            if (!_togglingEndEdit) { _togglingEndEdit = true; try { EndEdit(DataGridViewDataErrorContexts.Commit); } finally { _togglingEndEdit = false; } }
                             cell.ReadOnly = false;
                             cell.Style.BackColor = ReadOnly ? Theme.ReadOnlyBackColor : CurrentRow != null && cell.RowIndex == CurrentRow.Index ? Theme.FocusBackColor : backColor;
                             cell.Style.ForeColor = foreColor;

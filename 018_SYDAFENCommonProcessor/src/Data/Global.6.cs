@@ -408,8 +408,8 @@ namespace SYDAFEN.Common.Processor.Data
         /// </summary>
         public bool Validate()
         {
-            // Sleep prevention is started here but not stopped in this method.
-            PowerMonitor.StartPreventSleep("Global.Validate");
+            // Sleep prevention is started here but not stopped in this method. BaseStation sets no power monitor.
+            PowerMonitor?.StartPreventSleep("Global.Validate");
             var retVal = ValidatePlotClusters();
             if (retVal)
             {
@@ -450,7 +450,7 @@ namespace SYDAFEN.Common.Processor.Data
         {
             // Keeps the device awake while saving. It is stopped only on the normal return path,
             // since an exception skips the stop.
-            PowerMonitor.StartPreventSleep("Global.Save");
+            PowerMonitor?.StartPreventSleep("Global.Save");
             var okAccessNotes = SaveAccessNotes();
             var okSiteNavigationVm = SaveSiteNavigationVm();
             var okVriHeaderVm = SaveVriHeaderVm();
@@ -472,7 +472,7 @@ namespace SYDAFEN.Common.Processor.Data
                          && okValidationResults
                          && okCalibrationCallVm
                          && okGcHeaderNavVm;
-            PowerMonitor.StopPreventSleep("Global.Save");
+            PowerMonitor?.StopPreventSleep("Global.Save");
             return retVal;
         }
         public int? SiteVisitCount

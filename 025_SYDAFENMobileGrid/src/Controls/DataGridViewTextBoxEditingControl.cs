@@ -138,6 +138,8 @@ namespace SYDAFEN.Mobile.Grid.Controls
                         e.Handled = OnEnterKey();
                         if (e.Handled)
                         {
+                            // Under Mono the closed lookup dialog leaves no control focused: the editor takes the keys again.
+                            Focus();
                             SelectAll();
                         }
                         break;

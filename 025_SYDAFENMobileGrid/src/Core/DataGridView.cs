@@ -518,8 +518,9 @@ namespace SYDAFEN.Mobile.Grid.Core
                 return;
             }
 
-            // Left and right move the caret while a text editor is open.
-            bool inTextEditor = sender is TextBoxBase;
+            // Left and right move the caret while a text editor is open, and leave it (as the desktop
+            // grid does) when the caret sits at the start, with no selection, or at the end of the text.
+            var editor = sender as TextBoxBase;
             switch (e.KeyCode)
             {
                 case Keys.Up:
@@ -529,10 +530,10 @@ namespace SYDAFEN.Mobile.Grid.Core
                     e.Handled = MoveCurrentCell(0, 1);
                     break;
                 case Keys.Left:
-                    e.Handled = !inTextEditor && MoveCurrentCell(-1, 0);
+                    e.Handled = (editor == null || editor.SelectionStart == 0 && editor.SelectionLength == 0) && MoveCurrentCell(-1, 0);
                     break;
                 case Keys.Right:
-                    e.Handled = !inTextEditor && MoveCurrentCell(1, 0);
+                    e.Handled = (editor == null || editor.SelectionStart + editor.SelectionLength == editor.TextLength) && MoveCurrentCell(1, 0);
                     break;
                 case Keys.PageUp:
                     e.Handled = MoveCurrentCell(0, -MaxNumRowsInView);
@@ -547,6 +548,21 @@ namespace SYDAFEN.Mobile.Grid.Core
                     e.Handled = e.Shift ? OnBackTab() : OnTab();
                     break;
             }
+        }
+
+        /// <summary>
+        /// Left and Right on a focused button editor (a code or stance button wants no input keys, so
+        /// they would only move the focus on) move the current cell, as they do from a text editor's edge.
+        /// </summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            var control = _currentCell == null ? null : _currentCell.Control;
+            if ((keyData == Keys.Left || keyData == Keys.Right) && control != null && control.Focused && !(control is TextBoxBase))
+            {
+                return MoveCurrentCell(keyData == Keys.Left ? -1 : 1, 0) || base.ProcessDialogKey(keyData);
+            }
+
+            return base.ProcessDialogKey(keyData);
         }
 
         public virtual void OnKeyUp(object sender, KeyEventArgs e)
@@ -743,6 +759,12 @@ namespace SYDAFEN.Mobile.Grid.Core
 
         public void RaiseEditingControlShowing(DataGridViewColumn column)
         {
+            // The editor shown for the current cell takes the keys typed into the cell.
+            if (_currentCell != null && _currentCell.OwningColumn == column)
+            {
+                column.Control.Focus();
+            }
+
             EditingControlShowing?.Invoke(this, new DataGridViewEditingControlShowingEventArgs(column.Control, column.Metadata));
         }
 

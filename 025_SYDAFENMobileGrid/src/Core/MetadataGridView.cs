@@ -592,7 +592,6 @@ namespace SYDAFEN.Mobile.Grid.Core
             if (emptyRow != null)
             {
                 emptyRow.DataBoundItem = item;
-                emptyRow.Cells.ForEach(RefreshCellValue);
             }
             else
             {
@@ -602,6 +601,8 @@ namespace SYDAFEN.Mobile.Grid.Core
             }
 
             OnItemAdded(index, item);
+            // The cells show the item as the hooks left it (e.g. with the tree number they gave it).
+            Rows[index].Cells.ForEach(RefreshCellValue);
             EnsureEmptyRowVisibility(FirstDisplayedScrollingRowIndex);
             RefreshView();
             RaiseRowsAdded(index, 1);

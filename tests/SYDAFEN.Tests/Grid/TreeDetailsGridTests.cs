@@ -46,7 +46,8 @@ public class TreeDetailsGridTests : IDisposable
         ProgramServices.Bind<IGlobal>(new Fake<IGlobal>()
             .On("GetSiteVisitId", _ => (Guid?)_visit)
             .On("GetSiteVisitSequence", _ => SiteVisitSequence.Current)
-            .On("GetTreePlotClusters", _ => plots).Object);
+            .On("GetTreePlotClusters", _ => plots)
+            .On("get_TreeDetails", _ => new IdSelfTrackingCollection<TreeDetailVm>()).Object);
         var kernel = new StandardKernel();
         kernel.Bind<IToolTipChange>().ToConstant(new ToolTipChange(new EventAggregator()));
         kernel.Bind<IMetadataLookupCache>().ToConstant(new Fake<IMetadataLookupCache>().On("Lookup", _ => new LookupCodes()).Object);
@@ -104,6 +105,45 @@ public class TreeDetailsGridTests : IDisposable
 
         Assert.Equal(23.4f, trees[1].Diameter);
         Assert.True(trees[1].IsDirty);
+    }
+
+    // A key as the message loop hands it on: offered as a command key first, else to the control itself.
+    static void Key(DataGridView grid, Keys key, char typed = '\0')
+    {
+        var target = grid.EditingControl ?? grid;
+        var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        var message = Message.Create(target.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+        if (target.PreProcessControlMessage(ref message) != PreProcessControlState.MessageProcessed)
+        {
+            wndProc.Invoke(target, new object[] { message });
+            if (typed != '\0') wndProc.Invoke(target, new object[] { Message.Create(target.Handle, 0x102, (IntPtr)typed, IntPtr.Zero) });
+        }
+        for (var i = 0; i < 5; i++) Application.DoEvents();
+    }
+
+    [Fact]
+    public void ATreeNumberTypedIntoTheNewRowAddsTheTree()
+    {
+        var trees = Trees("FD", "PL", "CW");
+        using var form = new Form();
+        var grid = Show(form, false, trees);
+        var errors = new List<Exception>();
+        System.Threading.ThreadExceptionEventHandler caught = (_, e) => errors.Add(e.Exception);
+        Application.ThreadException += caught;
+        try
+        {
+            grid.CurrentCell = grid[Column(grid, "Number").Index, grid.NewRowIndex];
+            Application.DoEvents();
+            Key(grid, Keys.D4, '4');
+            Key(grid, Keys.Tab);
+        }
+        finally { Application.ThreadException -= caught; }
+
+        Assert.Empty(errors);
+        Assert.Equal(4, trees.Count);
+        Assert.Equal(4, trees[3].Number);
+        Assert.Equal(4, grid[Column(grid, "Number").Index, 3].Value);
+        Assert.Equal(3, grid.CurrentCell.RowIndex);
     }
 
     [Theory]

@@ -115,6 +115,26 @@ public class MobileStumpTallyGridTests : IDisposable
     }
 
     [Fact]
+    public void AnEnteredCellsEditorTakesTheKeysAndRightAtTheEndOfItsTextMovesToTheNextCell()
+    {
+        using var form = new MetadataForm { ClientSize = new Size(260, 320) };
+        var grid = Show(form, Stumps(2), 300);
+
+        grid.CurrentCell = grid["Frequency", 0];
+        Application.DoEvents();
+        var editor = (TextBox)grid.EditingControl;
+        Assert.True(editor.Focused);
+
+        // Inside the text Right moves the caret; at its end it moves on, as on the desktop grid.
+        editor.Select(0, 0);
+        grid.OnKeyDown(editor, new KeyEventArgs(Keys.Right));
+        Assert.Same(grid["Frequency", 0], grid.CurrentCell);
+        editor.Select(editor.TextLength, 0);
+        grid.OnKeyDown(editor, new KeyEventArgs(Keys.Right));
+        Assert.Equal(grid["Frequency", 0].ColumnIndex + 1, grid.CurrentCell.ColumnIndex);
+    }
+
+    [Fact]
     public void PagingDownScrollsTheCurrentRowIntoViewAndStopsAtTheLastRow()
     {
         var stumps = Stumps(10);
