@@ -20,6 +20,7 @@ namespace SYDAFEN.Common.Processor.Core
         IEnumerable<BioGeoClimatic> BioGeoClimatics { get; }
         IEnumerable<CallGradeCriteria> CallGradeCriterias { get; }
         IEnumerable<DamageAgentSeverityRating> DamageAgentSeverityRatings { get; }
+        IEnumerable<DamageAgentSeverityRating> DamageAgentSeverityRatingsAll { get; }
         IEnumerable<DimensionLimits> DimensionLimits { get; }
         IEnumerable<LandCoverClassification> LandCoverClassifications { get; }
         IEnumerable<ProgramPurpose> ProgramPurposes { get; }

@@ -77,6 +77,10 @@ namespace SYDAFEN.Common.Processor.Lookup
                         val = _processor.DamageAgentSeverityRatings;
                         break;
 
+                    case "DamageAgentSeverityRatingAll":
+                        val = _processor.DamageAgentSeverityRatingsAll;
+                        break;
+
                     case "DimensionLimits":
                         val = _processor.DimensionLimits;
                         break;

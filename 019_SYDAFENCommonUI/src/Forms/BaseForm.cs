@@ -585,6 +585,19 @@ namespace SYDAFEN.Common.UI.Forms {
             return grid != null;
         }
 
+        /// <summary>From the mobile copy (020): Tab and back-tab go to the focused handheld grid first.</summary>
+        protected virtual bool OnTab() {
+            var grid = FocusedHandheldGrid();
+            grid?.OnTab();
+            return grid != null;
+        }
+
+        protected virtual bool OnBackTab() {
+            var grid = FocusedHandheldGrid();
+            grid?.OnBackTab();
+            return grid != null;
+        }
+
         private IDataGridView FocusedHandheldGrid() {
             var control = Extensions.ControlExtension.FindFocusedControl(this);
             while (control != null && !(control is IDataGridView)) {
@@ -675,6 +688,14 @@ namespace SYDAFEN.Common.UI.Forms {
 
                 case Keys.Down:
                     handled = InvokeKeyPress(OnDownArrow) || InvokeKeyPress(OnArrowDown);
+                    break;
+
+                case Keys.Tab:
+                    handled = InvokeKeyPress(OnTab);
+                    break;
+
+                case Keys.Shift | Keys.Tab:
+                    handled = InvokeKeyPress(OnBackTab);
                     break;
 
                 case Keys.Back:

@@ -4,12 +4,16 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Ninject;
+using SYDAFEN.BaseStation.Proxy.Host;
 using SYDAFEN.BaseStation.UI.Controls.Site;
 using SYDAFEN.BaseStation.UI.DependencyInjection;
 using SYDAFEN.BaseStation.UI.Main;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.Metadata.Site;
+using SYDAFEN.Common.Processor.Core;
+using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.UI.View;
 using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Encryption;
@@ -28,6 +32,7 @@ public class MainFormTests : IDisposable
 {
     readonly string _folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
     readonly ProgramServices.Config _config = new ProgramServices.Config();
+    readonly string _root, _exe;
     StandardKernel _kernel;
     IDisposable _program;
 
@@ -44,7 +49,9 @@ public class MainFormTests : IDisposable
     {
         var root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         while (!Directory.Exists(Path.Combine(root.FullName, "008_SYDAFENBaseStationUI"))) root = root.Parent;
-        var programSettings = new ConfigurationManager(new ExeFolder(Path.Combine(root.FullName, "008_SYDAFENBaseStationUI", "bin", "Debug", "net48"))).AppSettings;
+        _root = root.FullName;
+        _exe = Path.Combine(_root, "008_SYDAFENBaseStationUI", "bin", "Debug", "net48");
+        var programSettings = new ConfigurationManager(new ExeFolder(_exe)).AppSettings;
         foreach (string key in programSettings) _config.AppSettings[key] = programSettings[key];
         var placed = Settings.DatabasesDirectory;
         _config.AppSettings["AppDataPath"] = _folder;
@@ -125,5 +132,25 @@ public class MainFormTests : IDisposable
 
         Assert.Empty(sites.Sites);
         Assert.False(Descendants(sites).OfType<Button>().Single(button => button.Name == "_btnOpen").Enabled);
+    }
+
+    [Fact]
+    public void AnAccessNoteChangedInTheOpenedSampleSiteIsSavedToItsDatabase()
+    {
+        StartProgram();
+        File.Copy(Path.Combine(_root, "StartupData", "Sample", "SYDAFEN.Sample.json"), Path.Combine(Settings.DownloadZipFileDirectory, "SYDAFEN.Sample.json"));
+        var host = Injector.Resolve<IHostProxy>(Injector.IsParameter((object)_exe, "appDirectory"));
+        host.Download(host.External.ToList(), _ => { });
+        var sites = ShowMainWindow();
+        Descendants(sites).OfType<Button>().Single(button => button.Name == "_btnOpen").PerformClick();
+
+        // An edit into the access notes the program holds, as the access notes grid writes it; then the
+        // save that Sites > Site List runs once its question is answered Yes.
+        Injector.Resolve<IGlobal>().AccessNotes.Single().Comments = "Gate at the road end";
+        Assert.True(Injector.Resolve<IViewManager>().SaveData(false));
+
+        var file = Injector.Resolve<IDomainProcessor>().DatabasePaths.Single();
+        using var repository = new DomainRepository(_kernel.Get<IMapper>(), null, Settings, null, null, null, file);
+        Assert.Equal("Gate at the road end", repository.AccessNotes.Single().Comments);
     }
 }
