@@ -346,23 +346,6 @@ namespace SYDAFEN.Mobile.Grid.Core
             }
 
             column.ReadOnly = columnMetadata.ReadOnly;
-            if (column.Control != null)
-            {
-                // The column's one editor is rebound to each row entered. Mono's Binding stays hooked to
-                // the editor after leaving DataBindings and would write the editor's later text into its
-                // old row's item, so a binding about to be cleared or removed writes no more.
-                column.Control.DataBindings.CollectionChanging += (s, e) =>
-                {
-                    if (e.Action != CollectionChangeAction.Add)
-                    {
-                        foreach (Binding binding in column.Control.DataBindings)
-                        {
-                            binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
-                        }
-                    }
-                };
-            }
-
             return column;
         }
 
