@@ -35,6 +35,16 @@ internal static class ProgramServices
         public NameValueCollection AppSettings { get; set; } = new NameValueCollection();
     }
 
+    /// <summary>A program's exe folder, as its settings are read beside the exe.</summary>
+    public class ExeFolder : IExecutableDirectoryInfo
+    {
+        public ExeFolder(string directory) => Directory = directory;
+        public string Directory { get; }
+        public IEnumerable<string> CurrentFiles => new string[0];
+        public System.IO.DirectoryInfo DirectoryInfo => new System.IO.DirectoryInfo(Directory);
+        public string Filter => "*";
+    }
+
     private class NoInOut : IInOutCalculator
     {
         public bool? CalculateIsOut(TreeDetailVm tvm) => null;

@@ -36,22 +36,13 @@ public class MainFormTests : IDisposable
     StandardKernel _kernel;
     IDisposable _program;
 
-    class ExeFolder : IExecutableDirectoryInfo
-    {
-        public ExeFolder(string directory) => Directory = directory;
-        public string Directory { get; }
-        public IEnumerable<string> CurrentFiles => new string[0];
-        public DirectoryInfo DirectoryInfo => new DirectoryInfo(Directory);
-        public string Filter => "*";
-    }
-
     public MainFormTests()
     {
         var root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         while (!Directory.Exists(Path.Combine(root.FullName, "008_SYDAFENBaseStationUI"))) root = root.Parent;
         _root = root.FullName;
         _exe = Path.Combine(_root, "008_SYDAFENBaseStationUI", "bin", "Debug", "net48");
-        var programSettings = new ConfigurationManager(new ExeFolder(_exe)).AppSettings;
+        var programSettings = new ConfigurationManager(new ProgramServices.ExeFolder(_exe)).AppSettings;
         foreach (string key in programSettings) _config.AppSettings[key] = programSettings[key];
         var placed = Settings.DatabasesDirectory;
         _config.AppSettings["AppDataPath"] = _folder;

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using System.Xml.Linq;
 using Ninject;
 using SYDAFEN.BaseStation.UI.DependencyInjection;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
@@ -36,8 +35,8 @@ public class RemainingBarkCalcDlgTests : IDisposable
         _tree = new TreeDetailVm { Diameter = 40f };
         // The App.config the build wrote beside the program, pointed at an empty data folder of the test's own.
         var config = new ProgramServices.Config();
-        foreach (var add in XDocument.Load(Path.Combine(ExeFolder(), "App.config")).Descendants("add"))
-            config.AppSettings[(string)add.Attribute("key")] = (string)add.Attribute("value");
+        var programSettings = new ConfigurationManager(new ProgramServices.ExeFolder(ExeFolder())).AppSettings;
+        foreach (string key in programSettings) config.AppSettings[key] = programSettings[key];
         config.AppSettings["AppDataPath"] = _folder;
         Directory.CreateDirectory(Path.Combine(_folder, "Databases"));
         File.WriteAllText(Path.Combine(_folder, "Databases", "Metadata.xml"), "<ArrayOfDomainMetadata />");

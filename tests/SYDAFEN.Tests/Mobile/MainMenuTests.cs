@@ -42,7 +42,7 @@ public class MainMenuTests : IClassFixture<MainMenuTests.DataFolder>, IDisposabl
             var root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (!Directory.Exists(Path.Combine(root.FullName, "026_SYDAFENMobileUI"))) root = root.Parent;
             var exe = Path.Combine(root.FullName, "026_SYDAFENMobileUI", "bin", "Debug", "net48");
-            var programSettings = new ConfigurationManager(new ExeFolder(exe)).AppSettings;
+            var programSettings = new ConfigurationManager(new ProgramServices.ExeFolder(exe)).AppSettings;
             foreach (string key in programSettings) Config.AppSettings[key] = programSettings[key];
             var placed = new Settings(new Encryptor(), Config).DatabasesDirectory;
             Config.AppSettings["AppDataPath"] = Folder;
@@ -68,15 +68,6 @@ public class MainMenuTests : IClassFixture<MainMenuTests.DataFolder>, IDisposabl
         {
             try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
-    }
-
-    class ExeFolder : IExecutableDirectoryInfo
-    {
-        public ExeFolder(string directory) => Directory = directory;
-        public string Directory { get; }
-        public System.Collections.Generic.IEnumerable<string> CurrentFiles => new string[0];
-        public DirectoryInfo DirectoryInfo => new DirectoryInfo(Directory);
-        public string Filter => "*";
     }
 
     readonly ProgramServices.Config _config;

@@ -29,14 +29,6 @@ public class ReportsFixture : IDisposable
     public readonly CtrlReportsDlg Dialog;
     public readonly string Assets;
 
-    class ExeFolder : IExecutableDirectoryInfo
-    {
-        public IEnumerable<string> CurrentFiles => Enumerable.Empty<string>();
-        public string Directory { get; set; }
-        public DirectoryInfo DirectoryInfo => new DirectoryInfo(Directory);
-        public string Filter => "*";
-    }
-
     static string RepoFolder([CallerFilePath] string file = "") => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), "../../.."));
 
     public ReportsFixture()
@@ -52,7 +44,7 @@ public class ReportsFixture : IDisposable
             .Replace("\"TreeNumber\": 2,", "\"TreeNumber\": 172,").Replace("\"TreeNumber\": 3,", "\"TreeNumber\": 173,"));
 
         var kernel = new StandardKernel(new BaseStationDependencyRegistry());
-        kernel.Rebind<IExecutableDirectoryInfo>().ToConstant(new ExeFolder { Directory = exe });
+        kernel.Rebind<IExecutableDirectoryInfo>().ToConstant(new ProgramServices.ExeFolder(exe));
         _program = ProgramServices.AsProgram(kernel);
 
         var host = Injector.Resolve<IHostProxy>(Injector.IsParameter((object)exe, "appDirectory"));
