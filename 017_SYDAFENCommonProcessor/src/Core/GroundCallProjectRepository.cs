@@ -137,7 +137,7 @@ namespace SYDAFEN.Common.Processor.Core
             var siteVisit = new SiteVisit
                             {
                                 Number = 1
-                              , Purpose = SiteVisitPurpose.Standard
+                              , Purpose = SiteVisitPurpose.Establishment
                               , SiteId = site.SampleSiteId
                               , SitePurpose = sitePurpose
                               , Status = "DWNLD"
