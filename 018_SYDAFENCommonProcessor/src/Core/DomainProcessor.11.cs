@@ -30,6 +30,7 @@ namespace SYDAFEN.Common.Processor.Core
         IEnumerable<Guid> SiteVisitIds { get; }
         IEnumerable<SiteVisit> SiteVisits { get; }
         Site SiteWithSiteVisits { get; }
+        Site SiteWithSiteVisitsAndPlotMeasurements { get; }
         IIdSelfTrackingCollection<TreeDetailVm> TreeDetailVms { get; }
         IIdSelfTrackingCollection<TreeDetailVm> SampleTrees(Guid siteVisitId);
         TreeDetailVm CalculatedTopHeightTreeDetail(Guid siteVisitId);

@@ -251,8 +251,9 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                 return;
             }
 
-            // First throws if no site visit is loaded.
-            var siteVisitToBeQaed = sites.First();
+            // First throws if no site visit is loaded. SiteVisits come without their children, so
+            // the visit is read again with its plot measurements, which the loop below copies.
+            var siteVisitToBeQaed = _DomainProcessor.SiteWithSiteVisitsAndPlotMeasurements.SiteVisits.First(sv => sv.Id == sites.First().Id);
 
             //get the tree details for the current site
             var cTrees = _Global.TreeDetails.Where(td => td.SiteVisitId == siteVisitToBeQaed.Id);
@@ -282,13 +283,13 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                                   };
 
             // The loop changes the loaded visit's own plot measurements and moves them onto the QA
-            // visit. Their ids are cleared, each gets a new PlotDetailId, and SiteVisitId is set
-            // to qaSiteVisit.Id, which is still Guid.Empty here.
+            // visit. Their cleared ids are made anew when read, each is its own PlotMeasurementId as
+            // a new measurement is, gets a new PlotDetailId, and SiteVisitId is qaSiteVisit.Id.
             foreach (var pm in siteVisitToBeQaed.PlotMeasurements)
             {
                 pm.Id = Guid.Empty;
                 pm.SiteVisitId = qaSiteVisit.Id;
-                pm.PlotMeasurementId = null;
+                pm.PlotMeasurementId = pm.Id;
                 pm.VriPlotMeasurementId = null;
                 pm.PlotDetailId = Guid.NewGuid();
                 qaSiteVisit.PlotMeasurements.Add(pm);
