@@ -244,8 +244,9 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             //store the loaded site
             var sites = _DomainProcessor.SiteVisits.ToList();
 
-            //if current site is already a qa site, stop
-            if (sites.Any(s => s.Purpose == SiteVisitPurpose.QualityAssurance))
+            //if current site is already a qa site, or its qa site is in another file, stop
+            if (sites.Any(s => s.Purpose == SiteVisitPurpose.QualityAssurance)
+                || _domainMetadatas.Any(dm => dm.SiteVisitPurpose == SiteVisitPurpose.QualityAssurance && dm.SiteId == tag.First))
             {
                 Invoke((Action) (() => ProcessCreateQaResult(0)));
                 return;
