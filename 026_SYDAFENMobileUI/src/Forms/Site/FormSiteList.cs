@@ -170,7 +170,9 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                 return;
             }
 
-            var siteVisit = sites.First();
+            // SiteVisits come without their children, so the visit is read again with its plot
+            // measurements, which the loop below copies.
+            var siteVisit = _DomainProcessor.SiteWithSiteVisitsAndPlotMeasurements.SiteVisits.First(sv => sv.Id == siteVisitToBeCopied.Id);
 
             _DomainProcessor.DisconnectAllRepositories();
 
@@ -187,13 +189,13 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                 };
 
             // The loop changes the loaded visit's own plot measurements and moves them onto the QA
-            // visit. Their ids are cleared, each gets a new PlotDetailId, and SiteVisitId is set
-            // to qaSiteVisit.Id, which is still Guid.Empty here.
+            // visit. Their cleared ids are made anew when read, each is its own PlotMeasurementId as
+            // a new measurement is, gets a new PlotDetailId, and SiteVisitId is qaSiteVisit.Id.
             foreach (var pm in siteVisit.PlotMeasurements)
             {
                 pm.Id = Guid.Empty;
                 pm.SiteVisitId = qaSiteVisit.Id;
-                pm.PlotMeasurementId = null;
+                pm.PlotMeasurementId = pm.Id;
                 pm.VriPlotMeasurementId = null;
                 pm.PlotDetailId = Guid.NewGuid();
                 qaSiteVisit.PlotMeasurements.Add(pm);
@@ -508,7 +510,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             _isCopyingNsample = true;
             _ToolTip.Set("Copying into N sample ...");
             _WaitCursor.Wait();
-            System.Threading.ThreadPool.QueueUserWorkItem(CreateQaOnBackgroundThread, tag);
+            System.Threading.ThreadPool.QueueUserWorkItem(CopyToNsampleOnBackgroundThread, tag);
         }
 
         protected override bool OnEnterKey()
@@ -591,9 +593,10 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                 return;
             }
 
-            // Nsample lists do nothing on Open.
+            // Nsample lists copy the chosen sample on Open.
             if (_selectionType == SiteListType.Nsample)
             {
+                OnCopyToNSample(sender, e);
                 return;
             }
 
@@ -645,10 +648,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                 if (_selectionType == SiteListType.Qa)
                     OnCreateQa(null, null);
                 else if (_selectionType == SiteListType.Nsample)
-                {
-                    // Nsample lists report the key as handled without acting on it.
-                    return enabled;
-                }
+                    OnCopyToNSample(null, null);
                 else
                     OnOpenClick(null, null);
             }
