@@ -150,7 +150,7 @@ namespace SYDAFEN.Common.Data.Repository {
         /// Cached after first use and only cleared by Close, so entries added later may not show up
         /// until then.
         /// </summary>
-        public IEnumerable<string> ProjectNames => _projectNames ?? (_projectNames = Metadata.Select(dm => dm.ProjectName));
+        public IEnumerable<string> ProjectNames => _projectNames ?? (_projectNames = Metadata.Select(dm => dm.ProjectName).Distinct());
 
         public void Remove(DomainMetadata metadata) {
             lock (_lockObj) {
