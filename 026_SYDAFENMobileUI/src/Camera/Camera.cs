@@ -3,7 +3,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.IO;
 using Microsoft.WindowsMobile.Forms;
-using SYDAFEN.Common.Utility.Names;
 
 namespace SYDAFEN.Mobile.UI.Camera
 {

@@ -113,6 +113,7 @@ namespace SYDAFEN.Mobile.UI.DependencyInjection
             Kernel.Bind<IViewMetadata>().To<DlgPlotNumberMetadata>();
             Kernel.Bind<IViewMetadata>().To<SiteEcosystemLocationDlgMetadata>();
             Kernel.Bind<IViewMetadata>().To<BecDlgMetadata>();
+            Kernel.Bind<IViewMetadata>().To<FormCameraMetadata>();
 
             // Dialogs
             Kernel.Bind<CodeDlg>().To<CodeDlg>().WithConstructorArgument("lookupFilter", (object)null);
