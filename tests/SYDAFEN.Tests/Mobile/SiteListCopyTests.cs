@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Ninject;
+using SYDAFEN.Common.Data.Repository;
+using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.Utility.Configuration;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Common.Utility.Encryption;
+using SYDAFEN.Common.Utility.Map;
+using SYDAFEN.Mobile.UI.Data;
+using SYDAFEN.Mobile.UI.DependencyInjection;
+using SYDAFEN.Mobile.UI.Forms.Site;
+using SYDAFEN.Mobile.UI.Main;
+using Xunit;
+using DomainData = SYDAFEN.Common.Domain.Data;
+using MobileViewManager = SYDAFEN.Mobile.UI.View.ViewManager;
+
+namespace SYDAFEN.Tests.Mobile;
+
+/// <summary>
+/// The handheld site list's copies of a sample (Create QA Sample from the main menu, Copy on the N-sample list),
+/// run as the program runs them, on a site whose visit 1 measured one plot of three trees. Each message box the
+/// program shows is answered OK and its text kept.
+/// </summary>
+public class SiteListCopyTests : IClassFixture<MainMenuTests.DataFolder>, IDisposable
+{
+    readonly ProgramServices.Config _config;
+    StandardKernel _kernel;
+    IDisposable _program;
+
+    public SiteListCopyTests(MainMenuTests.DataFolder data)
+    {
+        _config = data.Config;
+        data.Clear();
+        _kernel = new StandardKernel(new MobileDependencyRegistry());
+        _kernel.Rebind<IConfigurationManager>().ToConstant(_config);
+        _program = ProgramServices.AsProgram(_kernel);
+        SYDAFEN.Mobile.UI.Main.Program._Data = Database.MakeDs();
+    }
+
+    public void Dispose()
+    {
+        foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+        _kernel.Dispose();
+        _program.Dispose();
+    }
+
+    Settings Settings => new Settings(new Encryptor(), _config);
+
+    /// <summary>The site database, made with the ORM as the program's own code makes them.</summary>
+    void SiteWithThreeTrees(SitePurpose sitePurpose)
+    {
+        var file = Path.Combine(Settings.DatabasesDirectory, string.Format(Settings.DomainDatabaseNameTemplate, "TEST.4711." + sitePurpose + ".Establishment"));
+        File.Copy(Settings.EmptyDomainDatabase, file);
+        using var repository = new DomainRepository(_kernel.Get<IMapper>(), null, Settings, null, null, null, file);
+        repository.ValidateRepository();
+        var site = new DomainData.Site { SiteIdentifier = 4711, ProjectName = "North", ProjectStatus = "A", EstablishmentYear = 2024, FiscalStartYear = 2024 };
+        var plot = new DomainData.Plot { SiteId = site.Id, Number = 1, Category = PlotCategory.TD };
+        var visit = new DomainData.SiteVisit { SiteId = site.Id, Number = 1, Purpose = SiteVisitPurpose.Establishment, SitePurpose = sitePurpose, Status = "DRAFT", StartDate = DateTime.Today };
+        var measurement = new DomainData.PlotMeasurement { SiteId = site.Id, SiteVisitId = visit.Id, PlotId = plot.Id, PlotNumber = 1, Category = PlotCategory.TD, MeasurementType = PlotMeasurementType.TM, PlotDetailId = Guid.NewGuid() };
+        measurement.PlotMeasurementId = measurement.Id;
+        foreach (var number in new[] { 1, 2, 3 })
+        {
+            var tree = new DomainData.Tree { PlotId = plot.Id, Number = number };
+            plot.Trees.Add(tree);
+            var treeMeasurement = new DomainData.TreeMeasurement { TreeId = tree.Id, TreeNumber = number, PlotId = plot.Id, SiteVisitId = visit.Id, PlotMeasurementId = measurement.Id, PlotMeasurementType = PlotMeasurementType.TM, Species = "FD" };
+            treeMeasurement.TreeMeasurementId = treeMeasurement.Id;
+            measurement.TreeMeasurements.Add(treeMeasurement);
+        }
+        site.Plots.Add(plot);
+        visit.PlotMeasurements.Add(measurement);
+        site.SiteVisits.Add(visit);
+        repository.Save(site);
+    }
+
+    static FormSiteList CurrentList => Assert.IsType<FormSiteList>(((MobileViewManager)Injector.Resolve<SYDAFEN.Common.UI.View.IViewManager>()).CurrentView);
+
+    static void Call(object owner, string method) =>
+        owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, null });
+
+    /// <summary>Clicks the list's one button on the given row and answers the message boxes until the copy has reported.</summary>
+    static List<string> Click(FormSiteList list, int row, params string[] results)
+    {
+        var messages = new List<string>();
+        using var answer = new Timer { Interval = 50 };
+        answer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm" && form.DialogResult == DialogResult.None).ToList().ForEach(box =>
+        {
+            messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+            box.DialogResult = DialogResult.OK;
+        });
+        answer.Start();
+        ((DataGrid)list.Controls["_dgSamples"]).CurrentRowIndex = row;
+        Call(list, "OnOpenClick");
+        for (var wait = DateTime.Now.AddSeconds(60); results.Any() && !messages.Intersect(results).Any() && DateTime.Now < wait;) Application.DoEvents();
+        return messages;
+    }
+
+    /// <summary>Opens the sample on the given row of the Open Sample list; the site as the program then reads it.</summary>
+    static DomainData.Site Open(int row)
+    {
+        Call(Injector.Resolve<FormMainMenu>(), "OnOpenSampleClick");
+        Click(CurrentList, row);
+        return Injector.Resolve<SYDAFEN.Common.Processor.Core.IDomainProcessor>().SiteWithSiteVisitsAndPlotMeasurements;
+    }
+
+    [Fact]
+    public void CreateQaCopiesTheVisitsPlotsAndTreesIntoTheQaVisitAndASecondRequestIsRefused()
+    {
+        SiteWithThreeTrees(SitePurpose.F);
+        var menu = Injector.Resolve<FormMainMenu>();
+        menu.Show();
+
+        Call(menu, "OnCreateQaSampleClick");
+        Assert.Contains("Qa site visit created.", Click(CurrentList, 0, "Qa site visit created.", "Unable to create Qa site visit."));
+
+        // The QA file lists second (by file name); opened, its QA visit measures the plot of visit 1, and its
+        // tree list holds a row to measure for each of the three trees.
+        var site = Open(1);
+        var visits = site.SiteVisits.OrderBy(visit => visit.Number).ToList();
+        Assert.Equal(SiteVisitPurpose.QualityAssurance, visits[1].Purpose);
+        var measurement = Assert.Single(visits[1].PlotMeasurements);
+        Assert.Equal((visits[0].PlotMeasurements.Single().PlotId, measurement.Id), (measurement.PlotId, measurement.PlotMeasurementId));
+        Assert.Equal(new int?[] { 1, 2, 3 }, Injector.Resolve<IGlobal>().TreeDetails.Where(tree => tree.SiteVisitId == visits[1].Id).Select(tree => tree.Number).OrderBy(n => n));
+
+        Call(menu, "OnCreateQaSampleClick");
+        Assert.Contains("Sample already has a QA sitevisit!", Click(CurrentList, 0, "Sample already has a QA sitevisit!", "Qa site visit created.", "Unable to create Qa site visit."));
+        Assert.Equal(2, Directory.GetFiles(Settings.DatabasesDirectory, "SYDAFEN.Site.*").Length);
+    }
+
+    [Fact]
+    public void CopyOnTheNsampleListCopiesTheSampleWithItsPlotsAndTheCopyOpens()
+    {
+        SiteWithThreeTrees(SitePurpose.B);
+        Injector.Resolve<FormMainMenu>().Show();
+
+        ((MobileViewManager)Injector.Resolve<SYDAFEN.Common.UI.View.IViewManager>()).ShowCreateNSampleView();
+        Assert.Contains("Qa site visit created.", Click(CurrentList, 0, "Qa site visit created.", "Unable to create Qa site visit."));
+
+        var copy = Open(1).SiteVisits.Single(visit => visit.Number == 2);
+        Assert.Equal(copy.Id, Injector.Resolve<IGlobal>().SiteVisitId);
+        Assert.Single(copy.PlotMeasurements);
+    }
+}
