@@ -485,6 +485,9 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                 // resets them.
                 _btnOpen.Enabled = false;
 
+                // The visit id is cleared first, as Open does: setting the id it already holds
+                // would not connect its database again after an earlier copy disconnected it.
+                _Global.SiteVisitId = null;
                 _DataGlobal.SiteId = tag.First;
                 _Global.SiteVisitId = tag.Second;
 
