@@ -118,6 +118,9 @@ public class SiteListCopyTests : IClassFixture<MainMenuTests.DataFolder>, IDispo
 
         Call(menu, "OnCreateQaSampleClick");
         Assert.Contains("Qa site visit created.", Click(CurrentList, 0, "Qa site visit created.", "Unable to create Qa site visit."));
+        Call(menu, "OnCreateQaSampleClick");
+        Assert.Contains("Sample already has a QA sitevisit!", Click(CurrentList, 0, "Sample already has a QA sitevisit!", "Qa site visit created.", "Unable to create Qa site visit."));
+        Assert.Equal(2, Directory.GetFiles(Settings.DatabasesDirectory, "SYDAFEN.Site.*").Length);
 
         // The QA file lists second (by file name); opened, its QA visit measures the plot of visit 1, and its
         // tree list holds a row to measure for each of the three trees.
@@ -127,10 +130,6 @@ public class SiteListCopyTests : IClassFixture<MainMenuTests.DataFolder>, IDispo
         var measurement = Assert.Single(visits[1].PlotMeasurements);
         Assert.Equal((visits[0].PlotMeasurements.Single().PlotId, measurement.Id), (measurement.PlotId, measurement.PlotMeasurementId));
         Assert.Equal(new int?[] { 1, 2, 3 }, Injector.Resolve<IGlobal>().TreeDetails.Where(tree => tree.SiteVisitId == visits[1].Id).Select(tree => tree.Number).OrderBy(n => n));
-
-        Call(menu, "OnCreateQaSampleClick");
-        Assert.Contains("Sample already has a QA sitevisit!", Click(CurrentList, 0, "Sample already has a QA sitevisit!", "Qa site visit created.", "Unable to create Qa site visit."));
-        Assert.Equal(2, Directory.GetFiles(Settings.DatabasesDirectory, "SYDAFEN.Site.*").Length);
     }
 
     [Fact]
