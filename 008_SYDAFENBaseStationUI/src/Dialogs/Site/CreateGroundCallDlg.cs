@@ -171,6 +171,8 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Site
                 EnableControls();
             };
 
+            // The row made current while binding, before CellEnter was attached (the only row when one project is listed).
+            _groundCallProject = _dgvGroundCallProjects.CurrentRow?.DataBoundItem as GroundCallProject;
             _dgvGroundCallProjects.Focus();
             EnableControls();
         }
