@@ -237,8 +237,8 @@ namespace SYDAFEN.Common.Data.Repository
 
         public PlotMeasurement PlotMeasurement(Guid plotMeasurementId)
         {
-            // Single throws when there is no plot measurement with this Id.
-            var e = Query<Entity.PlotMeasurement, SingleRecordAllFieldsWhereIdQp>(new[] {plotMeasurementId.IdParameter()}, new[] {"PlotMeasurement", DataExtensions.IdName}).Single();
+            // Null when there is no plot measurement with this Id (e.g. a plot cluster not yet saved).
+            var e = Query<Entity.PlotMeasurement, SingleRecordAllFieldsWhereIdQp>(new[] {plotMeasurementId.IdParameter()}, new[] {"PlotMeasurement", DataExtensions.IdName}).SingleOrDefault();
             var a = _Mapper.Map<PlotMeasurement>(e);
 
             if (a != null) a.ResetTracking();
