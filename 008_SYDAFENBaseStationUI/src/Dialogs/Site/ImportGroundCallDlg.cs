@@ -21,7 +21,9 @@ using SYDAFEN.Common.UI.Dialogs.Core;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
 using SYDAFEN.Common.UI.Labels;
+using SYDAFEN.Common.UI.Textboxes;
 using SYDAFEN.BaseStation.Grid.Core;
+using SYDAFEN.BaseStation.DataTransfer.Validation;
 using SYDAFEN.BaseStation.Proxy.Mapping;
 using SYDAFEN.BaseStation.UI.Metadata.Site;
 using SYDAFEN.Common.Utility.Configuration;
@@ -224,10 +226,19 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Site
             _WaitCursor.Wait();
 
             // Files import one at a time in tick order, all into the project selected at click
-            // time. If one throws, the rest are skipped, the dialog stays open and the wait cursor
-            // is not reset.
-            _selectedImports.ForEach(import =>
-                _groundCallFileTransferConverter.ImportGroundCalls(import, _groundCallProject));
+            // time. A file that fails the schema check skips the rest: the user reads why and the
+            // dialog stays open.
+            try
+            {
+                _selectedImports.ForEach(import =>
+                    _groundCallFileTransferConverter.ImportGroundCalls(import, _groundCallProject));
+            }
+            catch (DtoJsonException exception)
+            {
+                _WaitCursor.Default();
+                Msg.Error(exception.Message, Text);
+                return;
+            }
 
             // The dialog closes before the cursor and tip are reset. Both are shared services, so
             // they still update after the form is gone.
@@ -304,6 +315,9 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Site
             // Set after binding so the project grid can only be used for selection, while the
             // imports grid stays editable for its checkboxes.
             _dgvGroundCallProjects.ReadOnly = true;
+
+            // The row made current while binding counts, as CellEnter was not yet attached.
+            _groundCallProject = _dgvGroundCallProjects.CurrentRow?.DataBoundItem as GroundCallProject;
 
             // Runs last so the Import button starts disabled until a project and a file are
             // chosen.
