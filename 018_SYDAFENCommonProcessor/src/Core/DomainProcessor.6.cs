@@ -41,6 +41,7 @@ namespace SYDAFEN.Common.Processor.Core
                 case PlotCategory.AuxW:
                 case PlotCategory.SM:
                 case PlotCategory.ST:
+                case PlotCategory.GC:
                     // SingleOrDefault throws if more than one plot matches the category, or the
                     // category and number.
                     plot = plotNumber.HasValue ? plots.SingleOrDefault(p => p.Category == plotCategory && p.Number == plotNumber.Value) : plots.SingleOrDefault(p => p.Category == plotCategory);
