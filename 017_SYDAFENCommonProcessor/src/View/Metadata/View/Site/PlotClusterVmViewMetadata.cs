@@ -205,7 +205,6 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                             ColumnVisibility = ColumnVisibility.Frozen,
                             DefaultValue = null,
                             Index = idx++,
-                            IsNullable = true,
                             IsToggle = true,
                             Label = "Status",
                             ToolTip = new TextToolTip($"Select the status."),
