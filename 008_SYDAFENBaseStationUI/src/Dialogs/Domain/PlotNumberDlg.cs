@@ -68,8 +68,8 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Domain
             // load of this dialog.
             _btnOk.Click += OnOk;
             _btnCancel.Click += OnCancel;
-            // Only tree-category plot numbers are offered; the list is rebuilt on every load.
-            _cbPlotNumber.DataSource = new BindingList<int>(_DomainProcessor.PlotNumbers(PlotCategory.TD).ToList());
+            // Only the ground-call site's tree plot numbers (category GC) are offered; the list is rebuilt on every load.
+            _cbPlotNumber.DataSource = new BindingList<int>(_DomainProcessor.PlotNumbers(PlotCategory.GC).ToList());
             // Set after base.OnLoad so the caller-supplied position overrides the designer's
             // CenterScreen start position.
             Location = _location;
