@@ -142,6 +142,8 @@ namespace SYDAFEN.Common.Processor.Core
                               , SitePurpose = sitePurpose
                               , Status = "DWNLD"
                               , StartDate = DateTime.Now.Date
+                              , SiteAccessCodes = string.Empty
+                              , SiteAccessIssueCodes = string.Empty
                             };
 
             // Without an id the visit keeps whatever default SiteVisit assigns.
