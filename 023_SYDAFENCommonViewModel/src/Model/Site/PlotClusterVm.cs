@@ -20,7 +20,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
     /// </summary>
     [Table("Site",1,SqlOperationMode.Try,SqlOperationMode.Try)]
     [Table("SiteVisit", 2, SqlOperationMode.Try, SqlOperationMode.Never)]
-    [Table("Plot", 3, SqlOperationMode.Never, SqlOperationMode.Never)]
+    [Table("Plot", 3, SqlOperationMode.Never, SqlOperationMode.Try)]
     [Table("Location", 4)]
     [Table("PlotMeasurement", 5)]
     [EntityMap("PlotMeasurement")]
