@@ -61,9 +61,9 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Domain
             _btnOk.Click += OnOk;
             _btnCancel.Click += OnCancel;
 
-            // The list is filled with planned plot numbers only; the selected text is later parsed
-            // as an int.
-            _cbPlotNumber.DataSource = new BindingList<int>(_DomainProcessor.PlotNumbers(PlotCategory.TD).ToList());
+            // The list is filled with the ground-call site's tree plot numbers (category GC); the
+            // selected text is later parsed as an int.
+            _cbPlotNumber.DataSource = new BindingList<int>(_DomainProcessor.PlotNumbers(PlotCategory.GC).ToList());
         }
 
         protected override void SetMetadata()
