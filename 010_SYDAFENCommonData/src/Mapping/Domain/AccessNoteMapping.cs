@@ -32,8 +32,8 @@ namespace SYDAFEN.Common.Data.Mapping.Domain {
       var domainEntity = (Domain.Data.AccessNote)domain;
       var entityEntity = (Entity.AccessNote)entity;
 
-      base.DomainToEntity(domain: domainEntity,
-                          entity: entityEntity);
+      base.DomainToEntity(domainEntity,
+                          entityEntity);
 
       // Increment and reading are both copied as they are. Neither is computed from the other
       // here.
@@ -51,8 +51,8 @@ namespace SYDAFEN.Common.Data.Mapping.Domain {
       // Tracking is paused so that loading a note does not mark the note as changed.
       domainEntity.TrackingOff();
 
-      base.EntityToDomain(entity: entityEntity,
-                          domain: domainEntity);
+      base.EntityToDomain(entityEntity,
+                          domainEntity);
 
       domainEntity.OdometerIncrement = entityEntity.OdometerIncrement;
       domainEntity.OdometerReading = entityEntity.OdometerReading;

@@ -32,8 +32,8 @@ namespace SYDAFEN.Common.Data.Mapping.Domain {
       var domainEntity = (Domain.Data.CoarseWoodyDebrisPiece)domain;
       var entityEntity = (Entity.CoarseWoodyDebrisPiece)entity;
 
-      base.DomainToEntity(domain: domainEntity,
-                          entity: entityEntity);
+      base.DomainToEntity(domainEntity,
+                          entityEntity);
 
       // All measurements are copied unchanged, with no unit or range conversion; any validation
       // happens elsewhere.
@@ -70,8 +70,8 @@ namespace SYDAFEN.Common.Data.Mapping.Domain {
       // properties on the tracked object.
       domainEntity.TrackingOff();
 
-      base.EntityToDomain(entity: entityEntity,
-                          domain: domainEntity);
+      base.EntityToDomain(entityEntity,
+                          domainEntity);
 
       domainEntity.AtTransectDecayClass = entityEntity.AtTransectDecayClass;
       domainEntity.Depth = entityEntity.Depth;

@@ -33,8 +33,8 @@ namespace SYDAFEN.Common.Data.Mapping.Domain {
       var domainEntity = (Domain.Data.Document)domain;
       var entityEntity = (Entity.Document)entity;
 
-      base.DomainToEntity(domain: domainEntity,
-                          entity: entityEntity);
+      base.DomainToEntity(domainEntity,
+                          entityEntity);
 
       entityEntity.FileName = domainEntity.FileName;
       // The GPS file, photo and site diagram lists are all mapped the same way in both directions;
@@ -55,8 +55,8 @@ namespace SYDAFEN.Common.Data.Mapping.Domain {
       // Tracking is paused so that loading a document does not flag it as modified.
       domainEntity.TrackingOff();
 
-      base.EntityToDomain(entity: entityEntity,
-                          domain: domainEntity);
+      base.EntityToDomain(entityEntity,
+                          domainEntity);
 
       domainEntity.FileName = entityEntity.FileName;
       domainEntity.GpsFiles = Mapper.Map<IIdSelfTrackingCollection<Domain.Data.GpsFile>>(entityEntity.GpsFiles, false);

@@ -38,7 +38,7 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
             var domainModel = (Domain.Plot)domain;
             var entityModel = (Entity.Plot)entity;
 
-            base.DomainToEntity(domain: domainModel, entity: entityModel);
+            base.DomainToEntity(domainModel, entityModel);
 
             entityModel.Category =
                 domainModel.Category;
@@ -71,7 +71,7 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
             // change.
             domainModel.TrackingOff();
 
-            base.EntityToDomain(entity: entityModel, domain: domainModel);
+            base.EntityToDomain(entityModel, domainModel);
 
             domainModel.Category =
                 entityModel.Category;

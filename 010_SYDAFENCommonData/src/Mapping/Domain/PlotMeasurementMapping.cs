@@ -46,7 +46,7 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
 
             // The base copies the shared fields first, so the assignments below win if they touch
             // the same member.
-            base.DomainToEntity(domain: domainModel, entity: entityModel);
+            base.DomainToEntity(domainModel, entityModel);
 
             entityModel.Category = domainModel.Category;
             entityModel.PlotNumber = domainModel.PlotNumber;
@@ -154,7 +154,7 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
             // Has to come before the base call, because the base also sets tracked properties.
             domainModel.TrackingOff();
 
-            base.EntityToDomain(entity: entityModel, domain: domainModel);
+            base.EntityToDomain(entityModel, domainModel);
 
             domainModel.Category = entityModel.Category;
             domainModel.PlotNumber = entityModel.PlotNumber;
