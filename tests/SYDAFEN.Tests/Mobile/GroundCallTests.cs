@@ -63,7 +63,7 @@ public class GroundCallTests : IClassFixture<MainMenuTests.DataFolder>, IDisposa
         // The plot cluster screen's first plot, collected, and the calibration call; each saved as its screen does.
         var plot = global.GetOrCreateTreePlotCluster(PlotCategory.GC);
         plot.MeasurementStatus = "COL";
-        plot.GroundCallMeasure = "A";
+        plot.GroundCallMeasure = "C";
         Assert.True(global.ValidatePlotClusters() && global.SavePlotClusters());
         global.CalibrationCall.HerbCoverPercent = 40;
         Assert.True(global.SaveCalibrationCall());
@@ -71,7 +71,7 @@ public class GroundCallTests : IClassFixture<MainMenuTests.DataFolder>, IDisposa
         using (var repository = new DomainRepository(_kernel.Get<IMapper>(), null, _kernel.Get<ISettings>(), null, null, null, file))
         {
             var saved = Assert.Single(repository.PlotClusterVms(metadata.SiteVisitId));
-            Assert.Equal((1, "COL", "A"), (saved.PlotNumber, saved.MeasurementStatus, saved.GroundCallMeasure));
+            Assert.Equal((1, "COL", "C"), (saved.PlotNumber, saved.MeasurementStatus, saved.GroundCallMeasure));
             Assert.Equal(40, repository.SiteVisitCalibrationCall(metadata.SiteVisitId).HerbCoverPercent);
         }
 
