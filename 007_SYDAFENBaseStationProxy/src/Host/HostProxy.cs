@@ -93,9 +93,9 @@ namespace SYDAFEN.BaseStation.Proxy.Host
                DirectoryInfo tempDir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
                ZipFile.ExtractToDirectory(zipFile, tempDir.FullName);
                string[] jsonFiles = Directory.GetFiles(tempDir.FullName, _Settings.JsonFileFilter);
-               string destinationFile = string.Format(jsonTemplate, Guid.NewGuid().ToString());
                jsonFiles.ForEach(jsonFile =>
                {
+                  string destinationFile = string.Format(jsonTemplate, Guid.NewGuid().ToString());
                   File.Copy(jsonFile, destinationFile);
                });
 
