@@ -758,8 +758,8 @@ namespace SYDAFEN.Common.Domain.Enum
 
         /// <summary>
         /// Gives the measurement types merged as one group for each merge kind. Only the VRI-style
-        /// purposes listed and F are supported; any other purpose, including PSP, L, M, Y and S,
-        /// throws.
+        /// purposes listed, F and Y (the purposes a handheld upload must merge: D and Y) are
+        /// supported; any other purpose, including PSP, L, M and S, throws.
         /// </summary>
         public static IEnumerable<PlotMeasurementType> MergePlotMeasurementTypes(this SitePurpose sitePurpose, MergeType mergeType)
         {
@@ -813,9 +813,10 @@ namespace SYDAFEN.Common.Domain.Enum
                     }
 
                 case SitePurpose.F:
+                case SitePurpose.Y:
                     switch (mergeType)
                     {
-                        // F has no auxiliary plots, so its Trees group leaves out AuxE to AuxW.
+                        // F and Y have no auxiliary plots, so their Trees group leaves out AuxE to AuxW.
                         case MergeType.Trees:
                             return new[]
                             {
