@@ -25,12 +25,15 @@ namespace System.Devices
         internal string Folder { get; }
 
         /// <summary>The folder that plays the handheld: HandheldFolder, read from the program's App.config.</summary>
-        internal static string ConfiguredFolder()
+        internal static string ConfiguredFolder() => ConfiguredSetting("HandheldFolder");
+
+        /// <summary>A setting of the program's App.config.</summary>
+        internal static string ConfiguredSetting(string key)
         {
             var configuration = Injector.CanResolve<IConfigurationManager>()
                 ? Injector.Resolve<IConfigurationManager>()
                 : new SYDAFEN.Common.Utility.Configuration.ConfigurationManager(new ExecutableDirectoryInfo());
-            return configuration.AppSettings["HandheldFolder"];
+            return configuration.AppSettings[key];
         }
 
         /// <summary>The file on this machine that a device path names.</summary>
@@ -40,9 +43,17 @@ namespace System.Devices
             return Path.Combine(Folder, relative);
         }
 
-        /// <summary>Runs a program stored on the device, in the device folder; a missing program fails as on the device.</summary>
+        /// <summary>
+        /// Runs a program stored on the device, in the device folder; a missing program fails as on the device. The
+        /// device's own installer, wceload.exe, is played by the stand-in (Wceload).
+        /// </summary>
         public void CreateProcess(string applicationName, string commandLine, ProcessCreationFlags creationFlags)
         {
+            if (string.Equals(Path.GetFileName(applicationName.Replace('\\', '/')), Wceload.Name, StringComparison.OrdinalIgnoreCase))
+            {
+                Wceload.Install(this, commandLine);
+                return;
+            }
             var program = LocalPath(applicationName);
             if (!File.Exists(program))
                 throw new FileNotFoundException($"{applicationName} is not on the device.", applicationName);

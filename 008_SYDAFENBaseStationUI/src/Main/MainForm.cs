@@ -271,12 +271,11 @@ namespace SYDAFEN.BaseStation.UI.Main
                 {
                     if (dlg.InstallSqlCe)
                     {
-                        handheldProxy.Install(_settings.LocalMobileSqlCeCabPath, _settings.HandheldSqlCeCabPath);
+                        Install(handheldProxy, _settings.LocalMobileSqlCeCabPath, _settings.HandheldSqlCeCabPath);
                     }
 
-                    if (dlg.InstallSydafen)
+                    if (dlg.InstallSydafen && Install(handheldProxy, _settings.LocalMobileSydafenCab, _settings.HandheldSydafenCabPath))
                     {
-                        handheldProxy.Install(_settings.LocalMobileSydafenCab, _settings.HandheldSydafenCabPath);
                         handheldProxy.CopyLookupDatabaseToDevice();
                     }
                 }
@@ -284,6 +283,24 @@ namespace SYDAFEN.BaseStation.UI.Main
                 {
                     _WaitCursor.Default();
                 }
+            }
+        }
+
+        /// <summary>
+        /// A package that the handheld cannot install (its cab is missing here or fails on the device) gives its
+        /// message, and the install goes on with the next package.
+        /// </summary>
+        private bool Install(IHandheldProxy handheldProxy, string localCabFilePath, string remoteCabFilePath)
+        {
+            try
+            {
+                handheldProxy.Install(localCabFilePath, remoteCabFilePath);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
             }
         }
 
