@@ -16,6 +16,7 @@ using SYDAFEN.BaseStation.UI.Properties;
 using SYDAFEN.BaseStation.UI.Report;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Domain.EventAggregator.SiteVisit;
 using SYDAFEN.Common.Domain.LookUp;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
@@ -196,6 +197,9 @@ namespace SYDAFEN.BaseStation.UI.Main
             _validationChange.Subscribe(OnValidationChange);
             _handheldChangedEvent.Subscribe(info => BeginInvoke((Action)(() => OnHandheldChanged(info))));
             _directoryHasFilesChangeEvent.Subscribe(payload => BeginInvoke((Action)(() => OnDirectoryHasFilesChange(payload))));
+            // On a change of visit the validation manager announces no removal of the closed visit's results: the list is
+            // made afresh from the results it has loaded for the new visit (its own subscription runs first, at the same priority).
+            Injector.Resolve<ISiteVisitChanged>().Subscribe(siteVisitId => RefreshValidations(), int.MaxValue);
 
             // The handheld is looked for from here on; its connection enables the handheld menu.
             _miHandheld.Enabled = Injector.Resolve<IHandheld>().IsConnected;
@@ -373,7 +377,7 @@ namespace SYDAFEN.BaseStation.UI.Main
                 return;
             }
 
-            var existing = _lvValidations.Items.Cast<ListViewItem>().FirstOrDefault(item => item.Tag == payload.ValidationResult);
+            var existing = _lvValidations.Items.Cast<ListViewItem>().FirstOrDefault(item => (ValidationResult)item.Tag == payload.ValidationResult);
             if (existing != null)
             {
                 _lvValidations.Items.Remove(existing);
