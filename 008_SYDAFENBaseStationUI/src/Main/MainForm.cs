@@ -143,6 +143,7 @@ namespace SYDAFEN.BaseStation.UI.Main
             _miImportGroundCall = new ToolStripMenuItem("&Import Ground Call...", null, (s, e) => ShowDialog<ImportGroundCallDlg>());
             miGroundCall.DropDownItems.Add(_miImportGroundCall);
             miGroundCall.DropDownItems.Add("&Contractor Database...", null, (s, e) => ShowDialog<GroundCallMdbDlg>());
+            miGroundCall.DropDownItems.Add("I&mport Contractor Database...", null, (s, e) => Transfer(TransferType.GroundCallImport));
             miGroundCall.DropDownItems.Add("C&reate Ground Call...", null, (s, e) => ShowDialog<CreateGroundCallDlg>());
             miGroundCall.DropDownItems.Add("&Export Ground Call...", null, (s, e) => Transfer(TransferType.GroundCallExport));
 

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using SYDAFEN.BaseStation.Domain.Model;
+using SYDAFEN.BaseStation.Proxy.GroundCallContractorLink;
 using SYDAFEN.BaseStation.Proxy.Handheld;
 using SYDAFEN.BaseStation.Proxy.Host;
 using SYDAFEN.BaseStation.UI.Dialogs.Progress;
@@ -37,6 +38,12 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Site
         }
 
         public List<TransferableSiteVm> Sites { get; private set; } = new List<TransferableSiteVm>();
+
+        /// <summary>
+        /// The contractor database whose sites a ground-call import lists and imports; the user picks it when the
+        /// dialog opens unless it is given.
+        /// </summary>
+        public string ContractorDatabase { get; set; }
 
         private IHostProxy HostProxy => Injector.Resolve<IHostProxy>(Injector.IsParameter((object)_appDirectory, "appDirectory"));
 
@@ -108,7 +115,8 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Site
 
         /// <summary>
         /// Uploads and deletes on the handheld offer the handheld's sites, the host download the
-        /// staged host files, and every other transfer the local site databases.
+        /// staged host files, the ground-call import the contractor database's sites, and every other
+        /// transfer the local site databases.
         /// </summary>
         private IEnumerable<TransferableSite> SourceSites()
         {
@@ -121,8 +129,25 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Site
                     return HandheldProxy.Internal;
                 case TransferType.HostDownload:
                     return HostProxy.External;
+                case TransferType.GroundCallImport:
+                    return ContractorDatabase != null || PickContractorDatabase() ? HostProxy.GroundCallImports(ContractorDatabase) : new TransferableSite[0];
                 default:
                     return HostProxy.Internal;
+            }
+        }
+
+        private bool PickContractorDatabase()
+        {
+            using (var dialog = GroundCallMdb.MdbOpenDialog("Import SYDAFEN Ground Call Database", null))
+            {
+                dialog.CheckFileExists = true;
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return false;
+                }
+
+                ContractorDatabase = dialog.FileName;
+                return true;
             }
         }
 
@@ -204,6 +229,9 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Site
                     break;
                 case TransferType.GroundCallExport:
                     HostProxy.ExportGroundCall(sites);
+                    break;
+                case TransferType.GroundCallImport:
+                    HostProxy.ImportGroundCallMdb(sites, ContractorDatabase, progress);
                     break;
                 case TransferType.Delete:
                     sites.ForEach(site => _domainProcessor.DeleteDatabase(site.Path, true));
