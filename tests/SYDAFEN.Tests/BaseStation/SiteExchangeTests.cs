@@ -1,0 +1,132 @@
+using System.Collections.Generic;
+using System.Data.SqlServerCe;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Windows.Forms;
+using SYDAFEN.BaseStation.Proxy.GroundCallContractorLink;
+using SYDAFEN.BaseStation.Proxy.Handheld;
+using SYDAFEN.BaseStation.Proxy.Handheld.View;
+using SYDAFEN.BaseStation.UI.Dialogs.Site;
+using SYDAFEN.Common.Processor.Core;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using Xunit;
+
+namespace SYDAFEN.Tests.BaseStation;
+
+/// <summary>
+/// BaseStation's site exchanges with the host, the handheld and the ground-call contractor, through the program's own
+/// proxies and dialogs.
+/// </summary>
+public class SiteExchangeTests
+{
+    static IEnumerable<Control> Descendants(Control control) =>
+        control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+
+    static List<float> Diameters(string database)
+    {
+        using var connection = new SqlCeConnection($"Data Source={database}");
+        connection.Open();
+        using var command = new SqlCeCommand("SELECT Diameter FROM TreeMeasurement", connection);
+        using var reader = command.ExecuteReader();
+        var diameters = new List<float>();
+        var values = new object[1];
+        while (reader.Read() && reader.GetValues(values) == 1) diameters.Add((float)values[0]);
+        return diameters;
+    }
+
+    [Fact]
+    public void AZipOfTwoSiteFilesDownloadsBothSites()
+    {
+        using var program = new BaseStationProgram();
+        using (var archive = ZipFile.Open(Path.Combine(program.Settings.DownloadZipFileDirectory, "SYDAFEN.Host.zip"), ZipArchiveMode.Create))
+            foreach (var site in new[] { 1001, 1002 })
+                using (var json = new StreamWriter(archive.CreateEntry($"SYDAFEN.{site}.json").Open()))
+                    json.Write(program.SampleSite(site, "F"));
+        var host = program.Host;
+
+        host.Download(host.External.ToList(), _ => { });
+
+        Assert.Equal(new[] { 1001, 1002 }, host.Internal.Select(site => site.SiteIdentifier.Value).OrderBy(id => id));
+    }
+
+    [Fact]
+    public void AYSiteEditedOnTheHandheldMergesItsTreesBack()
+    {
+        using var program = new BaseStationProgram();
+        File.WriteAllText(Path.Combine(program.Settings.DownloadZipFileDirectory, "SYDAFEN.Y.json"), program.SampleSite(1003, "Y"));
+        var host = program.Host;
+        host.Download(host.External.ToList(), _ => { });
+        var handheld = Injector.Resolve<IHandheldProxy>();
+        handheld.Download(handheld.Internal.ToList(), _ => { });
+        // The crew's edit on the handheld: every tree's diameter.
+        var onHandheld = Directory.GetFiles(program.Settings.HandheldDatabasesDirectory, "SYDAFEN.Site.*").Single();
+        using (var connection = new SqlCeConnection($"Data Source={onHandheld}"))
+        {
+            connection.Open();
+            using var command = new SqlCeCommand("UPDATE TreeMeasurement SET Diameter = @diameter", connection);
+            command.Parameters.Add(new SqlCeParameter { ParameterName = "@diameter", Value = 31.5f });
+            command.ExecuteNonQuery();
+        }
+
+        // Handheld > Upload Sites from Handheld merges a must-merge site, with Trees ticked in its merge dialog.
+        var site = handheld.External.Single(external => external.SiteIdentifier == 1003);
+        Assert.True(site.MustMerge);
+        using var answer = new Timer { Interval = 100 };
+        answer.Tick += (s, e) =>
+        {
+            var dialog = Application.OpenForms.OfType<MergeDialog>().FirstOrDefault();
+            var transfer = dialog == null ? null : Descendants(dialog).OfType<Button>().Single(button => button.Text == "Transfer");
+            if (dialog == null || !dialog.Visible) return;
+            var trees = Descendants(dialog).OfType<CheckBox>().Single(box => box.Text == "Trees");
+            trees.CheckState = trees.Checked ? CheckState.Unchecked : CheckState.Checked;
+            if (!transfer.Enabled) return;
+            answer.Stop();
+            transfer.PerformClick();
+        };
+        answer.Start();
+        handheld.Merge(new[] { site }, true, _ => { });
+
+        var local = Directory.GetFiles(program.Settings.DatabasesDirectory, "SYDAFEN.Site.*").Single();
+        Assert.Equal(new[] { 31.5f, 31.5f, 31.5f }, Diameters(local));
+    }
+
+    [Fact]
+    public void InstallPutsTheMobileProgramOnTheHandheld()
+    {
+        using var program = new BaseStationProgram();
+        var settings = program.Settings;
+
+        // What Handheld > Install on Handheld runs for the SYDAFEN package.
+        Injector.Resolve<IHandheldProxy>().Install(settings.LocalMobileSydafenCab, settings.HandheldSydafenCabPath);
+
+        var installed = Path.Combine(program.Folder, "Handheld", "Program Files", "SYDAFEN.Mobile", "SYDAFEN.Mobile.UI.exe");
+        var built = Path.Combine(program.Root, "026_SYDAFENMobileUI", "bin", "Debug", "net48", "SYDAFEN.Mobile.UI.exe");
+        Assert.Equal(File.ReadAllBytes(built), File.ReadAllBytes(installed));
+    }
+
+    [Fact]
+    public void TheSitesOfAContractorDatabaseImportAsSiteDatabases()
+    {
+        using var program = new BaseStationProgram();
+        var projects = Injector.Resolve<IGroundCallProjectRepository>();
+        projects.Open(program.Settings.GroundCallProjectsDatabase);
+        var project = projects.Projects.Single();
+        // Ground Call > Contractor Database makes the contractor's database; the contractor adds two sites to it.
+        var database = Path.Combine(program.Folder, "Contractor.mdb");
+        new GroundCallMdb(database).CreateMdb(new[] { new GroundCallMdbProject { ProjectId = project.ProjectId, ProjectName = project.ProjectName } }, false);
+        foreach (var (site, callType) in new[] { (601, "XGO"), (602, "XGV") })
+            EzOleDbCommand.GetScalar($"Data Source=\"{database}\"", $"INSERT INTO SITE_VISIT (Site_Visit_ID, Project_ID, SiteIdentifier, CallType) VALUES ('{System.Guid.NewGuid()}', '{project.ProjectId}', {site}, '{callType}')");
+
+        // Ground Call > Import Contractor Database, with that database picked: all its sites transferred.
+        using var dialog = Injector.Resolve<SiteTransferDlg>(TransferType.GroundCallImport.IsParameter("transferType"));
+        dialog.ContractorDatabase = database;
+        dialog.Show();
+        Assert.Equal(new[] { 601, 602 }, dialog.Sites.Select(site => site.SiteIdentifier.Value));
+        dialog.Sites.ForEach(site => site.Transfer = true);
+        Descendants(dialog).OfType<Button>().Single(button => button.Text == "Transfer").PerformClick();
+
+        Assert.Equal(new[] { (project.ProjectName, 601, "XGO"), (project.ProjectName, 602, "XGV") },
+            program.Host.Internal.Select(site => (site.Project, site.SiteIdentifier.Value, site.SitePurposeName)).OrderBy(site => site.Value));
+    }
+}
