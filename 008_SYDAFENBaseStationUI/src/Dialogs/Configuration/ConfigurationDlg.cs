@@ -7,15 +7,14 @@ using SYDAFEN.BaseStation.UI.Properties;
 namespace SYDAFEN.BaseStation.UI.Dialogs.Configuration
 {
     /// <summary>
-    /// Edits the per-user settings: the report printer, the upload and download zip folders and
-    /// the BVR exclusion filter (validation ids, separated by commas, left out of the results).
+    /// Edits the per-user settings: the report printer (picked from the installed printers or
+    /// named) and the BVR exclusion filter (validation ids, separated by commas, left out of the
+    /// results).
     /// </summary>
     public class ConfigurationDlg : Form
     {
         private readonly IUserSettings _settings;
-        private readonly ComboBox _cbPrinter = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 360 };
-        private readonly TextBox _tbUpload = new TextBox { Width = 360 };
-        private readonly TextBox _tbDownload = new TextBox { Width = 360 };
+        private readonly ComboBox _cbPrinter = new ComboBox { DropDownStyle = ComboBoxStyle.DropDown, Width = 360 };
         private readonly TextBox _tbBvrFilter = new TextBox { Width = 360 };
 
         public ConfigurationDlg(IUserSettings settings)
@@ -25,14 +24,12 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Configuration
             Text = "Configuration";
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(520, 200);
+            ClientSize = new Size(520, 130);
 
             var table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, Padding = new Padding(8) };
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 130));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
             AddRow(table, "Printer", _cbPrinter);
-            AddRow(table, "Upload zip folder", _tbUpload);
-            AddRow(table, "Download zip folder", _tbDownload);
             AddRow(table, "BVR exclusion filter", _tbBvrFilter);
 
             var btnOk = new Button { Text = "OK", DialogResult = DialogResult.OK };
@@ -53,9 +50,7 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Configuration
                 _cbPrinter.Items.Add(printer);
             }
 
-            _cbPrinter.SelectedItem = _cbPrinter.Items.Contains(_settings.PrinterName ?? string.Empty) ? (_settings.PrinterName ?? string.Empty) : string.Empty;
-            _tbUpload.Text = Settings.Default.UploadZipFileDirectory;
-            _tbDownload.Text = Settings.Default.DownloadZipFileDirectory;
+            _cbPrinter.Text = _settings.PrinterName ?? string.Empty;
             _tbBvrFilter.Text = Settings.Default.BvrExclusionfilter;
         }
 
@@ -67,9 +62,7 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Configuration
 
         private void OnOkClick(object sender, EventArgs e)
         {
-            _settings.PrinterName = (string)_cbPrinter.SelectedItem;
-            Settings.Default.UploadZipFileDirectory = _tbUpload.Text;
-            Settings.Default.DownloadZipFileDirectory = _tbDownload.Text;
+            _settings.PrinterName = _cbPrinter.Text.Trim();
             Settings.Default.BvrExclusionfilter = _tbBvrFilter.Text;
             Settings.Default.Save();
         }
