@@ -116,8 +116,16 @@ namespace CrystalDecisions.CrystalReports.Engine
                 folder = Path.GetTempPath();
             }
 
+            // Each print keeps a file of its own: a report printed again within the same second gets a numbered name.
             Directory.CreateDirectory(folder);
-            ReportWriter.WritePdf(this, Path.Combine(folder, Title + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".pdf"));
+            var name = Title + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss");
+            var file = Path.Combine(folder, name + ".pdf");
+            for (var copy = 2; File.Exists(file); copy++)
+            {
+                file = Path.Combine(folder, name + "_" + copy + ".pdf");
+            }
+
+            ReportWriter.WritePdf(this, file);
         }
 
         public void Close()
