@@ -431,6 +431,9 @@ namespace SYDAFEN.BaseStation.UI.Report
             ReportManager.SetCrewNames(parms);
             // A missing start date prints as DateTime.MinValue formatted as yyyy-MM-dd.
             parms.MeasurementDate = (Global.VriHeaderVm().StartDate ?? DateTime.MinValue).ToString("yyyy-MM-dd");
+            // The visit's own dates, as the tree detail report gives them.
+            if (siteVisit.StartDate != null) parms.VisitStartDate = siteVisit.StartDate.Value;
+            if (siteVisit.EndDate != null) parms.VisitEndDate = siteVisit.EndDate.Value;
 
             var walkThruVms = Global.WalkThruVms().ToList();
 

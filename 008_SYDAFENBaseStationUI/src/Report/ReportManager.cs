@@ -1800,10 +1800,9 @@ namespace SYDAFEN.BaseStation.UI.Report
             [XmlElement("VisitStartDate")]
             public string VisitStartDateString
             {
-                // Visit dates are written dd/MM/yyyy but parsed with the current culture. If the
-                // machine's culture reads dates month first, the day and month can swap or the
-                // parse can fail.
-                get { return VisitStartDate.ToString("dd/MM/yyyy"); }
+                // Visit dates are written MM/dd/yyyy, as the selection and measurement dates the
+                // reports print beside them.
+                get { return VisitStartDate.ToString("MM/dd/yyyy"); }
                 set { VisitStartDate = DateTime.Parse(value); }
             }
 
@@ -1813,7 +1812,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             [XmlElement("VisitEndDate")]
             public string VisitEndDateString
             {
-                get { return VisitEndDate.ToString("dd/MM/yyyy"); }
+                get { return VisitEndDate.ToString("MM/dd/yyyy"); }
                 set { VisitEndDate = DateTime.Parse(value); }
             }
 
