@@ -396,6 +396,14 @@ namespace SYDAFEN.BaseStation.UI.Report
         internal List<ReportManager.PrintStatus> RunBatch(List<ReportSelectVm> samples, List<ReportManager.ReportsList> reports,
             ReportManager.PrintOptions option, string outputFolder, string filename)
         {
+            // Single File per Sample (the reports metadata: each sample's report in a file of its own): the batch runs
+            // sample by sample, each sample's reports put into one file named after the sample.
+            if (option == ReportManager.PrintOptions.SaveSeperateFiles)
+            {
+                return samples.SelectMany(sample => RunBatch(new List<ReportSelectVm> { sample }, reports, ReportManager.PrintOptions.SaveSingleFile,
+                    outputFolder, $"{filename}_{sample.ProjectName}_{sample.SiteIdentifier}")).ToList();
+            }
+
             var statuses = new List<ReportManager.PrintStatus>();
             foreach (var group in reports.GroupBy(r => r.ReportFileType).OrderBy(g => g.Key))
             {
@@ -422,7 +430,6 @@ namespace SYDAFEN.BaseStation.UI.Report
                     case ReportManager.PrintOptions.ShowInViewer:
                         _reportManager.DisplayReports(Guid.Empty);
                         break;
-                    case ReportManager.PrintOptions.SaveSeperateFiles:
                     case ReportManager.PrintOptions.SaveToFolder:
                     case ReportManager.PrintOptions.ExcelExport:
                         _reportManager.ExportToFile(false, outputFolder, filename, group.Key, false);

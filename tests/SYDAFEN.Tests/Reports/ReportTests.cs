@@ -65,12 +65,12 @@ public class ReportsFixture : IDisposable
         Directory.Delete(Root, true);
     }
 
-    /// <summary>Runs the reports numbered as in the catalogue into a new folder, as Run Batch does with one file per sample.</summary>
+    /// <summary>Runs the reports numbered as in the catalogue into a new folder, one file per report (Save to Folder).</summary>
     public (List<ReportManager.PrintStatus> Statuses, string[] Files) Run(params string[] numbers)
     {
         var folder = Directory.CreateDirectory(Path.Combine(Root, "out", Path.GetRandomFileName())).FullName;
         var reports = new ReportManager().REPORTS_LIST.Where(r => numbers.Contains(r.ReportNumber)).ToList();
-        var statuses = Dialog.RunBatch(Dialog.Samples, reports, ReportManager.PrintOptions.SaveSeperateFiles, folder, "Reports");
+        var statuses = Dialog.RunBatch(Dialog.Samples, reports, ReportManager.PrintOptions.SaveToFolder, folder, "Reports");
         return (statuses, Directory.GetFiles(folder));
     }
 }
@@ -131,5 +131,23 @@ public class ReportTests : IClassFixture<ReportsFixture>
 
         Assert.Equal(ReportManager.PrintStatus.Cached, statuses.Single());
         Assert.Single(files, f => Path.GetFileName(f).StartsWith("SMTRSTMP_"));
+    }
+
+    [Fact]
+    public void SingleFilePerSamplePutsTheSamplesReportsIntoOneFile()
+    {
+        var folder = Directory.CreateDirectory(Path.Combine(_fixture.Root, "out", "per-sample")).FullName;
+        var reports = new ReportManager().REPORTS_LIST.Where(r => r.ReportNumber == "02" || r.ReportNumber == "03").ToList();
+
+        _fixture.Dialog.RunBatch(_fixture.Dialog.Samples, reports, ReportManager.PrintOptions.SaveSeperateFiles, folder, "Reports");
+
+        using var zip = System.IO.Compression.ZipFile.OpenRead(Directory.GetFiles(folder).Single());
+        Assert.Equal("Reports_DEMO_1001.pdf", zip.Entries.Single().Name);
+        var merged = new MemoryStream();
+        using (var entry = zip.Entries.Single().Open()) entry.CopyTo(merged);
+        using var pdf = UglyToad.PdfPig.PdfDocument.Open(merged.ToArray());
+        var words = pdf.GetPages().SelectMany(page => page.GetWords()).Select(word => word.Text).ToList();
+        Assert.Contains("rpt02SiteNavigation", words);
+        Assert.Contains("rpt03TreeDetail", words);
     }
 }
