@@ -16,6 +16,7 @@ using SYDAFEN.BaseStation.UI.Properties;
 using SYDAFEN.BaseStation.UI.Report;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Domain.EventAggregator.SiteVisit;
 using SYDAFEN.Common.Domain.LookUp;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
@@ -142,6 +143,7 @@ namespace SYDAFEN.BaseStation.UI.Main
             _miImportGroundCall = new ToolStripMenuItem("&Import Ground Call...", null, (s, e) => ShowDialog<ImportGroundCallDlg>());
             miGroundCall.DropDownItems.Add(_miImportGroundCall);
             miGroundCall.DropDownItems.Add("&Contractor Database...", null, (s, e) => ShowDialog<GroundCallMdbDlg>());
+            miGroundCall.DropDownItems.Add("I&mport Contractor Database...", null, (s, e) => Transfer(TransferType.GroundCallImport));
             miGroundCall.DropDownItems.Add("C&reate Ground Call...", null, (s, e) => ShowDialog<CreateGroundCallDlg>());
             miGroundCall.DropDownItems.Add("&Export Ground Call...", null, (s, e) => Transfer(TransferType.GroundCallExport));
 
@@ -196,6 +198,9 @@ namespace SYDAFEN.BaseStation.UI.Main
             _validationChange.Subscribe(OnValidationChange);
             _handheldChangedEvent.Subscribe(info => BeginInvoke((Action)(() => OnHandheldChanged(info))));
             _directoryHasFilesChangeEvent.Subscribe(payload => BeginInvoke((Action)(() => OnDirectoryHasFilesChange(payload))));
+            // On a change of visit the validation manager announces no removal of the closed visit's results: the list is
+            // made afresh from the results it has loaded for the new visit (its own subscription runs first, at the same priority).
+            Injector.Resolve<ISiteVisitChanged>().Subscribe(siteVisitId => RefreshValidations(), int.MaxValue);
 
             // The handheld is looked for from here on; its connection enables the handheld menu.
             _miHandheld.Enabled = Injector.Resolve<IHandheld>().IsConnected;
@@ -271,12 +276,11 @@ namespace SYDAFEN.BaseStation.UI.Main
                 {
                     if (dlg.InstallSqlCe)
                     {
-                        handheldProxy.Install(_settings.LocalMobileSqlCeCabPath, _settings.HandheldSqlCeCabPath);
+                        Install(handheldProxy, _settings.LocalMobileSqlCeCabPath, _settings.HandheldSqlCeCabPath);
                     }
 
-                    if (dlg.InstallSydafen)
+                    if (dlg.InstallSydafen && Install(handheldProxy, _settings.LocalMobileSydafenCab, _settings.HandheldSydafenCabPath))
                     {
-                        handheldProxy.Install(_settings.LocalMobileSydafenCab, _settings.HandheldSydafenCabPath);
                         handheldProxy.CopyLookupDatabaseToDevice();
                     }
                 }
@@ -284,6 +288,24 @@ namespace SYDAFEN.BaseStation.UI.Main
                 {
                     _WaitCursor.Default();
                 }
+            }
+        }
+
+        /// <summary>
+        /// A package that the handheld cannot install (its cab is missing here or fails on the device) gives its
+        /// message, and the install goes on with the next package.
+        /// </summary>
+        private bool Install(IHandheldProxy handheldProxy, string localCabFilePath, string remoteCabFilePath)
+        {
+            try
+            {
+                handheldProxy.Install(localCabFilePath, remoteCabFilePath);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
             }
         }
 
@@ -356,7 +378,7 @@ namespace SYDAFEN.BaseStation.UI.Main
                 return;
             }
 
-            var existing = _lvValidations.Items.Cast<ListViewItem>().FirstOrDefault(item => item.Tag == payload.ValidationResult);
+            var existing = _lvValidations.Items.Cast<ListViewItem>().FirstOrDefault(item => (ValidationResult)item.Tag == payload.ValidationResult);
             if (existing != null)
             {
                 _lvValidations.Items.Remove(existing);
