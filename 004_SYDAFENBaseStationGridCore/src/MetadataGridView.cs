@@ -116,9 +116,25 @@ namespace SYDAFEN.BaseStation.Grid.Core
 
         protected int? SectionMin { get; private set; }
 
+        public bool AllowF4 { get; set; }
+
         public bool AllowFocus { get; set; }
 
         public bool CodeContextMenuShowing { get; set; }
+
+        // IDataGridView names it as the mobile grid does.
+        bool IDataGridView.ContextMenuShowing
+        {
+            get
+            {
+                return CodeContextMenuShowing;
+            }
+
+            set
+            {
+                CodeContextMenuShowing = value;
+            }
+        }
 
         public TCollection Collection { get; private set; }
 
@@ -864,6 +880,12 @@ namespace SYDAFEN.BaseStation.Grid.Core
             return !ReadOnly && !row.ReadOnly && row.Cells.Cast<DataGridViewCell>().Any(cell => !(cell.ReadOnly || cell.OwningColumn.ReadOnly));
         }
 
+        // IMetadataGridView names F5 as the mobile grid does.
+        void IMetadataGridView.NavigateToF5View()
+        {
+            OnF5();
+        }
+
         /// <summary>
         /// Gets the next section number.
         /// </summary>
@@ -911,6 +933,22 @@ namespace SYDAFEN.BaseStation.Grid.Core
         {
             ReverseToPriorSection(false);
             return true;
+        }
+
+        // IDataGridView names the arrow and tab keys as the mobile grid does.
+        bool IDataGridView.OnArrowDown()
+        {
+            return OnDownArrowCmdKey();
+        }
+
+        bool IDataGridView.OnArrowUp()
+        {
+            return OnUpArrowCmdKey();
+        }
+
+        bool IDataGridView.OnBackTab()
+        {
+            return OnBackTabCmdKey();
         }
 
         /// <summary>
@@ -1803,6 +1841,11 @@ namespace SYDAFEN.BaseStation.Grid.Core
             RedrawHeaders();
         }
 
+        bool IDataGridView.OnTab()
+        {
+            return OnTabCmdKey();
+        }
+
         /// <summary>
         /// Called when [tab command key] is pressed.
         /// </summary>
@@ -2249,8 +2292,21 @@ namespace SYDAFEN.BaseStation.Grid.Core
                         {
                             // Any pending edit is committed before the cell becomes writable
                             // again, so the value being typed is not lost.
-                            // Mono's EndEdit has no guard against re-entry: its commit comes back here (CellValueChanged) without end, so a nested call leaves the commit to the outer one.
-                            if (!_togglingEndEdit) { _togglingEndEdit = true; try { EndEdit(DataGridViewDataErrorContexts.Commit); } finally { _togglingEndEdit = false; } }
+                            // Mono's EndEdit has no guard against re-entry: its commit comes back
+                            // here (CellValueChanged) without end, so a nested call leaves the
+                            // commit to the outer one.
+                            if (!_togglingEndEdit)
+                            {
+                                _togglingEndEdit = true;
+                                try
+                                {
+                                    EndEdit(DataGridViewDataErrorContexts.Commit);
+                                }
+                                finally
+                                {
+                                    _togglingEndEdit = false;
+                                }
+                            }
                             cell.ReadOnly = false;
                             cell.Style.BackColor = ReadOnly ? Theme.ReadOnlyBackColor : CurrentRow != null && cell.RowIndex == CurrentRow.Index ? Theme.FocusBackColor : backColor;
                             cell.Style.ForeColor = foreColor;
@@ -2284,14 +2340,5 @@ namespace SYDAFEN.BaseStation.Grid.Core
         }
 
         #endregion
-
-        // The interfaces (Common.UI, Processor) name these members as the mobile grid does; the desktop grid holds them under its own names.
-        public bool AllowF4 { get; set; }
-        bool IDataGridView.ContextMenuShowing { get => CodeContextMenuShowing; set => CodeContextMenuShowing = value; }
-        bool IDataGridView.OnArrowDown() => OnDownArrowCmdKey();
-        bool IDataGridView.OnArrowUp() => OnUpArrowCmdKey();
-        bool IDataGridView.OnBackTab() => OnBackTabCmdKey();
-        bool IDataGridView.OnTab() => OnTabCmdKey();
-        void IMetadataGridView.NavigateToF5View() => OnF5();
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -7,7 +8,10 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
     {
         public BaseButtonCell() {
             // Mono's button cell refuses Popup (it throws); there the cell keeps its standard style.
-            try { FlatStyle = FlatStyle.Popup; } catch (System.Exception) { }
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                FlatStyle = FlatStyle.Popup;
+            }
         }
 
         /// <summary>
