@@ -970,8 +970,9 @@ namespace SYDAFEN.BaseStation.Grid.Core
         protected virtual void OnCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
             DataGridViewCell cell = this[e.ColumnIndex, e.RowIndex];
-            // Editing is refused on read-only cells. Accepted edits take the focus colour.
-            e.Cancel = cell.ReadOnly;
+            // Editing is refused on read-only cells, and under Mono on the new-row line, which holds
+            // no item (see ProcessKeyEventArgs). Accepted edits take the focus colour.
+            e.Cancel = cell.ReadOnly || (e.RowIndex == NewRowIndex && Type.GetType("Mono.Runtime") != null);
             if (!e.Cancel)
             {
                 cell.Style.BackColor = Theme.FocusBackColor;
@@ -1004,15 +1005,20 @@ namespace SYDAFEN.BaseStation.Grid.Core
             }
 
             //attempt at repairing content when errors occur in EditingControl content validation
-            // Not on the new-row line: there Mono's EndEdit moves the current cell onto the line
-            // again, which re-enters here without end (the editing control still gets its style
-            // when it shows).
-            if (e.RowIndex != NewRowIndex)
+            this.BeginEdit(true);
+            // Begin and end edit is done around applying the text-box input style so that the
+            // editing control content is refreshed.
+            SetTextBoxWindowStyle();
+            // Mono's EndEdit writes the unchanged value back into the item (.NET commits only a
+            // changed cell), which purges a new loss indicator that is still empty: there the edit
+            // is left uncommitted, and the grid takes the focus as EndEdit gives it.
+            if (Type.GetType("Mono.Runtime") != null && IsCurrentCellInEditMode)
             {
-                this.BeginEdit(true);
-                // Begin and end edit is done around applying the text-box input style so that the
-                // editing control content is refreshed.
-                SetTextBoxWindowStyle();
+                CancelEdit();
+                Focus();
+            }
+            else
+            {
                 this.EndEdit();
             }
 
@@ -1902,9 +1908,26 @@ namespace SYDAFEN.BaseStation.Grid.Core
 
         protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
         {
-            // Mono raises this on entering the new-row line and keeps the item's row as that line, which it then cancels or re-adds on the next cell move: there the item is added before the line.
-            if (e.Row.IsNewRow) { _bindingList.AddNew(); return; }
-            base.OnUserAddedRow(e);
+            // Mono raises this as soon as the new-row line is entered, and its base then adds an
+            // item for the line. There the item waits, as on .NET, until a value is entered on the
+            // line (see ProcessKeyEventArgs).
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                base.OnUserAddedRow(e);
+            }
+            else
+            {
+                // Entering the line may have moved Mono's binding position, which stops at the last
+                // item and so took the current cell back there: the cell is put on the line again.
+                if (CurrentCell != null && CurrentCell.RowIndex != e.Row.Index)
+                {
+                    CurrentCell = this[CurrentCell.ColumnIndex, e.Row.Index];
+                }
+
+                // The line takes no edit (see OnCellBeginEdit), so the grid itself takes the focus
+                // that the edit would take, and with it the keys typed on the line.
+                Focus();
+            }
         }
 
         protected void PaintToolBorder(DataGridViewCellPaintingEventArgs e)
@@ -2044,6 +2067,22 @@ namespace SYDAFEN.BaseStation.Grid.Core
             }
 
             return handled;
+        }
+
+        protected override bool ProcessKeyEventArgs(ref Message m)
+        {
+            // Under Mono a key (WM_KEYDOWN) that starts an edit on the new-row line first adds the
+            // line's item, whose row takes the line's place, and moves onto that row, where the key
+            // is then typed: .NET too adds the item once a value is entered on the line.
+            if (Type.GetType("Mono.Runtime") != null && m.Msg == 0x100 && _bindingList != null && CurrentCell != null && CurrentCell.RowIndex == NewRowIndex &&
+                !CurrentCell.ReadOnly && CurrentCell.KeyEntersEditMode(new KeyEventArgs((Keys)m.WParam.ToInt32() | ModifierKeys)))
+            {
+                int columnIndex = CurrentCell.ColumnIndex, rowIndex = CurrentCell.RowIndex;
+                Add(new T());
+                CurrentCell = this[columnIndex, rowIndex];
+            }
+
+            return base.ProcessKeyEventArgs(ref m);
         }
 
         protected void RaiseBindExternalControls(int rowIndex)

@@ -108,7 +108,7 @@ public class TreeDetailsGridTests : IDisposable
     }
 
     // A key as the message loop hands it on: offered as a command key first, else to the control itself.
-    static void Key(DataGridView grid, Keys key, char typed = '\0')
+    internal static void Key(DataGridView grid, Keys key, char typed = '\0')
     {
         var target = grid.EditingControl ?? grid;
         var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
