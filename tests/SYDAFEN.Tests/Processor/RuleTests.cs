@@ -26,6 +26,7 @@ public class RuleTests
         { new IntRange(1, 5, "Plot"), 0, "Is less than 1." },
         { new IntRange(1, 5, "Plot"), 6, "Is greater than 5." },
         { new IntRange(1, 5, "Plot"), null, "Must be entered." },
+        { new NullableIntRange(7, 12, "Zone"), null, null },
         { new RequiredString(false), "", "must be entered." },
         { new RequiredString(true), "", null },
         { new RequiredString(true), null, "must be entered." },
@@ -35,7 +36,7 @@ public class RuleTests
     [MemberData(nameof(PropertyCases))]
     public void FieldRulesAcceptTheirBoundsAndNameWhatIsWrong(PropertyRule rule, object value, string message)
     {
-        Assert.Equal(message, rule.Validate(new ValidationData(), null, value).Message);
+        Assert.Equal(message, rule.Validate(new ValidationData(), null, value)?.Message);
     }
 
     [Theory]
