@@ -2,7 +2,9 @@ using SYDAFEN.Common.Processor.Lookup;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Lookup;
+using System;
 using System.ComponentModel;
+using System.Windows.Forms;
 
 namespace SYDAFEN.Common.UI.Buttons
 {
@@ -26,6 +28,21 @@ namespace SYDAFEN.Common.UI.Buttons
         {
             Codes = LookupCodes.Codes;
             HotKeyMap = LookupCodes.HotKeyMap;
+        }
+
+        /// <summary>
+        /// The button writes each change of its text to the source itself (see the Text and CodeText
+        /// setters). Under Mono a binding also writes back, through the button's TextChanged, the value
+        /// it has just set into the button (.NET's binding ignores the changes it makes itself), which
+        /// reruns the source's setter, e.g. a tree's stance rules on its crown class. Under Mono the
+        /// binding is therefore made to write nothing of its own.
+        /// </summary>
+        public override void Bind(string controlProperty, object bindingSource, string dataProperty, object nullValue)
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+                base.Bind(controlProperty, bindingSource, dataProperty, nullValue);
+            else
+                Bind(controlProperty, bindingSource, dataProperty, true, DataSourceUpdateMode.Never, nullValue);
         }
 
         public override void SetMetadata(ButtonMetadata metadata)

@@ -1,0 +1,46 @@
+using System.Linq;
+using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
+using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Mobile.UI.Forms.TreeDetail;
+using Xunit;
+using HandheldGrid = SYDAFEN.Mobile.Grid.Core.DataGridView;
+
+namespace SYDAFEN.Tests.Mobile;
+
+/// <summary>The handheld's tree detail screen on a two-visit site, reached from the tree list as its keys do.</summary>
+public class TreeDetailsTests
+{
+    /// <summary>Home > Tree Data, tree 1 of the current visit, F5: its tree detail screen.</summary>
+    static FormTreeDetails OpenTreeOne(MobileProgram program)
+    {
+        MobileProgram.Call(program.OpenSite(), "OnBtnTreesClick");
+        MobileProgram.Pump();
+        var list = Assert.IsType<FormTreeDetailsList>(program.CurrentView);
+        var grid = MobileProgram.Field<HandheldGrid>(list, "_dgvTreeDetails");
+        var visit = Injector.Resolve<IGlobal>().SiteVisitId;
+        grid.CurrentCell = grid.Rows.First(row => row.DataBoundItem is TreeDetailVm tree && tree.Number == 1 && tree.SiteVisitId == visit).Cells[1];
+        MobileProgram.Key(list, "OnF5");
+        MobileProgram.Pump();
+        return Assert.IsType<FormTreeDetails>(program.CurrentView);
+    }
+
+    [Fact]
+    public void F10ToThePreviousVisitAndBackThenSavingLeavesBothVisitsCrownClassAsItWas()
+    {
+        using var program = new MobileProgram(twoVisits: true);
+        var form = OpenTreeOne(program);
+
+        MobileProgram.Key(form, "OnF10");
+        MobileProgram.Pump();
+        var previous = Assert.IsType<FormTreeDetails>(program.CurrentView);
+        Assert.NotSame(form, previous);
+        MobileProgram.Key(previous, "OnF10");
+        MobileProgram.Pump();
+        // Esc > Yes saves the screen.
+        Assert.True(Assert.IsType<FormTreeDetails>(program.CurrentView).Save());
+
+        using var repository = program.Repository();
+        Assert.Equal(new[] { "A", "A" }, repository.TreeDetails.Where(tree => tree.Number == 1).Select(tree => tree.CrownClass));
+    }
+}
