@@ -111,6 +111,11 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             }
         }
 
+        protected override bool IsDirty
+        {
+            get { return _Global.MustSavePlotMeasurement(PlotMeasurementType.SS, null); }
+        }
+
         private PlotMeasurement PlotMeasurement
         {
             // This is looked up on every access for the form's own site visit rather than cached,
