@@ -78,6 +78,15 @@ namespace SYDAFEN.Common.Grid.Ecology
             }
         }
 
+        protected override void DeleteCurrentRow()
+        {
+            var coarseWoodyDebrisPiece = (CoarseWoodyDebrisPiece) CurrentRow.DataBoundItem;
+            base.DeleteCurrentRow();
+            // A piece added in this session is on the plot measurement's own list too (OnItemAdded), and
+            // leaving the grid's copy does not mark a new piece deleted, so it leaves that list as well.
+            PlotMeasurement.CoarseWoodyDebrisPieces.Remove(coarseWoodyDebrisPiece);
+        }
+
         protected override void OnItemDeleted(int index)
         {
             // Numbers are compacted to 1..Count in collection order. This runs before the base
