@@ -228,12 +228,12 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
         public int PercentSound { get; private set; }
 
         /// <summary>
-        /// Closing with Esc writes the serialized list back to the global log assessment before the
-        /// base handling runs.
+        /// Closing with Esc writes the serialized list back to the log assessment the dialog was given
+        /// before the base handling runs.
         /// </summary>
         protected override bool OnEsc()
         {
-            _Global.LogAssessment.Defects = UpdateData();
+            LogAssessment.Defects = UpdateData();
 
             return base.OnEsc();
         }
@@ -379,7 +379,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                         {
                             // Arg1 holds the deduction length here and may equal the log length
                             // but not exceed it.
-                            isValid = _Global.LogAssessment.Length >= Arg1;
+                            isValid = LogAssessment.Length >= Arg1;
                             if (!isValid)
                             {
                                 _ToolTip.Set("The deduction length exceeds the log length.", ErrorType.Error);
@@ -434,7 +434,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                         {
                             // Arg2 is the deduction length, checked against the log length. Arg3
                             // is the deduction diameter, checked against the log diameter in Arg1.
-                            isValid = _Global.LogAssessment.Length >= Arg2 && Arg1 >= Arg3;
+                            isValid = LogAssessment.Length >= Arg2 && Arg1 >= Arg3;
                             if (!isValid)
                             {
                                 _ToolTip.Set("Deduction length or diameter exceeds log's values.", ErrorType.Error);
@@ -456,7 +456,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                             // a diameter of 50 with depth 30 and width 40 gives 2500 >= 900 +
                             // 1600, so the values pass. Arg4 is the length, checked against the
                             // log.
-                            isValid = _Global.LogAssessment.Length >= Arg4 && (Arg1 * Arg1) >= (Arg2 * Arg2 + Arg3 * Arg3);
+                            isValid = LogAssessment.Length >= Arg4 && (Arg1 * Arg1) >= (Arg2 * Arg2 + Arg3 * Arg3);
                             if (!isValid)
                             {
                                 _ToolTip.Set(
@@ -628,7 +628,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             // Arg0 always takes the current log length. The starting percentage comes from the
             // calculator's default for the type.
             var nf = new NetFactorItem(deductionType, _defectCalculator.DefaultDefectPercent(deductionType)) {
-                Arg0 = _Global.LogAssessment.Length
+                Arg0 = LogAssessment.Length
             };
             // The new item is not in the list yet, so NetFactor(nf) is the full current total. The
             // add is refused if the total would go past 100. For example, a total of 90 plus a
@@ -738,7 +738,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             var deductionType = _deductionTypeMap[text];
             // The percentage is recomputed from the typed arguments and the current log length.
             // Null arguments are passed through as they are.
-            var percentDefect = _defectCalculator.PercentDefect(deductionType, _Global.LogAssessment.Length, Arg1, Arg2, Arg3, Arg4);
+            var percentDefect = _defectCalculator.PercentDefect(deductionType, LogAssessment.Length, Arg1, Arg2, Arg3, Arg4);
 
             // A single value above 100, or a new total above 100, is rejected, and the row keeps
             // its old values. The other rows are summed without this one, so the row's old value
@@ -762,7 +762,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             // updated to keep the list and the data in step.
             _selectedDeductionItem.SubItems.Cast<ListViewItem.ListViewSubItem>().Last().Text = percentDefect.ToString();
             nfi.PercentDefect = percentDefect;
-            nfi.Arg0 = _Global.LogAssessment.Length;
+            nfi.Arg0 = LogAssessment.Length;
             nfi.Arg1 = Arg1;
             nfi.Arg2 = Arg2;
             nfi.Arg3 = Arg3;
@@ -909,7 +909,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             InitializeArgControls();
             // Stored defects are loaded before the selection and click handlers are attached, so
             // loading the rows triggers none of them.
-            UpdateData(_Global.LogAssessment.Defects);
+            UpdateData(LogAssessment.Defects);
             _lvDeductions.SelectedIndexChanged += OnDeductionSelected;
             _btnDelete.Click += OnBtnDeleteClick;
             _btnAdd.Click += OnBtnAddClick;
@@ -1094,7 +1094,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             if (_selectedDeductionItem != null)
             {
                 var netFacotrItem = _selectedDeductionItem.Tag as NetFactorItem;
-                netFacotrItem.Arg0 = _Global.LogAssessment.Length;
+                netFacotrItem.Arg0 = LogAssessment.Length;
             }
         }
 
@@ -1136,7 +1136,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             // so none of these changes reach OnArgTextChanged.
             HookupArgsChange(false);
             _inSetMetadata = true;
-            nf.Arg0 = _Global.LogAssessment.Length;
+            nf.Arg0 = LogAssessment.Length;
             InitializeArgControls();
             NetFactorArgsToText(nf);
             switch (volumeDeductionType)
