@@ -179,7 +179,7 @@ namespace SYDAFEN.Common.Processor.Core
                 var sbFail = new StringBuilder(); 
                 treeDetailVms.Where(td => td.MustSave).ForEach((td) =>
                 {
-
+                    saved = SaveTreeDetailChildren(td, sbFail) && saved;
                 });
                 if (saved)
                 {
