@@ -12,7 +12,7 @@ namespace SYDAFEN.Tests.Mobile;
 public class TreeDetailsTests
 {
     /// <summary>Home > Tree Data, tree 1 of the current visit, F5: its tree detail screen.</summary>
-    static FormTreeDetails OpenTreeOne(MobileProgram program)
+    internal static FormTreeDetails OpenTreeOne(MobileProgram program)
     {
         MobileProgram.Call(program.OpenSite(), "OnBtnTreesClick");
         MobileProgram.Pump();

@@ -1,0 +1,72 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Windows.Forms;
+using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Mobile.UI.Forms.TreeDetail;
+using Xunit;
+using HandheldGrid = SYDAFEN.Mobile.Grid.Core.DataGridView;
+
+namespace SYDAFEN.Tests.Mobile;
+
+/// <summary>The net factor dialog (BaseStation's, built into the handheld program) opened from the tree list.</summary>
+public class NetFactorTests
+{
+    /// <summary>When the net factor dialog shows: Add > Net Factor (a 50 % deduction), then Esc.</summary>
+    static Timer AnswerNetFactorDialog()
+    {
+        var timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Visible && form.GetType().Name == "PcNetFactorDlg");
+            if (dialog == null) return;
+            timer.Stop();
+            dialog.GetType().GetMethod("OnAddDefect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(dialog, new object[] { new MenuItem("Net Factor"), EventArgs.Empty });
+            MobileProgram.Key(dialog, "OnEsc");
+        };
+        timer.Start();
+        return timer;
+    }
+
+    [Fact]
+    public void ANetFactorWorkedOutFromTheTreesSoundFieldIsSavedWithTheTree()
+    {
+        using var program = new MobileProgram(twoVisits: false);
+        MobileProgram.Call(program.OpenSite(), "OnBtnTreesClick");
+        MobileProgram.Pump();
+        var list = Assert.IsType<FormTreeDetailsList>(program.CurrentView);
+        var grid = MobileProgram.Field<HandheldGrid>(list, "_dgvTreeDetails");
+        var row = grid.Rows.First(r => r.DataBoundItem is TreeDetailVm tree && tree.Number == 1);
+        var sound = grid.CurrentCell = row.Cells.First(cell => cell.OwningColumn.DataPropertyName == "LogAssessmentPercentSound0");
+
+        using var dialog = AnswerNetFactorDialog();
+        Assert.True(grid.OnEnterKey());
+        var watch = Stopwatch.StartNew();
+        while (!Equals(sound.Value, 50) && watch.ElapsedMilliseconds < 5000)
+            MobileProgram.Pump();
+        Assert.True(list.Save());
+
+        using var repository = program.Repository();
+        var log = repository.LogAssessments().Single(l => l.Id == ((TreeDetailVm)row.DataBoundItem).LogAssessments[0].Id);
+        Assert.Equal(50, log.PercentSound);
+        Assert.StartsWith("1|", log.Defects);
+        Assert.NotEqual("1|", log.Defects);
+    }
+
+    [Fact]
+    public void FromToolsWithNoLogAssessmentTheDialogWorksOnTheOneToolsGivesIt()
+    {
+        using var program = new MobileProgram(twoVisits: false);
+        TreeDetailsTests.OpenTreeOne(program);
+        Injector.Resolve<IGlobal>().LogAssessment = null;
+        var tools = (SYDAFEN.Common.UI.Dialogs.Core.MetadataDialog)Injector.Resolve<SYDAFEN.Common.UI.Dialogs.Tool.IToolsView>();
+
+        using (AnswerNetFactorDialog())
+            MobileProgram.Call(tools, "OnNetFactorCalculatorClick");
+
+        Assert.Equal(50, tools.Value);
+    }
+}
