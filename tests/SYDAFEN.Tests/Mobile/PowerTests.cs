@@ -1,0 +1,37 @@
+using System.Diagnostics;
+using System.Linq;
+using Mono.Unix;
+using Mono.Unix.Native;
+using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using Xunit;
+
+namespace SYDAFEN.Tests.Mobile;
+
+/// <summary>The handheld's power failure, played by the signal SIGPWR (kill -PWR), with unsaved data.</summary>
+public class PowerTests
+{
+    [Fact]
+    public void ThePowerFailureSignalSavesPendingData()
+    {
+        // Takes SIGPWR too, so that this test process outlives the signal whatever else takes it.
+        using var keepAlive = new UnixSignal(Signum.SIGPWR);
+        using var program = new MobileProgram(twoVisits: false);
+        program.OpenSite();
+        // An access note typed in and not saved.
+        Injector.Resolve<IGlobal>().AccessNotes.Single().Comments = "Gate at the road end";
+
+        Syscall.kill(Syscall.getpid(), Signum.SIGPWR);
+
+        var watch = Stopwatch.StartNew();
+        string saved;
+        do
+        {
+            MobileProgram.Pump();
+            using var repository = program.Repository();
+            saved = repository.AccessNotes.Single().Comments;
+        }
+        while (saved == null && watch.ElapsedMilliseconds < 5000);
+        Assert.Equal("Gate at the road end", saved);
+    }
+}
