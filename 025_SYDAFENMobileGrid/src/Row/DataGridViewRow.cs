@@ -296,15 +296,16 @@ namespace SYDAFEN.Mobile.Grid.Row
 
         #region Methods
         /// <summary>
-        /// The cell holding input focus is skipped so an edit in progress is not overwritten by the
-        /// item's new value.
+        /// The current cell is skipped while its editor shows on it, so an edit in progress is not
+        /// overwritten by the item's new value; a current cell without editor (e.g. a read-only count)
+        /// shows the new value.
         /// </summary>
         private void OnDataBoundItemPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             //找到对应的Cell
             DataGridViewCell TheCell = this.Cells.SingleOrDefault(c => c.OwningColumn.DataPropertyName == e.PropertyName);
 
-            if (TheCell != DataGridView.CurrentCell && TheCell != null)
+            if (TheCell != null && (TheCell != DataGridView.CurrentCell || !TheCell.IsInEditMode))
             {
                 TheCell.Value = DataGridView.GetProxy(_dataBoundItem, e.PropertyName);
 
