@@ -366,6 +366,16 @@ namespace SYDAFEN.Mobile.Grid.Cells
 			}
 		}
 
+		/// <summary>
+		/// The value the cell is made with, read from its row's item: not a change, so the cell is not
+		/// dirty and raises no CellValueChanged (a grid reports the changes made to a value, not its binding).
+		/// </summary>
+		internal void SetBoundValue( object value )
+		{
+			_Value = value;
+			_Text = ( FormattedValue != null ) ? FormattedValue.ToString() : null;
+		}
+
 		public virtual Rectangle ViewBounds
 		{
 			get

@@ -85,11 +85,12 @@ namespace SYDAFEN.Mobile.Grid.Row
                         if (dataBoundItemIsNotNull)
                         {
                             // Initial cell values are read through the grid's proxy; a value is
-                            // only assigned when it differs, avoiding needless change handling.
+                            // only assigned when it differs, and as the cell's bound value, not as
+                            // a change.
                             object value = cell.DataGridView.GetProxy(DataBoundItem, ((PropertyMetadata)cell.OwningColumn).Property);
                             if (cell.ValuesAreNotEqual(cell.Value, value))
                             {
-                                cell.Value = value;
+                                cell.SetBoundValue(value);
                             }
                         }
                         return cell;
