@@ -50,7 +50,7 @@ internal sealed class MobileProgram : IDisposable
 
     public Settings Settings => new Settings(new Encryptor(), _config);
 
-    public string SiteFile => Directory.GetFiles(Settings.DatabasesDirectory, "SYDAFEN.Site.*").Single();
+    public string SiteFile => Directory.GetFiles(Settings.DatabasesDirectory, "SYDAFEN.Site.*.sdf").Single();
 
     public object CurrentView => ((MobileViewManager)Injector.Resolve<SYDAFEN.Common.UI.View.IViewManager>()).CurrentView;
 

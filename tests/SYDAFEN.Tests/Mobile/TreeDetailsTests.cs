@@ -43,4 +43,15 @@ public class TreeDetailsTests
         using var repository = program.Repository();
         Assert.Equal(new[] { "A", "A" }, repository.TreeDetails.Where(tree => tree.Number == 1).Select(tree => tree.CrownClass));
     }
+
+    [Fact]
+    public void TheCurrentVisitsTreeShowsItsHorizontalDistance()
+    {
+        using var program = new MobileProgram(twoVisits: false);
+        var form = OpenTreeOne(program);
+        MobileProgram.Pump();
+
+        Assert.Equal(2.5f, Injector.Resolve<IGlobal>().TreeDetail.Distance);
+        Assert.Equal("2.50", MobileProgram.Field<System.Windows.Forms.TextBox>(form, "_tbDistance").Text);
+    }
 }
