@@ -269,6 +269,10 @@ namespace SYDAFEN.Mobile.Grid.Core
             {
                 RaiseRowsAdded(0, Rows.Count);
             }
+
+            // The first row's item reaches the controls bound beside the grid (e.g. a comments box), as
+            // the row a bound grid starts on.
+            RaiseBindExternalControls(0);
         }
 
         public virtual bool CanDeleteRow(int rowIndex)
