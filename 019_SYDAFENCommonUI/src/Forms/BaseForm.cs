@@ -797,6 +797,10 @@ namespace SYDAFEN.Common.UI.Forms {
                         handled = InvokeKeyPress(OnCtrlZ);
                         break;
 
+                    case Keys.Control | Keys.G:
+                        handled = InvokeKeyPress(OnCtrlG);
+                        break;
+
                     #endregion
 
                     #region Handle ALT + Keys
