@@ -18,7 +18,7 @@ namespace SYDAFEN.Mobile.UI.GPS
             GpsSource = "External";
         }
 
-        private BluetoothDeviceInfo PeerDeviceInfo { get; set; }
+        public BluetoothDeviceInfo PeerDeviceInfo { get; set; }
 
         public void CloseGps()
         {

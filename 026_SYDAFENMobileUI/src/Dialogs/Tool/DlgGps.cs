@@ -408,9 +408,6 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Tool
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            // The source button stays hidden, but F2 and the apostrophe key still reach
-            // btnGpsSource_Click.
-            btnGpsSource.Visible = false; // always hide the GPS source button
             btnSetAverage.MakeMultiLine();
             btnSetGps.MakeMultiLine();
             ((ComboBox)cbUtm).Items.Clear();
@@ -479,9 +476,13 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Tool
             {
                 SwitchNoGps();
             }
-            else
+            else if (_IsGpsInternalSource)
             {
                 SwitchInternalGps();
+            }
+            else
+            {
+                SwitchExternalGps(GpsExternalInfo);
             }
 
             RefreshGpsUi();
@@ -489,8 +490,7 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Tool
 
         private void SwitchExternalGps(BluetoothDeviceInfo deviceInfo)
         {
-            // The device info argument is not passed on to the new source.
-            SwitchToGps(new GpsExternalSource());
+            SwitchToGps(new GpsExternalSource { PeerDeviceInfo = deviceInfo });
         }
 
         private void SwitchToGps(ISelectGpsSource newSource)
@@ -742,10 +742,27 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Tool
 
         private void btnGpsSource_Click(object sender, EventArgs e)
         {
-            // The GPS is closed before the form closes. OnClosing then finds the source still set
-            // and closes it again before releasing it.
+            // Each press closes the source in use and opens the next one: internal, Bluetooth (the
+            // external device last chosen), no GPS, internal again. The choice of internal or
+            // Bluetooth is kept for the next opening of the dialog.
+            if (!_enableGps)
+                return;
             _gpsDevice.CloseGps();
-            Close();
+            if (_gpsDevice is GpsInternalSource)
+            {
+                _IsGpsInternalSource = false;
+                SwitchExternalGps(GpsExternalInfo);
+            }
+            else if (_gpsDevice is GpsExternalSource)
+            {
+                SwitchNoGps();
+            }
+            else
+            {
+                _IsGpsInternalSource = true;
+                SwitchInternalGps();
+            }
+            RefreshGpsUi();
         }
 
         private void GpsDialog_KeyUp(object sender, KeyEventArgs e)
