@@ -85,11 +85,12 @@ namespace SYDAFEN.Mobile.Grid.Row
                         if (dataBoundItemIsNotNull)
                         {
                             // Initial cell values are read through the grid's proxy; a value is
-                            // only assigned when it differs, avoiding needless change handling.
+                            // only assigned when it differs, and as the cell's bound value, not as
+                            // a change.
                             object value = cell.DataGridView.GetProxy(DataBoundItem, ((PropertyMetadata)cell.OwningColumn).Property);
                             if (cell.ValuesAreNotEqual(cell.Value, value))
                             {
-                                cell.Value = value;
+                                cell.SetBoundValue(value);
                             }
                         }
                         return cell;
@@ -296,15 +297,16 @@ namespace SYDAFEN.Mobile.Grid.Row
 
         #region Methods
         /// <summary>
-        /// The cell holding input focus is skipped so an edit in progress is not overwritten by the
-        /// item's new value.
+        /// The current cell is skipped while its editor shows on it, so an edit in progress is not
+        /// overwritten by the item's new value; a current cell without editor (e.g. a read-only count)
+        /// shows the new value.
         /// </summary>
         private void OnDataBoundItemPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             //找到对应的Cell
             DataGridViewCell TheCell = this.Cells.SingleOrDefault(c => c.OwningColumn.DataPropertyName == e.PropertyName);
 
-            if (TheCell != DataGridView.CurrentCell && TheCell != null)
+            if (TheCell != null && (TheCell != DataGridView.CurrentCell || !TheCell.IsInEditMode))
             {
                 TheCell.Value = DataGridView.GetProxy(_dataBoundItem, e.PropertyName);
 
