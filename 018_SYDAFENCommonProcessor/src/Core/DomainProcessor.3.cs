@@ -156,7 +156,7 @@ namespace SYDAFEN.Common.Processor.Core {
                             treeDetailVms.Insert(index, td);
                         });
 
-                // In UsedInCalc visits, active-visit records with no species, diameter, damages,
+                // In remeasurement visits, active-visit records with no species, diameter, damages,
                 // loss indicators or log assessments are flagged as remeasure placeholders.
                 if (_DataGlobal.SiteVisitPurpose == SiteVisitPurpose.Remeasurement)
                     treeDetailVms.Where(

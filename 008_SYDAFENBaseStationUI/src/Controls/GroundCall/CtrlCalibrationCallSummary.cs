@@ -80,7 +80,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.GroundCall
             {
                 return new List<CommentSource>
                 {
-                    new CommentSource("Ocular Layer", "Ocular Layer", OcularLayer, _Global.PlotMeasurement(PlotMeasurementType.TM, SiteVisitSequence.Current), string.Empty, 0, SiteVisitSequence.Current ),
+                    new CommentSource("Ocular Layer", "Ocular Layer", OcularLayer, _Global.PlotMeasurement(PlotMeasurementType.TM, SiteVisitSequence.Current) ),
                 };
             }
         }

@@ -220,7 +220,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site {
                     if (stumpTallyVm != null) {
                         var source = CommentSources.SingleOrDefault(cm => cm.Commented is StumpTallyVm);
                         if (source == null) {
-                            CommentSources.Add(new CommentSource(_COMMENT_CURRENT_LABEL, _COMMENT_F5_BUTTON_LABEL, stumpTallyVm, " - Species: " + stumpTallyVm.TreeSpecies, 0));
+                            CommentSources.Add(new CommentSource(_COMMENT_CURRENT_LABEL, _COMMENT_F5_BUTTON_LABEL, stumpTallyVm, " - Species: " + stumpTallyVm.TreeSpecies));
                         } else if (source.Id != stumpTallyVm.Id) {
                             source.Commented = stumpTallyVm;
                             source.DataDescription = (" - Species: " + (stumpTallyVm.TreeSpecies));

@@ -555,7 +555,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
                             _COMMENT_CURRENT_LABEL,
                             _COMMENT_F5_BUTTON_LABEL,
                             tree,
-                            $" - Tree#: {tree.Number}, Species: {tree.Species}", 0);
+                            $" - Tree#: {tree.Number}, Species: {tree.Species}");
                         if (seq == SiteVisitSequence.Current || seq == SiteVisitSequence.Previous)
                         {
                             if (seq == SiteVisitSequence.Current)
