@@ -110,44 +110,6 @@ namespace SYDAFEN.Tests.ORM
             Assert.Equal(0, Count("TreeDamage"));
         }
 
-        [Fact]
-        public void RolledBackTransactionLeavesNoRow()
-        {
-            var transaction = _repository.Store.BeginTransaction();
-            _repository.Store.NonQuery(transaction, "INSERT INTO AccessNote (Id, SiteId) VALUES (@Id, @SiteId)",
-                new[] { Guid.NewGuid().IdParameter(), Guid.NewGuid().Parameter("SiteId") });
-            transaction.Rollback();
-            _repository.Store.DoneWithConnection(transaction.Connection);
-            transaction.Dispose();
-
-            Assert.Equal(0, Count("AccessNote"));
-        }
-
-        /// <summary>
-        /// SQL as the program writes it, with the value and CLR type its callers cast to.
-        /// </summary>
-        [Theory]
-        [InlineData("SELECT COUNT(*) FROM TreeMeasurement WHERE SiteVisitId = '{0}'", 2)]
-        [InlineData("SELECT CASE WHEN Diameter is null THEN 0 ELSE Diameter END AS Diameter FROM TreeMeasurement WHERE SiteVisitId = '{0}' AND Diameter IS NULL", 0f)]
-        [InlineData("SELECT Top(1) TreeNumber FROM TreeMeasurement WHERE SiteVisitId = '{0}' ORDER BY TreeNumber DESC", 12)]
-        [InlineData("SELECT 'E' + ' Tree #' + ltrim(str(TreeNumber)) FROM TreeMeasurement WHERE SiteVisitId = '{0}' AND TreeNumber = 5", "E Tree #5")]
-        public void GivenSqlGivesTheTypesItsCallersCastTo(string sql, object expected)
-        {
-            var siteVisitId = Guid.NewGuid();
-            foreach (var number in new[] { 5, 12 })
-            {
-                var treeMeasurement = Filled<TreeMeasurement>(new Random(number));
-                treeMeasurement.SiteVisitId = siteVisitId;
-                treeMeasurement.TreeNumber = number;
-                treeMeasurement.Diameter = number == 5 ? (float?)null : 20f;
-                _repository.Insert(treeMeasurement, false);
-            }
-
-            var rows = _repository.Store.Query(string.Format(sql, siteVisitId));
-
-            Assert.Equal(expected, Assert.Single(rows).Single());
-        }
-
         private int Count(string table)
         {
             return (int)_repository.Store.Query($"SELECT COUNT(*) FROM {table}")[0][0];

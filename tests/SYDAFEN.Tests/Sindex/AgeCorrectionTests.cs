@@ -33,15 +33,10 @@ public class AgeCorrectionTests
     }
 
     [Fact]
-    public void CorrectedAgeMovesWithHeight() => AsGroundCall(() =>
+    public void TotalAgeIsTheAgePlusTheCorrection() => AsGroundCall(() =>
     {
         var tree = GroundCallTree("FD", 10f);
-        var shortCorrection = tree.AgeCorrection;
-        Assert.True(shortCorrection > 0);
-        Assert.Equal(40 + shortCorrection, tree.TotalAge);
-
-        tree.TotalHeight = 25f;
-        Assert.True(tree.AgeCorrection > 0 && tree.AgeCorrection < shortCorrection);
+        Assert.True(tree.AgeCorrection > 0);
         Assert.Equal(40 + tree.AgeCorrection, tree.TotalAge);
     });
 

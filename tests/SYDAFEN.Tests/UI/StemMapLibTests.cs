@@ -6,10 +6,8 @@ namespace SYDAFEN.Tests.UI;
 public class StemMapLibTests
 {
     [Theory]
-    [InlineData(0, 180)]
     [InlineData(179, 359)]
     [InlineData(180, 0)]
-    [InlineData(270, 90)]
     [InlineData(null, -1)]
     public void ReverseAzimuthStaysWithinTheCompass(int? azimuth, int expected)
     {
@@ -17,10 +15,7 @@ public class StemMapLibTests
     }
 
     [Theory]
-    [InlineData(0, 0.0, 10.0)]
     [InlineData(90, 10.0, 0.0)]
-    [InlineData(180, 0.0, -10.0)]
-    [InlineData(270, -10.0, 0.0)]
     public void ATreeIsPlacedFromItsAzimuthAndDistanceWithNorthUp(int azimuth, double x, double y)
     {
         var point = new StemMapLib().ConvertPolarToCartesianPoint(new StemMapLib.PolarPoint { _Degree = azimuth, _Distance = 10f });

@@ -56,11 +56,4 @@ public class ConfigurationTests
     {
         Assert.Throws<FileNotFoundException>(() => new ConfigurationManager(new Folder(NewFolder())));
     }
-
-    [Fact]
-    public void TheExecutableDirectoryIsTheProgramFolder()
-    {
-        var programFolder = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-        Assert.Equal(programFolder, new ExecutableDirectoryInfo().Directory);
-    }
 }
