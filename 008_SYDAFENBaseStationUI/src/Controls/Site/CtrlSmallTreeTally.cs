@@ -614,7 +614,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             }
 
             // BOUNDARY is removed from the partial plot reasons offered on this screen.
-            _cbPartialPlotReason.DataSource = new BindingSource { DataSource = _LookupCache.NullableValues("PartialPlotReason").Where(val => val != "BOUNDARY") };
+            _cbPartialPlotReason.DataSource = new BindingSource { DataSource = _LookupCache.NullableValues("PartialPlotReason").Where(val => val != "BOUNDARY").ToList() };
         }
 
         private void SetupComments()

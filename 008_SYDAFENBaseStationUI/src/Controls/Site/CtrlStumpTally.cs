@@ -394,7 +394,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site {
             _cbRadius.SelectedItem = "2.50";
 
             // SPLIT is removed from the partial-plot reasons offered on this screen.
-            _cbPartialPlotReason.DataSource = new BindingSource() {DataSource = (_LookupCache.NullableValues("PartialPlotReason").Where(v => v != "SPLIT"))};
+            _cbPartialPlotReason.DataSource = new BindingSource() {DataSource = (_LookupCache.NullableValues("PartialPlotReason").Where(v => v != "SPLIT").ToList())};
         }
 
         private void SetupCommentsParent() {

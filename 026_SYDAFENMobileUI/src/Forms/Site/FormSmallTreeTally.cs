@@ -790,7 +790,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             // Exclude Boundary for Small Tree
             _cbPartialPlotReason.DataSource = new BindingSource
             {
-                DataSource = _LookupCache.NullableValues("PartialPlotReason").Where(val => val != "BOUNDARY")
+                DataSource = _LookupCache.NullableValues("PartialPlotReason").Where(val => val != "BOUNDARY").ToList()
             };
         }
 

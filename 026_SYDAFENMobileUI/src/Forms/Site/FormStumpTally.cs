@@ -690,7 +690,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 
             _cbPartialPlotReason.DataSource = new BindingSource
                 {
-                    DataSource = _LookupCache.NullableValues("PartialPlotReason").Where(val => val != "SPLIT")
+                    DataSource = _LookupCache.NullableValues("PartialPlotReason").Where(val => val != "SPLIT").ToList()
                 };
         }
 
