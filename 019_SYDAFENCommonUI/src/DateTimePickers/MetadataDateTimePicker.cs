@@ -107,23 +107,15 @@ namespace SYDAFEN.Common.UI.DateTimePickers
 			}
 		}
 
-		private void AttachHandlers(Binding binding)
-		{
-			_Binding = binding;
-			binding.BindingComplete += OnBindingComplete;
-			binding.Format += OnBindingFormat;
-			binding.Parse += OnBindingParse;
-		}
-
 		public virtual void Bind(string controlProperty, object bindingSource, string dataProperty, bool formattingEnabled, DataSourceUpdateMode dataSourceUpdateMode, object nullValue)
 		{
-			AttachHandlers(ControlExtension.Bind(this, controlProperty, bindingSource, dataProperty, formattingEnabled, dataSourceUpdateMode, nullValue));
+			// The handlers go on before the binding is added, so the first value it shows passes through them too.
+			_Binding = ControlExtension.Bind(this, controlProperty, bindingSource, dataProperty, formattingEnabled, dataSourceUpdateMode, nullValue, OnBindingFormat, OnBindingParse, OnBindingComplete);
 			IsBound = true;
 		}
 		public virtual void Bind(string controlProperty, object bindingSource, string dataProperty, object nullValue)
 		{
-			AttachHandlers(ControlExtension.Bind(this, controlProperty, bindingSource, dataProperty, true, DataSourceUpdateMode.OnPropertyChanged, nullValue));
-			IsBound = true;
+			Bind(controlProperty, bindingSource, dataProperty, true, DataSourceUpdateMode.OnPropertyChanged, nullValue);
 		}
 		public virtual void Bind(string controlProperty, object bindingSource, string dataProperty)
 		{
@@ -165,8 +157,14 @@ namespace SYDAFEN.Common.UI.DateTimePickers
 			//Derived classes can implement their behavior here
 		}
 
+		/// <summary>
+		/// A date with no value leaves the picker showing its own date and writes nothing back, as .NET's
+		/// binding does; Mono's would show it as DateTime.MinValue, which is below MinDate.
+		/// </summary>
 		protected virtual void OnBindingFormat(object sender, ConvertEventArgs e)
 		{
+			if (e.DesiredType == typeof(DateTime) && !(e.Value is DateTime))
+				e.Value = Value;
 		}
 
 		protected virtual void OnBindingParse(object sender, ConvertEventArgs e)

@@ -87,7 +87,6 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             _dtStartDate.Font = new System.Drawing.Font("Segoe UI", 9F);
             _dtStartDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             _dtStartDate.Location = new System.Drawing.Point(106, 75);
-            _dtStartDate.MaxDate = new System.DateTime(2021, 7, 27, 16, 30, 27, 96);
             _dtStartDate.Name = "_dtStartDate";
             _dtStartDate.Size = new System.Drawing.Size(240, 23);
             _dtStartDate.TabIndex = 2;

@@ -162,7 +162,6 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             this._dtStartDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this._dtStartDate.Location = new System.Drawing.Point(125, 25);
             this._dtStartDate.Margin = new System.Windows.Forms.Padding(4);
-            this._dtStartDate.MaxDate = new System.DateTime(2023, 10, 5, 11, 38, 52, 752);
             this._dtStartDate.Name = "_dtStartDate";
             this._dtStartDate.Size = new System.Drawing.Size(169, 27);
             this._dtStartDate.TabIndex = 0;
@@ -353,7 +352,6 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             this._dtEndDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this._dtEndDate.Location = new System.Drawing.Point(124, 59);
             this._dtEndDate.Margin = new System.Windows.Forms.Padding(4);
-            this._dtEndDate.MaxDate = new System.DateTime(2023, 10, 5, 11, 38, 52, 792);
             this._dtEndDate.Name = "_dtEndDate";
             this._dtEndDate.Size = new System.Drawing.Size(169, 27);
             this._dtEndDate.TabIndex = 1;

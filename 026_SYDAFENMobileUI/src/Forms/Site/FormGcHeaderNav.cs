@@ -636,7 +636,6 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             this._dtStartDate.Font = new Font("Tahoma", 8F, FontStyle.Regular);
             this._dtStartDate.Format = DateTimePickerFormat.Short;
             this._dtStartDate.Location = new Point(143, 69);
-            this._dtStartDate.MaxDate = new DateTime(2022, 1, 21, 15, 1, 12, 764);
             this._dtStartDate.Name = "_dtStartDate";
             this._dtStartDate.Size = new Size(206, 33);
             this._dtStartDate.TabIndex = 1;
