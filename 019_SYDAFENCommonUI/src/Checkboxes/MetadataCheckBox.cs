@@ -90,27 +90,25 @@ namespace SYDAFEN.Common.UI.Checkboxes
 			KeyDown += OnKeyDown;
 		}
 		
-		private void AttachHandlers(Binding binding)
-		{
-			_Binding = binding;
-			binding.BindingComplete += OnBindingComplete;
-			binding.Format += OnBindingFormat;
-			binding.Parse += OnBindingParse;
-		}
-
 		protected virtual void OnBindingComplete(object sender, BindingCompleteEventArgs e)
 		{
 			//Derived classes can implement their behavior here
 		}
 
+		/// <summary>
+		/// A bool is shown as a CheckState, and read back below: .NET's binding converts the two itself,
+		/// Mono's does not.
+		/// </summary>
 		protected virtual void OnBindingFormat(object sender, ConvertEventArgs e)
 		{
-			//Derived classes can implement their behavior here
+			if (e.Value is bool && e.DesiredType == typeof(CheckState))
+				e.Value = (bool)e.Value ? CheckState.Checked : CheckState.Unchecked;
 		}
 
 		protected virtual void OnBindingParse(object sender, ConvertEventArgs e)
 		{
-			//Derived classes can implement their behavior here
+			if (e.Value is CheckState && (e.DesiredType == typeof(bool) || e.DesiredType == typeof(bool?)))
+				e.Value = (CheckState)e.Value == CheckState.Checked;
 		}
 		
 		public void ShowTooltip()
@@ -250,13 +248,13 @@ namespace SYDAFEN.Common.UI.Checkboxes
 
 		public virtual void Bind(string controlProperty, object bindingSource, string dataProperty, bool formattingEnabled, DataSourceUpdateMode dataSourceUpdateMode, object nullValue)
 		{
-			this.AttachHandlers(ControlExtension.Bind(this, controlProperty, bindingSource, dataProperty, formattingEnabled, dataSourceUpdateMode, nullValue));
+			// The handlers go on before the binding is added, so the first value it shows passes through them too.
+			_Binding = ControlExtension.Bind(this, controlProperty, bindingSource, dataProperty, formattingEnabled, dataSourceUpdateMode, nullValue, OnBindingFormat, OnBindingParse, OnBindingComplete);
 			IsBound = true;
 		}
 		public virtual void Bind(string controlProperty, object bindingSource, string dataProperty, object nullValue)
 		{
-			this.AttachHandlers(ControlExtension.Bind(this, controlProperty, bindingSource, dataProperty, true, DataSourceUpdateMode.OnPropertyChanged, nullValue));
-			IsBound = true;
+			Bind(controlProperty, bindingSource, dataProperty, true, DataSourceUpdateMode.OnPropertyChanged, nullValue);
 		}
 		public virtual void Bind(string controlProperty, object bindingSource, string dataProperty)
 		{
