@@ -108,7 +108,6 @@ namespace SYDAFEN.Common.UI.ComboBoxes
             _Binding = binding;
             binding.BindingComplete += OnBindingComplete;
             binding.Format += OnBindingFormat;
-            binding.Parse += OnBindingParse;
         }
 
         protected virtual void OnBindingComplete(object sender, BindingCompleteEventArgs e)
@@ -132,6 +131,18 @@ namespace SYDAFEN.Common.UI.ComboBoxes
         /// </summary>
         protected virtual void OnBindingParse(object sender, ConvertEventArgs e)
         {
+            // As .NET's binding does for a reference or nullable property, the empty item (the binding's
+            // null value) writes null, and no item at all (which Mono passes as DBNull) writes nothing new.
+            if (!e.DesiredType.IsValueType || Nullable.GetUnderlyingType(e.DesiredType) != null)
+            {
+                var binding = (Binding)sender;
+                if (e.Value == DBNull.Value)
+                    e.Value = binding.BindingManagerBase.GetItemProperties().Find(binding.BindingMemberInfo.BindingField, true).GetValue(binding.BindingManagerBase.Current);
+                else if (Equals(e.Value, binding.NullValue))
+                    e.Value = null;
+                if (e.Value == null)
+                    return;
+            }
             if (Metadata.NumericType.HasValue)
             {
                 try
@@ -164,6 +175,16 @@ namespace SYDAFEN.Common.UI.ComboBoxes
                 {
                 }
             }
+        }
+
+        /// <summary>
+        /// An item that is not in the list leaves the selection as it is, as .NET's combo box does; Mono's
+        /// clears the selection.
+        /// </summary>
+        private void OnBindingFormatItem(object sender, ConvertEventArgs e)
+        {
+            if (((Binding)sender).PropertyName == "SelectedItem" && e.Value != null && !Items.Contains(e.Value))
+                e.Value = SelectedItem;
         }
 
         protected virtual void OnEnabled(object sender, EventArgs e)
@@ -397,7 +418,8 @@ namespace SYDAFEN.Common.UI.ComboBoxes
         /// </summary>
         public virtual void Bind(string controlProperty, object bindingSource, string dataProperty, bool formattingEnabled, DataSourceUpdateMode dataSourceUpdateMode, object nullValue)
         {
-            Binding binding = ControlExtension.Bind((Control)this, controlProperty, bindingSource, dataProperty, formattingEnabled, dataSourceUpdateMode, nullValue);
+            // These two go on before the binding is added: under Mono, adding it can already write the box's value back.
+            Binding binding = ControlExtension.Bind((Control)this, controlProperty, bindingSource, dataProperty, formattingEnabled, dataSourceUpdateMode, nullValue, OnBindingFormatItem, OnBindingParse, null);
 
             if (!string.IsNullOrEmpty(Metadata.Format))
                 binding.FormatString = Metadata.Format;
