@@ -48,6 +48,7 @@ namespace SYDAFEN.Common.UI.ComboBoxes
         /// Win32 combo box message; SendMessage returns nonzero while the list is dropped down.
         /// </summary>
         private const int _CB_GET_DROPPED_STATE = 0x0157;       // Param 0, Return 0 if not dropped, 1 if dropped
+        private static readonly bool _IsMono = Type.GetType("Mono.Runtime") != null;
 
         #region Constructors
         public MetadataComboBox()
@@ -477,6 +478,11 @@ namespace SYDAFEN.Common.UI.ComboBoxes
         /// </summary>
         protected override void OnSelectionChangeCommitted(EventArgs e)
         {
+            // .NET raises TextChanged when an item is picked from the list, which writes a Text binding; Mono
+            // does not.
+            if (_IsMono)
+                OnTextChanged(EventArgs.Empty);
+
             foreach (Binding binding in DataBindings.Cast<Binding>().Where(x => x.PropertyName == "SelectedItem" && x.DataSourceUpdateMode == DataSourceUpdateMode.OnPropertyChanged))
             {
                 binding.WriteValue();
