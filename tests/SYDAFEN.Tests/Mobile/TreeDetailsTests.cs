@@ -41,7 +41,7 @@ public class TreeDetailsTests
         Assert.True(Assert.IsType<FormTreeDetails>(program.CurrentView).Save());
 
         using var repository = program.Repository();
-        Assert.Equal(new[] { "A", "A" }, repository.TreeDetails.Where(tree => tree.Number == 1).Select(tree => tree.CrownClass));
+        Assert.Equal(new[] { "D", "D" }, repository.TreeDetails.Where(tree => tree.Number == 1).Select(tree => tree.CrownClass));
     }
 
     [Fact]
