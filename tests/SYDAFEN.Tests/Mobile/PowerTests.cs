@@ -19,7 +19,8 @@ public class PowerTests
         using var program = new MobileProgram(twoVisits: false);
         program.OpenSite();
         // An access note typed in and not saved.
-        Injector.Resolve<IGlobal>().AccessNotes.Single().Comments = "Gate at the road end";
+        const string typed = "Gate at the road end";
+        Injector.Resolve<IGlobal>().AccessNotes.Single().Comments = typed;
 
         Syscall.kill(Syscall.getpid(), Signum.SIGPWR);
 
@@ -31,7 +32,7 @@ public class PowerTests
             using var repository = program.Repository();
             saved = repository.AccessNotes.Single().Comments;
         }
-        while (saved == null && watch.ElapsedMilliseconds < 5000);
-        Assert.Equal("Gate at the road end", saved);
+        while (saved != typed && watch.ElapsedMilliseconds < 5000);
+        Assert.Equal(typed, saved);
     }
 }
