@@ -231,7 +231,6 @@ namespace SYDAFEN.BaseStation.UI.Main
             if (_viewManager.SaveData(true))
             {
                 CloseSite();
-                _viewManager.Reset();
             }
         }
 
@@ -256,6 +255,9 @@ namespace SYDAFEN.BaseStation.UI.Main
 
         private void CloseSite()
         {
+            // The open view is left while its site is still open: hiding it validates it and saves
+            // the results, as the views' own save paths do before a site is closed.
+            _viewManager.Reset();
             _Global.SiteVisitId = null;
             RefreshValidations();
         }
