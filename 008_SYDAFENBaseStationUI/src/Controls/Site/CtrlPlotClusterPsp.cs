@@ -117,10 +117,10 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             {
                 if (_plotCluster == null)
                 {
-                    // Loaded once and cached. An establishment visit creates the cluster if
+                    // Loaded once and cached. The current visit creates the cluster if
                     // needed. Any other visit takes the first existing cluster for the sequence,
                     // and First throws if that list is empty.
-                    _plotCluster = (SiteVisitSequence == SiteVisitSequence.Previous) ? _Global.GetOrCreateTreePlotCluster(PlotCategory.TD, null) : (_Global.GetTreePlotClusters(SiteVisitSequence)[PlotCategory.TD]).First();
+                    _plotCluster = (SiteVisitSequence == SiteVisitSequence.Current) ? _Global.GetOrCreateTreePlotCluster(PlotCategory.TD, null) : (_Global.GetTreePlotClusters(SiteVisitSequence)[PlotCategory.TD]).First();
                 }
                 return _plotCluster;
             }
@@ -390,15 +390,15 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
 
             if (!_Global.IsCurrentSiteVisitEstablishment)
             {
-                _Global.GetTreePlotClusters(SiteVisitSequence.Current)[PlotCategory.TD].FirstOrDefault();
+                _Global.GetTreePlotClusters(SiteVisitSequence.Previous)[PlotCategory.TD].FirstOrDefault();
             }
         }
 
         private void SetupComments()
         {
-            // On a non-establishment visit, Single throws unless exactly one validation cluster
+            // On a non-establishment visit, Single throws unless exactly one previous-visit cluster
             // exists for this category.
-            var commentSource = new CommentSource(_COMMENTS_LABEL, _COMMENTS_LABEL, _Global.GetOrCreateTreePlotCluster(PlotCategory.TD), _Global.IsCurrentSiteVisitEstablishment ? null : _Global.GetTreePlotClusters(SiteVisitSequence.Current)[PlotCategory.TD].Single(), string.Empty, 0, SiteVisitSequence);
+            var commentSource = new CommentSource(_COMMENTS_LABEL, _COMMENTS_LABEL, _Global.GetOrCreateTreePlotCluster(PlotCategory.TD), _Global.IsCurrentSiteVisitEstablishment ? null : _Global.GetTreePlotClusters(SiteVisitSequence.Previous)[PlotCategory.TD].Single(), string.Empty, 0, SiteVisitSequence);
 
             CommentSources.Clear();
             CommentSources.Add(commentSource);

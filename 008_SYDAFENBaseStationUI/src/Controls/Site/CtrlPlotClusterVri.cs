@@ -93,10 +93,10 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
         {
             get
             {
-                // Establishment creates the cluster on demand. Other visits index the dictionary,
+                // The current visit creates the cluster on demand. Other visits index the dictionary,
                 // which throws if the category is missing or its collection is empty.
                 if (_plotCluster is null)
-                    _plotCluster = SiteVisitSequence == SiteVisitSequence.Previous
+                    _plotCluster = SiteVisitSequence == SiteVisitSequence.Current
                        ? _Global.GetOrCreateTreePlotCluster(_fCtrlPlotPlotCluster)
                        : _Global.GetTreePlotClusters(SiteVisitSequence)[_fCtrlPlotPlotCluster].First();
 
@@ -291,9 +291,9 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
 
         private void OnPlotButtonClick(PlotCategory plotCategory)
         {
-            if (SiteVisitSequence == SiteVisitSequence.Previous)
+            if (SiteVisitSequence == SiteVisitSequence.Current)
             {
-                // A new compass plot in an establishment visit starts with the shared settings of
+                // A new compass plot in the current visit starts with the shared settings of
                 // the plot shown now. CopyValues reads PlotCluster, which still holds the previous
                 // plot because the cache is only cleared further down.
                 if (!_Global.PlotClusters.Keys.Contains(plotCategory))
@@ -712,10 +712,10 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
         {
             if (!_Global.IsCurrentSiteVisitEstablishment)
             {
-                // True only when this control's own sequence is Establishment. Otherwise compass
+                // True only when this control's own sequence is the current visit. Otherwise compass
                 // buttons show only for categories that existed in the previous visit. IPC is
                 // always shown.
-                var visible = SiteVisitSequence == SiteVisitSequence.Previous;
+                var visible = SiteVisitSequence == SiteVisitSequence.Current;
                 var previousPlotClusters = _Global.GetTreePlotClusters(SiteVisitSequence.Previous);
 
                 _btnN.Visible = visible || previousPlotClusters.Keys.Contains(PlotCategory.AuxN);
