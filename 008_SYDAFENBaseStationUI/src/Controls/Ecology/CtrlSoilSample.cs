@@ -176,8 +176,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
 
         /// <summary>
         /// The order matters here. The combo needs its code list before BindSource binds it to the
-        /// measurement, and the handlers are attached only after binding, so the initial bind does
-        /// not fire them. The enabled state is set last, from the stored status, so it overrides
+        /// measurement, and the other handlers are attached only after binding, so the initial bind
+        /// does not fire them. The enabled state is set last, from the stored status, so it overrides
         /// anything the grids set while binding.
         /// </summary>
         protected override void OnLoad(object sender, EventArgs e)
@@ -191,10 +191,12 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
             _dgvHorizons.OnLoad();
             _dgvSoilSamples.OnLoad();
 
+            // The sample grid's row enter during binding binds the horizons of the first sample.
+            _dgvSoilSamples.BindExternalControls += OnBindExternalControls;
+
             BindSource();
 
             _cbDataPresence.SelectedValueChanged += OnCollectionStatusChanged;
-            _dgvSoilSamples.BindExternalControls += OnBindExternalControls;
             _dgvSoilSamples.RowEnter += OnSoilSampleRowEnter;
             _dgvSoilSamples.CellValueChanged += OnSoilSampleCellValueChanged;
             // Only the "COL" status enables data entry at load. Any other code, including none,
