@@ -208,6 +208,9 @@ namespace SYDAFEN.BaseStation.UI.DependencyInjection
             Kernel.Bind<IRemainingBarkCalcDlg>().To<RemainingBarkCalcDlg>();
             Kernel.Bind<StemMapDlg>().To<StemMapDlg>();
             Kernel.Bind<INetFactorDlg>().To<SYDAFEN.Common.UI.Dialogs.Tool.PcNetFactorDlg>();
+            // The height calculator opens editable unless isReadOnly is given when it is resolved,
+            // as the tree screens show it without one.
+            Kernel.Bind<HeightCalcDlg>().To<HeightCalcDlg>().WithConstructorArgument("isReadOnly", false);
             // The view manager is the only singleton in the UI group. Screens that depend on it
             // share its state.
             Kernel.Bind<IViewManager>().To<ViewManager>().InSingletonScope();
