@@ -61,6 +61,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             // 
             // metadataLabel1
             // 
+            this.metadataLabel1.AutoSize = true;
             this.metadataLabel1.Location = new System.Drawing.Point(38, 23);
             this.metadataLabel1.Name = "metadataLabel1";
             this.metadataLabel1.Size = new System.Drawing.Size(75, 13);
@@ -78,6 +79,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             // 
             // metadataLabel2
             // 
+            this.metadataLabel2.AutoSize = true;
             this.metadataLabel2.Location = new System.Drawing.Point(29, 74);
             this.metadataLabel2.Name = "metadataLabel2";
             this.metadataLabel2.Size = new System.Drawing.Size(84, 13);
@@ -86,6 +88,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             // 
             // metadataLabel3
             // 
+            this.metadataLabel3.AutoSize = true;
             this.metadataLabel3.Location = new System.Drawing.Point(54, 50);
             this.metadataLabel3.Name = "metadataLabel3";
             this.metadataLabel3.Size = new System.Drawing.Size(23, 13);
@@ -94,6 +97,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             // 
             // metadataLabel4
             // 
+            this.metadataLabel4.AutoSize = true;
             this.metadataLabel4.Location = new System.Drawing.Point(32, 102);
             this.metadataLabel4.Name = "metadataLabel4";
             this.metadataLabel4.Size = new System.Drawing.Size(125, 13);
