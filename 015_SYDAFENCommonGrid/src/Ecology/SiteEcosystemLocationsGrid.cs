@@ -96,26 +96,26 @@ namespace SYDAFEN.Common.Grid.Ecology
             else
             {
                 // Only when no classification matches are the levels checked one by one; each
-                // non-null level that is not in its lookup list is reported, while null levels are
+                // entered level that is not in its lookup list is reported, while blank levels are
                 // never flagged.
                 var invalidProps = new List<string>();
-                if (vm.L1 != null && LookupCache.Values("LandBaseType").All(val => val != vm.L1))
+                if (!string.IsNullOrEmpty(vm.L1) && LookupCache.Values("LandBaseType").All(val => val != vm.L1))
                 {
                     invalidProps.Add("L1");
                 }
-                if (vm.L2 != null && LookupCache.Values("LandCoverType").All(val => val != vm.L2))
+                if (!string.IsNullOrEmpty(vm.L2) && LookupCache.Values("LandCoverType").All(val => val != vm.L2))
                 {
                     invalidProps.Add("L2");
                 }
-                if (vm.L3 != null && LookupCache.Values("LandscapePosition").All(val => val != vm.L3))
+                if (!string.IsNullOrEmpty(vm.L3) && LookupCache.Values("LandscapePosition").All(val => val != vm.L3))
                 {
                     invalidProps.Add("L3");
                 }
-                if (vm.L4 != null && LookupCache.Values("LandCoverComponent").All(val => val != vm.L4))
+                if (!string.IsNullOrEmpty(vm.L4) && LookupCache.Values("LandCoverComponent").All(val => val != vm.L4))
                 {
                     invalidProps.Add("L4");
                 }
-                if (vm.L5 != null && LookupCache.Values("NonVegetatedCategory").All(val => val != vm.L5))
+                if (!string.IsNullOrEmpty(vm.L5) && LookupCache.Values("NonVegetatedCategory").All(val => val != vm.L5))
                 {
                     invalidProps.Add("L5");
                 }

@@ -197,6 +197,17 @@ namespace SYDAFEN.BaseStation.UI.Controls.Core
             {
                 handled = control.OnEnterKey();
             }
+            else if (Type.GetType("Mono.Runtime") != null)
+            {
+                // Mono does not hand a command key to the grid whose cell editor has the focus, as
+                // .NET does: Return goes here to the grid holding that editor.
+                Control grid = Common.UI.Extensions.ControlExtension.FindFocusedControl(this)?.Parent;
+                while (grid != null && !(grid is IDataGridView))
+                {
+                    grid = grid.Parent;
+                }
+                handled = grid != null && ((IDataGridView)grid).OnEnterKey();
+            }
             return handled;
         }
         protected override bool OnEsc()
