@@ -12,6 +12,8 @@
 //   ON DELETE CASCADE becomes a trigger deleting the child rows with their parent, named as the constraint;
 //   a foreign key without cascade is not kept (SQLite does not check it). DROP CONSTRAINT drops the trigger.
 // - STR(number[, length[, decimals]]): a SQLite function (StrFunction).
+// - LIMIT, a keyword of SQLite and none of SQL CE, where the SQL names a column so (SurfaceSubstrate.Limit):
+//   bracketed, as SQLite reads a keyword as a name only then.
 
 using System.Collections.Generic;
 using System.Globalization;
@@ -47,6 +49,8 @@ namespace System.Data.SqlServerCe
 
         private static readonly Regex CaseBranch = new Regex(@"\b(THEN|ELSE)\s+(?<value>[\w.\[\]]+)(?=\s+(WHEN|ELSE|END)\b)", Options);
 
+        private static readonly Regex SqliteKeywordName = new Regex(@"'[^']*'|\[[^\]]*\]|(?<![@\w])(?<name>LIMIT)\b", Options);
+
         private static readonly Regex TriggerChild = new Regex(@"\bDELETE\s+FROM\s+\[(?<table>\w+)\]", Options);
 
         /// <summary>
@@ -54,6 +58,9 @@ namespace System.Data.SqlServerCe
         /// </summary>
         public static string ToSqlite(string sql, SqliteConnection connection)
         {
+            // Before the LIMIT clauses below are written: in SQL CE's SQL, LIMIT can only be a name.
+            sql = SqliteKeywordName.Replace(sql, name => name.Groups["name"].Success ? $"[{name.Value}]" : name.Value);
+
             var match = AddForeignKey.Match(sql);
             if (match.Success)
             {
