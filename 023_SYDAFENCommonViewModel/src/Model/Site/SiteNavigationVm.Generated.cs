@@ -97,6 +97,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             set { Set("ReferencePointReferenceFeatureTreeSpecies", value, ref _referencePointReferenceFeatureTreeSpecies); }
         }
 
+        [global::SYDAFEN.Common.Utility.Map.EntityMap("SiteNavigation")]
         [global::System.Xml.Serialization.XmlElement(IsNullable = true)]
         public global::System.Nullable<int> AccessPointToIpcAzimuth
         {
@@ -104,6 +105,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             set { Set("AccessPointToIpcAzimuth", value, ref _accessPointToIpcAzimuth); }
         }
 
+        [global::SYDAFEN.Common.Utility.Map.EntityMap("SiteNavigation")]
         [global::System.Xml.Serialization.XmlElement(IsNullable = true)]
         public global::System.Nullable<int> AccessPointToIpcDistance
         {
