@@ -277,7 +277,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
 
       // The suffix is appended after every branch above, so it is added to whichever text the
       // label was given.
-      if (SiteVisitSequence == SiteVisitSequence.Current)
+      if (SiteVisitSequence == SiteVisitSequence.Previous)
       {
         RowCountLabel.Text += " Previous";
       }
@@ -588,6 +588,13 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
 
           case CommandAction.Delete:
             handled = DeleteTree();
+            break;
+
+          case CommandAction.CommentList:
+            handled = true;
+            ViewManager.SwitchToView<CtrlTreeNotes>(
+              Injector.IsParameter(CurrentTree.Id, "instanceId"),
+              Injector.IsParameter(typeof(TreeDetailVm).Name, "instanceType"));
             break;
 
           case CommandAction.StemMap:

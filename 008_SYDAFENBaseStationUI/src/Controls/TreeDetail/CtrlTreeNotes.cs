@@ -87,10 +87,15 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
 
         protected override void Initialize()
         {
-            // Child controls must exist before base.Initialize and BindSource, which set their
-            // metadata and bind to them.
+            // Child controls must exist before base.Initialize, and their metadata is set before
+            // OnLoad binds them.
             InitializeComponent();
             base.Initialize();
+        }
+
+        protected override void OnLoad(object sender, System.EventArgs e)
+        {
+            base.OnLoad(sender, e);
             BindSource();
         }
 

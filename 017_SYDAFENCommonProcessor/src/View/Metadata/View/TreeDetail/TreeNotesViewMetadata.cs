@@ -17,6 +17,6 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
         /// <summary>
         /// Notes are limited to 4000 characters.
         /// </summary>
-        public ControlMetadata Notes => new ControlMetadata { MaxLen = 4000, Label = "Tree Notes", ToolTip = new TextToolTip("Enter the tree notes.") };
+        public ControlMetadata Notes => new ControlMetadata { MaxLen = 4000, Label = "Tree Notes", Property = "Comments", ToolTip = new TextToolTip("Enter the tree notes.") };
     }
 }
