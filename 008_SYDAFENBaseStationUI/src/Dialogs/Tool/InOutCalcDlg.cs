@@ -441,6 +441,11 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Tool
         {
             _distanceTarget = _distanceTarget.IsNullOrWhiteSpace() ? "F" : _distanceTarget == "C" ? "F" : "C";
             SetPrf();
+            // The PRF box is bound to a property that reports no change: it reads the new factor.
+            foreach (Binding binding in _tbPrf.DataBindings)
+            {
+                binding.ReadValue();
+            }
             SetBtnCenterFaceText();
             InvokeCalculations();
         }
