@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Ninject;
+using SYDAFEN.BaseStation.Proxy.Host;
+using SYDAFEN.BaseStation.UI.Controls.Ecology;
+using SYDAFEN.BaseStation.UI.Controls.Site;
+using SYDAFEN.BaseStation.UI.DependencyInjection;
+using SYDAFEN.BaseStation.UI.Main;
+using SYDAFEN.Common.Data.Repository;
+using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Domain.Metadata.Site;
+using SYDAFEN.Common.Processor.Core;
+using SYDAFEN.Common.Grid.Ecology;
+using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.UI.Dialogs.Tool;
+using SYDAFEN.Common.UI.View;
+using SYDAFEN.Common.Utility.Configuration;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Common.Utility.Encryption;
+using SYDAFEN.Common.Utility.Map;
+using Xunit;
+
+namespace SYDAFEN.Tests.BaseStation;
+
+/// <summary>
+/// The desktop program's screens on the start-up sample site, downloaded with a given site purpose and
+/// opened from the site list, as a user does, in a data folder of the test's own; what they save is read
+/// back from the site database.
+/// </summary>
+public class SampleSiteScreensTests : IDisposable
+{
+    readonly string _folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+    readonly ProgramServices.Config _config = new ProgramServices.Config();
+    readonly string _root, _exe;
+    readonly StandardKernel _kernel = new StandardKernel(new BaseStationDependencyRegistry());
+    readonly IDisposable _program;
+
+    public SampleSiteScreensTests()
+    {
+        var root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(root.FullName, "008_SYDAFENBaseStationUI"))) root = root.Parent;
+        _root = root.FullName;
+        _exe = Path.Combine(_root, "008_SYDAFENBaseStationUI", "bin", "Debug", "net48");
+        var programSettings = new ConfigurationManager(new ProgramServices.ExeFolder(_exe)).AppSettings;
+        foreach (string key in programSettings) _config.AppSettings[key] = programSettings[key];
+        var placed = Settings.DatabasesDirectory;
+        _config.AppSettings["AppDataPath"] = _folder;
+
+        var databases = Directory.CreateDirectory(Settings.DatabasesDirectory).FullName;
+        foreach (var file in Directory.GetFiles(placed).Where(f => !Path.GetFileName(f).StartsWith("SYDAFEN.Site.") && !f.EndsWith("Metadata.xml")))
+            File.Copy(file, Path.Combine(databases, Path.GetFileName(file)));
+        Directory.CreateDirectory(Path.Combine(databases, "Empty"));
+        File.Copy(Path.Combine(placed, "Empty", "Empty.sdf"), Settings.EmptyDomainDatabase);
+        using (var catalogue = File.Create(Settings.MetadataDatabase))
+            new System.Xml.Serialization.XmlSerializer(typeof(List<DomainMetadata>)).Serialize(catalogue, new List<DomainMetadata>());
+        foreach (var directory in new[] { Settings.GroundCallImportDirectory, Settings.JsonStagingDirectory, Settings.DownloadZipFileDirectory })
+            Directory.CreateDirectory(directory);
+
+        _kernel.Rebind<IConfigurationManager>().ToConstant(_config);
+        _program = ProgramServices.AsProgram(_kernel);
+    }
+
+    Settings Settings => new Settings(new Encryptor(), _config);
+
+    public void Dispose()
+    {
+        foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+        _kernel.Dispose();
+        _program.Dispose();
+        try { Directory.Delete(_folder, true); } catch (IOException) { }
+    }
+
+    static IEnumerable<Control> Descendants(Control control) =>
+        control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+
+    static T Named<T>(Control parent, string name) where T : Control =>
+        Descendants(parent).OfType<T>().Single(control => control.Name == name);
+
+    IViewManager Views => Injector.Resolve<IViewManager>();
+
+    /// <summary>The sample site with the given purpose, downloaded from the host folder and opened from the site list.</summary>
+    void OpenSample(string sitePurpose)
+    {
+        var json = File.ReadAllText(Path.Combine(_root, "StartupData", "Sample", "SYDAFEN.Sample.json"));
+        File.WriteAllText(Path.Combine(Settings.DownloadZipFileDirectory, "SYDAFEN.Sample.json"),
+            Regex.Replace(json, "\"SampleSitePurposeTypeCode\":\\s*\"\\w+\"", $"\"SampleSitePurposeTypeCode\": \"{sitePurpose}\""));
+        var host = Injector.Resolve<IHostProxy>(Injector.IsParameter((object)_exe, "appDirectory"));
+        host.Download(host.External.ToList(), _ => { });
+        var main = Injector.Resolve<MainForm>();
+        main.Show();
+        Named<Button>(main, "_btnOpen").PerformClick();
+    }
+
+    DomainRepository SiteDatabase() =>
+        new DomainRepository(_kernel.Get<IMapper>(), null, Settings, null, null, null, Injector.Resolve<IDomainProcessor>().DatabasePaths.Single());
+
+    [Fact]
+    public void OnAnEstablishmentVisitTheVriPlotClusterAddsTheNorthPlotAndLeavingItSavesThePlot()
+    {
+        OpenSample("Q");
+        var global = Injector.Resolve<IGlobal>();
+
+        var screen = Views.SwitchToView<CtrlPlotClusterVri>();
+        Named<Button>(screen, "_btnN").PerformClick();
+        // Collected with none found, as a plot with no trees is.
+        var north = global.PlotClusters[PlotCategory.AuxN].Single();
+        north.MeasurementStatus = "NIL";
+        north.PlotSlope = 15;
+        Views.ShowHomeView();
+
+        using var repository = SiteDatabase();
+        Assert.Equal(15, repository.PlotClusterVms(global.SiteVisitId.Value).Single(pc => pc.Category == PlotCategory.AuxN).PlotSlope);
+    }
+
+    [Fact]
+    public void ASurfaceSubstrateAddedInItsGridIsSavedWithItsLimit()
+    {
+        OpenSample("F");
+
+        var screen = Views.SwitchToView<CtrlSurfaceSubstrates>();
+        var substrate = (SurfaceSubstrate)((IBindingList)Descendants(screen).OfType<SurfaceSubstrateGrid>().Single().DataSource).AddNew();
+        substrate.SubstrateType = "B";
+        substrate.Limit = "A";
+        Assert.True(Injector.Resolve<IGlobal>().SaveSurfaceSubstrates());
+
+        using var repository = SiteDatabase();
+        Assert.Contains(new object[] { "B", "A" }, repository.SelectQuery("SELECT SubstrateType, Limit FROM SurfaceSubstrate"));
+    }
+
+    [Fact]
+    public void TheAccessPointToIpcAzimuthAndDistanceWorkedOutOnTheNavigationAreSaved()
+    {
+        OpenSample("F");
+        var global = Injector.Resolve<IGlobal>();
+
+        // The IPC post 30 m east and 40 m north of the access point (500000, 5550000), as the
+        // navigation screen's IPC boxes write it.
+        var navigation = global.SiteNavigationVm();
+        navigation.IntegratedPlotCenterLocationUtmZone = 10;
+        navigation.IntegratedPlotCenterLocationUtmEasting = 500030f;
+        navigation.IntegratedPlotCenterLocationUtmNorthing = 5550040f;
+        Assert.True(global.SaveSiteNavigationVm());
+
+        // Read as stored: the navigation read back works them out again from the two positions.
+        using var repository = SiteDatabase();
+        Assert.Equal(new object[] { 37, 50 }, repository.SelectQuery("SELECT AccessPointToIpcAzimuth, AccessPointToIpcDistance FROM SiteNavigation").Single());
+    }
+
+    [Fact]
+    public void TheHeightCalculatorOfTheTreeScreensWorksOutTheHeightAndCopiesItToTheTree()
+    {
+        OpenSample("F");
+        var tree = Injector.Resolve<IGlobal>().TreeDetail = Injector.Resolve<IGlobal>().TreeDetails.First();
+
+        // Resolved as the tree screens' Show<HeightCalcDlg>() resolves it: with no parameter.
+        var dialog = (Form)Injector.Resolve(typeof(HeightCalcDlg));
+        string ratio = null;
+        dialog.Shown += (s, e) =>
+        {
+            foreach (var (box, value) in new[] { ("_tbTopPercent", "60"), ("_tbCrownPercent", "20"), ("_tbSlopePercent", "-10"), ("_tbDistance", "25") })
+                Named<TextBox>(dialog, box).Text = value;
+            Named<Button>(dialog, "_btnCalculate").PerformClick();
+            ratio = Named<Label>(dialog, "_crownRatio").Text;
+            Named<Button>(dialog, "_btnCopyToTree").PerformClick();
+            if (dialog.Visible) dialog.Close();
+        };
+        dialog.ShowDialog();
+
+        // Top 60 %, crown base 20 %, tree base -10 % at 25 m up a 10 % slope: 18.71 m high, a
+        // 10.69 m crown (57 %) above a live crown height of 8 m.
+        Assert.Equal("57", ratio);
+        Assert.Equal(18.71f, tree.TotalHeight.Value, 2);
+        Assert.Equal(8, tree.HeightToLiveCrown);
+    }
+}
