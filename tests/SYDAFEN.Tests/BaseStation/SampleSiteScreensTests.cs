@@ -3,26 +3,19 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Ninject;
-using SYDAFEN.BaseStation.Proxy.Host;
 using SYDAFEN.BaseStation.UI.Controls.Ecology;
 using SYDAFEN.BaseStation.UI.Controls.Site;
-using SYDAFEN.BaseStation.UI.DependencyInjection;
 using SYDAFEN.BaseStation.UI.Main;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
-using SYDAFEN.Common.Domain.Metadata.Site;
-using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Grid.Ecology;
+using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.UI.Dialogs.Tool;
 using SYDAFEN.Common.UI.View;
-using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.DependencyInjection;
-using SYDAFEN.Common.Utility.Encryption;
 using SYDAFEN.Common.Utility.Map;
 using Xunit;
 
@@ -35,46 +28,9 @@ namespace SYDAFEN.Tests.BaseStation;
 /// </summary>
 public class SampleSiteScreensTests : IDisposable
 {
-    readonly string _folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-    readonly ProgramServices.Config _config = new ProgramServices.Config();
-    readonly string _root, _exe;
-    readonly StandardKernel _kernel = new StandardKernel(new BaseStationDependencyRegistry());
-    readonly IDisposable _program;
+    readonly BaseStationProgram _program = new BaseStationProgram();
 
-    public SampleSiteScreensTests()
-    {
-        var root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-        while (!Directory.Exists(Path.Combine(root.FullName, "008_SYDAFENBaseStationUI"))) root = root.Parent;
-        _root = root.FullName;
-        _exe = Path.Combine(_root, "008_SYDAFENBaseStationUI", "bin", "Debug", "net48");
-        var programSettings = new ConfigurationManager(new ProgramServices.ExeFolder(_exe)).AppSettings;
-        foreach (string key in programSettings) _config.AppSettings[key] = programSettings[key];
-        var placed = Settings.DatabasesDirectory;
-        _config.AppSettings["AppDataPath"] = _folder;
-
-        var databases = Directory.CreateDirectory(Settings.DatabasesDirectory).FullName;
-        foreach (var file in Directory.GetFiles(placed).Where(f => !Path.GetFileName(f).StartsWith("SYDAFEN.Site.") && !f.EndsWith("Metadata.xml")))
-            File.Copy(file, Path.Combine(databases, Path.GetFileName(file)));
-        Directory.CreateDirectory(Path.Combine(databases, "Empty"));
-        File.Copy(Path.Combine(placed, "Empty", "Empty.sdf"), Settings.EmptyDomainDatabase);
-        using (var catalogue = File.Create(Settings.MetadataDatabase))
-            new System.Xml.Serialization.XmlSerializer(typeof(List<DomainMetadata>)).Serialize(catalogue, new List<DomainMetadata>());
-        foreach (var directory in new[] { Settings.GroundCallImportDirectory, Settings.JsonStagingDirectory, Settings.DownloadZipFileDirectory })
-            Directory.CreateDirectory(directory);
-
-        _kernel.Rebind<IConfigurationManager>().ToConstant(_config);
-        _program = ProgramServices.AsProgram(_kernel);
-    }
-
-    Settings Settings => new Settings(new Encryptor(), _config);
-
-    public void Dispose()
-    {
-        foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
-        _kernel.Dispose();
-        _program.Dispose();
-        try { Directory.Delete(_folder, true); } catch (IOException) { }
-    }
+    public void Dispose() => _program.Dispose();
 
     static IEnumerable<Control> Descendants(Control control) =>
         control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
@@ -87,18 +43,15 @@ public class SampleSiteScreensTests : IDisposable
     /// <summary>The sample site with the given purpose, downloaded from the host folder and opened from the site list.</summary>
     void OpenSample(string sitePurpose)
     {
-        var json = File.ReadAllText(Path.Combine(_root, "StartupData", "Sample", "SYDAFEN.Sample.json"));
-        File.WriteAllText(Path.Combine(Settings.DownloadZipFileDirectory, "SYDAFEN.Sample.json"),
-            Regex.Replace(json, "\"SampleSitePurposeTypeCode\":\\s*\"\\w+\"", $"\"SampleSitePurposeTypeCode\": \"{sitePurpose}\""));
-        var host = Injector.Resolve<IHostProxy>(Injector.IsParameter((object)_exe, "appDirectory"));
-        host.Download(host.External.ToList(), _ => { });
+        File.WriteAllText(Path.Combine(_program.Settings.DownloadZipFileDirectory, "SYDAFEN.Sample.json"), _program.SampleSite(1001, sitePurpose));
+        _program.Host.Download(_program.Host.External.ToList(), _ => { });
         var main = Injector.Resolve<MainForm>();
         main.Show();
         Named<Button>(main, "_btnOpen").PerformClick();
     }
 
     DomainRepository SiteDatabase() =>
-        new DomainRepository(_kernel.Get<IMapper>(), null, Settings, null, null, null, Injector.Resolve<IDomainProcessor>().DatabasePaths.Single());
+        new DomainRepository(Injector.Resolve<IMapper>(), null, _program.Settings, null, null, null, Injector.Resolve<IDomainProcessor>().DatabasePaths.Single());
 
     [Fact]
     public void OnAnEstablishmentVisitTheVriPlotClusterAddsTheNorthPlotAndLeavingItSavesThePlot()
