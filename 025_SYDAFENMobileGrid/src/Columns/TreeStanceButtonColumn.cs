@@ -12,10 +12,8 @@ namespace SYDAFEN.Mobile.Grid.Columns {
 		public TreeStanceButtonColumn(IToolTipChange toolTipChange, IMetadataLookupCache lookupCache, ColumnMetadata columnMetadata,
 		                         DataPanel dataPanel, HeaderPanel headerPanel, DataGridView dataGridView ) 
 			:base( toolTipChange, lookupCache, columnMetadata, dataPanel, headerPanel, dataGridView ){
-			// Swaps the code button the base built for a tree-stance button. Only Enabled is
-			// checked while the base also needed IsVisible, so an enabled hidden column has no
-			// Control here and Dispose throws.
-			if( Enabled ) {
+			// Swaps the code button the base built (for enabled, visible columns) for a tree-stance button.
+			if( Enabled && IsVisible ) {
 				Control.Dispose();
 				Control = null;
 				var button = new DataGridViewTreeStanceButton { Visible = false };
