@@ -7,8 +7,10 @@ using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.UI.ComboBoxes;
 using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Common.ViewModel.Model.Lookup;
 using SYDAFEN.Mobile.UI.Data;
 using SYDAFEN.Mobile.UI.DependencyInjection;
 using SYDAFEN.Mobile.UI.Forms.Site;
@@ -20,13 +22,13 @@ using MobileViewManager = SYDAFEN.Mobile.UI.View.ViewManager;
 
 namespace SYDAFEN.Tests.Mobile;
 
-/// <summary>Home > Tree Data on a ground-call site made from the shipped project GCDEMO.</summary>
-public class GroundCallTreeDataTests : IClassFixture<MainMenuTests.DataFolder>, IDisposable
+/// <summary>Home > Tree Data and Header on a ground-call site made from the shipped project GCDEMO.</summary>
+public class GroundCallHomeTests : IClassFixture<MainMenuTests.DataFolder>, IDisposable
 {
     StandardKernel _kernel;
     IDisposable _program;
 
-    public GroundCallTreeDataTests(MainMenuTests.DataFolder data)
+    public GroundCallHomeTests(MainMenuTests.DataFolder data)
     {
         data.Clear();
         _kernel = new StandardKernel(new MobileDependencyRegistry());
@@ -42,10 +44,11 @@ public class GroundCallTreeDataTests : IClassFixture<MainMenuTests.DataFolder>, 
         _program.Dispose();
     }
 
-    [Fact]
-    public void TreeDataOnACollectedPlotOpensTheTreeList()
+    MobileViewManager Views => (MobileViewManager)Injector.Resolve<SYDAFEN.Common.UI.View.IViewManager>();
+
+    /// <summary>A site made from GCDEMO, its plot 1 collected and saved as the plot cluster screen does; Main menu > Open Sample > Open.</summary>
+    FormHome OpenSite()
     {
-        // The site, its plot 1 collected and saved as the plot cluster screen does.
         var projects = Injector.Resolve<IGroundCallProjectRepository>();
         var file = projects.Create(projects.GetProjectUsingName("GCDEMO"), SitePurpose.XGO, 603).Single();
         var metadata = Injector.Resolve<IDomainMetadataRepository>().Metadata.Single(m => m.Path == file);
@@ -54,14 +57,17 @@ public class GroundCallTreeDataTests : IClassFixture<MainMenuTests.DataFolder>, 
         global.SiteVisitId = metadata.SiteVisitId;
         global.GetOrCreateTreePlotCluster(PlotCategory.GC).MeasurementStatus = "COL";
         Assert.True(global.SavePlotClusters());
-        // Main menu > Open Sample > Open.
-        var views = (MobileViewManager)Injector.Resolve<SYDAFEN.Common.UI.View.IViewManager>();
         var menu = Injector.Resolve<FormMainMenu>();
         menu.Show();
         MobileProgram.Call(menu, "OnOpenSampleClick");
-        MobileProgram.Call(views.CurrentView, "OnOpenClick");
-        var home = Assert.IsType<FormHome>(views.CurrentView);
+        MobileProgram.Call(Views.CurrentView, "OnOpenClick");
+        return Assert.IsType<FormHome>(Views.CurrentView);
+    }
 
+    [Fact]
+    public void TreeDataOnACollectedPlotOpensTheTreeList()
+    {
+        var home = OpenSite();
         // The plot-number dialog lists plot 1: Enter takes it; OK to the tree list's warning that the header has no location.
         using var answer = new Timer { Interval = 50 };
         answer.Tick += (sender, e) =>
@@ -76,9 +82,19 @@ public class GroundCallTreeDataTests : IClassFixture<MainMenuTests.DataFolder>, 
         MobileProgram.Call(home, "OnBtnTreesClick");
         MobileProgram.Pump();
 
-        var list = Assert.IsType<FormTreeDetailsList>(views.CurrentView);
+        var list = Assert.IsType<FormTreeDetailsList>(Views.CurrentView);
         Assert.True(list.Visible);
         // The grid offers its row for the plot's first tree.
         Assert.Equal(1, MobileProgram.Field<HandheldGrid>(list, "_dgvTreeDetails").Rows.Count);
+    }
+
+    [Fact]
+    public void TheHeaderListsTheProjectsCrewMemberAsCruiser()
+    {
+        MobileProgram.Call(OpenSite(), "OnVriHeaderClick");
+        MobileProgram.Pump();
+
+        var cruiser = MobileProgram.Field<MetadataComboBox>(Assert.IsType<FormGcHeaderNav>(Views.CurrentView), "_cbCrewTreeData");
+        Assert.Contains("Field Crew", ((BindingSource)cruiser.DataSource).Cast<CrewMemberLookup>().Select(crew => crew.FullName));
     }
 }
