@@ -663,8 +663,10 @@ namespace SYDAFEN.BaseStation.Grid.Core
         public virtual bool Commit()
         {
             // Commits only when there are pending edits. Returns false when there is nothing to
-            // commit or the commit fails.
-            return IsCurrentCellDirty && CommitEdit(DataGridViewDataErrorContexts.Commit);
+            // commit or the commit fails. Typing marks the cell dirty on .NET, not under Mono: there
+            // the editing control's own changed flag counts too, so the value being typed is kept.
+            bool typed = Type.GetType("Mono.Runtime") != null && EditingControl is IDataGridViewEditingControl editing && editing.EditingControlValueChanged;
+            return (IsCurrentCellDirty || typed) && CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
         /// <summary>
