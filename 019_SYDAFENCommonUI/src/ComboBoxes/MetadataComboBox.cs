@@ -16,6 +16,7 @@ using SYDAFEN.Common.Utility.Logging;
 using SYDAFEN.Common.Utility.Numerics;
 using SYDAFEN.Common.Utility.Strings;
 using System;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -76,6 +77,13 @@ namespace SYDAFEN.Common.UI.ComboBoxes
             KeyDown += OnKeyDown;
 
             EnabledChanged += OnEnabled;
+
+            // Mono shows an item whose display value is null by the item's type name; .NET shows it empty.
+            if (_IsMono)
+            {
+                FormattingEnabled = true;
+                Format += OnFormatNullDisplay;
+            }
         }
         #endregion
 
@@ -186,6 +194,16 @@ namespace SYDAFEN.Common.UI.ComboBoxes
         {
             if (((Binding)sender).PropertyName == "SelectedItem" && e.Value != null && !Items.Contains(e.Value))
                 e.Value = SelectedItem;
+        }
+
+        /// <summary>
+        /// Under Mono only: an item whose DisplayMember value is null is shown empty, as on .NET.
+        /// </summary>
+        private void OnFormatNullDisplay(object sender, ListControlConvertEventArgs e)
+        {
+            var display = e.ListItem == null ? null : TypeDescriptor.GetProperties(e.ListItem).Find(DisplayMember, true);
+            if (display != null && display.GetValue(e.ListItem) == null)
+                e.Value = string.Empty;
         }
 
         protected virtual void OnEnabled(object sender, EventArgs e)
