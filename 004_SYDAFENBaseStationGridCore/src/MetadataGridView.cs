@@ -79,6 +79,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
 
         protected bool _DeletingItem;
         private BindingList<T> _bindingList;
+        private DataGridViewRow _enteredRow;
         private bool _togglingEndEdit;
         private IViewManager _viewManager;
         private IViewMetadataProvider _viewMetadataProvider;
@@ -1731,19 +1732,31 @@ namespace SYDAFEN.BaseStation.Grid.Core
         protected virtual void OnRowEnter(object sender, DataGridViewCellEventArgs e)
         {
             // Work runs only when the row actually changes. External controls are rebound to the
-            // new row's item, and the row is flagged for the focus colour.
-            if (CurrentCell == null || CurrentCell.RowIndex != e.RowIndex)
+            // new row's item, and the row is flagged for the focus colour. Mono moves the current
+            // cell before it raises this (and raises it on every cell move): there the row last
+            // entered tells a row change.
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            if (mono ? e.RowIndex < RowCount && _enteredRow != Rows[e.RowIndex] : CurrentCell == null || CurrentCell.RowIndex != e.RowIndex)
             {
                 try
                 {
+                    if (mono)
+                    {
+                        _enteredRow = Rows[e.RowIndex];
+                    }
+
                     if (BindExternalControls != null && e.RowIndex < RowCount && Rows[e.RowIndex].DataBoundItem != null)
                     {
                         BindExternalControls(this, new BindExternalControlsArgs<T> {Item = (T)Rows[e.RowIndex].DataBoundItem, RowIndex = e.RowIndex});
                     }
                     this.SetContainersCurrentSection();
                                         
-                    _MustColorRow[e.RowIndex] = true;
-                    InvalidateRow(e.RowIndex); // Color focused row.
+                    // Mono enters rows while binding, before their flags are added.
+                    if (e.RowIndex < _MustColorRow.Count)
+                    {
+                        _MustColorRow[e.RowIndex] = true;
+                        InvalidateRow(e.RowIndex); // Color focused row.
+                    }
 
                 }
                 catch (IndexOutOfRangeException)
