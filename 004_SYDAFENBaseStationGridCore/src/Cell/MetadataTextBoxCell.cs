@@ -125,6 +125,21 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
             }
         }
 
+        /// <summary>
+        /// Mono's grid commits a cell that was entered and left untouched (.NET commits only a
+        /// changed cell), which wrote "" where the value was null: there the text the cell shows
+        /// parses back to the cell's own value, so nothing new is written.
+        /// </summary>
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+        {
+            if (Type.GetType("Mono.Runtime") != null && RowIndex >= 0 && Equals(formattedValue, FormattedValue))
+            {
+                return Value;
+            }
+
+            return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+        }
+
         public virtual bool OnCtrlPeriodKey()
         {
             return this.HandleDefaultValueKey(((MetadataTextBoxColumn)OwningColumn).Metadata);
