@@ -44,6 +44,7 @@ namespace SYDAFEN.Common.UI.Extensions
       control.ClearBindings();
       var binding = new System.Windows.Forms.Binding(controlProperty, source, dataProperty, formattingEnabled, dataSourceUpdateMode, nullValue);
       control.DataBindings.Add(binding);
+      control.ReadValueOnSourceChange(binding);
       return binding;
     }
 
@@ -58,7 +59,47 @@ namespace SYDAFEN.Common.UI.Extensions
       binding.Parse += onBindingParse;
       binding.BindingComplete += onBindingComplete;
       control.DataBindings.Add(binding);
+      control.ReadValueOnSourceChange(binding);
       return binding;
+    }
+
+    /// <summary>
+    /// Mono's binding does not read the value again when the source reports it changed, as .NET's does:
+    /// under Mono the control reads it then itself, writing nothing back while it shows the value. As on
+    /// .NET, the change the binding's own write makes (it parses the control's value first) is not read
+    /// back, so the text being typed stays as typed.
+    /// </summary>
+    private static void ReadValueOnSourceChange(this Control control, System.Windows.Forms.Binding binding)
+    {
+      if (Type.GetType("Mono.Runtime") == null ||
+          !(((binding.DataSource as BindingSource)?.Current ?? binding.DataSource) is System.ComponentModel.INotifyPropertyChanged source))
+        return;
+
+      var writing = false;
+      binding.Parse += (sender, e) =>
+      {
+        if (control.IsHandleCreated)
+        {
+          writing = true;
+          control.BeginInvoke(new Action(() => writing = false));
+        }
+      };
+
+      System.ComponentModel.PropertyChangedEventHandler handler = null;
+      handler = (sender, e) =>
+      {
+        // A binding taken off the control reads nothing more.
+        if (control.DataBindings[binding.PropertyName] != binding)
+          source.PropertyChanged -= handler;
+        else if (!writing && e.PropertyName == binding.BindingMemberInfo.BindingField)
+        {
+          var updateMode = binding.DataSourceUpdateMode;
+          binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+          binding.ReadValue();
+          binding.DataSourceUpdateMode = updateMode;
+        }
+      };
+      source.PropertyChanged += handler;
     }
 
     public static ContextMenu ContextMenu(this IEnumerable<string> items, EventHandler handler)

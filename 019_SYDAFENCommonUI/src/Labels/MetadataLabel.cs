@@ -62,24 +62,6 @@ namespace SYDAFEN.Common.UI.Labels
             binding.BindingComplete += OnBindingComplete;
             binding.Format += OnBindingFormat;
             binding.Parse += OnBindingParse;
-
-            // Mono's binding does not read the value again when the source reports it changed, as
-            // .NET's does: the label reads it itself then, and, as on .NET, writes nothing back
-            // while it shows the value.
-            if( Type.GetType( "Mono.Runtime" ) != null &&
-                ( ( binding.DataSource as BindingSource )?.Current ?? binding.DataSource ) is System.ComponentModel.INotifyPropertyChanged source )
-            {
-                source.PropertyChanged += ( sender, e ) =>
-                {
-                    if( e.PropertyName == binding.BindingMemberInfo.BindingField && IsBound && _Binding == binding )
-                    {
-                        var updateMode = binding.DataSourceUpdateMode;
-                        binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
-                        binding.ReadValue();
-                        binding.DataSourceUpdateMode = updateMode;
-                    }
-                };
-            }
         }
         
         #region Event Handlers

@@ -1,0 +1,64 @@
+using System;
+using System.Windows.Forms;
+using Ninject;
+using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
+using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail;
+using SYDAFEN.Common.UI.EventAggregator.ToolTip;
+using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
+using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
+using SYDAFEN.Common.UI.Textboxes;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Common.Utility.EventAggregator.Core;
+using SYDAFEN.Common.Utility.Logging;
+using SYDAFEN.Tests.Processor;
+using Xunit;
+
+namespace SYDAFEN.Tests.UI;
+
+/// <summary>A metadata text box bound to a tree as BaseStation's tree details screen binds it (CtrlTreeDetails.BindSource).</summary>
+public class BoundTextBoxTests : IDisposable
+{
+    public BoundTextBoxTests()
+    {
+        ProgramServices.RegisterTrackedTree();
+        Injector.TryRegister<ILogger>(new Logger("SYDAFEN.Tests", new string[0]));
+        ProgramServices.Bind<IGlobal>(new Fake<IGlobal>().Object);
+        var kernel = new StandardKernel();
+        kernel.Bind<IEventAggregator>().ToConstant(new EventAggregator());
+        kernel.Bind<IWaitCursor>().To<WaitCursorChange>();
+        kernel.Bind<IToolTipChange>().To<ToolTipChange>();
+        kernel.Bind<IUndo>().To<Undo>();
+        ProgramServices.Bind<IKernel>(kernel);
+    }
+
+    public void Dispose() => Injector.Release<IKernel>();
+
+    [Fact]
+    public void TheDiameterBoxShowsTheDiameterTheCodeSetsAndKeepsTheDiameterTypedThere()
+    {
+        var tree = new TreeDetailVm();
+        using var form = new Form();
+        var box = new MetadataTextBox();
+        form.Controls.Add(box);
+        box.SetMetadata(new TreeDetailsViewMetadata().Diameter);
+        box.Bind(new BindingSource { DataSource = tree });
+        form.Show();
+
+        // As the height calculator's Copy to Tree sets a height.
+        tree.Diameter = 23.4f;
+        Assert.Equal("23.4", box.Text);
+
+        // Typed over it, key by key: the box keeps the text as typed (not rewritten from the tree on each key).
+        box.Focus();
+        box.SelectAll();
+        var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        foreach (var typed in "012.5")
+        {
+            wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x102, (IntPtr)typed, IntPtr.Zero) });
+            Application.DoEvents();
+        }
+        Assert.Equal("012.5", box.Text);
+        Assert.Equal(12.5f, tree.Diameter);
+    }
+}
