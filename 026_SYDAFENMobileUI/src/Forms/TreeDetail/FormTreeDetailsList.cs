@@ -519,9 +519,9 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail {
             }
 
             UpdateTreeCountText();
-            // Tree comment sources are kept only for establishment visits, with one entry that is
-            // retargeted to whichever tree is current.
-            if(oldRowIndex >= 0 && SiteVisitSequence == SiteVisitSequence.Previous && _dgvTreeDetails.RowCount > 0) {
+            // Tree comment sources are kept only for the current visit (as in BaseStation's tree list),
+            // with one entry that is retargeted to whichever tree is current.
+            if(oldRowIndex >= 0 && SiteVisitSequence == SiteVisitSequence.Current && _dgvTreeDetails.RowCount > 0) {
                 if(CurrentTree != null) {
                     CommentSource cs = CommentSources.SingleOrDefault(x => x.Commented is TreeDetailVm);
                     if(cs == null) {
