@@ -19,8 +19,10 @@ using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.EventAggregator.Core;
 using SYDAFEN.Common.Utility.EventAggregator.SelfTracking;
 using SYDAFEN.Common.Utility.IO.Directory;
+using SYDAFEN.Common.Utility.Logging;
 using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Common.Utility.Tracking;
+using SYDAFEN.Tests.Processor;
 
 namespace SYDAFEN.Tests;
 
@@ -78,6 +80,20 @@ internal static class ProgramServices
             if (!Injector.CanResolve(typeof(IMapping), type.FullName))
                 Injector.Register(typeof(IMapping), Activator.CreateInstance(type, true), type.FullName);
         }
+    }
+
+    /// <summary>
+    /// What a grid resolves outside its kernel (tracking, a logger, the global: one of no site unless given), and
+    /// the kernel that makes its columns with what bind puts in it. Injector.Release&lt;IKernel&gt;() takes it out.
+    /// </summary>
+    public static void BindGridKernel(Action<StandardKernel> bind, IGlobal global = null)
+    {
+        RegisterTrackedTree();
+        Injector.TryRegister<ILogger>(new Logger("SYDAFEN.Tests", new string[0]));
+        Bind<IGlobal>(global ?? new Fake<IGlobal>().Object);
+        var kernel = new StandardKernel();
+        bind(kernel);
+        Bind<IKernel>(kernel);
     }
 
     /// <summary>Binds service to T, in place of whatever another test bound.</summary>

@@ -7,16 +7,10 @@ using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Grid.Ecology;
 using SYDAFEN.Common.Grid.TreeDetail;
-using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.View.Metadata.View.Ecology;
 using SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail;
-using SYDAFEN.Common.UI.EventAggregator.ToolTip;
-using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
 using SYDAFEN.Common.Utility.DependencyInjection;
-using SYDAFEN.Common.Utility.EventAggregator.Core;
-using SYDAFEN.Common.Utility.Logging;
 using SYDAFEN.Common.Utility.Tracking;
-using SYDAFEN.Tests.Processor;
 using Xunit;
 
 namespace SYDAFEN.Tests.Grid;
@@ -28,13 +22,7 @@ public class GridNewRowTests : IDisposable
 
     public GridNewRowTests()
     {
-        ProgramServices.RegisterTrackedTree();
-        Injector.TryRegister<ILogger>(new Logger("SYDAFEN.Tests", new string[0]));
-        ProgramServices.Bind<IGlobal>(new Fake<IGlobal>().Object);
-        var kernel = new StandardKernel();
-        kernel.Bind<IToolTipChange>().ToConstant(new ToolTipChange(new EventAggregator()));
-        kernel.Bind<IUndo>().ToConstant(new Undo(new EventAggregator()));
-        ProgramServices.Bind<IKernel>(kernel);
+        ProgramServices.BindGridKernel(GridRowEnterTests.Bind);
         Application.ThreadException += OnThreadException;
     }
 

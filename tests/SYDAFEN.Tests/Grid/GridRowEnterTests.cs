@@ -5,15 +5,12 @@ using System.Windows.Forms;
 using Ninject;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Grid.Ecology;
-using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.View.Metadata.View.Ecology;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.EventAggregator.Core;
-using SYDAFEN.Common.Utility.Logging;
 using SYDAFEN.Common.Utility.Tracking;
-using SYDAFEN.Tests.Processor;
 using Xunit;
 
 namespace SYDAFEN.Tests.Grid;
@@ -21,15 +18,13 @@ namespace SYDAFEN.Tests.Grid;
 /// <summary>Entering a row of BaseStation's list grids binds the screen's controls beside the grid to the row's item.</summary>
 public class GridRowEnterTests : IDisposable
 {
-    public GridRowEnterTests()
+    public GridRowEnterTests() => ProgramServices.BindGridKernel(Bind);
+
+    /// <summary>What the desktop list grids resolve from the program's kernel.</summary>
+    internal static void Bind(StandardKernel kernel)
     {
-        ProgramServices.RegisterTrackedTree();
-        Injector.TryRegister<ILogger>(new Logger("SYDAFEN.Tests", new string[0]));
-        ProgramServices.Bind<IGlobal>(new Fake<IGlobal>().Object);
-        var kernel = new StandardKernel();
         kernel.Bind<IToolTipChange>().ToConstant(new ToolTipChange(new EventAggregator()));
         kernel.Bind<IUndo>().ToConstant(new Undo(new EventAggregator()));
-        ProgramServices.Bind<IKernel>(kernel);
     }
 
     public void Dispose() => Injector.Release<IKernel>();

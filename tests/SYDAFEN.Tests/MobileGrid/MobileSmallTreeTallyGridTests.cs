@@ -6,20 +6,10 @@ using GridCF::SYDAFEN.Common.Grid.Site;
 using Ninject;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.ViewModel.Site;
-using SYDAFEN.Common.Processor.Data;
-using SYDAFEN.Common.Processor.Lookup;
 using SYDAFEN.Common.Processor.View.Metadata.View.Site;
-using SYDAFEN.Common.UI.EventAggregator.ToolTip;
-using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
-using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
 using SYDAFEN.Common.UI.Forms;
 using SYDAFEN.Common.Utility.DependencyInjection;
-using SYDAFEN.Common.Utility.EventAggregator.Core;
-using SYDAFEN.Common.Utility.Logging;
-using SYDAFEN.Common.Utility.Lookup;
 using SYDAFEN.Common.Utility.Tracking;
-using SYDAFEN.Mobile.Grid.EventAggregator.Scrolling;
-using SYDAFEN.Tests.Processor;
 using Xunit;
 
 namespace SYDAFEN.Tests.MobileGrid;
@@ -28,20 +18,7 @@ namespace SYDAFEN.Tests.MobileGrid;
 public class MobileSmallTreeTallyGridTests : IDisposable
 {
     // Services the grid resolves, bound as the Mobile program binds them (as in MobileStumpTallyGridTests).
-    public MobileSmallTreeTallyGridTests()
-    {
-        ProgramServices.RegisterTrackedTree();
-        Injector.TryRegister<ILogger>(new Logger("SYDAFEN.Tests", new string[0]));
-        ProgramServices.Bind<IGlobal>(new Fake<IGlobal>().Object);
-        var kernel = new StandardKernel();
-        kernel.Bind<IEventAggregator>().ToConstant(new EventAggregator());
-        kernel.Bind<IScroll>().To<Scroll>();
-        kernel.Bind<IWaitCursor>().To<WaitCursorChange>();
-        kernel.Bind<IToolTipChange>().To<ToolTipChange>();
-        kernel.Bind<IMetadataLookupCache>().ToConstant(new Fake<IMetadataLookupCache>().On("Lookup", _ => new LookupCodes()).Object);
-        kernel.Bind<IUndo>().To<Undo>();
-        ProgramServices.Bind<IKernel>(kernel);
-    }
+    public MobileSmallTreeTallyGridTests() => ProgramServices.BindGridKernel(MobileStumpTallyGridTests.Bind);
 
     public void Dispose() => Injector.Release<IKernel>();
 

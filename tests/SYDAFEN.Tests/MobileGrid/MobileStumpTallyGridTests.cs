@@ -9,7 +9,6 @@ using Ninject;
 using SYDAFEN.Common.Data.CRUD.Read.Model.Site;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.ViewModel.Site;
-using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.Lookup;
 using SYDAFEN.Common.Processor.View.Metadata.View.Site;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
@@ -18,7 +17,6 @@ using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
 using SYDAFEN.Common.UI.Forms;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.EventAggregator.Core;
-using SYDAFEN.Common.Utility.Logging;
 using SYDAFEN.Common.Utility.Lookup;
 using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Common.Utility.Tracking;
@@ -35,18 +33,18 @@ public class MobileStumpTallyGridTests : IDisposable
     // transient over one aggregator); the kernel is taken out again after each test.
     public MobileStumpTallyGridTests()
     {
-        ProgramServices.RegisterTrackedTree();
         ProgramServices.RegisterDataMappings();
-        Injector.TryRegister<ILogger>(new Logger("SYDAFEN.Tests", new string[0]));
-        ProgramServices.Bind<IGlobal>(new Fake<IGlobal>().Object);
-        var kernel = new StandardKernel();
+        ProgramServices.BindGridKernel(Bind);
+    }
+
+    internal static void Bind(StandardKernel kernel)
+    {
         kernel.Bind<IEventAggregator>().ToConstant(new EventAggregator());
         kernel.Bind<IScroll>().To<Scroll>();
         kernel.Bind<IWaitCursor>().To<WaitCursorChange>();
         kernel.Bind<IToolTipChange>().To<ToolTipChange>();
         kernel.Bind<IMetadataLookupCache>().ToConstant(new Fake<IMetadataLookupCache>().On("Lookup", _ => new LookupCodes()).Object);
         kernel.Bind<IUndo>().To<Undo>();
-        ProgramServices.Bind<IKernel>(kernel);
     }
 
     public void Dispose() => Injector.Release<IKernel>();
