@@ -2,17 +2,22 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Windows.Forms;
 using Ninject;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.Tool;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
+using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.UI.Menus;
 using SYDAFEN.Common.Utility.BaseClass;
 using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.DependencyInjection;
@@ -23,6 +28,7 @@ using SYDAFEN.Common.Utility.Logging;
 using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Tests.Processor;
+using DomainData = SYDAFEN.Common.Domain.Data;
 
 namespace SYDAFEN.Tests;
 
@@ -32,6 +38,90 @@ namespace SYDAFEN.Tests;
 /// </summary>
 internal static class ProgramServices
 {
+    /// <summary>The repository's folder, above the tests' bin folder.</summary>
+    public static readonly string Root = FindRoot();
+
+    static string FindRoot()
+    {
+        var root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(root.FullName, "StartupData"))) root = root.Parent;
+        return root.FullName;
+    }
+
+    /// <summary>The start-up sample site (DEMO 1001, purpose F) as shipped.</summary>
+    public static string Sample => File.ReadAllText(Path.Combine(Root, "StartupData", "Sample", "SYDAFEN.Sample.json"));
+
+    /// <summary>
+    /// What the build places for a program (BaseStation or Mobile), placed by its own script below root: the exe folder
+    /// root/program with its App.config (returned), the data below root/data.
+    /// </summary>
+    public static string Place(string program, string root)
+    {
+        var exe = Path.Combine(root, program);
+        using (var place = Process.Start(new ProcessStartInfo("python3", $"\"{Root}/StartupData/place_startup_data.py\" {program} \"{exe}\" \"{root}/data\"") { UseShellExecute = false }))
+            place.WaitForExit();
+        return exe;
+    }
+
+    /// <summary>A site database of the running program (the one it holds unless named), as the program's own repository reads it.</summary>
+    public static DomainRepository SiteDatabase(string file = null) =>
+        new DomainRepository(Injector.Resolve<IMapper>(), null, Injector.Resolve<ISettings>(), null, null, null, file ?? Injector.Resolve<IDomainProcessor>().DatabasePaths.Single());
+
+    /// <summary>
+    /// A site database (site 4711 of project North, its visit 1 an establishment, with what fill adds) in the running
+    /// program's databases folder, made with the ORM as the program's own code makes them.
+    /// </summary>
+    public static void SaveSite(string name, SitePurpose sitePurpose, Action<DomainData.Site, DomainData.SiteVisit> fill = null)
+    {
+        var settings = Injector.Resolve<ISettings>();
+        var file = Path.Combine(settings.DatabasesDirectory, string.Format(settings.DomainDatabaseNameTemplate, name));
+        File.Copy(settings.EmptyDomainDatabase, file);
+        using var repository = SiteDatabase(file);
+        repository.ValidateRepository();
+        var site = new DomainData.Site { SiteIdentifier = 4711, ProjectName = "North", ProjectStatus = "A", EstablishmentYear = 2024, FiscalStartYear = 2024 };
+        var visit = new DomainData.SiteVisit { SiteId = site.Id, Number = 1, Purpose = SiteVisitPurpose.Establishment, SitePurpose = sitePurpose, Status = "DRAFT", StartDate = DateTime.Today };
+        fill?.Invoke(site, visit);
+        site.SiteVisits.Add(visit);
+        repository.Save(site);
+    }
+
+    /// <summary>
+    /// Each item of a home screen's menus (the menu item fields of type home), clicked from a fresh home screen that
+    /// showHome shows and gives; the first view that throws fails the test. The trees menu shows only where there are
+    /// auxiliary plots: elsewhere the trees button opens the center plot, as its first item does.
+    /// </summary>
+    public static void OpenEveryViewOfHome(Type home, Func<object> showHome)
+    {
+        var auxiliaryPlots = Injector.Resolve<IDataGlobal>().SitePurpose.HasAuxiliaryPlots();
+        var items = home.GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+            .Where(field => field.FieldType == typeof(ActionMenuItem))
+            .Where(field => auxiliaryPlots || !field.Name.StartsWith("_menuItemTrees") || field.Name == "_menuItemTreesIpcPlot");
+        foreach (var field in items)
+        {
+            var item = (MenuItem)field.GetValue(showHome());
+            if (!item.Enabled || item.Parent == null)
+                continue;
+            Exception thrown = null;
+            System.Threading.ThreadExceptionEventHandler record = (sender, e) => thrown ??= e.Exception;
+            Application.ThreadException += record;
+            try
+            {
+                item.PerformClick();
+                Application.DoEvents();
+            }
+            catch (Exception e)
+            {
+                thrown ??= e;
+            }
+            finally
+            {
+                Application.ThreadException -= record;
+            }
+            if (thrown != null)
+                throw new Exception($"{item.Text} ({field.Name}) throws", thrown);
+        }
+    }
+
     public class Config : IConfigurationManager
     {
         public NameValueCollection AppSettings { get; set; } = new NameValueCollection();

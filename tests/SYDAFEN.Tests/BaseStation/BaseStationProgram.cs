@@ -2,21 +2,28 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Ninject;
 using SYDAFEN.BaseStation.Proxy.Host;
 using SYDAFEN.BaseStation.UI.DependencyInjection;
+using SYDAFEN.BaseStation.UI.Dialogs.Site;
+using SYDAFEN.BaseStation.UI.Main;
+using SYDAFEN.Common.Processor.Core;
+using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Domain.Metadata.Site;
 using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Encryption;
+using SYDAFEN.Common.Utility.IO.Directory;
 
 namespace SYDAFEN.Tests.BaseStation;
 
 /// <summary>
 /// BaseStation's own registry, as Program.Main registers it, with the App.config the build wrote beside the exe
-/// pointed at a data folder and a handheld folder of the test's own (as MainFormTests sets the program up).
+/// pointed at a data folder and a handheld folder of the test's own; or, placed, with the exe folder and the data
+/// folder the build's own script places (the sample in the host download folder).
 /// </summary>
 internal sealed class BaseStationProgram : IDisposable
 {
@@ -26,14 +33,23 @@ internal sealed class BaseStationProgram : IDisposable
     readonly StandardKernel _kernel;
     readonly IDisposable _program;
 
-    public BaseStationProgram()
+    public BaseStationProgram(bool placed = false)
     {
-        var root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-        while (!Directory.Exists(Path.Combine(root.FullName, "008_SYDAFENBaseStationUI"))) root = root.Parent;
-        Root = root.FullName;
-        Exe = Path.Combine(Root, "008_SYDAFENBaseStationUI", "bin", "Debug", "net48");
+        Root = ProgramServices.Root;
+        Exe = placed ? ProgramServices.Place("BaseStation", Folder) : Path.Combine(Root, "008_SYDAFENBaseStationUI", "bin", "Debug", "net48");
         var programSettings = new ConfigurationManager(new ProgramServices.ExeFolder(Exe)).AppSettings;
         foreach (string key in programSettings) _config.AppSettings[key] = programSettings[key];
+        if (!placed)
+            LayData();
+        _kernel = new StandardKernel(new BaseStationDependencyRegistry());
+        if (!placed)
+            _kernel.Rebind<IConfigurationManager>().ToConstant(_config);
+        _kernel.Rebind<IExecutableDirectoryInfo>().ToConstant(new ProgramServices.ExeFolder(Exe));
+        _program = ProgramServices.AsProgram(_kernel);
+    }
+
+    void LayData()
+    {
         var placed = Settings.DatabasesDirectory;
         _config.AppSettings["AppDataPath"] = Path.Combine(Folder, "BaseStation");
         _config.AppSettings["HandheldBasePath"] = Path.Combine(Folder, "Handheld");
@@ -55,10 +71,6 @@ internal sealed class BaseStationProgram : IDisposable
         }
         foreach (var directory in new[] { Settings.GroundCallImportDirectory, Settings.JsonStagingDirectory, Settings.DownloadZipFileDirectory, Settings.DatabaseBackupDirectory, Settings.PreMergeDatabaseBackupDirectory })
             Directory.CreateDirectory(directory);
-
-        _kernel = new StandardKernel(new BaseStationDependencyRegistry());
-        _kernel.Rebind<IConfigurationManager>().ToConstant(_config);
-        _program = ProgramServices.AsProgram(_kernel);
     }
 
     public Settings Settings => new Settings(new Encryptor(), _config);
@@ -67,13 +79,54 @@ internal sealed class BaseStationProgram : IDisposable
 
     /// <summary>The start-up sample site (DEMO 1001, purpose F) as another site of its project, with its own ids.</summary>
     public string SampleSite(int siteIdentifier, string sitePurpose) =>
-        Regex.Replace(File.ReadAllText(Path.Combine(Root, "StartupData", "Sample", "SYDAFEN.Sample.json")), "5d0a0000(-0000-4000-8000-0000000(?!00005|00101|00b01))", $"{siteIdentifier:x4}0000$1")
+        Regex.Replace(ProgramServices.Sample, "5d0a0000(-0000-4000-8000-0000000(?!00005|00101|00b01))", $"{siteIdentifier:x4}0000$1")
             .Replace("\"SiteIdentifier\": 1001", $"\"SiteIdentifier\": {siteIdentifier}")
             .Replace("\"SampleSitePurposeTypeCode\": \"F\"", $"\"SampleSitePurposeTypeCode\": \"{sitePurpose}\"");
 
+    /// <summary>Host > Download Sites from Host, on the given site JSON put in the host download folder first.</summary>
+    public bool Download(string json = null)
+    {
+        if (json != null)
+            File.WriteAllText(Path.Combine(Settings.DownloadZipFileDirectory, "SYDAFEN.Sample.json"), json);
+        return Host.Download(Host.External.ToList(), _ => { });
+    }
+
+    /// <summary>The main window shown and its site list's Open clicked: the first site opened.</summary>
+    public static MainForm OpenSite()
+    {
+        var main = Injector.Resolve<MainForm>();
+        main.Show();
+        Named<Button>(main, "_btnOpen").PerformClick();
+        return main;
+    }
+
+    /// <summary>Ground Call > Create Ground Call with GCDEMO (the first project listed) as site 5, Exit to Home.</summary>
+    public static void CreateGroundCall(Form main)
+    {
+        var create = Injector.Resolve<CreateGroundCallDlg>();
+        create.Show(main);
+        var projects = Field<DataGridView>(create, "_dgvGroundCallProjects");
+        projects.CurrentCell = null;
+        projects.CurrentCell = projects.Rows[0].Cells.Cast<DataGridViewCell>().First(cell => cell.Visible);
+        Field<TextBox>(create, "_tbSiteName").Text = "5";
+        Field<Button>(create, "_btnExitToHome").PerformClick();
+    }
+
+    public static IEnumerable<Control> Descendants(Control control) =>
+        control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+
+    public static T Named<T>(Control parent, string name) where T : Control =>
+        Descendants(parent).OfType<T>().Single(control => control.Name == name);
+
+    public static T Field<T>(object owner, string name) =>
+        (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
     public void Dispose()
     {
+        // The site is closed first, as the main window closes it: a window closing with a site open asks to save it.
+        Injector.Resolve<IGlobal>().SiteVisitId = null;
         foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+        Injector.Resolve<IDomainProcessor>().DisconnectAllRepositories();
         _kernel.Dispose();
         _program.Dispose();
         try { Directory.Delete(Folder, true); } catch (IOException) { }

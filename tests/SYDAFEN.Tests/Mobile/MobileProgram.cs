@@ -6,44 +6,61 @@ using System.Reflection;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Ninject;
-using SYDAFEN.BaseStation.Proxy.Host;
-using SYDAFEN.BaseStation.UI.DependencyInjection;
 using SYDAFEN.Common.Data.Repository;
+using SYDAFEN.Common.Domain.Core;
+using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.Metadata.Site;
+using SYDAFEN.Common.Processor.Core;
+using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Encryption;
-using SYDAFEN.Common.Utility.Map;
+using SYDAFEN.Common.Utility.IO.Directory;
 using SYDAFEN.Mobile.UI.Data;
 using SYDAFEN.Mobile.UI.DependencyInjection;
+using SYDAFEN.Mobile.UI.Dialogs.Site;
 using SYDAFEN.Mobile.UI.Forms.Site;
 using SYDAFEN.Mobile.UI.Main;
+using SYDAFEN.Tests.BaseStation;
 using Xunit;
+using HandheldGrid = SYDAFEN.Mobile.Grid.Core.DataGridView;
 using MobileViewManager = SYDAFEN.Mobile.UI.View.ViewManager;
 
 namespace SYDAFEN.Tests.Mobile;
 
 /// <summary>
 /// The handheld program (its registry and the App.config the build wrote beside its exe) on a data folder of
-/// the tests' own, holding the shipped sample site as the README puts it on the handheld: BaseStation's host
-/// download makes the site database from the sample JSON. With two visits, the sample's visit is the
-/// establishment (done) and a copy of it, with ids of its own, the remeasurement.
+/// the tests' own, holding the catalogues, the lookup and the empty database the build placed (or, placed, the
+/// exe folder and data folder the build's own script places), and the shipped sample site as the README puts it
+/// on the handheld: BaseStation's host download makes the site database from the sample JSON. With two visits,
+/// the sample's visit is the establishment (done) and a copy of it, with ids of its own, the remeasurement.
 /// </summary>
 internal sealed class MobileProgram : IDisposable
 {
-    static readonly string Root = FindRoot();
     readonly string _folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-    readonly ProgramServices.Config _config;
-    StandardKernel _kernel;
-    IDisposable _program;
+    readonly ProgramServices.Config _config = new ProgramServices.Config();
+    readonly StandardKernel _kernel;
+    readonly IDisposable _program;
 
-    public MobileProgram(bool twoVisits)
+    public MobileProgram(bool twoVisits = false, bool sample = true, bool placed = false)
     {
-        var site = DownloadSample(twoVisits);
-        _config = ProgramConfig("026_SYDAFENMobileUI", Path.Combine(_folder, "Mobile"));
-        File.Copy(site, Path.Combine(Settings.DatabasesDirectory, Path.GetFileName(site)));
+        var exe = placed ? ProgramServices.Place("Mobile", _folder) : Path.Combine(ProgramServices.Root, "026_SYDAFENMobileUI", "bin", "Debug", "net48");
+        var programSettings = new ConfigurationManager(new ProgramServices.ExeFolder(exe)).AppSettings;
+        foreach (string key in programSettings) _config.AppSettings[key] = programSettings[key];
+        if (!placed)
+            LayData();
+        if (sample)
+            using (var baseStation = new BaseStationProgram(placed))
+            {
+                baseStation.Download(placed ? null : Sample(twoVisits));
+                var site = Injector.Resolve<IDomainProcessor>().DatabasePaths.Single();
+                File.Copy(site, Path.Combine(Settings.DatabasesDirectory, Path.GetFileName(site)));
+            }
         _kernel = new StandardKernel(new MobileDependencyRegistry());
-        _kernel.Rebind<IConfigurationManager>().ToConstant(_config);
+        if (placed)
+            _kernel.Rebind<IExecutableDirectoryInfo>().ToConstant(new ProgramServices.ExeFolder(exe));
+        else
+            _kernel.Rebind<IConfigurationManager>().ToConstant(_config);
         _program = ProgramServices.AsProgram(_kernel);
         SYDAFEN.Mobile.UI.Main.Program._Data = Database.MakeDs();
     }
@@ -52,27 +69,19 @@ internal sealed class MobileProgram : IDisposable
 
     public string SiteFile => Directory.GetFiles(Settings.DatabasesDirectory, "SYDAFEN.Site.*.sdf").Single();
 
-    public object CurrentView => ((MobileViewManager)Injector.Resolve<SYDAFEN.Common.UI.View.IViewManager>()).CurrentView;
+    public static MobileViewManager Views => (MobileViewManager)Injector.Resolve<SYDAFEN.Common.UI.View.IViewManager>();
 
-    static string FindRoot()
-    {
-        var root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-        while (!Directory.Exists(Path.Combine(root.FullName, "026_SYDAFENMobileUI"))) root = root.Parent;
-        return root.FullName;
-    }
+    public object CurrentView => Views.CurrentView;
 
     /// <summary>
-    /// A program's settings beside its exe, with a data folder of its own holding the catalogues, the lookup
-    /// and the empty database the build placed, and an empty catalogue of sites.
+    /// A data folder of the program's own holding the catalogues, the lookup and the empty database the build placed,
+    /// and an empty catalogue of sites.
     /// </summary>
-    static ProgramServices.Config ProgramConfig(string part, string folder)
+    void LayData()
     {
-        var config = new ProgramServices.Config();
-        var programSettings = new ConfigurationManager(new ProgramServices.ExeFolder(Path.Combine(Root, part, "bin", "Debug", "net48"))).AppSettings;
-        foreach (string key in programSettings) config.AppSettings[key] = programSettings[key];
-        var placed = new Settings(new Encryptor(), config).DatabasesDirectory;
-        config.AppSettings["AppDataPath"] = folder;
-        var settings = new Settings(new Encryptor(), config);
+        var placed = Settings.DatabasesDirectory;
+        _config.AppSettings["AppDataPath"] = Path.Combine(_folder, "Mobile");
+        var settings = Settings;
         var databases = Directory.CreateDirectory(Path.Combine(settings.DatabasesDirectory, "Empty")).Parent.FullName;
         foreach (var file in Directory.GetFiles(placed).Where(f => !Path.GetFileName(f).StartsWith("SYDAFEN.Site.") && !f.EndsWith("Metadata.xml")))
             File.Copy(file, Path.Combine(databases, Path.GetFileName(file)));
@@ -81,26 +90,15 @@ internal sealed class MobileProgram : IDisposable
             new System.Xml.Serialization.XmlSerializer(typeof(List<DomainMetadata>)).Serialize(catalogue, new List<DomainMetadata>());
         foreach (var directory in new[] { settings.GroundCallImportDirectory, settings.JsonStagingDirectory, settings.DownloadZipFileDirectory })
             Directory.CreateDirectory(directory);
-        return config;
     }
 
-    /// <summary>BaseStation's Host > Download Sites from Host on the sample JSON; the site database made.</summary>
-    string DownloadSample(bool twoVisits)
+    /// <summary>The sample JSON, with two visits or one.</summary>
+    static string Sample(bool twoVisits)
     {
-        var config = ProgramConfig("008_SYDAFENBaseStationUI", Path.Combine(_folder, "BaseStation"));
-        var settings = new Settings(new Encryptor(), config);
-        var sample = JObject.Parse(File.ReadAllText(Path.Combine(Root, "StartupData", "Sample", "SYDAFEN.Sample.json")));
+        var sample = JObject.Parse(ProgramServices.Sample);
         if (twoVisits)
             AddRemeasurement((JArray)sample["GroundSampleProjects"][0]["SampleSites"][0]["SampleSiteVisits"]);
-        File.WriteAllText(Path.Combine(settings.DownloadZipFileDirectory, "SYDAFEN.Sample.json"), sample.ToString());
-        using var kernel = new StandardKernel(new BaseStationDependencyRegistry());
-        kernel.Rebind<IConfigurationManager>().ToConstant(config);
-        using (ProgramServices.AsProgram(kernel))
-        {
-            var host = Injector.Resolve<IHostProxy>(Injector.IsParameter((object)Path.Combine(Root, "008_SYDAFENBaseStationUI", "bin", "Debug", "net48"), "appDirectory"));
-            host.Download(host.External.ToList(), _ => { });
-        }
-        return Directory.GetFiles(settings.DatabasesDirectory, "SYDAFEN.Site.*").Single();
+        return sample.ToString();
     }
 
     /// <summary>Visit 2 is visit 1 again, each of its records (the first id of each object) with an id of its own.</summary>
@@ -121,14 +119,44 @@ internal sealed class MobileProgram : IDisposable
         visits.Add(second);
     }
 
-    /// <summary>Main menu > Open Sample > Open, as the program's buttons do; the home screen shown.</summary>
-    public FormHome OpenSite()
+    /// <summary>Main menu > Open Sample, as the program's button does; the site list shown.</summary>
+    public FormSiteList OpenSampleList()
     {
         var menu = Injector.Resolve<FormMainMenu>();
         menu.Show();
         Call(menu, "OnOpenSampleClick");
-        Call(CurrentView, "OnOpenClick");
+        return Assert.IsType<FormSiteList>(CurrentView);
+    }
+
+    /// <summary>Main menu > Open Sample > Open, as the program's buttons do; the home screen shown.</summary>
+    public FormHome OpenSite()
+    {
+        Call(OpenSampleList(), "OnOpenClick");
         return Assert.IsType<FormHome>(CurrentView);
+    }
+
+    /// <summary>A site made from GCDEMO and opened, as Create Ground Call's Begin Data Entry does.</summary>
+    public static DomainMetadata GroundCallSite()
+    {
+        var projects = Injector.Resolve<IGroundCallProjectRepository>();
+        var file = projects.Create(projects.GetProjectUsingName("GCDEMO"), SitePurpose.XGO, 603).Single();
+        var metadata = Injector.Resolve<IDomainMetadataRepository>().Metadata.Single(m => m.Path == file);
+        var global = Injector.Resolve<IGlobal>();
+        Injector.Resolve<IDataGlobal>().SiteId = metadata.SiteId;
+        global.SiteVisitId = metadata.SiteVisitId;
+        return metadata;
+    }
+
+    /// <summary>Create Ground Call with GCDEMO (the first project listed) as site 5, Exit to Home.</summary>
+    public static void CreateGroundCall()
+    {
+        var create = Injector.Resolve<DlgCreateGroundCall>();
+        create.Show();
+        var projects = Field<HandheldGrid>(create, "_dgvGroundCallProjects");
+        projects.CurrentCell = null;
+        projects.CurrentCell = projects.Rows[0].Cells[0];
+        Field<TextBox>(create, "_tbSiteName").Text = "5";
+        Field<Button>(create, "_btnExitToHome").PerformClick();
     }
 
     /// <summary>Runs what the forms queued (view switches, BeginInvoke work).</summary>
@@ -150,18 +178,16 @@ internal sealed class MobileProgram : IDisposable
     public static T Field<T>(object owner, string name) =>
         (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 
-    /// <summary>The site database as the program's own repository reads it.</summary>
-    public DomainRepository Repository()
-    {
-        var repository = new DomainRepository(_kernel.Get<IMapper>(), null, Settings, null, null, null, SiteFile);
-        return repository;
-    }
+    /// <summary>The site database (the one in the databases folder unless named) as the program's own repository reads it.</summary>
+    public DomainRepository Repository(string file = null) => ProgramServices.SiteDatabase(file ?? SiteFile);
 
     public void Dispose()
     {
+        Injector.Resolve<IGlobal>().SiteVisitId = null;
         foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
-        _kernel?.Dispose();
-        _program?.Dispose();
+        Injector.Resolve<IDomainProcessor>().DisconnectAllRepositories();
+        _kernel.Dispose();
+        _program.Dispose();
         try { Directory.Delete(_folder, true); } catch (IOException) { }
     }
 }

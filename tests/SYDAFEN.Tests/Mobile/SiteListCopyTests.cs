@@ -1,25 +1,16 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Ninject;
-using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.Data;
-using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.DependencyInjection;
-using SYDAFEN.Common.Utility.Encryption;
-using SYDAFEN.Common.Utility.Map;
-using SYDAFEN.Mobile.UI.Data;
-using SYDAFEN.Mobile.UI.DependencyInjection;
 using SYDAFEN.Mobile.UI.Forms.Site;
 using SYDAFEN.Mobile.UI.Main;
 using Xunit;
 using DomainData = SYDAFEN.Common.Domain.Data;
-using MobileViewManager = SYDAFEN.Mobile.UI.View.ViewManager;
 
 namespace SYDAFEN.Tests.Mobile;
 
@@ -28,41 +19,16 @@ namespace SYDAFEN.Tests.Mobile;
 /// run as the program runs them, on a site whose visit 1 measured one plot of three trees. Each message box the
 /// program shows is answered OK and its text kept.
 /// </summary>
-public class SiteListCopyTests : IClassFixture<MainMenuTests.DataFolder>, IDisposable
+public class SiteListCopyTests : IDisposable
 {
-    readonly ProgramServices.Config _config;
-    StandardKernel _kernel;
-    IDisposable _program;
+    readonly MobileProgram _program = new MobileProgram(sample: false);
 
-    public SiteListCopyTests(MainMenuTests.DataFolder data)
-    {
-        _config = data.Config;
-        data.Clear();
-        _kernel = new StandardKernel(new MobileDependencyRegistry());
-        _kernel.Rebind<IConfigurationManager>().ToConstant(_config);
-        _program = ProgramServices.AsProgram(_kernel);
-        SYDAFEN.Mobile.UI.Main.Program._Data = Database.MakeDs();
-    }
-
-    public void Dispose()
-    {
-        foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
-        _kernel.Dispose();
-        _program.Dispose();
-    }
-
-    Settings Settings => new Settings(new Encryptor(), _config);
+    public void Dispose() => _program.Dispose();
 
     /// <summary>The site database, made with the ORM as the program's own code makes them.</summary>
-    void SiteWithThreeTrees(SitePurpose sitePurpose)
+    static void SiteWithThreeTrees(SitePurpose sitePurpose) => ProgramServices.SaveSite("TEST.4711." + sitePurpose + ".Establishment", sitePurpose, (site, visit) =>
     {
-        var file = Path.Combine(Settings.DatabasesDirectory, string.Format(Settings.DomainDatabaseNameTemplate, "TEST.4711." + sitePurpose + ".Establishment"));
-        File.Copy(Settings.EmptyDomainDatabase, file);
-        using var repository = new DomainRepository(_kernel.Get<IMapper>(), null, Settings, null, null, null, file);
-        repository.ValidateRepository();
-        var site = new DomainData.Site { SiteIdentifier = 4711, ProjectName = "North", ProjectStatus = "A", EstablishmentYear = 2024, FiscalStartYear = 2024 };
         var plot = new DomainData.Plot { SiteId = site.Id, Number = 1, Category = PlotCategory.TD };
-        var visit = new DomainData.SiteVisit { SiteId = site.Id, Number = 1, Purpose = SiteVisitPurpose.Establishment, SitePurpose = sitePurpose, Status = "DRAFT", StartDate = DateTime.Today };
         var measurement = new DomainData.PlotMeasurement { SiteId = site.Id, SiteVisitId = visit.Id, PlotId = plot.Id, PlotNumber = 1, Category = PlotCategory.TD, MeasurementType = PlotMeasurementType.TM, PlotDetailId = Guid.NewGuid() };
         measurement.PlotMeasurementId = measurement.Id;
         foreach (var number in new[] { 1, 2, 3 })
@@ -75,14 +41,11 @@ public class SiteListCopyTests : IClassFixture<MainMenuTests.DataFolder>, IDispo
         }
         site.Plots.Add(plot);
         visit.PlotMeasurements.Add(measurement);
-        site.SiteVisits.Add(visit);
-        repository.Save(site);
-    }
+    });
 
-    static FormSiteList CurrentList => Assert.IsType<FormSiteList>(((MobileViewManager)Injector.Resolve<SYDAFEN.Common.UI.View.IViewManager>()).CurrentView);
+    static FormSiteList CurrentList => Assert.IsType<FormSiteList>(MobileProgram.Views.CurrentView);
 
-    static void Call(object owner, string method) =>
-        owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, null });
+    static void Call(object owner, string method) => MobileProgram.Call(owner, method);
 
     /// <summary>Clicks the list's one button on the given row and answers the message boxes until the copy has reported.</summary>
     static List<string> Click(FormSiteList list, int row, params string[] results)
@@ -120,7 +83,7 @@ public class SiteListCopyTests : IClassFixture<MainMenuTests.DataFolder>, IDispo
         Assert.Contains("Qa site visit created.", Click(CurrentList, 0, "Qa site visit created.", "Unable to create Qa site visit."));
         Call(menu, "OnCreateQaSampleClick");
         Assert.Contains("Sample already has a QA sitevisit!", Click(CurrentList, 0, "Sample already has a QA sitevisit!", "Qa site visit created.", "Unable to create Qa site visit."));
-        Assert.Equal(2, Directory.GetFiles(Settings.DatabasesDirectory, "SYDAFEN.Site.*").Length);
+        Assert.Equal(2, Directory.GetFiles(_program.Settings.DatabasesDirectory, "SYDAFEN.Site.*").Length);
 
         // The QA file lists second (by file name); opened, its QA visit measures the plot of visit 1, and its
         // tree list holds a row to measure for each of the three trees.
@@ -138,7 +101,7 @@ public class SiteListCopyTests : IClassFixture<MainMenuTests.DataFolder>, IDispo
         SiteWithThreeTrees(SitePurpose.B);
         Injector.Resolve<FormMainMenu>().Show();
 
-        ((MobileViewManager)Injector.Resolve<SYDAFEN.Common.UI.View.IViewManager>()).ShowCreateNSampleView();
+        MobileProgram.Views.ShowCreateNSampleView();
         Assert.Contains("Qa site visit created.", Click(CurrentList, 0, "Qa site visit created.", "Unable to create Qa site visit."));
 
         var copy = Open(1).SiteVisits.Single(visit => visit.Number == 2);
