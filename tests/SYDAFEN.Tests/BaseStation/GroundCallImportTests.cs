@@ -1,18 +1,12 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Ninject;
-using SYDAFEN.BaseStation.UI.DependencyInjection;
 using SYDAFEN.BaseStation.UI.Dialogs.Site;
-using SYDAFEN.Common.Domain.Metadata.Site;
-using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.DependencyInjection;
-using SYDAFEN.Common.Utility.Encryption;
-using SYDAFEN.Common.Utility.IO.Directory;
 using Xunit;
+using static SYDAFEN.Tests.BaseStation.BaseStationProgram;
 
 namespace SYDAFEN.Tests.BaseStation;
 
@@ -22,52 +16,14 @@ namespace SYDAFEN.Tests.BaseStation;
 /// </summary>
 public class GroundCallImportTests : IDisposable
 {
-    readonly string _folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-    readonly ProgramServices.Config _config = new ProgramServices.Config();
-    readonly string _exe;
-    StandardKernel _kernel;
-    IDisposable _program;
+    readonly BaseStationProgram _program = new BaseStationProgram();
 
-    public GroundCallImportTests()
-    {
-        var root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-        while (!Directory.Exists(Path.Combine(root.FullName, "008_SYDAFENBaseStationUI"))) root = root.Parent;
-        _exe = Path.Combine(root.FullName, "008_SYDAFENBaseStationUI", "bin", "Debug", "net48");
-        var programSettings = new ConfigurationManager(new ProgramServices.ExeFolder(_exe)).AppSettings;
-        foreach (string key in programSettings) _config.AppSettings[key] = programSettings[key];
-        var placed = Settings.DatabasesDirectory;
-        _config.AppSettings["AppDataPath"] = _folder;
-        var databases = Directory.CreateDirectory(Settings.DatabasesDirectory).FullName;
-        foreach (var file in Directory.GetFiles(placed).Where(f => !Path.GetFileName(f).StartsWith("SYDAFEN.Site.") && !f.EndsWith("Metadata.xml")))
-            File.Copy(file, Path.Combine(databases, Path.GetFileName(file)));
-        Directory.CreateDirectory(Path.Combine(databases, "Empty"));
-        File.Copy(Path.Combine(placed, "Empty", "Empty.sdf"), Settings.EmptyDomainDatabase);
-        using (var catalogue = File.Create(Settings.MetadataDatabase))
-            new System.Xml.Serialization.XmlSerializer(typeof(List<DomainMetadata>)).Serialize(catalogue, new List<DomainMetadata>());
-        Directory.CreateDirectory(Settings.GroundCallImportDirectory);
-    }
-
-    Settings Settings => new Settings(new Encryptor(), _config);
-
-    public void Dispose()
-    {
-        foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
-        _kernel?.Dispose();
-        _program?.Dispose();
-        try { Directory.Delete(_folder, true); } catch (IOException) { }
-    }
-
-    static T Field<T>(object owner, string name) =>
-        (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+    public void Dispose() => _program.Dispose();
 
     [Fact]
     public void AFileFailingTheSchemaShowsTheSchemaMessageAndTheDialogGoesOn()
     {
-        File.WriteAllText(Path.Combine(Settings.GroundCallImportDirectory, "bad.json"), "{ \"SampleSites\": [ { \"SiteIdentifier\": \"603\" } ] }");
-        _kernel = new StandardKernel(new BaseStationDependencyRegistry());
-        _kernel.Rebind<IConfigurationManager>().ToConstant(_config);
-        _kernel.Rebind<IExecutableDirectoryInfo>().ToConstant(new ProgramServices.ExeFolder(_exe));
-        _program = ProgramServices.AsProgram(_kernel);
+        File.WriteAllText(Path.Combine(_program.Settings.GroundCallImportDirectory, "bad.json"), "{ \"SampleSites\": [ { \"SiteIdentifier\": \"603\" } ] }");
 
         // The one project is selected as listed; the file is ticked as the imports grid's check box does.
         var dialog = Injector.Resolve<ImportGroundCallDlg>();

@@ -1,15 +1,10 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Ninject;
-using SYDAFEN.BaseStation.UI.DependencyInjection;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Grid.TreeDetail;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.UI.Dialogs.Tool;
-using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.Containers;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using Xunit;
@@ -22,10 +17,8 @@ namespace SYDAFEN.Tests.BaseStation;
 /// </summary>
 public class RemainingBarkCalcDlgTests : IDisposable
 {
-    readonly StandardKernel _kernel = new StandardKernel(new BaseStationDependencyRegistry());
     readonly TreeDetailVm _tree;
-    readonly string _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-    readonly IDisposable _program;
+    readonly BaseStationProgram _program;
 
     // The tree is made before the program's kernel answers: its diameter asks for an in/out calculator,
     // which the program would make from its settings.
@@ -33,26 +26,10 @@ public class RemainingBarkCalcDlgTests : IDisposable
     {
         ProgramServices.RegisterTrackedTree();
         _tree = new TreeDetailVm { Diameter = 40f };
-        // The App.config the build wrote beside the program, pointed at an empty data folder of the test's own.
-        var config = new ProgramServices.Config();
-        var programSettings = new ConfigurationManager(new ProgramServices.ExeFolder(ExeFolder())).AppSettings;
-        foreach (string key in programSettings) config.AppSettings[key] = programSettings[key];
-        config.AppSettings["AppDataPath"] = _folder;
-        Directory.CreateDirectory(Path.Combine(_folder, "Databases"));
-        File.WriteAllText(Path.Combine(_folder, "Databases", "Metadata.xml"), "<ArrayOfDomainMetadata />");
-        _kernel.Rebind<IConfigurationManager>().ToConstant(config);
-        _program = ProgramServices.AsProgram(_kernel);
+        _program = new BaseStationProgram();
     }
 
-    static string ExeFolder([CallerFilePath] string file = "") =>
-        Path.Combine(Path.GetDirectoryName(file), "../../../008_SYDAFENBaseStationUI/bin/Debug/net48");
-
-    public void Dispose()
-    {
-        _program.Dispose();
-        _kernel.Dispose();
-        Directory.Delete(_folder, true);
-    }
+    public void Dispose() => _program.Dispose();
 
     [Fact]
     public void TheLengthsEnteredInTheGridSetTheTreesRemainingBarkPercent()

@@ -1,23 +1,18 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using SYDAFEN.BaseStation.UI.Controls.Ecology;
 using SYDAFEN.BaseStation.UI.Controls.Site;
-using SYDAFEN.BaseStation.UI.Main;
-using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Grid.Ecology;
-using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.UI.Dialogs.Tool;
 using SYDAFEN.Common.UI.View;
 using SYDAFEN.Common.Utility.DependencyInjection;
-using SYDAFEN.Common.Utility.Map;
 using Xunit;
+using static SYDAFEN.Tests.BaseStation.BaseStationProgram;
 
 namespace SYDAFEN.Tests.BaseStation;
 
@@ -32,26 +27,14 @@ public class SampleSiteScreensTests : IDisposable
 
     public void Dispose() => _program.Dispose();
 
-    static IEnumerable<Control> Descendants(Control control) =>
-        control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
-
-    static T Named<T>(Control parent, string name) where T : Control =>
-        Descendants(parent).OfType<T>().Single(control => control.Name == name);
-
     IViewManager Views => Injector.Resolve<IViewManager>();
 
     /// <summary>The sample site with the given purpose, downloaded from the host folder and opened from the site list.</summary>
     void OpenSample(string sitePurpose)
     {
-        File.WriteAllText(Path.Combine(_program.Settings.DownloadZipFileDirectory, "SYDAFEN.Sample.json"), _program.SampleSite(1001, sitePurpose));
-        _program.Host.Download(_program.Host.External.ToList(), _ => { });
-        var main = Injector.Resolve<MainForm>();
-        main.Show();
-        Named<Button>(main, "_btnOpen").PerformClick();
+        _program.Download(_program.SampleSite(1001, sitePurpose));
+        OpenSite();
     }
-
-    DomainRepository SiteDatabase() =>
-        new DomainRepository(Injector.Resolve<IMapper>(), null, _program.Settings, null, null, null, Injector.Resolve<IDomainProcessor>().DatabasePaths.Single());
 
     [Fact]
     public void OnAnEstablishmentVisitTheVriPlotClusterAddsTheNorthPlotAndLeavingItSavesThePlot()
@@ -67,7 +50,7 @@ public class SampleSiteScreensTests : IDisposable
         north.PlotSlope = 15;
         Views.ShowHomeView();
 
-        using var repository = SiteDatabase();
+        using var repository = ProgramServices.SiteDatabase();
         Assert.Equal(15, repository.PlotClusterVms(global.SiteVisitId.Value).Single(pc => pc.Category == PlotCategory.AuxN).PlotSlope);
     }
 
@@ -82,7 +65,7 @@ public class SampleSiteScreensTests : IDisposable
         substrate.Limit = "A";
         Assert.True(Injector.Resolve<IGlobal>().SaveSurfaceSubstrates());
 
-        using var repository = SiteDatabase();
+        using var repository = ProgramServices.SiteDatabase();
         Assert.Contains(new object[] { "B", "A" }, repository.SelectQuery("SELECT SubstrateType, Limit FROM SurfaceSubstrate"));
     }
 
@@ -101,7 +84,7 @@ public class SampleSiteScreensTests : IDisposable
         Assert.True(global.SaveSiteNavigationVm());
 
         // Read as stored: the navigation read back works them out again from the two positions.
-        using var repository = SiteDatabase();
+        using var repository = ProgramServices.SiteDatabase();
         Assert.Equal(new object[] { 37, 50 }, repository.SelectQuery("SELECT AccessPointToIpcAzimuth, AccessPointToIpcDistance FROM SiteNavigation").Single());
     }
 

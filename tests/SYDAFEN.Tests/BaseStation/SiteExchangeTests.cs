@@ -11,6 +11,7 @@ using SYDAFEN.BaseStation.UI.Dialogs.Site;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using Xunit;
+using static SYDAFEN.Tests.BaseStation.BaseStationProgram;
 
 namespace SYDAFEN.Tests.BaseStation;
 
@@ -20,9 +21,6 @@ namespace SYDAFEN.Tests.BaseStation;
 /// </summary>
 public class SiteExchangeTests
 {
-    static IEnumerable<Control> Descendants(Control control) =>
-        control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
-
     static List<float> Diameters(string database)
     {
         using var connection = new SqlCeConnection($"Data Source={database}");
@@ -54,9 +52,7 @@ public class SiteExchangeTests
     public void AYSiteEditedOnTheHandheldMergesItsTreesBack()
     {
         using var program = new BaseStationProgram();
-        File.WriteAllText(Path.Combine(program.Settings.DownloadZipFileDirectory, "SYDAFEN.Y.json"), program.SampleSite(1003, "Y"));
-        var host = program.Host;
-        host.Download(host.External.ToList(), _ => { });
+        program.Download(program.SampleSite(1003, "Y"));
         var handheld = Injector.Resolve<IHandheldProxy>();
         handheld.Download(handheld.Internal.ToList(), _ => { });
         // The crew's edit on the handheld: every tree's diameter.

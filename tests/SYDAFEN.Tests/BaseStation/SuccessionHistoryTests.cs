@@ -1,27 +1,20 @@
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using SYDAFEN.BaseStation.UI.Controls.Ecology;
-using SYDAFEN.BaseStation.UI.Main;
-using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.UI.ComboBoxes;
 using SYDAFEN.Common.UI.View;
 using SYDAFEN.Common.Utility.DependencyInjection;
-using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Tests.Grid;
 using Xunit;
+using static SYDAFEN.Tests.BaseStation.BaseStationProgram;
 
 namespace SYDAFEN.Tests.BaseStation;
 
 /// <summary>Succession > NFI Succession on the downloaded sample, as a crew fills it in and saves it.</summary>
 public class SuccessionHistoryTests
 {
-    static T Field<T>(object owner, string name) =>
-        (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-
     static void Type(DataGridView grid, string text)
     {
         foreach (var c in text)
@@ -32,11 +25,8 @@ public class SuccessionHistoryTests
     public void ATreatmentTypedIntoTheNewRowIsSavedWithTheCodesPickedAndReadBack()
     {
         using var program = new BaseStationProgram();
-        File.WriteAllText(Path.Combine(program.Settings.DownloadZipFileDirectory, "SYDAFEN.Sample.json"), program.SampleSite(1001, "F"));
-        program.Host.Download(program.Host.External.ToList(), _ => { });
-        var main = Injector.Resolve<MainForm>();
-        main.Show();
-        main.Controls.Find("_btnOpen", true).OfType<Button>().Single().PerformClick();
+        program.Download(program.SampleSite(1001, "F"));
+        OpenSite();
         var view = (CtrlSuccessionHistory)Injector.Resolve<IViewManager>().SwitchToView<CtrlSuccessionHistory>();
         Application.DoEvents();
 
@@ -55,8 +45,7 @@ public class SuccessionHistoryTests
         Assert.True(global.Validate());
         Assert.True(global.Save());
 
-        var file = Directory.GetFiles(program.Settings.DatabasesDirectory, "SYDAFEN.Site.*").Single();
-        using var repository = new DomainRepository(Injector.Resolve<IMapper>(), null, program.Settings, null, null, null, file);
+        using var repository = ProgramServices.SiteDatabase();
         var saved = repository.PlotMeasurement(true, true, false, PlotMeasurementType.SH, global.SiteVisitId.Value, null).SuccessionHistory;
         Assert.Equal(new[] { "A", "A", "A" }, new[] { saved.StandStructure, saved.SuccessionStage, saved.WetlandClass });
         Assert.Equal(new[] { ("A", (int?)2000, (int?)50) }, saved.PlotTreeTreatments.Select(t => (t.TreatmentType, t.Year, t.TreatmentPercent)));
