@@ -86,6 +86,20 @@ internal static class ProgramServices
     }
 
     /// <summary>
+    /// A program's end: the site closed first, as the main window closes it (a window closing with a site open asks to
+    /// save it), then its windows, its repositories, its kernel and its data folder.
+    /// </summary>
+    public static void Close(IKernel kernel, IDisposable program, string folder)
+    {
+        Injector.Resolve<IGlobal>().SiteVisitId = null;
+        foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+        Injector.Resolve<IDomainProcessor>().DisconnectAllRepositories();
+        kernel.Dispose();
+        program.Dispose();
+        try { Directory.Delete(folder, true); } catch (IOException) { }
+    }
+
+    /// <summary>
     /// Each item of a home screen's menus (the menu item fields of type home), clicked from a fresh home screen that
     /// showHome shows and gives; the first view that throws fails the test. The trees menu shows only where there are
     /// auxiliary plots: elsewhere the trees button opens the center plot, as its first item does.

@@ -10,8 +10,6 @@ using SYDAFEN.BaseStation.Proxy.Host;
 using SYDAFEN.BaseStation.UI.DependencyInjection;
 using SYDAFEN.BaseStation.UI.Dialogs.Site;
 using SYDAFEN.BaseStation.UI.Main;
-using SYDAFEN.Common.Processor.Core;
-using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Domain.Metadata.Site;
 using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.DependencyInjection;
@@ -121,14 +119,5 @@ internal sealed class BaseStationProgram : IDisposable
     public static T Field<T>(object owner, string name) =>
         (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 
-    public void Dispose()
-    {
-        // The site is closed first, as the main window closes it: a window closing with a site open asks to save it.
-        Injector.Resolve<IGlobal>().SiteVisitId = null;
-        foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
-        Injector.Resolve<IDomainProcessor>().DisconnectAllRepositories();
-        _kernel.Dispose();
-        _program.Dispose();
-        try { Directory.Delete(Folder, true); } catch (IOException) { }
-    }
+    public void Dispose() => ProgramServices.Close(_kernel, _program, Folder);
 }

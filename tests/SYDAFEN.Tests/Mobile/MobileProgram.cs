@@ -181,13 +181,5 @@ internal sealed class MobileProgram : IDisposable
     /// <summary>The site database (the one in the databases folder unless named) as the program's own repository reads it.</summary>
     public DomainRepository Repository(string file = null) => ProgramServices.SiteDatabase(file ?? SiteFile);
 
-    public void Dispose()
-    {
-        Injector.Resolve<IGlobal>().SiteVisitId = null;
-        foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
-        Injector.Resolve<IDomainProcessor>().DisconnectAllRepositories();
-        _kernel.Dispose();
-        _program.Dispose();
-        try { Directory.Delete(_folder, true); } catch (IOException) { }
-    }
+    public void Dispose() => ProgramServices.Close(_kernel, _program, _folder);
 }
