@@ -80,6 +80,8 @@ namespace SYDAFEN.BaseStation.Grid.Core
         protected bool _DeletingItem;
         private BindingList<T> _bindingList;
         private DataGridViewRow _enteredRow;
+        // The grid's Mono paths (new-row line, commits, row enter) run on every key and row move.
+        private static readonly bool _IsMono = Type.GetType("Mono.Runtime") != null;
         private bool _togglingEndEdit;
         private IViewManager _viewManager;
         private IViewMetadataProvider _viewMetadataProvider;
@@ -666,7 +668,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
             // Commits only when there are pending edits. Returns false when there is nothing to
             // commit or the commit fails. Typing marks the cell dirty on .NET, not under Mono: there
             // the editing control's own changed flag counts too, so the value being typed is kept.
-            bool typed = Type.GetType("Mono.Runtime") != null && EditingControl is IDataGridViewEditingControl editing && editing.EditingControlValueChanged;
+            bool typed = _IsMono && EditingControl is IDataGridViewEditingControl editing && editing.EditingControlValueChanged;
             return (IsCurrentCellDirty || typed) && CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
@@ -975,7 +977,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
             DataGridViewCell cell = this[e.ColumnIndex, e.RowIndex];
             // Editing is refused on read-only cells, and under Mono on the new-row line, which holds
             // no item (see ProcessKeyEventArgs). Accepted edits take the focus colour.
-            e.Cancel = cell.ReadOnly || (e.RowIndex == NewRowIndex && Type.GetType("Mono.Runtime") != null);
+            e.Cancel = cell.ReadOnly || (e.RowIndex == NewRowIndex && _IsMono);
             if (!e.Cancel)
             {
                 cell.Style.BackColor = Theme.FocusBackColor;
@@ -1015,7 +1017,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
             // Mono's EndEdit writes the unchanged value back into the item (.NET commits only a
             // changed cell), which purges a new loss indicator that is still empty: there the edit
             // is left uncommitted, and the grid takes the focus as EndEdit gives it.
-            if (Type.GetType("Mono.Runtime") != null && IsCurrentCellInEditMode)
+            if (_IsMono && IsCurrentCellInEditMode)
             {
                 CancelEdit();
                 Focus();
@@ -1737,12 +1739,11 @@ namespace SYDAFEN.BaseStation.Grid.Core
             // new row's item, and the row is flagged for the focus colour. Mono moves the current
             // cell before it raises this (and raises it on every cell move): there the row last
             // entered tells a row change.
-            bool mono = Type.GetType("Mono.Runtime") != null;
-            if (mono ? e.RowIndex < RowCount && _enteredRow != Rows[e.RowIndex] : CurrentCell == null || CurrentCell.RowIndex != e.RowIndex)
+            if (_IsMono ? e.RowIndex < RowCount && _enteredRow != Rows[e.RowIndex] : CurrentCell == null || CurrentCell.RowIndex != e.RowIndex)
             {
                 try
                 {
-                    if (mono)
+                    if (_IsMono)
                     {
                         _enteredRow = Rows[e.RowIndex];
                     }
@@ -1926,7 +1927,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
             // Mono raises this as soon as the new-row line is entered, and its base then adds an
             // item for the line. There the item waits, as on .NET, until a value is entered on the
             // line (see ProcessKeyEventArgs).
-            if (Type.GetType("Mono.Runtime") == null)
+            if (!_IsMono)
             {
                 base.OnUserAddedRow(e);
             }
@@ -2089,7 +2090,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
             // Under Mono a key (WM_KEYDOWN) that starts an edit on the new-row line first adds the
             // line's item, whose row takes the line's place, and moves onto that row, where the key
             // is then typed: .NET too adds the item once a value is entered on the line.
-            if (Type.GetType("Mono.Runtime") != null && m.Msg == 0x100 && _bindingList != null && CurrentCell != null && CurrentCell.RowIndex == NewRowIndex &&
+            if (_IsMono && m.Msg == 0x100 && _bindingList != null && CurrentCell != null && CurrentCell.RowIndex == NewRowIndex &&
                 !CurrentCell.ReadOnly && CurrentCell.KeyEntersEditMode(new KeyEventArgs((Keys)m.WParam.ToInt32() | ModifierKeys)))
             {
                 int columnIndex = CurrentCell.ColumnIndex, rowIndex = CurrentCell.RowIndex;
