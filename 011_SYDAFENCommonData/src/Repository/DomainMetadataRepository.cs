@@ -177,7 +177,7 @@ namespace SYDAFEN.Common.Data.Repository
     {
       // The projection is cached lazily; it is a deferred query over the cached list, and Close
       // clears it.
-      get { return _projectNames ?? (_projectNames = Metadata.Select(dm => dm.ProjectName).Distinct()); }
+      get { return _projectNames ?? (_projectNames = Metadata.Select(dm => dm.ProjectName)); }
     }
 
     public void Remove(DomainMetadata metadata)

@@ -1025,10 +1025,9 @@ namespace SYDAFEN.Common.Domain.Enum
 							{ PlotMeasurementType.CWD, PlotMeasurementType.SWD },
 						_ => throw new ArgumentOutOfRangeException(nameof(mergeType))
 					};
-				// F and Y have no auxiliary plots, so their tree merge list omits AuxE, AuxN, AuxS and
-				// AuxW but keeps the small tree, stump and IPC tree types.
+				// F has no auxiliary plots, so its tree merge list omits AuxE, AuxN, AuxS and AuxW
+				// but keeps the small tree, stump and IPC tree types.
 				case SitePurpose.F:
-				case SitePurpose.Y:
 					return mergeType switch
 					{
 						MergeType.Trees => new[]
