@@ -408,6 +408,9 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Tool
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            // The source button stays hidden, but F2 and the apostrophe key still reach
+            // btnGpsSource_Click.
+            btnGpsSource.Visible = false; // always hide the GPS source button
             btnSetAverage.MakeMultiLine();
             btnSetGps.MakeMultiLine();
             ((ComboBox)cbUtm).Items.Clear();
@@ -745,8 +748,6 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Tool
             // Each press closes the source in use and opens the next one: internal, Bluetooth (the
             // external device last chosen), no GPS, internal again. The choice of internal or
             // Bluetooth is kept for the next opening of the dialog.
-            if (!_enableGps)
-                return;
             _gpsDevice.CloseGps();
             if (_gpsDevice is GpsInternalSource)
             {
