@@ -9,10 +9,12 @@ using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using Ninject;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Domain.Metadata.Site;
 using SYDAFEN.Common.Domain.Tool;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Core;
@@ -21,6 +23,7 @@ using SYDAFEN.Common.UI.Menus;
 using SYDAFEN.Common.Utility.BaseClass;
 using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Common.Utility.Encryption;
 using SYDAFEN.Common.Utility.EventAggregator.Core;
 using SYDAFEN.Common.Utility.EventAggregator.SelfTracking;
 using SYDAFEN.Common.Utility.IO.Directory;
@@ -61,6 +64,32 @@ internal static class ProgramServices
         using (var place = Process.Start(new ProcessStartInfo("python3", $"\"{Root}/StartupData/place_startup_data.py\" {program} \"{exe}\" \"{root}/data\"") { UseShellExecute = false }))
             place.WaitForExit();
         return exe;
+    }
+
+    /// <summary>
+    /// A data folder of a program's own (appData, given to its config) holding the catalogues, the lookup and the empty
+    /// database the build placed, an empty catalogue of sites and the folders the exchanges read; its settings on it.
+    /// </summary>
+    public static Settings LayData(Config config, string appData)
+    {
+        var placed = new Settings(new Encryptor(), config).DatabasesDirectory;
+        config.AppSettings["AppDataPath"] = appData;
+        var settings = new Settings(new Encryptor(), config);
+        var databases = Directory.CreateDirectory(Path.Combine(settings.DatabasesDirectory, "Empty")).Parent.FullName;
+        foreach (var file in Directory.GetFiles(placed).Where(f => !Path.GetFileName(f).StartsWith("SYDAFEN.Site.") && !f.EndsWith("Metadata.xml")))
+            File.Copy(file, Path.Combine(databases, Path.GetFileName(file)));
+        File.Copy(Path.Combine(placed, "Empty", "Empty.sdf"), settings.EmptyDomainDatabase);
+        EmptyCatalogue(settings.MetadataDatabase);
+        foreach (var directory in new[] { settings.GroundCallImportDirectory, settings.JsonStagingDirectory, settings.DownloadZipFileDirectory })
+            Directory.CreateDirectory(directory);
+        return settings;
+    }
+
+    /// <summary>An empty catalogue of sites (the program's Metadata.xml).</summary>
+    public static void EmptyCatalogue(string file)
+    {
+        using var stream = File.Create(file);
+        new XmlSerializer(typeof(List<DomainMetadata>)).Serialize(stream, new List<DomainMetadata>());
     }
 
     /// <summary>A site database of the running program (the one it holds unless named), as the program's own repository reads it.</summary>
@@ -135,6 +164,41 @@ internal static class ProgramServices
                 throw new Exception($"{item.Text} ({field.Name}) throws", thrown);
         }
     }
+
+    /// <summary>A private field of the program's (a form's control, a dialog's state), as the tests read it.</summary>
+    public static T Field<T>(object owner, string name) =>
+        (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
+    /// <summary>
+    /// Answers the windows the program shows as a user would, from now until the returned timer is disposed: every
+    /// 50 ms each shown, unanswered window of the type named (a message box is Mono's MessageBoxForm) is handed to
+    /// answer, one at a time (while an answer runs, no other starts).
+    /// </summary>
+    public static Timer Answer(string window, Action<Form> answer)
+    {
+        var answering = false;
+        var timer = new Timer { Interval = 50 };
+        timer.Tick += (sender, e) =>
+        {
+            if (answering) return;
+            answering = true;
+            try
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == window && form.Visible && form.DialogResult == DialogResult.None).ToList())
+                    answer(form);
+            }
+            finally
+            {
+                answering = false;
+            }
+        };
+        timer.Start();
+        return timer;
+    }
+
+    /// <summary>The text of a message box the program shows (Mono's MessageBoxForm).</summary>
+    public static string MessageText(Form box) =>
+        Field<string>(box, "msgbox_text");
 
     public class Config : IConfigurationManager
     {

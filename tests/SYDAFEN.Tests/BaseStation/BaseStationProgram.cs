@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Ninject;
@@ -10,11 +9,11 @@ using SYDAFEN.BaseStation.Proxy.Host;
 using SYDAFEN.BaseStation.UI.DependencyInjection;
 using SYDAFEN.BaseStation.UI.Dialogs.Site;
 using SYDAFEN.BaseStation.UI.Main;
-using SYDAFEN.Common.Domain.Metadata.Site;
 using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Encryption;
 using SYDAFEN.Common.Utility.IO.Directory;
+using static SYDAFEN.Tests.ProgramServices;
 
 namespace SYDAFEN.Tests.BaseStation;
 
@@ -26,49 +25,31 @@ namespace SYDAFEN.Tests.BaseStation;
 internal sealed class BaseStationProgram : IDisposable
 {
     public readonly string Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-    public readonly string Root, Exe;
+    public readonly string Exe;
     readonly ProgramServices.Config _config = new ProgramServices.Config();
     readonly StandardKernel _kernel;
     readonly IDisposable _program;
 
     public BaseStationProgram(bool placed = false)
     {
-        Root = ProgramServices.Root;
-        Exe = placed ? ProgramServices.Place("BaseStation", Folder) : Path.Combine(Root, "008_SYDAFENBaseStationUI", "bin", "Debug", "net48");
+        Exe = placed ? ProgramServices.Place("BaseStation", Folder) : Path.Combine(ProgramServices.Root, "008_SYDAFENBaseStationUI", "bin", "Debug", "net48");
         var programSettings = new ConfigurationManager(new ProgramServices.ExeFolder(Exe)).AppSettings;
         foreach (string key in programSettings) _config.AppSettings[key] = programSettings[key];
         if (!placed)
-            LayData();
+        {
+            // A data folder of its own, and a handheld holding the project catalogue and an empty catalogue of sites.
+            _config.AppSettings["HandheldBasePath"] = Path.Combine(Folder, "Handheld");
+            _config.AppSettings["HandheldDataDirectory"] = Path.Combine(Folder, "Handheld", "SYDAFEN");
+            var settings = ProgramServices.LayData(_config, Path.Combine(Folder, "BaseStation"));
+            Directory.CreateDirectory(settings.HandheldDatabasesDirectory);
+            File.Copy(settings.GroundCallProjectsDatabase, Path.Combine(settings.HandheldDatabasesDirectory, settings.GroundCallProjectsDatabaseRelativePath));
+            ProgramServices.EmptyCatalogue(Path.Combine(settings.HandheldDatabasesDirectory, settings.MetadataDatabaseRelativePath));
+        }
         _kernel = new StandardKernel(new BaseStationDependencyRegistry());
         if (!placed)
             _kernel.Rebind<IConfigurationManager>().ToConstant(_config);
         _kernel.Rebind<IExecutableDirectoryInfo>().ToConstant(new ProgramServices.ExeFolder(Exe));
         _program = ProgramServices.AsProgram(_kernel);
-    }
-
-    void LayData()
-    {
-        var placed = Settings.DatabasesDirectory;
-        _config.AppSettings["AppDataPath"] = Path.Combine(Folder, "BaseStation");
-        _config.AppSettings["HandheldBasePath"] = Path.Combine(Folder, "Handheld");
-        _config.AppSettings["HandheldDataDirectory"] = Path.Combine(Folder, "Handheld", "SYDAFEN");
-
-        // The catalogues and lookup database the build placed (the project catalogue on the handheld too), empty
-        // catalogues of sites here and on the handheld.
-        var databases = Directory.CreateDirectory(Settings.DatabasesDirectory).FullName;
-        foreach (var file in Directory.GetFiles(placed).Where(f => !Path.GetFileName(f).StartsWith("SYDAFEN.Site.") && !f.EndsWith("Metadata.xml")))
-            File.Copy(file, Path.Combine(databases, Path.GetFileName(file)));
-        Directory.CreateDirectory(Settings.HandheldDatabasesDirectory);
-        File.Copy(Settings.GroundCallProjectsDatabase, Path.Combine(Settings.HandheldDatabasesDirectory, Settings.GroundCallProjectsDatabaseRelativePath));
-        Directory.CreateDirectory(Path.Combine(databases, "Empty"));
-        File.Copy(Path.Combine(placed, "Empty", "Empty.sdf"), Settings.EmptyDomainDatabase);
-        foreach (var catalogue in new[] { Settings.MetadataDatabase, Path.Combine(Settings.HandheldDatabasesDirectory, Settings.MetadataDatabaseRelativePath) })
-        {
-            using var stream = File.Create(catalogue);
-            new System.Xml.Serialization.XmlSerializer(typeof(List<DomainMetadata>)).Serialize(stream, new List<DomainMetadata>());
-        }
-        foreach (var directory in new[] { Settings.GroundCallImportDirectory, Settings.JsonStagingDirectory, Settings.DownloadZipFileDirectory, Settings.DatabaseBackupDirectory, Settings.PreMergeDatabaseBackupDirectory })
-            Directory.CreateDirectory(directory);
     }
 
     public Settings Settings => new Settings(new Encryptor(), _config);
@@ -115,9 +96,6 @@ internal sealed class BaseStationProgram : IDisposable
 
     public static T Named<T>(Control parent, string name) where T : Control =>
         Descendants(parent).OfType<T>().Single(control => control.Name == name);
-
-    public static T Field<T>(object owner, string name) =>
-        (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 
     public void Dispose() => ProgramServices.Close(_kernel, _program, Folder);
 }

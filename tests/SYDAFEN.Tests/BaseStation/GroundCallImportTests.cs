@@ -1,12 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using SYDAFEN.BaseStation.UI.Dialogs.Site;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using Xunit;
 using static SYDAFEN.Tests.BaseStation.BaseStationProgram;
+using static SYDAFEN.Tests.ProgramServices;
 
 namespace SYDAFEN.Tests.BaseStation;
 
@@ -35,18 +35,8 @@ public class GroundCallImportTests : IDisposable
 
         // The message box the import shows is read and closed as a user would.
         string shown = null;
-        var timer = new Timer { Interval = 100 };
-        timer.Tick += (s, e) =>
-        {
-            var box = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form != dialog && form.Visible);
-            if (box == null) return;
-            timer.Stop();
-            shown = string.Join(" ", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(f => f.GetValue(box)).OfType<string>());
-            box.Close();
-        };
-        timer.Start();
-        import.PerformClick();
-        timer.Dispose();
+        using (Answer("MessageBoxForm", box => { shown = MessageText(box); box.DialogResult = DialogResult.OK; }))
+            import.PerformClick();
 
         Assert.Contains("The ground call json that is being imported is not valid based on the current schema.", shown);
         Assert.False(dialog.IsDisposed);

@@ -9,6 +9,7 @@ using SYDAFEN.Common.UI.View;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using Xunit;
 using static SYDAFEN.Tests.BaseStation.BaseStationProgram;
+using static SYDAFEN.Tests.ProgramServices;
 
 namespace SYDAFEN.Tests.BaseStation;
 
@@ -33,10 +34,7 @@ public class HeaderSaveTests : IDisposable
     /// <summary>Sites > Site List, its question "Do you want to save your changes?" answered Yes (and any message after it closed).</summary>
     void SiteListAnsweringYes()
     {
-        using var answer = new Timer { Interval = 50 };
-        answer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm" && form.DialogResult == DialogResult.None).ToList()
-            .ForEach(box => box.DialogResult = DialogResult.Yes);
-        answer.Start();
+        using var answer = Answer("MessageBoxForm", box => box.DialogResult = DialogResult.Yes);
         ((ToolStripMenuItem)_main.MainMenuStrip.Items[0]).DropDownItems[0].PerformClick();
     }
 

@@ -68,19 +68,14 @@ public class SiteExchangeTests
         // Handheld > Upload Sites from Handheld merges a must-merge site, with Trees ticked in its merge dialog.
         var site = handheld.External.Single(external => external.SiteIdentifier == 1003);
         Assert.True(site.MustMerge);
-        using var answer = new Timer { Interval = 100 };
-        answer.Tick += (s, e) =>
+        using var answer = ProgramServices.Answer(nameof(MergeDialog), dialog =>
         {
-            var dialog = Application.OpenForms.OfType<MergeDialog>().FirstOrDefault();
-            var transfer = dialog == null ? null : Descendants(dialog).OfType<Button>().Single(button => button.Text == "Transfer");
-            if (dialog == null || !dialog.Visible) return;
             var trees = Descendants(dialog).OfType<CheckBox>().Single(box => box.Text == "Trees");
             trees.CheckState = trees.Checked ? CheckState.Unchecked : CheckState.Checked;
-            if (!transfer.Enabled) return;
-            answer.Stop();
-            transfer.PerformClick();
-        };
-        answer.Start();
+            var transfer = Descendants(dialog).OfType<Button>().Single(button => button.Text == "Transfer");
+            if (transfer.Enabled)
+                transfer.PerformClick();
+        });
         handheld.Merge(new[] { site }, true, _ => { });
 
         var local = Directory.GetFiles(program.Settings.DatabasesDirectory, "SYDAFEN.Site.*").Single();
@@ -97,7 +92,7 @@ public class SiteExchangeTests
         Injector.Resolve<IHandheldProxy>().Install(settings.LocalMobileSydafenCab, settings.HandheldSydafenCabPath);
 
         var installed = Path.Combine(program.Folder, "Handheld", "Program Files", "SYDAFEN.Mobile", "SYDAFEN.Mobile.UI.exe");
-        var built = Path.Combine(program.Root, "026_SYDAFENMobileUI", "bin", "Debug", "net48", "SYDAFEN.Mobile.UI.exe");
+        var built = Path.Combine(ProgramServices.Root, "026_SYDAFENMobileUI", "bin", "Debug", "net48", "SYDAFEN.Mobile.UI.exe");
         Assert.Equal(File.ReadAllBytes(built), File.ReadAllBytes(installed));
     }
 

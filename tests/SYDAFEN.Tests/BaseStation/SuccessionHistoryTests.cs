@@ -9,6 +9,7 @@ using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Tests.Grid;
 using Xunit;
 using static SYDAFEN.Tests.BaseStation.BaseStationProgram;
+using static SYDAFEN.Tests.ProgramServices;
 
 namespace SYDAFEN.Tests.BaseStation;
 

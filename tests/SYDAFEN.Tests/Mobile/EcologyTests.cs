@@ -34,9 +34,9 @@ public class EcologyTests
     {
         using var program = new MobileProgram(twoVisits: false);
         var form = Open<FormSoilSample>(program, "OnSoilSamplesClick");
-        var status = MobileProgram.Field<ComboBox>(form, "_cbDataPresence");
+        var status = ProgramServices.Field<ComboBox>(form, "_cbDataPresence");
         status.SelectedItem = status.Items.Cast<Code>().Single(code => code.Value == "COL");
-        var grid = MobileProgram.Field<HandheldGrid>(form, "_dgvSoilSamples");
+        var grid = ProgramServices.Field<HandheldGrid>(form, "_dgvSoilSamples");
 
         var sample = NewRow<SoilSample>(grid, 0);
         sample.TopDepth = 10;
@@ -53,7 +53,7 @@ public class EcologyTests
     {
         using var program = new MobileProgram(twoVisits: false);
         var form = Open<FormCoarseWoodyDebris>(program, "OnCoarseWoodyDebrisClick");
-        var grid = MobileProgram.Field<HandheldGrid>(form, "_dgvCoarseWoodyDebris");
+        var grid = ProgramServices.Field<HandheldGrid>(form, "_dgvCoarseWoodyDebris");
         var piece = NewRow<CoarseWoodyDebrisPiece>(grid, 0);
         var pieces = Injector.Resolve<IGlobal>().PlotMeasurement(PlotMeasurementType.CWD, SiteVisitSequence.Current).CoarseWoodyDebrisPieces;
         Assert.Contains(piece, pieces);

@@ -26,8 +26,8 @@ public class GroundCallHeaderTests : IDisposable
         MobileProgram.Views.SwitchToView<FormGcHeaderNav>();
         MobileProgram.Pump();
         var header = Assert.IsType<FormGcHeaderNav>(_program.CurrentView);
-        MobileProgram.Field<TextBox>(header, "_txtComments").Text = "Gate locked";
-        var gpsType = MobileProgram.Field<ComboBox>(header, "_cbTiePointGpsType");
+        ProgramServices.Field<TextBox>(header, "_txtComments").Text = "Gate locked";
+        var gpsType = ProgramServices.Field<ComboBox>(header, "_cbTiePointGpsType");
         gpsType.SelectedIndex = gpsType.Items.Count - 1;
         MobileProgram.Key(header, "OnEsc");
 

@@ -35,23 +35,15 @@ public class GroundCallHomeTests : IDisposable
     {
         var home = OpenSite();
         // The plot-number dialog lists plot 1: Enter takes it; OK to the tree list's warning that the header has no location.
-        using var answer = new Timer { Interval = 50 };
-        answer.Tick += (sender, e) =>
-        {
-            foreach (var form in Application.OpenForms.Cast<Form>().Where(form => form.Visible).ToList())
-            {
-                if (form.GetType().Name == "DlgPlotNumber") MobileProgram.Key(form, "OnEnterKey");
-                if (form.GetType().Name == "MessageBoxForm") form.DialogResult = DialogResult.OK;
-            }
-        };
-        answer.Start();
+        using var plotNumber = ProgramServices.Answer("DlgPlotNumber", dialog => MobileProgram.Key(dialog, "OnEnterKey"));
+        using var warning = ProgramServices.Answer("MessageBoxForm", box => box.DialogResult = DialogResult.OK);
         MobileProgram.Call(home, "OnBtnTreesClick");
         MobileProgram.Pump();
 
         var list = Assert.IsType<FormTreeDetailsList>(_program.CurrentView);
         Assert.True(list.Visible);
         // The grid offers its row for the plot's first tree.
-        Assert.Equal(1, MobileProgram.Field<HandheldGrid>(list, "_dgvTreeDetails").Rows.Count);
+        Assert.Equal(1, ProgramServices.Field<HandheldGrid>(list, "_dgvTreeDetails").Rows.Count);
     }
 
     [Fact]
@@ -60,7 +52,7 @@ public class GroundCallHomeTests : IDisposable
         MobileProgram.Call(OpenSite(), "OnVriHeaderClick");
         MobileProgram.Pump();
 
-        var cruiser = MobileProgram.Field<MetadataComboBox>(Assert.IsType<FormGcHeaderNav>(_program.CurrentView), "_cbCrewTreeData");
+        var cruiser = ProgramServices.Field<MetadataComboBox>(Assert.IsType<FormGcHeaderNav>(_program.CurrentView), "_cbCrewTreeData");
         Assert.Contains("Field Crew", ((BindingSource)cruiser.DataSource).Cast<CrewMemberLookup>().Select(crew => crew.FullName));
     }
 }

@@ -42,7 +42,7 @@ public class GroundCallTests : IDisposable
         }
 
         var list = _program.OpenSampleList();
-        var grid = MobileProgram.Field<DataGrid>(list, "_dgSamples");
+        var grid = ProgramServices.Field<DataGrid>(list, "_dgSamples");
         var row = Assert.Single(((DataTable)grid.DataSource).Rows.Cast<DataRow>());
         Assert.Equal(new object[] { "GCDEMO", 603, "XGO EST" }, row.ItemArray.Take(3).ToArray());
     }

@@ -25,7 +25,7 @@ public class MainMenuTests : IDisposable
 
         var list = _program.OpenSampleList();
 
-        var rows = ((DataTable)((DataGrid)MobileProgram.Field<Control>(list, "_dgSamples")).DataSource).Rows;
+        var rows = ((DataTable)((DataGrid)ProgramServices.Field<Control>(list, "_dgSamples")).DataSource).Rows;
         Assert.Equal(1, rows.Count);
         Assert.Equal(new object[] { "North", 4711 }, rows[0].ItemArray.Take(2).ToArray());
         MobileProgram.Call(list, "OnOpenClick");
@@ -37,7 +37,7 @@ public class MainMenuTests : IDisposable
     {
         var list = _program.OpenSampleList();
 
-        Assert.Equal(0, ((DataTable)((DataGrid)MobileProgram.Field<Control>(list, "_dgSamples")).DataSource).Rows.Count);
-        Assert.False(MobileProgram.Field<Control>(list, "_btnOpen").Enabled);
+        Assert.Equal(0, ((DataTable)((DataGrid)ProgramServices.Field<Control>(list, "_dgSamples")).DataSource).Rows.Count);
+        Assert.False(ProgramServices.Field<Control>(list, "_btnOpen").Enabled);
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -22,6 +21,7 @@ using SYDAFEN.Mobile.UI.Dialogs.Site;
 using SYDAFEN.Mobile.UI.Forms.Site;
 using SYDAFEN.Mobile.UI.Main;
 using SYDAFEN.Tests.BaseStation;
+using static SYDAFEN.Tests.ProgramServices;
 using Xunit;
 using HandheldGrid = SYDAFEN.Mobile.Grid.Core.DataGridView;
 using MobileViewManager = SYDAFEN.Mobile.UI.View.ViewManager;
@@ -48,7 +48,7 @@ internal sealed class MobileProgram : IDisposable
         var programSettings = new ConfigurationManager(new ProgramServices.ExeFolder(exe)).AppSettings;
         foreach (string key in programSettings) _config.AppSettings[key] = programSettings[key];
         if (!placed)
-            LayData();
+            ProgramServices.LayData(_config, Path.Combine(_folder, "Mobile"));
         if (sample)
             using (var baseStation = new BaseStationProgram(placed))
             {
@@ -72,25 +72,6 @@ internal sealed class MobileProgram : IDisposable
     public static MobileViewManager Views => (MobileViewManager)Injector.Resolve<SYDAFEN.Common.UI.View.IViewManager>();
 
     public object CurrentView => Views.CurrentView;
-
-    /// <summary>
-    /// A data folder of the program's own holding the catalogues, the lookup and the empty database the build placed,
-    /// and an empty catalogue of sites.
-    /// </summary>
-    void LayData()
-    {
-        var placed = Settings.DatabasesDirectory;
-        _config.AppSettings["AppDataPath"] = Path.Combine(_folder, "Mobile");
-        var settings = Settings;
-        var databases = Directory.CreateDirectory(Path.Combine(settings.DatabasesDirectory, "Empty")).Parent.FullName;
-        foreach (var file in Directory.GetFiles(placed).Where(f => !Path.GetFileName(f).StartsWith("SYDAFEN.Site.") && !f.EndsWith("Metadata.xml")))
-            File.Copy(file, Path.Combine(databases, Path.GetFileName(file)));
-        File.Copy(Path.Combine(placed, "Empty", "Empty.sdf"), settings.EmptyDomainDatabase);
-        using (var catalogue = File.Create(settings.MetadataDatabase))
-            new System.Xml.Serialization.XmlSerializer(typeof(List<DomainMetadata>)).Serialize(catalogue, new List<DomainMetadata>());
-        foreach (var directory in new[] { settings.GroundCallImportDirectory, settings.JsonStagingDirectory, settings.DownloadZipFileDirectory })
-            Directory.CreateDirectory(directory);
-    }
 
     /// <summary>The sample JSON, with two visits or one.</summary>
     static string Sample(bool twoVisits)
@@ -174,9 +155,6 @@ internal sealed class MobileProgram : IDisposable
     /// <summary>A form's key method (OnF5, OnF10 ...), as its key dispatch calls it.</summary>
     public static object Key(object owner, string method) =>
         owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, Type.EmptyTypes, null).Invoke(owner, null);
-
-    public static T Field<T>(object owner, string name) =>
-        (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 
     /// <summary>The site database (the one in the databases folder unless named) as the program's own repository reads it.</summary>
     public DomainRepository Repository(string file = null) => ProgramServices.SiteDatabase(file ?? SiteFile);

@@ -15,21 +15,12 @@ namespace SYDAFEN.Tests.Mobile;
 public class NetFactorTests
 {
     /// <summary>When the net factor dialog shows: Add > Net Factor (a 50 % deduction), then Esc.</summary>
-    static Timer AnswerNetFactorDialog()
+    static Timer AnswerNetFactorDialog() => ProgramServices.Answer("PcNetFactorDlg", dialog =>
     {
-        var timer = new Timer { Interval = 50 };
-        timer.Tick += (s, e) =>
-        {
-            var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Visible && form.GetType().Name == "PcNetFactorDlg");
-            if (dialog == null) return;
-            timer.Stop();
-            dialog.GetType().GetMethod("OnAddDefect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(dialog, new object[] { new MenuItem("Net Factor"), EventArgs.Empty });
-            MobileProgram.Key(dialog, "OnEsc");
-        };
-        timer.Start();
-        return timer;
-    }
+        dialog.GetType().GetMethod("OnAddDefect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .Invoke(dialog, new object[] { new MenuItem("Net Factor"), EventArgs.Empty });
+        MobileProgram.Key(dialog, "OnEsc");
+    });
 
     [Fact]
     public void ANetFactorWorkedOutFromTheTreesSoundFieldIsSavedWithTheTree()
@@ -38,7 +29,7 @@ public class NetFactorTests
         MobileProgram.Call(program.OpenSite(), "OnBtnTreesClick");
         MobileProgram.Pump();
         var list = Assert.IsType<FormTreeDetailsList>(program.CurrentView);
-        var grid = MobileProgram.Field<HandheldGrid>(list, "_dgvTreeDetails");
+        var grid = ProgramServices.Field<HandheldGrid>(list, "_dgvTreeDetails");
         var row = grid.Rows.First(r => r.DataBoundItem is TreeDetailVm tree && tree.Number == 1);
         var sound = grid.CurrentCell = row.Cells.First(cell => cell.OwningColumn.DataPropertyName == "LogAssessmentPercentSound0");
 

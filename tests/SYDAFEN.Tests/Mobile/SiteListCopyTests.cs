@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.Data;
@@ -45,21 +44,17 @@ public class SiteListCopyTests : IDisposable
 
     static FormSiteList CurrentList => Assert.IsType<FormSiteList>(MobileProgram.Views.CurrentView);
 
-    static void Call(object owner, string method) => MobileProgram.Call(owner, method);
-
     /// <summary>Clicks the list's one button on the given row and answers the message boxes until the copy has reported.</summary>
     static List<string> Click(FormSiteList list, int row, params string[] results)
     {
         var messages = new List<string>();
-        using var answer = new Timer { Interval = 50 };
-        answer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm" && form.DialogResult == DialogResult.None).ToList().ForEach(box =>
+        using var answer = ProgramServices.Answer("MessageBoxForm", box =>
         {
-            messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+            messages.Add(ProgramServices.MessageText(box));
             box.DialogResult = DialogResult.OK;
         });
-        answer.Start();
         ((DataGrid)list.Controls["_dgSamples"]).CurrentRowIndex = row;
-        Call(list, "OnOpenClick");
+        MobileProgram.Call(list, "OnOpenClick");
         for (var wait = DateTime.Now.AddSeconds(60); results.Any() && !messages.Intersect(results).Any() && DateTime.Now < wait;) Application.DoEvents();
         return messages;
     }
@@ -67,7 +62,7 @@ public class SiteListCopyTests : IDisposable
     /// <summary>Opens the sample on the given row of the Open Sample list; the site as the program then reads it.</summary>
     static DomainData.Site Open(int row)
     {
-        Call(Injector.Resolve<FormMainMenu>(), "OnOpenSampleClick");
+        MobileProgram.Call(Injector.Resolve<FormMainMenu>(), "OnOpenSampleClick");
         Click(CurrentList, row);
         return Injector.Resolve<SYDAFEN.Common.Processor.Core.IDomainProcessor>().SiteWithSiteVisitsAndPlotMeasurements;
     }
@@ -79,9 +74,9 @@ public class SiteListCopyTests : IDisposable
         var menu = Injector.Resolve<FormMainMenu>();
         menu.Show();
 
-        Call(menu, "OnCreateQaSampleClick");
+        MobileProgram.Call(menu, "OnCreateQaSampleClick");
         Assert.Contains("Qa site visit created.", Click(CurrentList, 0, "Qa site visit created.", "Unable to create Qa site visit."));
-        Call(menu, "OnCreateQaSampleClick");
+        MobileProgram.Call(menu, "OnCreateQaSampleClick");
         Assert.Contains("Sample already has a QA sitevisit!", Click(CurrentList, 0, "Sample already has a QA sitevisit!", "Qa site visit created.", "Unable to create Qa site visit."));
         Assert.Equal(2, Directory.GetFiles(_program.Settings.DatabasesDirectory, "SYDAFEN.Site.*").Length);
 

@@ -17,7 +17,7 @@ public class TreeDetailsTests
         MobileProgram.Call(program.OpenSite(), "OnBtnTreesClick");
         MobileProgram.Pump();
         var list = Assert.IsType<FormTreeDetailsList>(program.CurrentView);
-        var grid = MobileProgram.Field<HandheldGrid>(list, "_dgvTreeDetails");
+        var grid = ProgramServices.Field<HandheldGrid>(list, "_dgvTreeDetails");
         var visit = Injector.Resolve<IGlobal>().SiteVisitId;
         grid.CurrentCell = grid.Rows.First(row => row.DataBoundItem is TreeDetailVm tree && tree.Number == 1 && tree.SiteVisitId == visit).Cells[1];
         MobileProgram.Key(list, "OnF5");
@@ -52,6 +52,6 @@ public class TreeDetailsTests
         MobileProgram.Pump();
 
         Assert.Equal(2.5f, Injector.Resolve<IGlobal>().TreeDetail.Distance);
-        Assert.Equal("2.50", MobileProgram.Field<System.Windows.Forms.TextBox>(form, "_tbDistance").Text);
+        Assert.Equal("2.50", ProgramServices.Field<System.Windows.Forms.TextBox>(form, "_tbDistance").Text);
     }
 }

@@ -1,17 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
-using Ninject;
-using SYDAFEN.BaseStation.Proxy.Host;
-using SYDAFEN.BaseStation.UI.DependencyInjection;
 using SYDAFEN.BaseStation.UI.Report;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
-using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Tests.BaseStation;
 using Xunit;
 
 namespace SYDAFEN.Tests.Reports;
@@ -23,32 +18,18 @@ namespace SYDAFEN.Tests.Reports;
 /// </summary>
 public class ReportsFixture : IDisposable
 {
-    readonly IDisposable _program;
+    readonly BaseStationProgram _program = new BaseStationProgram(placed: true);
 
-    public readonly string Root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+    public readonly string Root;
     public readonly CtrlReportsDlg Dialog;
     public readonly string Assets;
 
-    static string RepoFolder([CallerFilePath] string file = "") => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), "../../.."));
-
     public ReportsFixture()
     {
-        var repo = RepoFolder();
-        var exe = Path.Combine(Root, "exe");
-        using (var place = Process.Start(new ProcessStartInfo("python3", $"\"{repo}/StartupData/place_startup_data.py\" BaseStation \"{exe}\" \"{Root}/data\"") { UseShellExecute = false }))
-            place.WaitForExit();
-        var data = Path.Combine(Root, "data", "BaseStation");
-        Assets = Path.Combine(data, "Reports", "Assets");
-        var sample = Path.Combine(data, "Download", "SYDAFEN.Sample.json");
-        File.WriteAllText(sample, File.ReadAllText(sample).Replace("\"TreeNumber\": 1,", "\"TreeNumber\": 171,")
+        Root = _program.Folder;
+        Assets = _program.Settings.ReportAssetsDirectory;
+        _program.Download(ProgramServices.Sample.Replace("\"TreeNumber\": 1,", "\"TreeNumber\": 171,")
             .Replace("\"TreeNumber\": 2,", "\"TreeNumber\": 172,").Replace("\"TreeNumber\": 3,", "\"TreeNumber\": 173,"));
-
-        var kernel = new StandardKernel(new BaseStationDependencyRegistry());
-        kernel.Rebind<IExecutableDirectoryInfo>().ToConstant(new ProgramServices.ExeFolder(exe));
-        _program = ProgramServices.AsProgram(kernel);
-
-        var host = Injector.Resolve<IHostProxy>(Injector.IsParameter((object)exe, "appDirectory"));
-        host.Download(host.External.ToList(), _ => { });
         var processor = Injector.Resolve<IDomainProcessor>();
         processor.LoadRepositories();
         processor.SetActiveRepository(processor.DatabasePaths.Single(), false);
@@ -60,9 +41,7 @@ public class ReportsFixture : IDisposable
     public void Dispose()
     {
         Dialog.Dispose();
-        Injector.Resolve<IDomainProcessor>().DisconnectAllRepositories();
         _program.Dispose();
-        Directory.Delete(Root, true);
     }
 
     /// <summary>Runs the reports numbered as in the catalogue into a new folder, one file per report (Save to Folder).</summary>

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Ninject;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
-using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
@@ -10,8 +9,6 @@ using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
 using SYDAFEN.Common.UI.Textboxes;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.EventAggregator.Core;
-using SYDAFEN.Common.Utility.Logging;
-using SYDAFEN.Tests.Processor;
 using Xunit;
 
 namespace SYDAFEN.Tests.UI;
@@ -19,18 +16,13 @@ namespace SYDAFEN.Tests.UI;
 /// <summary>A metadata text box bound to a tree as BaseStation's tree details screen binds it (CtrlTreeDetails.BindSource).</summary>
 public class BoundTextBoxTests : IDisposable
 {
-    public BoundTextBoxTests()
+    public BoundTextBoxTests() => ProgramServices.BindGridKernel(kernel =>
     {
-        ProgramServices.RegisterTrackedTree();
-        Injector.TryRegister<ILogger>(new Logger("SYDAFEN.Tests", new string[0]));
-        ProgramServices.Bind<IGlobal>(new Fake<IGlobal>().Object);
-        var kernel = new StandardKernel();
         kernel.Bind<IEventAggregator>().ToConstant(new EventAggregator());
         kernel.Bind<IWaitCursor>().To<WaitCursorChange>();
         kernel.Bind<IToolTipChange>().To<ToolTipChange>();
         kernel.Bind<IUndo>().To<Undo>();
-        ProgramServices.Bind<IKernel>(kernel);
-    }
+    });
 
     public void Dispose() => Injector.Release<IKernel>();
 
@@ -45,7 +37,7 @@ public class BoundTextBoxTests : IDisposable
         box.Bind(new BindingSource { DataSource = tree });
         form.Show();
 
-        // As the height calculator's Copy to Tree sets a height.
+        // As the in/out calculator's Apply sets a diameter.
         tree.Diameter = 23.4f;
         Assert.Equal("23.4", box.Text);
 
