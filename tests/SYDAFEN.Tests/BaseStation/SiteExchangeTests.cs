@@ -3,6 +3,7 @@ using System.Data.SqlServerCe;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using SYDAFEN.BaseStation.Proxy.GroundCallContractorLink;
 using SYDAFEN.BaseStation.Proxy.Handheld;
@@ -111,7 +112,7 @@ public class SiteExchangeTests
 
         // Ground Call > Import Contractor Database, with that database picked: all its sites transferred.
         using var dialog = Injector.Resolve<SiteTransferDlg>(TransferType.GroundCallImport.IsParameter("transferType"));
-        dialog.ContractorDatabase = database;
+        typeof(SiteTransferDlg).GetField("_contractorDatabase", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, database);
         dialog.Show();
         Assert.Equal(new[] { 601, 602 }, dialog.Sites.Select(site => site.SiteIdentifier.Value));
         dialog.Sites.ForEach(site => site.Transfer = true);

@@ -28,6 +28,9 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Site
         private readonly DataGridView _dgvSites = new DataGridView();
         private readonly CheckBox _cbIncludeFiles = new CheckBox { Text = "Include files", AutoSize = true, Checked = true };
         private readonly Button _btnTransfer = new Button { Text = "Transfer" };
+        // The contractor database whose sites a ground-call import lists and imports: the user picks it when the
+        // dialog opens.
+        private string _contractorDatabase;
 
         public SiteTransferDlg(TransferType transferType, IDomainProcessor domainProcessor, IExecutableDirectoryInfo executableDirectoryInfo)
         {
@@ -38,12 +41,6 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Site
         }
 
         public List<TransferableSiteVm> Sites { get; private set; } = new List<TransferableSiteVm>();
-
-        /// <summary>
-        /// The contractor database whose sites a ground-call import lists and imports; the user picks it when the
-        /// dialog opens unless it is given.
-        /// </summary>
-        public string ContractorDatabase { get; set; }
 
         private IHostProxy HostProxy => Injector.Resolve<IHostProxy>(Injector.IsParameter((object)_appDirectory, "appDirectory"));
 
@@ -130,7 +127,7 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Site
                 case TransferType.HostDownload:
                     return HostProxy.External;
                 case TransferType.GroundCallImport:
-                    return ContractorDatabase != null || PickContractorDatabase() ? HostProxy.GroundCallImports(ContractorDatabase) : new TransferableSite[0];
+                    return _contractorDatabase != null || PickContractorDatabase() ? HostProxy.GroundCallImports(_contractorDatabase) : new TransferableSite[0];
                 default:
                     return HostProxy.Internal;
             }
@@ -146,7 +143,7 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Site
                     return false;
                 }
 
-                ContractorDatabase = dialog.FileName;
+                _contractorDatabase = dialog.FileName;
                 return true;
             }
         }
@@ -231,7 +228,7 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Site
                     HostProxy.ExportGroundCall(sites);
                     break;
                 case TransferType.GroundCallImport:
-                    HostProxy.ImportGroundCallMdb(sites, ContractorDatabase, progress);
+                    HostProxy.ImportGroundCallMdb(sites, _contractorDatabase, progress);
                     break;
                 case TransferType.Delete:
                     sites.ForEach(site => _domainProcessor.DeleteDatabase(site.Path, true));
