@@ -259,7 +259,6 @@ namespace SYDAFEN.BaseStation.UI.Main
             // the results, as the views' own save paths do before a site is closed.
             _viewManager.Reset();
             _Global.SiteVisitId = null;
-            RefreshValidations();
         }
 
         private void InstallOnHandheld()
