@@ -7,6 +7,7 @@ namespace SYDAFEN.Tests.Utility;
 public class PageableListTests
 {
     [Theory]
+    [InlineData(0, 1, 10, 0, 2)]    // before the start: the first page
     [InlineData(3, 21, 5, 2, 0)]
     public void APageHoldsItsShareOfTheItems(int asked, int first, int count, int previous, int next)
     {
