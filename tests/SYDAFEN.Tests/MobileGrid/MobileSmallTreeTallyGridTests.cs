@@ -1,45 +1,36 @@
-extern alias GridCF;
-
-using System;
-using System.Drawing;
-using GridCF::SYDAFEN.Common.Grid.Site;
-using Ninject;
-using SYDAFEN.Common.Domain.Data;
+using System.Windows.Forms;
 using SYDAFEN.Common.Domain.ViewModel.Site;
-using SYDAFEN.Common.Processor.View.Metadata.View.Site;
-using SYDAFEN.Common.UI.Forms;
-using SYDAFEN.Common.Utility.DependencyInjection;
-using SYDAFEN.Common.Utility.Tracking;
+using SYDAFEN.Mobile.UI.Forms.Site;
+using SYDAFEN.Tests.Mobile;
 using Xunit;
+using HandheldGrid = SYDAFEN.Mobile.Grid.Core.DataGridView;
 
 namespace SYDAFEN.Tests.MobileGrid;
 
 /// <summary>The small tree tally grid the Mobile program shows, on the handheld's own grid.</summary>
-public class MobileSmallTreeTallyGridTests : IDisposable
+public class MobileSmallTreeTallyGridTests
 {
-    // Services the grid resolves, bound as the Mobile program binds them (as in MobileStumpTallyGridTests).
-    public MobileSmallTreeTallyGridTests() => ProgramServices.BindGridKernel(MobileStumpTallyGridTests.Bind);
-
-    public void Dispose() => Injector.Release<IKernel>();
-
     [Fact]
     public void ThreeEntersOnTheCurrentCountCellCountThree()
     {
-        var rows = new IdSelfTrackingCollection<SmallTreeGridVm> { new SmallTreeGridVm { RowNumber = "3", TreeSpecies = "FD" } };
-        using var form = new MetadataForm { ClientSize = new Size(400, 320) };
-        var grid = new SmallTreeTallyVmGrid { Name = "_grid", PlotMeasurement = new PlotMeasurement(), Size = new Size(380, 300) };
-        form.Controls.Add(grid);
-        form.Show();
-        grid.SetMetadata(new SmallTreeTallyListViewMetadata().SmallTreeTallyGrid);
-        grid.BindSource(rows);
+        // Home > 7 Small Tree Dot Tally on the sample; the plot collected, with a radius, and a species on the first row.
+        using var program = new MobileProgram();
+        MobileProgram.Call(program.OpenSite(), "OnSmallTreePlotClick");
+        MobileProgram.Pump();
+        var form = Assert.IsType<FormSmallTreeTally>(program.CurrentView);
+        var status = ProgramServices.Field<ComboBox>(form, "_cbDataPresence");
+        status.SelectedIndex = status.FindStringExact("Collected");
+        ProgramServices.Field<ComboBox>(form, "_cbRadius").SelectedIndex = 1;
+        var grid = ProgramServices.Field<HandheldGrid>(form, "_grid");
+        var row = (SmallTreeGridVm)grid.Rows[0].DataBoundItem;
+        row.TreeSpecies = "FD";
         // F7: the first count column of the row.
-        var count = grid.CurrentCell = grid[2, 0];
+        MobileProgram.Key(form, "OnF7");
 
-        // Each Enter as FormSmallTreeTally.OnEnterKey counts: the cell's count plus one, written to the row's item.
         for (var i = 0; i < 3; i++)
-            rows[0].TreeCount1 = ((int?)count.Value ?? 0) + 1;
+            Assert.True((bool)MobileProgram.Key(form, "OnEnterKey"));
 
-        Assert.Equal(3, rows[0].TreeCount1);
-        Assert.Equal(3, count.Value);
+        Assert.Equal(3, row.TreeCount1);
+        Assert.Equal(3, grid.CurrentCell.Value);
     }
 }
