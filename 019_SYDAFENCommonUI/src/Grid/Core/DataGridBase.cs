@@ -14,6 +14,8 @@ namespace SYDAFEN.Common.UI.Grid.Core
   /// </summary>
   public class DataGridBase : DataGrid, System.ComponentModel.ISupportInitialize
   {
+    private static readonly bool _IsMono = System.Type.GetType("Mono.Runtime") != null;
+
     /// <summary>
     /// The initialisation calls do nothing, so designer batch setup has no special effect on this
     /// grid.
@@ -43,6 +45,19 @@ namespace SYDAFEN.Common.UI.Grid.Core
     public DataGridBase()
     {
       Columns = new List<DataGridCustomColumnBase>();
+    }
+
+    /// <summary>
+    /// Under Mono the grid shows a new (*) row for a DataView that allows new rows, which the
+    /// handheld's grid never shows; the grid holds only its rows, as on the handheld.
+    /// </summary>
+    protected override void OnDataSourceChanged(System.EventArgs e)
+    {
+      if (_IsMono && ListManager != null && ListManager.List is DataView view)
+      {
+        view.AllowNew = false;
+      }
+      base.OnDataSourceChanged(e);
     }
 
     /// <summary>
