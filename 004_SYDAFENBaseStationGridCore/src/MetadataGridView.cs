@@ -80,8 +80,9 @@ namespace SYDAFEN.BaseStation.Grid.Core
         protected bool _DeletingItem;
         private BindingList<T> _bindingList;
         private DataGridViewRow _enteredRow;
-        // The grid's Mono paths (new-row line, commits, row enter) run on every key and row move.
-        private static readonly bool _IsMono = Type.GetType("Mono.Runtime") != null;
+        // The grid's Mono paths (new-row line, commits, row enter) run on every key and row move,
+        // its cells' on every parse.
+        internal static readonly bool _IsMono = Type.GetType("Mono.Runtime") != null;
         private bool _togglingEndEdit;
         private IViewManager _viewManager;
         private IViewMetadataProvider _viewMetadataProvider;

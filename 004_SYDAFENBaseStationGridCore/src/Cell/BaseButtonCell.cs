@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -8,7 +9,7 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
     {
         public BaseButtonCell() {
             // Mono's button cell refuses Popup (it throws); there the cell keeps its standard style.
-            if (Type.GetType("Mono.Runtime") == null)
+            if (!MetadataGridView<Collection<object>, object>._IsMono)
             {
                 FlatStyle = FlatStyle.Popup;
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Windows.Forms;
 using SYDAFEN.BaseStation.Grid.Core.Column;
 using SYDAFEN.Common.Processor.Data;
@@ -132,7 +133,7 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
         /// </summary>
         public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
         {
-            if (Type.GetType("Mono.Runtime") != null && RowIndex >= 0 && Equals(formattedValue, FormattedValue))
+            if (MetadataGridView<Collection<object>, object>._IsMono && RowIndex >= 0 && Equals(formattedValue, FormattedValue))
             {
                 return Value;
             }
