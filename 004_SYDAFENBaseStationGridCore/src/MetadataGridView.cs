@@ -79,6 +79,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
 
         protected bool _DeletingItem;
         private BindingList<T> _bindingList;
+        private bool _addingOnKey;
         private DataGridViewRow _enteredRow;
         // The grid's Mono paths (new-row line, commits, row enter) run on every key and row move,
         // its cells' on every parse.
@@ -989,8 +990,10 @@ namespace SYDAFEN.BaseStation.Grid.Core
         {
             // When a frozen column is entered, the current cell jumps to the first visible
             // scrolling column and then back. This resets horizontal scroll. The flag blocks
-            // re-entry, because each CurrentCell change raises CellEnter again.
-            if (!_scrollingToFirstNormalCol && CurrentCell != null && HasScrollingColumns && HasFrozenColumns && _Metadata.Columns.Single(col => e.ColumnIndex == col.Index).IsFrozen)
+            // re-entry, because each CurrentCell change raises CellEnter again. Under Mono the cell
+            // is entered again once the key typed on the new-row line adds its item (see
+            // ProcessKeyEventArgs): the key is typed there, and the jump was made on the line.
+            if (!_scrollingToFirstNormalCol && !_addingOnKey && CurrentCell != null && HasScrollingColumns && HasFrozenColumns && _Metadata.Columns.Single(col => e.ColumnIndex == col.Index).IsFrozen)
             {
                 _scrollingToFirstNormalCol = true;
 
@@ -1473,6 +1476,9 @@ namespace SYDAFEN.BaseStation.Grid.Core
             {
                 SetAllowUserToAddRows();
 
+                // Under Mono the item that a key typed on the new-row line adds (see
+                // ProcessKeyEventArgs) keeps the current cell where the key is typed.
+                bool addedOnKey = _addingOnKey;
                 BeginInvoke(new Action(() =>
                 {
                     // move your focus back into the data grid
@@ -1480,7 +1486,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
                     // when the item is added the blank row (when allowusertoaddrows is true) is overwritten by the entity row
                     // set the current cell will set the current cell to the first blank cell in the row
                     // set the current cell will also create another entity row
-                    if (index < RowCount)
+                    if (index < RowCount && !addedOnKey)
                     {
                         DataGridViewCell cell = Rows[index].Cells.Cast<DataGridViewCell>()
                                                            .FirstOrDefault(c => c.Visible && !c.ReadOnly && c.Value == null) ?? Rows[index].Cells.Cast<DataGridViewCell>()
@@ -2095,8 +2101,10 @@ namespace SYDAFEN.BaseStation.Grid.Core
                 !CurrentCell.ReadOnly && CurrentCell.KeyEntersEditMode(new KeyEventArgs((Keys)m.WParam.ToInt32() | ModifierKeys)))
             {
                 int columnIndex = CurrentCell.ColumnIndex, rowIndex = CurrentCell.RowIndex;
+                _addingOnKey = true;
                 Add(new T());
                 CurrentCell = this[columnIndex, rowIndex];
+                _addingOnKey = false;
             }
 
             return base.ProcessKeyEventArgs(ref m);

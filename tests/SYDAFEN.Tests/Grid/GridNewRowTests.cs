@@ -97,4 +97,25 @@ public class GridNewRowTests : IDisposable
         Assert.Empty(_errors);
         Assert.Equal(new[] { "1" }, indicators.Select(i => i.Code));
     }
+
+    [Fact]
+    public void ATwoKeyValueTypedIntoTheNewRowPastItsFirstColumnStaysWholeInThatCell()
+    {
+        var samples = new IdSelfTrackingCollection<SoilSample>();
+        using var form = new Form();
+        var grid = new SoilSampleGrid();
+        grid.SetMetadata(new SoilSampleViewMetadata().SoilSampleGrid);
+        Show(form, grid, () => { grid.OnLoad(); grid.BindSource(samples); });
+
+        var width = grid.Columns["Width"].Index;
+        grid.CurrentCell = grid[width, grid.NewRowIndex];
+        Application.DoEvents();
+        TreeDetailsGridTests.Key(grid, Keys.D1, '1');
+        TreeDetailsGridTests.Key(grid, Keys.D2, '2');
+        TreeDetailsGridTests.Key(grid, Keys.Tab);
+
+        Assert.Empty(_errors);
+        Assert.Equal(12, samples.Single().Width);
+        Assert.Null(samples.Single().Location);
+    }
 }
