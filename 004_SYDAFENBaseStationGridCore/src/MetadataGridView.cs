@@ -1600,6 +1600,17 @@ namespace SYDAFEN.BaseStation.Grid.Core
             }
         }
 
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            base.OnKeyUp(e);
+            // Mono's grid does not hand the key-up on to the current cell, as .NET's does: a code
+            // button cell takes its hot keys and Space from here.
+            if (_IsMono && !e.Handled && CurrentCell is CodeButtonCell buttonCell)
+            {
+                buttonCell.HandleKeyUp(e);
+            }
+        }
+
         protected virtual void DeleteCurrentRow()
         {
             Remove((T)CurrentRow.DataBoundItem);

@@ -91,6 +91,11 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
             InternalClick(DataGridView.CurrentCell.RowIndex);
         }
 
+        public void HandleKeyUp(KeyEventArgs e)
+        {
+            OnKeyUp(e, RowIndex);
+        }
+
         /// <summary>
         /// Numpad digits are mapped to plain digits first, so both keypads hit the same hotkey
         /// entries.
