@@ -43,6 +43,10 @@ namespace SYDAFEN.Common.UI.Extensions
       // binding after the call.
       control.ClearBindings();
       var binding = new System.Windows.Forms.Binding(controlProperty, source, dataProperty, formattingEnabled, dataSourceUpdateMode, nullValue);
+      // Mono's constructor drops formattingEnabled, so a text that does not parse yet throws there rather
+      // than writing nothing, as on .NET.
+      if (Type.GetType("Mono.Runtime") != null)
+        binding.FormattingEnabled = formattingEnabled;
       control.DataBindings.Add(binding);
       control.ReadValueOnSourceChange(binding);
       return binding;
@@ -58,6 +62,8 @@ namespace SYDAFEN.Common.UI.Extensions
       binding.Format += onBindingFormat;
       binding.Parse += onBindingParse;
       binding.BindingComplete += onBindingComplete;
+      if (Type.GetType("Mono.Runtime") != null)
+        binding.FormattingEnabled = formattingEnabled;
       control.DataBindings.Add(binding);
       control.ReadValueOnSourceChange(binding);
       return binding;
