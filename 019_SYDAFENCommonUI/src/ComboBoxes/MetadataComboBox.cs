@@ -135,8 +135,9 @@ namespace SYDAFEN.Common.UI.ComboBoxes
         }
 
         /// <summary>
-        /// Converts edited text back to the bound numeric type. For nullable targets an empty
-        /// string becomes null; for plain targets it goes to Convert and fails.
+        /// For a reference or nullable target, the empty item (the binding's null value) gives null
+        /// and no item (DBNull) the value the source already holds. Numeric fields then convert the
+        /// text to the bound numeric type; text that does not convert is left as it is.
         /// </summary>
         protected virtual void OnBindingParse(object sender, ConvertEventArgs e)
         {
@@ -432,8 +433,9 @@ namespace SYDAFEN.Common.UI.ComboBoxes
         #endregion
         #region IBind
         /// <summary>
-        /// All overloads end here; a metadata format string overrides the binding's format before
-        /// the parse/format handlers attach.
+        /// All overloads end here; the item format and parse handlers go on with the binding, then a
+        /// metadata format string overrides the binding's format and the completion and numeric
+        /// format handlers attach.
         /// </summary>
         public virtual void Bind(string controlProperty, object bindingSource, string dataProperty, bool formattingEnabled, DataSourceUpdateMode dataSourceUpdateMode, object nullValue)
         {
