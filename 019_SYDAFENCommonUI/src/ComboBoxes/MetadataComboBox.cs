@@ -533,6 +533,21 @@ namespace SYDAFEN.Common.UI.ComboBoxes
         #region IMetadataControl
         public ControlMetadata Metadata { get; private set; }
         #endregion
+        /// <summary>
+        /// Under Mono only: text set to the selected item's while the box shows other text raises TextChanged, as
+        /// .NET does and Mono does not, so a box bound by Text writes it (the VRI plot cluster's default plot size).
+        /// </summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                var raise = _IsMono && value != null && SelectedItem != null && value == GetItemText(SelectedItem) && base.Text != value;
+                base.Text = value;
+                if (raise)
+                    OnTextChanged(EventArgs.Empty);
+            }
+        }
         #region IUnBind
         public void UnBind()
         {
