@@ -168,7 +168,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site {
         protected override bool OnEnterKey() {
             if (CanCount) {
                 var stumpTallyVm = (StumpTallyVm) _grid.CurrentRow.DataBoundItem;
-                stumpTallyVm.Frequency++;
+                stumpTallyVm.Frequency = stumpTallyVm.Frequency.GetValueOrDefault() + 1;
             }
 
             return true;

@@ -425,7 +425,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                 // Frequency cell is current and the row has a species; otherwise the base form
                 // handles the key.
                 var row = (StumpTallyVm) _grid.CurrentRow.DataBoundItem;
-                row.Frequency = row.Frequency + 1;
+                row.Frequency = row.Frequency.GetValueOrDefault() + 1;
             }
             else
             {
