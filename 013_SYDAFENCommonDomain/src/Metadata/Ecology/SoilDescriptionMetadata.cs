@@ -134,7 +134,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
             {
                 return new PropertyMetadata
                            {
-                               CharType = CharType.Letter | CharType.Upper | CharType.Lower | CharType.Dash,
+                               CharType = CharType.DashAlphaNumeric,
                                MaxLen = 5,
                                Name = "Horizon",
                                Property = "HorizonDescription"

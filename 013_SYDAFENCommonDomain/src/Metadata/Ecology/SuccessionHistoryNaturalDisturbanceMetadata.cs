@@ -69,7 +69,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
                                Name = "Basis",
                                Property = "MortalityBasis",
                                LookupSource = "MortalityBasis",
-                               CharType = CharType.Letter | CharType.Upper | CharType.Dash
+                               CharType = CharType.DashAlphaNumeric
                            };
             }
         }
