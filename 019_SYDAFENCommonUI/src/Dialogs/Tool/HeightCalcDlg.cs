@@ -318,12 +318,15 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                 !_tbHeightCorrection.Text.IsNullOrWhiteSpace() &&
                 !_tbCrownPercent.Text.IsNullOrWhiteSpace();
 
+            // A reading that does not parse yet, such as a lone minus sign, waits as an empty box does.
+            int crownPercent = 0, topPercent = 0, slopePercent = 0;
+            valid = valid &&
+                int.TryParse(_tbCrownPercent.Text.Trim(), out crownPercent) &&
+                int.TryParse(_tbTopPercent.Text.Trim(), out topPercent) &&
+                int.TryParse(_tbSlopePercent.Text.Trim(), out slopePercent);
+
             if (valid)
             {
-                var crownPercent = int.Parse(_tbCrownPercent.Text.Trim());
-                var topPercent = int.Parse(_tbTopPercent.Text.Trim());
-                var slopePercent = int.Parse(_tbSlopePercent.Text.Trim());
-
                 // Readings must fall strictly from top to crown base to tree base, so equal values
                 // also fail. This guarantees topPercent - slope is never zero when CalculateHeight
                 // divides by it.

@@ -1,0 +1,41 @@
+using System.Linq;
+using System.Windows.Forms;
+using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.UI.Dialogs.Tool;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using Xunit;
+using static SYDAFEN.Tests.BaseStation.BaseStationProgram;
+
+namespace SYDAFEN.Tests.BaseStation;
+
+/// <summary>The height calculator of the tree screens on the downloaded sample, as a crew types its readings.</summary>
+public class HeightCalcDlgTests
+{
+    [Fact]
+    public void ALoneMinusInTheSlopeWaitsForTheRestOfTheReading()
+    {
+        using var program = new BaseStationProgram();
+        program.Download(program.SampleSite(1001, "F"));
+        OpenSite();
+        var tree = Injector.Resolve<IGlobal>().TreeDetail = Injector.Resolve<IGlobal>().TreeDetails.First();
+        tree.TotalHeight = null;
+
+        // Resolved as the tree screens' Show<HeightCalcDlg>() resolves it: with no parameter.
+        var dialog = (Form)Injector.Resolve(typeof(HeightCalcDlg));
+        string height = null;
+        var open = false;
+        dialog.Shown += (s, e) =>
+        {
+            foreach (var (box, value) in new[] { ("_tbTopPercent", "60"), ("_tbCrownPercent", "20"), ("_tbDistance", "25"), ("_tbSlopePercent", "-") })
+                Named<TextBox>(dialog, box).Text = value;
+            Named<Button>(dialog, "_btnCalculate").PerformClick();
+            height = Named<Label>(dialog, "_totalHeight").Text;
+            open = dialog.Visible;
+            dialog.Close();
+        };
+        dialog.ShowDialog();
+
+        Assert.Equal("", height);
+        Assert.True(open);
+    }
+}
