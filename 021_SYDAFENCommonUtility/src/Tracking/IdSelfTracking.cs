@@ -54,7 +54,7 @@ namespace SYDAFEN.Common.Utility.Tracking
                     var targetList = (System.Collections.IList)target;
 
                     // Except uses the items' Id-based equality, so removal is by Id.
-                    trgtColl.Except(vColl).ForEach(del => targetList.Remove(del));
+                    trgtColl.Except(vColl).ToList().ForEach(del => targetList.Remove(del));
 
                     var additions = vColl.Except(trgtColl);
                     if (additions.Any())
