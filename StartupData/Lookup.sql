@@ -187,7 +187,7 @@ INSERT INTO [SiteIndexSource] VALUES ('A', 'Site Index Source A', 'A', 1), ('B',
 CREATE TABLE [SitePositionMeso] (Value NVARCHAR(10) NOT NULL PRIMARY KEY, Description NVARCHAR(100), HotKey NVARCHAR(5), Sort INT);
 INSERT INTO [SitePositionMeso] VALUES ('A', 'Site Position Meso A', 'A', 1), ('B', 'Site Position Meso B', 'B', 2), ('C', 'Site Position Meso C', 'C', 3);
 CREATE TABLE [SitePurposeType] (Value NVARCHAR(10) NOT NULL PRIMARY KEY, Description NVARCHAR(100), HotKey NVARCHAR(5), Sort INT);
-INSERT INTO [SitePurposeType] VALUES ('B', 'Sample type B', 'B', 1), ('F', 'Sample type F', 'F', 2), ('G', 'Sample type G', 'G', 3), ('M', 'Sample type M', 'M', 4), ('PSP', 'Sample type PSP', 'P', 5), ('Q', 'Sample type Q', 'Q', 6), ('T', 'Sample type T', 'T', 7);
+INSERT INTO [SitePurposeType] VALUES ('B', 'Sample type B', 'B', 1), ('F', 'Sample type F', 'F', 2), ('G', 'Sample type G', 'G', 3), ('M', 'Sample type M', 'M', 4), ('PSP', 'Sample type PSP', 'P', 5), ('Q', 'Sample type Q', 'Q', 6), ('T', 'Sample type T', 'T', 7), ('XGO', 'Sample type XGO', 'X', 8), ('XGV', 'Sample type XGV', 'X', 9);
 CREATE TABLE [SiteStatus] (Value NVARCHAR(10) NOT NULL PRIMARY KEY, Description NVARCHAR(100), HotKey NVARCHAR(5), Sort INT);
 INSERT INTO [SiteStatus] VALUES ('A', 'Site Status A', 'A', 1), ('B', 'Site Status B', 'B', 2), ('C', 'Site Status C', 'C', 3);
 CREATE TABLE [SiteUniformity] (Value NVARCHAR(10) NOT NULL PRIMARY KEY, Description NVARCHAR(100), HotKey NVARCHAR(5), Sort INT);
@@ -368,7 +368,7 @@ INSERT INTO [DimensionLimits] VALUES
   ('SX', 300, 50.0, 150.0, 2.0);
 CREATE TABLE [LandCoverClassification] (Id UNIQUEIDENTIFIER PRIMARY KEY, LandBaseType NVARCHAR(10), LandCoverType NVARCHAR(10), LandscapePosition NVARCHAR(10), LandCoverComponent NVARCHAR(10), NonVegetatedCategory NVARCHAR(10), Sort INT, HotKey NVARCHAR(5));
 INSERT INTO [LandCoverClassification] VALUES
-  ('5d0a0000-0000-4000-8000-000000000007', 'A', 'A', 'A', 'A', NULL, 1, NULL),
+  ('5d0a0000-0000-4000-8000-000000000007', 'A', 'A', 'A', 'A', 'A', 1, NULL),
   ('5d0a0000-0000-4000-8000-000000000008', 'B', 'B', 'B', NULL, 'A', 2, NULL);
 CREATE TABLE [ProgramPurpose] (Id UNIQUEIDENTIFIER PRIMARY KEY, BusinessProgram NVARCHAR(10) NOT NULL, SitePurposeType NVARCHAR(10) NOT NULL, Sort INT, HotKey NVARCHAR(5));
 INSERT INTO [ProgramPurpose] VALUES
