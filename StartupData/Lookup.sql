@@ -187,7 +187,7 @@ INSERT INTO [SiteIndexSource] VALUES ('A', 'Site Index Source A', 'A', 1), ('B',
 CREATE TABLE [SitePositionMeso] (Value NVARCHAR(10) NOT NULL PRIMARY KEY, Description NVARCHAR(100), HotKey NVARCHAR(5), Sort INT);
 INSERT INTO [SitePositionMeso] VALUES ('A', 'Site Position Meso A', 'A', 1), ('B', 'Site Position Meso B', 'B', 2), ('C', 'Site Position Meso C', 'C', 3);
 CREATE TABLE [SitePurposeType] (Value NVARCHAR(10) NOT NULL PRIMARY KEY, Description NVARCHAR(100), HotKey NVARCHAR(5), Sort INT);
-INSERT INTO [SitePurposeType] VALUES ('B', 'Sample type B', 'B', 1), ('F', 'Sample type F', 'F', 2), ('G', 'Sample type G', 'G', 3), ('M', 'Sample type M', 'M', 4), ('PSP', 'Sample type PSP', 'P', 5), ('Q', 'Sample type Q', 'Q', 6), ('T', 'Sample type T', 'T', 7), ('XGO', 'Sample type XGO', 'X', 8), ('XGV', 'Sample type XGV', 'X', 9);
+INSERT INTO [SitePurposeType] VALUES ('B', 'Sample type B', 'B', 1), ('D', 'Sample type D', 'D', 2), ('F', 'Sample type F', 'F', 3), ('G', 'Sample type G', 'G', 4), ('M', 'Sample type M', 'M', 5), ('PSP', 'Sample type PSP', 'P', 6), ('Q', 'Sample type Q', 'Q', 7), ('T', 'Sample type T', 'T', 8), ('XGO', 'Sample type XGO', 'X', 9), ('XGV', 'Sample type XGV', 'X', 10), ('Y', 'Sample type Y', 'Y', 11);
 CREATE TABLE [SiteStatus] (Value NVARCHAR(10) NOT NULL PRIMARY KEY, Description NVARCHAR(100), HotKey NVARCHAR(5), Sort INT);
 INSERT INTO [SiteStatus] VALUES ('A', 'Site Status A', 'A', 1), ('B', 'Site Status B', 'B', 2), ('C', 'Site Status C', 'C', 3);
 CREATE TABLE [SiteUniformity] (Value NVARCHAR(10) NOT NULL PRIMARY KEY, Description NVARCHAR(100), HotKey NVARCHAR(5), Sort INT);
