@@ -11,7 +11,7 @@ using static SYDAFEN.Tests.BaseStation.BaseStationProgram;
 
 namespace SYDAFEN.Tests.BaseStation;
 
-/// <summary>Handheld > Upload Sites from Handheld with Ecology ticked, on the downloaded sample sent to the handheld.</summary>
+/// <summary>Handheld > Upload Sites from Handheld with Ecology ticked, on the downloaded sample (a D site, which is merged) sent to the handheld.</summary>
 public class EcologyMergeTests
 {
     /// <summary>A rule's result made anew in a site database (an id of its own), as validating again there makes it.</summary>
@@ -30,7 +30,7 @@ public class EcologyMergeTests
     public void AnEcologyMergeOfASiteWhoseValidationResultsChangedKeepsTheSite()
     {
         using var program = new BaseStationProgram();
-        program.Download(ProgramServices.Sample);
+        program.Download(program.SampleSite(1001, "D"));
         var handheld = Injector.Resolve<IHandheldProxy>();
         handheld.Download(handheld.Internal.ToList(), _ => { });
         var local = Directory.GetFiles(program.Settings.DatabasesDirectory, "SYDAFEN.Site.*").Single();
