@@ -642,6 +642,20 @@ namespace SYDAFEN.Mobile.Grid.Core
             return base.IsInputKey(keyData);
         }
 
+        /// <summary>
+        /// The grid hands the focus on to the current cell's editor, which takes the keys typed into
+        /// the cell; a click gives the focus itself and then makes its own cell current.
+        /// </summary>
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            var control = EditingControl;
+            if (!GotFocusThroughMouseClick && control != null)
+            {
+                control.Focus();
+            }
+        }
+
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             base.OnKeyPress(e);
