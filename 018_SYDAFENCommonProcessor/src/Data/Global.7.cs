@@ -420,7 +420,7 @@ namespace SYDAFEN.Common.Processor.Data
 
 		public void InitializePlotCluster(PlotClusterVm pc, PlotCategory plotCategory, SiteVisit siteVisit, int? plotNumber)
 		{
-			// Categories not listed below, including All, keep MicroPlot as the measurement type.
+			// Categories not listed below keep TM as the measurement type; an auxiliary plot takes its own.
 			PlotMeasurementType measurementType = PlotMeasurementType.TM;
 
 			switch (plotCategory)
@@ -437,7 +437,11 @@ namespace SYDAFEN.Common.Processor.Data
 				case PlotCategory.GC:
 					measurementType = PlotMeasurementType.TM;
 					break;
-				case PlotCategory.AuxiliaryPlotCategory:
+				case PlotCategory.AuxE:
+				case PlotCategory.AuxN:
+				case PlotCategory.AuxS:
+				case PlotCategory.AuxW:
+					measurementType = plotCategory.TreePlotMeasurementType().Value;
 					break;
 			}
 

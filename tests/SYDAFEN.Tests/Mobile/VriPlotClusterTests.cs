@@ -1,3 +1,4 @@
+using System.Collections;
 using System.IO;
 using System.Linq;
 using SYDAFEN.Common.Domain.Core;
@@ -6,6 +7,7 @@ using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.Tool.SampleTreeCalculator;
 using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Mobile.UI.Dialogs.Tool;
 using SYDAFEN.Mobile.UI.Forms.Site;
 using SYDAFEN.Tests.BaseStation;
 using Xunit;
@@ -18,15 +20,7 @@ public class VriPlotClusterTests
     [Fact]
     public void APlotLeftWithoutPickingAPlotSizeIsSavedFullAndLeadingSpeciesListsItsSpecies()
     {
-        string site;
-        using (var baseStation = new BaseStationProgram())
-        {
-            baseStation.Download(baseStation.SampleSite(1001, "Q"));
-            var file = Injector.Resolve<IDomainProcessor>().DatabasePaths.Single();
-            File.Copy(file, site = Path.Combine(baseStation.Folder, "..", Path.GetFileName(file)), true);
-        }
-        using var program = new MobileProgram(sample: false);
-        File.Move(site, Path.Combine(program.Settings.DatabasesDirectory, Path.GetFileName(site)));
+        using var program = VriSite();
         var home = program.OpenSite();
 
         // Home > Plot Cluster, and Esc back home, no plot size picked.
@@ -40,5 +34,47 @@ public class VriPlotClusterTests
             Assert.Equal("FULL", repository.PlotClusterVms(Injector.Resolve<IGlobal>().SiteVisitId.Value).Single(pc => pc.Category == PlotCategory.TD).PlotSegment);
         // As the Leading Species dialog works it out.
         Assert.NotEmpty(SampleTreeCalculator.GetCalculatorForSampleType(Injector.Resolve<IDataGlobal>()).Calculate());
+    }
+
+    [Fact]
+    public void LeadingSpeciesListsTheSpeciesOfAPlotClusterWithFourAuxiliaryPlots()
+    {
+        using var program = VriSite();
+        var home = program.OpenSite();
+
+        // Home > Plot Cluster, N, E, S and W added, Esc back home.
+        MobileProgram.Call(home, "OnPlotClusterClick");
+        MobileProgram.Pump();
+        var plotCluster = Assert.IsType<FormPlotClusterVri>(program.CurrentView);
+        foreach (var plot in new[] { "BtnN_Click", "BtnE_Click", "BtnS_Click", "BtnW_Click" })
+            MobileProgram.Call(plotCluster, plot);
+        MobileProgram.Key(plotCluster, "OnEsc");
+        MobileProgram.Pump();
+        Assert.True(Injector.Resolve<IGlobal>().SavePlotClusters());
+
+        // Tools > Leading Species Calculator.
+        string[] listed = null;
+        using (ProgramServices.Answer(nameof(DlgLeadingSpecies), dialog =>
+               {
+                   listed = ProgramServices.Field<IEnumerable>(dialog, "_dataToDisplay").Cast<dynamic>().Select(species => (string)species.Species).ToArray();
+                   dialog.Close();
+               }))
+            MobileProgram.Call(Injector.Resolve<DlgTool>(), "OnLeadingSpeciesCalculatorClick");
+        Assert.Equal(new[] { "SX", "FD", "PL" }, listed);
+    }
+
+    /// <summary>The handheld with the VRI copy of the sample in its databases folder.</summary>
+    static MobileProgram VriSite()
+    {
+        string site;
+        using (var baseStation = new BaseStationProgram())
+        {
+            baseStation.Download(baseStation.SampleSite(1001, "Q"));
+            var file = Injector.Resolve<IDomainProcessor>().DatabasePaths.Single();
+            File.Copy(file, site = Path.Combine(baseStation.Folder, "..", Path.GetFileName(file)), true);
+        }
+        var program = new MobileProgram(sample: false);
+        File.Move(site, Path.Combine(program.Settings.DatabasesDirectory, Path.GetFileName(site)));
+        return program;
     }
 }
