@@ -511,6 +511,20 @@ namespace SYDAFEN.Common.UI.ComboBoxes
 
             base.OnSelectionChangeCommitted(e);
         }
+
+        /// <summary>
+        /// Under Mono only: leaving the box writes its SelectedItem bindings, as .NET's binding does when the box
+        /// validates whatever the update mode (SelectedItem raises no change event); Mono's writes then only in
+        /// OnValidation mode (the VRI plot cluster's default plot size, shown and left unpicked).
+        /// </summary>
+        protected override void OnValidating(CancelEventArgs e)
+        {
+            if (_IsMono)
+                foreach (Binding binding in DataBindings.Cast<Binding>().Where(x => x.PropertyName == "SelectedItem" && x.DataSourceUpdateMode == DataSourceUpdateMode.OnPropertyChanged))
+                    binding.WriteValue();
+
+            base.OnValidating(e);
+        }
         #endregion
         #region properties
         private string BindingControlProperty

@@ -1,0 +1,38 @@
+using System.Linq;
+using System.Windows.Forms;
+using SYDAFEN.BaseStation.UI.Controls.Site;
+using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.UI.ComboBoxes;
+using SYDAFEN.Common.UI.View;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using Xunit;
+using static SYDAFEN.Tests.BaseStation.BaseStationProgram;
+
+namespace SYDAFEN.Tests.BaseStation;
+
+public class VriPlotSizeTests
+{
+    [Fact]
+    public void APlotSizeShownFullAndLeftUnpickedIsSavedFull()
+    {
+        using var program = new BaseStationProgram();
+        program.Download(program.SampleSite(1001, "Q"));
+        var main = OpenSite();
+        var global = Injector.Resolve<IGlobal>();
+
+        // Header Forms > Plot Cluster: the plot size shows FULL; the user goes through it to the slope without picking.
+        var screen = Injector.Resolve<IViewManager>().SwitchToView<CtrlPlotClusterVri>();
+        var plotSize = ProgramServices.Field<CodeComboBox>(screen, "_cbPlotSegment");
+        Assert.Equal("FULL", plotSize.Text);
+        main.Activate();
+        plotSize.Select();
+        Application.DoEvents();
+        ProgramServices.Field<Control>(screen, "_tbPlotSlope").Select();
+        Application.DoEvents();
+        Injector.Resolve<IViewManager>().ShowHomeView();
+
+        using var repository = ProgramServices.SiteDatabase();
+        Assert.Equal("FULL", repository.PlotClusterVms(global.SiteVisitId.Value).Single(pc => pc.Category == PlotCategory.TD).PlotSegment);
+    }
+}
