@@ -1654,6 +1654,13 @@ namespace SYDAFEN.BaseStation.Grid.Core
                 case ListChangedType.ItemChanged:
                     if (e.NewIndex < Collection.Count)
                     {
+                        // An item changed by the program (not typed) shows its new value in the open editor, as on
+                        // .NET; Mono's editor keeps the old text and writes it back when the cell is left.
+                        if (_IsMono && IsCurrentCellInEditMode && CurrentCell.RowIndex == e.NewIndex && !((IDataGridViewEditingControl) EditingControl).EditingControlValueChanged)
+                        {
+                            RefreshEdit();
+                        }
+
                         OnItemChanged(e.NewIndex, Collection[e.NewIndex]);
                     }
 

@@ -459,7 +459,7 @@ namespace SYDAFEN.BaseStation.Proxy.Handheld
       this._processor.SetActiveRepository(databasePath, true);
       this._baseStationSite = this._processor.EntireSite;
       this._baseStationSite.TrackingOff();
-      this._baseStationSiteVisit = this._processor.EntireSite.SiteVisits.Last<SiteVisit>();
+      this._baseStationSiteVisit = this._baseStationSite.SiteVisits.Last<SiteVisit>();
       this._processor.DisconnectAllRepositories();
       this._baseStationSiteVisit.TrackingOff();
       if (plotMeasureCacheTypes != null)

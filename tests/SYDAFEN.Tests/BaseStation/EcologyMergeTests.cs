@@ -38,23 +38,20 @@ public class EcologyMergeTests
         Revalidate(Directory.GetFiles(program.Settings.HandheldDatabasesDirectory, "SYDAFEN.Site.*").Single(), "BR136", "Header - Tree Crew Leader is still missing.");
 
         // The merge dialog with Ecology ticked, then Transfer.
-        using var answer = new Timer { Interval = 100 };
-        answer.Tick += (s, e) =>
+        using var answer = ProgramServices.Answer(nameof(MergeDialog), dialog =>
         {
-            var dialog = Application.OpenForms.OfType<MergeDialog>().FirstOrDefault();
-            if (dialog == null || !dialog.Visible) return;
+            // Ecology ticked (the dialog enables Transfer once its load has wired the boxes), then Transfer.
             var ecology = Descendants(dialog).OfType<CheckBox>().Single(box => box.Text == "Ecology");
             ecology.CheckState = ecology.Checked ? CheckState.Unchecked : CheckState.Checked;
             var transfer = Descendants(dialog).OfType<Button>().Single(button => button.Text == "Transfer");
-            if (!transfer.Enabled) return;
-            answer.Stop();
-            transfer.PerformClick();
-        };
-        answer.Start();
+            if (transfer.Enabled) transfer.PerformClick();
+        });
         handheld.Merge(new[] { handheld.External.Single(site => site.SiteIdentifier == 1001) }, true, _ => { });
 
         Assert.True(File.Exists(local));
         using var repository = ProgramServices.SiteDatabase(local);
         Assert.Equal(new object[] { 1001 }, repository.SelectQuery("SELECT SiteIdentifier FROM Site").Single());
+        // The handheld's results are merged into the base station's visit.
+        Assert.Equal(new object[] { "Header - Tree Crew Leader is still missing." }, repository.SelectQuery("SELECT Message FROM ValidationResult WHERE ValidationId = 'BR136'").Single());
     }
 }

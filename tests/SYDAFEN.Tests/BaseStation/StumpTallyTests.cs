@@ -8,6 +8,7 @@ using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Tests.Grid;
 using Xunit;
 using static SYDAFEN.Tests.BaseStation.BaseStationProgram;
+using static SYDAFEN.Tests.ProgramServices;
 
 namespace SYDAFEN.Tests.BaseStation;
 
@@ -32,6 +33,7 @@ public class StumpTallyTests
         TreeDetailsGridTests.Key(grid, Keys.D, 'D');
         TreeDetailsGridTests.Key(grid, Keys.Tab);
         TreeDetailsGridTests.Key(grid, Keys.Enter);
+        TreeDetailsGridTests.Key(grid, Keys.Tab);
 
         var stumps = Injector.Resolve<IGlobal>().PlotMeasurement(PlotMeasurementType.STUMPT, SiteVisitSequence.Current, null).StumpTallyVms;
         Assert.Equal(new[] { ("FD", (int?)1) }, stumps.Select(s => (s.TreeSpecies, s.Frequency)));

@@ -16,7 +16,7 @@ public class AccessNotesTests
         using var program = new MobileProgram();
         MobileProgram.Call(program.OpenSite(), "OnBtnAccessNotesClick");
         MobileProgram.Pump();
-        var grid = MobileProgram.Field<HandheldGrid>(Assert.IsType<FormAccessNotes>(program.CurrentView), "_dgvAccessNotes");
+        var grid = ProgramServices.Field<HandheldGrid>(Assert.IsType<FormAccessNotes>(program.CurrentView), "_dgvAccessNotes");
         var increment = grid.CurrentCell = grid[1, 0];
         var note = Injector.Resolve<IGlobal>().AccessNotes.Single();
 

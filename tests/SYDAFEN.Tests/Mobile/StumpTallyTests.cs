@@ -27,7 +27,7 @@ public class StumpTallyTests
         using var program = new MobileProgram();
         MobileProgram.Call(program.OpenSite(), "OnStumpPlotClick");
         MobileProgram.Pump();
-        var grid = MobileProgram.Field<HandheldGrid>(Assert.IsType<FormStumpTally>(program.CurrentView), "_grid");
+        var grid = ProgramServices.Field<HandheldGrid>(Assert.IsType<FormStumpTally>(program.CurrentView), "_grid");
 
         // A species typed into the new row, then Enter on its count.
         grid.CurrentCell = grid["Tree Species", grid.Rows.Count - 1];
