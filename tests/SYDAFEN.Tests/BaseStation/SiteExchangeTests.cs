@@ -3,7 +3,6 @@ using System.Data.SqlServerCe;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using SYDAFEN.BaseStation.Proxy.GroundCallContractorLink;
 using SYDAFEN.BaseStation.Proxy.Handheld;
@@ -112,8 +111,13 @@ public class SiteExchangeTests
 
         // Ground Call > Import Contractor Database, with that database picked: all its sites transferred.
         using var dialog = Injector.Resolve<SiteTransferDlg>(TransferType.GroundCallImport.IsParameter("transferType"));
-        typeof(SiteTransferDlg).GetField("_contractorDatabase", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, database);
-        dialog.Show();
+        using (ProgramServices.Answer("DialogForm", form =>
+        {
+            // The file dialog (Mono's): the database's name typed, then Open.
+            Descendants(form).OfType<ComboBox>().Single(box => box.GetType() == typeof(ComboBox) && box.DropDownStyle == ComboBoxStyle.DropDown).Text = database;
+            Descendants(form).OfType<Button>().Single(button => button.Text == "Open").PerformClick();
+        }))
+            dialog.Show();
         Assert.Equal(new[] { 601, 602 }, dialog.Sites.Select(site => site.SiteIdentifier.Value));
         dialog.Sites.ForEach(site => site.Transfer = true);
         Descendants(dialog).OfType<Button>().Single(button => button.Text == "Transfer").PerformClick();

@@ -127,7 +127,7 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Site
                 case TransferType.HostDownload:
                     return HostProxy.External;
                 case TransferType.GroundCallImport:
-                    return _contractorDatabase != null || PickContractorDatabase() ? HostProxy.GroundCallImports(_contractorDatabase) : new TransferableSite[0];
+                    return PickContractorDatabase() ? HostProxy.GroundCallImports(_contractorDatabase) : new TransferableSite[0];
                 default:
                     return HostProxy.Internal;
             }
