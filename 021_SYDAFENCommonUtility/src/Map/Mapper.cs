@@ -263,9 +263,10 @@ namespace SYDAFEN.Common.Utility.Map
                 }
                 // Removes every cache keyed to this thread, not only the types of this call.
                 if (clearCache)
-                    _MappedObjects.Keys.Where(key => key.ThreadId == threadId)
-                                  .ToList()
-                                  .ForEach(key => _MappedObjects.Remove(key));
+                    lock (_MappedObjects)
+                        _MappedObjects.Keys.Where(key => key.ThreadId == threadId)
+                                      .ToList()
+                                      .ForEach(key => _MappedObjects.Remove(key));
             }
             catch (Exception ex)
             {
@@ -301,9 +302,13 @@ namespace SYDAFEN.Common.Utility.Map
                 }
             }
             var key = new MappedObjectsKey(type, threadId);
-            if (!_MappedObjects.ContainsKey(key))
-                _MappedObjects.Add(key, new Dictionary<Guid, object>());
-            return _MappedObjects[key];
+            // The caches are per thread, but their table is shared by every thread that maps.
+            lock (_MappedObjects)
+            {
+                if (!_MappedObjects.ContainsKey(key))
+                    _MappedObjects.Add(key, new Dictionary<Guid, object>());
+                return _MappedObjects[key];
+            }
         }
 
         private bool Mapping(Type sourceType, Type destinationType, out Converter converter)
