@@ -196,6 +196,21 @@ internal static class ProgramServices
         return timer;
     }
 
+    /// <summary>
+    /// A key as the message loop hands it to a control: offered as a command key first, else its key down and the
+    /// character it types go to the control itself.
+    /// </summary>
+    public static void Press(Control target, Keys key, char typed = '\0')
+    {
+        var wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+        var message = Message.Create(target.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+        if (target.PreProcessControlMessage(ref message) != PreProcessControlState.MessageProcessed)
+        {
+            wndProc.Invoke(target, new object[] { message });
+            if (typed != '\0') wndProc.Invoke(target, new object[] { Message.Create(target.Handle, 0x102, (IntPtr)typed, IntPtr.Zero) });
+        }
+    }
+
     /// <summary>The text of a message box the program shows (Mono's MessageBoxForm).</summary>
     public static string MessageText(Form box) =>
         Field<string>(box, "msgbox_text");

@@ -16,6 +16,9 @@ namespace SYDAFEN.Common.UI.Extensions
 {
   public static class ControlExtension
   {
+    // Common.UI's Mono paths (bindings, the DataGrid's data source) are told the runtime once.
+    internal static readonly bool _IsMono = Type.GetType("Mono.Runtime") != null;
+
     /// <summary>
     /// Binds with formatting on and the source updated on every property change, so the source sees
     /// each keystroke.
@@ -45,7 +48,7 @@ namespace SYDAFEN.Common.UI.Extensions
       var binding = new System.Windows.Forms.Binding(controlProperty, source, dataProperty, formattingEnabled, dataSourceUpdateMode, nullValue);
       // Mono's constructor drops formattingEnabled, so a text that does not parse yet throws there rather
       // than writing nothing, as on .NET.
-      if (Type.GetType("Mono.Runtime") != null)
+      if (_IsMono)
         binding.FormattingEnabled = formattingEnabled;
       control.DataBindings.Add(binding);
       control.ReadValueOnSourceChange(binding);
@@ -62,7 +65,7 @@ namespace SYDAFEN.Common.UI.Extensions
       binding.Format += onBindingFormat;
       binding.Parse += onBindingParse;
       binding.BindingComplete += onBindingComplete;
-      if (Type.GetType("Mono.Runtime") != null)
+      if (_IsMono)
         binding.FormattingEnabled = formattingEnabled;
       control.DataBindings.Add(binding);
       control.ReadValueOnSourceChange(binding);
@@ -77,7 +80,7 @@ namespace SYDAFEN.Common.UI.Extensions
     /// </summary>
     private static void ReadValueOnSourceChange(this Control control, System.Windows.Forms.Binding binding)
     {
-      if (Type.GetType("Mono.Runtime") == null ||
+      if (!_IsMono ||
           !(((binding.DataSource as BindingSource)?.Current ?? binding.DataSource) is System.ComponentModel.INotifyPropertyChanged source))
         return;
 

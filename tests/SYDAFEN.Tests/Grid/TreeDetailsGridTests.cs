@@ -110,14 +110,7 @@ public class TreeDetailsGridTests : IDisposable
     // A key as the message loop hands it on: offered as a command key first, else to the control itself.
     internal static void Key(DataGridView grid, Keys key, char typed = '\0')
     {
-        var target = grid.EditingControl ?? grid;
-        var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-        var message = Message.Create(target.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
-        if (target.PreProcessControlMessage(ref message) != PreProcessControlState.MessageProcessed)
-        {
-            wndProc.Invoke(target, new object[] { message });
-            if (typed != '\0') wndProc.Invoke(target, new object[] { Message.Create(target.Handle, 0x102, (IntPtr)typed, IntPtr.Zero) });
-        }
+        ProgramServices.Press(grid.EditingControl ?? grid, key, typed);
         for (var i = 0; i < 5; i++) Application.DoEvents();
     }
 

@@ -26,12 +26,7 @@ public class CalibrationCallSummaryTests : IDisposable
         foreach (var (key, typed) in keys)
         {
             var target = Focused((Control)_program.CurrentView);
-            var down = Message.Create(target.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
-            if (target.PreProcessControlMessage(ref down) != PreProcessControlState.MessageProcessed)
-            {
-                wndProc.Invoke(target, new object[] { down });
-                if (typed != '\0') wndProc.Invoke(target, new object[] { Message.Create(target.Handle, 0x102, (IntPtr)typed, IntPtr.Zero) });
-            }
+            ProgramServices.Press(target, key, typed);
             if (!target.IsDisposed) wndProc.Invoke(target, new object[] { Message.Create(target.Handle, 0x101, (IntPtr)key, IntPtr.Zero) });
             MobileProgram.Pump();
         }

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using System.Windows.Forms;
 using SYDAFEN.Common.Domain.Enum;
@@ -13,14 +12,6 @@ namespace SYDAFEN.Tests.Mobile;
 /// <summary>The handheld's stump tally screen, opened from the home screen's menu and counted with its keys.</summary>
 public class StumpTallyTests
 {
-    /// <summary>A key pressed in the control that has it, as the message loop hands it on.</summary>
-    static void Key(Control target, Keys key)
-    {
-        var message = Message.Create(target.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
-        target.PreProcessControlMessage(ref message);
-        MobileProgram.Pump();
-    }
-
     [Fact]
     public void EnterOnASpeciesWithNoCountYetCountsOne()
     {
@@ -35,7 +26,8 @@ public class StumpTallyTests
         grid.EditingControl.Text = "FD";
         grid.CurrentCell = grid["Frequency", 0];
         MobileProgram.Pump();
-        Key(grid.EditingControl, Keys.Enter);
+        ProgramServices.Press(grid.EditingControl, Keys.Enter);
+        MobileProgram.Pump();
 
         var stumps = Injector.Resolve<IGlobal>().PlotMeasurement(PlotMeasurementType.STUMPT, SiteVisitSequence.Current).StumpTallyVms;
         Assert.Equal(new[] { ("FD", (int?)1) }, stumps.Select(s => (s.TreeSpecies, s.Frequency)));

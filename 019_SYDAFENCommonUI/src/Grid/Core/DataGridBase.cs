@@ -3,6 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Linq;
 using SYDAFEN.Common.UI.Grid.Columns;
+using SYDAFEN.Common.UI.Extensions;
 using SYDAFEN.Common.Utility.Extensions;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 
@@ -14,8 +15,6 @@ namespace SYDAFEN.Common.UI.Grid.Core
   /// </summary>
   public class DataGridBase : DataGrid, System.ComponentModel.ISupportInitialize
   {
-    private static readonly bool _IsMono = System.Type.GetType("Mono.Runtime") != null;
-
     /// <summary>
     /// The initialisation calls do nothing, so designer batch setup has no special effect on this
     /// grid.
@@ -53,7 +52,7 @@ namespace SYDAFEN.Common.UI.Grid.Core
     /// </summary>
     protected override void OnDataSourceChanged(System.EventArgs e)
     {
-      if (_IsMono && ListManager != null && ListManager.List is DataView view)
+      if (ControlExtension._IsMono && ListManager != null && ListManager.List is DataView view)
       {
         view.AllowNew = false;
       }
