@@ -198,17 +198,18 @@ internal static class ProgramServices
 
     /// <summary>
     /// A key as the message loop hands it to a control: offered as a command key first, else its key down and the
-    /// character it types go to the control itself.
+    /// character it types go to the control itself; then, where asked, the key let go. With no key, the character alone.
     /// </summary>
-    public static void Press(Control target, Keys key, char typed = '\0')
+    public static void Press(Control target, Keys key, char typed = '\0', bool release = false)
     {
         var wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
         var message = Message.Create(target.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
-        if (target.PreProcessControlMessage(ref message) != PreProcessControlState.MessageProcessed)
+        if (key == Keys.None || target.PreProcessControlMessage(ref message) != PreProcessControlState.MessageProcessed)
         {
-            wndProc.Invoke(target, new object[] { message });
+            if (key != Keys.None) wndProc.Invoke(target, new object[] { message });
             if (typed != '\0') wndProc.Invoke(target, new object[] { Message.Create(target.Handle, 0x102, (IntPtr)typed, IntPtr.Zero) });
         }
+        if (release && !target.IsDisposed) wndProc.Invoke(target, new object[] { Message.Create(target.Handle, 0x101, (IntPtr)key, IntPtr.Zero) });
     }
 
     /// <summary>The text of a message box the program shows (Mono's MessageBoxForm).</summary>

@@ -43,11 +43,7 @@ public class GridCodeButtonTests : IDisposable
 
         grid.CurrentCell = grid[grid.Columns["Shape"].Index, 0];
         Application.DoEvents();
-        TreeDetailsGridTests.Key(grid, Keys.B);
-        // The key let go, as the message loop hands it to the grid.
-        typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-            .Invoke(grid, new object[] { Message.Create(grid.Handle, 0x101, (IntPtr)Keys.B, IntPtr.Zero) });
-        Application.DoEvents();
+        TreeDetailsGridTests.Key(grid, Keys.B, release: true);
 
         Assert.Equal("B", pieces[0].Shape);
     }

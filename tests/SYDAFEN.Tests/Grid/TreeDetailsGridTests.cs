@@ -108,9 +108,9 @@ public class TreeDetailsGridTests : IDisposable
     }
 
     // A key as the message loop hands it on: offered as a command key first, else to the control itself.
-    internal static void Key(DataGridView grid, Keys key, char typed = '\0')
+    internal static void Key(DataGridView grid, Keys key, char typed = '\0', bool release = false)
     {
-        ProgramServices.Press(grid.EditingControl ?? grid, key, typed);
+        ProgramServices.Press(grid.EditingControl ?? grid, key, typed, release);
         for (var i = 0; i < 5; i++) Application.DoEvents();
     }
 

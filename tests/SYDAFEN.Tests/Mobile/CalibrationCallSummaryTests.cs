@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.Data;
@@ -22,12 +21,9 @@ public class CalibrationCallSummaryTests : IDisposable
     /// <summary>Keys as the display sends them to the focused control of the screen: key down, the character, key up.</summary>
     void Type(params (Keys Key, char Typed)[] keys)
     {
-        var wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
         foreach (var (key, typed) in keys)
         {
-            var target = Focused((Control)_program.CurrentView);
-            ProgramServices.Press(target, key, typed);
-            if (!target.IsDisposed) wndProc.Invoke(target, new object[] { Message.Create(target.Handle, 0x101, (IntPtr)key, IntPtr.Zero) });
+            ProgramServices.Press(Focused((Control)_program.CurrentView), key, typed, true);
             MobileProgram.Pump();
         }
     }

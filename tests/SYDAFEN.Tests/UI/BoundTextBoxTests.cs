@@ -44,10 +44,9 @@ public class BoundTextBoxTests : IDisposable
         // Typed over it, key by key: the box keeps the text as typed (not rewritten from the tree on each key).
         box.Focus();
         box.SelectAll();
-        var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
         foreach (var typed in "012.5")
         {
-            wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x102, (IntPtr)typed, IntPtr.Zero) });
+            ProgramServices.Press(box, Keys.None, typed);
             Application.DoEvents();
         }
         Assert.Equal("012.5", box.Text);
