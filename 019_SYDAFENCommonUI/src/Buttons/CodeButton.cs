@@ -1,5 +1,6 @@
 using SYDAFEN.Common.Processor.Lookup;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
+using SYDAFEN.Common.UI.Extensions;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Lookup;
 using System;
@@ -39,7 +40,7 @@ namespace SYDAFEN.Common.UI.Buttons
         /// </summary>
         public override void Bind(string controlProperty, object bindingSource, string dataProperty, object nullValue)
         {
-            if (Type.GetType("Mono.Runtime") == null)
+            if (!ControlExtension._IsMono)
                 base.Bind(controlProperty, bindingSource, dataProperty, nullValue);
             else
                 Bind(controlProperty, bindingSource, dataProperty, true, DataSourceUpdateMode.Never, nullValue);

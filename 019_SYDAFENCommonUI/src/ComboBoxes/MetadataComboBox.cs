@@ -49,7 +49,6 @@ namespace SYDAFEN.Common.UI.ComboBoxes
         /// Win32 combo box message; SendMessage returns nonzero while the list is dropped down.
         /// </summary>
         private const int _CB_GET_DROPPED_STATE = 0x0157;       // Param 0, Return 0 if not dropped, 1 if dropped
-        private static readonly bool _IsMono = Type.GetType("Mono.Runtime") != null;
 
         #region Constructors
         public MetadataComboBox()
@@ -79,7 +78,7 @@ namespace SYDAFEN.Common.UI.ComboBoxes
             EnabledChanged += OnEnabled;
 
             // Mono shows an item whose display value is null by the item's type name; .NET shows it empty.
-            if (_IsMono)
+            if (ControlExtension._IsMono)
             {
                 FormattingEnabled = true;
                 Format += OnFormatNullDisplay;
@@ -135,9 +134,9 @@ namespace SYDAFEN.Common.UI.ComboBoxes
         }
 
         /// <summary>
-        /// For a reference or nullable target, the empty item (the binding's null value) gives null
-        /// and no item (DBNull) the value the source already holds. Numeric fields then convert the
-        /// text to the bound numeric type; text that does not convert is left as it is.
+        /// Converts edited text back to the bound numeric type. For nullable targets an empty
+        /// string becomes null; for plain targets it goes to Convert and fails. Before that, for a
+        /// reference or nullable target, the empty item gives null and no item the source's value.
         /// </summary>
         protected virtual void OnBindingParse(object sender, ConvertEventArgs e)
         {
@@ -500,7 +499,7 @@ namespace SYDAFEN.Common.UI.ComboBoxes
         {
             // .NET raises TextChanged when an item is picked from the list, which writes a Text binding; Mono
             // does not.
-            if (_IsMono)
+            if (ControlExtension._IsMono)
                 OnTextChanged(EventArgs.Empty);
 
             foreach (Binding binding in DataBindings.Cast<Binding>().Where(x => x.PropertyName == "SelectedItem" && x.DataSourceUpdateMode == DataSourceUpdateMode.OnPropertyChanged))
@@ -519,9 +518,13 @@ namespace SYDAFEN.Common.UI.ComboBoxes
         /// </summary>
         protected override void OnValidating(CancelEventArgs e)
         {
-            if (_IsMono)
+            if (ControlExtension._IsMono)
+            {
                 foreach (Binding binding in DataBindings.Cast<Binding>().Where(x => x.PropertyName == "SelectedItem" && x.DataSourceUpdateMode == DataSourceUpdateMode.OnPropertyChanged))
+                {
                     binding.WriteValue();
+                }
+            }
 
             base.OnValidating(e);
         }
@@ -543,10 +546,7 @@ namespace SYDAFEN.Common.UI.ComboBoxes
                     return DropDownStyle != ComboBoxStyle.DropDownList ? _TEXT : "SelectedItem";
             }
         }
-        #endregion
-        #region IMetadataControl
-        public ControlMetadata Metadata { get; private set; }
-        #endregion
+
         /// <summary>
         /// Under Mono only: text set to the selected item's while the box shows other text raises TextChanged, as
         /// .NET does and Mono does not, so a box bound by Text writes it (the VRI plot cluster's default plot size).
@@ -556,12 +556,16 @@ namespace SYDAFEN.Common.UI.ComboBoxes
             get { return base.Text; }
             set
             {
-                var raise = _IsMono && value != null && SelectedItem != null && value == GetItemText(SelectedItem) && base.Text != value;
+                var raise = ControlExtension._IsMono && value != null && SelectedItem != null && value == GetItemText(SelectedItem) && base.Text != value;
                 base.Text = value;
                 if (raise)
                     OnTextChanged(EventArgs.Empty);
             }
         }
+        #endregion
+        #region IMetadataControl
+        public ControlMetadata Metadata { get; private set; }
+        #endregion
         #region IUnBind
         public void UnBind()
         {

@@ -37,7 +37,6 @@ public class EcologyMergeTests
         // The site validated again on the handheld: the crew leader rule's result is a new one there.
         Revalidate(Directory.GetFiles(program.Settings.HandheldDatabasesDirectory, "SYDAFEN.Site.*").Single(), "BR136", "Header - Tree Crew Leader is still missing.");
 
-        // The merge dialog with Ecology ticked, then Transfer.
         using var answer = ProgramServices.Answer(nameof(MergeDialog), dialog =>
         {
             // Ecology ticked (the dialog enables Transfer once its load has wired the boxes), then Transfer.

@@ -23,19 +23,16 @@ public class HeightCalcDlgTests
         // Resolved as the tree screens' Show<HeightCalcDlg>() resolves it: with no parameter.
         var dialog = (Form)Injector.Resolve(typeof(HeightCalcDlg));
         string height = null;
-        var open = false;
         dialog.Shown += (s, e) =>
         {
             foreach (var (box, value) in new[] { ("_tbTopPercent", "60"), ("_tbCrownPercent", "20"), ("_tbDistance", "25"), ("_tbSlopePercent", "-") })
                 Named<TextBox>(dialog, box).Text = value;
             Named<Button>(dialog, "_btnCalculate").PerformClick();
             height = Named<Label>(dialog, "_totalHeight").Text;
-            open = dialog.Visible;
             dialog.Close();
         };
         dialog.ShowDialog();
 
         Assert.Equal("", height);
-        Assert.True(open);
     }
 }

@@ -139,6 +139,23 @@ public class TreeDetailsGridTests : IDisposable
         Assert.Equal(3, grid.CurrentCell.RowIndex);
     }
 
+    // The new-row line of the tree list, whose first columns are frozen: a species typed there is kept whole.
+    [Fact]
+    public void ASpeciesTypedIntoTheNewRowIsKeptWhole()
+    {
+        var trees = new IdSelfTrackingCollection<TreeDetailVm>();
+        using var form = new Form();
+        var grid = Show(form, false, trees);
+
+        grid.CurrentCell = grid[Column(grid, "Species").Index, grid.NewRowIndex];
+        Application.DoEvents();
+        Key(grid, Keys.F, 'F');
+        Key(grid, Keys.D, 'D');
+        Key(grid, Keys.Tab);
+
+        Assert.Equal("FD", trees.Single().Species);
+    }
+
     [Theory]
     [InlineData(true)]
     [InlineData(false)]
