@@ -1,11 +1,9 @@
 using System.Collections;
 using System.IO;
 using System.Linq;
-using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
-using SYDAFEN.Common.Processor.Tool.SampleTreeCalculator;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Mobile.UI.Dialogs.Tool;
 using SYDAFEN.Mobile.UI.Forms.Site;
@@ -32,8 +30,16 @@ public class VriPlotClusterTests
 
         using (var repository = program.Repository())
             Assert.Equal("FULL", repository.PlotClusterVms(Injector.Resolve<IGlobal>().SiteVisitId.Value).Single(pc => pc.Category == PlotCategory.TD).PlotSegment);
-        // As the Leading Species dialog works it out.
-        Assert.NotEmpty(SampleTreeCalculator.GetCalculatorForSampleType(Injector.Resolve<IDataGlobal>()).Calculate());
+
+        // Tools > Leading Species Calculator, no auxiliary plot added.
+        string[] listed = null;
+        using (ProgramServices.Answer(nameof(DlgLeadingSpecies), dialog =>
+               {
+                   listed = ProgramServices.Field<IEnumerable>(dialog, "_dataToDisplay").Cast<dynamic>().Select(species => (string)species.Species).ToArray();
+                   MobileProgram.Key(dialog, "OnEsc");
+               }))
+            MobileProgram.Call(Injector.Resolve<DlgTool>(), "OnLeadingSpeciesCalculatorClick");
+        Assert.Equal(new[] { "SX", "FD", "PL" }, listed);
     }
 
     [Fact]
@@ -57,7 +63,7 @@ public class VriPlotClusterTests
         using (ProgramServices.Answer(nameof(DlgLeadingSpecies), dialog =>
                {
                    listed = ProgramServices.Field<IEnumerable>(dialog, "_dataToDisplay").Cast<dynamic>().Select(species => (string)species.Species).ToArray();
-                   dialog.Close();
+                   MobileProgram.Key(dialog, "OnEsc");
                }))
             MobileProgram.Call(Injector.Resolve<DlgTool>(), "OnLeadingSpeciesCalculatorClick");
         Assert.Equal(new[] { "SX", "FD", "PL" }, listed);
@@ -66,15 +72,15 @@ public class VriPlotClusterTests
     /// <summary>The handheld with the VRI copy of the sample in its databases folder.</summary>
     static MobileProgram VriSite()
     {
-        string site;
+        string file;
+        byte[] site;
         using (var baseStation = new BaseStationProgram())
         {
             baseStation.Download(baseStation.SampleSite(1001, "Q"));
-            var file = Injector.Resolve<IDomainProcessor>().DatabasePaths.Single();
-            File.Copy(file, site = Path.Combine(baseStation.Folder, "..", Path.GetFileName(file)), true);
+            site = File.ReadAllBytes(file = Injector.Resolve<IDomainProcessor>().DatabasePaths.Single());
         }
         var program = new MobileProgram(sample: false);
-        File.Move(site, Path.Combine(program.Settings.DatabasesDirectory, Path.GetFileName(site)));
+        File.WriteAllBytes(Path.Combine(program.Settings.DatabasesDirectory, Path.GetFileName(file)), site);
         return program;
     }
 }

@@ -226,12 +226,12 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Tool
       if (_DataGlobal.SitePurpose.IsVri())
       {
         // For VRI sites, each quadrant column header gets a second line showing the calculator's
-        // plot segment value for that column.
+        // plot segment value for that column (none for an auxiliary plot not added yet).
         _dgvLeadingSpeciesVmDetails.Columns["I"].HeaderText = $"I\r\n{_leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.TM]}";
-        _dgvLeadingSpeciesVmDetails.Columns["N"].HeaderText = $"N\r\n{_leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.AuxN]}";
-        _dgvLeadingSpeciesVmDetails.Columns["E"].HeaderText = $"E\r\n{_leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.AuxE]}";
-        _dgvLeadingSpeciesVmDetails.Columns["S"].HeaderText = $"S\r\n{_leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.AuxS]}";
-        _dgvLeadingSpeciesVmDetails.Columns["W"].HeaderText = $"W\r\n{_leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.AuxW]}";
+        _dgvLeadingSpeciesVmDetails.Columns["N"].HeaderText = $"N\r\n{_leadingSpeciesCalculator.PlotSegments.FirstOrDefault(s => s.Key == PlotMeasurementType.AuxN).Value}";
+        _dgvLeadingSpeciesVmDetails.Columns["E"].HeaderText = $"E\r\n{_leadingSpeciesCalculator.PlotSegments.FirstOrDefault(s => s.Key == PlotMeasurementType.AuxE).Value}";
+        _dgvLeadingSpeciesVmDetails.Columns["S"].HeaderText = $"S\r\n{_leadingSpeciesCalculator.PlotSegments.FirstOrDefault(s => s.Key == PlotMeasurementType.AuxS).Value}";
+        _dgvLeadingSpeciesVmDetails.Columns["W"].HeaderText = $"W\r\n{_leadingSpeciesCalculator.PlotSegments.FirstOrDefault(s => s.Key == PlotMeasurementType.AuxW).Value}";
       }
 
       // Click handlers and the F2 to F6 keys only work while the quadrant buttons are visible, so

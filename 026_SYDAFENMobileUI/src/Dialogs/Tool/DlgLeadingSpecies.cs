@@ -259,18 +259,18 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Tool
             {
                 // VRI column headers get their plot segment values, filled in by position starting
                 // at the "I" column, so the I, N, E, S, W columns must stay next to each other in
-                // that order.
+                // that order. An auxiliary plot not added yet shows no segment.
                 int i = _dgvLeadingSpeciesVmDetails.Columns.IndexOf(c => c.HeaderText == "I");
                 _dgvLeadingSpeciesVmDetails.Columns[i++].Label = string.Format("I{0}{1}", System.Environment.NewLine,
                     _leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.TM]);
                 _dgvLeadingSpeciesVmDetails.Columns[i++].Label = string.Format("N{0}{1}", System.Environment.NewLine,
-                    _leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.AuxN]);
+                    _leadingSpeciesCalculator.PlotSegments.FirstOrDefault(s => s.Key == PlotMeasurementType.AuxN).Value);
                 _dgvLeadingSpeciesVmDetails.Columns[i++].Label = string.Format("E{0}{1}", System.Environment.NewLine,
-                    _leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.AuxE]);
+                    _leadingSpeciesCalculator.PlotSegments.FirstOrDefault(s => s.Key == PlotMeasurementType.AuxE).Value);
                 _dgvLeadingSpeciesVmDetails.Columns[i++].Label = string.Format("S{0}{1}", System.Environment.NewLine,
-                    _leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.AuxS]);
+                    _leadingSpeciesCalculator.PlotSegments.FirstOrDefault(s => s.Key == PlotMeasurementType.AuxS).Value);
                 _dgvLeadingSpeciesVmDetails.Columns[i++].Label = string.Format("W{0}{1}", System.Environment.NewLine,
-                    _leadingSpeciesCalculator.PlotSegments[PlotMeasurementType.AuxW]);
+                    _leadingSpeciesCalculator.PlotSegments.FirstOrDefault(s => s.Key == PlotMeasurementType.AuxW).Value);
                 _dgvLeadingSpeciesVmDetails.Focus();
             }
             else
