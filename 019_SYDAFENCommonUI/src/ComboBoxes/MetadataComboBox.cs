@@ -497,10 +497,13 @@ namespace SYDAFEN.Common.UI.ComboBoxes
         /// </summary>
         protected override void OnSelectionChangeCommitted(EventArgs e)
         {
-            // .NET raises TextChanged when an item is picked from the list, which writes a Text binding; Mono
-            // does not.
+            // .NET puts the item's text in the box when an item is picked from the list, even the item already
+            // selected (under a text set blank), and raises TextChanged, which writes a Text binding; Mono does neither.
             if (ControlExtension._IsMono)
+            {
+                base.Text = GetItemText(SelectedItem);
                 OnTextChanged(EventArgs.Empty);
+            }
 
             foreach (Binding binding in DataBindings.Cast<Binding>().Where(x => x.PropertyName == "SelectedItem" && x.DataSourceUpdateMode == DataSourceUpdateMode.OnPropertyChanged))
             {
