@@ -1600,11 +1600,30 @@ namespace SYDAFEN.BaseStation.Grid.Core
             }
         }
 
+        // Mono's grid does not hand a key-down, key-press or key-up on to the current cell, as
+        // .NET's does: a code button cell takes its Ctrl+., its letters (the tree stance), and its
+        // hot keys and Space from here.
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (_IsMono && !e.Handled && CurrentCell is CodeButtonCell buttonCell)
+            {
+                buttonCell.HandleKeyDown(e);
+            }
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (_IsMono && !e.Handled && CurrentCell is CodeButtonCell buttonCell)
+            {
+                buttonCell.HandleKeyPress(e);
+            }
+        }
+
         protected override void OnKeyUp(KeyEventArgs e)
         {
             base.OnKeyUp(e);
-            // Mono's grid does not hand the key-up on to the current cell, as .NET's does: a code
-            // button cell takes its hot keys and Space from here.
             if (_IsMono && !e.Handled && CurrentCell is CodeButtonCell buttonCell)
             {
                 buttonCell.HandleKeyUp(e);
@@ -2112,11 +2131,13 @@ namespace SYDAFEN.BaseStation.Grid.Core
 
         protected override bool ProcessKeyEventArgs(ref Message m)
         {
-            // Under Mono a key (WM_KEYDOWN) that starts an edit on the new-row line first adds the
-            // line's item, whose row takes the line's place, and moves onto that row, where the key
-            // is then typed: .NET too adds the item once a value is entered on the line.
+            // Under Mono a key (WM_KEYDOWN) that starts an edit on the new-row line, or a code
+            // button's hot key, first adds the line's item, whose row takes the line's place, and
+            // moves onto that row, where the key is then typed: .NET too adds the item once a value
+            // is entered on the line.
             if (_IsMono && m.Msg == 0x100 && _bindingList != null && CurrentCell != null && CurrentCell.RowIndex == NewRowIndex &&
-                !CurrentCell.ReadOnly && CurrentCell.KeyEntersEditMode(new KeyEventArgs((Keys)m.WParam.ToInt32() | ModifierKeys)))
+                !CurrentCell.ReadOnly && (CurrentCell.KeyEntersEditMode(new KeyEventArgs((Keys)m.WParam.ToInt32() | ModifierKeys)) ||
+                CurrentCell is CodeButtonCell buttonCell && buttonCell.IsHotKey((Keys)m.WParam.ToInt32())))
             {
                 int columnIndex = CurrentCell.ColumnIndex, rowIndex = CurrentCell.RowIndex;
                 _addingOnKey = true;

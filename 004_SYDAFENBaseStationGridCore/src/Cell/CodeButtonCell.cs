@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Forms;
 using SYDAFEN.BaseStation.Grid.Core.Column;
@@ -91,9 +92,24 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
             InternalClick(DataGridView.CurrentCell.RowIndex);
         }
 
+        public void HandleKeyDown(KeyEventArgs e)
+        {
+            OnKeyDown(e, RowIndex);
+        }
+
+        public void HandleKeyPress(KeyPressEventArgs e)
+        {
+            OnKeyPress(e, RowIndex);
+        }
+
         public void HandleKeyUp(KeyEventArgs e)
         {
             OnKeyUp(e, RowIndex);
+        }
+
+        internal bool IsHotKey(Keys keyCode)
+        {
+            return Codes.Any() && HotKeyPressed(keyCode);
         }
 
         /// <summary>
@@ -169,7 +185,8 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
 
             if (e.Control)
             {
-                int key = e.KeyValue;
+                // Mono's KeyValue holds the modifiers too (.NET's only the key code).
+                int key = MetadataGridView<Collection<object>, object>._IsMono ? (int)e.KeyCode : e.KeyValue;
 
                 // 110 and 190 are the numpad decimal and the period keys, so Ctrl with either one
                 // fills the default value.

@@ -47,4 +47,24 @@ public class GridCodeButtonTests : IDisposable
 
         Assert.Equal("B", pieces[0].Shape);
     }
+
+    [Fact]
+    public void AHotKeyInTheShapeCellOfTheNewRowAddsThePieceWithThatShape()
+    {
+        var pieces = new IdSelfTrackingCollection<CoarseWoodyDebrisPiece>();
+        using var form = new Form();
+        var grid = new CoarseWoodyDebrisPiecesGrid { Dock = DockStyle.Fill, Transect = new Transect(), PlotMeasurement = new PlotMeasurement() };
+        grid.SetMetadata(new CoarseWoodyDebrisViewMetadata().CoarseWoodyDebrisGrid);
+        form.Controls.Add(grid);
+        form.Show();
+        grid.OnLoad();
+        grid.BindSource(pieces);
+        Application.DoEvents();
+
+        grid.CurrentCell = grid[grid.Columns["Shape"].Index, grid.NewRowIndex];
+        Application.DoEvents();
+        TreeDetailsGridTests.Key(grid, Keys.C, release: true);
+
+        Assert.Equal("C", Assert.Single(pieces).Shape);
+    }
 }

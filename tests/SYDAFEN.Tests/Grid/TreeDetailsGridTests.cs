@@ -139,6 +139,36 @@ public class TreeDetailsGridTests : IDisposable
         Assert.Equal(3, grid.CurrentCell.RowIndex);
     }
 
+    [Fact]
+    public void CtrlPeriodInTheBrokenTopCellSetsItsDefault()
+    {
+        var trees = Trees("FD", "PL");
+        trees[1].IsBrokenTop = "Y";
+        using var form = new Form();
+        var grid = Show(form, false, trees);
+
+        grid.CurrentCell = grid[Column(grid, "IsBrokenTop").Index, 1];
+        Application.DoEvents();
+        Key(grid, Keys.Control | Keys.OemPeriod);
+
+        Assert.Equal("N", trees[1].IsBrokenTop);
+    }
+
+    [Fact]
+    public void FTurnsTheStanceLSIntoLF()
+    {
+        var trees = Trees("FD", "PL");
+        trees[1].TreeExtantStance = "L S";
+        using var form = new Form();
+        var grid = Show(form, false, trees);
+
+        grid.CurrentCell = grid[Column(grid, "TreeExtantStance").Index, 1];
+        Application.DoEvents();
+        Key(grid, Keys.F, 'F', true);
+
+        Assert.Equal("L F", trees[1].TreeExtantStance);
+    }
+
     [Theory]
     [InlineData(true)]
     [InlineData(false)]
