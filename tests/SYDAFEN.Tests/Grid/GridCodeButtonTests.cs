@@ -28,18 +28,25 @@ public class GridCodeButtonTests : IDisposable
 
     public void Dispose() => Injector.Release<IKernel>();
 
-    [Fact]
-    public void AHotKeyInTheShapeCellOfAWoodyDebrisPieceSetsTheShape()
+    // As the woody debris screen does: metadata, the transect's plot, then the pieces once it loads.
+    static CoarseWoodyDebrisPiecesGrid Show(Form form, IdSelfTrackingCollection<CoarseWoodyDebrisPiece> pieces)
     {
-        var pieces = new IdSelfTrackingCollection<CoarseWoodyDebrisPiece> { new CoarseWoodyDebrisPiece() };
-        using var form = new Form();
-        var grid = new CoarseWoodyDebrisPiecesGrid { Dock = DockStyle.Fill };
+        var grid = new CoarseWoodyDebrisPiecesGrid { Dock = DockStyle.Fill, Transect = new Transect(), PlotMeasurement = new PlotMeasurement() };
         grid.SetMetadata(new CoarseWoodyDebrisViewMetadata().CoarseWoodyDebrisGrid);
         form.Controls.Add(grid);
         form.Show();
         grid.OnLoad();
         grid.BindSource(pieces);
         Application.DoEvents();
+        return grid;
+    }
+
+    [Fact]
+    public void AHotKeyInTheShapeCellOfAWoodyDebrisPieceSetsTheShape()
+    {
+        var pieces = new IdSelfTrackingCollection<CoarseWoodyDebrisPiece> { new CoarseWoodyDebrisPiece() };
+        using var form = new Form();
+        var grid = Show(form, pieces);
 
         grid.CurrentCell = grid[grid.Columns["Shape"].Index, 0];
         Application.DoEvents();
@@ -53,13 +60,7 @@ public class GridCodeButtonTests : IDisposable
     {
         var pieces = new IdSelfTrackingCollection<CoarseWoodyDebrisPiece>();
         using var form = new Form();
-        var grid = new CoarseWoodyDebrisPiecesGrid { Dock = DockStyle.Fill, Transect = new Transect(), PlotMeasurement = new PlotMeasurement() };
-        grid.SetMetadata(new CoarseWoodyDebrisViewMetadata().CoarseWoodyDebrisGrid);
-        form.Controls.Add(grid);
-        form.Show();
-        grid.OnLoad();
-        grid.BindSource(pieces);
-        Application.DoEvents();
+        var grid = Show(form, pieces);
 
         grid.CurrentCell = grid[grid.Columns["Shape"].Index, grid.NewRowIndex];
         Application.DoEvents();

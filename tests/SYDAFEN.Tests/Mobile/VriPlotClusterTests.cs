@@ -32,14 +32,7 @@ public class VriPlotClusterTests
             Assert.Equal("FULL", repository.PlotClusterVms(Injector.Resolve<IGlobal>().SiteVisitId.Value).Single(pc => pc.Category == PlotCategory.TD).PlotSegment);
 
         // Tools > Leading Species Calculator, no auxiliary plot added.
-        string[] listed = null;
-        using (ProgramServices.Answer(nameof(DlgLeadingSpecies), dialog =>
-               {
-                   listed = ProgramServices.Field<IEnumerable>(dialog, "_dataToDisplay").Cast<dynamic>().Select(species => (string)species.Species).ToArray();
-                   MobileProgram.Key(dialog, "OnEsc");
-               }))
-            MobileProgram.Call(Injector.Resolve<DlgTool>(), "OnLeadingSpeciesCalculatorClick");
-        Assert.Equal(new[] { "SX", "FD", "PL" }, listed);
+        Assert.Equal(new[] { "SX", "FD", "PL" }, LeadingSpecies());
     }
 
     [Fact]
@@ -59,6 +52,12 @@ public class VriPlotClusterTests
         Assert.True(Injector.Resolve<IGlobal>().SavePlotClusters());
 
         // Tools > Leading Species Calculator.
+        Assert.Equal(new[] { "SX", "FD", "PL" }, LeadingSpecies());
+    }
+
+    /// <summary>The species the Leading Species dialog lists, opened from the tools as the program does and left by Esc.</summary>
+    static string[] LeadingSpecies()
+    {
         string[] listed = null;
         using (ProgramServices.Answer(nameof(DlgLeadingSpecies), dialog =>
                {
@@ -66,7 +65,7 @@ public class VriPlotClusterTests
                    MobileProgram.Key(dialog, "OnEsc");
                }))
             MobileProgram.Call(Injector.Resolve<DlgTool>(), "OnLeadingSpeciesCalculatorClick");
-        Assert.Equal(new[] { "SX", "FD", "PL" }, listed);
+        return listed;
     }
 
     /// <summary>The handheld with the VRI copy of the sample in its databases folder.</summary>
