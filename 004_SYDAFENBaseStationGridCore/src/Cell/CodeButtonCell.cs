@@ -220,7 +220,7 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
 
             if (!e.Handled)
             {
-                e.Handled = Codes.Any() && HotKeyPressed(e.KeyCode);
+                e.Handled = IsHotKey(e.KeyCode);
 
                 // The range check keeps a hotkey mapped past the end of the list from throwing.
                 if (e.Handled && HotKeyRow >= 0 && HotKeyRow < Codes.Count)
