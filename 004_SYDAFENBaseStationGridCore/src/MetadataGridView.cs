@@ -43,7 +43,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
     /// Abstract base for metadata-driven entry grids bound to a TCollection of T. Call SetMetadata
     /// before OnLoad and BindSource, because most members read _Metadata without a null check.
     /// </summary>
-    public abstract class MetadataGridView<TCollection, T> : DataGridView, IUndoable, ISectionContainer, ISectionMember, IMetadataGridView, IDataGridView
+    public abstract class MetadataGridView<TCollection, T> : DataGridView, IUndoable, ISectionContainer, ISectionMember, IMetadataGridView, IDataGridView, INewRowGrid
         where TCollection : Collection<T>, new()
         where T : new()
     {
@@ -1476,8 +1476,8 @@ namespace SYDAFEN.BaseStation.Grid.Core
             {
                 SetAllowUserToAddRows();
 
-                // Under Mono the item that a key typed on the new-row line adds (see
-                // ProcessKeyEventArgs) keeps the current cell where the key is typed.
+                // Under Mono the item that a key or a menu pick on the new-row line adds (see
+                // AddNewRowItem) keeps the current cell where the value is set.
                 bool addedOnKey = _addingOnKey;
                 BeginInvoke(new Action(() =>
                 {
@@ -2131,13 +2131,27 @@ namespace SYDAFEN.BaseStation.Grid.Core
 
         protected override bool ProcessKeyEventArgs(ref Message m)
         {
-            // Under Mono a key (WM_KEYDOWN) that starts an edit on the new-row line, or a code
-            // button's hot key, first adds the line's item, whose row takes the line's place, and
-            // moves onto that row, where the key is then typed: .NET too adds the item once a value
-            // is entered on the line.
-            if (_IsMono && m.Msg == 0x100 && _bindingList != null && CurrentCell != null && CurrentCell.RowIndex == NewRowIndex &&
+            // Under Mono a key (WM_KEYDOWN) that starts an edit on the new-row line, or that a code
+            // button cell takes (a hot key, a stance letter), first adds the line's item, where the
+            // key is then typed.
+            if (_IsMono && m.Msg == 0x100 && CurrentCell != null && CurrentCell.RowIndex == NewRowIndex &&
                 !CurrentCell.ReadOnly && (CurrentCell.KeyEntersEditMode(new KeyEventArgs((Keys)m.WParam.ToInt32() | ModifierKeys)) ||
-                CurrentCell is CodeButtonCell buttonCell && buttonCell.IsHotKey((Keys)m.WParam.ToInt32())))
+                CurrentCell is CodeButtonCell buttonCell && buttonCell.TakesKey((Keys)m.WParam.ToInt32())))
+            {
+                AddNewRowItem();
+            }
+
+            return base.ProcessKeyEventArgs(ref m);
+        }
+
+        /// <summary>
+        /// Under Mono, where a value is about to be set on the new-row line, the line's item is
+        /// added first, whose row takes the line's place, and the current cell moves onto that row:
+        /// .NET too adds the item once a value is entered on the line.
+        /// </summary>
+        public DataGridViewCell AddNewRowItem()
+        {
+            if (_bindingList != null)
             {
                 int columnIndex = CurrentCell.ColumnIndex, rowIndex = CurrentCell.RowIndex;
                 _addingOnKey = true;
@@ -2146,7 +2160,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
                 _addingOnKey = false;
             }
 
-            return base.ProcessKeyEventArgs(ref m);
+            return CurrentCell;
         }
 
         protected void RaiseBindExternalControls(int rowIndex)

@@ -113,6 +113,14 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
         }
 
         /// <summary>
+        /// A key the cell sets its value on.
+        /// </summary>
+        internal virtual bool TakesKey(Keys keyCode)
+        {
+            return IsHotKey(keyCode);
+        }
+
+        /// <summary>
         /// Numpad digits are mapped to plain digits first, so both keypads hit the same hotkey
         /// entries.
         /// </summary>
@@ -240,6 +248,15 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
 
         private void OnMenuClick(object sender, EventArgs e)
         {
+            // Under Mono the new-row line holds no item: the grid adds it, and the code picked goes
+            // to the cell of the row that takes the line's place.
+            if (MetadataGridView<Collection<object>, object>._IsMono && RowIndex == DataGridView.NewRowIndex &&
+                ((INewRowGrid)DataGridView).AddNewRowItem() is CodeButtonCell cell && cell != this)
+            {
+                cell.OnMenuClick(sender, e);
+                return;
+            }
+
             var mi = sender as MenuItem;
             // Menu item order matches the Descriptions order, so the item index picks the code at
             // the same position.

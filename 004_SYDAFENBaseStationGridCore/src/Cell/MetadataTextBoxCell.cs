@@ -155,7 +155,8 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
 
             if (e.Control)
             {
-                int key = e.KeyValue;
+                // Mono's KeyValue holds the modifiers too (.NET's only the key code).
+                int key = MetadataGridView<Collection<object>, object>._IsMono ? (int)e.KeyCode : e.KeyValue;
 
                 if (key == 110 || key == 190)
                 {

@@ -12,6 +12,11 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
     /// </summary>
     public class TreeStanceButtonCell : CodeButtonCell
     {
+        internal override bool TakesKey(Keys keyCode)
+        {
+            return keyCode == Keys.L || keyCode == Keys.D || keyCode == Keys.S || keyCode == Keys.F || base.TakesKey(keyCode);
+        }
+
         protected override void OnKeyPress(KeyPressEventArgs e, int rowIndex)
         {
             if (!ReadOnly)

@@ -186,6 +186,37 @@ public class TreeDetailsGridTests : IDisposable
         Assert.Equal("L F", trees[1].TreeExtantStance);
     }
 
+    [Fact]
+    public void FInTheStanceCellOfTheNewRowAddsATreeThatIsFallen()
+    {
+        var trees = Trees("FD", "PL");
+        using var form = new Form();
+        var grid = Show(form, false, trees);
+
+        grid.CurrentCell = grid[Column(grid, "TreeExtantStance").Index, grid.NewRowIndex];
+        Application.DoEvents();
+        Key(grid, Keys.F, 'f', true);
+
+        Assert.Equal('F', trees[2].TreeExtantStance[2]);
+    }
+
+    // Ctrl+. in a text cell that is not being edited (as once an edit ends) fills the column's default.
+    [Fact]
+    public void CtrlPeriodInTheSpeciesCellSetsItsDefault()
+    {
+        var trees = Trees("FD", "PL");
+        using var form = new Form();
+        var grid = Show(form, false, trees);
+
+        grid.CurrentCell = grid[Column(grid, "Species").Index, 1];
+        Application.DoEvents();
+        grid.EndEdit();
+        ProgramServices.Press(grid, Keys.Control | Keys.OemPeriod);
+        Application.DoEvents();
+
+        Assert.Equal("S", trees[1].Species);
+    }
+
     [Theory]
     [InlineData(true)]
     [InlineData(false)]
