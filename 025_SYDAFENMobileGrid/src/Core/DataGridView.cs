@@ -37,16 +37,15 @@ namespace SYDAFEN.Mobile.Grid.Core
 {
     /// <summary>
     /// The handheld's owner-drawn grid: two header panels and two data panels (frozen columns on the
-    /// left, scrolling columns on the right) with scroll bars. Scroll bar moves are published on the
-    /// shared scroll channel, which the data panels follow; the current cell's column control is
-    /// the editor, placed over the cell.
+    /// left, scrolling columns on the right) with scroll bars. Scroll bar moves are handed to the
+    /// grid's own data panels only, not to a closed dialog's grid of the same name; the current
+    /// cell's column control is the editor, placed over the cell.
     /// </summary>
     public class DataGridView : Control, ISupportInitialize, IUndoable, IMetadataGridView
     {
         private readonly DataGridViewColumnCollection _columns;
         private readonly DataGridViewRowCollection _rows = new DataGridViewRowCollection();
         private DataGridViewCell _currentCell;
-        private IScroll _scroll;
         private IUndo _undo;
         private StringFormat _stringFormat;
         private Pen _borderPen, _dividerPen;
@@ -295,11 +294,6 @@ namespace SYDAFEN.Mobile.Grid.Core
         public DataGridViewCell this[string columnName, int rowIndex]
         {
             get { return Rows[rowIndex].Cells[columnName]; }
-        }
-
-        private IScroll ScrollChange
-        {
-            get { return _scroll ?? (_scroll = Injector.Resolve<IScroll>()); }
         }
 
         #endregion
@@ -738,7 +732,9 @@ namespace SYDAFEN.Mobile.Grid.Core
         {
             if (!_layingOut)
             {
-                ScrollChange.Publish(new ScrollPayload { GridId = Name, IsHorizontal = isHorizontal, Location = location });
+                var payload = new ScrollPayload { GridId = Name, IsHorizontal = isHorizontal, Location = location };
+                FrozenPanel?.OnScroll(payload);
+                ScrollingPanel?.OnScroll(payload);
             }
         }
 
@@ -1018,10 +1014,6 @@ namespace SYDAFEN.Mobile.Grid.Core
             {
                 _currentCell = null;
                 Rows.Clear();
-                if (_scroll != null)
-                {
-                    _scroll.Unsubscribe();
-                }
             }
 
             base.Dispose(disposing);

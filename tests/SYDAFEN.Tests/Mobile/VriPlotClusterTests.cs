@@ -1,6 +1,8 @@
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
@@ -9,6 +11,7 @@ using SYDAFEN.Mobile.UI.Dialogs.Tool;
 using SYDAFEN.Mobile.UI.Forms.Site;
 using SYDAFEN.Tests.BaseStation;
 using Xunit;
+using HandheldGrid = SYDAFEN.Mobile.Grid.Core.DataGridView;
 
 namespace SYDAFEN.Tests.Mobile;
 
@@ -53,6 +56,52 @@ public class VriPlotClusterTests
 
         // Tools > Leading Species Calculator.
         Assert.Equal(new[] { "SX", "FD", "PL" }, LeadingSpecies());
+    }
+
+    [Fact]
+    public void LeadingSpeciesOpenedAgainAfterACtrlF5JumpListsTheCurrentSitesTrees()
+    {
+        // DEMO 1001 (F): Tree Data, Tools > Leading Species Calculator, Ctrl-F5 on the first row jumps to its tree.
+        using (var program = new MobileProgram())
+        {
+            MobileProgram.Call(program.OpenSite(), "OnBtnTreesClick");
+            MobileProgram.Pump();
+            using (ProgramServices.Answer(nameof(DlgLeadingSpecies), dialog =>
+                   {
+                       var grid = ProgramServices.Field<HandheldGrid>(dialog, "_dgvLeadingSpeciesVmDetails");
+                       grid.CurrentCell = grid.Rows[0].Cells[0];
+                       MobileProgram.Key(dialog, "OnCtrlF5");
+                   }))
+                MobileProgram.Call(Injector.Resolve<DlgTool>(), "OnLeadingSpeciesCalculatorClick");
+        }
+
+        // Its VRI copy: Tools > Leading Species Calculator lists the VRI site's trees.
+        using var vri = VriSite();
+        vri.OpenSite();
+        Assert.Equal(new[] { "SX", "FD", "PL" }, LeadingSpecies());
+    }
+
+    [Fact]
+    public void LeadingSpeciesOpenedAgainScrollsThroughItsScrollBar()
+    {
+        using var program = VriSite();
+        program.OpenSite();
+
+        // Tools > Leading Species Calculator twice: the second row's species made current, Esc; then the list scrolled down, Esc.
+        var dialogs = new List<Form>(); // each kept, as Show hands it back to its caller
+        foreach (var scroll in new[] { false, true })
+            using (ProgramServices.Answer(nameof(DlgLeadingSpecies), dialog =>
+                   {
+                       dialogs.Add(dialog);
+                       var grid = ProgramServices.Field<HandheldGrid>(dialog, "_dgvLeadingSpeciesVmDetails");
+                       if (scroll)
+                           grid.VerticalScrollBar.Value = 1;
+                       else
+                           grid.CurrentCell = grid.Rows[1].Cells[0];
+                       MobileProgram.Key(dialog, "OnEsc");
+                   }))
+                MobileProgram.Call(Injector.Resolve<DlgTool>(), "OnLeadingSpeciesCalculatorClick");
+        Assert.Equal(1, ProgramServices.Field<HandheldGrid>(dialogs[1], "_dgvLeadingSpeciesVmDetails").FirstDisplayedScrollingRowIndex);
     }
 
     /// <summary>The species the Leading Species dialog lists, opened from the tools as the program does and left by Esc.</summary>

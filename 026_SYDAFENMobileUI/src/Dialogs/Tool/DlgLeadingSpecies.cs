@@ -43,6 +43,7 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Tool
             : base(domainProcessor, dataGlobal, global, waitCursor, toolTip, lookupCache, activeView,
                 viewMetadataProvider)
         {
+            _leadingSpeciesDisplay = null;
         }
 
         #endregion
@@ -52,8 +53,8 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Tool
         protected override DialogResult EscKeyDialogResult { get { return DialogResult.Cancel; } }
 
         /// <summary>
-        /// Static, so the computed list outlives this dialog instance and is reused by the next one
-        /// until Esc clears it.
+        /// Static; each new dialog clears it, so the list is computed afresh for every dialog and
+        /// reused only by this dialog's quadrant filters.
         /// </summary>
         private static IdSelfTrackingCollection<LeadingSpeciesVm> _leadingSpeciesDisplay;
 
