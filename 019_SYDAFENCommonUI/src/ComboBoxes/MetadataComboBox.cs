@@ -256,7 +256,7 @@ namespace SYDAFEN.Common.UI.ComboBoxes
         {
             if (e.Control)
             {
-                switch (e.KeyValue)
+                switch (e.KeyCodeValue())
                 {
                     // 110 is the keypad decimal and 190 the main period key; both trigger the
                     // default-value key.

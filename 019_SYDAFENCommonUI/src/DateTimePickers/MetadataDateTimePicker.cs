@@ -221,7 +221,7 @@ namespace SYDAFEN.Common.UI.DateTimePickers
 			if (e.Control)
 			{
 				//"." or ">"
-				if (e.KeyValue == 190 || e.KeyValue == 110)
+				if (e.KeyCodeValue() == 190 || e.KeyCodeValue() == 110)
 				{
 					e.Handled = OnCtrlPeriodKey();
 				}

@@ -274,6 +274,14 @@ namespace SYDAFEN.Common.UI.Extensions
       return (SYDAFEN.Common.UI.Forms.BaseForm)parent;
     }
 
+    /// <summary>
+    /// The key code's value, as .NET's KeyValue gives it: Mono's KeyValue holds the modifiers too.
+    /// </summary>
+    internal static int KeyCodeValue(this KeyEventArgs e)
+    {
+      return _IsMono ? (int)e.KeyCode : e.KeyValue;
+    }
+
     public static bool HandleDefaultValueKey(this Control control, SYDAFEN.Common.Domain.Metadata.Core.PropertyMetadata metadata)
     {
       // For a text box or combo box, the default fills it only for the listed numeric types or

@@ -215,7 +215,7 @@ namespace SYDAFEN.Common.UI.Textboxes
             // Both period keys are mapped so Ctrl with either the main or keypad period applies
             // the default value.
             if (e.Control)
-                switch (e.KeyValue)
+                switch (e.KeyCodeValue())
                 {
                     case 110: //Ctrl + Numeric Period
                     case 190: //Ctrl + Decimal Period

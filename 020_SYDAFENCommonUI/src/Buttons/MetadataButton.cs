@@ -214,7 +214,7 @@ namespace SYDAFEN.Common.UI.Buttons
     {
       if (e.Control)
       {
-        switch (e.KeyValue)
+        switch (e.KeyCodeValue())
         {
           // Key values 110 and 190 are the keypad and main-keyboard period keys, as the inline
           // notes say; only Ctrl with either triggers the default-value action.

@@ -52,4 +52,22 @@ public class BoundTextBoxTests : IDisposable
         Assert.Equal("012.5", box.Text);
         Assert.Equal(12.5f, tree.Diameter);
     }
+
+    [Fact]
+    public void CtrlPeriodFillsTheBarkBoxWithItsDefault()
+    {
+        var tree = new TreeDetailVm();
+        using var form = new Form();
+        var box = new MetadataTextBox();
+        form.Controls.Add(box);
+        box.SetMetadata(new TreeDetailsViewMetadata().BarkRetention);
+        box.Bind(new BindingSource { DataSource = tree });
+        form.Show();
+
+        box.Focus();
+        ProgramServices.Press(box, Keys.Control | Keys.OemPeriod);
+        Application.DoEvents();
+
+        Assert.Equal("1", tree.BarkRetention);
+    }
 }
