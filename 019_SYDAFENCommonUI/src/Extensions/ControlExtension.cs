@@ -299,8 +299,13 @@ namespace SYDAFEN.Common.UI.Extensions
 
       if (processed)
       {
-        // Reached only when metadata is not null, since processed stays false otherwise.
-        control.Text = metadata.DefaultValue.ToString();
+        // Reached only when metadata is not null, since processed stays false otherwise. A combo box whose items
+        // carry values (shown by description) takes the default as its value, since its text is the description.
+        var cb = control as ComboBox;
+        if (cb != null && !string.IsNullOrEmpty(cb.ValueMember))
+          cb.SelectedValue = metadata.DefaultValue;
+        else
+          control.Text = metadata.DefaultValue.ToString();
         var tb = control as TextBox;
         if (tb != null)
           tb.SelectAll();

@@ -7,12 +7,14 @@ using SYDAFEN.BaseStation.UI.Metadata.Ecology;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Data.Lookup.Manual;
 using SYDAFEN.Common.Processor.Lookup;
+using SYDAFEN.Common.Processor.View.Metadata.View.Site;
 using SYDAFEN.Common.UI.ComboBoxes;
 using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
 using SYDAFEN.Common.Utility.Containers;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.EventAggregator.Core;
 using SYDAFEN.Common.Utility.Lookup;
+using SYDAFEN.Common.ViewModel.Model.Site;
 using SYDAFEN.Tests.Grid;
 using SYDAFEN.Tests.Processor;
 using Xunit;
@@ -72,5 +74,28 @@ public class MetadataComboBoxTests : IDisposable
 
         Assert.Equal("1", uniformity.Text);
         Assert.Equal("1", description.SiteUniformity);
+    }
+
+    /// <summary>
+    /// The VRI plot cluster's blank Status, its codes shown by description (CtrlPlotClusterVri.SetDataPresenceCombo):
+    /// Ctrl+. selects the default code and writes it.
+    /// </summary>
+    [Fact]
+    public void CtrlPeriodSelectsTheDefaultCodeOfABoxShownByDescription()
+    {
+        var plot = new PlotClusterVm();
+        using var form = new Form();
+        var status = new CodeComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+        form.Controls.Add(status);
+        status.SetMetadata(new PlotClusterVmViewMetadata().MeasurementStatus);
+        status.DataSource = new List<Code> { new Code { Value = "", Description = "" }, new Code { Value = "COL", Description = "Collected" }, new Code { Value = "NOC", Description = "Not collected" } };
+        status.Bind(new BindingSource { DataSource = plot });
+        form.Show();
+
+        status.Focus();
+        ProgramServices.Press(status, Keys.Control | Keys.OemPeriod);
+
+        Assert.Equal("Not collected", status.Text);
+        Assert.Equal("NOC", plot.MeasurementStatus);
     }
 }
