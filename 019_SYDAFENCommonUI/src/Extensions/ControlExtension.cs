@@ -274,6 +274,14 @@ namespace SYDAFEN.Common.UI.Extensions
       return (SYDAFEN.Common.UI.Forms.BaseForm)parent;
     }
 
+    /// <summary>
+    /// The key code's value, as .NET's KeyValue gives it: Mono's KeyValue holds the modifiers too.
+    /// </summary>
+    internal static int KeyCodeValue(this KeyEventArgs e)
+    {
+      return _IsMono ? (int)e.KeyCode : e.KeyValue;
+    }
+
     public static bool HandleDefaultValueKey(this Control control, SYDAFEN.Common.Domain.Metadata.Core.PropertyMetadata metadata)
     {
       // For a text box or combo box, the default fills it only for the listed numeric types or
@@ -291,8 +299,13 @@ namespace SYDAFEN.Common.UI.Extensions
 
       if (processed)
       {
-        // Reached only when metadata is not null, since processed stays false otherwise.
-        control.Text = metadata.DefaultValue.ToString();
+        // Reached only when metadata is not null, since processed stays false otherwise. A combo box whose items
+        // carry values (shown by description) takes the default as its value, since its text is the description.
+        var cb = control as ComboBox;
+        if (cb != null && !string.IsNullOrEmpty(cb.ValueMember))
+          cb.SelectedValue = metadata.DefaultValue;
+        else
+          control.Text = metadata.DefaultValue.ToString();
         var tb = control as TextBox;
         if (tb != null)
           tb.SelectAll();
