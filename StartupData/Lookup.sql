@@ -115,7 +115,7 @@ INSERT INTO [MeasurementAnomaly] VALUES ('A', 'Measurement Anomaly A', 'A', 1), 
 CREATE TABLE [MeasurementLocation] (Value NVARCHAR(10) NOT NULL PRIMARY KEY, Description NVARCHAR(100), HotKey NVARCHAR(5), Sort INT);
 INSERT INTO [MeasurementLocation] VALUES ('P', 'Measurement Location P', 'P', 1), ('D', 'Measurement Location D', 'D', 2);
 CREATE TABLE [MeasurementStatus] (Value NVARCHAR(10) NOT NULL PRIMARY KEY, Description NVARCHAR(100), HotKey NVARCHAR(5), Sort INT);
-INSERT INTO [MeasurementStatus] VALUES ('NOC', 'Not collected', 'N', 1), ('COL', 'Collected', 'C', 2), ('NIL', 'Collected, none found', 'N', 3);
+INSERT INTO [MeasurementStatus] VALUES ('NOC', 'Not Collected', 'N', 1), ('COL', 'Collected', 'C', 2), ('NIL', 'Collected, none found', 'N', 3);
 CREATE TABLE [MicroPlotLayer] (Value NVARCHAR(10) NOT NULL PRIMARY KEY, Description NVARCHAR(100), HotKey NVARCHAR(5), Sort INT);
 INSERT INTO [MicroPlotLayer] VALUES ('A', 'Micro Plot Layer A', 'A', 1), ('B', 'Micro Plot Layer B', 'B', 2), ('C', 'Micro Plot Layer C', 'C', 3);
 CREATE TABLE [Microtopography] (Value NVARCHAR(10) NOT NULL PRIMARY KEY, Description NVARCHAR(100), HotKey NVARCHAR(5), Sort INT);

@@ -88,14 +88,14 @@ public class MetadataComboBoxTests : IDisposable
         var status = new CodeComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
         form.Controls.Add(status);
         status.SetMetadata(new PlotClusterVmViewMetadata().MeasurementStatus);
-        status.DataSource = new List<Code> { new Code { Value = "", Description = "" }, new Code { Value = "COL", Description = "Collected" }, new Code { Value = "NOC", Description = "Not collected" } };
+        status.DataSource = new List<Code> { new Code { Value = "", Description = "" }, new Code { Value = "COL", Description = "Collected" }, new Code { Value = "NOC", Description = "Not Collected" } };
         status.Bind(new BindingSource { DataSource = plot });
         form.Show();
 
         status.Focus();
         ProgramServices.Press(status, Keys.Control | Keys.OemPeriod);
 
-        Assert.Equal("Not collected", status.Text);
+        Assert.Equal("Not Collected", status.Text);
         Assert.Equal("NOC", plot.MeasurementStatus);
     }
 }
