@@ -4,9 +4,12 @@ using System.Linq;
 using System.Windows.Forms;
 using SYDAFEN.BaseStation.UI.Controls.Ecology;
 using SYDAFEN.BaseStation.UI.Controls.Site;
+using SYDAFEN.BaseStation.UI.Controls.TreeDetail;
+using SYDAFEN.BaseStation.UI.Main;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Grid.Ecology;
+using SYDAFEN.Common.Grid.TreeDetail;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.UI.Dialogs.Tool;
 using SYDAFEN.Common.UI.View;
@@ -52,6 +55,27 @@ public class SampleSiteScreensTests : IDisposable
 
         using var repository = ProgramServices.SiteDatabase();
         Assert.Equal(15, repository.PlotClusterVms(global.SiteVisitId.Value).Single(pc => pc.Category == PlotCategory.AuxN).PlotSlope);
+    }
+
+    [Fact]
+    public void OnAVriSiteTheNorthTreeListOpensOnTheNorthPlotMarkedCollectedOnlyOnThePlotCluster()
+    {
+        OpenSample("Q");
+        var global = Injector.Resolve<IGlobal>();
+
+        // Collected, with no trees yet: the cluster does not validate, so nothing is written.
+        var screen = Views.SwitchToView<CtrlPlotClusterVri>();
+        Named<Button>(screen, "_btnN").PerformClick();
+        global.PlotClusters[PlotCategory.AuxN].Single().MeasurementStatus = "COL";
+        Views.ShowHomeView();
+
+        // Tree Data > North, which the home screen enables.
+        var main = Injector.Resolve<MainForm>();
+        var north = ProgramServices.Field<MenuItem>(Descendants(main).OfType<CtrlHomeNfi>().Single(), "_menuItemTreesNorthPlot");
+        Assert.True(north.Enabled);
+        north.PerformClick();
+        var list = Descendants(main).OfType<CtrlTreeDetailsList>().Single();
+        Assert.Same(global.PlotMeasurementNoCreate(PlotMeasurementType.AuxN), Descendants(list).OfType<TreeDetailsGrid>().Single().PlotMeasurement);
     }
 
     [Fact]

@@ -640,7 +640,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
 
     private int? PlotNumber(PlotMeasurementType plotMeasurementType)
     {
-      return _DomainProcessor.PlotMeasurement(plotMeasurementType, SiteVisitSequence.Current, null, true).PlotNumber;
+      return _Global.PlotMeasurement(plotMeasurementType, SiteVisitSequence.Current, null, true).PlotNumber;
     }
 
     protected override void SetMetadata()

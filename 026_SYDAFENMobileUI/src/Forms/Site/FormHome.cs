@@ -1193,11 +1193,12 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                                     Convert.ToString(_DataGlobal.SiteVisitId).Replace("'", "''"),
                                     (int)plotMeasurementType);
             var result = _DomainProcessor.SelectQueryPassThrough(sql);
-            // An empty result gives null. When there are several rows, only the first row's first
-            // column is used. A database null in that cell also becomes null through DbNullable.
+            // An empty result makes the measurement in the global cache, where the tree list looks
+            // it up. When there are several rows, only the first row's first column is used. A
+            // database null in that cell becomes null through DbNullable.
             if (result.Any())
                 return (int?)result[0][0].DbNullable();
-            return null;
+            return _Global.PlotMeasurement(plotMeasurementType, SiteVisitSequence.Current, null, true).PlotNumber;
         }
 
         protected override void SetMetadata()
