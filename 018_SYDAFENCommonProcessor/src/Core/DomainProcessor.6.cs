@@ -195,6 +195,17 @@ namespace SYDAFEN.Common.Processor.Core
                         plotMeasurement.IsCmiIpcWalkthrough = contextPlotMeasurement.IsCmiIpcWalkthrough;
                         plotMeasurement.IsVariableRadius = contextPlotMeasurement.IsVariableRadius;
                     }
+                    // A plot added on the plot cluster screen and not saved yet is that cluster's
+                    // measurement: it takes the cluster's row, plot, number and status.
+                    PlotClusterVm plotCluster = _Global.GetPlotCluster(plotMeasurement.Category, plotNumber);
+                    if (plotCluster != null)
+                    {
+                        plotMeasurement.Id = plotCluster.Id;
+                        plotMeasurement.PlotMeasurementId = plotCluster.PlotMeasurementId;
+                        plotMeasurement.PlotId = plotCluster.PlotId;
+                        plotMeasurement.PlotNumber = plotCluster.PlotNumber;
+                        plotMeasurement.MeasurementStatus = plotCluster.MeasurementStatus;
+                    }
                 }
             }
             if (plotMeasurement != null)

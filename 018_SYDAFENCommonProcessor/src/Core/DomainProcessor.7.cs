@@ -242,8 +242,11 @@ namespace SYDAFEN.Common.Processor.Core
                 {
                     plotMeasurement.MeasurementDate = DateTime.Now;
                 }
-                // Plot corners are saved only when the measurement row saved.
-                retVal = SaveNoReset(plotMeasurement) && SaveNoReset(plotMeasurement.PlotCorners);
+                // A new tree plot's row is written by its plot cluster first, when the cluster is
+                // not saved yet, so it holds what the plot cluster screen holds. Plot corners are
+                // saved only when the measurement row saved.
+                retVal = (!plotMeasurement.IsNew || SaveResetOnlyMe(_Global.GetPlotCluster(plotMeasurement.Category, plotMeasurement.PlotNumber)))
+                         && SaveNoReset(plotMeasurement) && SaveNoReset(plotMeasurement.PlotCorners);
 
             }
 

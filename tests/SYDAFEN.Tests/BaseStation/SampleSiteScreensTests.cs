@@ -8,6 +8,7 @@ using SYDAFEN.BaseStation.UI.Controls.TreeDetail;
 using SYDAFEN.BaseStation.UI.Main;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Grid.Ecology;
 using SYDAFEN.Common.Grid.TreeDetail;
 using SYDAFEN.Common.Processor.Data;
@@ -66,16 +67,26 @@ public class SampleSiteScreensTests : IDisposable
         // Collected, with no trees yet: the cluster does not validate, so nothing is written.
         var screen = Views.SwitchToView<CtrlPlotClusterVri>();
         Named<Button>(screen, "_btnN").PerformClick();
-        global.PlotClusters[PlotCategory.AuxN].Single().MeasurementStatus = "COL";
+        var cluster = global.PlotClusters[PlotCategory.AuxN].Single();
+        cluster.MeasurementStatus = "COL";
+        cluster.PlotSlope = 15;
         Views.ShowHomeView();
 
-        // Tree Data > North, which the home screen enables.
+        // Tree Data > North, which the home screen enables: the list is on the cluster's plot.
         var main = Injector.Resolve<MainForm>();
         var north = ProgramServices.Field<MenuItem>(Descendants(main).OfType<CtrlHomeNfi>().Single(), "_menuItemTreesNorthPlot");
         Assert.True(north.Enabled);
         north.PerformClick();
-        var list = Descendants(main).OfType<CtrlTreeDetailsList>().Single();
-        Assert.Same(global.PlotMeasurementNoCreate(PlotMeasurementType.AuxN), Descendants(list).OfType<TreeDetailsGrid>().Single().PlotMeasurement);
+        var grid = Descendants(Descendants(main).OfType<CtrlTreeDetailsList>().Single()).OfType<TreeDetailsGrid>().Single();
+        Assert.Equal((cluster.Id, cluster.PlotId), (grid.PlotMeasurement.Id, grid.PlotMeasurement.PlotId));
+
+        // A tree typed there is saved under the cluster's one North plot measurement, which holds what the cluster holds.
+        ((TreeDetailVm)((IBindingList)grid.DataSource).AddNew()).Species = "HW";
+        Assert.True(global.Save());
+        using var repository = ProgramServices.SiteDatabase();
+        var saved = repository.PlotClusterVms(global.SiteVisitId.Value).Single(pc => pc.Category == PlotCategory.AuxN);
+        Assert.Equal((cluster.Id, "COL", (int?)15), (saved.Id, saved.MeasurementStatus, saved.PlotSlope));
+        Assert.Contains(new object[] { cluster.Id }, repository.SelectQuery("SELECT PlotMeasurementId FROM TreeMeasurement"));
     }
 
     [Fact]
