@@ -4,9 +4,13 @@ using System.Linq;
 using System.Windows.Forms;
 using SYDAFEN.BaseStation.UI.Controls.Ecology;
 using SYDAFEN.BaseStation.UI.Controls.Site;
+using SYDAFEN.BaseStation.UI.Controls.TreeDetail;
+using SYDAFEN.BaseStation.UI.Main;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Grid.Ecology;
+using SYDAFEN.Common.Grid.TreeDetail;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.UI.Dialogs.Tool;
 using SYDAFEN.Common.UI.View;
@@ -52,6 +56,37 @@ public class SampleSiteScreensTests : IDisposable
 
         using var repository = ProgramServices.SiteDatabase();
         Assert.Equal(15, repository.PlotClusterVms(global.SiteVisitId.Value).Single(pc => pc.Category == PlotCategory.AuxN).PlotSlope);
+    }
+
+    [Fact]
+    public void OnAVriSiteTheNorthTreeListOpensOnTheNorthPlotMarkedCollectedOnlyOnThePlotCluster()
+    {
+        OpenSample("Q");
+        var global = Injector.Resolve<IGlobal>();
+
+        // Collected, with no trees yet: the cluster does not validate, so nothing is written.
+        var screen = Views.SwitchToView<CtrlPlotClusterVri>();
+        Named<Button>(screen, "_btnN").PerformClick();
+        var cluster = global.PlotClusters[PlotCategory.AuxN].Single();
+        cluster.MeasurementStatus = "COL";
+        cluster.PlotSlope = 15;
+        Views.ShowHomeView();
+
+        // Tree Data > North, which the home screen enables: the list is on the cluster's plot.
+        var main = Injector.Resolve<MainForm>();
+        var north = ProgramServices.Field<MenuItem>(Descendants(main).OfType<CtrlHomeNfi>().Single(), "_menuItemTreesNorthPlot");
+        Assert.True(north.Enabled);
+        north.PerformClick();
+        var grid = Descendants(Descendants(main).OfType<CtrlTreeDetailsList>().Single()).OfType<TreeDetailsGrid>().Single();
+        Assert.Equal((cluster.Id, cluster.PlotId), (grid.PlotMeasurement.Id, grid.PlotMeasurement.PlotId));
+
+        // A tree typed there is saved under the cluster's one North plot measurement, which holds what the cluster holds.
+        ((TreeDetailVm)((IBindingList)grid.DataSource).AddNew()).Species = "HW";
+        Assert.True(global.Save());
+        using var repository = ProgramServices.SiteDatabase();
+        var saved = repository.PlotClusterVms(global.SiteVisitId.Value).Single(pc => pc.Category == PlotCategory.AuxN);
+        Assert.Equal((cluster.Id, "COL", (int?)15), (saved.Id, saved.MeasurementStatus, saved.PlotSlope));
+        Assert.Contains(new object[] { cluster.Id }, repository.SelectQuery("SELECT PlotMeasurementId FROM TreeMeasurement"));
     }
 
     [Fact]
