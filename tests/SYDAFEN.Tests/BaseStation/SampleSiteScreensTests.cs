@@ -14,6 +14,7 @@ using SYDAFEN.Common.Grid.TreeDetail;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.UI.Dialogs.Tool;
 using SYDAFEN.Common.UI.View;
+using SYDAFEN.Common.ViewModel.Model.Site;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using Xunit;
 using static SYDAFEN.Tests.BaseStation.BaseStationProgram;
@@ -40,19 +41,25 @@ public class SampleSiteScreensTests : IDisposable
         OpenSite();
     }
 
+    /// <summary>On the VRI sample, the plot cluster screen's North plot given the status and slope 15, then the home screen.</summary>
+    PlotClusterVm MarkNorthPlot(string status)
+    {
+        OpenSample("Q");
+        var screen = Views.SwitchToView<CtrlPlotClusterVri>();
+        Named<Button>(screen, "_btnN").PerformClick();
+        var north = Injector.Resolve<IGlobal>().PlotClusters[PlotCategory.AuxN].Single();
+        north.MeasurementStatus = status;
+        north.PlotSlope = 15;
+        Views.ShowHomeView();
+        return north;
+    }
+
     [Fact]
     public void OnAnEstablishmentVisitTheVriPlotClusterAddsTheNorthPlotAndLeavingItSavesThePlot()
     {
-        OpenSample("Q");
-        var global = Injector.Resolve<IGlobal>();
-
-        var screen = Views.SwitchToView<CtrlPlotClusterVri>();
-        Named<Button>(screen, "_btnN").PerformClick();
         // Collected with none found, as a plot with no trees is.
-        var north = global.PlotClusters[PlotCategory.AuxN].Single();
-        north.MeasurementStatus = "NIL";
-        north.PlotSlope = 15;
-        Views.ShowHomeView();
+        MarkNorthPlot("NIL");
+        var global = Injector.Resolve<IGlobal>();
 
         using var repository = ProgramServices.SiteDatabase();
         Assert.Equal(15, repository.PlotClusterVms(global.SiteVisitId.Value).Single(pc => pc.Category == PlotCategory.AuxN).PlotSlope);
@@ -61,16 +68,9 @@ public class SampleSiteScreensTests : IDisposable
     [Fact]
     public void OnAVriSiteTheNorthTreeListOpensOnTheNorthPlotMarkedCollectedOnlyOnThePlotCluster()
     {
-        OpenSample("Q");
-        var global = Injector.Resolve<IGlobal>();
-
         // Collected, with no trees yet: the cluster does not validate, so nothing is written.
-        var screen = Views.SwitchToView<CtrlPlotClusterVri>();
-        Named<Button>(screen, "_btnN").PerformClick();
-        var cluster = global.PlotClusters[PlotCategory.AuxN].Single();
-        cluster.MeasurementStatus = "COL";
-        cluster.PlotSlope = 15;
-        Views.ShowHomeView();
+        var cluster = MarkNorthPlot("COL");
+        var global = Injector.Resolve<IGlobal>();
 
         // Tree Data > North, which the home screen enables: the list is on the cluster's plot.
         var main = Injector.Resolve<MainForm>();

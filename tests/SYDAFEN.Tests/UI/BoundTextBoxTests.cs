@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Ninject;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
+using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
@@ -26,16 +27,23 @@ public class BoundTextBoxTests : IDisposable
 
     public void Dispose() => Injector.Release<IKernel>();
 
+    /// <summary>A box with the given metadata, bound to the tree, on the shown form.</summary>
+    static MetadataTextBox Show(Form form, ControlMetadata metadata, TreeDetailVm tree)
+    {
+        var box = new MetadataTextBox();
+        form.Controls.Add(box);
+        box.SetMetadata(metadata);
+        box.Bind(new BindingSource { DataSource = tree });
+        form.Show();
+        return box;
+    }
+
     [Fact]
     public void TheDiameterBoxShowsTheDiameterTheCodeSetsAndKeepsTheDiameterTypedThere()
     {
         var tree = new TreeDetailVm();
         using var form = new Form();
-        var box = new MetadataTextBox();
-        form.Controls.Add(box);
-        box.SetMetadata(new TreeDetailsViewMetadata().Diameter);
-        box.Bind(new BindingSource { DataSource = tree });
-        form.Show();
+        var box = Show(form, new TreeDetailsViewMetadata().Diameter, tree);
 
         // As the in/out calculator's Apply sets a diameter.
         tree.Diameter = 23.4f;
@@ -58,11 +66,7 @@ public class BoundTextBoxTests : IDisposable
     {
         var tree = new TreeDetailVm();
         using var form = new Form();
-        var box = new MetadataTextBox();
-        form.Controls.Add(box);
-        box.SetMetadata(new TreeDetailsViewMetadata().BarkRetention);
-        box.Bind(new BindingSource { DataSource = tree });
-        form.Show();
+        var box = Show(form, new TreeDetailsViewMetadata().BarkRetention, tree);
 
         box.Focus();
         ProgramServices.Press(box, Keys.Control | Keys.OemPeriod);
