@@ -82,7 +82,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
         private bool _addingOnKey;
         private DataGridViewRow _enteredRow;
         // The grid's Mono paths (new-row line, commits, row enter) run on every key and row move;
-        // its button cells read it when made, its text cells on every parse.
+        // its button cells read it when made and on a menu pick, its text cells on every parse.
         internal static readonly bool _IsMono = Type.GetType("Mono.Runtime") != null;
         private bool _togglingEndEdit;
         private IViewManager _viewManager;

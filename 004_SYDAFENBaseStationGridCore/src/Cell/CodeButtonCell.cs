@@ -193,8 +193,7 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
 
             if (e.Control)
             {
-                // Mono's KeyValue holds the modifiers too (.NET's only the key code).
-                int key = MetadataGridView<Collection<object>, object>._IsMono ? (int)e.KeyCode : e.KeyValue;
+                int key = e.KeyCodeValue();
 
                 // 110 and 190 are the numpad decimal and the period keys, so Ctrl with either one
                 // fills the default value.

@@ -155,8 +155,7 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
 
             if (e.Control)
             {
-                // Mono's KeyValue holds the modifiers too (.NET's only the key code).
-                int key = MetadataGridView<Collection<object>, object>._IsMono ? (int)e.KeyCode : e.KeyValue;
+                int key = e.KeyCodeValue();
 
                 if (key == 110 || key == 190)
                 {

@@ -277,7 +277,7 @@ namespace SYDAFEN.Common.UI.Extensions
     /// <summary>
     /// The key code's value, as .NET's KeyValue gives it: Mono's KeyValue holds the modifiers too.
     /// </summary>
-    internal static int KeyCodeValue(this KeyEventArgs e)
+    public static int KeyCodeValue(this KeyEventArgs e)
     {
       return _IsMono ? (int)e.KeyCode : e.KeyValue;
     }
