@@ -140,7 +140,7 @@ namespace SYDAFEN.Mobile.UI.DependencyInjection
             // plotMeasurementType defaults to null here, but FormStemMap below is given
             // PlotMeasurementType.TM. Callers that need another plot type must override
             // these defaults when they resolve the form.
-            Kernel.Bind<FormTreeDetailsList>().To<FormTreeDetailsList>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("plotMeasurementType", (object)null).WithConstructorArgument("plotNumber", (object)null).WithConstructorArgument("siteVisitSequence", SiteVisitSequence.None);
+            Kernel.Bind<FormTreeDetailsList>().To<FormTreeDetailsList>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("plotMeasurementType", (object)null).WithConstructorArgument("plotNumber", (object)null).WithConstructorArgument("siteVisitSequence", (object)null);
             Kernel.Bind<FormSiteNavigation>().To<FormSiteNavigation>().WithConstructorArgument("validationResult", (object)null).WithConstructorArgument("viewInfo", (object)null).WithConstructorArgument("siteVisitSequence", (object)null);
             // transectType defaults to "R" for this form, for FormRangeMeasurementNfi and for
             // FormSurfaceSubstrates. Callers that need another transect must pass their own value

@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Utility.DependencyInjection;
@@ -16,6 +19,12 @@ public class TreeDetailsTests
     {
         MobileProgram.Call(program.OpenSite(), "OnBtnTreesClick");
         MobileProgram.Pump();
+        return TreeOne(program);
+    }
+
+    /// <summary>On the tree list shown, tree 1 of the current visit, F5: its tree detail screen.</summary>
+    static FormTreeDetails TreeOne(MobileProgram program)
+    {
         var list = Assert.IsType<FormTreeDetailsList>(program.CurrentView);
         var grid = ProgramServices.Field<HandheldGrid>(list, "_dgvTreeDetails");
         var visit = Injector.Resolve<IGlobal>().SiteVisitId;
@@ -53,5 +62,34 @@ public class TreeDetailsTests
 
         Assert.Equal(2.5f, Injector.Resolve<IGlobal>().TreeDetail.Distance);
         Assert.Equal("2.50", ProgramServices.Field<System.Windows.Forms.TextBox>(form, "_tbDistance").Text);
+    }
+
+    /// <summary>The trees the tree list shown binds, in its order.</summary>
+    static TreeDetailVm[] Listed(MobileProgram program) =>
+        ProgramServices.Field<HandheldGrid>(Assert.IsType<FormTreeDetailsList>(program.CurrentView), "_dgvTreeDetails")
+            .Rows.Select(row => row.DataBoundItem).OfType<TreeDetailVm>().ToArray();
+
+    [Fact]
+    public void F5FromTreeDetailsBackToTheListShowsTheCurrentVisitsTreesAsTheHomeMenuListDoes()
+    {
+        using var program = new MobileProgram(twoVisits: true);
+        MobileProgram.Call(program.OpenSite(), "OnBtnTreesClick");
+        MobileProgram.Pump();
+        var fromHome = Listed(program);
+        var form = TreeOne(program);
+
+        // Tree Details' F5 opens the list by a view info, through the view manager.
+        var errors = new List<Exception>();
+        System.Threading.ThreadExceptionEventHandler caught = (_, e) => errors.Add(e.Exception);
+        Application.ThreadException += caught;
+        try
+        {
+            MobileProgram.Key(form, "OnF5");
+            MobileProgram.Pump();
+        }
+        finally { Application.ThreadException -= caught; }
+
+        Assert.Empty(errors);
+        Assert.Equal(fromHome.Select(tree => tree.Id), Listed(program).Select(tree => tree.Id));
     }
 }
