@@ -7,6 +7,7 @@ using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Common.Utility.Lookup;
 using SYDAFEN.Mobile.UI.Dialogs.Tool;
 using SYDAFEN.Mobile.UI.Forms.Site;
 using SYDAFEN.Tests.BaseStation;
@@ -102,6 +103,23 @@ public class VriPlotClusterTests
                    }))
                 MobileProgram.Call(Injector.Resolve<DlgTool>(), "OnLeadingSpeciesCalculatorClick");
         Assert.Equal(1, ProgramServices.Field<HandheldGrid>(dialogs[1], "_dgvLeadingSpeciesVmDetails").FirstDisplayedScrollingRowIndex);
+    }
+
+    [Fact]
+    public void CollectedPickedForANewAuxiliaryPlotEnablesItsSlopeAndAspectAtOnce()
+    {
+        using var program = VriSite();
+        MobileProgram.Call(program.OpenSite(), "OnPlotClusterClick");
+        MobileProgram.Pump();
+        var plotCluster = Assert.IsType<FormPlotClusterVri>(program.CurrentView);
+
+        // N Plot (new, status blank), Status > Collected.
+        MobileProgram.Call(plotCluster, "BtnN_Click");
+        var status = ProgramServices.Field<ComboBox>(plotCluster, "_cbDataPresence");
+        status.SelectedItem = status.Items.Cast<Code>().Single(code => code.Value == "COL");
+
+        Assert.True(ProgramServices.Field<Control>(plotCluster, "_tbPlotSlope").Enabled);
+        Assert.True(ProgramServices.Field<Control>(plotCluster, "_tbPlotAspect").Enabled);
     }
 
     /// <summary>The species the Leading Species dialog lists, opened from the tools as the program does and left by Esc.</summary>

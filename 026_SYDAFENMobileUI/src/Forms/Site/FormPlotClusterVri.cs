@@ -320,8 +320,9 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 
         private bool IsPlotCollected
         {
-            // A plot counts as collected when its status is filled in and is not "NOC".
-            get { return (PlotCluster.MeasurementStatus.IsNullOrWhiteSpace() == false && PlotCluster.MeasurementStatus != "NOC"); }
+            // A plot counts as collected when the status in its box is filled in and is not "NOC". The box is read, as
+            // its binding writes PlotCluster.MeasurementStatus only after OnCollectionStatusChanged has run.
+            get { return (((string)_cbDataPresence.SelectedValue).IsNullOrWhiteSpace() == false && (string)_cbDataPresence.SelectedValue != "NOC"); }
         }
 
         private void OnCollectionStatusChanged(object sender, EventArgs e)
