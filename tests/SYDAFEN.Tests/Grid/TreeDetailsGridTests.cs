@@ -200,6 +200,21 @@ public class TreeDetailsGridTests : IDisposable
         Assert.Equal('F', trees[2].TreeExtantStance[2]);
     }
 
+    [Fact]
+    public void CtrlPeriodInTheStanceCellOfTheNewRowAddsATreeWithTheDefault()
+    {
+        var trees = Trees("FD", "PL");
+        using var form = new Form();
+        var grid = Show(form, false, trees);
+
+        grid.CurrentCell = grid[Column(grid, "TreeExtantStance").Index, grid.NewRowIndex];
+        Application.DoEvents();
+        Key(grid, Keys.Control | Keys.OemPeriod);
+
+        Assert.Equal(3, trees.Count);
+        Assert.Equal("L S", trees[2].TreeExtantStance);
+    }
+
     // Ctrl+. in a text cell that is not being edited (as once an edit ends) fills the column's default.
     [Fact]
     public void CtrlPeriodInTheSpeciesCellSetsItsDefault()
