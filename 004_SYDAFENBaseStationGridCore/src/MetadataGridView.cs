@@ -2134,12 +2134,14 @@ namespace SYDAFEN.BaseStation.Grid.Core
             // Under Mono a key (WM_KEYDOWN) that starts an edit on the new-row line, or that a code
             // button cell takes (a hot key, a stance letter, Ctrl+. for its default), first adds the
             // line's item, where the key is then typed.
-            if (_IsMono && m.Msg == 0x100 && CurrentCell != null && CurrentCell.RowIndex == NewRowIndex &&
-                !CurrentCell.ReadOnly && (CurrentCell.KeyEntersEditMode(new KeyEventArgs((Keys)m.WParam.ToInt32() | ModifierKeys)) ||
-                CurrentCell is CodeButtonCell buttonCell && (buttonCell.TakesKey((Keys)m.WParam.ToInt32()) ||
-                new KeyEventArgs((Keys)m.WParam.ToInt32() | ModifierKeys) is var key && key.Control && (key.KeyCodeValue() == 110 || key.KeyCodeValue() == 190))))
+            if (_IsMono && m.Msg == 0x100 && CurrentCell != null && CurrentCell.RowIndex == NewRowIndex && !CurrentCell.ReadOnly)
             {
-                AddNewRowItem();
+                var key = new KeyEventArgs((Keys)m.WParam.ToInt32() | ModifierKeys);
+                if (CurrentCell.KeyEntersEditMode(key) || CurrentCell is CodeButtonCell buttonCell &&
+                    (buttonCell.TakesKey((Keys)m.WParam.ToInt32()) || CodeButtonCell.IsDefaultValueKey(key)))
+                {
+                    AddNewRowItem();
+                }
             }
 
             return base.ProcessKeyEventArgs(ref m);

@@ -191,17 +191,19 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
                 return;
             }
 
-            if (e.Control)
+            if (IsDefaultValueKey(e))
             {
-                int key = e.KeyCodeValue();
-
-                // 110 and 190 are the numpad decimal and the period keys, so Ctrl with either one
-                // fills the default value.
-                if (key == 110 || key == 190)
-                {
-                    e.Handled = OnCtrlPeriodKey();
-                }
+                e.Handled = OnCtrlPeriodKey();
             }
+        }
+
+        internal static bool IsDefaultValueKey(KeyEventArgs e)
+        {
+            int key = e.KeyCodeValue();
+
+            // 110 and 190 are the numpad decimal and the period keys, so Ctrl with either one
+            // fills the default value.
+            return e.Control && (key == 110 || key == 190);
         }
 
         protected override void OnKeyUp(KeyEventArgs e, int rowIndex)
