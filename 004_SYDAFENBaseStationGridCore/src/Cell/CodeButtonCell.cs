@@ -250,11 +250,12 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
         private void OnMenuClick(object sender, EventArgs e)
         {
             // Under Mono the new-row line holds no item: the grid adds it, and the code picked goes
-            // to the cell of the row that takes the line's place.
+            // to the cell of the row that takes the line's place, posted so it lands after the
+            // grid's posted placeholder flag of the added item.
             if (MetadataGridView<Collection<object>, object>._IsMono && RowIndex == DataGridView.NewRowIndex &&
                 ((INewRowGrid)DataGridView).AddNewRowItem() is CodeButtonCell cell && cell != this)
             {
-                cell.OnMenuClick(sender, e);
+                cell.DataGridView.BeginInvoke(new Action(() => cell.OnMenuClick(sender, e)));
                 return;
             }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Ninject;
+using SYDAFEN.BaseStation.Grid.Core.Column;
 using SYDAFEN.Common.Data.CRUD.Read.Model.TreeDetail;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
@@ -15,6 +16,7 @@ using SYDAFEN.Common.Processor.Validation.Event.ValidationChange;
 using SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
+using SYDAFEN.Common.UI.Extensions;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.EventAggregator.Core;
 using SYDAFEN.Common.Utility.Logging;
@@ -213,6 +215,27 @@ public class TreeDetailsGridTests : IDisposable
 
         Assert.Equal(3, trees.Count);
         Assert.Equal("L S", trees[2].TreeExtantStance);
+    }
+
+    // A pick from the stance cell's menu (built as the cell builds it) on the new row adds a tree that is kept.
+    [Fact]
+    public void AMenuPickInTheStanceCellOfTheNewRowAddsATreeThatIsKept()
+    {
+        var trees = Trees("FD", "PL");
+        using var form = new Form();
+        var grid = Show(form, false, trees);
+        var column = (CodeButtonColumn)Column(grid, "TreeExtantStance");
+        column.Codes = new List<Code> { new Code { Value = "L S", Description = "Live Standing" }, new Code { Value = "L F", Description = "Live Fallen" } };
+
+        var cell = grid[column.Index, grid.NewRowIndex];
+        grid.CurrentCell = cell;
+        Application.DoEvents();
+        var pick = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), cell, "OnMenuClick");
+        column.Descriptions.ContextMenu(pick).MenuItems[1].PerformClick();
+        for (var i = 0; i < 5; i++) Application.DoEvents();
+
+        Assert.Equal("L F", trees[2].TreeExtantStance);
+        Assert.False(trees[2].IsPlaceHolder);
     }
 
     // Ctrl+. in a text cell that is not being edited (as once an edit ends) fills the column's default.
