@@ -2,6 +2,7 @@ namespace SYDAFEN.Common.UI.Lib
 {
     using System;
     using System.Runtime.InteropServices;
+    using System.Windows.Forms;
 
     public static class Win32Api
     {
@@ -92,7 +93,7 @@ namespace SYDAFEN.Common.UI.Lib
 
         /// <summary>
         /// Mono's user32 has no SetWindowLong: there the style stays as WinForms made it, and the
-        /// frame is not redrawn.
+        /// frame is not redrawn; a text box takes ES_UPPERCASE (0x0008) as its CharacterCasing instead.
         /// </summary>
         private static bool TrySetWindowStyle( IntPtr hwnd, int style )
         {
@@ -103,6 +104,9 @@ namespace SYDAFEN.Common.UI.Lib
             }
             catch ( EntryPointNotFoundException )
             {
+                var textBox = Control.FromHandle( hwnd ) as TextBox;
+                if ( textBox != null )
+                    textBox.CharacterCasing = ( style & 0x0008 ) != 0 ? CharacterCasing.Upper : CharacterCasing.Normal;
                 return false;
             }
         }

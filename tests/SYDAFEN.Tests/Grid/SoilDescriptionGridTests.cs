@@ -40,4 +40,30 @@ public class SoilDescriptionGridTests : IDisposable
 
         Assert.Equal(new[] { "Ah-" }, descriptions.Select(d => d.HorizonDescription));
     }
+
+    // The colour is a lookup column, the horizon a plain text column, each edited as the grid sets its editing control up.
+    [Fact]
+    public void TheColourUpperCasesALetterTypedAndTheHorizonKeepsItsCase()
+    {
+        var descriptions = new IdSelfTrackingCollection<SoilDescription> { new SoilDescription() };
+        using var form = new Form();
+        var grid = new SoilDescriptionGrid { Dock = DockStyle.Fill };
+        grid.SetMetadata(new SoilFeatureAssessmentViewMetadata().SoilDescriptionGrid);
+        form.Controls.Add(grid);
+        form.Show();
+        grid.OnLoad();
+        grid.BindSource(descriptions);
+        Application.DoEvents();
+
+        grid.CurrentCell = grid[2, 0];
+        Application.DoEvents();
+        TreeDetailsGridTests.Key(grid, Keys.B, 'b');
+        grid.CurrentCell = grid[0, 0];
+        Application.DoEvents();
+        TreeDetailsGridTests.Key(grid, Keys.H, 'h');
+        TreeDetailsGridTests.Key(grid, Keys.Down);
+
+        Assert.Equal("B", descriptions[0].SoilColor);
+        Assert.Equal("h", descriptions[0].HorizonDescription);
+    }
 }
