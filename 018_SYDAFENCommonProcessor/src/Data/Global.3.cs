@@ -408,9 +408,9 @@ namespace SYDAFEN.Common.Processor.Data
                                                           vm => vm.MeasurementDate = DateTime.Today);
 
                                                       // Every collection is still validated after one
-                                                      // fails, because the lambda runs for every item.
-                                                      // Only the overall result short-circuits.
-                                                      canSave = canSave && Validator.Validate(pc);
+                                                      // fails, because Validate is called before the
+                                                      // overall result is read; that result stays false.
+                                                      canSave = Validator.Validate(pc) && canSave;
                                                   });
             }
 

@@ -122,6 +122,30 @@ public class VriPlotClusterTests
         Assert.True(ProgramServices.Field<Control>(plotCluster, "_tbPlotAspect").Enabled);
     }
 
+    [Fact]
+    public void ValidatingThePlotClustersValidatesEveryPlotAfterOneFails()
+    {
+        using var program = VriSite();
+        MobileProgram.Call(program.OpenSite(), "OnPlotClusterClick");
+        MobileProgram.Pump();
+        var plotCluster = Assert.IsType<FormPlotClusterVri>(program.CurrentView);
+
+        // N Plot: Collected, slope 12, aspect 45, no trees; then E Plot (new, validated blank when shown): Not Collected, slope 7; Esc.
+        var status = ProgramServices.Field<ComboBox>(plotCluster, "_cbDataPresence");
+        foreach (var (plot, code, slope, aspect) in new[] { ("BtnN_Click", "COL", "12", "45"), ("BtnE_Click", "NOC", "7", "") })
+        {
+            MobileProgram.Call(plotCluster, plot);
+            status.SelectedItem = status.Items.Cast<Code>().Single(item => item.Value == code);
+            ProgramServices.Field<Control>(plotCluster, "_tbPlotSlope").Text = slope;
+            ProgramServices.Field<Control>(plotCluster, "_tbPlotAspect").Text = aspect;
+        }
+        MobileProgram.Key(plotCluster, "OnEsc");
+        MobileProgram.Pump();
+
+        var errors = Injector.Resolve<IGlobal>().ValidationResults.Where(result => result.ErrorType == ErrorType.Error && result.Message.StartsWith("Plot ")).Select(result => result.Message);
+        Assert.Equal(new[] { "Plot N - Measurement Status - Marked collected but has no data." }, errors);
+    }
+
     /// <summary>The species the Leading Species dialog lists, opened from the tools as the program does and left by Esc.</summary>
     static string[] LeadingSpecies()
     {
