@@ -23,13 +23,7 @@ public class SoilDescriptionGridTests : IDisposable
     {
         var descriptions = new IdSelfTrackingCollection<SoilDescription>();
         using var form = new Form();
-        var grid = new SoilDescriptionGrid { Dock = DockStyle.Fill };
-        grid.SetMetadata(new SoilFeatureAssessmentViewMetadata().SoilDescriptionGrid);
-        form.Controls.Add(grid);
-        form.Show();
-        grid.OnLoad();
-        grid.BindSource(descriptions);
-        Application.DoEvents();
+        var grid = Show(form, descriptions);
 
         grid.CurrentCell = grid[0, grid.NewRowIndex];
         Application.DoEvents();
@@ -47,13 +41,7 @@ public class SoilDescriptionGridTests : IDisposable
     {
         var descriptions = new IdSelfTrackingCollection<SoilDescription> { new SoilDescription() };
         using var form = new Form();
-        var grid = new SoilDescriptionGrid { Dock = DockStyle.Fill };
-        grid.SetMetadata(new SoilFeatureAssessmentViewMetadata().SoilDescriptionGrid);
-        form.Controls.Add(grid);
-        form.Show();
-        grid.OnLoad();
-        grid.BindSource(descriptions);
-        Application.DoEvents();
+        var grid = Show(form, descriptions);
 
         grid.CurrentCell = grid[2, 0];
         Application.DoEvents();
@@ -65,5 +53,18 @@ public class SoilDescriptionGridTests : IDisposable
 
         Assert.Equal("B", descriptions[0].SoilColor);
         Assert.Equal("h", descriptions[0].HorizonDescription);
+    }
+
+    /// <summary>The grid on a shown form, set up from the program's metadata and bound to the descriptions.</summary>
+    static SoilDescriptionGrid Show(Form form, IdSelfTrackingCollection<SoilDescription> descriptions)
+    {
+        var grid = new SoilDescriptionGrid { Dock = DockStyle.Fill };
+        grid.SetMetadata(new SoilFeatureAssessmentViewMetadata().SoilDescriptionGrid);
+        form.Controls.Add(grid);
+        form.Show();
+        grid.OnLoad();
+        grid.BindSource(descriptions);
+        Application.DoEvents();
+        return grid;
     }
 }
