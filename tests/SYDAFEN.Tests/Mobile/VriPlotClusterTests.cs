@@ -23,12 +23,9 @@ public class VriPlotClusterTests
     public void APlotLeftWithoutPickingAPlotSizeIsSavedFullAndLeadingSpeciesListsItsSpecies()
     {
         using var program = VriSite();
-        var home = program.OpenSite();
 
         // Home > Plot Cluster, and Esc back home, no plot size picked.
-        MobileProgram.Call(home, "OnPlotClusterClick");
-        MobileProgram.Pump();
-        MobileProgram.Key(Assert.IsType<FormPlotClusterVri>(program.CurrentView), "OnEsc");
+        MobileProgram.Key(OpenPlotCluster(program), "OnEsc");
         MobileProgram.Pump();
         Assert.True(Injector.Resolve<IGlobal>().SavePlotClusters());
 
@@ -43,12 +40,9 @@ public class VriPlotClusterTests
     public void LeadingSpeciesListsTheSpeciesOfAPlotClusterWithFourAuxiliaryPlots()
     {
         using var program = VriSite();
-        var home = program.OpenSite();
 
         // Home > Plot Cluster, N, E, S and W added, Esc back home.
-        MobileProgram.Call(home, "OnPlotClusterClick");
-        MobileProgram.Pump();
-        var plotCluster = Assert.IsType<FormPlotClusterVri>(program.CurrentView);
+        var plotCluster = OpenPlotCluster(program);
         foreach (var plot in new[] { "BtnN_Click", "BtnE_Click", "BtnS_Click", "BtnW_Click" })
             MobileProgram.Call(plotCluster, plot);
         MobileProgram.Key(plotCluster, "OnEsc");
@@ -109,14 +103,11 @@ public class VriPlotClusterTests
     public void CollectedPickedForANewAuxiliaryPlotEnablesItsSlopeAndAspectAtOnce()
     {
         using var program = VriSite();
-        MobileProgram.Call(program.OpenSite(), "OnPlotClusterClick");
-        MobileProgram.Pump();
-        var plotCluster = Assert.IsType<FormPlotClusterVri>(program.CurrentView);
+        var plotCluster = OpenPlotCluster(program);
 
         // N Plot (new, status blank), Status > Collected.
         MobileProgram.Call(plotCluster, "BtnN_Click");
-        var status = ProgramServices.Field<ComboBox>(plotCluster, "_cbDataPresence");
-        status.SelectedItem = status.Items.Cast<Code>().Single(code => code.Value == "COL");
+        PickStatus(plotCluster, "COL");
 
         Assert.True(ProgramServices.Field<Control>(plotCluster, "_tbPlotSlope").Enabled);
         Assert.True(ProgramServices.Field<Control>(plotCluster, "_tbPlotAspect").Enabled);
@@ -126,16 +117,13 @@ public class VriPlotClusterTests
     public void ValidatingThePlotClustersValidatesEveryPlotAfterOneFails()
     {
         using var program = VriSite();
-        MobileProgram.Call(program.OpenSite(), "OnPlotClusterClick");
-        MobileProgram.Pump();
-        var plotCluster = Assert.IsType<FormPlotClusterVri>(program.CurrentView);
+        var plotCluster = OpenPlotCluster(program);
 
         // N Plot: Collected, slope 12, aspect 45, no trees; then E Plot (new, validated blank when shown): Not Collected, slope 7; Esc.
-        var status = ProgramServices.Field<ComboBox>(plotCluster, "_cbDataPresence");
         foreach (var (plot, code, slope, aspect) in new[] { ("BtnN_Click", "COL", "12", "45"), ("BtnE_Click", "NOC", "7", "") })
         {
             MobileProgram.Call(plotCluster, plot);
-            status.SelectedItem = status.Items.Cast<Code>().Single(item => item.Value == code);
+            PickStatus(plotCluster, code);
             ProgramServices.Field<Control>(plotCluster, "_tbPlotSlope").Text = slope;
             ProgramServices.Field<Control>(plotCluster, "_tbPlotAspect").Text = aspect;
         }
@@ -144,6 +132,21 @@ public class VriPlotClusterTests
 
         var errors = Injector.Resolve<IGlobal>().ValidationResults.Where(result => result.ErrorType == ErrorType.Error && result.Message.StartsWith("Plot ")).Select(result => result.Message);
         Assert.Equal(new[] { "Plot N - Measurement Status - Marked collected but has no data." }, errors);
+    }
+
+    /// <summary>Home > Plot Cluster on the opened site.</summary>
+    static FormPlotClusterVri OpenPlotCluster(MobileProgram program)
+    {
+        MobileProgram.Call(program.OpenSite(), "OnPlotClusterClick");
+        MobileProgram.Pump();
+        return Assert.IsType<FormPlotClusterVri>(program.CurrentView);
+    }
+
+    /// <summary>The shown plot's Status box set to the code, as a pick from its list does.</summary>
+    static void PickStatus(FormPlotClusterVri plotCluster, string code)
+    {
+        var status = ProgramServices.Field<ComboBox>(plotCluster, "_cbDataPresence");
+        status.SelectedItem = status.Items.Cast<Code>().Single(item => item.Value == code);
     }
 
     /// <summary>The species the Leading Species dialog lists, opened from the tools as the program does and left by Esc.</summary>
