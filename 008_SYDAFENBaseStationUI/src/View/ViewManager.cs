@@ -2,6 +2,7 @@ using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.Validation.Core;
+using SYDAFEN.Common.Processor.Validation.Event.ValidationChange;
 using SYDAFEN.Common.Processor.View.Core;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
@@ -441,6 +442,7 @@ namespace SYDAFEN.BaseStation.UI.View
             _waitCursor.Default();
 
             valMgr.PausePublishEvents = false;
+            Injector.Resolve<IValidationChange>().Publish(null);
 
             return CurrentView;
         }

@@ -35,4 +35,26 @@ public class VriPlotSizeTests
         using var repository = ProgramServices.SiteDatabase();
         Assert.Equal("FULL", repository.PlotClusterVms(global.SiteVisitId.Value).Single(pc => pc.Category == PlotCategory.TD).PlotSegment);
     }
+
+    [Fact]
+    public void ThePlotClusterLeftForHomeLeavesTheMainWindowListingTheStoredResults()
+    {
+        using var program = new BaseStationProgram();
+        program.Download(program.SampleSite(1001, "Q"));
+        var main = OpenSite();
+        var global = Injector.Resolve<IGlobal>();
+
+        // Header Forms > Plot Cluster: E (blank) and N shown; N Collected, slope 12, aspect 45, no trees; E Not Collected; then Home.
+        var screen = Injector.Resolve<IViewManager>().SwitchToView<CtrlPlotClusterVri>();
+        Named<Button>(screen, "_btnE").PerformClick();
+        Named<Button>(screen, "_btnN").PerformClick();
+        var north = global.PlotClusters[PlotCategory.AuxN].Single();
+        (north.MeasurementStatus, north.PlotSlope, north.PlotAspect) = ("COL", 12, 45);
+        global.PlotClusters[PlotCategory.AuxE].Single().MeasurementStatus = "NOC";
+        Injector.Resolve<IViewManager>().ShowHomeView();
+
+        var listed = ProgramServices.Field<ListView>(main, "_lvValidations").Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToList();
+        Assert.Contains("Plot N - Measurement Status - Marked collected but has no data.", listed);
+        Assert.DoesNotContain(listed, line => line.StartsWith("Plot E - ") && line.EndsWith("must be entered."));
+    }
 }
