@@ -278,6 +278,7 @@ namespace SYDAFEN.Common.UI.ComboBoxes
         }
 
         private bool _wasDroppedDown;
+        private bool _typedUpper;
 
         public bool IsDroppedDown => Win32Api.SendMessage(Handle, _CB_GET_DROPPED_STATE, 0, 0) != 0;
 
@@ -285,6 +286,17 @@ namespace SYDAFEN.Common.UI.ComboBoxes
         /// Opens or closes the list; the handheld screens call it.
         /// </summary>
         public void ShowDropDown(bool drop) => DroppedDown = drop;
+
+        /// <summary>
+        /// Under Mono only: a box SetMetadata forced to upper case upper-cases each typed character before its
+        /// key-press handling, as CBS_UPPERCASE does on .NET; Mono cannot set the window style.
+        /// </summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (_typedUpper)
+                e.KeyChar = char.ToUpper(e.KeyChar);
+            base.OnKeyPress(e);
+        }
 
         protected virtual void OnKeyPress(object sender, KeyPressEventArgs e)
         {
@@ -419,7 +431,10 @@ namespace SYDAFEN.Common.UI.ComboBoxes
                 if (metadata.CharType == CharType.Number)
                     this.NumbersOnly();
                 else if (!string.IsNullOrEmpty(metadata.LookupSource) || (metadata.CharType & CharType.Upper) != 0)
+                {
                     this.ForceUpper();
+                    _typedUpper = ControlExtension._IsMono;
+                }
             }
             else if (metadata.NumericType.HasValue) // screen out letters if this is a numeric field
             {

@@ -98,4 +98,28 @@ public class MetadataComboBoxTests : IDisposable
         Assert.Equal("Not Collected", status.Text);
         Assert.Equal("NOC", plot.MeasurementStatus);
     }
+
+    /// <summary>
+    /// The VRI plot cluster's IPC Plot Reason, a lookup field, upper-cases a letter typed that is no hot key, as its
+    /// CBS_UPPERCASE does on .NET; the VRI header's Helper, a free-text field, keeps the letter's case.
+    /// </summary>
+    [Fact]
+    public void ALetterTypedIntoALookupBoxIsUpperCaseAndIntoAFreeTextBoxKeepsItsCase()
+    {
+        using var form = new Form();
+        var reason = new CodeComboBox();
+        var helper = new MetadataComboBox();
+        form.Controls.AddRange(new Control[] { reason, helper });
+        reason.SetMetadata(new PlotClusterVmViewMetadata().CbPartialPlotReason);
+        helper.SetMetadata(new VriHeaderVmViewMetadata(null).FirstCrewMemberHelperResponsibility);
+        form.Show();
+
+        foreach (var box in new[] { reason, helper })
+        {
+            box.Focus();
+            ProgramServices.Press(box, Keys.X, 'x');
+        }
+
+        Assert.Equal(new[] { "X", "x" }, new[] { reason.Text, helper.Text });
+    }
 }
