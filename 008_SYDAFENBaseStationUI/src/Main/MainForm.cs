@@ -367,8 +367,8 @@ namespace SYDAFEN.BaseStation.UI.Main
 
         private void OnValidationChange(ValidationChangePayload payload)
         {
-            // A null payload (published after the F1 validation of all plots) lists the results
-            // afresh.
+            // A null payload (published after the F1 validation of all plots and after each screen
+            // switch) lists the results afresh.
             if (payload == null || F1Validating)
             {
                 if (!F1Validating)
