@@ -153,14 +153,9 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
                 return;
             }
 
-            if (e.Control)
+            if (CodeButtonCell.IsDefaultValueKey(e))
             {
-                int key = e.KeyCodeValue();
-
-                if (key == 110 || key == 190)
-                {
-                    e.Handled = OnCtrlPeriodKey();
-                }
+                e.Handled = OnCtrlPeriodKey();
             }
 
             if (!e.Handled && ((MetadataTextBoxColumn)OwningColumn).Metadata != null)
