@@ -130,13 +130,17 @@ namespace SYDAFEN.BaseStation.DataTransfer.Converter
                 // Set the version.
                 ift.Version = IFT_VERSION;
 
-                // Unlike ToAllJson, projects with null SampleSites are not filtered out here.
-                ift.GroundSampleProjects.SelectMany(proj => proj.SampleSites).ForEach(site =>
+                // As in ToAllJson, projects with null SampleSites are filtered out here.
+                ift.GroundSampleProjects.Where(gsp => gsp.SampleSites != null).SelectMany(proj => proj.SampleSites).ForEach(site =>
                 {
-                    // Max throws on a site with no visits, and Single throws if two visits share
-                    // the highest VisitNumber.
+                    // A site with no visits is skipped, and if two visits share the highest
+                    // VisitNumber the first of them is used.
+                    if (!site.SampleSiteVisits.Any())
+                    {
+                        return;
+                    }
                     var maxSiteVisitNumber = site.SampleSiteVisits.Max(ssv => ssv.VisitNumber);
-                    var siteVisit = site.SampleSiteVisits.Single(ssv => ssv.VisitNumber == maxSiteVisitNumber);
+                    var siteVisit = site.SampleSiteVisits.First(ssv => ssv.VisitNumber == maxSiteVisitNumber);
                     siteVisit.CollectionSoftware = _COLLECTION_SOFTWARE;
                     siteVisit.ValidationRulesetVersion = siteVisit.CollectionSoftwareVersion = _SOFTWARE_VERSION;
                     // The end date is filled first so it can fall back to the start date; only if
