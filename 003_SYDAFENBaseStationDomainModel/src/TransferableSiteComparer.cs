@@ -19,7 +19,7 @@ namespace SYDAFEN.BaseStation.Domain.Model
             // Sites without an identifier hash by project alone, so they share buckets; equality
             // still checks all three fields.
             if (obj.SiteIdentifier.HasValue)
-                hashCode += obj.SiteIdentifier.GetHashCode() + obj.SiteVisitPurpose.GetHashCode();
+                hashCode += obj.SiteIdentifier.GetHashCode() + (obj.SiteVisitPurpose?.GetHashCode() ?? 0);
 
             return hashCode;
         }
