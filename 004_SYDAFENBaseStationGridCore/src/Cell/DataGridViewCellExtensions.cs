@@ -150,9 +150,18 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
             // Digits after the point, e.g. "12.345" gives 3.
             int decimalsPresent = !decimalInCell ? 0 : temp.Substring(1 + temp.IndexOf('.')).Length;
 
-            // Because a decimal is rejected once one is present, decimalsPresent is always 0 here
-            // and the limit never rejects a key.
-            return !(controlKey || isNumber || (isDecimal && decimalsPresent <= maximumDecimals && !decimalInCell));
+            // A digit typed after the point is accepted only while fewer than the limit are
+            // present, and a point only when the limit allows decimals.
+            return !(controlKey || (isNumber && (!decimalInCell || decimalsPresent < maximumDecimals || !dgvC.TypesAfterDecimal(temp))) || (isDecimal && decimalsPresent < maximumDecimals && !decimalInCell));
+        }
+
+        /// <summary>
+        /// True when a digit typed now lands after the decimal point: the editing text box's caret
+        /// is past the point and no selected text is replaced.
+        /// </summary>
+        private static bool TypesAfterDecimal(this DataGridViewCell dgvC, string text)
+        {
+            return dgvC.DataGridView?.EditingControl is TextBoxBase box && box.SelectionLength == 0 && box.SelectionStart > text.IndexOf('.');
         }
 
         /// <summary>
@@ -180,7 +189,7 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
         }
 
         /// <summary>
-        /// Returns true to reject the character; digits and control characters always pass.
+        /// Returns true to reject the character; control characters always pass, digits while within the decimal limit.
         /// </summary>
         internal static bool ValidateNumeric(this DataGridViewCell dgvC, char ch, int maximumDecimals)
         {
@@ -211,11 +220,11 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
             else if (!controlKey && !isNumber)
             {
                 // Reached only for the first decimal point.
-                return !isDecimal || decimalsPresent > maximumDecimals || decimalInCell;
+                return !isDecimal || decimalsPresent >= maximumDecimals || decimalInCell;
             }
             else
             {
-                return false; // is a number or backspace/delete/home/end/arrow key
+                return isNumber && decimalInCell && decimalsPresent >= maximumDecimals && dgvC.TypesAfterDecimal(temp); // control key, or number within the decimal limit
             }
         }
         #endregion Methods
