@@ -28,19 +28,19 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
                 {
                     case 'L':
                     case 'l':
-                        updated = TreeStanceButton.UpdateStanceText(Value.ToString(), 0, "L ?");
+                        updated = TreeStanceButton.UpdateStanceText(Convert.ToString(Value), 0, "L ?");
                         break;
                     case 'D':
                     case 'd':
-                        updated = TreeStanceButton.UpdateStanceText(Value.ToString(), 0, "D ?");
+                        updated = TreeStanceButton.UpdateStanceText(Convert.ToString(Value), 0, "D ?");
                         break;
                     case 'S':
                     case 's':
-                        updated = TreeStanceButton.UpdateStanceText(Value.ToString(), 2, "? S");
+                        updated = TreeStanceButton.UpdateStanceText(Convert.ToString(Value), 2, "? S");
                         break;
                     case 'F':
                     case 'f':
-                        updated = TreeStanceButton.UpdateStanceText(Value.ToString(), 2, "? F");
+                        updated = TreeStanceButton.UpdateStanceText(Convert.ToString(Value), 2, "? F");
                         break;
                     default:
                         e.Handled = false;
