@@ -72,13 +72,16 @@ namespace SYDAFEN.BaseStation.Grid.Core.Column
 
         /// <summary>
         /// The nullable setting changes which codes the lookup returns, so the codes are reloaded.
-        /// The cached descriptions and values are not cleared here.
+        /// The cached descriptions and values are cleared and the hot keys reloaded here.
         /// </summary>
         public void SetNullable(bool value)
         {
             IsNullable = Metadata.IsNullable = value;
             LookupCodes = _lookupCache.Lookup(Metadata);
             _codes = LookupCodes.Codes;
+            HotKeyMap = LookupCodes.HotKeyMap;
+            _descriptions = null;
+            _values = null;
         }
 
         public void SetToolTip(Code code)
