@@ -1,11 +1,12 @@
 using SYDAFEN.Common.UI.Grid.Core;
 using SYDAFEN.Common.UI.Textboxes;
+using System;
 using System.Windows.Forms;
 
 namespace SYDAFEN.BaseStation.Grid.Core.Control
 {
     /// <summary>
-    /// Text box used as a grid editing control; it keeps its own formatted value and applies no
+    /// Text box used as a grid editing control; it reports its text as the formatted value and applies no
     /// cell style.
     /// </summary>
     public class DataGridViewMetadataTextBox : MetadataTextBox, IDataGridViewEditingControl
@@ -32,7 +33,14 @@ namespace SYDAFEN.BaseStation.Grid.Core.Control
 
         public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context)
         {
-            return EditingControlFormattedValue;
+            return Text;
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            EditingControlValueChanged = true;
+            EditingControlDataGridView?.NotifyCurrentCellDirty(true);
         }
 
         public void PrepareEditingControlForEdit(bool selectAll)
