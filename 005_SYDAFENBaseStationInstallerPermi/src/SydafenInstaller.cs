@@ -132,7 +132,7 @@ namespace SYDAFEN.BaseStation.Installer.Permissions
             }
 
             accessControl.AddAccessRule(new FileSystemAccessRule(sid, FileSystemRights.FullControl,
-                InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit, PropagationFlags.InheritOnly,
+                InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit, PropagationFlags.None,
                 AccessControlType.Allow));
             Directory.SetAccessControl(folder, accessControl);
         }
