@@ -82,7 +82,8 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer {
             target.SoilMoistureRegimeCode = source.SoilMoistureRegime.EmptyAsNull();
             target.SoilNutrientRegimeCode = source.SoilNutrientRegime.EmptyAsNull();
             target.SurfaceExpressionCode = source.SurfaceExpression.EmptyAsNull();
-            // TotalBasalArea is read on import but not written on export.
+            // TotalBasalArea is read on import and written on export.
+            target.TotalBasalArea = source.TotalBasalArea;
             target.TotalDensity = source.TotalDensity;
         }
     }   
