@@ -67,7 +67,7 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
             dataOut.AtTransectDecayClassCode = dataIn.AtTransectDecayClass.EmptyAsNull();
             dataOut.CoarseWoodyDebrisPieceGuid = dataIn.Id;
             dataOut.CommentText = dataIn.Comments;
-            dataOut.EntirePieceDecayClassCode = dataIn.EntirePieceDecayClass;
+            dataOut.EntirePieceDecayClassCode = dataIn.EntirePieceDecayClass.EmptyAsNull();
             // This mirrors the read side: only one of HorizontalLength and PieceDiameter is set,
             // and the other keeps whatever the target already held.
             if (dataIn.Shape != "R")
