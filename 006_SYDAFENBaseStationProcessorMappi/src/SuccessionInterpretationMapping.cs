@@ -70,7 +70,7 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
         }
 
         /// <summary>
-        /// Every code except TreeSizeCode goes to null when it holds the "does not apply" marker or
+        /// Every code goes to null when it holds the "does not apply" marker or
         /// is empty, so neither value is ever sent.
         /// </summary>
         public void DomainToDataTransfer(object domain, object dataTransfer)
@@ -97,9 +97,9 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
             destObj.SuccessionalStabilityCode = sourceObj.SuccessionalStability != StringConstants.DOES_NOT_APPLY ? sourceObj.SuccessionalStability.EmptyAsNull() : null;
             destObj.TreeAgeCode = sourceObj.TreeAge != StringConstants.DOES_NOT_APPLY ? sourceObj.TreeAge.EmptyAsNull() : null;
             destObj.TreeHarvestingCode = sourceObj.TreeHarvesting != StringConstants.DOES_NOT_APPLY ? sourceObj.TreeHarvesting.EmptyAsNull() : null;
-            // TreeSizeCode is passed as it is, so a "does not apply" marker or an empty string
-            // goes out unchanged, unlike the other codes here.
-            destObj.TreeSizeCode = sourceObj.TreeSize;
+            // TreeSizeCode turns a "does not apply" marker or an empty string into null,
+            // like the other codes here.
+            destObj.TreeSizeCode = sourceObj.TreeSize != StringConstants.DOES_NOT_APPLY ? sourceObj.TreeSize.EmptyAsNull() : null;
             destObj.VerticalStructureCode = sourceObj.VerticalStructure != StringConstants.DOES_NOT_APPLY ? sourceObj.VerticalStructure.EmptyAsNull() : null;
         }
     }
