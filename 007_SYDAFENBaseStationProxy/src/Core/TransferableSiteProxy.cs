@@ -96,17 +96,17 @@ namespace SYDAFEN.BaseStation.Proxy.Core
                     this._DomainProcessor.SetActiveRepository(path, true);
                     var moreDetailedSite = this._DomainProcessor.SiteWithSiteVisits;
                     // Takes the first visit as the latest one, which relies on SiteVisits being
-                    // ordered newest first. A site with no visits makes First throw.
-                    var latestSiteVisit = moreDetailedSite.SiteVisits.First();
+                    // ordered newest first. A site with no visits gets no visit details.
+                    var latestSiteVisit = moreDetailedSite.SiteVisits.FirstOrDefault();
                     site = new TransferableSite
                     {
                         Path = path,
                         Project = moreDetailedSite.ProjectName,
                         PspSitePurposeName = moreDetailedSite.PspSitePurpose.ToString(),
                         SiteIdentifier = moreDetailedSite.SiteIdentifier,
-                        SitePurposeName = latestSiteVisit.SitePurpose.ToString(),
-                        SiteVisitPurpose = latestSiteVisit.Purpose.ToString(),
-                        SiteVisitStatus = latestSiteVisit.Status
+                        SitePurposeName = latestSiteVisit?.SitePurpose.ToString(),
+                        SiteVisitPurpose = latestSiteVisit?.Purpose.ToString(),
+                        SiteVisitStatus = latestSiteVisit?.Status
                     };
                 }
                 return site;
