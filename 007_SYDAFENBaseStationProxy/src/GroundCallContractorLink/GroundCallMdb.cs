@@ -59,6 +59,7 @@ namespace SYDAFEN.BaseStation.Proxy.GroundCallContractorLink
         private float? _bafBand;
         private float? _plotRadius;
         private string _progressMessagePrefix;
+        private int? _exportSiteIdentifier;
 
         #endregion
 
@@ -429,7 +430,6 @@ namespace SYDAFEN.BaseStation.Proxy.GroundCallContractorLink
                         AddCrew(vriHeaderVm, rdr.GetNullString(idx++), "HELPER1", vriHeaderVm.SiteVisitId);
                         AddCrew(vriHeaderVm, rdr.GetNullString(idx++), "HELPER2", vriHeaderVm.SiteVisitId);
                         gcHeaderVm.SiteNavigationVm.TiePointToIpcAzimuth = rdr.GetNullInt(idx++);
-                        gcHeaderVm.SiteNavigationVm.TiePointToIpcAzimuth = null;
                         gcHeaderVm.SiteNavigationVm.TiePointToIpcDistance = rdr.GetNullFloat(idx++);
                         vriHeaderVm.Comments = rdr.GetNullString(idx++);
                         gcHeaderVm.SiteNavigationVm.TiePointLocationCoordinateSource = rdr.GetNullString(idx++);
@@ -877,7 +877,7 @@ namespace SYDAFEN.BaseStation.Proxy.GroundCallContractorLink
 
             sites.ForEach(site =>
            {
-               ExportSites(projSite, sites);
+               ExportSites(projSite, new[] { site });
            });
             _conn = null;
         }
@@ -895,6 +895,7 @@ namespace SYDAFEN.BaseStation.Proxy.GroundCallContractorLink
                     // ExportVisit reads through Global.
                     dp.SetActiveRepository(site.Path, true);
                     Global.SiteVisitId = Global.GetSiteVisitId(SiteVisitSequence.Current);
+                    _exportSiteIdentifier = site.SiteIdentifier;
                     ExportVisit(project);
                     Global.SiteVisitId = null;
                 });
@@ -942,9 +943,8 @@ namespace SYDAFEN.BaseStation.Proxy.GroundCallContractorLink
                 int idx = 0;
                 cmd.Parameters[idx++].Set(vriHeaderVm.SiteVisitId);
                 cmd.Parameters[idx++].Set(project.ProjectId);
-                // Every visit exported for this project takes the SiteIdentifier of the project's
-                // first site visit.
-                cmd.Parameters[idx++].Set(project.SiteVisits.First().SiteIdentifier); // SiteIdentifier
+                // Each visit exported takes the SiteIdentifier of the site being exported.
+                cmd.Parameters[idx++].Set(_exportSiteIdentifier); // SiteIdentifier
                 cmd.Parameters[idx++].Set(vriHeaderVm.SiteAccessCodes);
                 cmd.Parameters[idx++].Set(vriHeaderVm.SiteAccessIssueCodes);
                 cmd.Parameters[idx++].Set(vriHeaderVm.StartDate);
