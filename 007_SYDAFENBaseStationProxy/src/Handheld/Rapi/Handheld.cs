@@ -155,14 +155,14 @@ namespace SYDAFEN.BaseStation.Proxy.Handheld.Rapi
                 DomainMetadata deviceMetadata = GetMetadata(tempMetadataFilePath, deviceDatabaseFilePath);
                 DomainMetadata localMetadata = GetMetadata(destinationMetadataFilePath, destinationFilePath);
                 // Equal times skip the prompt; a null local metadata also copies without asking.
-                if (localMetadata != null && (deviceMetadata.LastModifiedTime != localMetadata.LastModifiedTime) &&
-                    ((deviceMetadata.LastModifiedTime == null) || (deviceMetadata.LastModifiedTime < localMetadata.LastModifiedTime)))
+                if (localMetadata != null && (deviceMetadata?.LastModifiedTime != localMetadata.LastModifiedTime) &&
+                    ((deviceMetadata?.LastModifiedTime == null) || (deviceMetadata.LastModifiedTime < localMetadata.LastModifiedTime)))
                 {
                     copy = MessageBox.Show(string.Format("project {0}, site {1}, {2} on the EFR is an older version " + 
                                      "(Time {3}) than the one on the base station (Time {4}) and if copied the version on the " + 
                                      "base station will be replaced.\r\n\r\nAre you sure you want to copy the database?",
-                            deviceMetadata.ProjectName, deviceMetadata.SiteIdentifier, deviceMetadata.SiteVisitPurpose,
-                            deviceMetadata.LastModifiedTime.ToNullableLocalTime(), localMetadata.LastModifiedTime.ToNullableLocalTime()),
+                            deviceMetadata?.ProjectName, deviceMetadata?.SiteIdentifier, deviceMetadata?.SiteVisitPurpose,
+                            deviceMetadata?.LastModifiedTime.ToNullableLocalTime(), localMetadata.LastModifiedTime.ToNullableLocalTime()),
                         "Copying Older Version", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes;
                 }
             }
@@ -426,9 +426,9 @@ namespace SYDAFEN.BaseStation.Proxy.Handheld.Rapi
         protected void OnConnectionChanged(HandheldConnectionEventArgs args)
         {
             ConnectionChanged?.Invoke(this, args);
-            // A null args publishes a bare Disconnected; otherwise OldDeviceId equals DeviceId,
+            // A null args or info publishes a bare Disconnected; otherwise OldDeviceId equals DeviceId,
             // because a plain connection change does not switch devices.
-            _handheldChangedEvent.Publish(args == null ? 
+            _handheldChangedEvent.Publish(args?.Info == null ? 
                 new HandheldChangeInfo()
                 {
                     Type = HandheldEventType.Disconnected
