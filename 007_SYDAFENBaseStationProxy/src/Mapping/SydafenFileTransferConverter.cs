@@ -249,10 +249,9 @@ namespace SYDAFEN.BaseStation.Proxy.Mapping
                         // convert
                         var site = _mapper.Map<Site>(gsp);
 
-                        // Every site gets the same crew collection instance, so each site in turn
-                        // rewrites the SiteId on those members, and they end up holding the last
-                        // site's id.
-                        site.CrewMembers = crewMem;
+                        // Every site gets its own copy of the crew members, each stamped with
+                        // that site's id.
+                        site.CrewMembers = _mapper.Map<IIdSelfTrackingCollection<CrewMember>>(sydafenFileTransfer.GroundSampleHumanResources);
                         site.CrewMembers.ForEach(cm => cm.SiteId = site.Id);
                         _mapper.Map(sampleSite, site);
                         // Tracking is reset after mapping so freshly imported values do not count
