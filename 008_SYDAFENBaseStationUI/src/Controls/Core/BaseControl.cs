@@ -624,30 +624,34 @@ namespace SYDAFEN.BaseStation.UI.Controls.Core
         {
             // Only children that inherit their parent's BackColor pick up this colour; children
             // with their own colour keep it.
-            this.BackColor = this.ReadOnlyBackColor;
+            if (this._readOnly)
+            {
+                this.BackColor = this.ReadOnlyBackColor;
+            }
 
             this.EditControls.ForEach(
                 ctrl =>
                     {
-                        // Text boxes and metadata grids stay enabled but become read-only. Every
-                        // other edit control is disabled.
+                        // In read-only mode, text boxes and metadata grids stay enabled but become
+                        // read-only, and every other edit control is disabled. Leaving read-only
+                        // mode reverses this.
                         var baseTextBox = ctrl as BaseTextBox;
                         if (baseTextBox != null)
                         {
-                            baseTextBox.ReadOnly = true;
+                            baseTextBox.ReadOnly = this._readOnly;
                             return;
                         }
 
                         var grid = ctrl as IMetadataGridView;
                         if (grid != null)
                         {
-                            grid.ReadOnly = true;
+                            grid.ReadOnly = this._readOnly;
                             return;
                         }
 
                         if (!(ctrl is Label))
                         {
-                            ctrl.Enabled = false;
+                            ctrl.Enabled = !this._readOnly;
                         }
                     });
 
