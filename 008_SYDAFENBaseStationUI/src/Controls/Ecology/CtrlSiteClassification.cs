@@ -371,6 +371,7 @@ public class CtrlSiteClassification : ToggleControl
 
         // The handlers are attached after binding, so nothing that happens during load triggers
         // them.
+        _tbObservedBec.Click += _tbObservedBec_Click;
         _tbObservedBec.KeyUp += _tbObservedBec_KeyUp;
         Leave += CtrlSiteClassification_Leave;
 
