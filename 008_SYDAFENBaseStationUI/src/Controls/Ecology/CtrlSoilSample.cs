@@ -210,14 +210,15 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
 
         private void OnSoilSampleCellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            // Horizons are disabled only when no sample row has been bound yet, or the status is
-            // not collected. Editing the current row's first cell then binds that sample's
-            // horizons and enables the grid. The row must still be bound and current, so edits on
-            // other rows leave the horizon grid alone.
+            // Horizons are disabled only when no sample row has been bound yet, the status is
+            // not collected, or the sample's method is "F". An edit of the current row then
+            // binds that sample's horizons and enables the grid, unless its method is "F". The row
+            // must still be bound and current, so edits on other rows leave the horizon grid alone.
             if (!_dgvHorizons.Enabled)
             {   // only setup initial collections
                 if (_dgvSoilSamples.Rows[e.RowIndex].DataBoundItem != null && _dgvSoilSamples.CurrentRow != null && 
-                    e.RowIndex == _dgvSoilSamples.CurrentRow.Index)
+                    e.RowIndex == _dgvSoilSamples.CurrentRow.Index &&
+                    _dgvSoilSamples.Collection[e.RowIndex].Method != "F")
                 {
                     _dgvHorizons.SoilSampleId = _dgvSoilSamples.Collection[e.RowIndex].Id;
                     _dgvHorizons.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.SoilHorizon>)_dgvSoilSamples.Collection[e.RowIndex].Horizons);
