@@ -151,7 +151,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
 
         protected override bool OnF5()
         {
-            OnBtnInsertBelowClick(null, null);
+            if (_dgvAccessNotes.CurrentCell != null)
+                OnBtnInsertBelowClick(null, null);
             return true;
         }
 
