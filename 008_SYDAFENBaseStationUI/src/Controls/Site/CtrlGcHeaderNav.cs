@@ -319,7 +319,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
                 // site, so the chosen ProjectId ends up on Site.
                 _cbProject.Bind(siteBndSource);
 
-                _btnTpGps.Text = GcHeaderNavVm.SiteNavigationVm.TiePointLocationGps;
+                _btnTpGps.Text = GcHeaderNavVm.SiteNavigationVm?.TiePointLocationGps;
                 _btnTpGps.Click += BtnTpGps_Click;
             }
 
