@@ -120,7 +120,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
     private void EnableMenuItemsBasedOnPlotCluster(PlotCategory plotCategory)
     {
       IDictionary<PlotCategory, IdSelfTrackingCollection<PlotClusterVm>> dataPlotClusters = _Global.PlotClusters;
-      IdSelfTrackingCollection<PlotClusterVm> dataPlotCluster = dataPlotClusters.ContainsKey(plotCategory) ? dataPlotClusters[plotCategory] : null;
+      IdSelfTrackingCollection<PlotClusterVm> dataPlotCluster = dataPlotClusters != null && dataPlotClusters.ContainsKey(plotCategory) ? dataPlotClusters[plotCategory] : null;
       bool isTreeScanning = dataPlotCluster != null && dataPlotCluster.Any(vm => vm.MeasurementStatus == "COL");
       isTreeScanning = isTreeScanning && (plotCategory != PlotCategory.TD || _DataGlobal.SitePurpose != SitePurpose.XGO);
       PlotCategoryTreeMenuItems(plotCategory).Enabled = isTreeScanning;
