@@ -48,6 +48,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
 
         private readonly BasalAreaFactorValueGroundCallLookup _basalAreaFactorValueLookup;
         private PlotClusterVm _plotCluster;
+        private PlotClusterVm _radiusPlotCluster;
         private int? _plotNumber;
         private bool _ignoreComboBoxChange;
 
@@ -171,7 +172,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
                 _ignoreComboBoxChange = false;
 
                 // A BAF only applies to variable radius plots. Any stored radius or area is
-                // cleared so the first plot never carries both, and the null values are then
+                // cleared so the current plot never carries both, and the null values are then
                 // copied to the other plots.
                 PlotCluster.PlotRadius = PlotCluster.PlotArea = null;
                 SetPrfLabelValues();
@@ -265,19 +266,20 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
         }
 
         /// <summary>
-        /// Plot settings are shared across the cluster. The first plot in the collection is the
-        /// source, and every other plot is overwritten with its dimensions and type. With zero or
-        /// one plot there is nothing to copy.
+        /// Plot settings are shared across the cluster. The plot just edited is the source: the
+        /// currently selected plot for the band, BAF and plot type handlers, and for the deferred
+        /// call (no sender) the plot the radius combo is bound to. Every other plot is overwritten
+        /// with its dimensions and type. With zero or one plot there is nothing to copy.
         /// </summary>
         private void OnPlotDetailChanged(object sender, EventArgs e)
         {
             if (PlotClusters.Count > 1)
             {
-                var firstPlot = PlotClusters[0];
+                var firstPlot = sender == null ? _radiusPlotCluster : PlotCluster;
 
                 // Only the fields listed here are propagated. GPS, measurements and per-plot
                 // fields stay as they are on each row.
-                PlotClusters.Skip(1).ForEach(pc =>
+                PlotClusters.Where(pc => !ReferenceEquals(pc, firstPlot)).ForEach(pc =>
                 {
                     pc.BasalAreaFactor = firstPlot.BasalAreaFactor;
                     pc.PlotArea = firstPlot.PlotArea;
@@ -443,7 +445,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
         {
             // Only the radius combo binds to PlotCluster as it is at load. Later row changes in
             // the grid do not rebind it.
-            var source = new BindingSource { DataSource = PlotCluster };
+            var source = new BindingSource { DataSource = _radiusPlotCluster = PlotCluster };
 
             _cbRadius.Bind(source);
 
