@@ -492,9 +492,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             }
             else if (_f10Category != null)
             {
-                // Deferred to the message queue, so the switch runs after OnLoad has finished,
-                // including InitializeControlStates.
-                BeginInvoke((Action)(() =>
+                // Runs at once, so the plot is bound before InitializeControlStates.
+                ((Action)(() =>
                 {
                     var category = _f10Category.Value;
                     switch (category)
@@ -517,7 +516,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
                     }
 
                     _f10Category = null;
-                }));
+                }))();
             }
             else if (_DataGlobal.SitePurpose == SitePurpose.A)
                 BtnN_Click(this, null);
