@@ -34,6 +34,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
 
       private readonly System.ComponentModel.IContainer components = null;
 
+      private string _calculatedMagneticDeclinationTextOnEnter;
+
       #region private fields
 
       #region META DATA
@@ -531,6 +533,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
          _btnIpcPostGps.Click += BtnIpcPostGps_Click;
          _btnAccessPointGps.Click += BtnAccess_Click;
          _btnTpGps.Click += BtnTpGps_Click;
+         _tbIpcCalculatedMagneticDeclination.Enter += (s, a) => _calculatedMagneticDeclinationTextOnEnter = _tbIpcCalculatedMagneticDeclination.Text;
          _tbIpcCalculatedMagneticDeclination.Validated += OnCalculatedMagneticDeclinationValidated;
 
          // Must run after SiteNavigationVm is assigned in OnLoad. With no record, binding is
@@ -556,7 +559,11 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
       private void OnCalculatedMagneticDeclinationValidated(object sender, EventArgs e)
       {
          // if we have changed the variable then update the time stamp
-         SiteNavigationVm.IntegratedPlotCenterLocationCalculatedMagneticDeclinationDate = DateTime.Now;
+         if (_tbIpcCalculatedMagneticDeclination.Text != _calculatedMagneticDeclinationTextOnEnter)
+         {
+            SiteNavigationVm.IntegratedPlotCenterLocationCalculatedMagneticDeclinationDate = DateTime.Now;
+            _calculatedMagneticDeclinationTextOnEnter = _tbIpcCalculatedMagneticDeclination.Text;
+         }
       }
 
       protected override bool OnF1()
@@ -580,8 +587,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
          base.OnLoad(sender, e);
 
          // The record depends on the toggled visit sequence, so it may be null when that visit has
-         // no navigation record. The click handlers guard against this, but the code below does
-         // not.
+         // no navigation record. The click handlers and the code below guard against this.
          SiteNavigationVm = _Global.SiteNavigationVm(SiteVisitSequence);
 
          Init();
@@ -609,7 +615,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             RepositionControlsY(new Control[] { _btnCopyCalcDeclinToDeclin }, _tbAccessPointToIpcDistance.Location.Y - 3);
             // For PSP sites, the access-point-to-IPC vector is recalculated from the tie point on
             // every load.
-            SiteNavigationVm.CalculateTiePointToIpc();
+            SiteNavigationVm?.CalculateTiePointToIpc();
             // Move cursor focus away from ACCESS POINT GPS... for long-distance AP...
             _tbTiePointFeatureTreeSpecies.Focus();
          }
@@ -620,7 +626,10 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
 
          // This runs after the PSP recalculation, so the read-only state reflects the loaded
          // coordinates.
-         SetGpsVectorReadOnly();
+         if (SiteNavigationVm != null)
+         {
+            SetGpsVectorReadOnly();
+         }
 
          PostOnLoad();
       }
