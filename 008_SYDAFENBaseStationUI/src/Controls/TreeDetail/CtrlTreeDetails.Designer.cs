@@ -95,7 +95,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
             this._tbComments.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this._tbComments.Location = new System.Drawing.Point(280, 519);
             this._tbComments.Margin = new System.Windows.Forms.Padding(4);
-            this._tbComments.MaxLength = 1;
+            this._tbComments.MaxLength = 32767;
             this._tbComments.Multiline = true;
             this._tbComments.Name = "_tbComments";
             this._tbComments.Size = new System.Drawing.Size(524, 61);
