@@ -229,7 +229,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
 
         /// <summary>
         /// Inserts a new tree at the first row, starting from the current one, that does not hold a read-only tree.
-        /// Unless the current site visit is an establishment visit, the new tree is inserted one row further down.
+        /// Unless the current site visit is an establishment visit, the new tree is inserted one row further down,
+        /// and at the end when read-only trees run to the end of the grid.
         /// </summary>
         /// <returns>
         /// Always true.
@@ -240,11 +241,11 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
             var rowIndex = this._dgvTreeDetails.CurrentRow.Index;
             for (var vm = (TreeDetailVm)this._dgvTreeDetails.Rows[rowIndex].DataBoundItem;
                 rowIndex < this._dgvTreeDetails.Rows.Count && vm != null && vm.IsReadOnly;
-                ++rowIndex, vm = (TreeDetailVm)this._dgvTreeDetails.Rows[rowIndex].DataBoundItem)
+                ++rowIndex, vm = rowIndex < this._dgvTreeDetails.Rows.Count ? (TreeDetailVm)this._dgvTreeDetails.Rows[rowIndex].DataBoundItem : null)
             {
             }
 
-            if (!this._Global.IsCurrentSiteVisitEstablishment)
+            if (!this._Global.IsCurrentSiteVisitEstablishment && rowIndex < this._dgvTreeDetails.Collection.Count)
             {
                 ++rowIndex;
             }
@@ -306,7 +307,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
             {
                 if (!this._dgvTreeDetails.InStemMapEntryMode)
                 {
-                    if (this.CurrentTree.IsReadOnly || !this.CurrentTree.MeasurementAnomaly.IsNullOrEmpty()
+                    if (this.CurrentTree == null || this.CurrentTree.IsReadOnly || !this.CurrentTree.MeasurementAnomaly.IsNullOrEmpty()
                         && "HN".Contains(this.CurrentTree.MeasurementAnomaly))
                     {
                         // Selected Tree has no stem map.
@@ -715,7 +716,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
 
                     case CommandAction.DeleteTree:
                         handled = this._dgvTreeDetails.Collection.Any()
-                                  && this._dgvTreeDetails.CurrentRow.Index < this._dgvTreeDetails.Rows.Count - 1;
+                                  && this._dgvTreeDetails.CurrentRow.Index < this._dgvTreeDetails.Rows.Count - 1
+                                  && this._dgvTreeDetails.CanDeleteRow(this._dgvTreeDetails.CurrentRow.Index);
                         if (handled
                             && MessageBox.Show("Do you want to delete the current Tree?", "Tree Delete.", MessageBoxButtons.YesNo)
                             == DialogResult.Yes)
@@ -726,6 +728,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
                                     td => td.SiteVisitId == this._Global.SiteVisitId && td.Number == treeNumber);
                             this._dgvTreeDetails.Remove(tree);
                             this._dgvTreeDetails.Invalidate();
+
+                            this._dgvTreeDetails.PlotCluster.SetDirty("MeasurementStatus", this._dgvTreeDetails.PlotCluster.MeasurementStatus);
                         }
 
                         break;
@@ -816,7 +820,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
                         break;
 
                     case CommandAction.F12:
-                        handled = this.OnF11();
+                        handled = this.OnF12();
                         break;
                 }
             }
