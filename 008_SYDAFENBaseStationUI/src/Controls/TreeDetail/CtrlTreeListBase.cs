@@ -648,7 +648,12 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
 
     private void ShowCannedNotes()
     {
-      // This throws if the grid has no current row.
+      // Nothing is done when the grid has no current row.
+      if (Grid.CurrentRow == null)
+      {
+        return;
+      }
+
       if (Grid.CurrentRow.ReadOnly)
       {
         Msg.Info("Cannot edit notes for previous visits.");
