@@ -78,8 +78,12 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Domain
         private void OnOk(object sender, EventArgs e)
         {
             // The list is bound to plain ints, so Text is the selected number; an empty list
-            // leaves Text empty and Parse throws.
-            int plotNumber = int.Parse(_cbPlotNumber.Text);
+            // leaves Text empty and nothing is done.
+            int plotNumber;
+            if (!int.TryParse(_cbPlotNumber.Text, out plotNumber))
+            {
+                return;
+            }
             // First throws if no landing plot cluster has this number. Only the exact status code
             // "COL" opens the tree list; any other value, including null, takes the warning
             // branch.
