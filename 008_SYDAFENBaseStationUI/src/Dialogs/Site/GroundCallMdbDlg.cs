@@ -134,6 +134,11 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Site
                 Log.Warning("Error in listing ground call projects.", ex);
                 MessageBox.Show(this, string.Empty, "Error in listing ground call projects.");
             }
+            finally
+            {
+                _WaitCursor.Default();
+                _ToolTip.Set(string.Empty);
+            }
         }
 
         private void SetUpEvents()
