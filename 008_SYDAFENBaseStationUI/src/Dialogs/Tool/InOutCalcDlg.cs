@@ -136,7 +136,7 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Tool
             : base(domainProcessor, dataGlobal, global, waitCursor, toolTip, lookupCache, activeView, viewMetadataProvider)
         {
             _treeDetailVm = _Global.TreeDetail;
-            _distanceTarget = _treeDetailVm.DistanceTarget;
+            _distanceTarget = _treeDetailVm?.DistanceTarget;
             IsReadOnly = _treeDetailVm != null && _treeDetailVm.IsReadOnly;
             Value = null;
 
@@ -147,7 +147,7 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Tool
             {
 
                 _plotVm = global.GetTreePlotClusters(SiteVisitSequence.Current)[PlotCategory.GC]
-                    .FirstOrDefault(p => p.Id == _treeDetailVm.PlotMeasurementId);
+                    .FirstOrDefault(p => p.Id == _treeDetailVm?.PlotMeasurementId);
             }
             else
             {
@@ -322,7 +322,7 @@ namespace SYDAFEN.BaseStation.UI.Dialogs.Tool
             bool hasValidBaf = true;
 			
 			// Set the Prf only if the BAF is variable
-            if (_plotVm.IsVariableRadius)
+            if (_plotVm != null && _plotVm.IsVariableRadius)
             {
                 // The BAF lookup list depends on site purpose. Ground-call sites use their own
                 // table, matched on the plot's basal area factor.
