@@ -18,12 +18,12 @@ internal class TreeNodeComparer : IComparer
         var ty = (TreeNode)y;
 
         var ident = tx.Tag as Tuple<Guid, int>;
+        var ident2 = ty.Tag as Tuple<Guid, int>;
         var result = 0;
-        if (ident != null)
+        if (ident != null && ident2 != null)
         {
-            // Tagged by (Guid, int), nodes sort by the int alone; the other node's Tag must be the
-            // same tuple type, or the cast throws.
-            result = ident.Item2 - ((Tuple<Guid, int>)ty.Tag).Item2;
+            // When both nodes are tagged by (Guid, int), they sort by the int alone.
+            result = ident.Item2 - ident2.Item2;
         }
         else
         {
