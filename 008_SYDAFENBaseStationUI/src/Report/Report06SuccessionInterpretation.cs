@@ -263,14 +263,15 @@ namespace SYDAFEN.BaseStation.UI.Report
             }
             else
             {
-                var rpt = new ReportDocument();
-
-                // A missing template prints nothing and leaves the status at NotPrinted.
-                if (File.Exists(reportFilePath))
+                using (var rpt = new ReportDocument())
                 {
-                    rpt.Load(reportFilePath);
-                    rpt.SetDataSource(ds);
-                    printStatus = (ReportManager.PrintCrystalReport(rpt, parms.ReportName)) ? ReportManager.PrintStatus.Printed : ReportManager.PrintStatus.PrintError;
+                    // A missing template prints nothing and leaves the status at NotPrinted.
+                    if (File.Exists(reportFilePath))
+                    {
+                        rpt.Load(reportFilePath);
+                        rpt.SetDataSource(ds);
+                        printStatus = (ReportManager.PrintCrystalReport(rpt, parms.ReportName)) ? ReportManager.PrintStatus.Printed : ReportManager.PrintStatus.PrintError;
+                    }
                 }
             }
 
