@@ -187,7 +187,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                 // HasData is "Y" for NFI visits with at least one transect, or for VRI visits
                 // whose range microplot measurement exists; every other combination leaves the
                 // report with only header data and empty transect and microplot lists.
-                parms.HasData = (Transects.Any() && parms.IsNfi.IsYes()) || (parms.IsVri.IsYes() && PlotMeasurement.RangeMeasurement != null) ? "Y" : "N";
+                parms.HasData = (Transects.Any() && parms.IsNfi.IsYes()) || (parms.IsVri.IsYes() && PlotMeasurement?.RangeMeasurement != null) ? "Y" : "N";
 
                 Rpt11SchemaRangeMicroPlot report = new Rpt11SchemaRangeMicroPlot
                        {
