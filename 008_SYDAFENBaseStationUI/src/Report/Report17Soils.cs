@@ -346,7 +346,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                                     Depth = FormatFloat(s.Depth, "N1"),
                                     HorizonDescription = s.HorizonDescription,
                                     Horizon = s.Horizon.ToString(),
-                                    SoilTexture = FormatLookups(s.SoilTexture, "HumusForm", SHOW_CODE),
+                                    SoilTexture = FormatLookups(s.SoilTexture, "SoilTexture", SHOW_CODE),
                                     ReportLink2 = soilFeatureAssessmentNo.ToString()
                                 }
                             );
