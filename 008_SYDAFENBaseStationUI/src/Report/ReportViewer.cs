@@ -174,11 +174,12 @@ namespace SYDAFEN.BaseStation.UI.Report
                                           _currentVisitId &&
                                           x.IsGenerated).ToList();
 
-                // The combo index is used directly as an index into this filtered list. The guard
-                // stops an index past the end of that list.
-                if (cbSelectReport.SelectedIndex < dataSetsForCurrentVisit.Count())
+                // The selected title is looked up in this filtered list, and the first dataset with
+                // that title is shown.
+                var selectedDataset = dataSetsForCurrentVisit.FirstOrDefault(x => x.Title == cbSelectReport.SelectedItem as string);
+                if (selectedDataset != null)
                 {
-                    ShowReport(dataSetsForCurrentVisit[CurrentReportIndex]);
+                    ShowReport(selectedDataset);
                 }
             }
         }
@@ -190,7 +191,10 @@ namespace SYDAFEN.BaseStation.UI.Report
             // is assigned, so that the binding's initial selection fills the report list for the
             // first visit.
             cbSiteVisits.SelectedIndexChanged -= cbSiteVisits_SelectedIndexChanged;
+            cbSiteVisits.DataSource = null;
             cbSiteVisits.Items.Clear();
+            // The first visit's report list is built again from the new datasets.
+            _lastReportSiteVisitId = Guid.Empty;
             // Visits are ordered by site and then by measurement number. Only generated datasets
             // are listed, matching the filter used for reports.
             var distincted = _reportDatasets.Where(s => s.IsGenerated).OrderBy(x => x.SiteIdentifier).ThenBy(x => x.MeasurementNumber);
@@ -227,11 +231,17 @@ namespace SYDAFEN.BaseStation.UI.Report
             // A missing template file changes nothing, and the previous report stays displayed.
             if (File.Exists(data.ReportFilename))
             {
+                var previousReport = _cryRpt;
                 _cryRpt = new ReportDocument();
                 _cryRpt.Load(data.ReportFilename);
                 _cryRpt.SetDataSource(data.Dataset);
                 _cryRpt.SetParameterValue("GraphicsPath", data.GraphicsFolderName);
                 crystalReportViewer1.ReportSource = _cryRpt;
+                if (previousReport != null)
+                {
+                    previousReport.Close();
+                    previousReport.Dispose();
+                }
                 crystalReportViewer1.Refresh();
                 // Makes the form visible once a report is ready, so the caller only has to call
                 // DisplayReportViewer.
