@@ -62,11 +62,10 @@ namespace SYDAFEN.BaseStation.UI.Report
         private List<SmallTreeGridVm> SmallTreeGridVms(SiteVisitSequence seq)
         {
             var list = new List<SmallTreeGridVm>();
-            if (SmallTreePlotMeasurementCurrent != null)
+            if (Global.PlotMeasurementNoCreate(PlotMeasurementType.SLTT, seq) != null)
             {
-                // Rows come from the measurement for the given sequence, but the guard above
-                // checks only that a current measurement exists, so previous rows are skipped
-                // whenever there is no current small-tree measurement.
+                // Rows come from the measurement for the given sequence, and only when that
+                // measurement exists.
                 list = Global
                     .PlotMeasurement(PlotMeasurementType.SLTT, seq)
                     .SmallTreeGridVms?.ToList() ?? new List<SmallTreeGridVm>();
