@@ -593,13 +593,13 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                 return;
             }
 
-            // Called for its tooltip and message side effects. Its result is not used to enable
-            // the buttons below.
-            CanSetDeduction();
+            // Called for its tooltip and message side effects. Its result decides whether Update
+            // is enabled below.
+            var canSetDeduction = CanSetDeduction();
             _btnAdd.Enabled = true;
             SetButtonAddText(false);
             _btnDelete.Enabled = true;
-            _btnUpdate.Enabled = true;
+            _btnUpdate.Enabled = canSetDeduction;
             SetBtnBackColors();
         }
 
@@ -724,7 +724,9 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                 lvi => _lvDeductions.Items.Remove(lvi));
             CalculateTotalNetFactor();
             InitializeArgControls();
+            _btnUpdate.Enabled = false;
             SetButtonAddText(true);
+            SetBtnBackColors();
         }
 
         /// <summary>
@@ -811,10 +813,17 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             // during that gap do not switch the Add button to Cancel.
             HookupArgsChange(false);
             // A new timer is created on every selection, and the field keeps only the latest one.
-            _timer = new Timer() {Interval = 200};
-            _timer.Tick += (obj, args) =>
+            if (_timer != null)
             {
                 _timer.Enabled = false;
+                _timer.Dispose();
+            }
+
+            var timer = new Timer() {Interval = 200};
+            _timer = timer;
+            timer.Tick += (obj, args) =>
+            {
+                timer.Enabled = false;
                 HookupArgsChange(true);
                 FocusOnFirstArg();
             };
