@@ -185,6 +185,10 @@ namespace SYDAFEN.BaseStation.UI.View
             ).ToArray();
 
             var ctrl = (MetadataControl)LoadView(viewInfo.ViewType, parameters);
+            if (ctrl == null)
+            {
+                return;
+            }
 
             var controls = ctrl.EditControls;
 
@@ -295,6 +299,11 @@ namespace SYDAFEN.BaseStation.UI.View
                     )
                     {
                         RemoveInvalidValidation(validationResult);
+                        return;
+                    }
+
+                    if (ctrl == null)
+                    {
                         return;
                     }
 
