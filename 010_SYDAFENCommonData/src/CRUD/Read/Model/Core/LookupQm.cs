@@ -3,7 +3,7 @@ using SYDAFEN.Common.ORM.Entity;
 namespace SYDAFEN.Common.Data.CRUD.Read.Model.Core
 {
     /// <summary>
-    /// Rows are read as value, description and hot key, in that order. Value is cast without DBNull
+    /// Rows are read as value, description and, when present, hot key, in that order. Value is cast without DBNull
     /// conversion and must box to exactly TValue.
     /// </summary>
     public class LookupQm<TValue> : IQueryModel
@@ -25,7 +25,7 @@ namespace SYDAFEN.Common.Data.CRUD.Read.Model.Core
 
             Value = (TValue) results[index++];
             Description = (string) results[index++].DbNullable();
-            HotKey = (string) results[index++].DbNullable();
+            HotKey = results.Length > index ? (string) results[index++].DbNullable() : null;
             
             return index;
         }
