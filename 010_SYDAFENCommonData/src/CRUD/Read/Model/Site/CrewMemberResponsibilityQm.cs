@@ -29,7 +29,7 @@ namespace SYDAFEN.Common.Data.CRUD.Read.Model.Site
 			Id = (Guid)results[mapper++];
 			// A NULL Responsibility is read as null, because a string cast of DBNull fails only at
 			// runtime.
-			Responsibility = (string)results[mapper++];
+			Responsibility = (string)QueryModelExtensions.DbNullable(results[mapper++]);
 			SiteVisitId = (Guid)results[mapper++];
 
 			return mapper;
