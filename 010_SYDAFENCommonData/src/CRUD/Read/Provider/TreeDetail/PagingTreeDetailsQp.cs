@@ -18,7 +18,9 @@ namespace SYDAFEN.Common.Data.CRUD.Read.Provider.TreeDetail
 				{
 					return (endSector == startSector)
 						? $"TM.TaggingSectorNumber = {startSector}"
-						: $"TM.TaggingSectorNumber >= {startSector} AND TM.TaggingSectorNumber <= {endSector}";
+						: endSector.HasValue
+							? $"TM.TaggingSectorNumber >= {startSector} AND TM.TaggingSectorNumber <= {endSector}"
+							: $"TM.TaggingSectorNumber >= {startSector}";
 				}
 				// With only an end bound, the filter also matches trees with no tagging sector.
 				return $"TM.TaggingSectorNumber is null OR TM.TaggingSectorNumber <= {endSector}";
