@@ -128,7 +128,7 @@ namespace SYDAFEN.Common.Data.Entity
         /// Gets or sets the SitePositionMeso
         /// </summary>
         [FieldAttribute(Length = 1)]
-        [LookupSource("SiteIndexSource")]
+        [LookupSource("SitePositionMeso")]
         public String SitePositionMeso { get; set; }
 
         /// <summary>
