@@ -107,9 +107,9 @@ namespace SYDAFEN.Common.Data.Entity
                         entity.Category = (PlotCategory)nameValue.Value;
                         break;
                     case "Number":
-                        // Number is cast to a non-nullable Int32, so a null value for Number
-                        // throws here even though the property is nullable.
-                        entity.Number = (Int32)nameValue.Value;
+                        // Number is cast to a nullable Int32, so a null value for Number
+                        // clears it, matching the nullable property.
+                        entity.Number = (Int32?)nameValue.Value;
                         break;
                     case "Site":
                         entity.Site = (Site)nameValue.Value;
