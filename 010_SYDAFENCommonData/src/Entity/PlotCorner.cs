@@ -73,7 +73,7 @@ namespace SYDAFEN.Common.Data.Entity
                         entity.Azimuth = (Int32?)nameValue.Value;
                         break;
                     case "Distance":
-                        entity.Distance = (Single?)(Int32?)nameValue.Value;
+                        entity.Distance = (Single?)nameValue.Value;
                         break;
                     case "Number":
                         entity.Number = (Int32?)nameValue.Value;
