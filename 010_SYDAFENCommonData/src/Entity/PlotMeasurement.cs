@@ -832,7 +832,7 @@ namespace SYDAFEN.Common.Data.Entity
                         entity.MeasurementStatus = (string)nameValue.Value;
                         break;
                     case "PlotMeasurementId":
-                        entity.PlotMeasurementId = (Guid)nameValue.Value;
+                        entity.PlotMeasurementId = (Guid?)nameValue.Value;
                         break;
                     case "EfrUnitId":
                         entity.EfrUnitId = (string)nameValue.Value;
@@ -841,7 +841,7 @@ namespace SYDAFEN.Common.Data.Entity
                         entity.GroundCallMeasure = (string)nameValue.Value;
                         break;
                     case "MeasurementDate":
-                        entity.MeasurementDate = (DateTime)nameValue.Value;
+                        entity.MeasurementDate = (DateTime?)nameValue.Value;
                         break;
                     case "Plot":
                         entity.Plot = (Plot)nameValue.Value;
@@ -912,7 +912,7 @@ namespace SYDAFEN.Common.Data.Entity
                         entity.SuccessionHistories = (ICollection<SuccessionHistory>)nameValue.Value;
                         break;
                     case "PlotDetailId":
-                        entity.PlotDetailId = (Guid)nameValue.Value;
+                        entity.PlotDetailId = (Guid?)nameValue.Value;
                         break;
                     case "AzimuthBoundarySplit":
                         entity.AzimuthBoundarySplit = (int?)nameValue.Value;
