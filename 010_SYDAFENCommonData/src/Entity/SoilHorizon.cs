@@ -33,9 +33,9 @@ namespace SYDAFEN.Common.Data.Entity
         {
             var i = base.Map(results);
             SoilSampleId = (Guid)results[i++];
-            // Unlike the other entities, this cast skips DbNullable, so a DBNull Designation
-            // throws InvalidCastException.
-            Designation = (string)results[i++];
+            // Unlike the other entities, this read skips DbNullable; a DBNull Designation
+            // is read as null.
+            Designation = results[i++] as string;
             return i;
         }
         #endregion
