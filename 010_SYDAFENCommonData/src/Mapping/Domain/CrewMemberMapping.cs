@@ -37,10 +37,9 @@ namespace SYDAFEN.Common.Data.Mapping.Domain {
                           entity: entityEntity);
 
       entityEntity.Address = domainEntity.Address;
-      // Certifications are mapped only when the list is non-null and not empty. Otherwise the
-      // target keeps whatever list it already holds, so clearing them on one side does not clear
-      // them on the other.
-      if(domainEntity.Certifications != null && domainEntity.Certifications.Any()) {
+      // Certifications are mapped whenever the list is non-null, so an empty list clears the
+      // target's certifications as well.
+      if(domainEntity.Certifications != null) {
         entityEntity.Certifications =
           Mapper.Map<ICollection<Entity.CrewMemberCertification>>(domainEntity.Certifications, false);
       }
@@ -52,7 +51,7 @@ namespace SYDAFEN.Common.Data.Mapping.Domain {
       entityEntity.MiddleInitial = domainEntity.MiddleInitial;
       entityEntity.Site = Mapper.Map<Entity.Site>(domainEntity.Site, false);
       entityEntity.SiteId = domainEntity.SiteId;
-      // Responsibilities are mapped with no emptiness check, unlike certifications, so an empty
+      // Responsibilities are mapped with no emptiness check, like certifications, so an empty
       // list is passed to the mapper.
       entityEntity.Responsibilities = Mapper.Map<ICollection<Entity.CrewMemberResponsibility>>(domainEntity.Responsibilities, false);
       entityEntity.Telephone = domainEntity.Telephone;
@@ -68,7 +67,7 @@ namespace SYDAFEN.Common.Data.Mapping.Domain {
                           domain: domainEntity);
 
       domainEntity.Address = entityEntity.Address;
-      // The same guard applies on load: an empty stored list leaves the business model's
+      // On load, an empty stored list leaves the business model's
       // certifications as they were.
       if(entityEntity.Certifications != null && entityEntity.Certifications.Any()) {
         domainEntity.Certifications = Mapper.Map<IIdSelfTrackingCollection<Domain.Data.CrewMemberCertification>>(entityEntity.Certifications, false);
