@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 using SYDAFEN.Common.Data.Entity;
@@ -15,6 +16,9 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
     /// </summary>
     internal class SmallWoodyDebrisTallyMapping : CommentedMapping
     {
+        // Set while a parent measurement is being mapped from a tally on this thread.
+        [ThreadStatic]
+        private static bool mappingParent;
         public override IDictionary<MapKey, Converter> Mappings => new Dictionary<MapKey, Converter>(
             new MapKeyComparer())
         {
@@ -38,8 +42,19 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
             dataTransferEntity.PieceCount = domainEntity.PieceCount;
             // The parent measurement is mapped as an object and its id is copied separately, so
             // the navigation and the foreign key both reach the entity.
-            dataTransferEntity.SmallWoodyDebrisMeasurement =
-                Mapper.Map<Data.Entity.SmallWoodyDebrisMeasurement>(domainEntity.SmallWoodyDebrisMeasurement);
+            if (!mappingParent)
+            {
+                mappingParent = true;
+                try
+                {
+                    dataTransferEntity.SmallWoodyDebrisMeasurement =
+                        Mapper.Map<Data.Entity.SmallWoodyDebrisMeasurement>(domainEntity.SmallWoodyDebrisMeasurement);
+                }
+                finally
+                {
+                    mappingParent = false;
+                }
+            }
             dataTransferEntity.SmallWoodyDebrisMeasurementId = domainEntity.SmallWoodyDebrisMeasurementId;
             dataTransferEntity.TransectId = domainEntity.TransectId;
         }
@@ -57,8 +72,19 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
             domainEntity.PieceCount = dataTransferEntity.PieceCount;
             // Mapping the parent from the tally side as well as the tally from the parent side can
             // lead to each mapping the other.
-            domainEntity.SmallWoodyDebrisMeasurement =
-                Mapper.Map<SYDAFEN.Common.Domain.Data.SmallWoodyDebrisMeasurement>(dataTransferEntity.SmallWoodyDebrisMeasurement);
+            if (!mappingParent)
+            {
+                mappingParent = true;
+                try
+                {
+                    domainEntity.SmallWoodyDebrisMeasurement =
+                        Mapper.Map<SYDAFEN.Common.Domain.Data.SmallWoodyDebrisMeasurement>(dataTransferEntity.SmallWoodyDebrisMeasurement);
+                }
+                finally
+                {
+                    mappingParent = false;
+                }
+            }
             domainEntity.SmallWoodyDebrisMeasurementId = dataTransferEntity.SmallWoodyDebrisMeasurementId;
             domainEntity.TransectId = dataTransferEntity.TransectId;
             domainEntity.TrackingOn();
