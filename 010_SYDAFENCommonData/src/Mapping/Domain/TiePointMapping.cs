@@ -38,9 +38,8 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
 			e.FeatureToTiePointAzimuth = d.FeatureToTiePointAzimuth;
 			e.FeatureToTiePointDistance = d.FeatureToTiePointDistance;
 			e.GpsAzimuthOffset = d.GpsAzimuthOffset;
-			// GpsDistanceOffset is filled from GpsAzimuthOffset, not from a distance field. A null
-			// offset gives null.
-			e.GpsDistanceOffset = d.GpsAzimuthOffset == null ? null : (float?) d.GpsAzimuthOffset;
+			// GpsDistanceOffset is filled from the distance offset. A null offset gives null.
+			e.GpsDistanceOffset = d.GpsDistanceOffset == null ? null : (float?) d.GpsDistanceOffset;
 			e.Location = Mapper.Map<Common.Data.Entity.Location>(d.Location);
 			e.LocationId = d.LocationId;
 			// Reference features are mapped as a whole collection.
@@ -65,9 +64,9 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
 			d.FeatureToTiePointAzimuth = e.FeatureToTiePointAzimuth;
 			d.FeatureToTiePointDistance = e.FeatureToTiePointDistance;
 			d.GpsAzimuthOffset = e.GpsAzimuthOffset;
-			// Loading mirrors the save path: GpsDistanceOffset takes the azimuth offset value, or
+			// Loading mirrors the save path: GpsDistanceOffset takes the distance offset value, or
 			// null when that offset is null.
-			d.GpsDistanceOffset = e.GpsAzimuthOffset == null ? null : (float?) e.GpsAzimuthOffset;
+			d.GpsDistanceOffset = e.GpsDistanceOffset == null ? null : (float?) e.GpsDistanceOffset;
 			d.Location = Mapper.Map<Location>(e.Location);
 			d.LocationId = e.LocationId;
 			// The features are loaded into a self-tracking collection, so later additions and
