@@ -23,9 +23,8 @@ namespace SYDAFEN.Common.Data.Mapping.Query.ProjectView {
             source.ForEach(qm => {
                 var vm = Mapper.Map<SiteVm>(qm);
                 if (vm != null) {
-                    // Every site gets visits mapped from the whole source list, not only from its
-                    // own row.
-                    vm.SiteVisits = Mapper.Map<ICollection<SiteVisitVm>>(source);
+                    // Every site gets visits mapped from its own row only.
+                    vm.SiteVisits = Mapper.Map<ICollection<SiteVisitVm>>(new List<ProjectQm> { qm });
                     target.Add(vm);
                 }
             });
