@@ -134,13 +134,13 @@ namespace SYDAFEN.Common.Data.Repository {
                 // Closing saves the current list to the old path before the new file replaces it.
                 Close();
 
-                _xmlFilePath = xmlFilePath;
-
                 var deserializer = new XmlSerializer(typeof(List<DomainMetadata>));
                 // Throws if the file does not exist; Open makes no empty catalogue.
-                using (var fs = File.OpenRead(_xmlFilePath)) {
+                using (var fs = File.OpenRead(xmlFilePath)) {
                     _metadata = (ICollection<DomainMetadata>)deserializer.Deserialize(fs);
                 }
+
+                _xmlFilePath = xmlFilePath;
             }
         }
 
@@ -161,17 +161,18 @@ namespace SYDAFEN.Common.Data.Repository {
         }
 
         /// <summary>
-        /// Takes no lock itself; the overload above calls it inside the lock.
+        /// Takes the lock itself; the overload above also calls it inside the lock.
         /// </summary>
         public void Remove(string path) {
+            lock (_lockObj) {
+                var metadata = Metadata.SingleOrDefault(meta => meta.Path == path);
+                if (metadata != null) {
+                    Metadata.Remove(metadata);
 
-            var metadata = Metadata.SingleOrDefault(meta => meta.Path == path);
-            if (metadata != null) {
-                Metadata.Remove(metadata);
+                    Save();
 
-                Save();
-
-                _dbMetadataChange.Removed(metadata);
+                    _dbMetadataChange.Removed(metadata);
+                }
             }
         }
 
