@@ -243,7 +243,7 @@ namespace SYDAFEN.Common.Data.Repository
 		{
 		    const string tableName = "VegetativePlotItem";
 
-			var result = Query<FieldQm<Guid>, SingleRecordAllFieldsWhereIdQp>(new[] { vegetativePlotItemId.IdParameter() }, tableName, IdName).Single();
+			var result = Query<Entity.VegetativePlotItem, SingleRecordAllFieldsWhereIdQp>(new[] { vegetativePlotItemId.IdParameter() }, tableName, IdName).Single();
 
 		    return _Mapper.Map<VegetativePlotItem>(result);
 		}
