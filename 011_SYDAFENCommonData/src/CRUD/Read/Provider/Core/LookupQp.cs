@@ -21,12 +21,11 @@ namespace SYDAFEN.Common.Data.CRUD.Read.Provider.Core
         LookupQp
     {
         /// <summary>
-        /// Selects the Value and Description columns, and passes parameter 0 as the third column
-        /// and the only remaining argument.
+        /// Selects the Value, Description and HotKey columns of the code table given as parameter 0.
         /// </summary>
         public override string Sql(params string[] queryTemplateParameters)
         {
-            var template = base.Sql("Value", "Description", queryTemplateParameters[0]);
+            var template = base.Sql("Value", "Description", "HotKey", queryTemplateParameters[0]);
             return template;
         }
     }
