@@ -1,3 +1,4 @@
+using System.Globalization;
 using SYDAFEN.Common.Data.CRUD.Read.Provider.Core;
 
 namespace SYDAFEN.Common.Data.CRUD.Read.Provider.TreeDetail
@@ -11,7 +12,7 @@ namespace SYDAFEN.Common.Data.CRUD.Read.Provider.TreeDetail
     public override string Sql(params string[] queryTemplateParameters)
     {
       // These requirements are all documented in the calculated top height specification.
-      var defaultClause = string.Format(@"TM.SiteVisitId = '{0}'
+      var defaultClause = string.Format(CultureInfo.InvariantCulture, @"TM.SiteVisitId = '{0}'
           and TM.isoutofplot = 0
           and TM.TreeStance = 'S'
           and TM.TreeExtant = 'L'
