@@ -10,7 +10,7 @@ namespace SYDAFEN.Common.Data.CRUD.Read.Provider.TreeDetail
         /// <summary>
         /// Values are formatted straight into the SQL text. Both null gives 1=1; equal bounds give
         /// one equality test; only an end gives "is null OR &lt;= end". A start with a null end
-        /// compares against nothing, which matches no rows.
+        /// gives only the lower bound.
         /// </summary>
         public static string ClauseText(int? startSector, int? endSector)
         {
@@ -21,6 +21,10 @@ namespace SYDAFEN.Common.Data.CRUD.Read.Provider.TreeDetail
                     if (startSector == endSector)
                     {
                         sectorWhere = string.Format(@"TM.TaggingSectorNumber = {0}", startSector);
+                    }
+                    else if (endSector == null)
+                    {
+                        sectorWhere = string.Format(@"TM.TaggingSectorNumber >= {0}", startSector);
                     }
                     else
                     {
