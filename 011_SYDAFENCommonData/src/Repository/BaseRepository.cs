@@ -267,6 +267,7 @@ namespace SYDAFEN.Common.Data.Repository
                     // per-table results follow these modes.
                     var sqlOperationModes = SYDAFEN.Common.Utility.Map.SelfTrackingMapping.GetDeleteModes(selfTracking.TrackingType);
                     mapping.SqlOperationModes = sqlOperationModes;
+                    tableFieldInfos = tableFieldInfos.ToArray();
 
                     tableFieldInfos.ForEach(dtf => dtf.SqlOperationMode = mapping.GetDeleteModes(dtf.TableName));
 
