@@ -159,12 +159,12 @@ namespace SYDAFEN.Common.Data.Repository
       {
         // Close saves the current list to the previous path before switching files.
         Close();
-        _xmlFilePath = xmlFilePath;
         var serializer = new XmlSerializer(typeof (List<DomainMetadata>));
-        using (var reader = File.OpenRead(_xmlFilePath))
+        using (var reader = File.OpenRead(xmlFilePath))
         {
           _metadata = (List<DomainMetadata>) serializer.Deserialize(reader);
         }
+        _xmlFilePath = xmlFilePath;
       }
     }
 
