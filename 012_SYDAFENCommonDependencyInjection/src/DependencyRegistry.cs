@@ -1,3 +1,4 @@
+using Ninject;
 using Ninject.Modules;
 using SYDAFEN.Common.Data.Repository;
 using SYDAFEN.Common.Domain.Metadata.Core;
@@ -254,10 +255,9 @@ namespace SYDAFEN.Common.DependencyInjection
 
             Kernel.Bind<Domain.LookUp.ILookupCache>().To<Processor.Lookup.LookupCache>().InSingletonScope();
             // Ninject caches a singleton per binding, not per implementation type. This binding
-            // and the one above it therefore each hold their own LookupCache instance, so state
-            // written through ILookupCache is not visible through IMetadataLookupCache. To make
-            // both interfaces share one object, bind them together in a single Bind<,> call.
-            Kernel.Bind<Processor.Lookup.IMetadataLookupCache>().To<Processor.Lookup.LookupCache>().InSingletonScope();
+            // therefore resolves through the ILookupCache binding above, so both interfaces share
+            // one LookupCache instance.
+            Kernel.Bind<Processor.Lookup.IMetadataLookupCache>().ToMethod(ctx => (Processor.Lookup.IMetadataLookupCache)ctx.Kernel.Get<Domain.LookUp.ILookupCache>()).InSingletonScope();
             // A concrete type with no binding would still be built by Ninject through implicit
             // self-binding, but that would be transient. Binding the type to itself gives it
             // singleton scope, so all users share one lookup.
@@ -492,9 +492,9 @@ namespace SYDAFEN.Common.DependencyInjection
             // uses until it is overwritten.
             Kernel.Bind<Processor.Tool.IDefectCalculator>().To<Processor.Tool.DefectCalculator>().InSingletonScope();
             Kernel.Bind<Domain.Tool.IInOutCalculator>().To<Processor.Tool.InOutCalculator.InOutCalculator>().InSingletonScope();
-            // This is a separate binding from the IInOutCalculator line above, so it produces a
-            // second InOutCalculator singleton rather than reusing the first.
-            Kernel.Bind<ViewModel.Tool.IInOutCalculatorPlotParameters>().To<Processor.Tool.InOutCalculator.InOutCalculator>().InSingletonScope();
+            // This binding resolves through the IInOutCalculator line above, so it reuses the
+            // same InOutCalculator singleton rather than producing a second one.
+            Kernel.Bind<ViewModel.Tool.IInOutCalculatorPlotParameters>().ToMethod(ctx => (ViewModel.Tool.IInOutCalculatorPlotParameters)ctx.Kernel.Get<Domain.Tool.IInOutCalculator>()).InSingletonScope();
             // Each in/out calculator variant is self-bound separately. Each one gets its own
             // singleton, and none of them is registered under IInOutCalculator.
             Kernel.Bind<Processor.Tool.InOutCalculator.PspInOutCalculator>().To<Processor.Tool.InOutCalculator.PspInOutCalculator>().InSingletonScope();
