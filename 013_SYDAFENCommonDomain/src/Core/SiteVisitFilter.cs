@@ -140,9 +140,9 @@ namespace SYDAFEN.Common.Domain.Core
         public static SiteVisitFilter GroundCallXgv => new SiteVisitFilter(SitePurposeCategory.GroundCallXgv, SiteVisitPurpose.Standard);
 
         /// <summary>
-        /// Despite the name, this uses Standard, not IncludesQa.
+        /// Uses IncludesQa, like the other IncludeQa filters.
         /// </summary>
-        public static SiteVisitFilter GroundCallVriIncludeQa => new SiteVisitFilter(SitePurposeCategory.Vri | SitePurposeCategory.GroundCall, SiteVisitPurpose.Standard);
+        public static SiteVisitFilter GroundCallVriIncludeQa => new SiteVisitFilter(SitePurposeCategory.Vri | SitePurposeCategory.GroundCall, SiteVisitPurpose.IncludesQa);
 
         public static SiteVisitFilter NeedsDamageAgent => new SiteVisitFilter(SitePurposeCategory.NeedsLoss, SiteVisitPurpose.IncludesQa);
 
