@@ -14,7 +14,7 @@ namespace SYDAFEN.Common.Domain.Data
     /// in the database
     /// </summary>
     [Serializable]
-    [EntityMap("CrewMemberResponsibility")]
+    [EntityMap("Document")]
     public class Document : CommentedIdSelfTracking
     {
         private string _documentType;
