@@ -85,8 +85,8 @@ namespace SYDAFEN.Common.Domain.Data
     #endregion
         #region Primitive Properties
         /// <summary>
-        /// The tracked name "PlotMeasurementId" differs from this property's name, and the GetProxy
-        /// case of the same name returns this value, so the two strings must change together.
+        /// The tracked name matches this property's name; GetProxy returns this value under that
+        /// name and under "PlotMeasurementId".
         /// </summary>
         [EntityMap]
         public System.Guid SuccessionHistoryId
@@ -94,7 +94,7 @@ namespace SYDAFEN.Common.Domain.Data
             get { return _successionHistoryId; }
             set
             {
-                Set<System.Guid>("PlotMeasurementId", value, ref _successionHistoryId );
+                Set<System.Guid>("SuccessionHistoryId", value, ref _successionHistoryId );
             }
         }
     #endregion
@@ -127,8 +127,8 @@ namespace SYDAFEN.Common.Domain.Data
             if (obj != null)
             {
                 NaturalDisturbance client = (NaturalDisturbance)obj;
-                // There is no "SuccessionHistoryId" case; this value is only reachable under the
-                // name "PlotMeasurementId".
+                // The SuccessionHistoryId value is reachable under "SuccessionHistoryId" and
+                // "PlotMeasurementId".
                 switch (name)
                 {
                     case "Id":
@@ -137,6 +137,7 @@ namespace SYDAFEN.Common.Domain.Data
                     case "Comments":
                         objValue = client.Comments;//evolve-template
                         break;
+                    case "SuccessionHistoryId":
                     case "PlotMeasurementId":
                         objValue = client.SuccessionHistoryId;//evolve-template
                         break;
