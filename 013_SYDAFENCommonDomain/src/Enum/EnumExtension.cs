@@ -1170,10 +1170,10 @@ namespace SYDAFEN.Common.Domain.Enum
 				case SitePurpose.Y:
 					retval = new[] { PlotCategory.SM, PlotCategory.ST, PlotCategory.TD };
 					break;
-				// A PSP site with sub-purpose S gets only the IPC tree plot; any other
+				// A lite PSP site gets only the IPC tree plot; any other
 				// sub-purpose, or none, also gets the small tree dot tally.
 				case SitePurpose.PSP:
-					retval = pspSitePurpose == PspSitePurpose.S
+					retval = pspSitePurpose != null && pspSitePurpose.IsPspLite()
 						? new[] { PlotCategory.TD }
 						: new[] { PlotCategory.SM, PlotCategory.TD };
 					break;
