@@ -84,10 +84,7 @@ namespace SYDAFEN.Common.Domain.LookUp
 
             try
             {
-                // A band that is not numeric makes the parse throw, so the result stays null even
-                // if the table has that band. A numeric band missing from the table returns its
-                // parsed number as the factor.
-                result = float.Parse(band);
+                // A band missing from the table leaves the result null.
                 if (_basalAreaFactorList.Any(basalAreaFactorValue => basalAreaFactorValue.Band == band))
                 {
                     result =
@@ -109,9 +106,8 @@ namespace SYDAFEN.Common.Domain.LookUp
 
             try
             {
-                // Parsing as an int means a display like "2.5" throws and yields null, even when
-                // the table holds it.
-                result = int.Parse(bafDisplay);
+                // The display is parsed as a float so a display like "2.5" is accepted.
+                result = float.Parse(bafDisplay);
 
                 if (bafDisplay.Length == 1)
                 {
