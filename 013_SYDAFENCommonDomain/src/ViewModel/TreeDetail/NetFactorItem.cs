@@ -2,6 +2,7 @@ using System;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Utility.Extensions;
 using System.Xml.Serialization;
+using System.Globalization;
 
 namespace SYDAFEN.Common.Domain.ViewModel.TreeDetail
 {
@@ -48,14 +49,14 @@ namespace SYDAFEN.Common.Domain.ViewModel.TreeDetail
 			{
 				// Seven fields in a fixed order: type, Arg0 to Arg4, percent. A null Arg becomes
 				// an empty slot, for example "2,1.5,,,,,30".
-				input = $"{(Int32)VolumeDeductionType},{Arg0},{Arg1},{Arg2},{Arg3},{Arg4},{PercentDefect}";
+				input = FormattableString.Invariant($"{(Int32)VolumeDeductionType},{Arg0},{Arg1},{Arg2},{Arg3},{Arg4},{PercentDefect}");
 			}
 			else
 			{
 				if (input != string.Empty)
 				{
-					// Needs at least seven parts, otherwise indexing throws. The numbers are
-					// parsed using the current culture.
+					// Needs at least seven parts, otherwise indexing throws. The Arg and percent
+					// numbers are parsed using the invariant culture.
 					string[] datas = input.Split(',');
 					VolumeDeductionType = (VolumeDeductionType)int.Parse(datas[0]);
 					Arg0 = Convert(datas[1]);
@@ -76,7 +77,7 @@ namespace SYDAFEN.Common.Domain.ViewModel.TreeDetail
 		{
 			if (!s.IsNullOrEmpty())
 			{
-				return float.Parse(s);
+				return float.Parse(s, CultureInfo.InvariantCulture);
 			}
 			else
 			{
