@@ -149,10 +149,9 @@ namespace SYDAFEN.Common.Domain.Core
       public static SiteVisitFilter VriIncludeQa { get { return new SiteVisitFilter(SitePurposeCategory.Vri, SiteVisitPurpose.IncludesQa); } }
 
       /// <summary>
-      /// Built with Standard, not IncludesQa, so it does not pick up what the name suggests beyond
-      /// standard visits.
+      /// Built with IncludesQa, so it picks up quality-assurance visits as well as standard visits.
       /// </summary>
-      public static SiteVisitFilter GroundCallVriIncludeQa { get { return new SiteVisitFilter(SitePurposeCategory.Vri | SitePurposeCategory.GroundCall, SiteVisitPurpose.Standard); } }
+      public static SiteVisitFilter GroundCallVriIncludeQa { get { return new SiteVisitFilter(SitePurposeCategory.Vri | SitePurposeCategory.GroundCall, SiteVisitPurpose.IncludesQa); } }
 
 
       public static SiteVisitFilter PspNfiVriNvafMyIncludeQa
