@@ -11,7 +11,7 @@ namespace SYDAFEN.Common.Domain.Data
 	/// A document can be a GPS file, a site diagram, or a photo.
 	/// </summary>
 	[Serializable]
-	[EntityMap("CrewMemberResponsibility")]
+	[EntityMap("Document")]
 	public class Document:CommentedIdSelfTracking
 	{
 		#region Fields
