@@ -105,9 +105,9 @@ namespace SYDAFEN.Common.Domain.LookUp
             bafDisplay = bafDisplay.Trim();
             try
             {
-                // Parsed as int, so a display such as "2.5" throws and yields null before the
-                // lookup runs.
-                bafFloat = int.Parse(bafDisplay);
+                // Parsed as a number, so text that is not a number throws and yields null before
+                // the lookup runs.
+                bafFloat = float.Parse(bafDisplay);
                 // Displays are matched against a two-character padded form, so "5" becomes " 5"; a
                 // stored display without the leading space would not match.
                 if (bafDisplay.Length == 1)
