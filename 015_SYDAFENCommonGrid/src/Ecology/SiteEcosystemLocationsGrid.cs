@@ -85,8 +85,12 @@ namespace SYDAFEN.Common.Grid.Ecology
         protected override void OnRowLeave(object sender, DataGridViewCellEventArgs e)
         {
             base.OnRowLeave(sender, e);
-            // The cast assumes every row is bound to a SiteEcoSystemLocationVm.
-            var vm = (SiteEcoSystemLocationVm)Rows[e.RowIndex].DataBoundItem;
+            // Rows not bound to a SiteEcoSystemLocationVm, such as the new-row placeholder, are skipped.
+            var vm = Rows[e.RowIndex].DataBoundItem as SiteEcoSystemLocationVm;
+            if (vm == null)
+            {
+                return;
+            }
             var landCoverClassification = GetLandCoverClassification(vm);
 
             if (landCoverClassification != null)
