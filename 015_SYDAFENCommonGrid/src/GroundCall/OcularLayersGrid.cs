@@ -71,8 +71,8 @@ namespace SYDAFEN.Common.Grid.GroundCall
                     // A row with no bound item or a blank code counts as free, so F3 can fill a
                     // new row.
                     var ocularRow = Rows.Cast<DataGridViewRow>()
-                        .FirstOrDefault(r => ((string)r.Cells[0].Value == code) ||
-                            (r.DataBoundItem == null) ||
+                        .FirstOrDefault(r => (string)r.Cells[0].Value == code) ??
+                        Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (r.DataBoundItem == null) ||
                             ((OcularLayerVm)r.DataBoundItem).Code.IsNullOrWhiteSpace());
 
                     if (ocularRow != null)
