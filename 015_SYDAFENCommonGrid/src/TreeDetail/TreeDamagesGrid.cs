@@ -270,7 +270,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail
 			AllowUserToAddRows = false;
 			SetRowCellsEnabledState(0, null);
 			_adjustingForODamageCode = false;
-			if (EditingControl.Visible)
+			if (EditingControl != null && EditingControl.Visible)
 			{
 				((TextBox)EditingControl).SelectAll();
 				EditingControl.Focus();
