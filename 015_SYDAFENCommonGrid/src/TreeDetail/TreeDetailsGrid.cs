@@ -273,6 +273,9 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
                _EnteredCell = ReadOnly || !cell.ReadOnly;
                if (_EnteredCell) {
                   var dataPropertyName = Columns[e.ColumnIndex].DataPropertyName;
+                  if (dataPropertyName == _ANOMALY_PROPERTY) {
+                     _curAnomalyCode = treeDetail.MeasurementAnomaly;
+                  }
 
                   var isDamageAgent = dataPropertyName.StartsWith(_DAMAGE_PROPERTY_PREFIX);
                   var isSeverityRating = dataPropertyName.StartsWith(_DAMAGE_SEVERITY_PROPERTY_PREFIX);
@@ -478,9 +481,8 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
 							break;
 						case _ANOMALY_PROPERTY:
 							if (Global.TreeDetail != null) {
-								// Value is assumed non-null here. An empty anomaly cell would
-								// throw.
-								var anomalyCode = this[e.ColumnIndex, e.RowIndex].Value.ToString();
+								// An empty anomaly cell gives a null code.
+								var anomalyCode = this[e.ColumnIndex, e.RowIndex].Value?.ToString();
 								if (EnumExtension.IsEmptyTreeAnomalyCode(anomalyCode) || anomalyCode == "Z") {
 									var columns = Columns.Cast<DataGridViewColumn>();
 									// An empty or Z anomaly inherits species from the row above if
@@ -497,7 +499,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
 								if (anomalyCode == "Z") {
 									// A Z anomaly needs confirmation. On accept the row's child
 									// groups are force-refreshed. On decline the anomaly reverts
-									// to the code captured in SelectCell.
+									// to the code captured on cell entry or in SelectCell.
 									Global.HandleZmodeChange(Parent, _curAnomalyCode, () => { SetRowDamageLossLogsEnabledState(e.RowIndex, this.CurrentCell, td, true);
 										InvalidateRow(e.RowIndex);
 									}, () => { td.MeasurementAnomaly = _curAnomalyCode; });
@@ -518,9 +520,8 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
 							var firstCode = o1 == null ? null : o1.ToString().Trim();
 							if (firstCode == "O") {
 								if (Global.TreeDetail.TreeDamages.Count > 1 || Global.TreeDetail.TreeLossIndicators.Any()) {
-									// _updatingDamageCode stays true after the first accepted
-									// clear, so the prompt is shown at most once per grid
-									// instance.
+									// _updatingDamageCode is true while the accepted clear runs,
+									// so changes raised by it do not prompt again.
 									if (!_updatingDamageCode) {
 										if (Msg.YN("Do you want to clear existing Damage and Loss for this tree?")) {
 											_updatingDamageCode = true;
@@ -537,6 +538,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
 											CurrentCell.Value = _prevDamageCode;
 										}
 										SetRowDamageLossLogsEnabledState(e.RowIndex, null, Global.TreeDetail, true);
+										_updatingDamageCode = false;
 									}
 								}
 							}
@@ -1053,7 +1055,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
 								   }
 							   }
 							   else if (Columns[index].Index > speciesColumn.Index && Columns[index].DataPropertyName != "Distance") {
-								   if ((isRemeasurementAnomaly && "DiameterSource,ResidualCode,WalkthroughTree".Contains(Columns[index].DataPropertyName))
+								   if ((isRemeasurementAnomaly && new[] { "DiameterSource", "ResidualCode", "WalkthroughTree" }.Contains(Columns[index].DataPropertyName))
 									    || (isRemovedAnomaly && Columns[index].DataPropertyName == "WalkthroughTree")) {
 									   ToggleCellEnabledState(this[index, rowIndex], false, foreColor, backColor);
 								   }
