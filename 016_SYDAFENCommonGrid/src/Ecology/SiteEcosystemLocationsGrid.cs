@@ -29,17 +29,17 @@ namespace SYDAFEN.Common.Grid.Ecology
         public PlotMeasurement PlotMeasurement { get; set; }
 
         /// <summary>
-        /// All five levels must match; L4 uses == while the rest use Equals, so a null L1, L2, L3
-        /// or L5 on a classification throws.
+        /// All five levels must match; L4 uses == while the rest use object.Equals, so a null L1, L2, L3
+        /// or L5 on a classification is compared without throwing.
         /// </summary>
         private LandCoverClassification GetLandCoverClassification(SiteEcoSystemLocationVm vm)
         {
             LandCoverClassification landCoverClassification = LandCoverClassifications.FirstOrDefault(lcc =>
-                                        lcc.LandBaseType.Equals(vm.L1)
-                                        && lcc.LandCoverType.Equals(vm.L2)
-                                        && lcc.LandscapePosition.Equals(vm.L3)
+                                        object.Equals(lcc.LandBaseType, vm.L1)
+                                        && object.Equals(lcc.LandCoverType, vm.L2)
+                                        && object.Equals(lcc.LandscapePosition, vm.L3)
                                         && lcc.LandCoverComponent == vm.L4
-                                        && lcc.NonVegetatedCategory.Equals(vm.L5)
+                                        && object.Equals(lcc.NonVegetatedCategory, vm.L5)
                                             );
             return landCoverClassification;
         }
