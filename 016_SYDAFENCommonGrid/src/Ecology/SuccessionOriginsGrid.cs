@@ -62,8 +62,9 @@ namespace SYDAFEN.Common.Grid.Ecology
                 oldOrdered = Convert.ToInt32(rowRow.Cells[0].Value);
                 if (!map.ContainsKey(oldOrdered))
                 {
-                    map.Add(oldOrdered, newOrdered++);
+                    map.Add(oldOrdered, newOrdered);
                 }
+                newOrdered++;
             }
 
             newOrdered = 0;
