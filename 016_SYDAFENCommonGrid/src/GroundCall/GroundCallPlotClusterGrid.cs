@@ -91,6 +91,7 @@ namespace SYDAFEN.Common.Grid.GroundCall
                         if (deleteRow)
                         {
                             PlotClusters.Remove(plotClusterVm);
+                            e.Handled = true;
                         }
                     }
                 }
