@@ -274,7 +274,7 @@ namespace SYDAFEN.Common.Grid.GroundCall
 		protected override void OnCellLeave(object sender, DataGridViewCellEventArgs e)
 		{
 			BuildOcularSpeciesComposition(e.RowIndex);
-			base.OnCellValueChanged(sender, e);
+			base.OnCellLeave(sender, e);
 		}
 
 		public void BuildOcularSpeciesComposition(int row)
