@@ -1766,8 +1766,8 @@ namespace SYDAFEN.Common.Grid.TreeDetail
                                 (ColumnMetadata)columns.First(col => col.Visible);
                             // Columns after species, except Distance, are enabled. For anomaly P,
                             // diameter source, residual code and walkthrough are disabled. For F,
-                            // walkthrough is disabled. The P check is a substring match on the
-                            // comma-separated list.
+                            // walkthrough is disabled. The P check is an exact match on the
+                            // listed property names.
                             for (var i = firstEnabledCol.Index; i < ColumnCount; i++)
                             {
                                 if (Columns[i].DataPropertyName == "Number")
@@ -1783,7 +1783,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail
                                 else if (((ColumnMetadata)Columns[i]).Index > ((ColumnMetadata)spCol).Index &&
                                     Columns[i].DataPropertyName != "Distance")
                                 {
-                                    if ((treeCurrent && "DiameterSource,ResidualCode,WalkthroughTree".Contains(Columns[i].DataPropertyName))
+                                    if ((treeCurrent && new[] { "DiameterSource", "ResidualCode", "WalkthroughTree" }.Contains(Columns[i].DataPropertyName))
                                         || (treeFuture && Columns[i].DataPropertyName == "WalkthroughTree"))
                                     {
                                         ToggleCellEnabledState(this[i, row.Index], false, foreColor, backColor);
