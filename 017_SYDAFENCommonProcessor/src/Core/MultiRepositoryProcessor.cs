@@ -91,7 +91,9 @@ namespace SYDAFEN.Common.Processor.Core
 			if (!_Repositories.ContainsKey(identifier.SiteVisitId))
 			{
 				_Repositories.Add(identifier.SiteVisitId, path);
-				// Any open repository is closed before a new file is opened to read its status.
+				// Any open repository is closed before a new file is opened to read its status,
+				// and reopened afterwards.
+				Guid? previousActiveId = _ActiveRepositoryId;
 				DisconnectAllRepositories();
 				if (!_DomainMetadataRepository.HasPath(path))
 				{
@@ -108,6 +110,7 @@ namespace SYDAFEN.Common.Processor.Core
 					// locked.
 					repository.Dispose();
 				}
+				SetRepository(previousActiveId);
 				_RepositoryChangeEvent.Publish(new RepositoryChangePayload(path, RepositoryChangeType.Added, null));
 			}
 		}
@@ -253,6 +256,9 @@ namespace SYDAFEN.Common.Processor.Core
 		/// </summary>
 		public void AddRepository(string path)
 		{
+			// Reading the file's identifier may close the open repository as well; it is reopened
+			// at the end.
+			Guid? previousActiveId = _ActiveRepositoryId;
 			try
 			{
 				RepositoryIdentifier identifier = GetIdentifier(path);
@@ -264,6 +270,11 @@ namespace SYDAFEN.Common.Processor.Core
 				// Rethrown after logging, so one unreadable file stops LoadRepositories at that
 				// point.
 				throw;
+			}
+			finally
+			{
+				if (_ActiveRepositoryId != previousActiveId)
+					SetRepository(previousActiveId);
 			}
 		}
 
