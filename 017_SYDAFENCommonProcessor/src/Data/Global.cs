@@ -842,8 +842,9 @@ namespace SYDAFEN.Common.Processor.Data
                     strippedClusters.ForEach(pc =>
                     {
                         // Only plot measurements that have trees are revalidated. The measurement
-                        // is given the current trees so its plot-count rules see them.
-                        if (TreeDetails.Any(td => td.PlotMeasurementId == pc.PlotMeasurementId))
+                        // is given the current trees so its plot-count rules see them. The
+                        // cluster's Id is its plot measurement's Id.
+                        if (TreeDetails.Any(td => td.PlotMeasurementId == pc.Id))
                         {
                             var pm = DomainProcessor.PlotMeasurement(pc.Id);
                             pm.TreeDetailVms = TreeDetails.Where(td => td.PlotMeasurementId == pm.Id).ToIdSelfTrackingCollection(false);
