@@ -18,9 +18,11 @@ namespace SYDAFEN.Common.Processor.EventAggregator.ActiveView
 
         public bool Equals(ActiveViewPayload x, ActiveViewPayload y)
         {
-            // Two nulls are equal. If only one side is null, the next line dereferences it.
+            // Two nulls are equal. If only one side is null, they are not equal.
             if (x != null || y != null)
             {
+                if (x == null || y == null)
+                    return false;
                 if (!string.IsNullOrEmpty(x.ViewName) || !string.IsNullOrEmpty(y.ViewName))
                     return x.ViewName == y.ViewName
                            && x.InstanceIds.Count() == y.InstanceIds.Count()
@@ -35,9 +37,9 @@ namespace SYDAFEN.Common.Processor.EventAggregator.ActiveView
 
         public int GetHashCode(ActiveViewPayload obj)
         {
-            // Summing makes the hash ignore order, in line with Equals. A null ViewName throws
-            // here.
-            return obj.InstanceIds.Sum(id => id.GetHashCode()) + obj.ViewName.GetHashCode();
+            // Summing makes the hash ignore order, in line with Equals. A null ViewName hashes
+            // as zero.
+            return obj.InstanceIds.Sum(id => id.GetHashCode()) + (obj.ViewName == null ? 0 : obj.ViewName.GetHashCode());
         }
     }
 }
