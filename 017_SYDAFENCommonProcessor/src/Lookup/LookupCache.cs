@@ -226,11 +226,10 @@ namespace SYDAFEN.Common.Processor.Lookup
 				{
 					var nullCode = response.First();
 					// The reference comparison matches only the shared NullCode instance, which is
-					// then changed in place to the does-not-apply value.
+					// then replaced in this list by a new does-not-apply entry.
 					if(nullCode == Code.NullCode && metadata.UseDoesNotApplyForNull)
 					{
-						nullCode.HotKey = nullCode.Value = StringConstants.DOES_NOT_APPLY;
-						nullCode.Description = "N/A";
+						response[0] = new Code { HotKey = StringConstants.DOES_NOT_APPLY, Value = StringConstants.DOES_NOT_APPLY, Description = "N/A" };
 					}
 
 					var lookupFilter = metadata.LookupFilter;
