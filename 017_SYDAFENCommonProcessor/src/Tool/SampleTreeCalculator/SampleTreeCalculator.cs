@@ -258,7 +258,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
 
             // The species must appear with a trailing space in ValidOtherSpecies, so leading and
             // second species also pass as other trees.
-            return tvm.IsOtherTree.IsTrue() && ValidOtherSpecies.Contains(tvm.Species + " ");
+            return tvm.IsOtherTree.IsTrue() && (" " + ValidOtherSpecies).Contains(" " + tvm.Species + " ");
         }
 
         /// <summary>
@@ -411,9 +411,9 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
             if (length >= 5 && CanBeSampleTree(orderedList[4]))
             {
                 OtherSpp3 = new LeadingSpeciesVm() { Species = orderedList[4].Species, TreeNumber = orderedList[4].TreeNumber };
-                // The fifth species gets no trailing space here; ValidOtherSpecies appends leading
-                // and second with a space, and only that keeps the "species " match working.
-                AllOtherSpecies += orderedList[4].Species;
+                // The fifth species gets a trailing space like the others, so it stays apart from
+                // the leading species that ValidOtherSpecies appends next.
+                AllOtherSpecies += orderedList[4].Species + " ";
             }
         }
 
