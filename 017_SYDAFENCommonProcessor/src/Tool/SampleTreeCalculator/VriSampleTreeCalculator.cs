@@ -126,8 +126,10 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                         BasalArea = g.Sum(x => x.BasalArea) / PlotCount,
                         BasalAreaPercent = g.Sum(x => x.BasalArea) > 0 ? g.Sum(x => x.BasalArea) / totalBasalArea * 100 : 0,
                         Density = g.Sum(x => x.Density) / PlotCount,
-                        Diameter = g.Sum(d => d.Diameter * PlotWeight(d.Plot))
-                                   / g.Sum(d => d.Diameter > 0.0f ? PlotWeight(d.Plot) : 0),
+                        Diameter = g.Sum(d => d.Diameter > 0.0f ? PlotWeight(d.Plot) : 0) > 0
+                            ? g.Sum(d => d.Diameter * PlotWeight(d.Plot))
+                              / g.Sum(d => d.Diameter > 0.0f ? PlotWeight(d.Plot) : 0)
+                            : 0,
                         IpcStemCount = g.Sum(x => x.IpcStemCount),
                         NorthStemCount = g.Sum(x => x.NorthStemCount),
                         EastStemCount = g.Sum(x => x.EastStemCount),
