@@ -55,7 +55,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Core
 			{
 				// For list validations the element type is stored, so each rule id maps to the
 				// record type it checks.
-				var instType = validation.InstanceType.BaseType == typeof (System.Collections.IEnumerable)
+				var instType = validation.InstanceType.IsGenericType && typeof (System.Collections.IEnumerable).IsAssignableFrom(validation.InstanceType)
 					              ? validation.InstanceType.GetGenericArguments().First()
 					              : validation.InstanceType;
 				// A duplicate rule id across metadata classes throws ArgumentException.
