@@ -17,8 +17,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Core
 
         public ValidationProvider(SiteVisitFilterArgument visitFilter)
         {
-            // Starts from an empty filter so the first reset always sees a change and builds both
-            // caches.
+            // Starts from an empty filter; the first reset always builds both caches.
             _visitFilter = new SiteVisitFilterArgument();
             ResetIfFilterChanged(visitFilter);
         }
@@ -30,6 +29,10 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Core
         public IEnumerable<BaseValidation> Validations(Type type, SiteVisitFilterArgument filterArgument)
         {
             var meta = MetadataFor(type);
+            if (meta == null)
+            {
+                return Enumerable.Empty<BaseValidation>();
+            }
             List<BaseValidation> validations = null;
 
             // Results are cached per type for the current filter; a filter change clears the
@@ -57,8 +60,9 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Core
 
         public void ResetIfFilterChanged(SiteVisitFilterArgument visitFilter)
         {
-            // Rebuilding metadata is costly, so it happens only when the filter differs.
-            if (!_visitFilter.Equals(visitFilter))
+            // Rebuilding metadata is costly, so it happens only when the caches are not yet built
+            // or the filter differs.
+            if (_bvrBuffer == null || !_visitFilter.Equals(visitFilter))
             {
                 _visitFilter = new SiteVisitFilterArgument(visitFilter);
                 _validationMetadata = new Dictionary<Type, IValidationMetadata>();
