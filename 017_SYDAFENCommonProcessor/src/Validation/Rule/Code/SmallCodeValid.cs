@@ -46,7 +46,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Code
                 // blank and length checks.
                 if (isValid && StringConstants.UndefinedStrings.All(ignore => ignore != code))
                 {
-                    isValid = _codes.Contains(code + ",");
+                    isValid = ("," + _codes).Contains("," + code + ",");
                 }
 
                 message = isValid ? null : $"\"{code}\" is not a valid code for {LookupDescription}.";
