@@ -35,9 +35,10 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall
             if (!layerNumbers.Any())
                 return result;
 
-            // int.Parse throws on a layer such as "1a", because only the first character is
-            // checked for a digit.
-            var measuredLayerNums = layerNumbers.Select(layerNumber => int.Parse(layerNumber)).ToList();
+            // Only the first character is checked for a digit, so a layer such as "1a" is
+            // skipped here rather than parsed.
+            var measuredLayerNums = layerNumbers.Where(layerNumber => { int parsed; return int.TryParse(layerNumber, out parsed); })
+                .Select(layerNumber => int.Parse(layerNumber)).ToList();
 
             if (!measuredLayerNums.Any())
                 return result;
