@@ -93,7 +93,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall
                     {
                         Instance = td,
                         Properties = new[]
-                        {_metadata.MicroscopeAge.Property, _metadata.AgeMeasure.Property,  _metadata.Species.Property,
+                        {_metadata.MicroscopeAge.Property, _metadata.AgeMeasure.Property, _metadata.Layer.Property,  _metadata.Species.Property,
                             _metadata.Diameter.Property,  _metadata.TotalHeight.Property,_metadata.ProratedLength.Property,
                         _metadata.ProratedRingCount.Property}
                     }));
