@@ -46,6 +46,10 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Range
                     message = base.Validate(data, instance, intValue).Message;
                 }
             }
+            else
+            {
+                message = Name + " must be a valid numeric value";
+            }
             // Each result from this rule carries a weight of 0.
             return new RuleResult(message, 0f);
         }
