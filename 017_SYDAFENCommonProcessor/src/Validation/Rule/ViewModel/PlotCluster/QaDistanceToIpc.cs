@@ -42,7 +42,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.PlotCluster
             {
                 if (!initialNavigation.ReferencePointToIpcDistance.HasValue ||
                     Math.Abs((navigation.ReferencePointToIpcDistance -
-                              initialNavigation.ReferencePointToIpcDistance).Value) >= 0)
+                              initialNavigation.ReferencePointToIpcDistance).Value) > 0)
                 {
                     message = "1.0 Distance from Reference point to IPC is out of spec";
                 }
