@@ -33,12 +33,12 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
                 if (null != tree && null != qatree.TreeExtantStance)
                 {
                     // A missing frozen stance counts as a mismatch.
-                    if (null == tree.TreeExtantStance)
+                    if (string.IsNullOrEmpty(tree.TreeExtantStance))
                     { seed = seed + 1; }
                     else
                     {
-                        // Only the first character is compared. An empty frozen stance would make
-                        // Substring throw.
+                        // Only the first character is compared. An empty frozen stance is counted
+                        // above, so Substring never sees it.
                         if (qatree.TreeExtantStance.Substring(0,1) != tree.TreeExtantStance.Substring(0, 1))
                             seed = seed + 1;
                     }
