@@ -98,7 +98,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
       }
 
       // now check for multiple enhanced values on a normal tree
-      (UseDeadFallenInAux ? treeDetailVms.Where(tw => (!tw.Species.IsNullOrEmpty()) && (tw.TreeStance == "S"))
+      (!UseDeadFallenInAux ? treeDetailVms.Where(tw => (!tw.Species.IsNullOrEmpty()) && (tw.TreeStance == "S"))
         : treeDetailVms.Where(tw => (!tw.Species.IsNullOrEmpty())))
         .GroupBy(t => TreeLabel(t))
         .ForEach(group =>
