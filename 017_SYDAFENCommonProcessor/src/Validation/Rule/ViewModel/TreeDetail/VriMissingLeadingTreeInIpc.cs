@@ -251,9 +251,9 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
             // found in "PFZ". Other anomaly codes skip the check.
             if (td.MeasurementAnomaly == null || td.MeasurementAnomaly == string.Empty ||  "PFZ".Contains(td.MeasurementAnomaly))
             {
-                // Validity is a substring test against the comma-separated list of allowed
+                // Validity is an exact match against the comma-separated list of allowed
                 // stances.
-                return (td.TreeExtantStance == null || td.TreeExtantStance.Trim().IsNullOrEmpty()) ? "Extant Stance is missing." : ("L S,L F,D S,D F".Contains(td.TreeExtantStance) ? null : "Extant Stance is invalid.");
+                return (td.TreeExtantStance == null || td.TreeExtantStance.Trim().IsNullOrEmpty()) ? "Extant Stance is missing." : ("L S,L F,D S,D F".Split(',').Contains(td.TreeExtantStance) ? null : "Extant Stance is invalid.");
             } else {
                 return null;
             }
@@ -346,7 +346,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
                     // Substring(2) drops the live/dead letter and the space, leaving only the
                     // standing/fallen letter. For example "L S" against a precursor of "D S"
                     // passes, and "L S" against "L F" fails.
-                    msg = tree.TreeExtantStance.Substring(2).Equals(precursor.TreeExtantStance.Substring(2)) ? null : "0.5 Standing/Fallen incorrectly identified";
+                    msg = tree.TreeExtantStance.Length < 2 || precursor.TreeExtantStance.Length < 2 || tree.TreeExtantStance.Substring(2).Equals(precursor.TreeExtantStance.Substring(2)) ? null : "0.5 Standing/Fallen incorrectly identified";
                  }
             }
             // A RuleResult is always returned. A null message means the check passed, and a
