@@ -52,9 +52,9 @@ namespace SYDAFEN.Common.Processor.View.Core
                     // Drops the last two characters of the property, such as ":0", and matches on
                     // the prefix; throws if the property is shorter than two characters.
                     var search = controlInfo.Property.Substring(0, controlInfo.Property.Length - 2); //get rid of the :0
-                    // SingleOrDefault throws if more than one mapped property starts with the
+                    // FirstOrDefault takes the first mapped property that starts with the
                     // prefix.
-                    var match = Mapping[controlInfo.Name].SingleOrDefault(kvp => kvp.Key.StartsWith(search));
+                    var match = Mapping[controlInfo.Name].FirstOrDefault(kvp => kvp.Key.StartsWith(search));
                     // A default pair has a null key, which means no match.
                     if (!string.IsNullOrEmpty(match.Key))
                     {
@@ -75,8 +75,8 @@ namespace SYDAFEN.Common.Processor.View.Core
                 if (!result)
                 {
                     var search = controlInfo.Property.Substring(0, controlInfo.Property.Length - 2); //get rid of the :0
-                    // Uses Any, so several prefix matches count as mapped here, while
-                    // DestinationControl would throw on them.
+                    // Uses Any, so several prefix matches count as mapped here, and
+                    // DestinationControl takes the first of them.
                     result = Mapping[controlInfo.Name].Keys.Any(key => key.StartsWith(search));
                 }
             }
