@@ -15,6 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.Core
     {
         private readonly IDictionary<string, IViewMetadata> _viewCodeNameMappedMetadatas;
         private readonly IDictionary<Type, IViewMetadata> _viewTypeMappedMetadatas;
+        private readonly IDictionary<Type, string> _viewTypeMappedNames;
 
         public ViewMetadataProvider(IClassAttributesProvider provider)
         {
@@ -22,6 +23,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.Core
             var list = Injector.ResolveAll<IViewMetadata>().ToList();
 
             _viewTypeMappedMetadatas = new Dictionary<Type, IViewMetadata>();
+            _viewTypeMappedNames = new Dictionary<Type, string>();
             list.ForEach(viewMetadata =>
                 provider[viewMetadata.GetType()]
                     .Where(attr => attr is ViewMetadataAttribute)
@@ -34,6 +36,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.Core
                         viewMetadata.NameOfView = attr.ViewName;
                         // Dictionary.Add throws if two attributes name the same view type.
                         _viewTypeMappedMetadatas.Add(attr.ViewType, viewMetadata);
+                        _viewTypeMappedNames.Add(attr.ViewType, attr.ViewName);
                     }));
 
             _viewCodeNameMappedMetadatas = new Dictionary<string, IViewMetadata>();
@@ -61,6 +64,6 @@ namespace SYDAFEN.Common.Processor.View.Metadata.Core
             IsRegistered(codeName) ? _viewCodeNameMappedMetadatas[codeName] : null;
 
         public Type ViewType(string viewName) =>
-            _viewTypeMappedMetadatas.SingleOrDefault(kvp => kvp.Value.NameOfView == viewName).Key;
+            _viewTypeMappedNames.SingleOrDefault(kvp => kvp.Value == viewName).Key;
     }
 }
