@@ -118,7 +118,7 @@ public class SuccessionHistoryViewMetadata : ClassViewMetadata<SuccessionHistory
             // their own.
             result.Columns.Add(new ColumnMetadata(v.Origin)
             {
-                Index = col,
+                Index = col++,
                 ColumnVisibility = ColumnVisibility.Frozen,
                 AutoSize = AutoSize.NotSet,
                 ColumnType = ColumnType.Text,
@@ -132,7 +132,7 @@ public class SuccessionHistoryViewMetadata : ClassViewMetadata<SuccessionHistory
             // The range type values come from the "VegetativeRegeneration" lookup.
             result.Columns.Add(new ColumnMetadata(v.RangeType)
             {
-                Index = col,
+                Index = col++,
                 ColumnVisibility = ColumnVisibility.Frozen,
                 AutoSize = AutoSize.NotSet,
                 ColumnType = ColumnType.Text,
@@ -219,7 +219,7 @@ public class SuccessionHistoryViewMetadata : ClassViewMetadata<SuccessionHistory
 
             result.Columns.Add(new ColumnMetadata(v.TreatmentYear)
             {
-                Index = col,
+                Index = col++,
                 ColumnVisibility = ColumnVisibility.Frozen,
                 AutoSize = AutoSize.NotSet,
                 ColumnType = ColumnType.Text,
