@@ -256,7 +256,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                         {
                             ColumnVisibility = ColumnVisibility.Frozen,
                             Format = "F2",
-                            Index = idx,
+                            Index = idx++,
                             Label = $"Dist.\n\rto next",
                             ToolTip = new TextToolTip("Enter the tie line distance to the next plot."),
                             Width = 75,
@@ -420,7 +420,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                 
                 gridMetadata.Columns.Add(new ColumnMetadata(plotCornerMetadata.Azimuth)
                 {
-                    Index = idx,
+                    Index = idx++,
                     Section = 5,
                     ColumnVisibility =  ColumnVisibility.Frozen,
                     Width = 75,
