@@ -484,11 +484,11 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
                         });
                     }
 
-                    // Records where the base group ends, taken from the section of whatever column
-                    // was added last. That column must have a Section set, or .Value throws. On
-                    // ground-call sites this is 25 (IsInPlotCode). Otherwise it is 30 (the last
-                    // age column).
-                    _LastSectionIndex.Add(grid.Columns.Last().Section.Value);
+                    // Records where the base group ends: the larger of the section of whatever
+                    // column was added last and the age section. That column must have a Section
+                    // set, or .Value throws. On ground-call sites the last column is 25
+                    // (IsInPlotCode), so the age section 30 is used. Otherwise it is 30 as well.
+                    _LastSectionIndex.Add(Math.Max(grid.Columns.Last().Section.Value, curSection));
                     
                     // Loss, damage and grade columns are all hidden in both site-tree views.
                     var lossIndicatorColumnVisibility = _Global.OnlyShowSiteTrees || _Global.SelectingSiteTreeCandidates ? ColumnVisibility.Hidden : ColumnVisibility.Frozen;
