@@ -31,10 +31,10 @@ namespace SYDAFEN.Common.Processor.View.ToolTip
         {
             var control = (string) value;
             if (_lookupCache == null || control == null)
-                return string.Format(_Msg, "?");
+                return string.Format(_Msg ?? "{0}", "?");
             // Values longer than ten characters skip the lookup and are formatted into the
             // template; shorter ones return the cache description alone.
-            return control.Length > 10 ? string.Format(_Msg, control) : _lookupCache.Description(_codeName, control);
+            return control.Length > 10 ? string.Format(_Msg ?? "{0}", control) : _lookupCache.Description(_codeName, control);
         }
     }
 }
