@@ -31,7 +31,7 @@ namespace SYDAFEN.Common.Processor.Core
 
             if (topHeightTree != null)
             {
-                topHeightTree.CanSetTopHeightTree = true;
+                (trees.FirstOrDefault(t => t.Id == topHeightTree.Id) ?? topHeightTree).CanSetTopHeightTree = true;
 
                 // The top height tree is added only when the sample set lacks it, so it never
                 // appears twice. When it is already present, only its flag is set.
