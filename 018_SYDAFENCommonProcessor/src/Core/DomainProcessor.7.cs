@@ -170,7 +170,7 @@ namespace SYDAFEN.Common.Processor.Core
         private bool SaveSoilSamplePlotMeasurement(PlotMeasurement plotMeasurement)
         {
             var soilSamples = plotMeasurement.SoilSamples;
-            var saved = !soilSamples.Any() || !soilSamples.MustSave;
+            var saved = (!soilSamples.Any() && !soilSamples.Deleted.Any()) || !soilSamples.MustSave;
             if (!saved)
             {
                 // Horizons of deleted samples are cleared and saved first, so the child rows are
