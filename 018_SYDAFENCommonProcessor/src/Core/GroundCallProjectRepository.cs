@@ -157,19 +157,28 @@ namespace SYDAFEN.Common.Processor.Core
 				Close();
 				_xmlFilePath = xmlFilePath;
 				var xmlSerializer = new XmlSerializer(typeof (List<GroundCallProject>));
+				Projects = new List<GroundCallProject>();
 
-				using (var fileStream = File.OpenRead(_xmlFilePath))
+				if (File.Exists(_xmlFilePath))
 				{
-					Projects = ((IEnumerable<GroundCallProject>) xmlSerializer.Deserialize(fileStream)).ToList();
+					try
+					{
+						using (var fileStream = File.OpenRead(_xmlFilePath))
+						{
+							Projects = ((IEnumerable<GroundCallProject>) xmlSerializer.Deserialize(fileStream)).ToList();
+						}
+					}
+					catch (InvalidOperationException)
+					{
+					}
 				}
 			}
 		}
 
 		public IEnumerable<String> ProjectNames
 		{
-			// Cached lazily and stays a deferred query over the sorted copy of the list at the
-			// time of first use.
-			get { return _projectNames ?? (_projectNames = Projects.Select(dm => dm.ProjectName)); }
+			// Built on each read from a sorted copy of the current list.
+			get { return Projects.Select(dm => dm.ProjectName); }
 		}
 
 		/// <summary>
