@@ -107,6 +107,7 @@ namespace SYDAFEN.Common.Processor.Core {
             if (!this._Repositories.ContainsKey(identifier.SiteVisitId)) {
                 // Add path/database to list
                 this._Repositories.Add(identifier.SiteVisitId, path);
+                Guid? activeRepositoryId = this._ActiveRepositoryId;
                 // Make sure we release the site visit
                 this.DisconnectAllRepositories();
 
@@ -122,6 +123,8 @@ namespace SYDAFEN.Common.Processor.Core {
                     // the metadata.
                     repository.Dispose();
                 }
+                // Reopen the database that was active before the release.
+                this.SetRepository(activeRepositoryId);
                 // Publish event that the repository has been added
                 this._RepositoryChangeEvent.Publish(new RepositoryChangePayload(path, RepositoryChangeType.Added));
             }
@@ -256,14 +259,20 @@ namespace SYDAFEN.Common.Processor.Core {
         }
 
         public void AddRepository(string path) {
+            // Reading the file's identifier may close the open repository as well; it is reopened
+            // at the end.
+            Guid? activeRepositoryId = this._ActiveRepositoryId;
             try {
                 RepositoryIdentifier identifier = this.GetIdentifier(path);
                 this.AddRepository(identifier, path);
             } catch {
                 Log.Debug("Cannot fetch site info for " + path);
-                // The failure is logged and then rethrown, so one unreadable file stops a load of
-                // the whole folder.
+                // The failure is logged and then rethrown to the caller.
                 throw;
+            } finally {
+                if (this._ActiveRepositoryId != activeRepositoryId) {
+                    this.SetRepository(activeRepositoryId);
+                }
             }
         }
 
@@ -281,8 +290,8 @@ namespace SYDAFEN.Common.Processor.Core {
                 string databasePath = this._ActiveRepository.DatabasePath;
                 this.SetRepository(null);
                 string backupPath = Path.Combine(this._Settings.DatabaseBackupDirectory, Path.GetFileName(databasePath));
-                // Copies only when the sizes differ, so an unchanged file is not copied again.
-                databasePath.CopyIfDifferentSizes(backupPath);
+                // The backup is always overwritten with the current database.
+                File.Copy(databasePath, backupPath, true);
                 this.SetRepository(repositoryId);
             }
         }
@@ -331,7 +340,7 @@ namespace SYDAFEN.Common.Processor.Core {
         }
 
         public void LoadRepositories() {
-            this._DirectoryWatcher.CurrentFiles.ForEach(this.AddRepository);
+            this._DirectoryWatcher.CurrentFiles.ForEach(path => { try { this.AddRepository(path); } catch { } });
         }
 
 
@@ -394,9 +403,9 @@ namespace SYDAFEN.Common.Processor.Core {
         }
 
         public void SetActiveRepository(Guid? siteVisitId) {
-            // An unknown id makes SingleOrDefault return null, and reading its SiteVisitId then
-            // throws.
-            Guid? retSiteVisitId = siteVisitId.HasValue ? (Guid?)this._Identifiers.SingleOrDefault(identifier => identifier.HasIdentifier(siteVisitId.Value)).SiteVisitId : (Guid?)null;
+            // An unknown id makes SingleOrDefault return null, which leaves no database active.
+            RepositoryIdentifier found = siteVisitId.HasValue ? this._Identifiers.SingleOrDefault(identifier => identifier.HasIdentifier(siteVisitId.Value)) : null;
+            Guid? retSiteVisitId = found != null ? (Guid?)found.SiteVisitId : (Guid?)null;
             this.SetRepository(retSiteVisitId);
             if (retSiteVisitId.HasValue) {
                 // Backup after opening closes and reopens the same database, leaving it active.
