@@ -83,8 +83,9 @@ namespace SYDAFEN.Common.Processor.Data
 				postPlotClusters.ForEach(pc => 
 				{
 
-					// A plot measurement with no tree details is not re-validated.
-					if (TreeDetails.Any(td => td.PlotMeasurementId == pc.PlotMeasurementId))
+					// A plot measurement with no tree details is not re-validated. The cluster's Id
+					// is its plot measurement's Id.
+					if (TreeDetails.Any(td => td.PlotMeasurementId == pc.Id))
 					{
 						PlotMeasurement pm = DomainProcessor.PlotMeasurement(pc.Id);
 						pm.TreeDetailVms = TreeDetails.Where(td => td.PlotMeasurementId == pm.Id).ToIdSelfTrackingCollection(false);
@@ -186,7 +187,7 @@ namespace SYDAFEN.Common.Processor.Data
                 if (_siteVisit == null && DomainProcessor.SiteVisits != null)
                 {
                     _siteVisit = DomainProcessor.SiteVisits.FirstOrDefault(sv => sv.Id == SiteVisitId);
-                    if (_dataGlobal.SiteVisitId != SiteVisitId)
+                    if (_siteVisit != null && _dataGlobal.SiteVisitId != SiteVisitId)
                     {
                         _siteVisitChanged.Publish(_siteVisit.Id);
                     }
