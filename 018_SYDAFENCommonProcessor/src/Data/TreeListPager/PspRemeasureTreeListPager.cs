@@ -286,13 +286,20 @@ namespace SYDAFEN.Common.Processor.Data.TreeListPager
                         startSector = (sector == null) ? null : (int?)(sector + 1);
                     }
                 });
-                // Any remainder below the limit becomes the final page, which ends at the last
-                // sector read. If the query returns no rows, no page is added and PageCount is 0.
+                // Any remainder below the limit becomes the final page. If the query returns no
+                // rows, a single page is added so PageCount is at least 1.
                 if (treeCount > 0)
                 {
                     ++pageNumber;
                     _pageInfo.Add(new TreePage() { StartSector = startSector, EndSector = sector, TreeCount = treeCount, PageNumber = (pageNumber) });
                 }
+                if (_pageInfo.Count == 0)
+                {
+                    ++pageNumber;
+                    _pageInfo.Add(new TreePage() { StartSector = null, EndSector = null, TreeCount = 0, PageNumber = (pageNumber) });
+                }
+                // The final page is open at the top so sectors first tagged in this visit are covered.
+                _pageInfo[_pageInfo.Count - 1].EndSector = int.MaxValue;
 
                 // Paging is turned on only when more than one page was built. Otherwise _trees
                 // stays empty and the page methods hand off to the base class.
@@ -322,9 +329,9 @@ namespace SYDAFEN.Common.Processor.Data.TreeListPager
             LEFT JOIN TreeMeasurement tm -- current visit
 	            ON tm.SiteVisitId = '{0}' AND t.Id = tm.TreeId
             LEFT JOIN TreeMeasurement tmPrev -- previous visit
-	             ON tmPrev.SiteVisitId != '{0}' AND t.Id = tmPrev.TreeId
+	             ON tmPrev.SiteVisitId = '{1}' AND t.Id = tmPrev.TreeId
             ORDER BY Sector, Number"
-                , _Global.SiteVisitId));
+                , _Global.SiteVisitId, siteVisitId));
 
                     // Ten extra slots leave room for trees added during the session without
                     // growing the list straight away.
