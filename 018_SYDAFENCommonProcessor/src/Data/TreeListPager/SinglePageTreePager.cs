@@ -117,7 +117,7 @@ namespace SYDAFEN.Common.Processor.Data.TreeListPager
                     // Walks back past earlier entries that share the current tree's TreeId, so the
                     // result is the nearest different tree. Index 0 returns null.
                     ret = treeDetails[tmpTreeIndex--];
-                } while (tmpTreeIndex > 0 && ret.TreeId == treeId);
+                } while (tmpTreeIndex >= 0 && ret.TreeId == treeId);
             }
 
             return ret;
@@ -172,16 +172,34 @@ namespace SYDAFEN.Common.Processor.Data.TreeListPager
         private SYDAFEN.Common.Domain.Data.PlotMeasurement PlotMeasurement
         {
             // Loaded once and then reused. It comes from the plot measurement of the first tree in
-            // the current site visit. First throws when that visit has no tree in
+            // the current site visit. It is null while that visit has no tree in
             // _Global.TreeDetails.
-            get { return _plotMeasurement ?? (_plotMeasurement = _Global.PlotMeasurement(_Global.TreeDetails.First(td => td.SiteVisitId == _Global.SiteVisitId).PlotMeasurementId)); }
+            get
+            {
+                if (_plotMeasurement == null)
+                {
+                    var firstTree = _Global.TreeDetails.FirstOrDefault(td => td.SiteVisitId == _Global.SiteVisitId);
+                    if (firstTree != null)
+                    {
+                        _plotMeasurement = _Global.PlotMeasurement(firstTree.PlotMeasurementId);
+                    }
+                }
+                return _plotMeasurement;
+            }
         }
 
         private IIdSelfTrackingCollection<TreeDetailVm> TreeDetails
         {
             // Filtered to the current site visit on first use and cached, so later reads return
             // this same collection.
-            get { return _treeDetailVms ?? (_treeDetailVms = PlotMeasurement.TreeDetailVms.Where(td => td.SiteVisitId==_Global.SiteVisitId).ToIdSelfTrackingCollection(false)); }
+            get
+            {
+                if (_treeDetailVms == null && PlotMeasurement == null)
+                {
+                    return Enumerable.Empty<TreeDetailVm>().ToIdSelfTrackingCollection(false);
+                }
+                return _treeDetailVms ?? (_treeDetailVms = PlotMeasurement.TreeDetailVms.Where(td => td.SiteVisitId==_Global.SiteVisitId).ToIdSelfTrackingCollection(false));
+            }
         }
 
         protected Guid? TargetTreeId(TreeDetailVm targetTree)
