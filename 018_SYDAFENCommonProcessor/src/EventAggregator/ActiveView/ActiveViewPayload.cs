@@ -37,9 +37,13 @@ namespace SYDAFEN.Common.Processor.EventAggregator.ActiveView
 
         public Int32 GetHashCode(ActiveViewPayload obj)
         {
-            // Enumerable.Sum on Int32 is checked, so large id hash totals can throw
-            // OverflowException; a null ViewName or InstanceIds also throws.
-            return obj.InstanceIds.Sum<Guid>((Func<Guid, Int32>)(id => id.GetHashCode())) + obj.ViewName.GetHashCode();
+            // Payloads with a null or empty ViewName all count as equal, so they share one hash.
+            // Otherwise only the name and id count are used, since Equals can match different ids.
+            if (String.IsNullOrEmpty(obj.ViewName))
+            {
+                return 0;
+            }
+            return unchecked(obj.ViewName.GetHashCode() * 31 + obj.InstanceIds.Count());
         }
     }
 }
