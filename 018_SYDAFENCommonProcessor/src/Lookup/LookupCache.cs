@@ -151,9 +151,8 @@ namespace SYDAFEN.Common.Processor.Lookup
                         break;
                 }
 
-                // The indexer locks only the three derived species lookups, so any other name can
-                // be built by two threads at once. If that happens, Add throws on the duplicate
-                // key.
+                // The indexer calls this under the lock, so each name is built by only one
+                // thread at a time.
                 _CachedObjects.Add(key, new CachedObject { Value = val });
             }
 
@@ -548,12 +547,15 @@ namespace SYDAFEN.Common.Processor.Lookup
         {
             get
             {
-                // Only the species lookups take the lock. The nested
+                // Every lookup takes the lock. The nested
                 // InnerThis("VegetativeSpecies") call runs on the same thread, and C# locks are
                 // re-entrant, so the nested call does not deadlock.
                 if (_vegetativeSpeciesLiookups.All(ln => ln != lookupName))
                 {
-                    return this.InnerThis(lookupName);
+                    lock (LockObj)
+                    {
+                        return this.InnerThis(lookupName);
+                    }
                 }
 
                 object val;
