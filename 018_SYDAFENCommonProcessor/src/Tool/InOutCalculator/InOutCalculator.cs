@@ -85,7 +85,8 @@ namespace SYDAFEN.Common.Processor.Tool.InOutCalculator
                        (_dataGlobal.SitePurpose.IsGroundCall() ? _global.GcPlotClusters : null);
             if (pvms != null)
             {
-                var pvm = pvms.FirstOrDefault();
+                var pvm = (plotMeasurementId.HasValue ? pvms.FirstOrDefault(p => p.Id == plotMeasurementId) : null) ??
+                          pvms.FirstOrDefault();
                 if (pvm != null)
                 {
                     UpdatePlotParameters(pvm);
