@@ -123,11 +123,11 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                 }
 
                 var totalBasalArea = liveSpecies.Sum(x => x.BasalArea);
-                // Basal area and density are divided by different plot counts depending on plot
-                // type. In variable radius plots every plot gives basal area, but only measure
-                // plots give density. Fixed plots are the other way round.
-                var BaPlotCount = vr ? PlotCount : MeasurePlotCount;
-                var DensityPlotCount = vr ? MeasurePlotCount : PlotCount;
+                // Basal area and density are divided by different plot counts. In both variable
+                // radius and fixed plots every plot gives basal area, but only measure plots give
+                // density.
+                var BaPlotCount = PlotCount;
+                var DensityPlotCount = MeasurePlotCount;
 
                 leadingSpecies = liveSpecies
                                 .GroupBy(x => x.Species)
@@ -137,7 +137,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                                                      BasalArea = g.Sum(x => x.BasalArea) / BaPlotCount,
                                                      BasalAreaPercent = g.Sum(x => x.BasalArea) > 0 ? (g.Sum(x => x.BasalArea) / totalBasalArea) * 100 : 0,
                                                      Density = DensityPlotCount > 0 ? g.Sum(x => x.Density) / DensityPlotCount : 0,
-                                                     Diameter = g.Sum(d => d.Diameter * PlotWeight(d.Plot)) / g.Sum(d => ((d.Diameter > 0) && (d.Diameter != null)) ? PlotWeight(d.Plot) : 0),
+                                                     Diameter = g.Sum(d => ((d.Diameter > 0) && (d.Diameter != null)) ? PlotWeight(d.Plot) : 0) > 0 ? g.Sum(d => d.Diameter * PlotWeight(d.Plot)) / g.Sum(d => ((d.Diameter > 0) && (d.Diameter != null)) ? PlotWeight(d.Plot) : 0) : 0,
                                                      TreeMeasurementInstanceId = (g.Any() ? g.First().TreeMeasurementInstanceId : Guid.Empty)
                                                  })
                                 .OrderByDescending(b => b.BasalArea)
