@@ -151,7 +151,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                 if (equalBa.Count() > 1)
                 {
                     var firstTrees = new List<PagedTreeInfo>();
-                    var commonSpecies = equalBa.Select(ls => ls.Species).ToList();
+                    var commonSpecies = equalBa.Select(ls => ls.Species).Distinct().ToList();
 
                     commonSpecies.ForEach(sp =>
                     {
@@ -160,9 +160,8 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                         firstTrees.Add(treeDetails.First(td => td.Species == sp));
                     });
 
-                    // The join is keyed on species, so two tied trees of the same species each
-                    // match every detail of that species and the run grows; with distinct species
-                    // it keeps its size and follows the detail order.
+                    // The join is keyed on species and each species appears once in firstTrees,
+                    // so the run keeps its size and follows the detail order.
                     equalBa = firstTrees.OrderBy(td => td.TreeNumber)
                         .Join(equalBa, td => td.Species, equal => equal.Species, (td, equal) => equal).ToList();
                 }
