@@ -108,14 +108,14 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
             if (pps.Any(pc => pc.Key == PlotCategory.IpcVr))
             {
                 _IpcPlotCluster = pps.First(kvp => kvp.Key == PlotCategory.IpcVr).Value.First();
-                this.PlotWeights.Add(PlotMeasurementType.IpcVrNode, this.PlotWeight(_IpcPlotCluster.PlotSegment));
+                this.PlotWeights.Add(PlotMeasurementType.IpcVrNode, SampleTreeCalculator.PlotWeight(_IpcPlotCluster.PlotSegment));
                 this.CountPlot(_IpcPlotCluster);
             } 
             else if (pps.Any(pc => pc.Key == PlotCategory.IpcFr))
             {
                 _IpcPlotCluster = pps.First(kvp => kvp.Key == PlotCategory.IpcFr).Value.First();
                 // Both IPC cases store their weight under IpcVrNode.
-                this.PlotWeights.Add(PlotMeasurementType.IpcVrNode, this.PlotWeight(_IpcPlotCluster.PlotSegment));
+                this.PlotWeights.Add(PlotMeasurementType.IpcVrNode, SampleTreeCalculator.PlotWeight(_IpcPlotCluster.PlotSegment));
                 // Fixed-radius counts cover every plot in the cluster. Only plots with
                 // GroundCallMeasure "M" count as measured.
                 this.PlotCount = pps.First(kvp => kvp.Key == PlotCategory.IpcFr).Value.Count;
@@ -128,25 +128,25 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
             {
                 if (pps.Any(pc => pc.Key == PlotCategory.VriFr25))
                 {
-                    this.PlotWeights.Add(PlotMeasurementType.VriFr25, this.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.VriFr25).Value.Single().PlotSegment));
+                    this.PlotWeights.Add(PlotMeasurementType.VriFr25, SampleTreeCalculator.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.VriFr25).Value.Single().PlotSegment));
                     this.CountPlot(pps.Single(kvp => kvp.Key == PlotCategory.VriFr25).Value.Single());
                 }
 
                 if (pps.Any(pc => pc.Key == PlotCategory.VriFr50))
                 {
-                    this.PlotWeights.Add(PlotMeasurementType.VriFr50, this.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.VriFr50).Value.Single().PlotSegment));
+                    this.PlotWeights.Add(PlotMeasurementType.VriFr50, SampleTreeCalculator.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.VriFr50).Value.Single().PlotSegment));
                     this.CountPlot(pps.Single(kvp => kvp.Key == PlotCategory.VriFr50).Value.Single());
                 }
                 
                 if (pps.Any(pc => pc.Key == PlotCategory.AllSpeciesFr))
                 {
-                    this.PlotWeights.Add(PlotMeasurementType.AllSpeciesFr, this.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.AllSpeciesFr).Value.Single().PlotSegment));
+                    this.PlotWeights.Add(PlotMeasurementType.AllSpeciesFr, SampleTreeCalculator.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.AllSpeciesFr).Value.Single().PlotSegment));
                     this.CountPlot(pps.Single(kvp => kvp.Key == PlotCategory.AllSpeciesFr).Value.Single());
                 }
                 
                 if (pps.Any(pc => pc.Key == PlotCategory.RegenFr))
                 {
-                    this.PlotWeights.Add(PlotMeasurementType.RegenFr, this.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.RegenFr).Value.Single().PlotSegment));
+                    this.PlotWeights.Add(PlotMeasurementType.RegenFr, SampleTreeCalculator.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.RegenFr).Value.Single().PlotSegment));
                     this.CountPlot(pps.Single(kvp => kvp.Key == PlotCategory.RegenFr).Value.Single());
                 }
             }
