@@ -20,7 +20,7 @@ namespace
                 }
                 // The stance passes when it occurs in the list "L S,L F,D S,D F", for example "D
                 // F".
-                return  ! "L S,L F,D S,D F".Contains(tree.TreeExtantStance) ? "Extant Stance is invalid." : null;
+                return  System.Array.IndexOf("L S,L F,D S,D F".Split(','), tree.TreeExtantStance) < 0 ? "Extant Stance is invalid." : null;
             }
             return null;
         }
