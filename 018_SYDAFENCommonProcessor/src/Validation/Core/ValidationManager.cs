@@ -72,10 +72,10 @@ namespace SYDAFEN.Common.Processor.Validation.Core
         private IIdSelfTrackingCollection<ValidationResult> SortedValidations()
         {
             // Sorts errors before all other results, then by the message text before the first
-            // '-', then by ErrorType descending. A message with no '-' makes IndexOf return -1,
-            // and Substring(0, -1) throws.
+            // '-', then by ErrorType descending. A message with no '-' is sorted by its whole
+            // text.
             return DomainProcessor.ValidationResults.OrderByDescending(vr => vr.ErrorType == ErrorType.Error)
-                .ThenBy(vr => vr.Message.Substring(0, vr.Message.IndexOf('-')))
+                .ThenBy(vr => vr.Message.IndexOf('-') < 0 ? vr.Message : vr.Message.Substring(0, vr.Message.IndexOf('-')))
                     .ThenByDescending(vr => vr.ErrorType).ToIdSelfTrackingCollection();
         }
 
