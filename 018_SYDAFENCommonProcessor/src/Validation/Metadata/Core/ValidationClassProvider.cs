@@ -62,7 +62,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Core
             {
                 // List validations are keyed by the element type rather than the collection type.
                 // For example, a List<Tree> instance type maps to Tree.
-                var type = validation.InstanceType.BaseType == typeof(System.Collections.IEnumerable)
+                var type = validation.InstanceType.IsGenericType && typeof(System.Collections.IEnumerable).IsAssignableFrom(validation.InstanceType)
                     ? validation.InstanceType.GetGenericArguments().First()
                     : validation.InstanceType;
                 _map.Add(validation.ValidationId, type);    
