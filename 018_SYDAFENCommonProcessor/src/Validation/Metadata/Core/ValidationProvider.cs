@@ -21,8 +21,8 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Core
 
         public ValidationProvider(SiteVisitFilterArgument visitFilter)
         {
-            // Starts from an empty filter so the reset below loads the metadata unless the given
-            // filter equals the empty one.
+            // Starts from an empty filter; the reset below loads the metadata on first use even
+            // when the given filter equals the empty one.
             _visitFilter = new SiteVisitFilterArgument();
             this.ResetIfFilterChanged(visitFilter);
         }
@@ -65,7 +65,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Core
         public void ResetIfFilterChanged(SiteVisitFilterArgument visitFilter)
         {
             // Rebuilds everything only when the filter changes; an equal filter keeps both caches.
-            if (_visitFilter.Equals(visitFilter)) return;
+            if (_validationMetadata != null && _visitFilter.Equals(visitFilter)) return;
 
             // Stores a copy so later changes to the caller's object do not alter the cached
             // filter.
