@@ -36,15 +36,15 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Code {
       string message = null;
       var code = (string)property;
       if ( code != null && !code.IsNullOrWhiteSpace() ) {
-        // Valid codes are kept as one string of 4-wide padded entries, e.g. "AB" is stored as "AB
-        // ". The match is a substring search, so a padded code can also match across entries.
+        // Valid codes are kept as one string of 4-wide padded entries, each ended by a newline,
+        // e.g. "AB" is stored as "AB  \n". The match is against whole entries only.
         string paddedCode = code.PadRight( _padLength );
-        bool isValid = _knownValidCodes.Contains( paddedCode );
+        bool isValid = _knownValidCodes.Split( '\n' ).Contains( paddedCode );
         if ( !isValid ) {
           isValid = Codes.Contains( code );
           if ( isValid ) {
             // Only valid codes are remembered; invalid ones hit the lookup list each time.
-            _knownValidCodes += paddedCode;
+            _knownValidCodes += paddedCode + "\n";
           }
         }
 
