@@ -13,8 +13,8 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Code
         #region Fields
 
         /// <summary>
-        /// Every entry ends in a comma, so a match on "code," is exact. "DD," does not match inside
-        /// "DDA,".
+        /// Every entry ends in a comma, so with a leading comma a match on ",code," is exact. ",D,"
+        /// does not match inside ",DD,".
         /// </summary>
         public static readonly string LOSS_CODES = "BNK,BTP,CRO,D,DD,DDA,DDB,DDD,DDE,DDF,DDH,DDO,DDP,DDQ,DDT,DIR,DR,DRA,DRB,DRC,DRL,DRN,DRR,DRS,DRT,DTP,FRK,LRB,NGC,OTH,SCA,SNG,";
 
@@ -58,7 +58,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Code
                 bool codeIsValid = !code.IsNullOrWhiteSpace()
                     && code.Length <= 10
                     && (!StringConstants.UndefinedStrings.All(ignore => ignore != code)
-                        || _codes.Contains(code + ","));
+                        || ("," + _codes).Contains("," + code + ","));
 
                 result = codeIsValid ? null : string.Format("\"{0}\" is not a valid code for {1}.", code, LookupDescription);
             }
