@@ -1,6 +1,6 @@
 namespace SYDAFEN.Common.Processor.Validation.Rule.Core
 {
-  using Domain.Validation;
+  using SYDAFEN.Common.Domain.Validation;
   using Utility.Tracking;
 
   /// <summary>
