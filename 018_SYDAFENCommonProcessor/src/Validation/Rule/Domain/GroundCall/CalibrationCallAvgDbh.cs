@@ -39,9 +39,9 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall
                     // gives 2*sqrt(0.01), which is 0.2. A density of 0 makes the division infinite
                     // or NaN.
                     var calibrationPlotAvgDbh = 2 * Math.Sqrt(call.TotalBasalArea.Value / call.TotalDensity.Value / Math.PI);
-                    if (_isVariableRadius && calibrationPlotAvgDbh < 10)
+                    if (_isVariableRadius && calibrationPlotAvgDbh < 0.1)
                         result = "Avg DBH < 10cm for Variable radius.";
-                    else if (!_isVariableRadius && calibrationPlotAvgDbh > 10)
+                    else if (!_isVariableRadius && calibrationPlotAvgDbh > 0.1)
                         result = "Avg DBH > 10cm for Fixed radius.";
                 }
             }
