@@ -32,12 +32,11 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.PlotCluster
       // Reads .Value directly, so a first site visit id must already exist when this rule runs.
       var siteavigation = _domainProcessor.GetSiteNavigationVm(_global.GetSiteVisitId(SiteVisitSequence.One).Value);
 #pragma warning disable 640
-      // Any entered distance gets the message, because an absolute difference can never be below
-      // zero.
+      // Any entered distance that differs from the first visit's distance gets the message.
       if (sitenavigationvm.ReferencePointToIpcDistance != null &&
           !(siteavigation.ReferencePointToIpcDistance != null &&
             Math.Abs(sitenavigationvm.ReferencePointToIpcDistance.Value -
-              siteavigation.ReferencePointToIpcDistance.Value) < 0))
+              siteavigation.ReferencePointToIpcDistance.Value) <= 0))
       {
         message = "1.0 Distance from Reference point to IPC is out of spec";
       }
