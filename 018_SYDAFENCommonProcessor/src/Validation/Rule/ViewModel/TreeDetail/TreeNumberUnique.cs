@@ -27,7 +27,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
 			// Placeholders and the tree itself are excluded, so a lone tree never matches itself.
 			var result = ownerReaderPlotMeasurement.TreeDetailVms
 				.Where( td => td.SiteVisitId == treeVm.SiteVisitId && ! td.IsPlaceHolder && td != treeVm )
-				.Any( td => td.Number == treeVm.Number );
+				.Any( td => treeVm.Number != null && td.Number == treeVm.Number );
 
 			return result ? string.Format("There 2+ trees with the same Number {0}.", treeVm.Number) : null;
 		}
