@@ -28,10 +28,10 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
            
             var tree = (TreeDetailVm) instance;
 
-            // The message is raised only when the measurement type is not Auxiliary, the available
+            // The message is raised only when the measurement type is Auxiliary, the available
             // cluster disallows auxiliary dead or fallen, and the stance is exactly "D F".
             var err = 
-                (tree.PlotMeasurementType != PlotMeasurementType.Auxiliary &&
+                (tree.PlotMeasurementType == PlotMeasurementType.Auxiliary &&
                     !_global.GetAvailableTreePlotCluster().CanUseAuxiliaryPlotDeadOrFallen && (tree.TreeExtantStance == "D F"))
                     ? "Dead Fallen not allowed in Aux Plot." : null;
 
