@@ -15,10 +15,9 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeLoss
         {
             var lossIndicator = (TreeLossIndicatorVm)instance;
 
-            // Contains tests for a substring of the comma list, not a whole code. For example,
-            // "TP" and "NG,D" would also match. An empty code matches too, so frequency 1 is
-            // required when the code is empty.
-            string msg = lossIndicator.Code != null && "SNG,DTP,BTP".Contains(lossIndicator.Code) && lossIndicator.Frequency != 1 ? string.Format("{0} frequency must be 1.", lossIndicator.Code) : null;
+            // Wrapping the comma list and the code in commas makes Contains match whole codes
+            // only, so fragments such as "TP" or "NG,D" and an empty code do not match.
+            string msg = lossIndicator.Code != null && ",SNG,DTP,BTP,".Contains("," + lossIndicator.Code + ",") && lossIndicator.Frequency != 1 ? string.Format("{0} frequency must be 1.", lossIndicator.Code) : null;
 
             return (RuleResult)msg;
         }
