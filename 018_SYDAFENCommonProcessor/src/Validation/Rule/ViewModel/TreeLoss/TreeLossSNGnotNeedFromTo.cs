@@ -13,8 +13,8 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeLoss
         public override RuleResult Validate(ValidationData validation, ISelfTracking instance)
         {
             var vm = (TreeLossIndicatorVm)instance;
-            // Only LocationFrom is read in this condition.
-            var message = vm.Code == "SNG" && (vm.LocationFrom != null || vm.LocationFrom != null) ?
+            // LocationFrom and LocationTo are read in this condition.
+            var message = vm.Code == "SNG" && (vm.LocationFrom != null || vm.LocationTo != null) ?
                 "Loss Indicator SNG cannot have From and To." : null;
             return message;
         }
