@@ -31,7 +31,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.VriHeader
             }
             // The value must be the crew member list. A null list makes Any throw.
             var crewMembers = (IEnumerable<CrewMemberResponsibilityVm>)value;
-            bool result = crewMembers.Any(cmr => cmr.Responsibility != "ECO RESP");
+            bool result = crewMembers.Any(cmr => cmr.Responsibility == "ECO RESP");
 
             return result ? null : "Ecology Crew Name is required for sample type.";
         }
