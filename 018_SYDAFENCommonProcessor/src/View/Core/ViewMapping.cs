@@ -72,7 +72,7 @@ namespace SYDAFEN.Common.Processor.View.Core
                 {
                     // handles TagTopControl_0 pulled from controlInfo.Property
                     var search = controlInfo.Property.Substring(0, controlInfo.Property.Length - 2);
-                    var match = Mapping[controlInfo.Name].SingleOrDefault(kvp => kvp.Key.StartsWith(search));
+                    var match = Mapping[controlInfo.Name].FirstOrDefault(kvp => kvp.Key.StartsWith(search));
                     // A default KeyValuePair has a null key, so an empty key means no prefix
                     // match.
                     if (!string.IsNullOrEmpty(match.Key))
@@ -85,8 +85,8 @@ namespace SYDAFEN.Common.Processor.View.Core
         }
 
         /// <summary>
-        /// Uses the same prefix fallback as DestinationControl but with Any, so it can report true
-        /// where DestinationControl would throw on several matches.
+        /// Uses the same prefix fallback as DestinationControl, reporting true when any key
+        /// matches.
         /// </summary>
         public bool HasMapping(ControlInfo controlInfo)
         {
