@@ -15,12 +15,14 @@ namespace SYDAFEN.Common.Processor.View.Metadata.Core
 	{
 		private readonly IDictionary<string, IViewMetadata> _viewCodeNameMappedMetadatas;
 		private readonly IDictionary<Type, IViewMetadata> _viewTypeMappedMetadatas;
+		private readonly IDictionary<Type, string> _viewTypeMappedNames;
 
 		public ViewMetadataProvider(IClassAttributesProvider provider)
 		{
 			var viewMetadatas = Injector.ResolveAll<IViewMetadata>().ToList();
 
 			_viewTypeMappedMetadatas = new Dictionary<Type, IViewMetadata>();
+			_viewTypeMappedNames = new Dictionary<Type, string>();
 			// A setup can carry several ViewMetadataAttribute entries; each one overwrites
 			// ViewType and NameOfView, so only the last one stays on the object, although every
 			// view type is added to the map.
@@ -33,6 +35,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.Core
 					// Dictionary.Add throws if two setups claim the same view type, so
 					// construction fails on duplicates.
 					_viewTypeMappedMetadatas.Add(attr.ViewType, viewMetadata);
+					_viewTypeMappedNames.Add(attr.ViewType, attr.ViewName);
 				});
 			});
 
@@ -82,7 +85,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.Core
 		{
 			// SingleOrDefault throws if two views share a name; with no match the default pair is
 			// returned, so the result is null.
-			var pair = _viewTypeMappedMetadatas.SingleOrDefault(kvp => kvp.Value.NameOfView == viewName);
+			var pair = _viewTypeMappedNames.SingleOrDefault(kvp => kvp.Value == viewName);
 			return pair.Key;
 		}
 	}
