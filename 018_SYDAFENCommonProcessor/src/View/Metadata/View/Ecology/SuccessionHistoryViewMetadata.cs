@@ -144,7 +144,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
                 // from the "VegetativeCoverOrigin" source.
                 metadata.Columns.Add(new ColumnMetadata(classViewMetadata.Origin)
                 {
-                    Index = index,
+                    Index = index++,
                     ColumnVisibility = ColumnVisibility.Frozen,
                     AutoSize = AutoSize.NotSet,
                     ColumnType = ColumnType.Text,
@@ -159,7 +159,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
                 // "VegetativeRegeneration" source.
                 metadata.Columns.Add(new ColumnMetadata(classViewMetadata.RangeType)
                 {
-                    Index = index,
+                    Index = index++,
                     ColumnVisibility = ColumnVisibility.Frozen,
                     AutoSize = AutoSize.NotSet,
                     ColumnType = ColumnType.Text,
@@ -249,7 +249,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
 
                 metadata.Columns.Add(new ColumnMetadata(classViewMetadata.TreatmentYear)
                 {
-                    Index = index,
+                    Index = index++,
                     ColumnVisibility = ColumnVisibility.Frozen,
                     AutoSize = AutoSize.NotSet,
                     ColumnType = ColumnType.Text,
