@@ -75,7 +75,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
                     {
                         AutoSize = AutoSize.AllCells,
                         ColumnVisibility = ColumnVisibility.Frozen,
-                        Index = index,
+                        Index = index++,
                         Section = 5,
                         Width = 63
                     });
@@ -83,7 +83,8 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
                     gridMetadata.Columns.Add(new ColumnMetadata(Frequency)
                     {
                         AutoSize = AutoSize.AllCells,
-                        ColumnVisibility = ColumnVisibility.Frozen
+                        ColumnVisibility = ColumnVisibility.Frozen,
+                        Index = index++
                     });
                 }
 
