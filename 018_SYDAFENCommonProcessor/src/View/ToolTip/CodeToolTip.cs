@@ -11,7 +11,7 @@ namespace SYDAFEN.Common.Processor.View.ToolTip
 
         private readonly ILookupCache _lookupCache;
 
-        public CodeToolTip(string codeName, ILookupCache lookupCache) : base(null)
+        public CodeToolTip(string codeName, ILookupCache lookupCache) : base("{0}")
         {
             _codeName = codeName;
             _lookupCache = lookupCache;
