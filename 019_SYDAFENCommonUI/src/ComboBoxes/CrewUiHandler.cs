@@ -186,17 +186,20 @@ namespace SYDAFEN.Common.UI.ComboBoxes
             cbs.ForEach(cb =>
                             {
                                 cb.SelectedIndexChanged += OnCbCrewResponsibilitiesSelectedIndexChanged;
-                                // Single throws if the box has no responsibility record with its
-                                // Tag, or more than one.
+                                // SingleOrDefault throws if the box has more than one responsibility
+                                // record with its Tag; with none there is nothing to remove.
                                 if (cb.SelectedIndex == -1)      // By default, remove it if it is empty.
                                 {
                                     var respVm =
-                                        Header.CrewMemberResponsibilities.Single(r =>
+                                        Header.CrewMemberResponsibilities.SingleOrDefault(r =>
                                                                                  {
                                                                                      string crewResp = (string) cb.Tag;
                                                                                      return r.Responsibility == crewResp;
                                                                                  });
-                                    Header.CrewMemberResponsibilities.Remove(respVm);
+                                    if (respVm != null)
+                                    {
+                                        Header.CrewMemberResponsibilities.Remove(respVm);
+                                    }
                                 }
                             });
         }
