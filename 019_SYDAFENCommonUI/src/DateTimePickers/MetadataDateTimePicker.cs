@@ -77,6 +77,9 @@ namespace SYDAFEN.Common.UI.DateTimePickers
 			EnabledChanged += OnEnabled;
 			KeyDown += OnKeyDown;
 			KeyUp += OnKeyUp;
+			ValueChanged += OnValueChanged;
+			DropDown += OnDropDown;
+			CloseUp += OnCloseUp;
 		}
 
 		public bool HasTool => this.Metadata.HasTool;
