@@ -8,8 +8,6 @@ namespace SYDAFEN.Common.UI.Dialogs.Progress
 {
     public class ValidationProgressForm : Form
     {
-        private readonly Random _randomizer = new Random();
-
         private Label label1;
 
         int _bvrCounter;
@@ -108,7 +106,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Progress
             // which keeps repainting and message pumping rare.
             if (_bvrCounter % 100 == 35)
             {
-                lblBvrCount.Text = (_bvrCounter + _randomizer.Next(50)).ToString();
+                lblBvrCount.Text = _bvrCounter.ToString();
                 UpdateTime();
                 Application.DoEvents();                
             }
