@@ -106,9 +106,9 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool {
 
         private void _btnCopy_Click(object sender, EventArgs e)
         {
-            // This copies Correction even if Calculate never succeeded, in which case it writes 0
-            // over any existing value.
-            _Global.TreeDetail.AgeCorrection = this.Correction;
+            // This copies Correction only after Calculate has succeeded; otherwise the existing
+            // value is kept.
+            if (this.Correction > 0) _Global.TreeDetail.AgeCorrection = this.Correction;
             this.Close();
         }
 
