@@ -75,15 +75,17 @@ namespace SYDAFEN.Mobile.Grid.Columns {
 		}
 
 		/// <summary>
-		/// Looks the codes up again because the nullable flag changes the lookup result; _codes is
-		/// set directly, so the cached descriptions and values are not cleared here. The button
-		/// takes the metadata where the constructor made one (enabled, visible columns).
+		/// Looks the codes up again because the nullable flag changes the lookup result, and clears
+		/// the cached descriptions and values. The button takes the metadata where the constructor
+		/// made one (enabled, visible columns).
 		/// </summary>
 		public void SetNullable( bool flag ) {
 			Metadata.IsNullable = flag;
 			LookupCodes         = _lookupCache.Lookup( Metadata );
 			_codes              = LookupCodes.Codes;
 			HotKeyMap           = LookupCodes.HotKeyMap;
+			_descriptions       = null;
+			_values             = null;
 			if( Enabled && IsVisible ) {
 				( Control as DataGridViewCodeButton ).SetMetadata( Metadata );
 			}
