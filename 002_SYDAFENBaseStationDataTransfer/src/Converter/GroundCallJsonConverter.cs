@@ -116,6 +116,9 @@ namespace SYDAFEN.BaseStation.DataTransfer.Converter
                         //the ground call team has requested that all the site visits be put in, but then there are validation issues
                         //that result from site visits that were reassigned, as they were maintaining the same site visit dates for 
                         //two different projects.
+                        // A site with no visits is skipped: Max throws on it.
+                        if (!site.SampleSiteVisits.Any())
+                            return;
                         var maxSiteVisitNumber = site.SampleSiteVisits.Max(sv => sv.VisitNumber);
 
                         //for the ground call export, straight jacket the dates to conform
