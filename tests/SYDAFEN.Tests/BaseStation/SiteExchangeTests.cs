@@ -125,4 +125,27 @@ public class SiteExchangeTests
         Assert.Equal(new[] { (project.ProjectName, 601, "XGO"), (project.ProjectName, 602, "XGV") },
             program.Host.Internal.Select(site => (site.Project, site.SiteIdentifier.Value, site.SitePurposeName)).OrderBy(site => site.Value));
     }
+
+    [Fact]
+    public void AContractorSiteImportsWithItsTiePointAzimuth()
+    {
+        using var program = new BaseStationProgram();
+        var projects = Injector.Resolve<IGroundCallProjectRepository>();
+        projects.Open(program.Settings.GroundCallProjectsDatabase);
+        var project = projects.Projects.Single();
+        var database = Path.Combine(program.Folder, "Contractor.mdb");
+        var mdb = new GroundCallMdb(database);
+        mdb.CreateMdb(new[] { new GroundCallMdbProject { ProjectId = project.ProjectId, ProjectName = project.ProjectName } }, false);
+        EzOleDbCommand.GetScalar($"Data Source=\"{database}\"", $"INSERT INTO SITE_VISIT (Site_Visit_ID, Project_ID, SiteIdentifier, CallType, Azimuth) VALUES ('{System.Guid.NewGuid()}', '{project.ProjectId}', 603, 'XGO', 135)");
+
+        program.Host.ImportGroundCallMdb(mdb.FetchSites().ToList(), database, _ => { });
+
+        using var connection = new SqlCeConnection($"Data Source={program.Host.Internal.Single().Path}");
+        connection.Open();
+        using var command = new SqlCeCommand("SELECT TiePointToIpcAzimuth FROM SiteNavigation", connection);
+        using var reader = command.ExecuteReader();
+        var values = new object[1];
+        Assert.True(reader.Read() && reader.GetValues(values) == 1);
+        Assert.Equal(135, values[0]);
+    }
 }
