@@ -36,7 +36,7 @@ namespace SYDAFEN.Common.Data.CRUD.Read.Model.Core
             int index = 0;
             Value = (TValue)results[index++];
             Description = (string)results[index++].DbNullable();
-            HotKey = (string)results[index++].DbNullable();
+            HotKey = results.Length > index ? (string)results[index++].DbNullable() : null;
             return index;
         }
 
