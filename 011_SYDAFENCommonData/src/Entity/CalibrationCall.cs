@@ -76,10 +76,9 @@ namespace SYDAFEN.Common.Data.Entity
         public float? ShrubHeight { get; set; }
 
         /// <summary>
-        /// This field takes its codes from the SiteIndexSource list, not from a list named after
-        /// the property.
+        /// This field takes its codes from the SitePositionMeso list.
         /// </summary>
-        [LookupSource("SiteIndexSource")]
+        [LookupSource("SitePositionMeso")]
         [Field(Length = 1)]
         public string SitePositionMeso { get; set; }
 
