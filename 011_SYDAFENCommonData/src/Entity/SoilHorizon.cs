@@ -26,14 +26,14 @@ namespace SYDAFEN.Common.Data.Entity
         public Guid SoilSampleId { get; set; }
 
         /// <summary>
-        /// Both own columns are read without DbNullable, so a DBNull in either the key or
-        /// Designation throws on the cast.
+        /// The key is read without DbNullable, so a DBNull key throws on the cast; a DBNull
+        /// Designation is read as null.
         /// </summary>
         public override Int32 Map(Object[] results)
         {
             var index = base.Map(results);
             this.SoilSampleId = (Guid)results[index++];
-            this.Designation = (String)results[index++];
+            this.Designation = (String)results[index++].DbNullable();
             return index;
         }
 
