@@ -46,9 +46,8 @@ namespace SYDAFEN.Common.Data.Mapping.Query.ProjectView
                {
                    return;
                }
-               // Maps the whole query collection, not just qm, so every site receives visits built
-               // from all of the rows.
-               siteVm.SiteVisits = Mapper.Map<ICollection<SiteVisitVm>>(query);
+               // Maps only qm, so every site receives the visit built from its own row.
+               siteVm.SiteVisits = Mapper.Map<ICollection<SiteVisitVm>>(new List<ProjectQm> { qm });
 
                vm.Add(siteVm);
            });
