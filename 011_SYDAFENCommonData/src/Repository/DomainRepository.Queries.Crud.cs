@@ -26,7 +26,7 @@ namespace SYDAFEN.Common.Data.Repository
 
       // Single() throws when the id matches no row or more than one, so a missing item surfaces as
       // an exception rather than a null result.
-      var qm = Query<FieldQm<System.Guid>, SingleRecordAllFieldsWhereIdQp>(parms,
+      var qm = Query<Entity.VegetativePlotItem, SingleRecordAllFieldsWhereIdQp>(parms,
         "VegetativePlotItem", DataExtensions.IdName).Single();
       var entity = _Mapper.Map<DData.VegetativePlotItem>(qm);
       return entity;
