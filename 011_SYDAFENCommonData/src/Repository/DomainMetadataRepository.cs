@@ -184,7 +184,7 @@ namespace SYDAFEN.Common.Data.Repository
     {
       lock (_lockObj)
       {
-        // Locks around the path overload; calling Remove(string) directly takes no lock.
+        // Locks around the path overload, which takes the same lock itself.
         if (metadata != null)
           Remove(metadata.Path);
       }
@@ -192,12 +192,15 @@ namespace SYDAFEN.Common.Data.Repository
 
     public void Remove(string path)
     {
-      var metadata = Metadata.SingleOrDefault(meta => meta.Path == path);
-      if (metadata == null) return;
-      Metadata.Remove(metadata);
-      Save();
-      // The notification carries the entry object that was removed from the list.
-      _dbMetadataChange.Removed(metadata);
+      lock (_lockObj)
+      {
+        var metadata = Metadata.SingleOrDefault(meta => meta.Path == path);
+        if (metadata == null) return;
+        Metadata.Remove(metadata);
+        Save();
+        // The notification carries the entry object that was removed from the list.
+        _dbMetadataChange.Removed(metadata);
+      }
     }
 
     public void Save()
