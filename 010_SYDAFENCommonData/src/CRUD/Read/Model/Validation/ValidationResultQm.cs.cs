@@ -47,7 +47,7 @@ namespace SYDAFEN.Common.Data.CRUD.Read.Model.Validation
             // column throws InvalidCastException.
             ErrorType = (byte) results[index++];
             ExcludeValidationIds = (string) results[index++].DbNullable();
-            InstanceId = (Guid) results[index++].DbNullable();
+            InstanceId = ((Guid?) results[index++].DbNullable()) ?? Guid.Empty;
             Message = (string) results[index++];
             Properties = (string) results[index++].DbNullable();
             QualityAssuranceScore = (float?) results[index++].DbNullable();
