@@ -303,6 +303,7 @@ namespace SYDAFEN.Common.Data.Repository
 				if (tables != null)
 				{
 					mapping.SqlOperationModes = SYDAFEN.Common.Utility.Map.SelfTrackingMapping.GetDeleteModes(selfTracking.TrackingType);
+					tables = tables.ToArray();
 
 					tables.ForEach(dtf => { dtf.SqlOperationMode = mapping.GetDeleteModes(dtf.TableName); });
 					expected = tables.Count();
