@@ -103,6 +103,24 @@ public class RepositoryTests : IDisposable
     }
 
     [Fact]
+    public void ATiePointKeepsItsGpsDistanceOffsetWhenTheSiteIsSavedAndOpened()
+    {
+        using var repository = EmptySiteDatabase();
+        var site = new DomainData.Site { SiteIdentifier = 1, ProjectName = "North", ProjectStatus = "A" };
+        var visit = new DomainData.SiteVisit { SiteId = site.Id, Number = 1 };
+        var navigation = new DomainData.SiteNavigation { SiteVisitId = visit.Id };
+        navigation.TiePoints.Add(new DomainData.TiePoint { SiteNavigationId = navigation.Id, GpsAzimuthOffset = 90, GpsDistanceOffset = 12.5f });
+        visit.SiteNavigations.Add(navigation);
+        site.SiteVisits.Add(visit);
+
+        repository.Save(site);
+
+        var read = repository.Site(false, true, false).SiteVisits.Single().SiteNavigations.Single().TiePoints.Single();
+        Assert.Equal(90, read.GpsAzimuthOffset);
+        Assert.Equal(12.5f, read.GpsDistanceOffset);
+    }
+
+    [Fact]
     public void CodesComeFromTheLookupTableInSortOrder()
     {
         using (var connection = new SqlCeConnection($"Data Source={_settings.LookupDatabase};Password=pw"))
