@@ -121,6 +121,25 @@ public class RepositoryTests : IDisposable
     }
 
     [Fact]
+    public void AVegetativePlotItemReadByItsIdHasItsPlotMeasurementAndSpecies()
+    {
+        using var repository = EmptySiteDatabase();
+        var site = new DomainData.Site { SiteIdentifier = 1, ProjectName = "North", ProjectStatus = "A" };
+        var visit = new DomainData.SiteVisit { SiteId = site.Id, Number = 1 };
+        site.SiteVisits.Add(visit);
+        repository.Save(site);
+        var measurement = new DomainData.PlotMeasurement { SiteId = site.Id, SiteVisitId = visit.Id, MeasurementType = PlotMeasurementType.HAM };
+        var item = new DomainData.VegetativePlotItem { PlotMeasurementId = measurement.Id, SequenceNumber = 1, Species = "ACERGLA" };
+        measurement.VegetativePlotItems.Add(item);
+        Assert.True(repository.Save(measurement));
+
+        var read = repository.VegetativePlotItem(item.Id);
+
+        Assert.Equal(measurement.Id, read.PlotMeasurementId);
+        Assert.Equal("ACERGLA", read.Species);
+    }
+
+    [Fact]
     public void CodesComeFromTheLookupTableInSortOrder()
     {
         using (var connection = new SqlCeConnection($"Data Source={_settings.LookupDatabase};Password=pw"))
