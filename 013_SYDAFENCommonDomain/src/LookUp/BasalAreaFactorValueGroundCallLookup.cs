@@ -79,9 +79,7 @@ namespace SYDAFEN.Common.Domain.LookUp
 
             try
             {
-                // A non-numeric band ends in null; a numeric band missing from the table falls
-                // back to its parsed value.
-                result = float.Parse(band);
+                // A band missing from the table leaves the result null.
                 if (_basalAreaFactorList.Any(basalAreaFactorValue => basalAreaFactorValue.Band == band))
                 {
                     result = _basalAreaFactorList.Single(basalAreaFactorValue => basalAreaFactorValue.Band == band).BafValue;
@@ -100,7 +98,7 @@ namespace SYDAFEN.Common.Domain.LookUp
 
             try
             {
-                // Unlike the standard table this parses as a float, so decimal displays work. A
+                // As in the standard table this parses as a float, so decimal displays work. A
                 // null display is caught and gives null, where the standard table would throw.
                 result = float.Parse(bafDisplay);
 
