@@ -79,11 +79,7 @@ namespace SYDAFEN.Common.Domain.LookUp
 
 			try
 			{
-				// A band that parses as a number is first taken as the factor itself; a matching
-				// table row then replaces it. A band that does not parse returns null even if it
-				// is in the table, because Parse throws before the lookup.
-				returnValue = float.Parse(band);
-
+				// A band missing from the table leaves the result null.
 				if (_basalAreaFactorList.Any(basalAreaFactorValue => basalAreaFactorValue.Band == band))
 				{
 					returnValue =
