@@ -82,9 +82,7 @@ namespace SYDAFEN.Common.Domain.LookUp
             band = band.Trim();
             try
             {
-                // The parsed number is the fallback when no row matches; text that is not a number
-                // throws and the method returns null even if a row has that band.
-                bafFloat = float.Parse(band);
+                // A band missing from the table leaves the result null.
                 if (_basalAreaFactorList.Any(basalAreaFactorValue => basalAreaFactorValue.Band == band))
                 {
                     bafFloat = _basalAreaFactorList.Single(basalAreaFactorValue => basalAreaFactorValue.Band == band).BafValue;
