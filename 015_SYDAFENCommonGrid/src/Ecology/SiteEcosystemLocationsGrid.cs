@@ -24,9 +24,9 @@ namespace SYDAFEN.Common.Grid.Ecology
 
         private LandCoverClassification GetLandCoverClassification(SiteEcoSystemLocationVm vm)
         {
-            // All five levels must match; L4 uses == while the others use Equals, so a null L1,
-            // L2, L3 or L5 on a classification throws.
-            return LandCoverClassifications.FirstOrDefault(lcc => lcc.LandBaseType.Equals(vm.L1) && lcc.LandCoverType.Equals(vm.L2) && lcc.LandscapePosition.Equals(vm.L3) && lcc.LandCoverComponent == vm.L4 && lcc.NonVegetatedCategory.Equals(vm.L5));
+            // All five levels must match; L4 uses == while the others use object.Equals, so a null
+            // L1, L2, L3 or L5 on a classification is compared without throwing.
+            return LandCoverClassifications.FirstOrDefault(lcc => object.Equals(lcc.LandBaseType, vm.L1) && object.Equals(lcc.LandCoverType, vm.L2) && object.Equals(lcc.LandscapePosition, vm.L3) && lcc.LandCoverComponent == vm.L4 && object.Equals(lcc.NonVegetatedCategory, vm.L5));
         }
 
         /// <summary>
