@@ -63,7 +63,7 @@ namespace SYDAFEN.Common.Grid.GroundCall
 				{
 					// Uses the row already holding this code, otherwise the first row without a
 					// bound item or without a code.
-					var destRow = this.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (string)r.Cells[0].Value == code || r.DataBoundItem == null || ((OcularLayerVm)r.DataBoundItem).Code.IsNullOrWhiteSpace());
+					var destRow = this.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (string)r.Cells[0].Value == code) ?? this.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.DataBoundItem == null || ((OcularLayerVm)r.DataBoundItem).Code.IsNullOrWhiteSpace());
 					if (destRow != null)
 					{
 						int row = destRow.Index;
