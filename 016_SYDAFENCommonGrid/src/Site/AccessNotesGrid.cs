@@ -127,7 +127,7 @@ namespace SYDAFEN.Common.Grid.Site
         {
             if (rowIndex < Collection.Count)
             {
-                if (Collection[rowIndex].OdometerReading != null)
+                if (Collection[rowIndex] != null)
                 {
                     AccessNote accessNote = Collection[rowIndex];
 
