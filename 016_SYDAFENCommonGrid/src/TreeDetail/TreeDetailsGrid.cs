@@ -745,6 +745,11 @@ namespace SYDAFEN.Common.Grid.TreeDetail
                 }
 
                 string dataPropertyName = Columns[e.ColumnIndex].DataPropertyName;
+                if (dataPropertyName == _ANOMALY_PROPERTY)
+                {
+                    // Kept so that declining the Z mode change can restore it.
+                    _curAnomalyCode = treeDetailVm.MeasurementAnomaly;
+                }
 
                 bool isSeverity = dataPropertyName.StartsWith(_DAMAGE_SEVERITY_PROPERTY_PREFIX);
                 bool isDamage = dataPropertyName.StartsWith(_DAMAGE_PROPERTY_PREFIX);
