@@ -42,8 +42,9 @@ namespace SYDAFEN.Common.Grid.Ecology
                 value = Convert.ToInt32(r.Cells[0].Value);
                 if (!translate.ContainsKey(value))
                 {
-                    translate.Add(value, count++);
+                    translate.Add(value, count);
                 }
+                count++;
             }
             count = 0;
             // Walking values in ascending order writes 0, 1, 2... into those rows, e.g. values 5,
