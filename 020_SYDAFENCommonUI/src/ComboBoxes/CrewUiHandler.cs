@@ -155,10 +155,11 @@ namespace SYDAFEN.Common.UI.ComboBoxes
                     cb.SelectedIndexChanged += OnCbCrewResponsibilitiesSelectedIndexChanged;
                     if (cb.SelectedIndex == -1)
                     {
-                        // Single throws if no responsibility, or more than one, has this box's
-                        // tag; an unmatched box must have exactly one stale entry.
-                        var siteVisitCrW = Header.CrewMemberResponsibilities.Single(r => r.Responsibility == (string)cb.Tag);
-                        Header.CrewMemberResponsibilities.Remove(siteVisitCrW);
+                        // SingleOrDefault throws if more than one responsibility has this box's
+                        // tag; with none there is nothing to remove.
+                        var siteVisitCrW = Header.CrewMemberResponsibilities.SingleOrDefault(r => r.Responsibility == (string)cb.Tag);
+                        if (siteVisitCrW != null)
+                            Header.CrewMemberResponsibilities.Remove(siteVisitCrW);
                     }
                 });
         }
