@@ -27,7 +27,6 @@ namespace SYDAFEN.Common.UI.Dialogs.Progress
         private Label lblBvrCount;
         private Label lblEta;
         private Label lblTime;
-        readonly Random _randomizer = new Random();
 
         public ValidationProgressForm()
         {
@@ -124,8 +123,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Progress
             // on, to keep the cost down.
             if (_bvrCounter % 100 == 35)
             {
-                // The shown count adds a random 0 to 49, so it is not the exact counter.
-                lblBvrCount.Text = (_bvrCounter + _randomizer.Next(50)).ToString();
+                lblBvrCount.Text = _bvrCounter.ToString();
 
                 UpdateTime();
 
