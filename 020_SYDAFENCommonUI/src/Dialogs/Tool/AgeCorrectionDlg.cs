@@ -125,8 +125,9 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
         void _btnCopy_Click(object sender, EventArgs e)
         {
             // Writes the stored result to the shared tree record that the rest of the program
-            // reads.
-            _Global.TreeDetail.AgeCorrection = Correction;
+            // reads, only after Calculate has succeeded; otherwise the existing value is kept.
+            if (Correction > 0)
+                _Global.TreeDetail.AgeCorrection = Correction;
 
             Close();
         }
