@@ -57,4 +57,22 @@ public class VriPlotSizeTests
         Assert.Contains("Plot N - Measurement Status - Marked collected but has no data.", listed);
         Assert.DoesNotContain(listed, line => line.StartsWith("Plot E - ") && line.EndsWith("must be entered."));
     }
+
+    [Fact]
+    public void ABandPickedForAVariableRadiusPlotStoresItsBasalAreaFactor()
+    {
+        using var program = new BaseStationProgram();
+        program.Download(program.SampleSite(1001, "Q"));
+        OpenSite();
+        var global = Injector.Resolve<IGlobal>();
+
+        // Header Forms > Plot Cluster: Fixed Radius pressed (to Variable Radius), band B picked (BAF 10 in the lookup); then Home.
+        var screen = Injector.Resolve<IViewManager>().SwitchToView<CtrlPlotClusterVri>();
+        ProgramServices.Field<Button>(screen, "_btnPlotType").PerformClick();
+        ProgramServices.Field<ComboBox>(screen, "_cbBand").SelectedItem = "B";
+        Injector.Resolve<IViewManager>().ShowHomeView();
+
+        using var repository = ProgramServices.SiteDatabase();
+        Assert.Equal(10f, repository.PlotClusterVms(global.SiteVisitId.Value).Single(pc => pc.Category == PlotCategory.TD).BasalAreaFactor);
+    }
 }
