@@ -1,7 +1,12 @@
+using System.Linq;
+using System.Windows.Forms;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
+using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.UI.Dialogs.Tool;
 using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Tests.BaseStation;
 using Xunit;
 
 namespace SYDAFEN.Tests.Sindex;
@@ -50,4 +55,21 @@ public class AgeCorrectionTests
         Assert.True(tree.AgeCorrection < 0);
         Assert.Null(tree.TotalAge);
     });
+
+    [Fact]
+    public void CopyToTreeBeforeAnyCalculationKeepsTheTreesAgeCorrection()
+    {
+        using var program = new BaseStationProgram();
+        program.Download(program.SampleSite(1001, "F"));
+        BaseStationProgram.OpenSite();
+        var tree = Injector.Resolve<IGlobal>().TreeDetail = Injector.Resolve<IGlobal>().TreeDetails.First();
+        tree.AgeCorrection = 7;
+
+        // Enter in the tree's Age Correction cell opens the dialog; Copy to Tree F3 pressed without Calculate.
+        var dialog = Injector.Resolve<AgeCorrectionDlg>();
+        dialog.Shown += (s, e) => BaseStationProgram.Named<Button>(dialog, "_btnCopy").PerformClick();
+        dialog.ShowDialog();
+
+        Assert.Equal(7, tree.AgeCorrection);
+    }
 }
