@@ -39,8 +39,8 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
         public String AllOtherSpecies { get; protected set; }
 
         /// <summary>
-        /// Each species is followed by a space so CanBeValidSampleTree can test Contains(species +
-        /// " "). That stops a short code matching inside a longer one.
+        /// Each species is followed by a space so CanBeValidSampleTree can test, with a space put
+        /// in front, Contains(" " + species + " "). That stops a short code matching inside a longer one.
         /// </summary>
         public String ValidOtherSpecies { get { return String.Format("{0} {1} {2} ", AllOtherSpecies, LeadingSpp != null ? LeadingSpp.Species : string.Empty, SecondSpp != null ? SecondSpp.Species : string.Empty); } }
 
@@ -219,7 +219,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                 return SecondSpp != null && tvm.Species == SecondSpp.Species;
             }
             
-            return tvm.IsOtherTree.IsTrue() && ValidOtherSpecies.Contains(tvm.Species + " "); 
+            return tvm.IsOtherTree.IsTrue() && (" " + ValidOtherSpecies).Contains(" " + tvm.Species + " "); 
         }
 
         protected int CrownClassOrder(LeadingSpeciesVm tree)
