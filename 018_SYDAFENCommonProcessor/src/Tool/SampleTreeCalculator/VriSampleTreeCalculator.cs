@@ -150,11 +150,11 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                         BasalArea = g.Sum(x => x.BasalArea) / PlotCount,
                         BasalAreaPercent = g.Sum(x => x.BasalArea) > 0 ? g.Sum(x => x.BasalArea) / totalBasalArea * 100 : 0,
                         Density = g.Sum(x => x.Density) / PlotCount,
-                        Diameter =
+                        Diameter = g.Sum(d => d.Diameter > 0 ? PlotWeight(d.Plot) : 0) > 0 ?
                             g.Sum(
                                 d =>
                                     d.Diameter.HasValue ? d.Diameter.Value * PlotWeight(d.Plot) : (float?) null) /
-                            g.Sum(d => d.Diameter > 0 ? PlotWeight(d.Plot) : 0),
+                            g.Sum(d => d.Diameter > 0 ? PlotWeight(d.Plot) : 0) : 0,
                         IpcStemCount = g.Sum(x => x.IpcStemCount),
                         NorthStemCount = g.Sum(x => x.NorthStemCount),
                         EastStemCount = g.Sum(x => x.EastStemCount),
