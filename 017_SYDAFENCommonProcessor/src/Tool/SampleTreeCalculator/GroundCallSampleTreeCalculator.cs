@@ -130,10 +130,10 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                 // summed tree basal area.
                 var totalBasalArea = leadingSpecies.Sum(x => x.BasalArea);
 
-                // Variable-radius plots spread basal area over all plots and density over measure
-                // plots only; fixed-radius plots do the reverse.
-                var BaPlotCount = vr ? PlotCount : MeasurePlotCount;
-                var DensityPlotCount = vr ? MeasurePlotCount : PlotCount;
+                // Variable-radius and fixed-radius plots alike spread basal area over all plots
+                // and density over measure plots only.
+                var BaPlotCount = PlotCount;
+                var DensityPlotCount = MeasurePlotCount;
 
                 leadingSpecies = leadingSpecies.GroupBy(x => x.Species)
                     .Select(g => new LeadingSpeciesVm
@@ -142,7 +142,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                         BasalArea = g.Sum(x => x.BasalArea) / BaPlotCount,
                         BasalAreaPercent = (g.Sum(x => x.BasalArea) > 0) ? (g.Sum(x => x.BasalArea) / totalBasalArea) * 100 : 0,
                         Density = DensityPlotCount > 0 ? g.Sum(x => x.Density) / DensityPlotCount : 0,
-                        Diameter = g.Sum(d => d.Diameter * PlotWeight(d.Plot)) / g.Sum(d => d.Diameter > 0 ? PlotWeight(d.Plot) : 0),
+                        Diameter = g.Sum(d => d.Diameter > 0 ? PlotWeight(d.Plot) : 0) > 0 ? g.Sum(d => d.Diameter * PlotWeight(d.Plot)) / g.Sum(d => d.Diameter > 0 ? PlotWeight(d.Plot) : 0) : 0,
                         TreeMeasurementInstanceId =
                             g.Any() ? g.First().TreeMeasurementInstanceId : Guid.Empty
                     })
