@@ -158,15 +158,14 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
         if (equalBasalAreas.Count() > 1)
         {
           var firstTrees = new List<PagedTreeInfo>();
-          var equalSppSpecies = equalBasalAreas.Select(ls => ls.Species).ToList();
+          var equalSppSpecies = equalBasalAreas.Select(ls => ls.Species).Distinct().ToList();
 
           // This throws if a tied species has no entry in treeDetails. The ordering depends on
           // treeDetails already being sorted, since First picks that species' earliest tree.
           equalSppSpecies.ForEach(sp => firstTrees.Add(treeDetails.First(td => td.Species == sp)));
 
-          // The join keeps the firstTrees order. If two tied rows share a species, each of them
-          // matches both of that species' tree entries, so the group can grow. The Skip count
-          // below then skips too far.
+          // The join keeps the firstTrees order. Each species has one entry in firstTrees, so the
+          // group keeps its size for the Skip count below.
           equalBasalAreas =
             firstTrees.OrderBy(td => td.TreeNumber)
               .Join(equalBasalAreas,
