@@ -321,7 +321,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                 if (equalCanadianTreeTies.Count() > 1)
                 {
                     var firstTrees = new List<TreeDetailVm>();
-                    equalCanadianTreeTies.Select(ls => ls.Species).ForEach(sp =>
+                    equalCanadianTreeTies.Select(ls => ls.Species).Distinct().ForEach(sp =>
                     {
                         firstTrees.Add(
                             treeDetails.First(td => td.Species == sp));
