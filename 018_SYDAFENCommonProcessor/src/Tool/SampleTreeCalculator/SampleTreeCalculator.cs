@@ -264,7 +264,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                     // Each tied species takes the first matching tree in treeDetails, which
                     // callers pass ordered by Number. The first call throws if a tied species has
                     // no tree in treeDetails.
-                    equals.Select(ls => ls.Species).ForEach(sp => firstTrees.Add(treeDetails.First(td => td.Species == sp)));
+                    equals.Select(ls => ls.Species).Distinct().ForEach(sp => firstTrees.Add(treeDetails.First(td => td.Species == sp)));
 
                     // The join keeps the tree-number order of firstTrees, so the tie is emitted
                     // lowest first-tree number first.
