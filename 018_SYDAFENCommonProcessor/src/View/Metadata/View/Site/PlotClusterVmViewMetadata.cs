@@ -368,22 +368,18 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                         Width = 75,
                     });
 
-                // Index here does not use index++, so the elevation column that follows gets the
-                // same position as this one.
                 gridMetadata.Columns.Add(
                     new ColumnMetadata(ClassMetadata.TieLineDistance)
                     {
                         ColumnVisibility = ColumnVisibility.Frozen,
                         Format = "F2",
-                        Index = index,
+                        Index = index++,
                         Label = "Dist.\n\rto next",
                         ToolTip =
                             new TextToolTip("Enter the tie line distance to the next plot.")
                         ,
                         Width = 75,
                     });
-                // This column takes the current value of index, the same value given to the tie
-                // line distance column before it.
                 gridMetadata.Columns.Add(
                     new ColumnMetadata(ClassMetadata.Elevation)
                     {
@@ -650,12 +646,10 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                             ReadOnly = true,
                         });
 
-                // Index is not incremented for this column or the one after it, so Azimuth and
-                // Distance both take position 1.
                 gridMetadata.Columns.Add(
                     new ColumnMetadata(metadata.Azimuth)
                         {
-                            Index = index,
+                            Index = index++,
                             Section = 5,
                             ColumnVisibility = ColumnVisibility.Frozen,
                             Width = 75,
