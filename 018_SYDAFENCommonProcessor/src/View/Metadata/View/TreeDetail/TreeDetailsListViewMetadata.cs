@@ -666,7 +666,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
 
                 //Tree Detail Damage and Loss
 
-                _LastSectionIndex.Add(ret.Columns.Last().Section.Value);
+                _LastSectionIndex.Add(Math.Max(ret.Columns.Last().Section.Value, sectionNumber));
                 // Site-tree viewing and candidate selection hide every loss, damage and grade
                 // column but still add them, so indexes and sections stay as they would otherwise
                 // be.
