@@ -83,7 +83,8 @@ namespace SYDAFEN.Common.Processor.Tool.InOutCalculator
 
             if (plots != null)
             {
-                var pvm = plots.FirstOrDefault();
+                var pvm = (plotMeasurementId.HasValue ? plots.FirstOrDefault(p => p.Id == plotMeasurementId) : null) ??
+                          plots.FirstOrDefault();
 
                 if (pvm != null)
                     UpdatePlotParameters(pvm);
