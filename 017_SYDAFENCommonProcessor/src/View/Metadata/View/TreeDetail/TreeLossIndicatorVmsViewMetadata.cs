@@ -67,22 +67,21 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
                 // has two or four columns depending on site purpose.
                 if (_DataGlobal.SitePurpose.IsCmi() || _DataGlobal.SitePurpose.IsNfi() || _DataGlobal.SitePurpose.IsVri())
                 {
-                    // This column reuses the current index without incrementing, so it shares the
-                    // location column's index value.
                     gridMetadata.Columns.Add(new ColumnMetadata(LocationTo)
                     {
                         AutoSize = AutoSize.AllCells,
                         ColumnVisibility = ColumnVisibility.Frozen,
-                        Index = index,
+                        Index = index++,
                         Section = 0x5,
                         Width = 0x3F
                     });
-                    // Frequency sets no Index, Section or Width, so those stay at whatever
-                    // defaults ColumnMetadata gives.
+                    // Frequency sets no Section or Width, so those stay at whatever defaults
+                    // ColumnMetadata gives.
                     gridMetadata.Columns.Add(new ColumnMetadata(Frequency)
                     {
                         AutoSize = AutoSize.AllCells,
-                        ColumnVisibility = ColumnVisibility.Frozen
+                        ColumnVisibility = ColumnVisibility.Frozen,
+                        Index = index++
                     });
                 }
                 return gridMetadata;
