@@ -2,11 +2,14 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.UI.ComboBoxes;
 using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.ViewModel.Model.Lookup;
 using SYDAFEN.Mobile.UI.Forms.Site;
+using SYDAFEN.Mobile.Grid.Core;
 using SYDAFEN.Mobile.UI.Forms.TreeDetail;
 using Xunit;
 using HandheldGrid = SYDAFEN.Mobile.Grid.Core.DataGridView;
@@ -44,6 +47,25 @@ public class GroundCallHomeTests : IDisposable
         Assert.True(list.Visible);
         // The grid offers its row for the plot's first tree.
         Assert.Equal(1, ProgramServices.Field<HandheldGrid>(list, "_dgvTreeDetails").Rows.Count);
+    }
+
+    [Fact]
+    public void AltF6OnTheOfficeAgeColumnOfTheTreeListGoesToTheFirstSection()
+    {
+        var home = OpenSite();
+        using var plotNumber = ProgramServices.Answer("DlgPlotNumber", dialog => MobileProgram.Key(dialog, "OnEnterKey"));
+        using var warning = ProgramServices.Answer("MessageBoxForm", box => box.DialogResult = DialogResult.OK);
+        MobileProgram.Call(home, "OnBtnTreesClick");
+        MobileProgram.Pump();
+        var list = Assert.IsType<FormTreeDetailsList>(_program.CurrentView);
+        var grid = ProgramServices.Field<MetadataGridView<IdSelfTrackingCollection<TreeDetailVm>, TreeDetailVm>>(list, "_dgvTreeDetails");
+
+        // Office Age is one of the age columns (section 30) that ground-call sites show before their own columns.
+        grid.CurrentCell = grid.Rows[0].Cells[grid.Metadata.Columns.Single(c => c.Property == "MicroscopeAge").Index];
+        MobileProgram.Key(list, "OnAltF6");
+        MobileProgram.Pump();
+
+        Assert.Equal(1, grid.Metadata.Columns.Single(c => c.Index == grid.CurrentCell.ColumnIndex).Section);
     }
 
     [Fact]
