@@ -34,12 +34,12 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall
                     if (plotMeasurement != null && plotMeasurement.IsVariableRadius == _isVariableRadius)
                     {
                         // This is the diameter of the mean basal-area circle, d = 2·sqrt(BA/N/π).
-                        // For example, BA 0.01 and N 1 gives about 0.113. The units follow
-                        // whatever the inputs hold.
+                        // For example, BA 0.01 and N 1 gives about 0.113. Basal area per hectare
+                        // in m² and stems per hectare give metres, so 10 cm is 0.1.
                         var avgDbh = 2 * Math.Sqrt(srv.TotalBasalArea.Value / srv.TotalDensity.Value / Math.PI);
-                        if (_isVariableRadius && avgDbh < 10)
+                        if (_isVariableRadius && avgDbh < 0.1)
                             result = "Avg DBH < 10cm for Variable radius.";
-                        else if (!_isVariableRadius && avgDbh > 10)
+                        else if (!_isVariableRadius && avgDbh > 0.1)
                             result = "Avg DBH > 10cm for Fixed radius.";
                     }
                 }
