@@ -23,7 +23,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
       // and the tree itself by reference.
       var message = _domainProcessor.PlotMeasurement(tree.PlotMeasurementId).TreeDetailVms
         .Where(td => (td.SiteVisitId == tree.SiteVisitId)
-          && (!td.IsPlaceHolder) && (td != tree)).Any(td => td.Number == tree.Number)
+          && (!td.IsPlaceHolder) && (td != tree)).Any(td => tree.Number != null && td.Number == tree.Number)
             ? string.Format("There 2+ trees with the same Number {0}.", tree.Number) : null;
       return message;
     }
