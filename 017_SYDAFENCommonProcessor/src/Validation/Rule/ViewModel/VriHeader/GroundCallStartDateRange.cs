@@ -17,8 +17,9 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.VriHeader
 
             var now = DateTime.UtcNow;
 
-            // A null date throws here, so this rule assumes a value is present.
-            return (now.Year < date.Value.Year)
+            // A null date passes here; a missing date is reported by BR138.1.
+            return !date.HasValue ? null
+                : (now.Year < date.Value.Year)
                 ? "The start date is incorrect (year is in the future)."
                 : ((now.Year - 3) > date.Value.Year)
                     ? "The start date is incorrect (year is more than 3 years ago)."
