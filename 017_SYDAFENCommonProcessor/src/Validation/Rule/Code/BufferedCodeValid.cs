@@ -42,9 +42,9 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Code
             if (code != null && !code.IsNullOrWhiteSpace())
             {
                 var paddedCode = code.PadRight(_padLength);
-                // Substring search on the joined cache; a code longer than 4 characters is stored
-                // unpadded and can match across neighbouring entries.
-                bool isValid = _knownValidCodes.Contains(paddedCode);
+                // Each cached entry ends in a newline, so only a whole entry matches; a code
+                // longer than 4 characters is stored unpadded.
+                bool isValid = _knownValidCodes.Split('\n').Contains(paddedCode);
 
                 if(!isValid)
                 {
@@ -52,7 +52,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Code
 
                     // Only valid codes are cached, so an invalid code hits the lookup list every
                     // time.
-                    if (isValid) _knownValidCodes += paddedCode;
+                    if (isValid) _knownValidCodes += paddedCode + "\n";
                 }
 
                 message = isValid ? null :
