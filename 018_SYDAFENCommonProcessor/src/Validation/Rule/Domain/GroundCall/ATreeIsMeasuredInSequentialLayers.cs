@@ -29,8 +29,8 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall
 
             if (hasValues)
             {
-                // Only layers starting with a digit are kept; int.Parse then needs the whole
-                // string to be numeric, so a value such as "2A" would throw.
+                // Only layers starting with a digit are kept; a value such as "2A" is not a
+                // whole number, so it is skipped rather than parsed.
                 var layers =
                     treeList.Where(
                         td => !td.Layer.IsNullOrWhiteSpace() && char.IsDigit(td.Layer.First()) &&
@@ -38,7 +38,8 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall
 
                 if (layers.Any())
                 {
-                    var layerNumbers = layers.Select(layerNumber =>int.Parse(layerNumber)).ToList();
+                    var layerNumbers = layers.Where(layerNumber => { int parsed; return int.TryParse(layerNumber, out parsed); })
+                        .Select(layerNumber =>int.Parse(layerNumber)).ToList();
 
                     if (layerNumbers.Any())
                     {
