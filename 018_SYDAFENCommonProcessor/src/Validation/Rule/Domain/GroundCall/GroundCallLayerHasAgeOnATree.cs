@@ -109,7 +109,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall
                 else
                 {
                     // For non-Xgo measures, every tree gets a message-free result, which clears
-                    // any age error. Layer is not in this list, so a layer error is left in place.
+                    // any age error, including one on Layer.
                     treeDetails.ForEach(td =>
                     {
                         ruleResults.Add(new RuleResult
@@ -119,6 +119,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall
                                     {
                                         _metadata.MicroscopeAge.Property,
                                         _metadata.AgeMeasure.Property,
+                                        _metadata.Layer.Property,
                                         _metadata.Species.Property,
                                         _metadata.Diameter.Property,
                                         _metadata.TotalHeight.Property,
