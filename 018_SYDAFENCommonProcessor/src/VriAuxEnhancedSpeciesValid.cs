@@ -115,7 +115,7 @@ namespace
             }
             // just so error if user chooses a second enhancement value from dropdown
             var checkTrees = 
-                UseDeadFallenInAux ? 
+                !UseDeadFallenInAux ? 
                 visitTreeLines
                     .Where(tw => !tw.Species.IsNullOrEmpty() && tw.TreeStance == "S")
                     .GroupBy(t=>TreeLabel(t))
