@@ -2,9 +2,9 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
 {
 	using System.Linq;
 	using Core;
-	using Domain.Enum;
-	using Domain.ViewModel.TreeDetail;
-	using Domain.Validation;
+	using SYDAFEN.Common.Domain.Enum;
+	using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
+	using SYDAFEN.Common.Domain.Validation;
 	using Utility.Tracking;
 
 	public class TreeNeedsLogAssessment : InstanceRule
