@@ -3,8 +3,8 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeLoss
 	using System.Collections.Generic;
 	using System.Linq;
 	using Core;
-	using Domain.ViewModel.TreeDetail;
-	using Domain.Validation;
+	using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
+	using SYDAFEN.Common.Domain.Validation;
 	using Utility.Extensions;
 	using Utility.Tracking;
 
