@@ -2,9 +2,9 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeLoss
 {
   using System.Linq;
   using Core;
-  using Domain.Data;
-  using Domain.ViewModel.TreeDetail;
-  using Domain.Validation;
+  using SYDAFEN.Common.Domain.Data;
+  using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
+  using SYDAFEN.Common.Domain.Validation;
   using Utility.Tracking;
 
   /// <summary>
