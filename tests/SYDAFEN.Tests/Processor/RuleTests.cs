@@ -1,15 +1,20 @@
 using System.Collections.Generic;
 using System.Linq;
+using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.LookUp;
 using SYDAFEN.Common.Domain.Validation;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
+using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.Validation.Rule.Code;
 using SYDAFEN.Common.Processor.Validation.Rule.Core;
 using SYDAFEN.Common.Processor.Validation.Rule.Range;
 using SYDAFEN.Common.Processor.Validation.Rule.Required;
 using SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail;
+using SYDAFEN.Common.Processor.Validation.Rule.ViewModel.VriHeader;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.Metadata.View.LookUp;
+using SYDAFEN.Common.ViewModel.Model.Site;
 using Xunit;
 
 namespace SYDAFEN.Tests.Processor;
@@ -69,5 +74,16 @@ public class RuleTests
         var result = new HeightToCrownVsHeight().Validate(new ValidationData(), tree);
 
         Assert.Equal(fails ? "Height to Live Crown exceeds Tree Length." : null, result.Message);
+    }
+
+    [Theory]
+    [InlineData("ECO RESP", null)]
+    [InlineData("TREE RESP", "Ecology Crew Name is required for sample type.")]
+    public void EcologySampleNeedsACrewMemberWithTheEcologyResponsibility(string responsibility, string message)
+    {
+        var global = new Fake<IGlobal>().On("get_SiteVisit", args => new SiteVisit { SitePurpose = SitePurpose.T }).Object;
+        var crew = new[] { new CrewMemberResponsibilityVm { Responsibility = responsibility } };
+
+        Assert.Equal(message, new NeedEcoCrewBr134(global).Validate(new ValidationData(), null, crew)?.Message);
     }
 }
