@@ -8,6 +8,7 @@ using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Processor.Validation.Rule.Code;
 using SYDAFEN.Common.Processor.Validation.Rule.Core;
+using SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall;
 using SYDAFEN.Common.Processor.Validation.Rule.Range;
 using SYDAFEN.Common.Processor.Validation.Rule.Required;
 using SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail;
@@ -85,5 +86,17 @@ public class RuleTests
         var crew = new[] { new CrewMemberResponsibilityVm { Responsibility = responsibility } };
 
         Assert.Equal(message, new NeedEcoCrewBr134(global).Validate(new ValidationData(), null, crew)?.Message);
+    }
+
+    [Theory]
+    [InlineData(true, null)]
+    [InlineData(false, "Avg DBH > 10cm for Fixed radius.")]
+    public void CalibrationMeanTreeOfTwentyCentimetresSuitsOnlyVariableRadius(bool variableRadius, string message)
+    {
+        var plot = new PlotMeasurement { IsVariableRadius = variableRadius };
+        var global = new Fake<IGlobal>().On("PlotMeasurementNoCreate", args => plot).Object;
+        var call = new CalibrationCall { TotalBasalArea = 31.4f, TotalDensity = 1000 };
+
+        Assert.Equal(message, new CalibrationCallAvgDbh(global, variableRadius).Validate(new ValidationData(), call)?.Message);
     }
 }
