@@ -291,6 +291,10 @@ namespace SYDAFEN.Common.Processor.Core
             sitesList.ForEach((site) =>
             {
                 var databasePath = DatabasePath(site);
+                if (databasePath == null)
+                {
+                    return;
+                }
                 Log.Debug(databasePath);
                 progress?.Invoke($"Transferring {site.ProjectName} - {site.SiteIdentifier}");
                 // Overwrite existing database.
