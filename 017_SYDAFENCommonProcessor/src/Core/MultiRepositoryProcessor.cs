@@ -267,8 +267,8 @@ namespace SYDAFEN.Common.Processor.Core
 			catch (Exception)
 			{
 				Log.Debug("Cannot fetch site info for " + path);
-				// Rethrown after logging, so one unreadable file stops LoadRepositories at that
-				// point.
+				// Rethrown after logging; LoadRepositories skips the file and goes on with the
+				// others.
 				throw;
 			}
 			finally
@@ -286,7 +286,7 @@ namespace SYDAFEN.Common.Processor.Core
 		}
 
 		/// <summary>
-		/// Backup the active repository if different from the backup copy, then connect to the repository specified by the ID
+		/// Backup the active repository over the backup copy, then connect to the repository specified by the ID
 		/// </summary>
 		public void Backup(Guid? repositoryId)
 		{
@@ -299,8 +299,8 @@ namespace SYDAFEN.Common.Processor.Core
 				SetRepository(null);	// disconnect from repo so it's not locked active
 
 				string backupDatabasePath = Path.Combine(_Settings.DatabaseBackupDirectory, Path.GetFileName(databasePath));
-				// Compares by size only, so an edit that leaves the size unchanged is not copied.
-				databasePath.CopyIfDifferentSizes(backupDatabasePath);
+				// The backup is always overwritten, as an edit may leave the file size unchanged.
+				File.Copy(databasePath, backupDatabasePath, true);
 
 				SetRepository(repositoryId);	// reconnect
 			}
@@ -373,7 +373,7 @@ namespace SYDAFEN.Common.Processor.Core
 		/// </summary>
 		public void LoadRepositories()
 		{
-			_DirectoryWatcher.CurrentFiles.ForEach(AddRepository);
+			_DirectoryWatcher.CurrentFiles.ForEach(path => { try { AddRepository(path); } catch { } });
 		}
 
 		public bool Save(ISelfTracking selfTracking)
@@ -427,8 +427,9 @@ namespace SYDAFEN.Common.Processor.Core
 
 		public void SetActiveRepository(Guid? siteVisitId)
 		{
+			// An id with no database in the folder leaves no repository active.
 			siteVisitId = siteVisitId != null
-							? _Identifiers.SingleOrDefault(identifier => identifier.HasIdentifier((Guid)siteVisitId)).SiteVisitId
+							? _Identifiers.SingleOrDefault(identifier => identifier.HasIdentifier((Guid)siteVisitId))?.SiteVisitId
 							: (Guid?)null;
 
 			SetRepository(siteVisitId);
