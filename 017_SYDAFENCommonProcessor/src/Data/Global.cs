@@ -929,9 +929,9 @@ namespace SYDAFEN.Common.Processor.Data
                 if (_siteVisit == null && DomainProcessor.SiteVisits != null)
                 {
                     _siteVisit = DomainProcessor.SiteVisits.FirstOrDefault(sv => sv.Id == SiteVisitId);
-                    // Subscribers are notified only when the shared data global still holds a
-                    // different visit id.
-                    if (_dataGlobal.SiteVisitId != SiteVisitId)
+                    // Subscribers are notified only when the visit is found and the shared data
+                    // global still holds a different visit id.
+                    if (_siteVisit != null && _dataGlobal.SiteVisitId != SiteVisitId)
                     {
                         _siteVisitChanged.Publish(_siteVisit.Id);
                     }
