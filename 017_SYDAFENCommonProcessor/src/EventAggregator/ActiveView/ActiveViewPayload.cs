@@ -37,9 +37,9 @@ namespace SYDAFEN.Common.Processor.EventAggregator.ActiveView
 
         public int GetHashCode(ActiveViewPayload obj)
         {
-            // Summing makes the hash ignore order, in line with Equals. A null ViewName hashes
-            // as zero.
-            return obj.InstanceIds.Sum(id => id.GetHashCode()) + (obj.ViewName == null ? 0 : obj.ViewName.GetHashCode());
+            // Summing makes the hash ignore order, in line with Equals; the sum is unchecked, as
+            // it may pass the int range. A null ViewName hashes as zero.
+            return obj.InstanceIds.Aggregate(0, (sum, id) => unchecked(sum + id.GetHashCode())) + (obj.ViewName == null ? 0 : obj.ViewName.GetHashCode());
         }
     }
 }
