@@ -221,11 +221,11 @@ namespace SYDAFEN.Common.Processor.Lookup
                 {
                     Code nullTestCode = codes.First();
 
-                    // Handle Does Not Apply
+                    // Handle Does Not Apply: the shared null code is replaced in this list, not
+                    // changed.
                     if (nullTestCode == Code.NullCode && metadata.UseDoesNotApplyForNull)
                     {
-                        nullTestCode.HotKey = nullTestCode.Value = StringConstants.DOES_NOT_APPLY;
-                        nullTestCode.Description = "N/A";
+                        codes[0] = new Code { HotKey = StringConstants.DOES_NOT_APPLY, Value = StringConstants.DOES_NOT_APPLY, Description = "N/A" };
                     }
 
                     // Filter Codes
