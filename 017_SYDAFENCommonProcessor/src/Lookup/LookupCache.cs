@@ -46,11 +46,15 @@ namespace SYDAFEN.Common.Processor.Lookup
 			get
 			{
 				
-				// The three species lookups build on each other through VegetativeSpecies, so they
-				// alone are read under the shared lock; every other name is read without it.
+				// Every name is read under the shared lock, so no entry is built by two threads at
+				// once. The three species lookups build on VegetativeSpecies on the same thread,
+				// and the lock is re-entrant.
 				if(_vegetativeSpeciesLiookups.All(ln => ln != lookupName))
 				{
-					return InnerThis(lookupName);
+					lock(LockObj)
+					{
+						return InnerThis(lookupName);
+					}
 				}
 				lock(LockObj)
 				{
