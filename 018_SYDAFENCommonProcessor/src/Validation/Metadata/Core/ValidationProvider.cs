@@ -34,6 +34,11 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Core
         public IEnumerable<BaseValidation> Validations(Type type, SiteVisitFilterArgument filterArgument)
         {
             IValidationMetadata meta = this.MetadataFor(type);
+            // A type without metadata has no validations.
+            if (meta == null)
+            {
+                return Enumerable.Empty<BaseValidation>();
+            }
             List<BaseValidation> validations = null;
 
             // Results are cached per type until the filter changes, so repeated calls return the
