@@ -503,7 +503,7 @@ namespace SYDAFEN.Common.Processor.Core
         private Boolean SaveSoilSamplePlotMeasurement(PlotMeasurement plotMeasurement)
         {
             var soilSamples = plotMeasurement.SoilSamples;
-            var saved = !soilSamples.Any() || !soilSamples.MustSave;
+            var saved = (!soilSamples.Any() && !soilSamples.Deleted.Any()) || !soilSamples.MustSave;
 
             if (!saved)
             {
