@@ -184,19 +184,27 @@ namespace SYDAFEN.Common.Processor.Core
             _xmlFilePath = xmlFilePath;
 
             var xmlSerializer = new XmlSerializer(typeof(List<GroundCallProject>));
-            using (var fileStream = File.OpenRead(_xmlFilePath))
+            // A missing or malformed file leaves the list empty instead of throwing.
+            Projects = new List<GroundCallProject>();
+            if (File.Exists(_xmlFilePath))
             {
-                // A missing or malformed file throws here, and the exception reaches the caller of
-                // Open, including the constructor.
-                Projects = ((List<GroundCallProject>)xmlSerializer.Deserialize(fileStream)).ToList();
+                try
+                {
+                    using (var fileStream = File.OpenRead(_xmlFilePath))
+                    {
+                        Projects = ((List<GroundCallProject>)xmlSerializer.Deserialize(fileStream)).ToList();
+                    }
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
         }
 
         /// <summary>
-        /// The names are captured once from a sorted copy and cached; later adds and removes are
-        /// not reflected until Close clears the cache.
+        /// The names are read on each call from a sorted copy of the current list.
         /// </summary>
-        public IEnumerable<string> ProjectNames => _projectNames ?? (_projectNames = Projects.Select(dm => dm.ProjectName));
+        public IEnumerable<string> ProjectNames => Projects.Select(dm => dm.ProjectName);
 
         public List<GroundCallProject> Projects
         {
