@@ -196,10 +196,16 @@ namespace SYDAFEN.Common.Processor.Data.TreeListPager
         {
             get
             {
-                // Cached after the first read. First() throws when no tree in the global list
+                // Cached after the first read. It is null while no tree in the global list
                 // belongs to the current site visit, and a later change of site visit keeps the
                 // cached plot.
-                return _plotMeasurement ?? (_plotMeasurement = _Global.PlotMeasurement(_Global.TreeDetails.First(td => td.SiteVisitId == _Global.SiteVisitId).PlotMeasurementId));
+                if (_plotMeasurement == null)
+                {
+                    var firstTree = _Global.TreeDetails.FirstOrDefault(td => td.SiteVisitId == _Global.SiteVisitId);
+                    if (firstTree != null)
+                        _plotMeasurement = _Global.PlotMeasurement(firstTree.PlotMeasurementId);
+                }
+                return _plotMeasurement;
             }
         }
         private IIdSelfTrackingCollection<TreeDetailVm> _treeDetailVms = null;
@@ -208,7 +214,9 @@ namespace SYDAFEN.Common.Processor.Data.TreeListPager
             get
             {
                 // Cached like the plot measurement, so the list keeps the trees of the site visit
-                // that was current on first use.
+                // that was current on first use. Empty, and not cached, while there is no plot.
+                if (_treeDetailVms == null && PlotMeasurement == null)
+                    return new IdSelfTrackingCollection<TreeDetailVm>();
                 return _treeDetailVms ?? (_treeDetailVms = PlotMeasurement.TreeDetailVms.Where(td => td.SiteVisitId == _Global.SiteVisitId).ToIdSelfTrackingCollection());
             }
         }
