@@ -72,15 +72,15 @@ namespace SYDAFEN.Common.Processor.Validation.Core
         }
 
         /// <summary>
-        /// Builds a new untracked collection from DomainProcessor.ValidationResults. Each message
-        /// must contain '-', because Substring with IndexOf returning -1 throws. For example,
-        /// "V12-Missing date" sorts under "V12".
+        /// Builds a new untracked collection from DomainProcessor.ValidationResults. A message
+        /// sorts by its text before the first '-', or by its whole text when it has none. For
+        /// example, "V12-Missing date" sorts under "V12".
         /// </summary>
         private IIdSelfTrackingCollection<ValidationResult> SortedValidations()
         {
             return DomainProcessor.ValidationResults
                 .OrderByDescending(vr => vr.ErrorType == ErrorType.Error) //errors first
-                .ThenBy(vr => vr.Message.Substring(0, vr.Message.IndexOf('-'))) //sort by validation id
+                .ThenBy(vr => vr.Message.IndexOf('-') < 0 ? vr.Message : vr.Message.Substring(0, vr.Message.IndexOf('-'))) //sort by validation id
                 .ThenByDescending(vr => vr.ErrorType) //errors first
                 .ToIdSelfTrackingCollection(false);
         }
