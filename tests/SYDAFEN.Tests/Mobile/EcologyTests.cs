@@ -49,6 +49,27 @@ public class EcologyTests
     }
 
     [Fact]
+    public void TheOnlySoilSampleDeletedAndSavedLeavesTheDatabase()
+    {
+        using var program = new MobileProgram(twoVisits: false);
+        var form = Open<FormSoilSample>(program, "OnSoilSamplesClick");
+        var status = ProgramServices.Field<ComboBox>(form, "_cbDataPresence");
+        status.SelectedItem = status.Items.Cast<Code>().Single(code => code.Value == "COL");
+        var grid = ProgramServices.Field<HandheldGrid>(form, "_dgvSoilSamples");
+        NewRow<SoilSample>(grid, 0).TopDepth = 10;
+        Assert.True(form.Save());
+
+        // The sample, Ctrl+L > Yes, Esc.
+        grid.CurrentCell = grid.Rows[0].Cells[0];
+        MobileProgram.Key(grid, "DeleteCurrentRow");
+        Assert.True(form.Save());
+
+        using var repository = program.Repository();
+        var saved = repository.PlotMeasurement(true, true, false, PlotMeasurementType.SS, Injector.Resolve<IGlobal>().SiteVisitId.Value, null);
+        Assert.Empty(saved.SoilSamples);
+    }
+
+    [Fact]
     public void ANewCoarseWoodyDebrisPieceDeletedWithCtrlLLeavesThePlotMeasurement()
     {
         using var program = new MobileProgram(twoVisits: false);
