@@ -81,4 +81,32 @@ public class TreeListPagerTests : IDisposable
         Assert.Equal(6, pager.NextTreeNumber(_plotMeasurement.Id, trees, 0));
         Assert.Equal(1, pager.NextTreeNumber(Guid.NewGuid(), trees, 0));
     }
+
+    [Fact]
+    public void TheRemeasurementPagerListsATreeTaggedInASectorTheLastVisitDidNotHave()
+    {
+        // Visit 2 remeasures the plot: tree 7, new, is tagged in sector 3; visit 1 had sectors 1 and 2 only.
+        // (The pager reads the tree measurements alone.)
+        var visit = new SiteVisit { SiteId = _visit.SiteId, Number = 2 };
+        _repository.Save(visit);
+        var plotMeasurement = new PlotMeasurement { SiteId = _visit.SiteId, SiteVisitId = visit.Id, PlotId = _plotMeasurement.PlotId, MeasurementType = PlotMeasurementType.TM };
+        var measurement = new TreeMeasurement
+        {
+            TreeId = Guid.NewGuid(), PlotId = _plotMeasurement.PlotId.Value, PlotMeasurementId = plotMeasurement.Id, SiteVisitId = visit.Id,
+            TreeNumber = 7, TaggingSectorNumber = 3, Species = "FD", PlotMeasurementType = PlotMeasurementType.TM,
+        };
+        measurement.TreeMeasurementId = measurement.Id;
+        plotMeasurement.TreeMeasurements.Add(measurement);
+        _repository.Save(plotMeasurement);
+        var config = new ProgramServices.Config();
+        config.AppSettings["TreeListPageSize"] = "10";
+        ProgramServices.Bind<ISettings>(new Settings(new Encryptor(), config));
+        ProgramServices.Bind<IGlobal>(new Fake<IGlobal>().On("get_SiteVisitId", _ => (Guid?)visit.Id)
+            .On("GetSiteVisitId", args => (SiteVisitSequence)args[0] == SiteVisitSequence.Previous ? _visit.Id : visit.Id).Object);
+
+        var pager = new PspRemeasureTreeListPager(_repository);
+        pager.Initialize();
+
+        Assert.Contains(7, pager.PersistedTreeDetailVms.Select(t => t.Number));
+    }
 }
