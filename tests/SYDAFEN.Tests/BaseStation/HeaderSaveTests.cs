@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using SYDAFEN.BaseStation.UI.Controls.Site;
 using SYDAFEN.BaseStation.UI.Main;
 using SYDAFEN.Common.Domain.Core;
+using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.UI.View;
 using SYDAFEN.Common.Utility.DependencyInjection;
@@ -72,5 +74,22 @@ public class HeaderSaveTests : IDisposable
         using var repository = ProgramServices.SiteDatabase(file);
         Assert.Equal("Gate at the road end", repository.SiteWithSiteVisits.SiteVisits.Single().Comments);
         Assert.Contains(repository.ValidationResults(visitId), result => result.ValidationId == "BR180");
+    }
+
+    [Fact]
+    public void AnEditMadeWhileAnotherSiteDatabaseArrivesIsSaved()
+    {
+        Named<Button>(_main, "_btnOpen").PerformClick();
+        var file = Injector.Resolve<IDataGlobal>().DomainMetadata.Path;
+        var header = Injector.Resolve<IViewManager>().SwitchToView<CtrlVriHeader>();
+        Field<TextBox>(header, "_txtComments").Text = "Gate at the road end";
+        // Meanwhile another site's database is added to the folder: one made from GCDEMO, as Create Ground Call makes it.
+        var projects = Injector.Resolve<IGroundCallProjectRepository>();
+        projects.Create(projects.GetProjectUsingName("GCDEMO"), SitePurpose.XGO, 5);
+
+        SiteListAnsweringYes();
+
+        using var repository = ProgramServices.SiteDatabase(file);
+        Assert.Equal("Gate at the road end", repository.SiteWithSiteVisits.SiteVisits.Single().Comments);
     }
 }
