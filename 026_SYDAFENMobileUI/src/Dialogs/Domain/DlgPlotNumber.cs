@@ -87,8 +87,13 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Domain
             if (!_showing)
             {
                 _showing = true;
-                // Throws if the list has no selection or its text is not an integer.
-                int plotNumber = int.Parse(_cbPlotNumber.Text);
+                // An empty list leaves the text empty, and nothing is done.
+                int plotNumber;
+                if (!int.TryParse(_cbPlotNumber.Text, out plotNumber))
+                {
+                    _showing = false;
+                    return;
+                }
 
                 // First throws if the current site visit has no plot with this number.
                 PlotClusterVm pcVm = _DomainProcessor.PlotClusterVms(SiteVisitSequence.Current).First(p => p.Number == plotNumber);
