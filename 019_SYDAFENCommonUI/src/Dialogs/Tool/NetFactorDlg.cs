@@ -453,6 +453,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             CalculateTotalNetFactor();
             _deductionSelected = false;
             _deductionTypeSelected = false;
+            _btnUpdate.Enabled = false;
+            SetBtnBackColors();
         }
 
         private void OnBtnUpdateClick(object sender, EventArgs e)
