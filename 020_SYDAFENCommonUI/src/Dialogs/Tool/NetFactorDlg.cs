@@ -409,6 +409,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             // Clearing both flags leaves no selection driving CanSetDeduction until the user picks
             // again.
             _deductionSelected = _deductionTypeSelected = false;
+            _btnUpdate.Enabled = false;
+            SetBtnBackColors();
         }
         private void OnBtnUpdateClick(object sender, EventArgs e)
         {
