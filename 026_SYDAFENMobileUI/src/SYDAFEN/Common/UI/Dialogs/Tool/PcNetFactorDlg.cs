@@ -459,8 +459,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
         }
 
         /// <summary>
-        /// Any real edit enables the buttons and turns Add into Cancel, so the user can discard the
-        /// typed values.
+        /// Any real edit enables the buttons, Update only while the values pass the range checks, and
+        /// turns Add into Cancel, so the user can discard the typed values.
         /// </summary>
         private void OnArgTextChanged(object sender, EventArgs e)
         {
@@ -469,7 +469,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                 return;
             }
 
-            _btnAdd.Enabled = _btnDelete.Enabled = _btnUpdate.Enabled = true;
+            _btnAdd.Enabled = _btnDelete.Enabled = true;
+            _btnUpdate.Enabled = CanSetDeduction();
             SetButtonAddText(false);
             SetBtnBackColors();
         }
@@ -653,12 +654,19 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             // Activate input event handler and select first input after entry has been completed
             HookupArgsChange(false);
 
-            // A new timer is created on every selection, and each disables itself after its first
-            // tick.
-            _timer = new Timer {Interval = 200};
-            _timer.Tick += (obj, args) =>
+            // A new timer is created on every selection, the one before is stopped, and each
+            // disables itself after its first tick.
+            if (_timer != null)
             {
                 _timer.Enabled = false;
+                _timer.Dispose();
+            }
+
+            var timer = new Timer {Interval = 200};
+            _timer = timer;
+            timer.Tick += (obj, args) =>
+            {
+                timer.Enabled = false;
                 HookupArgsChange(true);
                 FocusOnFirstArg();
             };
