@@ -318,7 +318,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             }
             else
             {
-                var rpt = new ReportDocument();
+                using var rpt = new ReportDocument();
                 // If the report file is missing, the status stays NotPrinted and no error is
                 // logged.
                 if (File.Exists(rptName))
