@@ -823,7 +823,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                     }
                     else
                     {
-                        var rptDocument = new ReportDocument();
+                        using var rptDocument = new ReportDocument();
                         // If the report template file is missing, nothing is printed, and the
                         // status stays NotPrinted.
                         if (File.Exists(reportPath))
