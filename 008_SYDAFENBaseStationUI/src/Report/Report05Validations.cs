@@ -202,7 +202,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             }
             else
             {
-                var rpt = new ReportDocument();
+                using var rpt = new ReportDocument();
 
                 // A missing template leaves the status at NotPrinted.
                 if (File.Exists(reportFilePath))
