@@ -271,7 +271,7 @@ namespace SYDAFEN.BaseStation.UI.Report
       }
       else
       {
-        var rpt07SuccessionAdditional = new ReportDocument();
+        using var rpt07SuccessionAdditional = new ReportDocument();
         
         // A missing template leaves the status as NotPrinted.
         if (File.Exists(rptfname))
