@@ -219,7 +219,7 @@ namespace SYDAFEN.BaseStation.UI.Report
       }
       else
       {
-        var rpt08SuccessionNatDist = new ReportDocument();
+        using var rpt08SuccessionNatDist = new ReportDocument();
         
         // If the .rpt template is missing, nothing prints and the status stays NotPrinted rather
         // than PrintError.
