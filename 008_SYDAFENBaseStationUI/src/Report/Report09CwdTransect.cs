@@ -335,7 +335,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             }
             else
             {
-                ReportDocument Report = new ReportDocument();
+                using ReportDocument Report = new ReportDocument();
 
                 // If the report file is missing, nothing is printed and the status stays
                 // NotPrinted.
