@@ -330,7 +330,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             }
             else
             {
-                var rDoc = new ReportDocument();
+                using var rDoc = new ReportDocument();
                 // When the layout file is missing, nothing is printed and the status stays
                 // NotPrinted.
                 if (File.Exists(reportPath))
