@@ -232,7 +232,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             else
             {
                 // we are printing this here.
-                var rptDoc = new ReportDocument();
+                using var rptDoc = new ReportDocument();
                 // When the report template file is missing nothing is printed and NotPrinted is
                 // returned.
                 if (System.IO.File.Exists(rptName))
