@@ -264,7 +264,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             }
             else
             {
-                var report = new ReportDocument();
+                using var report = new ReportDocument();
                 // When the .rpt file is missing, nothing is printed and the status stays
                 // NotPrinted, not PrintError.
                 if (File.Exists(reportFile))
