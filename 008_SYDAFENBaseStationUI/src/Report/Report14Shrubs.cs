@@ -249,7 +249,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             }
             else
             {
-                var report = new ReportDocument();
+                using var report = new ReportDocument();
                 // When the .rpt file is missing, the result is NotPrinted, not PrintError.
                 if (File.Exists(reportFile))
                 {
