@@ -356,7 +356,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             }
             else
             {
-                var rptDoc = new ReportDocument();
+                using var rptDoc = new ReportDocument();
                 // If the report file is missing, nothing is printed and the status stays
                 // NotPrinted.
                 if (File.Exists(path))
