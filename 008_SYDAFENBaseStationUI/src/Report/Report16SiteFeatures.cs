@@ -240,7 +240,7 @@ public class Report16SiteFeatures
         else
         {
             // When the .rpt file is missing, nothing is printed and the status stays NotPrinted.
-            var rpt = new ReportDocument();
+            using var rpt = new ReportDocument();
 
             if (File.Exists(reportPath))
             {
