@@ -420,7 +420,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             }
             else
             {
-                var report = new ReportDocument();
+                using var report = new ReportDocument();
                 // If the report template file is missing, nothing is printed and the method
                 // returns NotPrinted, not PrintError.
                 if (File.Exists(fileName))
