@@ -1138,7 +1138,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             }
             else
             {
-                var rd = new ReportDocument();
+                using var rd = new ReportDocument();
 
                 if (File.Exists(reportPath))
                 {
