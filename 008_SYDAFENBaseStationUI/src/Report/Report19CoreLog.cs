@@ -301,7 +301,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             }
             else
             {
-                ReportDocument rptDocument = new ReportDocument();
+                using ReportDocument rptDocument = new ReportDocument();
 
                 // When the .rpt file is missing, the report is not printed and the status stays
                 // NotPrinted.
