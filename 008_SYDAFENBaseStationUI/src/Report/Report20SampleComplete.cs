@@ -273,7 +273,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                 }
                 else
                 {
-                    var reportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                    using var reportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
 
                     // If the report file is missing, the status stays NotPrinted and no error is
                     // logged.
