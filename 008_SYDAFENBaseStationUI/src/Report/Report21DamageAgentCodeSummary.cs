@@ -261,7 +261,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             }
             else
             {
-                var CrReport = new ReportDocument();
+                using var CrReport = new ReportDocument();
                 // If the .rpt file is missing, nothing prints and the result stays NotPrinted. A
                 // successful print also reports Cached.
                 if (File.Exists(myFqn))
