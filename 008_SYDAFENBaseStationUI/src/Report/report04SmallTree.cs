@@ -397,7 +397,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             }
             else
             {
-                var rptdoc = new ReportDocument();
+                using var rptdoc = new ReportDocument();
 
                 // If the report file is missing, nothing is printed and the status stays
                 // NotPrinted.
