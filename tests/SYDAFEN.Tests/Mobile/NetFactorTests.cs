@@ -60,4 +60,56 @@ public class NetFactorTests
 
         Assert.Equal(50, tools.Value);
     }
+
+    /// <summary>Add > the deduction named; then the 200 ms until its argument boxes take what is typed.</summary>
+    static void AddDefect(Form dialog, string name)
+    {
+        dialog.GetType().GetMethod("OnAddDefect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .Invoke(dialog, new object[] { new MenuItem(name), EventArgs.Empty });
+        var watch = Stopwatch.StartNew();
+        while (watch.ElapsedMilliseconds < 400)
+            MobileProgram.Pump();
+    }
+
+    /// <summary>Tools > Net Factor with no log assessment (a log of 100), the dialog answered as given; what it gives back.</summary>
+    static object NetFactorFromTools(Action<Form> answer)
+    {
+        using var program = new MobileProgram(twoVisits: false);
+        TreeDetailsTests.OpenTreeOne(program);
+        Injector.Resolve<IGlobal>().LogAssessment = null;
+        var tools = (SYDAFEN.Common.UI.Dialogs.Core.MetadataDialog)Injector.Resolve<SYDAFEN.Common.UI.Dialogs.Tool.IToolsView>();
+        using var message = ProgramServices.Answer("MessageBoxForm", box => box.DialogResult = DialogResult.OK);
+        using (ProgramServices.Answer("PcNetFactorDlg", answer))
+            MobileProgram.Call(tools, "OnNetFactorCalculatorClick");
+        return tools.Value;
+    }
+
+    [Fact]
+    public void AFrostCrackLongerThanTheLogIsNotTakenByUpdate()
+    {
+        // Add > Frost Crack, a crack of 150 on the log of 100 (OK to the message it gives), F3 (Update), Esc.
+        Assert.Equal(100, NetFactorFromTools(dialog =>
+        {
+            AddDefect(dialog, "Frost Crack");
+            ProgramServices.Field<TextBox>(dialog, "_tbArg1").Text = "150";
+            MobileProgram.Key(dialog, "OnF3");
+            MobileProgram.Key(dialog, "OnEsc");
+        }));
+    }
+
+    [Fact]
+    public void AfterResetToZeroUpdateIsNotOffered()
+    {
+        object update = null;
+        // Add > Net Factor, F5 (Reset to Zero), F3 (Update), Esc.
+        Assert.Equal(100, NetFactorFromTools(dialog =>
+        {
+            AddDefect(dialog, "Net Factor");
+            MobileProgram.Key(dialog, "OnF5");
+            try { update = MobileProgram.Key(dialog, "OnF3"); }
+            catch (System.Reflection.TargetInvocationException e) { update = e.InnerException; }
+            MobileProgram.Key(dialog, "OnEsc");
+        }));
+        Assert.Equal(false, update);
+    }
 }
