@@ -198,29 +198,30 @@ namespace SYDAFEN.Common.UI.Forms {
 
         /// <summary>
         /// BaseTextBox and IMetadataGridView controls are switched to ReadOnly. Every other edit
-        /// control except a Label is disabled.
+        /// control except a Label is disabled. Leaving read-only mode reverses this.
         /// </summary>
-        private void SetControlsReadOnly() {
-            BackColor = ReadOnlyBackColor;
+        private void SetControlsReadOnly(bool readOnly) {
+            if (readOnly)
+                BackColor = ReadOnlyBackColor;
 
             EditControls.ForEach(ctrl => {
                 var textBox = ctrl as BaseTextBox;
                 if (textBox != null) {
-                    textBox.ReadOnly = true;
+                    textBox.ReadOnly = readOnly;
                     return;
                 }
 
                 var comboGrid = ctrl as IMetadataGridView;
                 if (comboGrid != null) {
-                    comboGrid.ReadOnly = true;
+                    comboGrid.ReadOnly = readOnly;
                     return;
                 }
 
                 if (ctrl as Label == null)
-                    ctrl.Enabled = false;
+                    ctrl.Enabled = !readOnly;
             });
 
-            // Moves focus to the form itself, away from the controls just locked.
+            // Moves focus to the form itself, away from the controls just switched.
             Focus();
         }
 
@@ -232,7 +233,7 @@ namespace SYDAFEN.Common.UI.Forms {
             get { return _readOnly; }
             set {
                 if (_readOnly != value) {
-                    SetControlsReadOnly();
+                    SetControlsReadOnly(value);
                 }
                 _readOnly = value;
             }
