@@ -228,31 +228,35 @@ namespace SYDAFEN.Common.UI.Forms
 
         /// <summary>
         /// Text boxes and grids keep their Enabled state and switch to read-only. Every other
-        /// collected control is disabled. Focus then returns to the form itself.
+        /// collected control is disabled; leaving read-only mode reverses this. Focus then returns
+        /// to the form itself.
         /// </summary>
-        private void SetControlsReadOnly()
+        private void SetControlsReadOnly(bool readOnly)
         {
-            BackColor = ReadOnlyBackColor;
+            if (readOnly)
+            {
+                BackColor = ReadOnlyBackColor;
+            }
             EditControls.ForEach(ctrl =>
             {
                 var baseTextBox = ctrl as Textboxes.BaseTextBox;
                 if (baseTextBox != null)
                 {
-                    baseTextBox.ReadOnly = true;
+                    baseTextBox.ReadOnly = readOnly;
                 }
                 else
                 {
                     var grid = ctrl as IMetadataGridView;
                     if (grid != null)
                     {
-                        grid.ReadOnly = true;
+                        grid.ReadOnly = readOnly;
                     }
                     else
                     {
                         var label = ctrl as Label;
                         if (label == null)
                         {
-                            ctrl.Enabled = false;
+                            ctrl.Enabled = !readOnly;
                         }
                     }
                 }
@@ -273,7 +277,7 @@ namespace SYDAFEN.Common.UI.Forms
             {
                 if (_readOnly != value)
                 {
-                    SetControlsReadOnly();
+                    SetControlsReadOnly(value);
                 }
                 _readOnly = value;
             }
