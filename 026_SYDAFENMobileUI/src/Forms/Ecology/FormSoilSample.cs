@@ -250,14 +250,16 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         {
             // A sample can start out with the horizons grid disabled, for example a row that was
             // new when entered. After its first cell edit, the current row's horizons are bound
-            // and the grid is enabled. Edits on rows other than the current one are ignored.
+            // and the grid is enabled, unless its method is "F". Edits on rows other than the
+            // current one are ignored.
             if (_dgvHorizons.Enabled == false && _dgvSoilSamples.Rows[e.RowIndex].DataBoundItem != null &&
-                _dgvSoilSamples.CurrentRow != null && e.RowIndex == _dgvSoilSamples.CurrentRow.Index)
+                _dgvSoilSamples.CurrentRow != null && e.RowIndex == _dgvSoilSamples.CurrentRow.Index &&
+                _dgvSoilSamples.Collection[e.RowIndex].Method != "F")
             {
                 _dgvHorizons.SoilSampleId = _dgvSoilSamples.Collection[e.RowIndex].Id;
                 _dgvHorizons.BindSource((SYDAFEN.Common.Utility.Tracking.IdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.SoilHorizon>)_dgvSoilSamples.Collection[e.RowIndex].Horizons);
-                // This enables horizons without rechecking the collection status or the "F" method
-                // rule that OnBindExternalControls applies.
+                // This enables horizons without rechecking the collection status that
+                // OnBindExternalControls applies.
                 _dgvHorizons.Enabled = true;
             }
         }
