@@ -172,7 +172,10 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 
         protected override bool OnF5()
         {
-            OnBtnInsertBelowClick(null, null);
+            if (_dgvAccessNotes.CurrentCell != null)
+            {
+                OnBtnInsertBelowClick(null, null);
+            }
             return true;
         }
 
