@@ -523,17 +523,18 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         }
 
         /// <summary>
-        /// Copies the plot settings from the first item in the collection to every other plot, so
-        /// all plots in the cluster share one set of values. The source is PlotClusters[0], not the
-        /// plot the controls are editing, so edits only spread if that plot comes first in the
-        /// collection.
+        /// Copies the plot settings from the plot just edited to every other plot, so all plots in
+        /// the cluster share one set of values. The source is the current plot, which the band, BAF
+        /// and plot type handlers edit, or for the radius combo the first plot, which it is bound to.
         /// </summary>
         private void OnPlotDetailChanged(object sender, EventArgs e)
         {
-            // With zero or one plot there is nothing to copy.
-            if (PlotClusters.Count > 1)
+            // With zero or one plot there is nothing to copy. The radius combo's change raised by
+            // the copy itself is ignored.
+            if (PlotClusters.Count > 1 && !_ignoreComboBoxChange)
             {
-                var firstPlot = PlotClusters[0];
+                var firstPlot = sender == _cbRadius ? FirstPlotCluster : PlotCluster;
+                _ignoreComboBoxChange = true;
                 PlotClusters.Where(pc => pc.Id != firstPlot.Id).ForEach(pc =>
                {
                    pc.BasalAreaFactor = firstPlot.BasalAreaFactor;
@@ -547,6 +548,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                    pc.PlotLength = firstPlot.PlotLength;
                    pc.PlotShape = firstPlot.PlotShape;
                });
+                _ignoreComboBoxChange = false;
             }
         }
 
