@@ -263,7 +263,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail {
                 if(!_dgvTreeDetails.InStemMapEntryMode) {
                     // Entering the mode needs an editable tree whose anomaly is not H or N.
                     // Leaving the mode skips this check.
-                    if(CurrentTree.IsReadOnly || (!CurrentTree.MeasurementAnomaly.IsNullOrEmpty() && "HN".Contains(CurrentTree.MeasurementAnomaly))) {
+                    if(CurrentTree == null || CurrentTree.IsReadOnly || (!CurrentTree.MeasurementAnomaly.IsNullOrEmpty() && "HN".Contains(CurrentTree.MeasurementAnomaly))) {
                         Msg.Bang("This tree's stem map is disabled.  Select a tree with available stem map to switch to Stem Map Mode.");
                         return true;
                     }
@@ -631,8 +631,8 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail {
                         handled1 = true;
                         break;
                     case CommandAction.DeleteTree:
-                        // The same end-row guard as DeleteTree, without the CanDeleteRow check.
-                        if(handled1 = _dgvTreeDetails.Collection.Any() && _dgvTreeDetails.CurrentRow.Index < _dgvTreeDetails.Rows.Count - 1) {
+                        // The same end-row guard and CanDeleteRow check as DeleteTree.
+                        if(handled1 = _dgvTreeDetails.Collection.Any() && _dgvTreeDetails.CurrentRow.Index < _dgvTreeDetails.Rows.Count - 1 && _dgvTreeDetails.CanDeleteRow(_dgvTreeDetails.CurrentRow.Index)) {
                             InnerDeleteTree();
                         }
                         break;
