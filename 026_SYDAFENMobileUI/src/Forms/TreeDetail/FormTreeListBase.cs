@@ -796,7 +796,12 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
 
         private void ShowCannedNotes()
         {
-            // Throws if the grid has no current row.
+            // Nothing is done when the grid has no current row.
+            if (this.Grid.CurrentRow == null)
+            {
+                return;
+            }
+
             if (this.Grid.CurrentRow.ReadOnly)
             {
                 SYDAFEN.Common.UI.Textboxes.Msg.Info("Cannot edit notes for previous visits.");
