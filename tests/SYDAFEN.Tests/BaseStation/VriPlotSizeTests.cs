@@ -75,4 +75,26 @@ public class VriPlotSizeTests
         using var repository = ProgramServices.SiteDatabase();
         Assert.Equal(10f, repository.PlotClusterVms(global.SiteVisitId.Value).Single(pc => pc.Category == PlotCategory.TD).BasalAreaFactor);
     }
+
+    [Fact]
+    public void ThePlotClusterOpenedAgainAfterF10KeepsTheIpcSplitAzimuth()
+    {
+        using var program = new BaseStationProgram();
+        program.Download(program.SampleSite(1001, "Q"));
+        OpenSite();
+        var global = Injector.Resolve<IGlobal>();
+        var views = Injector.Resolve<IViewManager>();
+
+        // Header Forms > Plot Cluster: the IPC collected, split, its split azimuth 90; F10 (no prior visit), Home, Plot Cluster again.
+        var screen = views.SwitchToView<CtrlPlotClusterVri>();
+        var ipc = global.PlotClusters[PlotCategory.TD].Single();
+        (ipc.MeasurementStatus, ipc.PartialPlotReason, ipc.AzimuthBoundarySplit) = ("COL", "SPLIT", 90);
+        using (ProgramServices.Answer("MessageBoxForm", box => box.DialogResult = DialogResult.OK))
+            ProgramServices.Press(screen, Keys.F10);
+        views.ShowHomeView();
+        views.SwitchToView<CtrlPlotClusterVri>();
+        Application.DoEvents();
+
+        Assert.Equal(90, ipc.AzimuthBoundarySplit);
+    }
 }
