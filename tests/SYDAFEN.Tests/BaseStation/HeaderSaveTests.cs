@@ -1,10 +1,12 @@
 using System;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using SYDAFEN.BaseStation.UI.Controls.Site;
 using SYDAFEN.BaseStation.UI.Main;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Grid.GroundCall;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.UI.View;
@@ -91,5 +93,21 @@ public class HeaderSaveTests : IDisposable
 
         using var repository = ProgramServices.SiteDatabase(file);
         Assert.Equal("Gate at the road end", repository.SiteWithSiteVisits.SiteVisits.Single().Comments);
+    }
+
+    [Fact]
+    public void ABafPickedOnTheSecondGroundCallPlotIsKeptAndGivenToEveryPlot()
+    {
+        // Ground Call > Create Ground Call with GCDEMO, Exit to Home; the plot cluster screen: a plot added, selected, BAF 8 picked.
+        CreateGroundCall(_main);
+        var screen = Injector.Resolve<IViewManager>().SwitchToView<CtrlPlotClusterGroundCall>();
+        var grid = Field<GroundCallPlotClusterGrid>(screen, "_dgvGcPlotCluster");
+        var added = ((IBindingList)grid.DataSource).AddNew();
+        grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(row => row.DataBoundItem == added).Cells.Cast<DataGridViewCell>().First(cell => cell.Visible);
+        Field<ComboBox>(screen, "_cbBasalAreaFactor").SelectedItem = "8";
+
+        var plots = Injector.Resolve<IGlobal>().GcPlotClusters;
+        Assert.Equal(2, plots.Count);
+        Assert.All(plots, plot => Assert.Equal(8f, plot.BasalAreaFactor));
     }
 }
