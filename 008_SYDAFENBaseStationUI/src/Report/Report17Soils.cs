@@ -346,7 +346,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                                     Depth = FormatFloat(s.Depth, "N1"),
                                     HorizonDescription = s.HorizonDescription,
                                     Horizon = s.Horizon.ToString(),
-                                    SoilTexture = FormatLookups(s.SoilTexture, "HumusForm", SHOW_CODE),
+                                    SoilTexture = FormatLookups(s.SoilTexture, "SoilTexture", SHOW_CODE),
                                     ReportLink2 = soilFeatureAssessmentNo.ToString()
                                 }
                             );
@@ -420,7 +420,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             }
             else
             {
-                var report = new ReportDocument();
+                using var report = new ReportDocument();
                 // If the report template file is missing, nothing is printed and the method
                 // returns NotPrinted, not PrintError.
                 if (File.Exists(fileName))

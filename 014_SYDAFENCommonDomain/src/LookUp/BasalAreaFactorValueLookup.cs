@@ -82,9 +82,7 @@ namespace SYDAFEN.Common.Domain.LookUp
             band = band.Trim();
             try
             {
-                // The parsed number is the fallback when no row matches; text that is not a number
-                // throws and the method returns null even if a row has that band.
-                bafFloat = float.Parse(band);
+                // A band missing from the table leaves the result null.
                 if (_basalAreaFactorList.Any(basalAreaFactorValue => basalAreaFactorValue.Band == band))
                 {
                     bafFloat = _basalAreaFactorList.Single(basalAreaFactorValue => basalAreaFactorValue.Band == band).BafValue;
@@ -105,9 +103,9 @@ namespace SYDAFEN.Common.Domain.LookUp
             bafDisplay = bafDisplay.Trim();
             try
             {
-                // Parsed as int, so a display such as "2.5" throws and yields null before the
-                // lookup runs.
-                bafFloat = int.Parse(bafDisplay);
+                // Parsed as a number, so text that is not a number throws and yields null before
+                // the lookup runs.
+                bafFloat = float.Parse(bafDisplay);
                 // Displays are matched against a two-character padded form, so "5" becomes " 5"; a
                 // stored display without the leading space would not match.
                 if (bafDisplay.Length == 1)

@@ -91,7 +91,9 @@ namespace SYDAFEN.Common.Processor.Core
 			if (!_Repositories.ContainsKey(identifier.SiteVisitId))
 			{
 				_Repositories.Add(identifier.SiteVisitId, path);
-				// Any open repository is closed before a new file is opened to read its status.
+				// Any open repository is closed before a new file is opened to read its status,
+				// and reopened afterwards.
+				Guid? previousActiveId = _ActiveRepositoryId;
 				DisconnectAllRepositories();
 				if (!_DomainMetadataRepository.HasPath(path))
 				{
@@ -108,6 +110,7 @@ namespace SYDAFEN.Common.Processor.Core
 					// locked.
 					repository.Dispose();
 				}
+				SetRepository(previousActiveId);
 				_RepositoryChangeEvent.Publish(new RepositoryChangePayload(path, RepositoryChangeType.Added, null));
 			}
 		}
@@ -253,6 +256,9 @@ namespace SYDAFEN.Common.Processor.Core
 		/// </summary>
 		public void AddRepository(string path)
 		{
+			// Reading the file's identifier may close the open repository as well; it is reopened
+			// at the end.
+			Guid? previousActiveId = _ActiveRepositoryId;
 			try
 			{
 				RepositoryIdentifier identifier = GetIdentifier(path);
@@ -261,9 +267,14 @@ namespace SYDAFEN.Common.Processor.Core
 			catch (Exception)
 			{
 				Log.Debug("Cannot fetch site info for " + path);
-				// Rethrown after logging, so one unreadable file stops LoadRepositories at that
-				// point.
+				// Rethrown after logging; LoadRepositories skips the file and goes on with the
+				// others.
 				throw;
+			}
+			finally
+			{
+				if (_ActiveRepositoryId != previousActiveId)
+					SetRepository(previousActiveId);
 			}
 		}
 
@@ -275,7 +286,7 @@ namespace SYDAFEN.Common.Processor.Core
 		}
 
 		/// <summary>
-		/// Backup the active repository if different from the backup copy, then connect to the repository specified by the ID
+		/// Backup the active repository over the backup copy, then connect to the repository specified by the ID
 		/// </summary>
 		public void Backup(Guid? repositoryId)
 		{
@@ -288,8 +299,8 @@ namespace SYDAFEN.Common.Processor.Core
 				SetRepository(null);	// disconnect from repo so it's not locked active
 
 				string backupDatabasePath = Path.Combine(_Settings.DatabaseBackupDirectory, Path.GetFileName(databasePath));
-				// Compares by size only, so an edit that leaves the size unchanged is not copied.
-				databasePath.CopyIfDifferentSizes(backupDatabasePath);
+				// The backup is always overwritten, as an edit may leave the file size unchanged.
+				File.Copy(databasePath, backupDatabasePath, true);
 
 				SetRepository(repositoryId);	// reconnect
 			}
@@ -362,7 +373,7 @@ namespace SYDAFEN.Common.Processor.Core
 		/// </summary>
 		public void LoadRepositories()
 		{
-			_DirectoryWatcher.CurrentFiles.ForEach(AddRepository);
+			_DirectoryWatcher.CurrentFiles.ForEach(path => { try { AddRepository(path); } catch { } });
 		}
 
 		public bool Save(ISelfTracking selfTracking)
@@ -416,8 +427,9 @@ namespace SYDAFEN.Common.Processor.Core
 
 		public void SetActiveRepository(Guid? siteVisitId)
 		{
+			// An id with no database in the folder leaves no repository active.
 			siteVisitId = siteVisitId != null
-							? _Identifiers.SingleOrDefault(identifier => identifier.HasIdentifier((Guid)siteVisitId)).SiteVisitId
+							? _Identifiers.SingleOrDefault(identifier => identifier.HasIdentifier((Guid)siteVisitId))?.SiteVisitId
 							: (Guid?)null;
 
 			SetRepository(siteVisitId);

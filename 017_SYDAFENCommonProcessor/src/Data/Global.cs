@@ -842,8 +842,9 @@ namespace SYDAFEN.Common.Processor.Data
                     strippedClusters.ForEach(pc =>
                     {
                         // Only plot measurements that have trees are revalidated. The measurement
-                        // is given the current trees so its plot-count rules see them.
-                        if (TreeDetails.Any(td => td.PlotMeasurementId == pc.PlotMeasurementId))
+                        // is given the current trees so its plot-count rules see them. The
+                        // cluster's Id is its plot measurement's Id.
+                        if (TreeDetails.Any(td => td.PlotMeasurementId == pc.Id))
                         {
                             var pm = DomainProcessor.PlotMeasurement(pc.Id);
                             pm.TreeDetailVms = TreeDetails.Where(td => td.PlotMeasurementId == pm.Id).ToIdSelfTrackingCollection(false);
@@ -928,9 +929,9 @@ namespace SYDAFEN.Common.Processor.Data
                 if (_siteVisit == null && DomainProcessor.SiteVisits != null)
                 {
                     _siteVisit = DomainProcessor.SiteVisits.FirstOrDefault(sv => sv.Id == SiteVisitId);
-                    // Subscribers are notified only when the shared data global still holds a
-                    // different visit id.
-                    if (_dataGlobal.SiteVisitId != SiteVisitId)
+                    // Subscribers are notified only when the visit is found and the shared data
+                    // global still holds a different visit id.
+                    if (_siteVisit != null && _dataGlobal.SiteVisitId != SiteVisitId)
                     {
                         _siteVisitChanged.Publish(_siteVisit.Id);
                     }

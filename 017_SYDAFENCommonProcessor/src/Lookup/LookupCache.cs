@@ -46,11 +46,15 @@ namespace SYDAFEN.Common.Processor.Lookup
 			get
 			{
 				
-				// The three species lookups build on each other through VegetativeSpecies, so they
-				// alone are read under the shared lock; every other name is read without it.
+				// Every name is read under the shared lock, so no entry is built by two threads at
+				// once. The three species lookups build on VegetativeSpecies on the same thread,
+				// and the lock is re-entrant.
 				if(_vegetativeSpeciesLiookups.All(ln => ln != lookupName))
 				{
-					return InnerThis(lookupName);
+					lock(LockObj)
+					{
+						return InnerThis(lookupName);
+					}
 				}
 				lock(LockObj)
 				{
@@ -226,11 +230,10 @@ namespace SYDAFEN.Common.Processor.Lookup
 				{
 					var nullCode = response.First();
 					// The reference comparison matches only the shared NullCode instance, which is
-					// then changed in place to the does-not-apply value.
+					// then replaced in this list by a new does-not-apply entry.
 					if(nullCode == Code.NullCode && metadata.UseDoesNotApplyForNull)
 					{
-						nullCode.HotKey = nullCode.Value = StringConstants.DOES_NOT_APPLY;
-						nullCode.Description = "N/A";
+						response[0] = new Code { HotKey = StringConstants.DOES_NOT_APPLY, Value = StringConstants.DOES_NOT_APPLY, Description = "N/A" };
 					}
 
 					var lookupFilter = metadata.LookupFilter;

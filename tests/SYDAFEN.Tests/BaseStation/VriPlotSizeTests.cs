@@ -57,4 +57,44 @@ public class VriPlotSizeTests
         Assert.Contains("Plot N - Measurement Status - Marked collected but has no data.", listed);
         Assert.DoesNotContain(listed, line => line.StartsWith("Plot E - ") && line.EndsWith("must be entered."));
     }
+
+    [Fact]
+    public void ABandPickedForAVariableRadiusPlotStoresItsBasalAreaFactor()
+    {
+        using var program = new BaseStationProgram();
+        program.Download(program.SampleSite(1001, "Q"));
+        OpenSite();
+        var global = Injector.Resolve<IGlobal>();
+
+        // Header Forms > Plot Cluster: Fixed Radius pressed (to Variable Radius), band B picked (BAF 10 in the lookup); then Home.
+        var screen = Injector.Resolve<IViewManager>().SwitchToView<CtrlPlotClusterVri>();
+        ProgramServices.Field<Button>(screen, "_btnPlotType").PerformClick();
+        ProgramServices.Field<ComboBox>(screen, "_cbBand").SelectedItem = "B";
+        Injector.Resolve<IViewManager>().ShowHomeView();
+
+        using var repository = ProgramServices.SiteDatabase();
+        Assert.Equal(10f, repository.PlotClusterVms(global.SiteVisitId.Value).Single(pc => pc.Category == PlotCategory.TD).BasalAreaFactor);
+    }
+
+    [Fact]
+    public void ThePlotClusterOpenedAgainAfterF10KeepsTheIpcSplitAzimuth()
+    {
+        using var program = new BaseStationProgram();
+        program.Download(program.SampleSite(1001, "Q"));
+        OpenSite();
+        var global = Injector.Resolve<IGlobal>();
+        var views = Injector.Resolve<IViewManager>();
+
+        // Header Forms > Plot Cluster: the IPC collected, split, its split azimuth 90; F10 (no prior visit), Home, Plot Cluster again.
+        var screen = views.SwitchToView<CtrlPlotClusterVri>();
+        var ipc = global.PlotClusters[PlotCategory.TD].Single();
+        (ipc.MeasurementStatus, ipc.PartialPlotReason, ipc.AzimuthBoundarySplit) = ("COL", "SPLIT", 90);
+        using (ProgramServices.Answer("MessageBoxForm", box => box.DialogResult = DialogResult.OK))
+            ProgramServices.Press(screen, Keys.F10);
+        views.ShowHomeView();
+        views.SwitchToView<CtrlPlotClusterVri>();
+        Application.DoEvents();
+
+        Assert.Equal(90, ipc.AzimuthBoundarySplit);
+    }
 }

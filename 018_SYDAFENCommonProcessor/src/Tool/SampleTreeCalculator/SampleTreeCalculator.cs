@@ -39,8 +39,8 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
         public String AllOtherSpecies { get; protected set; }
 
         /// <summary>
-        /// Each species is followed by a space so CanBeValidSampleTree can test Contains(species +
-        /// " "). That stops a short code matching inside a longer one.
+        /// Each species is followed by a space so CanBeValidSampleTree can test, with a space put
+        /// in front, Contains(" " + species + " "). That stops a short code matching inside a longer one.
         /// </summary>
         public String ValidOtherSpecies { get { return String.Format("{0} {1} {2} ", AllOtherSpecies, LeadingSpp != null ? LeadingSpp.Species : string.Empty, SecondSpp != null ? SecondSpp.Species : string.Empty); } }
 
@@ -108,14 +108,14 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
             if (pps.Any(pc => pc.Key == PlotCategory.IpcVr))
             {
                 _IpcPlotCluster = pps.First(kvp => kvp.Key == PlotCategory.IpcVr).Value.First();
-                this.PlotWeights.Add(PlotMeasurementType.IpcVrNode, this.PlotWeight(_IpcPlotCluster.PlotSegment));
+                this.PlotWeights.Add(PlotMeasurementType.IpcVrNode, SampleTreeCalculator.PlotWeight(_IpcPlotCluster.PlotSegment));
                 this.CountPlot(_IpcPlotCluster);
             } 
             else if (pps.Any(pc => pc.Key == PlotCategory.IpcFr))
             {
                 _IpcPlotCluster = pps.First(kvp => kvp.Key == PlotCategory.IpcFr).Value.First();
                 // Both IPC cases store their weight under IpcVrNode.
-                this.PlotWeights.Add(PlotMeasurementType.IpcVrNode, this.PlotWeight(_IpcPlotCluster.PlotSegment));
+                this.PlotWeights.Add(PlotMeasurementType.IpcVrNode, SampleTreeCalculator.PlotWeight(_IpcPlotCluster.PlotSegment));
                 // Fixed-radius counts cover every plot in the cluster. Only plots with
                 // GroundCallMeasure "M" count as measured.
                 this.PlotCount = pps.First(kvp => kvp.Key == PlotCategory.IpcFr).Value.Count;
@@ -128,25 +128,25 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
             {
                 if (pps.Any(pc => pc.Key == PlotCategory.VriFr25))
                 {
-                    this.PlotWeights.Add(PlotMeasurementType.VriFr25, this.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.VriFr25).Value.Single().PlotSegment));
+                    this.PlotWeights.Add(PlotMeasurementType.VriFr25, SampleTreeCalculator.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.VriFr25).Value.Single().PlotSegment));
                     this.CountPlot(pps.Single(kvp => kvp.Key == PlotCategory.VriFr25).Value.Single());
                 }
 
                 if (pps.Any(pc => pc.Key == PlotCategory.VriFr50))
                 {
-                    this.PlotWeights.Add(PlotMeasurementType.VriFr50, this.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.VriFr50).Value.Single().PlotSegment));
+                    this.PlotWeights.Add(PlotMeasurementType.VriFr50, SampleTreeCalculator.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.VriFr50).Value.Single().PlotSegment));
                     this.CountPlot(pps.Single(kvp => kvp.Key == PlotCategory.VriFr50).Value.Single());
                 }
                 
                 if (pps.Any(pc => pc.Key == PlotCategory.AllSpeciesFr))
                 {
-                    this.PlotWeights.Add(PlotMeasurementType.AllSpeciesFr, this.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.AllSpeciesFr).Value.Single().PlotSegment));
+                    this.PlotWeights.Add(PlotMeasurementType.AllSpeciesFr, SampleTreeCalculator.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.AllSpeciesFr).Value.Single().PlotSegment));
                     this.CountPlot(pps.Single(kvp => kvp.Key == PlotCategory.AllSpeciesFr).Value.Single());
                 }
                 
                 if (pps.Any(pc => pc.Key == PlotCategory.RegenFr))
                 {
-                    this.PlotWeights.Add(PlotMeasurementType.RegenFr, this.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.RegenFr).Value.Single().PlotSegment));
+                    this.PlotWeights.Add(PlotMeasurementType.RegenFr, SampleTreeCalculator.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.RegenFr).Value.Single().PlotSegment));
                     this.CountPlot(pps.Single(kvp => kvp.Key == PlotCategory.RegenFr).Value.Single());
                 }
             }
@@ -219,7 +219,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                 return SecondSpp != null && tvm.Species == SecondSpp.Species;
             }
             
-            return tvm.IsOtherTree.IsTrue() && ValidOtherSpecies.Contains(tvm.Species + " "); 
+            return tvm.IsOtherTree.IsTrue() && (" " + ValidOtherSpecies).Contains(" " + tvm.Species + " "); 
         }
 
         protected int CrownClassOrder(LeadingSpeciesVm tree)
@@ -264,7 +264,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                     // Each tied species takes the first matching tree in treeDetails, which
                     // callers pass ordered by Number. The first call throws if a tied species has
                     // no tree in treeDetails.
-                    equals.Select(ls => ls.Species).ForEach(sp => firstTrees.Add(treeDetails.First(td => td.Species == sp)));
+                    equals.Select(ls => ls.Species).Distinct().ForEach(sp => firstTrees.Add(treeDetails.First(td => td.Species == sp)));
 
                     // The join keeps the tree-number order of firstTrees, so the tie is emitted
                     // lowest first-tree number first.
