@@ -33,8 +33,7 @@ public class GroundCallHomeTests : IDisposable
         return _program.OpenSite();
     }
 
-    [Fact]
-    public void TreeDataOnACollectedPlotOpensTheTreeList()
+    private FormTreeDetailsList OpenTreeList()
     {
         var home = OpenSite();
         // The plot-number dialog lists plot 1: Enter takes it; OK to the tree list's warning that the header has no location.
@@ -42,8 +41,13 @@ public class GroundCallHomeTests : IDisposable
         using var warning = ProgramServices.Answer("MessageBoxForm", box => box.DialogResult = DialogResult.OK);
         MobileProgram.Call(home, "OnBtnTreesClick");
         MobileProgram.Pump();
+        return Assert.IsType<FormTreeDetailsList>(_program.CurrentView);
+    }
 
-        var list = Assert.IsType<FormTreeDetailsList>(_program.CurrentView);
+    [Fact]
+    public void TreeDataOnACollectedPlotOpensTheTreeList()
+    {
+        var list = OpenTreeList();
         Assert.True(list.Visible);
         // The grid offers its row for the plot's first tree.
         Assert.Equal(1, ProgramServices.Field<HandheldGrid>(list, "_dgvTreeDetails").Rows.Count);
@@ -52,12 +56,7 @@ public class GroundCallHomeTests : IDisposable
     [Fact]
     public void AltF6OnTheOfficeAgeColumnOfTheTreeListGoesToTheFirstSection()
     {
-        var home = OpenSite();
-        using var plotNumber = ProgramServices.Answer("DlgPlotNumber", dialog => MobileProgram.Key(dialog, "OnEnterKey"));
-        using var warning = ProgramServices.Answer("MessageBoxForm", box => box.DialogResult = DialogResult.OK);
-        MobileProgram.Call(home, "OnBtnTreesClick");
-        MobileProgram.Pump();
-        var list = Assert.IsType<FormTreeDetailsList>(_program.CurrentView);
+        var list = OpenTreeList();
         var grid = ProgramServices.Field<MetadataGridView<IdSelfTrackingCollection<TreeDetailVm>, TreeDetailVm>>(list, "_dgvTreeDetails");
 
         // Office Age is one of the age columns (section 30) that ground-call sites show before their own columns.
