@@ -263,15 +263,14 @@ namespace SYDAFEN.BaseStation.UI.Report
             }
             else
             {
-                using (var rpt = new ReportDocument())
+                using var rpt = new ReportDocument();
+
+                // A missing template prints nothing and leaves the status at NotPrinted.
+                if (File.Exists(reportFilePath))
                 {
-                    // A missing template prints nothing and leaves the status at NotPrinted.
-                    if (File.Exists(reportFilePath))
-                    {
-                        rpt.Load(reportFilePath);
-                        rpt.SetDataSource(ds);
-                        printStatus = (ReportManager.PrintCrystalReport(rpt, parms.ReportName)) ? ReportManager.PrintStatus.Printed : ReportManager.PrintStatus.PrintError;
-                    }
+                    rpt.Load(reportFilePath);
+                    rpt.SetDataSource(ds);
+                    printStatus = (ReportManager.PrintCrystalReport(rpt, parms.ReportName)) ? ReportManager.PrintStatus.Printed : ReportManager.PrintStatus.PrintError;
                 }
             }
 
