@@ -244,18 +244,10 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
                         PlotCluster.SubPlotArea = PlotCluster.PlotArea;
                         PlotCluster.SmallTreeSubPlotRadius = PlotCluster.PlotRadius;
 
-                        // The combo was filled before this default, so its selection is brought in
-                        // line without writing the radius back through the handler.
-                        string defaultRadius = PlotCluster.SmallTreeSubPlotRadius.HasValue ? PlotCluster.SmallTreeSubPlotRadius.Value.ToString("F2") : string.Empty;
-                        int radiusIndex = _cbSubPlotRadius.Items.IndexOf(defaultRadius);
-                        if (radiusIndex < 0)
-                        {
-                            _cbSubPlotRadius.Items.Add(defaultRadius);
-                            radiusIndex = _cbSubPlotRadius.Items.Count - 1;
-                        }
+                        // The combo was filled before this default, so it is filled again to show
+                        // it; SetupSubPlotRadius attaches the handler again after the selection.
                         _cbSubPlotRadius.SelectedValueChanged -= cbRadius_SelectedValueChanged;
-                        _cbSubPlotRadius.SelectedIndex = radiusIndex;
-                        _cbSubPlotRadius.SelectedValueChanged += cbRadius_SelectedValueChanged;
+                        SetupSubPlotRadius();
                     }
                 }
             }
