@@ -59,7 +59,6 @@ namespace SYDAFEN.BaseStation.Proxy.GroundCallContractorLink
         private float? _bafBand;
         private float? _plotRadius;
         private string _progressMessagePrefix;
-        private int? _exportSiteIdentifier;
 
         #endregion
 
@@ -895,14 +894,13 @@ namespace SYDAFEN.BaseStation.Proxy.GroundCallContractorLink
                     // ExportVisit reads through Global.
                     dp.SetActiveRepository(site.Path, true);
                     Global.SiteVisitId = Global.GetSiteVisitId(SiteVisitSequence.Current);
-                    _exportSiteIdentifier = site.SiteIdentifier;
-                    ExportVisit(project);
+                    ExportVisit(project, site.SiteIdentifier);
                     Global.SiteVisitId = null;
                 });
             return true;
         }
 
-        private void ExportVisit(SiteVm project)
+        private void ExportVisit(SiteVm project, int? siteIdentifier)
         {
             var gcHeaderVm = Global.GcHeaderVm(SiteVisitSequence.Current);
             var vriHeaderVm = gcHeaderVm.VriHeaderVm;
@@ -944,7 +942,7 @@ namespace SYDAFEN.BaseStation.Proxy.GroundCallContractorLink
                 cmd.Parameters[idx++].Set(vriHeaderVm.SiteVisitId);
                 cmd.Parameters[idx++].Set(project.ProjectId);
                 // Each visit exported takes the SiteIdentifier of the site being exported.
-                cmd.Parameters[idx++].Set(_exportSiteIdentifier); // SiteIdentifier
+                cmd.Parameters[idx++].Set(siteIdentifier); // SiteIdentifier
                 cmd.Parameters[idx++].Set(vriHeaderVm.SiteAccessCodes);
                 cmd.Parameters[idx++].Set(vriHeaderVm.SiteAccessIssueCodes);
                 cmd.Parameters[idx++].Set(vriHeaderVm.StartDate);
