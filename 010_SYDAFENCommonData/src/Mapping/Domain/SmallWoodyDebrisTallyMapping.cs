@@ -19,6 +19,26 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
         // Set while a parent measurement is being mapped from a tally on this thread.
         [ThreadStatic]
         private static bool mappingParent;
+
+        /// <summary>
+        /// Maps a tally's parent measurement unless a parent is already being mapped from a tally
+        /// on this thread, so the parent and its tallies do not map each other without end.
+        /// </summary>
+        private static void MapParent(Action map)
+        {
+            if (mappingParent)
+                return;
+            mappingParent = true;
+            try
+            {
+                map();
+            }
+            finally
+            {
+                mappingParent = false;
+            }
+        }
+
         public override IDictionary<MapKey, Converter> Mappings => new Dictionary<MapKey, Converter>(
             new MapKeyComparer())
         {
@@ -42,19 +62,8 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
             dataTransferEntity.PieceCount = domainEntity.PieceCount;
             // The parent measurement is mapped as an object and its id is copied separately, so
             // the navigation and the foreign key both reach the entity.
-            if (!mappingParent)
-            {
-                mappingParent = true;
-                try
-                {
-                    dataTransferEntity.SmallWoodyDebrisMeasurement =
-                        Mapper.Map<Data.Entity.SmallWoodyDebrisMeasurement>(domainEntity.SmallWoodyDebrisMeasurement);
-                }
-                finally
-                {
-                    mappingParent = false;
-                }
-            }
+            MapParent(() => dataTransferEntity.SmallWoodyDebrisMeasurement =
+                Mapper.Map<Data.Entity.SmallWoodyDebrisMeasurement>(domainEntity.SmallWoodyDebrisMeasurement));
             dataTransferEntity.SmallWoodyDebrisMeasurementId = domainEntity.SmallWoodyDebrisMeasurementId;
             dataTransferEntity.TransectId = domainEntity.TransectId;
         }
@@ -72,19 +81,8 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
             domainEntity.PieceCount = dataTransferEntity.PieceCount;
             // Mapping the parent from the tally side as well as the tally from the parent side can
             // lead to each mapping the other.
-            if (!mappingParent)
-            {
-                mappingParent = true;
-                try
-                {
-                    domainEntity.SmallWoodyDebrisMeasurement =
-                        Mapper.Map<SYDAFEN.Common.Domain.Data.SmallWoodyDebrisMeasurement>(dataTransferEntity.SmallWoodyDebrisMeasurement);
-                }
-                finally
-                {
-                    mappingParent = false;
-                }
-            }
+            MapParent(() => domainEntity.SmallWoodyDebrisMeasurement =
+                Mapper.Map<SYDAFEN.Common.Domain.Data.SmallWoodyDebrisMeasurement>(dataTransferEntity.SmallWoodyDebrisMeasurement));
             domainEntity.SmallWoodyDebrisMeasurementId = dataTransferEntity.SmallWoodyDebrisMeasurementId;
             domainEntity.TransectId = dataTransferEntity.TransectId;
             domainEntity.TrackingOn();
