@@ -23,7 +23,6 @@ namespace SYDAFEN.Common.Processor.Core
         private readonly IMapper _mapper;
         private readonly object _lockObj = new object();
         private readonly ISettings _settings;
-        private IEnumerable<string> _projectNames;
         private List<GroundCallProject> _projects;
         private string _xmlFilePath;
 
@@ -124,7 +123,6 @@ namespace SYDAFEN.Common.Processor.Core
             Save();
 
             _projects = null;
-            _projectNames = null;
             _xmlFilePath = null;
         }
 

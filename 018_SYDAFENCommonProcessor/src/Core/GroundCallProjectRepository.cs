@@ -24,7 +24,6 @@ namespace SYDAFEN.Common.Processor.Core
 		private readonly IDomainProcessor _domainProcessor;
 		private readonly IMapper _mapper;
 		private readonly ISettings _settings;
-		private IEnumerable<String> _projectNames;
 		private List<GroundCallProject> _projects;
 		private readonly Object _lockObj = new Object();
 		private String _xmlFilePath;
@@ -100,7 +99,6 @@ namespace SYDAFEN.Common.Processor.Core
 		{
 			Save();
 			_projects = null;
-			_projectNames = null;
 			_xmlFilePath = null;
 		}
 
