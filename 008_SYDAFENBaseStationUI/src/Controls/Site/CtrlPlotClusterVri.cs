@@ -493,30 +493,27 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             else if (_f10Category != null)
             {
                 // Runs at once, so the plot is bound before InitializeControlStates.
-                ((Action)(() =>
+                var category = _f10Category.Value;
+                switch (category)
                 {
-                    var category = _f10Category.Value;
-                    switch (category)
-                    {
-                        case PlotCategory.AuxE:
-                            BtnE_Click(null, null);
-                            break;
-                        case PlotCategory.AuxN:
-                            BtnN_Click(null, null);
-                            break;
-                        case PlotCategory.AuxS:
-                            BtnS_Click(null, null);
-                            break;
-                        case PlotCategory.AuxW:
-                            BtnW_Click(null, null);
-                            break;
-                        case PlotCategory.TD:
-                            BtnIpc_Click(null, null);
-                            break;
-                    }
+                    case PlotCategory.AuxE:
+                        BtnE_Click(null, null);
+                        break;
+                    case PlotCategory.AuxN:
+                        BtnN_Click(null, null);
+                        break;
+                    case PlotCategory.AuxS:
+                        BtnS_Click(null, null);
+                        break;
+                    case PlotCategory.AuxW:
+                        BtnW_Click(null, null);
+                        break;
+                    case PlotCategory.TD:
+                        BtnIpc_Click(null, null);
+                        break;
+                }
 
-                    _f10Category = null;
-                }))();
+                _f10Category = null;
             }
             else if (_DataGlobal.SitePurpose == SitePurpose.A)
                 BtnN_Click(this, null);
