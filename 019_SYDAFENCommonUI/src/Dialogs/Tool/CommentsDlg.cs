@@ -268,7 +268,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             _btnF5ChildComment.Text = (_child != null && !string.IsNullOrEmpty(_child.ButtonLabel) ? _child.ButtonLabel + "  F5" : "F5");
             // Editing needs a current record; see SetTextBoxBinding for the message shown when
             // there is none.
-            _tbComments.Enabled = _current != null;
+            _tbComments.Enabled = _current != null && !_isPreviousSiteVisit;
         }
 
         private void SetTextBoxBinding()
