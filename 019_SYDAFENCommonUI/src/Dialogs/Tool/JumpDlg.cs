@@ -34,9 +34,13 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 				// Lazily caches the measurement that owns the first tree of the current site
 				// visit. The page-change paths null the cache so that the next read picks up the
 				// reloaded page.
-				return
-					_plotMeasurement ??
-					(_plotMeasurement = _Global.PlotMeasurement(_Global.TreeDetails.First(td => td.SiteVisitId == _Global.SiteVisitId).PlotMeasurementId));
+				if (_plotMeasurement == null)
+				{
+					var firstTree = _Global.TreeDetails.FirstOrDefault(td => td.SiteVisitId == _Global.SiteVisitId);
+					if (firstTree != null)
+						_plotMeasurement = _Global.PlotMeasurement(firstTree.PlotMeasurementId);
+				}
+				return _plotMeasurement;
 			}
 		}
 
@@ -48,7 +52,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
 		public Guid SelectedTreeMeasurementId { get; set; }
 
-		private IIdSelfTrackingCollection<TreeDetailVm> TreeDetails { get { return PlotMeasurement.TreeDetailVms; } }
+		private IIdSelfTrackingCollection<TreeDetailVm> TreeDetails { get { return PlotMeasurement == null ? null : PlotMeasurement.TreeDetailVms; } }
 
 		#region Constructors
 		public JumpDlg()
