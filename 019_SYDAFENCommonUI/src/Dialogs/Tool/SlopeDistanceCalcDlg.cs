@@ -197,7 +197,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
             // With the lower row hidden, the form is shrunk to 20 pixels below the separator. For
             // example, with the panel at 133 and 2 tall, the height becomes 155.
-            if (!_panel.Visible)
+            if (_onlyHorizontalCalculation)
                 Size = new System.Drawing.Size(Size.Width, _panel.Bottom + 20);
 
             base.OnLoad(sender, e);
