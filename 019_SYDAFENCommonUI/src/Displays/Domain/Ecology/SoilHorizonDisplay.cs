@@ -28,9 +28,9 @@ namespace SYDAFEN.Common.UI.Displays.Domain.Ecology
         /// <returns></returns>
         public override string FullName(ISelfTracking instance)
         {
-            var soilHorizon = (SoilSample)instance;
-            return string.Format("{0}, {1}, {3}",
-                DisplayProvider[typeof(PlotMeasurement)].FullName(Global.PlotMeasurement(soilHorizon.PlotMeasurementId)),
+            var soilSample = Global.CurrentVisitSoilSample(((SoilHorizon)instance).SoilSampleId);
+            return string.Format("{0}, {1}",
+                DisplayProvider[typeof(PlotMeasurement)].FullName(Global.PlotMeasurement(soilSample.PlotMeasurementId)),
                 Name(instance));
         }
 
