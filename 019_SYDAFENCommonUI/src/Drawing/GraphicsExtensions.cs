@@ -43,11 +43,11 @@ namespace SYDAFEN.Common.UI.Drawing
       // so BitBlt reads the bitmap's pixels.
       var hBmp = source.GetHbitmap();
 
-      Gdi32Api.SelectObject(sourceDC, hBmp);
+      var oldObject = Gdi32Api.SelectObject(sourceDC, hBmp);
       var result = BitBlt(destDC, destinationLocation.X, destinationLocation.Y, sourceRectangle.Width, sourceRectangle.Height, sourceDC, sourceRectangle.X, sourceRectangle.Y);
-      // Selects the same bitmap again rather than the object first returned; the handle is deleted
+      // Selects the object first returned back into the DC; the handle is deleted
       // just after.
-      Gdi32Api.SelectObject(sourceDC, hBmp);
+      Gdi32Api.SelectObject(sourceDC, oldObject);
 
       Gdi32Api.DeleteObject(hBmp);
 
