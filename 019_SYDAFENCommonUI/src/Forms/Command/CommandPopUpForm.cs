@@ -126,7 +126,7 @@ namespace SYDAFEN.Common.UI.Forms.Command
         private void ConfigButton(Button b, int buttonIndex, string[] functionText, EventHandler onClick)
         {
             // Check for secondary function keys (unlikely - here for completeness)
-            if (functionText.Length > 7 && functionText[buttonIndex] == null && functionText[buttonIndex + 6] != null)
+            if (functionText.Length > buttonIndex + 6 && functionText[buttonIndex] == null && functionText[buttonIndex + 6] != null)
             {
                 // Reaching buttonIndex + 6 needs functionText to hold at least buttonIndex + 7
                 // entries; F6's alternate reads index 12.
