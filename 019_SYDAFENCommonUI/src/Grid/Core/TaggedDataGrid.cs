@@ -78,9 +78,8 @@ namespace SYDAFEN.Common.UI.Grid.Core
     /// <param name="index">The index.</param>
     public void DeleteTag(int index)
     {
-      // Only the current row index is checked, not the index passed in, so an out-of-range index
-      // still throws.
-      if (HasValidTagIndex)
+      // The index passed in is checked against Tags, so an out-of-range index is ignored.
+      if ((index >= 0) && (index < Tags.Count))
       {
         DeleteTag(Tags.ElementAt(index));
       }
