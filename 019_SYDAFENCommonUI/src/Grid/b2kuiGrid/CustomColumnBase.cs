@@ -266,13 +266,13 @@ namespace SYDAFEN.Common.UI.Grid.b2kuiGrid
         /// <returns>The new bounds of the content</returns>
         protected static Rectangle AlignContentWithinCell(Size alignThis, Rectangle withinThis, ContentAlignment align)
         {
-            if ((align & ContentAlignment.TopRight) == ContentAlignment.TopRight)
+            if ((align & (ContentAlignment.TopRight | ContentAlignment.MiddleRight | ContentAlignment.BottomRight)) != 0)
             {
                 // Example: a cell 100 wide and content 40 wide moves the content 60 to the right.
                 // The vertical position is never changed.
                 withinThis.X += (withinThis.Width - alignThis.Width);
             }
-            else if ((align & ContentAlignment.TopCenter) == ContentAlignment.TopCenter)
+            else if ((align & (ContentAlignment.TopCenter | ContentAlignment.MiddleCenter | ContentAlignment.BottomCenter)) != 0)
             {
                 // Integer division truncates: a spare width of 61 shifts the content by 30.
                 withinThis.X += (withinThis.Width - alignThis.Width) / 2;
