@@ -107,9 +107,8 @@ namespace SYDAFEN.Common.UI.Key
     /// <param name="kys">The key.</param>
     public static bool IsAlphaChar(this Keys kys)
     {
-      // Keys values are numbers rather than single bits, so this masking test can also be true for
-      // keys that are not letters.
-      return ((kys & Keys.A) == Keys.A) || ((kys & Keys.B) == Keys.B) || ((kys & Keys.C) == Keys.C) || ((kys & Keys.D) == Keys.D) || ((kys & Keys.E) == Keys.E) || ((kys & Keys.F) == Keys.F) || ((kys & Keys.G) == Keys.G) || ((kys & Keys.H) == Keys.H) || ((kys & Keys.I) == Keys.I) || ((kys & Keys.J) == Keys.J) || ((kys & Keys.K) == Keys.K) || ((kys & Keys.L) == Keys.L) || ((kys & Keys.M) == Keys.M) || ((kys & Keys.N) == Keys.N) || ((kys & Keys.O) == Keys.O) || ((kys & Keys.P) == Keys.P) || ((kys & Keys.Q) == Keys.Q) || ((kys & Keys.R) == Keys.R) || ((kys & Keys.S) == Keys.S) || ((kys & Keys.T) == Keys.T) || ((kys & Keys.U) == Keys.U) || ((kys & Keys.V) == Keys.V) || ((kys & Keys.W) == Keys.W) || ((kys & Keys.X) == Keys.X) || ((kys & Keys.Y) == Keys.Y) || ((kys & Keys.Z) == Keys.Z);
+      // Only the key code is compared, so modifier keys held with a letter are ignored.
+      return (kys & Keys.KeyCode) >= Keys.A && (kys & Keys.KeyCode) <= Keys.Z;
     }
 
     /// <summary>
@@ -118,7 +117,8 @@ namespace SYDAFEN.Common.UI.Key
     /// <param name="kys">The key.</param>
     public static bool IsControl(this Keys kys)
     {
-      return ((kys & Keys.Back) == Keys.Back) || ((kys & Keys.Delete) == Keys.Delete) || ((kys & Keys.Return) == Keys.Return) || ((kys & Keys.Tab) == Keys.Tab) || ((kys & Keys.Left) == Keys.Left) || ((kys & Keys.Right) == Keys.Right);
+      Keys code = kys & Keys.KeyCode;
+      return code == Keys.Back || code == Keys.Delete || code == Keys.Return || code == Keys.Tab || code == Keys.Left || code == Keys.Right;
     }
 
     /// <summary>
@@ -127,7 +127,8 @@ namespace SYDAFEN.Common.UI.Key
     /// <param name="kys">The key.</param>
     public static bool IsDeleteOrBackspace(this Keys kys)
     {
-      return ((kys & Keys.Back) == Keys.Back) || ((kys & Keys.Delete) == Keys.Delete);
+      Keys code = kys & Keys.KeyCode;
+      return code == Keys.Back || code == Keys.Delete;
     }
 
     /// <summary>
@@ -136,9 +137,9 @@ namespace SYDAFEN.Common.UI.Key
     /// <param name="kys">The key.</param>
     public static bool IsDigit(this Keys kys)
     {
-      // Every term after the first compares against D0 instead of its own key, so the result
-      // depends on the bit overlap with D0.
-      return ((kys & Keys.D0) == Keys.D0) || ((kys & Keys.D1) == Keys.D0) || ((kys & Keys.D2) == Keys.D0) || ((kys & Keys.D3) == Keys.D0) || ((kys & Keys.D4) == Keys.D0) || ((kys & Keys.D5) == Keys.D0) || ((kys & Keys.D6) == Keys.D0) || ((kys & Keys.D7) == Keys.D0) || ((kys & Keys.D8) == Keys.D0) || ((kys & Keys.D9) == Keys.D0) || ((kys & Keys.NumPad0) == Keys.D0) || ((kys & Keys.NumPad1) == Keys.D0) || ((kys & Keys.NumPad2) == Keys.D0) || ((kys & Keys.NumPad3) == Keys.D0) || ((kys & Keys.NumPad4) == Keys.D0) || ((kys & Keys.NumPad5) == Keys.D0) || ((kys & Keys.NumPad6) == Keys.D0) || ((kys & Keys.NumPad7) == Keys.D0) || ((kys & Keys.NumPad8) == Keys.D0) || ((kys & Keys.NumPad9) == Keys.D0);
+      // Accepts both the main keyboard digits and the numeric keypad digits.
+      Keys code = kys & Keys.KeyCode;
+      return (code >= Keys.D0 && code <= Keys.D9) || (code >= Keys.NumPad0 && code <= Keys.NumPad9);
     }
 
     /// <summary>
@@ -576,8 +577,9 @@ namespace SYDAFEN.Common.UI.Key
           if (hasExistingControlInput)
           {
             // The key-up event comes after the character is already in the text, so the rejected
-            // character is removed by dropping the last one.
-            control.Text = existingControlInput.Substring(0, existingControlInput.Length - 1);
+            // character, just before the caret, is removed.
+            int caret = control is TextBox ? (control as TextBox).SelectionStart : control is ComboBox ? (control as ComboBox).SelectionStart : existingControlInput.Length;
+            control.Text = existingControlInput.Remove(caret > 0 && caret <= existingControlInput.Length ? caret - 1 : existingControlInput.Length - 1, 1);
           }
           // Keeps the caret at the end after the text is replaced, so the user goes on typing
           // where they were.
