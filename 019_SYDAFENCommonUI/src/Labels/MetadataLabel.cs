@@ -156,7 +156,7 @@ namespace SYDAFEN.Common.UI.Labels
                     case Numeric.Integral:
                     case Numeric.PosIntegral:
                     {
-                        var num = int.Parse( Text );
+                        var num = int.Parse( Text, System.Globalization.NumberStyles.Integer | System.Globalization.NumberStyles.AllowThousands );
                         formattedStr = num.ToString( Metadata.Format );
                         break;
                     }
