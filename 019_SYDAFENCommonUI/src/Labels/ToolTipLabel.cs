@@ -93,7 +93,7 @@ namespace SYDAFEN.Common.UI.Labels
             // Skips payloads equal to the last one shown. The fields are copied into prevPayload
             // rather than keeping a reference, so later changes the caller makes to its payload do
             // not alter the comparison.
-            if( toolTipPayload != null && prevPayload.Equals( toolTipPayload ) )
+            if( toolTipPayload == null || prevPayload.Equals( toolTipPayload ) )
             {
                 return;
             }
