@@ -17,8 +17,7 @@ namespace SYDAFEN.Common.UI.ListBoxes
 {
     /// <summary>
     /// List box whose colours, enabled state, visibility, tooltip and undo history come from its
-    /// ControlMetadata; until SetMetadata is called most handlers skip their work, but OnLostFocus
-    /// and OnKeyUp read _Metadata directly.
+    /// ControlMetadata; until SetMetadata is called the handlers skip their metadata work.
     /// </summary>
     public class MetadataListBox : BaseListBox, IUndoable, ISectionMember
     {
@@ -116,7 +115,7 @@ namespace SYDAFEN.Common.UI.ListBoxes
             var key = (char) e.KeyData;
             // Only when the text has reached exactly MaxLen does a letter key move focus on, so
             // the field advances once it is full.
-            if (char.IsLetter(key) && _Metadata.MaxLen != null && Text.Length == _Metadata.MaxLen.Value)
+            if (char.IsLetter(key) && _Metadata?.MaxLen != null && Text.Length == _Metadata.MaxLen.Value)
             {
                 var controlCount = 0;
 
@@ -151,7 +150,7 @@ namespace SYDAFEN.Common.UI.ListBoxes
                         default:
                             // A non-input control sitting on the current index pushes the target
                             // one further on, skipping it.
-                            if (nextIndex == control.TabIndex) nextIndex++;
+                            if (control != _this && nextIndex == control.TabIndex) nextIndex++;
                             break;
                     }
                 }
@@ -164,8 +163,11 @@ namespace SYDAFEN.Common.UI.ListBoxes
             // entry.
             _undoItem = null;
             _undoText = null;
-            BackColor = _Metadata.BackColor;
-            ForeColor = _Metadata.ForeColor;
+            if (_Metadata != null)
+            {
+                BackColor = _Metadata.BackColor;
+                ForeColor = _Metadata.ForeColor;
+            }
         }
 
         protected virtual void OnSelectedIndexChanged(object sender, EventArgs eventArgs)
