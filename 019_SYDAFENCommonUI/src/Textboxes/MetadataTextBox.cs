@@ -287,7 +287,7 @@ namespace SYDAFEN.Common.UI.Textboxes
                 // restore.
                 if (!_Undoing)
                     if (_UndoValue != Text)
-                        if (!Text.IsNullOrWhiteSpace() && !_UndoValue.IsNullOrWhiteSpace())
+                        if (_UndoValue != null)
                         {
                             IUndo.Push(new UndoData {Undo = this, Value = _UndoValue});
                             _UndoValue = Text;
