@@ -21,9 +21,7 @@ namespace SYDAFEN.Common.UI.View.Mappings
 
             controlMapping.Add(new ControlInfo(from.Number), new ControlInfo(to.Number));
             controlMapping.Add(new ControlInfo(from.TaggingSectorNumber), new ControlInfo(to.TaggingSectorNumber));
-            // The target is built from the tree-details metadata, unlike every other pair in this
-            // table.
-            controlMapping.Add(new ControlInfo(from.TotalHeight), new ControlInfo(from.TotalHeight));
+            controlMapping.Add(new ControlInfo(from.TotalHeight), new ControlInfo(to.TotalHeight));
             controlMapping.Add(new ControlInfo(from.Azimuth), new ControlInfo(to.Azimuth));
             controlMapping.Add(new ControlInfo(from.Distance), new ControlInfo(to.Distance));
 
