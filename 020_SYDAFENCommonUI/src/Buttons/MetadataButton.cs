@@ -441,8 +441,9 @@ namespace SYDAFEN.Common.UI.Buttons
     /// </summary>
     public void PerformClick()
     {
-      // Calls the handler directly, so other Click subscribers are not notified.
-      OnClick(this, EventArgs.Empty);
+      // Raises the Click event as Button does, only when the button can be selected, so every
+      // Click subscriber is notified.
+      base.PerformClick();
     }
 
     /// <summary>
@@ -488,8 +489,8 @@ namespace SYDAFEN.Common.UI.Buttons
       {
         if( AllowFocus )
         {
-          // Relies on the wait cursor service having resolved in the constructor.
-          _WaitCursor.Default();
+          // The wait cursor service is used only if it resolved in the constructor.
+          if (_WaitCursor != null) _WaitCursor.Default();
           if( _Metadata != null )
           {
             this.SetContainersCurrentSection();
@@ -503,14 +504,14 @@ namespace SYDAFEN.Common.UI.Buttons
             {
               SetToolTip(_Metadata.ToolTip.Text( Text, this ));
             }
-            else
+            else if (_ToolTip != null)
             {
               _ToolTip.Clear();
             }
             BackColor = Theme.FocusBackColor;
             ForeColor = Theme.FocusForeColor;
           }
-          else
+          else if (_ToolTip != null)
           {
             _ToolTip.Clear();
           }
