@@ -84,9 +84,8 @@ namespace SYDAFEN.Common.UI.Buttons
                 Name = metadata.Name;
             }
 
-            // The control's back colour is written into the metadata, while fore colour flows the
-            // other way.
-            _Metadata.BackColor = BackColor;
+            // Back and fore colours are both taken from the metadata.
+            BackColor = _Metadata.BackColor;
             ForeColor = _Metadata.ForeColor;
             Enabled = _Metadata.Enabled;
 
