@@ -231,7 +231,7 @@ namespace SYDAFEN.Common.UI.Buttons
 
         public virtual void Toggle()
         {
-            var code = NextCode;
+            var code = UseCodeDescriptionForDisplay ? NextDescription : NextCode;
             CodeText = code.Value;
             Text = UseCodeDescriptionForDisplay ? code.Description : code.Value;
             SetToolTip(code);
