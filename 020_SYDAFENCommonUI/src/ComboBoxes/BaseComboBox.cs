@@ -46,8 +46,8 @@ namespace SYDAFEN.Common.UI.ComboBoxes
                 var found = false;
                 
                 // The member type is taken from the last item, so items are assumed to share one
-                // type; an empty list throws here.
-                var itemsType = Items.Cast<object>().Last().GetType();
+                // type; an empty list falls back to the string type.
+                var itemsType = Items.Count == 0 ? _StringType : Items.Cast<object>().Last().GetType();
 
                 // Plain string items are compared directly; otherwise the DisplayMember property
                 // is read and must be a string.
@@ -62,7 +62,7 @@ namespace SYDAFEN.Common.UI.ComboBoxes
                 
                 // The loop leaves the index one past the match, or at Count when nothing matched,
                 // so this gives the match or -1.
-                result--;
+                result = found ? result - 1 : -1;
             }
 
             return result;
