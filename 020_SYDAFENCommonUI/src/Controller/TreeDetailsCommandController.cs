@@ -60,10 +60,12 @@ namespace SYDAFEN.Common.UI.Controller
             get
             {
                 bool readOnlyView = _Global.TreeDetail == null || _Global.OnlyShowSiteTrees && _Global.TreeDetail.IsSiteTree;
-                // TreeDetail is dereferenced here even though the line above allows it to be null,
-                // so this getter expects a current tree to be set.
-                PlotCategory plotCategory = _Global.TreeDetail.PlotMeasurementType.GetPlotCategory(_DataGlobal.SitePurpose);
-                _Global.GetPlotCluster(plotCategory, _Global.TreePlotNumber);
+                // The plot category and cluster are only looked up when a current tree is set.
+                if (_Global.TreeDetail != null)
+                {
+                    PlotCategory plotCategory = _Global.TreeDetail.PlotMeasurementType.GetPlotCategory(_DataGlobal.SitePurpose);
+                    _Global.GetPlotCluster(plotCategory, _Global.TreePlotNumber);
+                }
                 return new[]
                     {
                         /* 0 */ _Global.TreeDetail == null || _Global.TreeDetail.IsReadOnly || _Global.OnlyShowSiteTrees || _Global.ShowTreesForAllPlots ? null : "Canned Notes",
@@ -73,7 +75,7 @@ namespace SYDAFEN.Common.UI.Controller
                         /* 4 */ _DataGlobal.SitePurpose.IsGroundCall() ? null : "Leading Sp. Calc.",
                         /* 5 */ _DataGlobal.SitePurpose.IsGroundCall() ? null : "Stem Map Gfx",
                         /* 6 */ "Plot Notes",
-                        /* 7 */ _Global.GetPlotCluster(_Global.TreeDetail.PlotMeasurementType.GetPlotCategory(_DataGlobal.SitePurpose), _Global.TreePlotNumber).IsVariableRadius ? "In/Out" : null,
+                        /* 7 */ _Global.TreeDetail != null && _Global.GetPlotCluster(_Global.TreeDetail.PlotMeasurementType.GetPlotCategory(_DataGlobal.SitePurpose), _Global.TreePlotNumber).IsVariableRadius ? "In/Out" : null,
                         /* 8 */ null,
                         /* 9 */ null,
                         /*10 */ null,
