@@ -263,11 +263,11 @@ namespace SYDAFEN.Common.UI.Dialogs.Code
             var g = Graphics.FromImage(new Bitmap(1, 1));
 
             // Measures each trimmed description on a 1x1 bitmap; a failed measurement counts as 0.
-            // Max throws if no code has a description.
+            // A list with no descriptions measures as 0.
             int widthOfMax =
                     (int)
                     _codes.Where(x => !x.Description.IsNullOrWhiteSpace())
-                    .Max(x =>
+                    .Select(x =>
                          {
                              float result;
                              try
@@ -280,7 +280,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Code
                              }
 
                              return result;
-                         });
+                         }).DefaultIfEmpty(0f).Max();
 
             // The description column grows to the longest text plus 30 pixels of padding, so it
             // can be wider than the list and scroll sideways.
