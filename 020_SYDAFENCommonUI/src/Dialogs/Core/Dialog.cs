@@ -39,7 +39,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Core
 
         protected override bool OnEsc()
         {
-            _waitCursor.Wait();
+            _waitCursor?.Wait();
 
             if (CloseOnEscapeKey())
             {
@@ -49,7 +49,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Core
                 Close();
             }
 
-            _WaitCursor.Default();
+            _WaitCursor?.Default();
 
             // Returns true whether or not the dialog closed.
             return true;
