@@ -56,13 +56,15 @@ namespace SYDAFEN.Common.UI.Dialogs.Progress
                 components.Dispose();
             }
 
-            _validator.ValidatorFeedback = null;
+            if (_validator != null)
+                _validator.ValidatorFeedback = null;
             base.Dispose(disposing);
         }
 
         protected override void OnClosing(CancelEventArgs e)
         {
-            _validator.ValidatorFeedback = null;
+            if (_validator != null)
+                _validator.ValidatorFeedback = null;
             base.OnClosing(e);
         }
 
