@@ -87,6 +87,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
             _current = _parent;
 
+            _isPreviousSiteVisit = _isPreviousSiteVisit && _current != null && _current.PreviousVisitCommented != null;
+
             // The -99 fallback only avoids a null dereference. It looks up -100, which no entry is
             // expected to hold. Example: parent -1 gives new parent -2.
             int newParentSequence = (_parent == null ? -99 : _parent.Sequence) - 1;
@@ -111,6 +113,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             _parent = _current;
 
             _current = _child;
+
+            _isPreviousSiteVisit = _isPreviousSiteVisit && _current != null && _current.PreviousVisitCommented != null;
 
             // Example: a current of 1 looks up child 2. A null current falls back to 99 and looks
             // up 100.
@@ -262,7 +266,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             SetTextBoxBinding();
 
             // Runs after SetProtection, so previous-visit mode overrides the enabling it applies.
-            _tbComments.Enabled = (!_isPreviousSiteVisit);
+            _tbComments.Enabled = (_current != null && !_isPreviousSiteVisit);
 
             // Handlers are attached last so no click arrives before the parent, current and child
             // fields are set.
