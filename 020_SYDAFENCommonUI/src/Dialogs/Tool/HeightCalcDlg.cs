@@ -325,17 +325,26 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool {
 
 		/// <summary>
 		/// Every field must be non-blank, and the slopes must fall strictly as top &gt; crown &gt;
-		/// ground. Equal values fail. int.Parse throws on text that is not an integer, so callers
-		/// depend on the boxes holding whole numbers.
+		/// ground. Equal values fail. Slopes that are not whole numbers, or a distance or correction
+		/// that is not a number, also fail.
 		/// </summary>
 		private bool SlopesAreValid() {
 			bool slopesAreValid = !StringExtension.IsNullOrWhiteSpace(_tbTopPercent.Text) && !StringExtension.IsNullOrWhiteSpace(_tbDistance.Text)
 				&& !StringExtension.IsNullOrWhiteSpace(_tbSlopePercent.Text) && !StringExtension.IsNullOrWhiteSpace(_tbTopPercent.Text)
 				&& !StringExtension.IsNullOrWhiteSpace(_tbHeightCorrection.Text) && !StringExtension.IsNullOrWhiteSpace(_tbCrownPercent.Text);
 			if (slopesAreValid) {
-				int crownPercentage = int.Parse(_tbCrownPercent.Text.Trim());
-				int topPercentage = int.Parse(_tbTopPercent.Text.Trim());
-				int slopePercentage = int.Parse(_tbSlopePercent.Text.Trim());
+				int crownPercentage;
+				int topPercentage;
+				int slopePercentage;
+				float distance;
+				float correction;
+				if (!int.TryParse(_tbCrownPercent.Text.Trim(), out crownPercentage)
+					|| !int.TryParse(_tbTopPercent.Text.Trim(), out topPercentage)
+					|| !int.TryParse(_tbSlopePercent.Text.Trim(), out slopePercentage)
+					|| !float.TryParse(_tbDistance.Text, out distance)
+					|| !float.TryParse(_tbHeightCorrection.Text, out correction)) {
+					return false;
+				}
 
 				slopesAreValid = (topPercentage > crownPercentage) && (crownPercentage > slopePercentage);
 
