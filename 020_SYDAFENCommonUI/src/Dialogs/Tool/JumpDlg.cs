@@ -241,7 +241,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
         protected override void OnLoad(object sender, EventArgs e)
         {
             // True only when the current site visit has at least one tree with a Number.
-            _HaveTrees =    TreeDetails != null && 
+            _HaveTrees =    _Global.TreeDetails.Any(td => td.SiteVisitId == _Global.SiteVisitId) &&
+                            TreeDetails != null && 
                             TreeDetails.Any(td => td.SiteVisitId == _Global.SiteVisitId) && 
                             TreeDetails.FirstOrDefault(td => td.SiteVisitId == _Global.SiteVisitId && td.Number != null) != null;
 
@@ -289,13 +290,12 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
             if(!string.IsNullOrEmpty(_tbJumpTarget.Text))
             {
-                // Convert.ToInt32 throws on non-numeric or out-of-range text rather than returning
-                // 0.
-                treeNumber = Convert.ToInt32(_tbJumpTarget.Text);            
+                // int.TryParse leaves 0 for non-numeric or out-of-range text.
+                int.TryParse(_tbJumpTarget.Text, out treeNumber);
             }
             
-            // Zero comes from an empty box or a typed 0; both are rejected before any page is
-            // loaded.
+            // Zero comes from an empty box, unparseable text or a typed 0; all are rejected before any
+            // page is loaded.
             if (treeNumber == 0)
             {
                 _ToolTip.Set("Invalid tree# entered.", ErrorType.Warning);
@@ -355,7 +355,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
             if (!string.IsNullOrEmpty(_tbSectorTarget.Text))
             {
-                sectorNumber = Convert.ToInt32(_tbSectorTarget.Text);
+                int.TryParse(_tbSectorTarget.Text, out sectorNumber);
             }
 
             if (sectorNumber == 0)
