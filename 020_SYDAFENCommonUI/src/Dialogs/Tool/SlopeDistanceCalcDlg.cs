@@ -217,7 +217,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             // Cuts the form off 20 pixels under the divider panel's bottom edge, at 155 with the
             // designer layout (133 + 2 + 20), which removes the empty space of the hidden
             // calculator.
-            if (!_panel.Visible)
+            if (_onlyHorizontalCalculation)
                 Size = new Size(Size.Width, _panel.Bottom + 20);
 
             // The base load runs before _data exists, so nothing it triggers may reach the
