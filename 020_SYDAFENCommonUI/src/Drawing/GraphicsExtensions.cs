@@ -55,7 +55,7 @@ namespace SYDAFEN.Common.UI.Drawing
             // GetHbitmap makes a separate GDI bitmap from the source, which is selected into the
             // source context before copying.
             var sourceHBitmap = source.GetHbitmap();
-            Gdi32Api.SelectObject(sourceHdc, sourceHBitmap);
+            var previousObject = Gdi32Api.SelectObject(sourceHdc, sourceHBitmap);
             var bltResult = GraphicsExtensions.BitBlt(destHdc
                , destinationLocation.X
                , destinationLocation.Y
@@ -65,7 +65,7 @@ namespace SYDAFEN.Common.UI.Drawing
                , sourceRectangle.X
                , sourceRectangle.Y);
 
-            Gdi32Api.SelectObject(sourceHdc, sourceHBitmap);
+            Gdi32Api.SelectObject(sourceHdc, previousObject);
             // The GDI bitmap made above is deleted here on every path that reaches this point; an
             // exception before it skips the cleanup.
             Gdi32Api.DeleteObject(sourceHBitmap);
