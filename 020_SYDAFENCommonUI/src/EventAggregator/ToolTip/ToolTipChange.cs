@@ -22,13 +22,14 @@ namespace SYDAFEN.Common.UI.EventAggregator.ToolTip
       {
         // Climbs to the top-level control so that a tooltip label anywhere on the active screen
         // can be found.
-        while (payload.Control.Parent != null)
+        var control = payload.Control;
+        while (control.Parent != null)
         {
-          payload.Control = payload.Control.Parent;
+          control = control.Parent;
         }
         // Replaced on every view change. If the new screen has no label, the Set and Clear calls
         // do nothing.
-        _toolTipLabel = payload.Control.GetChildControlOfType<ToolTipLabel>();
+        _toolTipLabel = control.GetChildControlOfType<ToolTipLabel>();
       }
     }
 
