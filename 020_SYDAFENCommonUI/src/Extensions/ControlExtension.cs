@@ -165,9 +165,8 @@ namespace SYDAFEN.Common.UI.Extensions
             else
             {
                 var ctrls = containerControl.Controls.Cast<Control>().ToList();
-                // SingleOrDefault throws if the container has more than one direct child of type
-                // T.
-                t = ctrls.OfType<T>().SingleOrDefault();
+                // Takes the first direct child of type T when there are several.
+                t = ctrls.OfType<T>().FirstOrDefault();
                 if (t == null)
                 {
                     ctrls.ForEach(ctrl =>
