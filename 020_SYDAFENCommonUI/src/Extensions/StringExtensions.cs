@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Utility.Numerics;
 using SYDAFEN.Common.Utility.Strings;
@@ -41,11 +42,11 @@ namespace SYDAFEN.Common.UI.Extensions
                             case Numeric.NonNegativeInteger:
                                 result = int.Parse(unformattedText).ToString(metadata.Format);
                                 break;
-                            // These two types are parsed as float, so digits beyond float
-                            // precision can change in the output.
+                            // These two types are parsed as decimal with the same number styles
+                            // that float parsing accepts, so all integer digits are kept.
                             case Numeric.NonZeroNegativeInt:
                             case Numeric.PositiveInteger:
-                                result = float.Parse(unformattedText).ToString(metadata.Format);
+                                result = decimal.Parse(unformattedText, NumberStyles.Float | NumberStyles.AllowThousands).ToString(metadata.Format);
                                 break;
                             default:
                                 throw new ArgumentOutOfRangeException();
