@@ -326,9 +326,9 @@ namespace SYDAFEN.Common.UI.Forms.Command
         /// </summary>
         private void ConfigButton(Button b, int buttonIndex, string[] functionText, EventHandler onClick)
         {
-            // With an array of length 8 or more, F2 to F6 look up indexes 8 to 12; an array
-            // shorter than 13 would throw here.
-            if (functionText.Length > 7 && functionText[buttonIndex] == null && functionText[buttonIndex + 6] != null)
+            // With an array that reaches index buttonIndex + 6, F2 to F6 look up indexes 8 to 12;
+            // a shorter array keeps the key's own text.
+            if (functionText.Length > buttonIndex + 6 && functionText[buttonIndex] == null && functionText[buttonIndex + 6] != null)
             {
                 this.ConfigButton(b, functionText[buttonIndex + 6], string.Format("F{0}", buttonIndex + 6), onClick);
                 // Recorded so the click handler fires the higher key instead of this one.
@@ -605,57 +605,57 @@ namespace SYDAFEN.Common.UI.Forms.Command
         }
 
         /// <summary>
-        /// F10 to F12 reuse the F4 to F6 buttons, so those buttons' Enabled state gates the higher
-        /// keys.
+        /// F10 to F12 reuse the F4 to F6 buttons, so those buttons' Enabled state and alternate
+        /// flag gate the higher keys.
         /// </summary>
         protected override bool OnF10()
         {
-            return this.Activate(this._btnF4, CommandAction.F10);
+            return !this._useAlternateFkey[4] || this.Activate(this._btnF4, CommandAction.F10);
         }
 
         protected override bool OnF11()
         {
-            return this.Activate(this._btnF5, CommandAction.F11);
+            return !this._useAlternateFkey[5] || this.Activate(this._btnF5, CommandAction.F11);
         }
 
         protected override bool OnF12()
         {
-            return this.Activate(this._btnF6, CommandAction.F12);
+            return !this._useAlternateFkey[6] || this.Activate(this._btnF6, CommandAction.F12);
         }
 
         protected override bool OnF2()
         {
-            return this.Activate(this._btnF2, CommandAction.F2);
+            return this._useAlternateFkey[2] || this.Activate(this._btnF2, CommandAction.F2);
         }
 
         protected override bool OnF3()
         {
-            return this.Activate(this._btnF3, CommandAction.F3);
+            return this._useAlternateFkey[3] || this.Activate(this._btnF3, CommandAction.F3);
         }
 
         protected override bool OnF4()
         {
-            return this.Activate(this._btnF4, CommandAction.F4);
+            return this._useAlternateFkey[4] || this.Activate(this._btnF4, CommandAction.F4);
         }
 
         protected override bool OnF5()
         {
-            return this.Activate(this._btnF5, CommandAction.F5);
+            return this._useAlternateFkey[5] || this.Activate(this._btnF5, CommandAction.F5);
         }
 
         protected override bool OnF6()
         {
-            return this.Activate(this._btnF6, CommandAction.F6);
+            return this._useAlternateFkey[6] || this.Activate(this._btnF6, CommandAction.F6);
         }
 
         protected override bool OnF8()
         {
-            return this.Activate(this._btnF2, CommandAction.F8);
+            return !this._useAlternateFkey[2] || this.Activate(this._btnF2, CommandAction.F8);
         }
 
         protected override bool OnF9()
         {
-            return this.Activate(this._btnF3, CommandAction.F9);
+            return !this._useAlternateFkey[3] || this.Activate(this._btnF3, CommandAction.F9);
         }
 
         protected override void OnLoad(object sender, EventArgs e)
