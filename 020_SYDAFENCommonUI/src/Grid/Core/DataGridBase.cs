@@ -62,7 +62,7 @@ namespace SYDAFEN.Common.UI.Grid.Core
             c.FormatInfo = null;
             c.HeaderText = caption;
             c.MappingName = field;
-            c.Width = global::Grid.Width(width);
+            c.Width = Grid.Width(width);
             c.ReadOnly = !enabled;
             // Null cells show blank rather than the default null text.
             c.NullText = string.Empty;
@@ -83,7 +83,7 @@ namespace SYDAFEN.Common.UI.Grid.Core
             c.FormatInfo = null;
             c.HeaderText = caption;
             c.MappingName = field;
-            c.Width = global::Grid.Width(width);
+            c.Width = Grid.Width(width);
             // This column is created editable.
             c.ReadOnly = false;
             c.NullText = string.Empty;
