@@ -16,7 +16,7 @@ namespace SYDAFEN.Common.UI.Grid.b2kuiGrid
         {
             // The containing grid sees the key first. The check box's own key handling runs only
             // while the event is not marked handled.
-            ProcessKeyPress(e.KeyData);
+            e.Handled |= ProcessKeyPress(e.KeyData);
             if (!e.Handled)
             {
                 base.OnKeyDown(e);
