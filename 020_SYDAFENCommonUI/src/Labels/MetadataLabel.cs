@@ -114,8 +114,11 @@ namespace SYDAFEN.Common.UI.Labels {
               break;
 
             case Numeric.Double:
+              double db = double.Parse(Text);
+              s = db.ToString(Metadata.Format);
+              break;
+
             case Numeric.Float:
-              // Double is parsed as float too, so values beyond float precision are rounded.
               // Example: "3.14159" with Format "F2" becomes "3.14".
               float f = float.Parse(Text);
               s = f.ToString(Metadata.Format);
