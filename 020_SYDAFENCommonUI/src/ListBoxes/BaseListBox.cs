@@ -38,7 +38,7 @@ namespace SYDAFEN.Common.UI.ListBoxes
 				bool found = false;
 				// The item type, and so the DisplayMember property to read, is taken from the last
 				// item and assumed to hold for every item.
-				Type type = Items.Cast<object>().Last().GetType();
+				Type type = (Items.Count > 0) ? Items[Items.Count - 1].GetType() : _StringType;
 				PropertyInfo property = (type == _StringType) ? null : type.GetProperty(DisplayMember, _StringType);
 				while (!found && index < Items.Count)
 				{
@@ -47,7 +47,7 @@ namespace SYDAFEN.Common.UI.ListBoxes
 				}
 				// The loop increments index past the matching item, so this steps back onto it. A
 				// match at item 2 leaves index 3, and this makes it 2.
-				index--;
+				index = found ? index - 1 : ListBox.NoMatches;
 			}
 
 			return index;
