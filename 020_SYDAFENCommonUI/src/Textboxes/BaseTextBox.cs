@@ -24,6 +24,7 @@ namespace SYDAFEN.Common.UI.Textboxes
     {
         protected Color _BackColor;
         protected Color _ForeColor;
+        private Color _ReadOnlySavedBackColor;
 
         public BaseTextBox()
         {
@@ -50,12 +51,17 @@ namespace SYDAFEN.Common.UI.Textboxes
                     if (value)
                     {
                         // Saved so that clearing read only can put the earlier colour back.
-                        _BackColor = BackColor;
+                        _ReadOnlySavedBackColor = Focused ? _BackColor : BackColor;
                         
-                        BackColor = Theme.ReadOnlyBackColor;
+                        if (Focused)
+                            _BackColor = Theme.ReadOnlyBackColor;
+                        else
+                            BackColor = Theme.ReadOnlyBackColor;
                     }
+                    else if (Focused)
+                        _BackColor = _ReadOnlySavedBackColor;
                     else
-                        BackColor = _BackColor;
+                        BackColor = _ReadOnlySavedBackColor;
                 }
             }
         }
