@@ -62,13 +62,12 @@ namespace SYDAFEN.Common.UI.Validation.View.Home
 
                     var firstPageAlreadyLoaded = _global.PlotMeasurement(PlotMeasurementType.TsTreeDetails, SiteVisitSequence.One);
 
-                    // If no trees are in memory, page 1 is fetched here and the loop starts one
-                    // page later. This shift assumes the current page was 1; otherwise the page
-                    // after the current one is skipped.
+                    // If no trees are in memory, page 1 is fetched here and the loop continues
+                    // from page 2, following the pager.
                     if (firstPageAlreadyLoaded.TreeDetailVms == null || firstPageAlreadyLoaded.TreeDetailVms.Count() == 0)
                     {
                         LoadPagedTreesForValidation(validationProgressForm, firstPageAlreadyLoaded, 1, true);
-                        remainingPageNum++; //we loaded the first page already; lets get the next
+                        remainingPageNum = 2; //we loaded the first page already; lets get the next
                     }
 
                     // The trees already in memory are validated before any other page replaces
@@ -111,8 +110,8 @@ namespace SYDAFEN.Common.UI.Validation.View.Home
                         for (; remainingPageNum < curPageNum; remainingPageNum++)
                         {
                             // These loads use FetchNextTreePage and rely on the pager moving
-                            // forward one page per call. A skipped empty page does not advance the
-                            // pager, so the next fetch can return a page other than the one named.
+                            // forward one page per call. A skipped empty page still advances the
+                            // pager.
                             if (LoadPagedTreesForValidation(validationProgressForm, firstPageAlreadyLoaded, remainingPageNum, false))
                             {
                                 ValidatePagedTrees(validationProgressForm, firstPageAlreadyLoaded, true); //only validate these pages if we actually loaded the page from persistence
@@ -151,8 +150,8 @@ namespace SYDAFEN.Common.UI.Validation.View.Home
 		}
 
         /// <summary>
-        /// Returns whether a page was fetched. Page 1 and forced loads always fetch. Any other page
-        /// fetches only if it holds trees for the current visit.
+        /// Returns whether a page was loaded. Page 1 and forced loads always load. Any other page
+        /// is loaded only if it holds trees for the current visit.
         /// </summary>
         bool LoadPagedTreesForValidation(ValidationProgressForm validationProgressForm, PlotMeasurement treePlot, int page, bool force)
         {
@@ -186,6 +185,7 @@ namespace SYDAFEN.Common.UI.Validation.View.Home
             else
             {
                 Log.Debug(string.Format("Skipped Loading page {0} due to no trees.", page));
+                _domainProcessor.FetchNextTreePage(); // keeps the pager in step with the page number
                 ValidationLog(string.Format("Skipped Loading page {0} due to no trees.", page));
             }
 
