@@ -29,9 +29,7 @@ namespace SYDAFEN.Common.UI.View.Mappings {
 
       controlInfoDictionary.Add(new ControlInfo(treeMetadata.Number), new ControlInfo(siteTreeMetadata.Number));
       controlInfoDictionary.Add(new ControlInfo(treeMetadata.TaggingSectorNumber), new ControlInfo(siteTreeMetadata.TaggingSectorNumber));
-      // Both sides of this pair use treeMetadata.TotalHeight, so this entry maps the field to
-      // itself rather than to the SiteTree field.
-      controlInfoDictionary.Add(new ControlInfo(treeMetadata.TotalHeight), new ControlInfo(treeMetadata.TotalHeight));
+      controlInfoDictionary.Add(new ControlInfo(treeMetadata.TotalHeight), new ControlInfo(siteTreeMetadata.TotalHeight));
       controlInfoDictionary.Add(new ControlInfo(treeMetadata.Azimuth), new ControlInfo(siteTreeMetadata.Azimuth));
       controlInfoDictionary.Add(new ControlInfo(treeMetadata.Distance), new ControlInfo(siteTreeMetadata.Distance));
       // The dictionary is built each time this runs, from new metadata instances.
