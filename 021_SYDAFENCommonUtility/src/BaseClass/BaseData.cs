@@ -43,9 +43,9 @@ namespace SYDAFEN.Common.Utility.BaseClass
         public bool Equals(BaseData other)
         {
             if (ReferenceEquals(other, null)) return false;
-            // This compares the raw _id field and does not trigger lazy creation, so two objects
-            // never read both hold Guid.Empty and compare equal.
-            return ReferenceEquals(this, other) || _id.Equals(other._id);
+            // This compares Id, which triggers lazy creation, so two distinct objects never read
+            // before get their own Guids and do not compare equal.
+            return ReferenceEquals(this, other) || Id.Equals(other.Id);
         }
 
         /// <summary>
@@ -64,9 +64,9 @@ namespace SYDAFEN.Common.Utility.BaseClass
         /// </summary>
         public override int GetHashCode()
         {
-            // The hash follows _id, so reading Id for the first time or setting it changes the
-            // hash. Do this before the object goes into a hashed collection.
-            return _id.GetHashCode();
+            // The hash follows Id, so setting Id changes the hash. Do this before the object goes
+            // into a hashed collection.
+            return Id.GetHashCode();
         }
 
         /// <summary>
