@@ -29,7 +29,10 @@ namespace SYDAFEN.Common.Utility.Caching
         {
             _timer.Dispose();
             _timer = null;
-            _CachedObjects.Clear();
+            lock (_CachedObjects)
+            {
+                _CachedObjects.Clear();
+            }
         }
 
         #endregion
@@ -52,9 +55,12 @@ namespace SYDAFEN.Common.Utility.Caching
             var now = DateTime.Now;
 
             // Remove items that are older than the expiration time.
-            _CachedObjects.Where(kvp => now - kvp.Value.Expiration >= _CacheLife)
-                .Select(kvp => kvp.Key).ToList()
-                .ForEach(key => { _CachedObjects.Remove(key); });
+            lock (_CachedObjects)
+            {
+                _CachedObjects.Where(kvp => now - kvp.Value.Expiration >= _CacheLife)
+                    .Select(kvp => kvp.Key).ToList()
+                    .ForEach(key => { _CachedObjects.Remove(key); });
+            }
         }
 
         public T Get<T>(string identifier)
@@ -83,12 +89,15 @@ namespace SYDAFEN.Common.Utility.Caching
                 object obj = null;
                 var key = new CacheKey(lookupName, type);
 
-                if (_CachedObjects.ContainsKey(key))
+                lock (_CachedObjects)
                 {
-                    var cachedObj = _CachedObjects[key];
-                    // A read slides the expiration forward, so frequently read entries stay alive.
-                    cachedObj.Expiration = DateTime.Now + _CacheLife;
-                    obj = cachedObj.Value;
+                    if (_CachedObjects.ContainsKey(key))
+                    {
+                        var cachedObj = _CachedObjects[key];
+                        // A read slides the expiration forward, so frequently read entries stay alive.
+                        cachedObj.Expiration = DateTime.Now + _CacheLife;
+                        obj = cachedObj.Value;
+                    }
                 }
 
                 return obj;
@@ -97,14 +106,17 @@ namespace SYDAFEN.Common.Utility.Caching
             {
                 var key = new CacheKey(lookupName, type);
 
-                if (_CachedObjects.ContainsKey(key))
+                lock (_CachedObjects)
                 {
-                    _CachedObjects.Remove(key);
-                }
+                    if (_CachedObjects.ContainsKey(key))
+                    {
+                        _CachedObjects.Remove(key);
+                    }
 
-                // Expiration is stamped with now, which the sweep treats as the start of the cache
-                // life.
-                _CachedObjects.Add(key, new CachedObject { Value = value, Expiration = DateTime.Now });
+                    // Expiration is stamped with now, which the sweep treats as the start of the cache
+                    // life.
+                    _CachedObjects.Add(key, new CachedObject { Value = value, Expiration = DateTime.Now });
+                }
             }
         }
 
@@ -112,7 +124,10 @@ namespace SYDAFEN.Common.Utility.Caching
         {
             // Removal uses a key with no type, so typed entries added through Get<T> are not
             // removed.
-            _CachedObjects.Remove(new CacheKey(lookupName));
+            lock (_CachedObjects)
+            {
+                _CachedObjects.Remove(new CacheKey(lookupName));
+            }
         }
         #endregion
     }
