@@ -24,7 +24,7 @@ namespace SYDAFEN.Common.Utility.Containers
         {
             var result = items.ConvertTo<T>().ToList();
 
-            result.Capacity = result.Count(item => item != null);
+            result.Capacity = result.Count;
 
             return result;
         }
