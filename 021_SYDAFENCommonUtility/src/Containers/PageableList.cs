@@ -24,6 +24,8 @@ namespace SYDAFEN.Common.Utility.Containers
             _maxPages = 1;
 
             CalculatePages();
+            _startingIndex = 0;
+            _endingIndex = Count < pageSize ? Count : pageSize;
         }
 
         public int GetMaxPageRange()
@@ -77,6 +79,8 @@ namespace SYDAFEN.Common.Utility.Containers
 
         public void SetPage(int p)
         {
+            CalculatePages();
+
             if (p >= _maxPages)
             {
                 _page = _maxPages;
