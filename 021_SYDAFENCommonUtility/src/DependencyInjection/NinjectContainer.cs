@@ -184,7 +184,8 @@ namespace SYDAFEN.Common.Utility.DependencyInjection
             catch (Exception ex)
             {
                 Log.Warning("Error in 'IEnumerable TryResolve'", ex);
-                System.Diagnostics.Debugger.Break();
+                if (System.Diagnostics.Debugger.IsAttached)
+                    System.Diagnostics.Debugger.Break();
                 // On failure the caller receives null, not an empty list.
                 services = null;
             }
