@@ -14,10 +14,10 @@ namespace SYDAFEN.Common.Utility.EventAggregator.Core
         {
             var type = uiObject.GetType();
             var propertyInfo = type.GetProperty("InvokeRequired");
-            var methodInfo = type.GetMethod("Invoke");
+            var methodInfo = type.GetMethod("Invoke", new[] { typeof(Delegate), typeof(object[]) });
             var result = Reflector.GetValue<bool>(uiObject, propertyInfo);
             if (result)
-                methodInfo.Invoke(uiObject, new object[] { method, arg });
+                methodInfo.Invoke(uiObject, new object[] { method, new object[] { arg } });
             return result;
         }
     }
