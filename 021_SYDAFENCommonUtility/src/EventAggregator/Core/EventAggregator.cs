@@ -28,13 +28,16 @@ namespace SYDAFEN.Common.Utility.EventAggregator.Core
         /// </summary>
         public TEventType GetEvent<TEventType>() where TEventType : EventBase, new()
         {
-            if (!_events.TryGetValue(typeof(TEventType), out var existingEvent))
+            lock (_events)
             {
-                var newEvent = new TEventType();
-                _events[typeof(TEventType)] = newEvent;
-                return newEvent;
+                if (!_events.TryGetValue(typeof(TEventType), out var existingEvent))
+                {
+                    var newEvent = new TEventType();
+                    _events[typeof(TEventType)] = newEvent;
+                    return newEvent;
+                }
+                return (TEventType)existingEvent;
             }
-            return (TEventType)existingEvent;
         }
 
         #endregion
