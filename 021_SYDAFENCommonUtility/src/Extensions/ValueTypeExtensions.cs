@@ -135,9 +135,9 @@ namespace SYDAFEN.Common.Utility.Extensions
         /// </summary>
         public static float RoundUp(this float val)
         {
-            // This adds 0.5 and truncates: 2.5 gives 3 and 2.4 gives 2, while -2.5 gives -2
-            // because truncation goes toward zero.
-            return (float)Math.Truncate(val + 0.5);
+            // This adds 0.5 and takes the floor: 2.5 gives 3 and 2.4 gives 2, while -2.5 gives -2
+            // because halves go toward positive infinity.
+            return (float)Math.Floor(val + 0.5);
         }
         /// <summary>
         /// Converts a string to Title Case.
