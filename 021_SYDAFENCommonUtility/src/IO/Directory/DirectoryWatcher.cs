@@ -58,15 +58,20 @@ namespace SYDAFEN.Common.Utility.IO.Directory
         }
         protected virtual void FireAdded(string filePath)
         {
-            if (Added != null)
+            var added = Added;
+            if (added != null)
             {
                 //wait a few moments in case the file is still being written
                 do
                 {
                     Thread.Sleep(500);
-                } while (FileIsNotLoaded(filePath));
+                } while (File.Exists(filePath) && FileIsNotLoaded(filePath));
 
-                Added(this, new DirectoryWatcherEventArgs { Path = filePath });
+                // A file deleted again before it could be opened is not reported as added.
+                if (File.Exists(filePath))
+                {
+                    added(this, new DirectoryWatcherEventArgs { Path = filePath });
+                }
             }
         }
         protected virtual void FireRemoved(string filePath)
@@ -83,7 +88,10 @@ namespace SYDAFEN.Common.Utility.IO.Directory
         }
         protected override void OnDisposing()
         {
-            Stop();
+            if (_StopEvent != null)
+            {
+                Stop();
+            }
         }
         public virtual void Start()
         {
