@@ -21,14 +21,17 @@ namespace SYDAFEN.Common.Utility.IO.Directory
         {
             base.FireAdded(path);
             // An add always reports that the folder has files, even if it already had some.
-            _DirectoryHasFilesChangeEvent.Publish(new DirectoryHasFilesChangePayload(Path.GetDirectoryName(path), true));
+            if (_DirectoryHasFilesChangeEvent != null)
+            {
+                _DirectoryHasFilesChangeEvent.Publish(new DirectoryHasFilesChangePayload(Path.GetDirectoryName(path), true));
+            }
         }
         protected override void FireRemoved(string path)
         {
             base.FireRemoved(path);
             // This checks the watched folder itself without the filter, so files that do not match
             // the filter keep the folder counted as non-empty.
-            if (!System.IO.Directory.GetFiles(Directory).Any())
+            if (_DirectoryHasFilesChangeEvent != null && !System.IO.Directory.GetFiles(Directory).Any())
             {
                 _DirectoryHasFilesChangeEvent.Publish(new DirectoryHasFilesChangePayload(Path.GetDirectoryName(path), false));
             }
