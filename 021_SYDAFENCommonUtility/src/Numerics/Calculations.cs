@@ -172,7 +172,7 @@ namespace SYDAFEN.Common.Utility.Numerics
         public static int ProratedTreeAge(double boreDiameter, int barkThickness, double proLen, int proRingCount)
         {
             var proRad = boreDiameter / 2.0 - barkThickness / 10.0 - proLen;
-            var proRingArea = Math.PI * (((proRad + proLen) * 2.0) - (proRad * 2.0)) / proRingCount;
+            var proRingArea = Math.PI * (((proRad + proLen) * (proRad + proLen)) - (proRad * proRad)) / proRingCount;
             var extraRingCount = proRad * proRad * Math.PI / proRingArea;
             return (int)Math.Round(proRingCount + extraRingCount);
         }
