@@ -26,10 +26,8 @@ namespace SYDAFEN.Common.Utility.Numerics
 
         public static double DoubleDecimal(this double value)
         {
-            // The result passes through Convert.ToSingle, so only float precision survives:
-            // 1.23456789 rounds to 1.23 and then becomes the nearest float, not the exact double
-            // 1.23.
-            return Convert.ToSingle(Math.Round(value, 2));
+            // The result stays a double, so 1.23456789 rounds to the double 1.23.
+            return Math.Round(value, 2);
         }
 
         public static float? DoubleDecimal(this float? value)
@@ -49,7 +47,7 @@ namespace SYDAFEN.Common.Utility.Numerics
                 return null;
             }
 
-            return Convert.ToSingle(Math.Round(value.Value, 2));
+            return Math.Round(value.Value, 2);
         }
 
         /// <summary>
@@ -70,7 +68,7 @@ namespace SYDAFEN.Common.Utility.Numerics
         /// <returns>If the value is missing it will return 0, otherwise will return the double decimal value</returns>
         public static double DoubleDecimalOrZero(this double? value)
         {
-            return Convert.ToSingle(Math.Round(value ?? 0, 2));
+            return Math.Round(value ?? 0, 2);
         }
 
         /// <summary>
