@@ -2,8 +2,6 @@ namespace SYDAFEN.Common.Utility.Numerics
 {
     public class Range
     {
-        private int? _max;
-
         public Range(int min, int length)
         {
             Min = min;
@@ -12,7 +10,7 @@ namespace SYDAFEN.Common.Utility.Numerics
 
         public int Length { get; set; }
 
-        public int Max => (_max = _max ?? Min + Length - 1).Value;
+        public int Max => Min + Length - 1;
 
         public int Min { get; set; }
 
