@@ -400,9 +400,9 @@ namespace SYDAFEN.Common.Utility.Reflection
                         var nestedIndex = indexProp.GetIndexParameters();
                         var isIndexer = nestedIndex != null && nestedIndex.Any();
 
-                        retVal = indexProp.GetValue(retVal, null);
+                        retVal = indexProp.GetValue(retVal, isIndexer && pathSegment.Value.HasValue ? new object[] { pathSegment.Value.Value } : null);
 
-                        if (isIndexer && pathSegment.Value.HasValue)
+                        if (!isIndexer && indexProp.PropertyType.IsArray && pathSegment.Value.HasValue)
                         {
                             retVal = ((Array)retVal).GetValue(pathSegment.Value.Value);
                             valueType = retVal.GetType();
@@ -644,10 +644,9 @@ namespace SYDAFEN.Common.Utility.Reflection
                 return type.GetInterfaces().Any(itf => itf == _EnumerableType);
             }
 
-            // Classes are tested by creating an instance, so the type needs a public parameterless
-            // constructor and that constructor runs. Abstract types and types without one make
-            // Activator.CreateInstance throw.
-            return Activator.CreateInstance(type) is IEnumerable;
+            // Classes, including arrays and abstract types, are tested by assignability to
+            // IEnumerable without creating an instance.
+            return _EnumerableType.IsAssignableFrom(type);
         }
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
@@ -885,14 +884,14 @@ namespace SYDAFEN.Common.Utility.Reflection
             }
 
             // The name match is exact and case-sensitive. An int value passes for int and int?
-            // properties, but not for long or object properties.
+            // properties, but not for long properties.
             if (!type.GetProperties().Any(pi =>
             {
                 if (propName == pi.Name &&
                     (pi.PropertyType == value.GetType() ||
                     pi.PropertyType.IsGenericNullable() &&
                     Nullable.GetUnderlyingType(pi.PropertyType) == value.GetType() ||
-                    pi.PropertyType.IsSubclassOf(value.GetType())))
+                    value.GetType().IsSubclassOf(pi.PropertyType)))
                 {
                     return true;
                 }
@@ -1100,7 +1099,7 @@ namespace SYDAFEN.Common.Utility.Reflection
         {
             var retChildren = new List<object>();
             Type type = obj.GetType();
-            if (!IsReference(type))
+            if (IsReference(type))
             {
                 retChildren.Add(obj);
                 type.GetProperties(BindingFlags.Instance | BindingFlags.Public)
