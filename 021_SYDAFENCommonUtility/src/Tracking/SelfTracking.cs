@@ -449,10 +449,10 @@ namespace SYDAFEN.Common.Utility.Tracking
         public bool HasCreated => _created != null && _created.Any();
 
         /// <summary>
-        /// A deleted child only counts when its own HasDeleted reports true.
+        /// Any recorded deleted child counts.
         /// </summary>
         [XmlIgnore]
-        public virtual bool HasDeleted => _deleted != null && _deleted.Any(deleted => deleted.Value.HasDeleted);
+        public virtual bool HasDeleted => _deleted != null && _deleted.Any();
 
         public bool HasDirty => Updated.Any();
 
