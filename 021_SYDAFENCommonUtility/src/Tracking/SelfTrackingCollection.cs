@@ -54,6 +54,12 @@ namespace SYDAFEN.Common.Utility.Tracking
                     {
                         CreateAdded(item);
                     }
+                    else
+                    {
+                        item.IsDeleted = false;
+                        item.PropertyChanged -= OnItemPropertyChanged;
+                        item.PropertyChanged += OnItemPropertyChanged;
+                    }
                 }
                 else
                 {
@@ -446,7 +452,7 @@ namespace SYDAFEN.Common.Utility.Tracking
         }
 
         [XmlIgnore]
-        public virtual Type TrackingType => _type = _type ?? this.GetType().GetGenericTypeDefinition().GetGenericArguments().Single();
+        public virtual Type TrackingType => _type = _type ?? typeof(T);
 
         [XmlIgnore]
         public IEnumerable<ISelfTracking> Updated => this.Where(item => item.IsDirty && (!item.IsNew && !item.IsDeleted)).Cast<ISelfTracking>();
