@@ -34,7 +34,8 @@ namespace SYDAFEN.Common.Utility.Caching
             _timer.Dispose();
             _timer = null;
 
-            _CachedObjects.Clear();
+            lock (_CachedObjects)
+                _CachedObjects.Clear();
         }
 
         /// <summary>Maintenance and cleanup for cached values.</summary>
@@ -46,12 +47,13 @@ namespace SYDAFEN.Common.Utility.Caching
             // sweep from t=20. One never read goes from t=10.
             var now = DateTime.Now;
             // Select all expired kvps from cache and select cachekey from kvp
-            _CachedObjects.Where(kvp => now - kvp.Value.Expiration >= _CacheLife).Select(kvp => kvp.Key).ToList().
-                ForEach(key =>
-                            {
-                                // Remove expired object from cache.
-                                _CachedObjects.Remove(key);
-                            });
+            lock (_CachedObjects)
+                _CachedObjects.Where(kvp => now - kvp.Value.Expiration >= _CacheLife).Select(kvp => kvp.Key).ToList().
+                    ForEach(key =>
+                                {
+                                    // Remove expired object from cache.
+                                    _CachedObjects.Remove(key);
+                                });
         }
 
         #region public methods
@@ -91,15 +93,16 @@ namespace SYDAFEN.Common.Utility.Caching
                 var key = new CacheKey(lookupName, type);
 
                 // The key is in the cached objects HashTable...
-                if (_CachedObjects.ContainsKey(key))
-                {
-                    // Reset the expiration time for the object in the cache...
-                    var item = _CachedObjects[key];
-                    // Every hit extends the entry's life.
-                    item.Expiration = DateTime.Now + _CacheLife;
-                    // Return the object stored.
-                    returnValue = item.Value;
-                }
+                lock (_CachedObjects)
+                    if (_CachedObjects.ContainsKey(key))
+                    {
+                        // Reset the expiration time for the object in the cache...
+                        var item = _CachedObjects[key];
+                        // Every hit extends the entry's life.
+                        item.Expiration = DateTime.Now + _CacheLife;
+                        // Return the object stored.
+                        returnValue = item.Value;
+                    }
 
                 return returnValue;
             }
@@ -108,10 +111,13 @@ namespace SYDAFEN.Common.Utility.Caching
                 var key = new CacheKey(lookupName, type);
 
                 // Setting an existing key replaces its entry and resets Expiration.
-                if (_CachedObjects.ContainsKey(key))
-                    _CachedObjects.Remove(key);
+                lock (_CachedObjects)
+                {
+                    if (_CachedObjects.ContainsKey(key))
+                        _CachedObjects.Remove(key);
 
-                _CachedObjects.Add(key, new CachedObject {Value = value, Expiration = DateTime.Now});
+                    _CachedObjects.Add(key, new CachedObject {Value = value, Expiration = DateTime.Now});
+                }
             }
         }
 
@@ -121,7 +127,8 @@ namespace SYDAFEN.Common.Utility.Caching
         /// <param name="lookupName">Name of the Object to remove from cache</param>
         public void Remove(string lookupName)
         {
-            _CachedObjects.Remove(new CacheKey(lookupName));
+            lock (_CachedObjects)
+                _CachedObjects.Remove(new CacheKey(lookupName));
         }
 
         #endregion
