@@ -35,7 +35,7 @@ namespace SYDAFEN.Common.Utility.Containers
 		{
 			// ToList forces the conversion, so any conversion failure surfaces at this call.
 			var list = ConvertTo<T>(items).ToList();
-			list.Capacity = list.Count(item => item != null);
+			list.Capacity = list.Count;
 			return list;
 		}
 
