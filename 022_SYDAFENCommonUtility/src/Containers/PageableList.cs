@@ -148,6 +148,7 @@ namespace SYDAFEN.Common.Utility.Containers
         /// </summary>
         public void SetPage(int p)
         {
+            CalculatePages();
             if (p >= _maxPages)
             {
                 _page = _maxPages;
