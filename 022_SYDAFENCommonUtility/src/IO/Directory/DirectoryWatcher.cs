@@ -29,7 +29,7 @@ namespace SYDAFEN.Common.Utility.IO.Directory
                 do
                 {
                     // Blocks the calling thread, checking every 500 ms until the file opens for
-                    // reading. It always sleeps at least once and has no upper limit.
+                    // reading, is missing or is denied. It always sleeps at least once.
                     Thread.Sleep(500);
                 }
                 while (FileIsNotLoaded(filePath));
@@ -99,7 +99,7 @@ namespace SYDAFEN.Common.Utility.IO.Directory
         #region methods
 
         /// <summary>
-        /// Any exception, whether the file is locked, missing or denied, counts as not loaded.
+        /// A missing or denied file ends the wait; any other exception counts as not loaded.
         /// </summary>
         private static bool FileIsNotLoaded(string filePath)
         {
@@ -111,6 +111,18 @@ namespace SYDAFEN.Common.Utility.IO.Directory
                 {
                     returnValue = false;
                 }
+            }
+            catch (FileNotFoundException)
+            {
+                returnValue = false;
+            }
+            catch (DirectoryNotFoundException)
+            {
+                returnValue = false;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                returnValue = false;
             }
             catch
             {
