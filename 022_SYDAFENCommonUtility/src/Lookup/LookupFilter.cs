@@ -76,7 +76,7 @@ namespace SYDAFEN.Common.Utility.Lookup
                     if (LookupFilterFieldType == LookupFilterFieldType.Description)
                     {
                         if (IgnoreCase)
-                            code = LookupCodes.FirstOrDefault(x => x.Description.ToUpper() == lookup);
+                            code = LookupCodes.FirstOrDefault(x => (x.Description ?? string.Empty).ToUpper() == lookup);
                         else
                             code = LookupCodes.FirstOrDefault(x => x.Description == lookup);
                     }
