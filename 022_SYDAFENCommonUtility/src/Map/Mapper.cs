@@ -56,6 +56,7 @@ namespace SYDAFEN.Common.Utility.Map
         /// instances. An outermost mapping call removes its own thread's entries when it finishes.
         /// </summary>
         private static readonly Dictionary<MappedObjectsKey, Dictionary<Guid, object>> _MappedObjects = new Dictionary<MappedObjectsKey, Dictionary<Guid, object>>(new MappedObjectsKeyComparer());
+        private static readonly object _MappedObjectsLock = new object();
         private static readonly Type SelfTrackingListType = typeof(SelfTrackingCollection<>);
         private static readonly Type SelfTrackingType = typeof(SelfTracking);
         private static readonly Type StringType = typeof(string);
@@ -423,13 +424,6 @@ namespace SYDAFEN.Common.Utility.Map
                         }
                     }
                 }
-
-                if (clearCache)
-                {
-                    // Removes every identity map belonging to this thread, not only the maps for
-                    // the current types.
-                    _MappedObjects.Keys.Where(key => key.ThreadId == threadId).ToList().ForEach(key => _MappedObjects.Remove(key));
-                }
             }
             catch (Exception ex)
             {
@@ -439,6 +433,19 @@ namespace SYDAFEN.Common.Utility.Map
                 var errMsg = MappingErrorMessage.IsNullOrEmpty() ? _MSG_MAPPING_EXC_ERR : "Mapping Exception " + MappingErrorMessage;
                 Log.Error(errMsg, ex);
                 throw new Exception(errMsg, ex);
+            }
+            finally
+            {
+                if (clearCache)
+                {
+                    // Removes every identity map belonging to this thread, not only the maps for
+                    // the current types.
+                    var threadId = Thread.CurrentThread.ManagedThreadId;
+                    lock (_MappedObjectsLock)
+                    {
+                        _MappedObjects.Keys.Where(key => key.ThreadId == threadId).ToList().ForEach(key => _MappedObjects.Remove(key));
+                    }
+                }
             }
 
             return destination;
@@ -475,13 +482,16 @@ namespace SYDAFEN.Common.Utility.Map
 
             // The map is created on first use. Later calls for the same thread and type get the
             // same dictionary.
-            if (!_MappedObjects.ContainsKey(key))
+            lock (_MappedObjectsLock)
             {
-                _MappedObjects.Add(key, new Dictionary<Guid, object>());
-            }
+                if (!_MappedObjects.ContainsKey(key))
+                {
+                    _MappedObjects.Add(key, new Dictionary<Guid, object>());
+                }
 
-            var mappedObjects = _MappedObjects[key];
-            return mappedObjects;
+                var mappedObjects = _MappedObjects[key];
+                return mappedObjects;
+            }
         }
 
         /// <summary>
@@ -605,7 +615,7 @@ namespace SYDAFEN.Common.Utility.Map
             }
             else if (type.IsGenericType)
             {
-                var result = type.MakeGenericType(type.GetGenericArguments());
+                var result = type.IsGenericTypeDefinition ? type.MakeGenericType(type.GetGenericArguments()) : type;
                 instance = CreateInstance(result);
             }
             else
