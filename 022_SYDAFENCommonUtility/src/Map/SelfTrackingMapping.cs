@@ -214,7 +214,7 @@ namespace SYDAFEN.Common.Utility.Map
 
 						// We don't want to process tables that don't need any inserts, ex when the table is created for joining 
 						// common table while the id for the table is unknown. IE. A Many-to-N scenario, need to join N-to-Many
-						if (propMaps.Any() && propValues[idKey] != null)
+						if (propMaps.Any() && !string.IsNullOrEmpty(idKey) && propValues[idKey] != null)
 						{
 							inserts.Add(mapping.Key, propMaps);
 						}
