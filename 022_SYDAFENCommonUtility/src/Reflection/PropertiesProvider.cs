@@ -22,28 +22,31 @@ namespace SYDAFEN.Common.Utility.Reflection
                 // assemblies share one entry.
                 var key = new CacheKey(type.FullName, null);
 
-                // Check-then-add with no lock, so two threads adding the same type at once make
-                // Add throw.
-                if (!_CachedObjects.ContainsKey(key))
+                // Check-then-add under a lock on the cache, so concurrent callers for the same
+                // type add it only once.
+                lock (_CachedObjects)
                 {
-                    _CachedObjects
-                        .Add(key, new CachedObject
-                        {
-                            Value = type.GetProperties().Select(property =>
-                                    new PropertyAttributeInfo
-                                    {
-                                        Property = property,
-                                        Attributes = property.GetCustomAttributes(true).Cast<Attribute>()
-                                    })
-                        });
+                    if (!_CachedObjects.ContainsKey(key))
+                    {
+                        _CachedObjects
+                            .Add(key, new CachedObject
+                            {
+                                Value = type.GetProperties().Select(property =>
+                                        new PropertyAttributeInfo
+                                        {
+                                            Property = property,
+                                            Attributes = property.GetCustomAttributes(true).Cast<Attribute>()
+                                        })
+                            });
+                    }
+
+                    var cachedObject = _CachedObjects[key];
+                    // Every read pushes the expiry out by _CacheLife, so entries in steady use never
+                    // expire.
+                    cachedObject.Expiration = DateTime.Now + _CacheLife;
+
+                    return (IEnumerable<PropertyAttributeInfo>)cachedObject.Value;
                 }
-
-                var cachedObject = _CachedObjects[key];
-                // Every read pushes the expiry out by _CacheLife, so entries in steady use never
-                // expire.
-                cachedObject.Expiration = DateTime.Now + _CacheLife;
-
-                return (IEnumerable<PropertyAttributeInfo>)cachedObject.Value;
             }
         }
     }
