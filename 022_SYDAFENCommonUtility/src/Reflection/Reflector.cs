@@ -44,9 +44,9 @@ namespace SYDAFEN.Common.Utility.Reflection
 
 
 
-            // Children are gathered only when obj is a value type or string. A null obj throws at
-            // GetType before this check.
-            if (!obj.IsReference())
+            // Children are gathered only when obj is a reference type other than string. A null obj
+            // throws at GetType before this check.
+            if (obj.IsReference())
 
             {
 
@@ -444,14 +444,13 @@ namespace SYDAFEN.Common.Utility.Reflection
 
                         var indexParameters = pi.GetIndexParameters();
 
-                        var isIndexable = indexParameters != null && indexParameters.Any();
+                        var isIndexable = pi.PropertyType.IsArray;
 
 
 
-                        // The chained property is read without an index; any index is applied
-                        // afterwards to the returned value, which must then be an Array or the
-                        // cast throws.
-                        result = pi.GetValue(result, null);
+                        // An indexer is read with the given index; for an array property the
+                        // index is applied afterwards to the returned value.
+                        result = pi.GetValue(result, indexParameters.Any() && keyPair.Value != null ? new object[] { keyPair.Value.Value } : null);
 
 
 
@@ -748,11 +747,9 @@ namespace SYDAFEN.Common.Utility.Reflection
 
         {
 
-            // For a class type this calls Activator.CreateInstance, so it needs a public
-            // parameterless constructor and runs that constructor; abstract types and types
-            // without one throw instead of returning false. Value types and string return false
-            // before any instance is made.
-            return type.IsReference() && (type.IsInterface ? type.GetInterfaces().Any(itf => itf == _EnumerableType) : Activator.CreateInstance(type) is System.Collections.IEnumerable);
+            // For a class type this tests whether the type is assignable to IEnumerable, without
+            // creating an instance. Value types and string return false.
+            return type.IsReference() && (type.IsInterface ? type.GetInterfaces().Any(itf => itf == _EnumerableType) : _EnumerableType.IsAssignableFrom(type));
 
         }
 
@@ -777,8 +774,8 @@ namespace SYDAFEN.Common.Utility.Reflection
         {
 
             // Same rule as IsIEnumerable, but tested against IList: interfaces are checked through
-            // GetInterfaces, and classes are created once and tested with "is".
-            return type.IsReference() && (type.IsInterface ? type.GetInterfaces().Any(itf => itf == _ListType) : (Activator.CreateInstance(type)) is System.Collections.IList);
+            // GetInterfaces, and classes are tested for assignability.
+            return type.IsReference() && (type.IsInterface ? type.GetInterfaces().Any(itf => itf == _ListType) : _ListType.IsAssignableFrom(type));
 
         }
 
@@ -1030,15 +1027,15 @@ namespace SYDAFEN.Common.Utility.Reflection
                                      {
 
                                          // An exact type match, or a Nullable<T> whose T equals
-                                         // the value's type, is accepted. Otherwise the property
-                                         // type must derive from the value's runtime type.
+                                         // the value's type, is accepted. Otherwise the value's
+                                         // runtime type must derive from the property type.
                                          if (pi.PropertyType != value.GetType())
 
                                          {
 
                                              if ((!pi.PropertyType.IsGenericNullable()) || (Nullable.GetUnderlyingType(pi.PropertyType) != value.GetType()))
 
-                                                 return pi.PropertyType.IsSubclassOf(value.GetType());
+                                                 return value.GetType().IsSubclassOf(pi.PropertyType);
 
                                          }
 
