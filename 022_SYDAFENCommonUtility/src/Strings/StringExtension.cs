@@ -524,10 +524,11 @@ namespace SYDAFEN.Common.Utility.Strings
 				var search = searchLength.HasValue ? value.Substring(searchIndex, searchLength.Value) : value.Substring(searchIndex);
 				var suffix = searchLength.HasValue ? value.Substring(searchIndex + searchLength.Value) : string.Empty;
 				var firstStartMarkerIndex = search.IndexOf(startMarker, comparison);
-				var startingStringLocation = firstStartMarkerIndex + 1;
+				if (firstStartMarkerIndex == _INDEX_NOT_FOUND) { return value; }
+				var startingStringLocation = firstStartMarkerIndex + startMarker.Length;
 				var endMarkerIndex = search.Substring(startingStringLocation).IndexOf(endMarker, comparison) + startingStringLocation;
 				var removedBetweenStart = search.Substring(0, removeStartMarker ? firstStartMarkerIndex : startingStringLocation);
-				var removedBetweenEnd = search.Substring(removeEndMarker ? endMarkerIndex + 1 : endMarkerIndex);
+				var removedBetweenEnd = search.Substring(removeEndMarker ? endMarkerIndex + endMarker.Length : endMarkerIndex);
 				value = prefix + removedBetweenStart + removedBetweenEnd + suffix;
 			}
 
@@ -620,7 +621,8 @@ namespace SYDAFEN.Common.Utility.Strings
 		{
 			if (!string.IsNullOrEmpty(value))
 			{
-				var chars = value.ToArray().Reverse().ToArray();
+				var chars = value.ToArray();
+				chars[0] = makeCamelCase ? char.ToLower(chars[0]) : char.ToUpper(chars[0]);
 				for(int i = 1; i < chars.Length; i++)
 				{
 					chars[i] = separators.Contains(chars[i - 1]) ? char.ToUpper(chars[i]) : char.ToLower(chars[i]);
