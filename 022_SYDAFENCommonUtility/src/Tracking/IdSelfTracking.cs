@@ -77,8 +77,8 @@ namespace SYDAFEN.Common.Utility.Tracking
                     var targetIList = (System.Collections.IList)target;
                     // Except uses each element's equality, which for IdSelfTracking means Id, so
                     // removal leaves items whose Id also appears in the new value.
-                    targetList.Except(valueList).ForEach(del => targetIList.Remove(del));
-                    var toAdd = valueList.Except(targetList);
+                    targetList.Except(valueList).ToList().ForEach(del => targetIList.Remove(del));
+                    IEnumerable<IIdSelfTracking> toAdd = valueList.Except(targetList).ToList();
                     if (toAdd.Any())
                     {
                         // if some of the items already exist and the items that match are in the same order
@@ -90,6 +90,7 @@ namespace SYDAFEN.Common.Utility.Tracking
                             // The position in the target list where the next missing item is
                             // inserted.
                             var sourceCounter = 0;
+                            list = list.ToList();
 
                             while (toAdd.Any())
                             {
@@ -98,7 +99,7 @@ namespace SYDAFEN.Common.Utility.Tracking
                                 // to add to the rootObj ends here
                                 // if this skips some objects, then add those objects at the right index
                                 //
-                                while (list.First().Id != toAdd.First().Id)
+                                while (toAdd.Any() && (!list.Any() || Precedes(valueList, toAdd.First(), list.First())))
                                 {
                                     targetIList.Insert(sourceCounter++, toAdd.First());
                                     toAdd = toAdd.Skip(1);
@@ -110,7 +111,7 @@ namespace SYDAFEN.Common.Utility.Tracking
                                 {
                                     // The counter moves past each matched item that is already in
                                     // place, so the next insert falls after it.
-                                    while (list.Any() && ((IIdSelfTracking)targetIList[sourceCounter++]).Id == list.First().Id)
+                                    while (list.Any() && Precedes(valueList, list.First(), toAdd.First()) && ((IIdSelfTracking)targetIList[sourceCounter++]).Id == list.First().Id)
                                     {
                                         list = list.Skip(1);
                                     }
@@ -133,6 +134,11 @@ namespace SYDAFEN.Common.Utility.Tracking
             }
         }
 
+        private static bool Precedes(IEnumerable<IIdSelfTracking> order, IIdSelfTracking first, IIdSelfTracking second)
+        {
+            return order.TakeWhile(o => o.Id != second.Id).Any(o => o.Id == first.Id);
+        }
+
         #region Equatable
 
         public bool Equals(IdSelfTracking other)
@@ -149,9 +155,8 @@ namespace SYDAFEN.Common.Utility.Tracking
 
         public override int GetHashCode()
         {
-            // Reads the field directly, so an instance whose Id has never been read hashes as the
-            // empty Guid, while Equals reads Id and generates one.
-            return _id.GetHashCode();
+            // Reads Id, as Equals does, so the hash code stays the same once computed.
+            return Id.GetHashCode();
         }
 
         public static bool operator ==(IdSelfTracking left, IdSelfTracking right)
