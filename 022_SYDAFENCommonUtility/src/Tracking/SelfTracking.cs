@@ -241,10 +241,8 @@ namespace SYDAFEN.Common.Utility.Tracking
         {
             get
             {
-                // A deleted child only counts when its own HasDeleted is true. A removed child
-                // with nothing deleted below it does not make this true, even though HasRemoved
-                // would be.
-                return _deleted != null && _deleted.Any(deleted => deleted.Value.HasDeleted);
+                // Any child recorded as deleted makes this true.
+                return _deleted != null && _deleted.Any();
             }
         }
 
