@@ -414,7 +414,7 @@ namespace SYDAFEN.Common.Utility.Tracking
         [XmlIgnore]
         public virtual Type TrackingType
         {
-            get { return _type ?? (_type = GetType().GetGenericTypeDefinition().GetGenericArguments().Single()); }
+            get { return _type ?? (_type = typeof(T)); }
         }
 
         [XmlIgnore]
@@ -456,6 +456,12 @@ namespace SYDAFEN.Common.Utility.Tracking
                 // saved as both deleted and added.
                 if (RemoveFromRemoved(item) == false)
                     CreateAdded(item);
+                else
+                {
+                    item.IsDeleted = false;
+                    item.PropertyChanged -= OnItemPropertyChanged;
+                    item.PropertyChanged += OnItemPropertyChanged;
+                }
             }
             else
             {
@@ -492,7 +498,8 @@ namespace SYDAFEN.Common.Utility.Tracking
         {
             if (_added == null)
                 _added = new List<T>();
-            _added.Add(item);
+            if (!_added.Contains(item))
+                _added.Add(item);
 
             // Unsubscribing first keeps the handler attached only once, even when the same item is
             // added again.
