@@ -89,7 +89,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             {
                 return new[] { Id }
                     .Concat(new[] { MicroPlot.Id })
-                    .Concat(MicroPlot.Layers.Select(td => td.Id))
+                    .Concat(MicroPlot.Layers?.Select(td => td.Id) ?? Enumerable.Empty<Guid>())
                     .ToList();
             }
         }
