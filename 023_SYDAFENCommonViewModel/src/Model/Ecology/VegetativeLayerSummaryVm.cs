@@ -286,7 +286,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
         }
         /// <summary>
         /// Null clears the estimate; the summary is dropped only when no measured value remains,
-        /// otherwise the row is kept with its old estimate.
+        /// otherwise the row is kept with its estimate cleared.
         /// </summary>
         private void SetEstimatedPercentage(string forestCoverLayer, string percentage)
         {
@@ -298,14 +298,15 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             }
             else
             {
+                coverage.EstimatedTotalPercent = 0;
                 if (!coverage.MeasuredTotalPercent.HasValue)
                     Summaries.Remove(coverage);
             }
         }
 
         /// <summary>
-        /// Null clears the measured value; the row is removed only when the estimate is zero,
-        /// unlike the estimated setter which checks the measured value for null.
+        /// Null clears the measured value; the row is removed only when no estimate remains,
+        /// mirroring the estimated setter which checks the measured value for null.
         /// </summary>
         private void SetMeasuredPercentage(string forestCoverLayer, string percentage)
         {
@@ -316,6 +317,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             }
             else
             {
+                coverage.MeasuredTotalPercent = null;
                 if (coverage.EstimatedTotalPercent.EqualsZero())
                     Summaries.Remove(coverage);
             }
