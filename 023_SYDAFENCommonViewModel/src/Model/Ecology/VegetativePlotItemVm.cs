@@ -257,7 +257,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
 
         /// <summary>
         /// Clearing a height removes the coverage only if its percentage is zero; otherwise the row
-        /// stays with its previous height.
+        /// stays with no height.
         /// </summary>
         private void SetHeight(string forestCoverLayer, float? height)
         {
@@ -266,6 +266,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
                 coverage.AverageHeight = height;
             else
             {
+                coverage.AverageHeight = null;
                 if (coverage.Percentage.EqualsZero())
                     Coverages.Remove(coverage);
             }
