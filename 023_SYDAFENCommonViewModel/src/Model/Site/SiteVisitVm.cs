@@ -46,9 +46,9 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
         public Guid SiteId { get; set; }
 
         /// <summary>
-        /// IsNullable has no effect on a non-nullable int; the element is always written.
+        /// A non-nullable int cannot be marked nullable; the element is always written.
         /// </summary>
-        [XmlElement(IsNullable = true)]
+        [XmlElement(IsNullable = false)]
         public int SiteIdentifier { get; set; }
 
         /// <summary>
