@@ -109,8 +109,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
                     case nameof(StartDate):
                         rValue = vriHeader.StartDate;
                         break;
-                    // EndDate can be read by name but has no case in Set, so setting it by name
-                    // falls to the not-found path.
+                    // EndDate can be read and set by name.
                     case nameof(EndDate):
                         rValue = vriHeader.EndDate;
                         break;
@@ -189,6 +188,12 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
                 case nameof(SiCalcLocationCode):
                     SiCalcLocationCode = (string)value ;
                     return;
+                case nameof(SiteAccessCodes):
+                    SiteAccessCodes = (string)value ;
+                    return;
+                case nameof(SiteAccessIssueCodes):
+                    SiteAccessIssueCodes = (string)value ;
+                    return;
                 case nameof(SiteId):
                     SiteId = (Guid)value ;
                     return;
@@ -204,6 +209,10 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
 
                 case nameof(StartDate):
                     StartDate = (DateTime?) value;
+                    return;
+
+                case nameof(EndDate):
+                    EndDate = (DateTime?) value;
                     return;
 
                 case nameof(MeasurementStatus):
