@@ -142,10 +142,10 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             get
             {
                 // Yields this view model's Id, then the micro-plot Id, then each layer Id;
-                // MicroPlot.Layers must already be non-null here, since this getter does not
+                // a null MicroPlot.Layers contributes no layer Ids, since this getter does not
                 // create it.
                 IEnumerable<Guid> result = new[] { Id }.Concat(new[] { MicroPlot.Id });
-                return result.Concat(MicroPlot.Layers.Select(td => td.Id)).ToList();
+                return result.Concat((MicroPlot.Layers ?? Enumerable.Empty<RangeMicroPlotLayer>()).Select(td => td.Id)).ToList();
             }
         }
 
