@@ -244,9 +244,9 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
                 Summaries.TrackingOff();
                 forestCoverSummary.TrackingOff();
                 Summaries.Add(forestCoverSummary);
-                // Only the collection's tracking is switched back on here. The added row keeps its
-                // tracking off.
+                // Tracking is switched back on for both the collection and the added row.
                 Summaries.TrackingOn();
+                forestCoverSummary.TrackingOn();
             }
             // Looked up again instead of returning forestCoverSummary directly, so the caller gets
             // whatever row Summaries now holds for the code.
@@ -345,11 +345,15 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             {
                 Summaries.Remove(summary);
             }
+            else
+            {
+                summary.EstimatedTotalPercent = 0;
+            }
         }
 
         /// <summary>
-        /// Same shape as SetEstimatedPercentage. Here, though, a null input removes the row when
-        /// the estimated percent tests EqualsZero, rather than when it is null.
+        /// Same shape as SetEstimatedPercentage, with the roles of the two percents swapped; the
+        /// estimated percent is never null, so zero stands for no estimate.
         /// </summary>
         private void SetMeasuredPercentage(string forestCoverLayer, string percentage)
         {
@@ -361,6 +365,10 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             else if (summary.EstimatedTotalPercent.EqualsZero())
             {
                 Summaries.Remove(summary);
+            }
+            else
+            {
+                summary.MeasuredTotalPercent = null;
             }
         }
 
