@@ -30,13 +30,18 @@ namespace SYDAFEN.Common.ViewModel.Model.GroundCall
             int xi = 0;
             try
             {
-                // A code that does not parse as an int goes after y. When both are non-numeric,
-                // the order depends on which one is x.
+                // A code that does not parse as an int goes after a numeric y. When both are
+                // non-numeric, they are ordered by their text.
                 xi = int.Parse(x.Code);
             }
             catch
             {
-                return 1;
+                int yNumber;
+                if (int.TryParse(y.Code, out yNumber))
+                {
+                    return 1;
+                }
+                return string.CompareOrdinal(x.Code, y.Code);
             }
             int yi = 0;
             try
@@ -48,8 +53,12 @@ namespace SYDAFEN.Common.ViewModel.Model.GroundCall
             {
                 return -1;
             }
-            // Equal numbers with different text, such as "1" and "01", return 1 rather than 0.
-            if (xi >= yi)
+            // Equal numbers with different text, such as "1" and "01", are ordered by their text.
+            if (xi == yi)
+            {
+                return string.CompareOrdinal(x.Code, y.Code);
+            }
+            if (xi > yi)
             {
                 return 1;
             }
