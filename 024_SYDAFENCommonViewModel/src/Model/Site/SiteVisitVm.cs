@@ -32,10 +32,10 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
         [LookupSource("SiteVisitPurpose")] public SiteVisitPurpose Purpose { get; set; }
         public Guid SiteId { get; set; }
         /// <summary>
-        /// The element is marked nullable, but the property is a plain Int32 and always carries a
+        /// The element is not marked nullable, as the property is a plain Int32 and always carries a
         /// value.
         /// </summary>
-        [XmlElement(IsNullable = true)] public Int32 SiteIdentifier { get; set; }
+        [XmlElement] public Int32 SiteIdentifier { get; set; }
 
         [LookupSource("SitePurposeType")]
         public SitePurpose SitePurpose { get; set; }
