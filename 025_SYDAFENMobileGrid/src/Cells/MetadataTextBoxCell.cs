@@ -54,8 +54,8 @@ namespace SYDAFEN.Mobile.Grid.Cells
 
         public override void OnLeave(int rowIndex)
         {
-            // This check also tests the grid's ReadOnly, which OnEnter does not.
-            if (Control != null && !ReadOnly && !DataGridView.ReadOnly && Visible)
+            // This check matches the one in OnEnter.
+            if (Control != null && !ReadOnly && Visible)
                 ((DataGridViewTextBoxEditingControl)Control).AttachTextChangedHandler(false);
             base.OnLeave(rowIndex);
         }
