@@ -14,8 +14,8 @@ namespace SYDAFEN.Mobile.Grid.Columns
         private readonly DataGridView _dataGridView;
 
         /// <summary>
-        /// The cached flags and width are filled on first read and never reset here, so they keep
-        /// the answer from that first read after columns change.
+        /// The cached flags are filled on first read and reset whenever columns are inserted,
+        /// removed or cleared; the width is summed again on every read.
         /// </summary>
         private bool? _hasFrozenColumns;
 
@@ -54,7 +54,7 @@ namespace SYDAFEN.Mobile.Grid.Columns
             get
             {
                 // Only visible columns count; a hidden 80-wide column adds nothing to the total.
-                return (_width ?? (_width = this.Where(col => col.Visible).Sum(col => col.Width))).GetValueOrDefault();
+                return (_width = this.Where(col => col.Visible).Sum(col => col.Width)).GetValueOrDefault();
             }
         }
 
@@ -79,6 +79,8 @@ namespace SYDAFEN.Mobile.Grid.Columns
             // live controls.
             this.ForEach(col => col.Dispose());
             base.ClearItems();
+            _hasFrozenColumns = null;
+            _hasScrollingColumns = null;
         }
 
         protected override void InsertItem(int index, DataGridViewColumn column)
@@ -88,9 +90,11 @@ namespace SYDAFEN.Mobile.Grid.Columns
             if (index == 0)
                 column.X = 0;
             base.InsertItem(index, column);
-            // The loop starts at index and stops at zero, so inserting at 0 sets X of the new
-            // column only; later columns keep their old X and Index.
-            for (int i = index; i > 0 && i < Count; i++)
+            _hasFrozenColumns = null;
+            _hasScrollingColumns = null;
+            // The loop starts at index, or at the second column when inserting at 0, so every
+            // later column gets its X and Index recomputed.
+            for (int i = Math.Max(index, 1); i < Count; i++)
             {
                 var prevCol = this[i - 1];
                 var col = this[i];
@@ -106,6 +110,8 @@ namespace SYDAFEN.Mobile.Grid.Columns
             // The width is read before removal because the column is gone afterwards.
             var width = this[index].Width;
             base.RemoveItem(index);
+            _hasFrozenColumns = null;
+            _hasScrollingColumns = null;
             for (int i = index; i < Count; i++)
             {
                 var col = this[i];
