@@ -113,7 +113,10 @@ namespace SYDAFEN.Mobile.Grid.Controls
         {
             // Every time the editor gains focus, it marks its grid as the form's focused grid.
             MetadataForm metadataForm = EditingControlDataGridView.GetParentOfType<MetadataForm>();
-            metadataForm.FocusedMetadataGridView = EditingControlDataGridView;
+            if (metadataForm != null)
+            {
+                metadataForm.FocusedMetadataGridView = EditingControlDataGridView;
+            }
 
             if (Metadata != null && Metadata.ToolTip != null)
             {
