@@ -72,7 +72,7 @@ namespace SYDAFEN.Mobile.Grid.Panels
                 // moved, so the new row gets into ViewRows and ViewCells.
                 if (base.ViewOrigin != value || DataGridView.InsertingRow)
                 {
-                    InnerSetViewOrigin(value, false);
+                    InnerSetViewOrigin(value, DataGridView.InsertingRow);
                 }
             }
         }
@@ -179,9 +179,8 @@ namespace SYDAFEN.Mobile.Grid.Panels
 
                     var last = ViewColumns.Last();
                     // A last column that fits wholly inside the client width is editable after
-                    // all. When there is a single column it is added a second time here, which
-                    // leaves a duplicate entry.
-                    if (last.Width + last.ViewX <= ClientSize.Width)
+                    // all. A single column is already in the list and is not added again.
+                    if (EditableColumns.Contains(last) == false && last.Width + last.ViewX <= ClientSize.Width)
                     {
                         EditableColumns.Add(last);
                     }
@@ -255,11 +254,12 @@ namespace SYDAFEN.Mobile.Grid.Panels
                 cell = ViewCells.SingleOrDefault(c => c.ViewBounds.Contains(point));
                 if (cell != null)
                 {
-                    // A tap on an unbound row is refused while the row above is still a
-                    // placeholder. The grid therefore grows one filled row at a time. Row 0 is
+                    // A tap on an unbound row is refused while the row above is still unbound or
+                    // a placeholder. The grid therefore grows one filled row at a time. Row 0 is
                     // never blocked.
                     if (cell.OwningRow.DataBoundItem == null && cell.RowIndex > 0 &&
-                        ((ISelfTracking)DataGridView.Rows[cell.RowIndex - 1].DataBoundItem).IsPlaceHolder)
+                        (DataGridView.Rows[cell.RowIndex - 1].DataBoundItem == null ||
+                         ((ISelfTracking)DataGridView.Rows[cell.RowIndex - 1].DataBoundItem).IsPlaceHolder))
                     {
                         ToolTip.Set("Edit the row above before adding another", ErrorType.Warning);
                         return;
