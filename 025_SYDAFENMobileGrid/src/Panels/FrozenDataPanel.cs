@@ -33,14 +33,14 @@ namespace SYDAFEN.Mobile.Grid.Panels
                 ViewOrigin = Rows.Last(row => row.Index <= payload.Location).Cells[0];
                 _WaitCursor.Default();
             }
-            if (this.CurrentCell == null || this.CurrentCell.OwningPanel == this.DataGridView.FrozenPanel)
+            if (DataGridView.Name == payload.GridId && (this.CurrentCell == null || this.CurrentCell.OwningPanel == this.DataGridView.FrozenPanel))
             {
                 // Focus returns to the grid when no cell or a frozen cell is current, so keys are
                 // not left with a control scrolled away.
                 DataGridView.Focus();
             }
             //update the control with the focus
-            if (this.CurrentCell != null && this.CurrentCell.OwningPanel == this.DataGridView.FrozenPanel && CurrentCell.IsInView && CurrentCell.Control != null)
+            if (DataGridView.Name == payload.GridId && this.CurrentCell != null && this.CurrentCell.OwningPanel == this.DataGridView.FrozenPanel && CurrentCell.IsInView && CurrentCell.Control != null)
             {
                 // The editing control is refocused through BeginInvoke, after the scroll handling
                 // has finished.
