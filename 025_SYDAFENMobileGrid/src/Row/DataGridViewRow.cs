@@ -69,13 +69,12 @@ namespace SYDAFEN.Mobile.Grid.Row
                         //根据类型进行创建对应的Cell类型
                         switch (column.Metadata.ColumnType)
                         {
-                            // Only Button, Code and TreeStance column types produce a cell; any
-                            // other type leaves cell null and the value copy below would fail on
-                            // it.
+                            // Code and TreeStance columns get their button cells; any other type
+                            // gets a text box cell, as the grid makes a text box column for it.
                             case Common.Processor.View.Metadata.Core.ColumnType.CodeButton:
                                 cell = new CodeButtonCell(column, this, column.DataPanel);
                                 break;
-                            case Common.Processor.View.Metadata.Core.ColumnType.Text:
+                            default:
                                 cell = new MetadataTextBoxCell(column, this, column.DataPanel);
                                 break;
                             case Common.Processor.View.Metadata.Core.ColumnType.TreeStanceButton:
