@@ -83,7 +83,7 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Domain
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            this.ClientSize = new System.Drawing.Size(220, 90);
+            this.ClientSize = new System.Drawing.Size(220, 179);
             this.Controls.Add(this._cbPlotNumber);
             this.Controls.Add(this._lblPlotNumber);
             this.Controls.Add(this._btnCancel);
