@@ -237,8 +237,7 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Site
                 // The check passes while any input is missing, so an empty box, no selected
                 // project or no call type never shows the duplicate error; EnableControls blocks
                 // those cases separately. Int32.Parse runs only when the project has metadata for
-                // this call type, and throws on non-numeric text such as "12a" or on values beyond
-                // Int32 range.
+                // this call type; EnableControls reads this only for text that is a valid Int32.
                 var valid = siteName.IsNullOrWhiteSpace() || _groundCallProject == null || !_sitePurpose.HasValue ||
                             _domainMetadataRepository.Metadata.Where(
                                 metadata => metadata.SitePurpose == _sitePurpose
@@ -286,9 +285,10 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Site
 
         private void EnableControls()
         {
+            int siteNumber;
             _btnBeginDataEntry.Enabled =
             _btnExitToHome.Enabled =
-            _btnCreateAnother.Enabled = ValidSiteName && _sitePurpose.HasValue && _groundCallProject != null 
+            _btnCreateAnother.Enabled = Int32.TryParse(_tbSiteName.Text, out siteNumber) && ValidSiteName && _sitePurpose.HasValue && _groundCallProject != null 
                                             && !_tbSiteName.Text.IsNullOrWhiteSpace();
         }
 
