@@ -681,6 +681,7 @@ namespace SYDAFEN.Mobile.UI.Dialogs.Tool
             // Averages are left alone here, so losing the signal does not discard the samples
             // already collected.
             GpsNorthing = GpsEasting = null;
+            GpsLatitude = GpsLongitude = null;
             GpsHdop = GpsPdop = null;
             GpsSatteliteCount = 0;
         }
