@@ -313,8 +313,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Core
 					_Global.PowerMonitor.StopPreventSleep("EditMetadataForm.Save");
 				}
 			}
-			// Always returns true, so OnCtrlS never shows its critical-error message.
-			return true;
+			// Returns the outcome, so OnCtrlS shows its critical-error message when saving fails.
+			return errors;
 		}
 
 
