@@ -203,19 +203,19 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
 			var siteEcosystemLocationVms = new List<SiteEcoSystemLocationVm>();
 
 			// PlotForestedDescription
-			var sel = SiteEcosystemLocations.FirstOrDefault(s => (s.SiteDescriptionLocation.Length>1 && s.SiteDescriptionLocation.Substring(0, 2) == "PC"));
+			var sel = SiteEcosystemLocations.FirstOrDefault(s => (s.SiteDescriptionLocation != null && s.SiteDescriptionLocation.Length>1 && s.SiteDescriptionLocation.Substring(0, 2) == "PC"));
 			// The order PC, 2, 3 fixes the grid row order. Each call adds a placeholder row to the
 			// collection when no match is found, so the grid always shows exactly three rows.
 			var selVm = GetSelVmFromSel(sel, "PC", PlotMeasurement.SiteEcosystemDescription.Id);
 			siteEcosystemLocationVms.Add(selVm);
 
 			// SDC2
-			sel = SiteEcosystemLocations.FirstOrDefault(s => s.SiteDescriptionLocation.Substring(0, 1) == "2");
+			sel = SiteEcosystemLocations.FirstOrDefault(s => s.SiteDescriptionLocation != null && s.SiteDescriptionLocation.Substring(0, 1) == "2");
 			selVm = GetSelVmFromSel(sel, "2", PlotMeasurement.SiteEcosystemDescription.Id);
 			siteEcosystemLocationVms.Add(selVm);
 
 			// SDC3
-			sel = SiteEcosystemLocations.FirstOrDefault(s => s.SiteDescriptionLocation.Substring(0, 1) == "3");
+			sel = SiteEcosystemLocations.FirstOrDefault(s => s.SiteDescriptionLocation != null && s.SiteDescriptionLocation.Substring(0, 1) == "3");
 			selVm = GetSelVmFromSel(sel, "3", PlotMeasurement.SiteEcosystemDescription.Id);
 			siteEcosystemLocationVms.Add(selVm);
 
