@@ -308,7 +308,6 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             // 
             this._lblTotalLength.Font = new System.Drawing.Font("Tahoma", 7F, System.Drawing.FontStyle.Regular);
             this._lblTotalLength.Location = new System.Drawing.Point(156, 68);
-            this._lblTotalLength.Location = new System.Drawing.Point(363, 68);
             this._lblTotalLength.Name = "_lblTotalLength";
             this._lblTotalLength.Size = new System.Drawing.Size(90, 30);
             this._lblTotalLength.Text = "Measured (m)";
