@@ -257,12 +257,15 @@ namespace SYDAFEN.Mobile.UI.Forms.GroundCall
 
             // Deferred until the load finishes, so focus and the current cell are not overridden
             // by the rest of form setup. Cell [1, 0] is the second column of the first row and
-            // assumes at least one row and two columns.
+            // assumes two columns; it is only set when at least one row exists.
             BeginInvoke(new Action(
                             () =>
                                 {
                                     _dgvOcularLayers.Focus();
-                                    _dgvOcularLayers.CurrentCell = _dgvOcularLayers[1, 0];
+                                    if (_dgvOcularLayers.Rows.Count > 0)
+                                    {
+                                        _dgvOcularLayers.CurrentCell = _dgvOcularLayers[1, 0];
+                                    }
                                 }));
         }
 
