@@ -101,7 +101,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         {
             // Only the row index is checked here; the prompt defaults to No so a stray Enter keeps
             // the note.
-            if (_dgvAccessNotes.CurrentRow.Index >= 0)
+            if (_dgvAccessNotes.CurrentRow != null && _dgvAccessNotes.CurrentRow.Index >= 0)
             {
                 var result = MessageBox.Show("Do you want to delete the current note?", "Delete Note", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 if (result == DialogResult.Yes)
