@@ -89,10 +89,11 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             get
             {
                 // The grid is collectable only when the status text is exactly "Collected" and a
-                // plot size is present. PSP sites check the length-by-width text box, and other
-                // sites check the radius combo.
+                // plot size is present. Square and rectangular PSP plots on the current visit check
+                // the length-by-width text box, and all others check the radius combo.
                 return (_cbDataPresence.Text == "Collected") &&
-                       (IsPsp
+                       (IsPsp && SiteVisitSequence != Common.Domain.Enum.SiteVisitSequence.Previous &&
+                        (PlotMeasurement.PlotShape == "SQ" || PlotMeasurement.PlotShape == "RE")
                             ? !string.IsNullOrEmpty(_tbPspRadius.Text)
                             : !string.IsNullOrEmpty(_cbRadius.Text));
             }
@@ -436,6 +437,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                         _cbRadius.Visible = _cbRadius.Enabled = true;
                         _tbPspRadius.Visible = _tbPspRadius.Enabled = false;
                         _lblRadius.Text = "Radius";
+                        _cbRadius.Bind(bs);
                         break;
                 }
             }
@@ -444,8 +446,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                 _cbRadius.Visible = _cbRadius.Enabled = true;
                 _tbPspRadius.Visible = _tbPspRadius.Enabled = false;
 
-                // Only the non-PSP path binds the radius combo. On PSP paths it is populated by
-                // SetupComboBoxes but not bound here.
+                // The non-PSP and previous-visit paths bind the radius combo here, as does the
+                // circular PSP case above.
                 _cbRadius.Bind(bs);
             }
 
