@@ -535,7 +535,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 
             // The last row and first column are focused. With no rows the index is -1, so the
             // remembered row is used, and nothing is set if that row is out of range too.
-            var index = StumpTallyVms.Count - 1;
+            var index = PlotMeasurement != null && StumpTallyVms != null ? StumpTallyVms.Count - 1 : -1;
             SetCurrentGridCellFocus(0, index);
             SetControlsEnabledState();
 
