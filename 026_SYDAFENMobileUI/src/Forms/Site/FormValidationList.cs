@@ -112,8 +112,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                     }
                 }
 
-                // Appends to the current header text, so it relies on the header being rebuilt
-                // before each call.
+                // Rebuilds the header first, then appends the score to it.
+                UpdateHeaderText();
                 lblHeader.Text = lblHeader.Text + "   Qa Score: " + qaScore.ToString("0.#");
             }
         }
@@ -189,7 +189,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             CalculateQaScore();
 
             _dgvErrorView.CurrentCellChanged += new EventHandler(_dgvErrorView_CurrentCellChanged);
-            textBox1.Text = _dgvErrorView.Collection[_dgvErrorView.CurrentRowIndex].Message;
+            if (_dgvErrorView.CurrentRowIndex >= 0 && _dgvErrorView.CurrentRowIndex < _dgvErrorView.Collection.Count())
+                textBox1.Text = _dgvErrorView.Collection[_dgvErrorView.CurrentRowIndex].Message;
 
             _btnApplyBvrFilter.Text = BVR_FILTER_APPLY_TEXT;
             // Loads only the text of the filter, from the first line of the file.
@@ -270,8 +271,9 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                     _dgvErrorView.Focus();
                 } // if ...
             } // if ...
-            // Rebuilds the header from scratch, which drops any QA score text added earlier.
+            // Rebuilds the header from scratch, then adds the QA score again.
             UpdateHeaderText();
+            CalculateQaScore();
         } // ShowContent(...)
 
         private void ArchiveFilter(bool load)
@@ -403,6 +405,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 
         private void ShowValidationError()
         {
+            if (_dgvErrorView.CurrentRowIndex < 0 || _dgvErrorView.CurrentRowIndex >= _dgvErrorView.Collection.Count()) return;
+
             ValidationResult validationResult =
             _dgvErrorView.Collection[_dgvErrorView.CurrentRowIndex];
 
