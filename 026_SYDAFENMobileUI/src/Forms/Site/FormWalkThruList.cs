@@ -98,7 +98,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         {
             // The form counts as dirty exactly when the tracking collection reports unsaved
             // changes.
-            get { return this.WalkThruVms.MustSave; }
+            get { return this.WalkThruVms != null && this.WalkThruVms.MustSave; }
         }
 
         public override string View
@@ -135,6 +135,10 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         protected override bool OnEnterKey()
         {
             bool enterHandled = false;
+            if (this._dgvWalkThruVmDetails.CurrentCell == null)
+            {
+                return enterHandled;
+            }
             var column = this._dgvWalkThruVmDetails.Columns[this._dgvWalkThruVmDetails.CurrentCell.ColumnIndex];
 
             // Only these two columns start editing on Enter. Any other column returns false and
@@ -161,15 +165,15 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         {
             base.OnF5();
 
-            // Copying is offered only while the current visit is shown. On the previous visit F5
+            // Copying is offered only while the previous visit is shown. On the current visit F5
             // does nothing beyond the base handling, but still reports the key as handled.
-            if (this.SiteVisitSequence == SiteVisitSequence.Current)
+            if (this.SiteVisitSequence == SiteVisitSequence.Previous)
             {
                 // Both checks are needed because an empty grid has no current cell, and a row with
                 // no bound item cannot be cast to WalkThruVm.
                 if (this._dgvWalkThruVmDetails.CurrentCell != null && this._dgvWalkThruVmDetails.CurrentRow.DataBoundItem != null)
                 {
-                    var wts = _Global.WalkThruVms(SiteVisitSequence.Previous);
+                    var wts = _Global.WalkThruVms(SiteVisitSequence.Current);
                     var walkThrough = (WalkThruVm)this._dgvWalkThruVmDetails.CurrentRow.DataBoundItem;
 
                     // A reading counts as already present when its distance matches within
