@@ -396,6 +396,9 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail {
                 while(rowIndex < _dgvTreeDetails.Rows.Count) {
                     var row = _dgvTreeDetails.Rows[rowIndex];
                     var td = (TreeDetailVm)row.DataBoundItem;
+                    if(td == null) {
+                        return true;
+                    }
                     if(td.IsReadOnly || td.MeasurementAnomaly == "D") {
                         rowIndex += 1;
                         if(rowIndex == _dgvTreeDetails.Rows.Count || _dgvTreeDetails.Rows[rowIndex].DataBoundItem == null) {
@@ -502,7 +505,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail {
             }
 
             // Fallback: the plot number comes from the first loaded tree that has a plot
-            // measurement. PlotId still comes from CurrentTree, which can be null here.
+            // measurement, together with that tree's PlotId.
             if(!PlotNumber.HasValue) {
                 SYDAFEN.Common.Domain.Data.PlotMeasurement plotMeasurement = null;
                 TreeDetails.ForEach(td => {
@@ -511,7 +514,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail {
                         if(plotMeasurement != null) {
                             if(!_Global.TreePlotNumber.HasValue || !PlotNumber.HasValue) {
                                 PlotNumber = plotMeasurement.PlotNumber;
-                                PlotId = CurrentTree.PlotId;
+                                PlotId = td.PlotId;
                             }
                         }
                     }
