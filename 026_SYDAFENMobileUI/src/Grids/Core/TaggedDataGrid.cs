@@ -36,12 +36,11 @@ namespace SYDAFEN.Mobile.UI.Grids.Core
         }
 
         /// <summary>
-        /// The bounds check uses the current row index, not the index passed in, so a valid current
-        /// row does not guard an out-of-range argument.
+        /// The bounds check uses the index passed in, so an out-of-range argument is ignored.
         /// </summary>
         public void DeleteTag(int index)
         {
-            if (HasValidTagIndex)
+            if (index >= 0 && index < Tags.Count)
             {
                 DeleteTag(Tags.ElementAt(index));
             }
