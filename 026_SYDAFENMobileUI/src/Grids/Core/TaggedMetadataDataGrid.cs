@@ -85,8 +85,8 @@ namespace SYDAFEN.Mobile.UI.Grids.Core
                 if (column.Width != null && column.Label != string.Empty)
                 {
                     AddTextCol2(dataGridTableStyle, column.Property, column.Label, null, column.Width.Value, true, column);
-                    // Unlike SetMetadata, there is no bound on the custom column count; more
-                    // visible metadata columns than custom columns throws.
+                    // AddTextCol2 has just added a custom column, so index stays within the
+                    // custom columns.
                     columns[index++].Width = column.Width.Value;
                 }
             }
