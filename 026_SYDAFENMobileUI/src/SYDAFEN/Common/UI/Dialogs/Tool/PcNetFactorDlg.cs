@@ -587,6 +587,11 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                 return;
             }
 
+            if (!CanSetDeduction())
+            {
+                return;
+            }
+
             var dummy = _selectedDeductionItem.Text;
             var arg = _deductionTypeMap[dummy];
 
