@@ -453,7 +453,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             CalculateTotalNetFactor();
             _deductionSelected = false;
             _deductionTypeSelected = false;
-            _btnUpdate.Enabled = false;
+            _btnUpdate.Enabled = _btnDelete.Enabled = false;
             SetBtnBackColors();
         }
 
