@@ -409,7 +409,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             // Clearing both flags leaves no selection driving CanSetDeduction until the user picks
             // again.
             _deductionSelected = _deductionTypeSelected = false;
-            _btnUpdate.Enabled = false;
+            _btnUpdate.Enabled = _btnDelete.Enabled = false;
             SetBtnBackColors();
         }
         private void OnBtnUpdateClick(object sender, EventArgs e)
@@ -418,9 +418,10 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             var volumeDeductionType = _deductionTypeMap[flat];
             var percentDefect = _defectCalculator.PercentDefect(volumeDeductionType, Arg0, Arg1, Arg2, Arg3, Arg4);
 
-            // Unlike Add, this refuses a zero result. The total checked is the current one, before
-            // this row's own value is replaced.
-            if (percentDefect <= 0 || percentDefect > 100 || NetFactor() + percentDefect > 100)
+            // Unlike Add, this refuses a zero result. The total checked leaves out this row's old
+            // value, which the new one replaces.
+            if (percentDefect <= 0 || percentDefect > 100 ||
+                NetFactor() - ((NetFactorItem)_deductionItem.Tag).PercentDefect + percentDefect > 100)
             {
                 SetErrorToolTip();
                 return;
