@@ -41,8 +41,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
         }
 
         /// <summary>
-        /// Holds the last successful result; it is set only when the calculation returns a value
-        /// above zero.
+        /// Holds the last successful result; it is set when the calculation returns a value
+        /// above zero and cleared to zero when a calculation fails.
         /// </summary>
         private int Correction { get; set; }
 
@@ -90,6 +90,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             }
             else
             {
+                Correction = 0;
+
                 // This default message covers any error code not listed below, for example "Error
                 // -3 in sindex.dll.".
                 string s = $"Error {ret} in sindex.dll.";
