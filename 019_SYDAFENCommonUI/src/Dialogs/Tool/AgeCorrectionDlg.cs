@@ -75,8 +75,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool {
             // .Value here cannot throw.
             var age = Calculations.YearsToBh(_Global.TreeDetail.Species, _Global.TreeDetail.TotalHeight.Value,
                 _Global.TreeDetail.BoringAge.Value, _btnLocation.CodeText);
-            // Only a positive result is a valid correction; zero or a negative code leaves
-            // Correction and the label unchanged, so Copy would still write the last good value.
+            // Only a positive result is a valid correction; zero or a negative code clears
+            // Correction, so Copy keeps the tree's existing value.
             if (age > 0)
             {
                 this.Correction = age;
@@ -84,6 +84,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool {
             }
             else
             {
+                this.Correction = 0;
                 var msg = $"Error {age} in sindex.dll.";
                 // Negative codes not listed here are shown as raw numbers, so a new error code
                 // from the calculation still produces a message.
