@@ -36,12 +36,12 @@ namespace SYDAFEN.Common.UI.Dialogs.Core
 		public virtual object Value { get; set; }
 
 		/// <summary>
-		/// Unlike MetadataDialog, both cursor calls here assume a wait cursor was supplied through
-		/// the constructor.
+		/// As in MetadataDialog, the wait cursor is optional, since the parameterless constructor
+		/// leaves it unset.
 		/// </summary>
 		protected override bool OnEsc()
 		{
-			_waitCursor.Wait();
+			_waitCursor?.Wait();
 
 			if (CloseOnEscapeKey())
 			{
@@ -49,7 +49,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Core
 				Close();
 			}
 
-			_WaitCursor.Default();
+			_WaitCursor?.Default();
 
 			return true;
 		}
