@@ -82,7 +82,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Core
 
 		protected override bool OnEsc()
 		{
-			// The wait cursor is optional here, unlike in Dialog, since the parameterless
+			// The wait cursor is optional here, as in Dialog, since the parameterless
 			// constructor leaves it unset.
 			_WaitCursor?.Wait();
 
