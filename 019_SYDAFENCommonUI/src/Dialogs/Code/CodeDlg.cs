@@ -181,9 +181,9 @@ namespace SYDAFEN.Common.UI.Dialogs.Code
             _lvPick.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
             _colDescription.Width = _lvPick.Width - _colCode.Width - 2;
             Graphics g = Graphics.FromImage(new Bitmap(1, 1));
-            // The 1x1 bitmap exists only to obtain a Graphics for measuring. Max throws when every
-            // description is blank.
-            var longestPossibleDescriptionWidth = (int) _codes.Where(x => !x.Description.IsNullOrWhiteSpace()).Max(x => g.MeasureString(x.Description.Trim(), Font).Width);
+            // The 1x1 bitmap exists only to obtain a Graphics for measuring. A list with no
+            // descriptions measures as 0.
+            var longestPossibleDescriptionWidth = (int) _codes.Where(x => !x.Description.IsNullOrWhiteSpace()).Select(x => g.MeasureString(x.Description.Trim(), Font).Width).DefaultIfEmpty(0f).Max();
             if (longestPossibleDescriptionWidth > _colDescription.Width)
             {
                 // The form widens to fit the longest description. For example, code column 180 and
