@@ -323,7 +323,9 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             valid = valid &&
                 int.TryParse(_tbCrownPercent.Text.Trim(), out crownPercent) &&
                 int.TryParse(_tbTopPercent.Text.Trim(), out topPercent) &&
-                int.TryParse(_tbSlopePercent.Text.Trim(), out slopePercent);
+                int.TryParse(_tbSlopePercent.Text.Trim(), out slopePercent) &&
+                float.TryParse(_tbDistance.Text, out _) &&
+                float.TryParse(_tbHeightCorrection.Text, out _);
 
             if (valid)
             {
