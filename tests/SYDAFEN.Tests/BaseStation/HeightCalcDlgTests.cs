@@ -35,4 +35,37 @@ public class HeightCalcDlgTests
 
         Assert.Equal("", height);
     }
+
+    [Fact]
+    public void ALonePointInTheDistanceWaitsForTheRestOfTheReading()
+    {
+        using var program = new BaseStationProgram();
+        program.Download(program.SampleSite(1001, "F"));
+        OpenSite();
+        var tree = Injector.Resolve<IGlobal>().TreeDetail = Injector.Resolve<IGlobal>().TreeDetails.First();
+        tree.TotalHeight = null;
+
+        var dialog = (Form)Injector.Resolve(typeof(HeightCalcDlg));
+        string height = null;
+        System.Exception thrown = null;
+        dialog.Shown += (s, e) =>
+        {
+            foreach (var (box, value) in new[] { ("_tbTopPercent", "60"), ("_tbCrownPercent", "20"), ("_tbSlopePercent", "-10"), ("_tbDistance", ".") })
+                Named<TextBox>(dialog, box).Text = value;
+            try
+            {
+                Named<Button>(dialog, "_btnCalculate").PerformClick();
+            }
+            catch (System.Exception exception)
+            {
+                thrown = exception;
+            }
+            height = Named<Label>(dialog, "_totalHeight").Text;
+            dialog.Close();
+        };
+        dialog.ShowDialog();
+
+        Assert.Null(thrown);
+        Assert.Equal("", height);
+    }
 }
