@@ -95,6 +95,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
         {
             _child = _current;
             _current = _parent;
+            _isPreviousSiteVisit = _isPreviousSiteVisit && _current != null && _current.PreviousVisitCommented != null;
             // The sequence is computed from the old parent (the new current), one level further
             // up.
             int newParentSequence = (_parent == null ? -99 : _parent.Sequence) - 1;
@@ -110,6 +111,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
         {
             _parent = _current;
             _current = _child;
+            _isPreviousSiteVisit = _isPreviousSiteVisit && _current != null && _current.PreviousVisitCommented != null;
             // Computed from the new current. If it is null, the sentinel 99 gives 100, which is
             // meant to match nothing.
             int newChildSequence = (_current == null ? 99 : _current.Sequence) + 1;
@@ -238,7 +240,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
             }
 
             SetTextBoxBinding();
-            _tbComments.Enabled = !_isPreviousSiteVisit;
+            _tbComments.Enabled = _current != null && !_isPreviousSiteVisit;
             // Click handlers are attached last so none fires during setup.
             _btnF4ParentComment.Click += btnF4ParentComment_Click;
             _btnF5ChildComment.Click += btnF5ChildComment_Click;
