@@ -317,7 +317,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                 ? _child.ButtonLabel + "  F5"
                 : "F5";
 
-            _tbComments.Enabled = !(_current == null);
+            _tbComments.Enabled = !(_current == null) && !_isPreviousSiteVisit;
         }
 
         /// <summary>
