@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using SYDAFEN.BaseStation.UI.Controls.Ecology;
 using SYDAFEN.BaseStation.UI.Controls.Site;
@@ -13,6 +15,7 @@ using SYDAFEN.Common.Grid.Ecology;
 using SYDAFEN.Common.Grid.TreeDetail;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.UI.Dialogs.Tool;
+using SYDAFEN.Common.UI.Forms.Comments;
 using SYDAFEN.Common.UI.View;
 using SYDAFEN.Common.ViewModel.Model.Site;
 using SYDAFEN.Common.Utility.DependencyInjection;
@@ -148,5 +151,32 @@ public class SampleSiteScreensTests : IDisposable
         Assert.Equal("57", ratio);
         Assert.Equal(18.71f, tree.TotalHeight.Value, 2);
         Assert.Equal(8, tree.HeightToLiveCrown);
+    }
+
+    [Fact]
+    public void AShownPreviousVisitCommentStaysReadOnlyWhenF4StepsToTheParent()
+    {
+        OpenSample("F");
+        var trees = Injector.Resolve<IGlobal>().TreeDetails.Take(3).ToArray();
+        // A tree and its parent, each with a previous-visit comment (other trees of the sample stand in for both).
+        var sources = new List<CommentSource>
+        {
+            new CommentSource("Plot", "Plot", trees[0], trees[1], string.Empty, -1, SiteVisitSequence.Previous),
+            new CommentSource("Tree", "Tree", trees[2], trees[1], string.Empty, 0, SiteVisitSequence.Previous)
+        };
+
+        // Opened as a previous-visit screen opens it: showing the previous visit's comment.
+        var dialog = Injector.Resolve<CommentsDlg>(Injector.IsParameter(sources, "comments"), Injector.IsParameter("Trees", "commentsTitle"),
+                                                   Injector.IsParameter((SiteVisitSequence?)SiteVisitSequence.Previous, "siteVisitSequence"));
+        bool? editable = null;
+        dialog.Shown += (s, e) =>
+        {
+            dialog.GetType().GetMethod("OnF4", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, null);
+            editable = ProgramServices.Field<TextBox>(dialog, "_tbComments").Enabled;
+            dialog.Close();
+        };
+        dialog.ShowDialog();
+
+        Assert.False(editable);
     }
 }
