@@ -363,9 +363,9 @@ namespace SYDAFEN.Common.UI.Extensions
       else // Check the Controls Collection
       {
         var children = containerControl.Controls.Cast<Control>().ToList();
-        // SingleOrDefault throws when two direct children share the type; otherwise the search
-        // goes depth first, in order.
-        result = children.OfType<T>().SingleOrDefault(); // Find the Type in the Controls Collection
+        // The first direct child of the type is taken; otherwise the search goes depth first, in
+        // order.
+        result = children.OfType<T>().FirstOrDefault(); // Find the Type in the Controls Collection
         if (result == null)
         {
           children.ForEach(ctrl =>
