@@ -55,6 +55,7 @@ namespace SYDAFEN.Common.UI.Forms {
 
         public void Dispose() {
             Log.Debug($"Disposing form {Name}");
+            base.Dispose();
         }
 
         protected override void OnClosed(EventArgs e) {
