@@ -51,6 +51,7 @@ namespace SYDAFEN.Common.UI.Forms
         public new void Dispose()
         {
             Log.Debug(string.Format("Disposing form {0}", Name));
+            base.Dispose();
         }
 
         protected override void OnClosed(EventArgs e)
