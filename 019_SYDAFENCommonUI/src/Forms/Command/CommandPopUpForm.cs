@@ -372,27 +372,27 @@ namespace SYDAFEN.Common.UI.Forms.Command
 
         /// <summary>
         /// F8 to F12 are alternates that share the F2 to F6 buttons (F10 uses F4), so their Enabled
-        /// state is that button's.
+        /// state is that button's; a key acts only while the button stands for it.
         /// </summary>
-        protected override bool OnF10() => Activate(_btnF4, CommandAction.F10);
+        protected override bool OnF10() => !_useAlternateFkey[4] || Activate(_btnF4, CommandAction.F10);
 
-        protected override bool OnF11() => Activate(_btnF5, CommandAction.F11);
+        protected override bool OnF11() => !_useAlternateFkey[5] || Activate(_btnF5, CommandAction.F11);
 
-        protected override bool OnF12() => Activate(_btnF6, CommandAction.F12);
+        protected override bool OnF12() => !_useAlternateFkey[6] || Activate(_btnF6, CommandAction.F12);
 
-        protected override bool OnF2() => Activate(_btnF2, CommandAction.F2);
+        protected override bool OnF2() => _useAlternateFkey[2] || Activate(_btnF2, CommandAction.F2);
 
-        protected override bool OnF3() => Activate(_btnF3, CommandAction.F3);
+        protected override bool OnF3() => _useAlternateFkey[3] || Activate(_btnF3, CommandAction.F3);
 
-        protected override bool OnF4() => Activate(_btnF4, CommandAction.F4);
+        protected override bool OnF4() => _useAlternateFkey[4] || Activate(_btnF4, CommandAction.F4);
 
-        protected override bool OnF5() => Activate(_btnF5, CommandAction.F5);
+        protected override bool OnF5() => _useAlternateFkey[5] || Activate(_btnF5, CommandAction.F5);
 
-        protected override bool OnF6() => Activate(_btnF6, CommandAction.F6);
+        protected override bool OnF6() => _useAlternateFkey[6] || Activate(_btnF6, CommandAction.F6);
 
-        protected override bool OnF8() => Activate(_btnF2, CommandAction.F8);
+        protected override bool OnF8() => !_useAlternateFkey[2] || Activate(_btnF2, CommandAction.F8);
 
-        protected override bool OnF9() => Activate(_btnF3, CommandAction.F9);
+        protected override bool OnF9() => !_useAlternateFkey[3] || Activate(_btnF3, CommandAction.F9);
 
         protected override void OnLoad(object sender, EventArgs e)
         {
