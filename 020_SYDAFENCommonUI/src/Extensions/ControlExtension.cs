@@ -11,6 +11,7 @@ using SYDAFEN.Common.Utility.Strings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace SYDAFEN.Common.UI.Extensions
@@ -286,11 +287,17 @@ namespace SYDAFEN.Common.UI.Extensions
                 0x2000);
         }
 
+        [DllImport("coredll.dll")]
+        private static extern IntPtr GetWindow(IntPtr hWnd, uint uCmd);
+
         public static void NumbersOnly(this ComboBox c)
         {
-            Win32Api.UpdateWindowStyle(c.Handle,
-                0x0018,
-                0x2000);
+            // The digits-only style belongs to the combo box's edit child (GW_CHILD = 5).
+            var edit = GetWindow(c.Handle, 5);
+            if (edit != IntPtr.Zero)
+                Win32Api.UpdateWindowStyle(edit,
+                    0x0018,
+                    0x2000);
         }
 
         /// <summary>
