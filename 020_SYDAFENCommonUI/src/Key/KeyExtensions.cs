@@ -107,7 +107,7 @@ namespace SYDAFEN.Common.UI.Key
 		/// </returns>
 		public static bool IsAlphaChar(this Keys kys)
 		{
-			return ((int)kys & (int)Keys.A) == (int)Keys.A || ((int)kys & (int)Keys.B) == (int)Keys.B || ((int)kys & (int)Keys.C) == (int)Keys.C || ((int)kys & (int)Keys.D) == (int)Keys.D || ((int)kys & (int)Keys.E) == (int)Keys.E || ((int)kys & (int)Keys.F) == (int)Keys.F || ((int)kys & (int)Keys.G) == (int)Keys.G || ((int)kys & (int)Keys.H) == (int)Keys.H || ((int)kys & (int)Keys.I) == (int)Keys.I || ((int)kys & (int)Keys.J) == (int)Keys.J || ((int)kys & (int)Keys.K) == (int)Keys.K || ((int)kys & (int)Keys.L) == (int)Keys.L || ((int)kys & (int)Keys.M) == (int)Keys.M || ((int)kys & (int)Keys.N) == (int)Keys.N || ((int)kys & (int)Keys.O) == (int)Keys.O || ((int)kys & (int)Keys.P) == (int)Keys.P || ((int)kys & (int)Keys.Q) == (int)Keys.Q || ((int)kys & (int)Keys.R) == (int)Keys.R || ((int)kys & (int)Keys.S) == (int)Keys.S || ((int)kys & (int)Keys.T) == (int)Keys.T || ((int)kys & (int)Keys.U) == (int)Keys.U || ((int)kys & (int)Keys.V) == (int)Keys.V || ((int)kys & (int)Keys.W) == (int)Keys.W || ((int)kys & (int)Keys.X) == (int)Keys.X || ((int)kys & (int)Keys.Y) == (int)Keys.Y || ((int)kys & (int)Keys.Z) == (int)Keys.Z;
+			return (kys & Keys.KeyCode) >= Keys.A && (kys & Keys.KeyCode) <= Keys.Z;
 		}
 
 		/// <returns>
@@ -116,7 +116,8 @@ namespace SYDAFEN.Common.UI.Key
 		/// </returns>
 		public static bool IsControl(this Keys kys)
 		{
-			return ((int)kys & (int)Keys.Back) == (int)Keys.Back || ((int)kys & (int)Keys.Delete) == (int)Keys.Delete || ((int)kys & (int)Keys.Enter) == (int)Keys.Enter || ((int)kys & (int)Keys.Tab) == (int)Keys.Tab || ((int)kys & (int)Keys.Left) == (int)Keys.Left || ((int)kys & (int)Keys.Right) == (int)Keys.Right;
+			Keys code = kys & Keys.KeyCode;
+			return code == Keys.Back || code == Keys.Delete || code == Keys.Enter || code == Keys.Tab || code == Keys.Left || code == Keys.Right;
 		}
 
 		/// <returns>
@@ -126,7 +127,8 @@ namespace SYDAFEN.Common.UI.Key
 		/// </returns>
 		public static bool IsDeleteOrBackspace(this Keys kys)
 		{
-			return ((int)kys & (int)Keys.Back) == (int)Keys.Back || ((int)kys & (int)Keys.Delete) == (int)Keys.Delete;
+			Keys code = kys & Keys.KeyCode;
+			return code == Keys.Back || code == Keys.Delete;
 		}
 
 		/// <returns>
@@ -135,7 +137,8 @@ namespace SYDAFEN.Common.UI.Key
 		/// </returns>
 		public static bool IsDigit(this Keys kys)
 		{
-			return ((int)kys & (int)Keys.D0) == (int)Keys.D0 || ((int)kys & (int)Keys.D1) == (int)Keys.D0 || ((int)kys & (int)Keys.D2) == (int)Keys.D0 || ((int)kys & (int)Keys.D3) == (int)Keys.D0 || ((int)kys & (int)Keys.D4) == (int)Keys.D0 || ((int)kys & (int)Keys.D5) == (int)Keys.D0 || ((int)kys & (int)Keys.D6) == (int)Keys.D0 || ((int)kys & (int)Keys.D7) == (int)Keys.D0 || ((int)kys & (int)Keys.D8) == (int)Keys.D0 || ((int)kys & (int)Keys.D9) == (int)Keys.D0 || ((int)kys & (int)Keys.NumPad0) == (int)Keys.D0 || ((int)kys & (int)Keys.NumPad1) == (int)Keys.D0 || ((int)kys & (int)Keys.NumPad2) == (int)Keys.D0 || ((int)kys & (int)Keys.NumPad3) == (int)Keys.D0 || ((int)kys & (int)Keys.NumPad4) == (int)Keys.D0 || ((int)kys & (int)Keys.NumPad5) == (int)Keys.D0 || ((int)kys & (int)Keys.NumPad6) == (int)Keys.D0 || ((int)kys & (int)Keys.NumPad7) == (int)Keys.D0 || ((int)kys & (int)Keys.NumPad8) == (int)Keys.D0 || ((int)kys & (int)Keys.NumPad9) == (int)Keys.D0;
+			Keys code = kys & Keys.KeyCode;
+			return (code >= Keys.D0 && code <= Keys.D9) || (code >= Keys.NumPad0 && code <= Keys.NumPad9);
 		}
 
 		/// <summary>
