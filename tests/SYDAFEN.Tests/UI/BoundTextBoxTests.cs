@@ -74,4 +74,24 @@ public class BoundTextBoxTests : IDisposable
 
         Assert.Equal("1", tree.BarkRetention);
     }
+
+    /// <summary>
+    /// The in/out calculator's DBH box takes one decimal: a digit typed in front of the 3 of 12.3 is the character
+    /// taken out again, so 12.3 stays 12.3 (not 12.5).
+    /// </summary>
+    [Fact]
+    public void ADigitTooManyTypedBeforeTheLastDecimalIsTheOneTakenOut()
+    {
+        var tree = new TreeDetailVm { Diameter = 12.3f };
+        using var form = new Form();
+        var box = Show(form, new InOutCalcViewMetadata().TbDbh, tree);
+
+        box.Focus();
+        box.Select(3, 0);
+        ProgramServices.Press(box, Keys.D5, '5');
+        Application.DoEvents();
+
+        Assert.Equal("12.3", box.Text);
+        Assert.Equal(12.3f, tree.Diameter);
+    }
 }
