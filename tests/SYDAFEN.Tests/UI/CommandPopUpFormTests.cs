@@ -71,4 +71,17 @@ public class CommandPopUpFormTests
         Assert.Equal(CommandAction.None, form._Action);
         Assert.True(form.Visible);
     }
+
+    /// <summary>F2 while its button stands for F8 does nothing: the pop-up never offered F2.</summary>
+    [Fact]
+    public void F2WhileItsButtonShowsF8DoesNothing()
+    {
+        using var form = new PopUp(new CommandFormStatus());
+        form.Show();
+
+        form.Press(Keys.F2);
+
+        Assert.Equal(CommandAction.None, form._Action);
+        Assert.True(form.Visible);
+    }
 }
