@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using SYDAFEN.Common.UI.Controller.Core;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
@@ -25,10 +26,25 @@ public class CommandPopUpFormTests
         public CommandAction ShowMenu(CommandFormStatus status) => CommandAction.None;
     }
 
+    // The same labels with the F-key list stopping at F8 (9 entries): F5 and F6 have no label, and none six keys on.
+    class LabelsToF8 : ICommandController
+    {
+        public string[] FunctionText => new TreeListCommands().FunctionText.Take(9).ToArray();
+        public string[] NumericText => new TreeListCommands().NumericText;
+        public string Title => "Tree Details List";
+        public string View => "Tree Details List";
+        public CommandAction ShowMenu(CommandFormStatus status) => CommandAction.None;
+    }
+
     class PopUp : CommandPopUpForm
     {
         public PopUp(CommandFormStatus status)
-            : base(null, null, null, new WaitCursorChange(new EventAggregator()), new ToolTipChange(new EventAggregator()), null, new TreeListCommands(), null, status)
+            : this(status, new TreeListCommands())
+        {
+        }
+
+        public PopUp(CommandFormStatus status, ICommandController commands)
+            : base(null, null, null, new WaitCursorChange(new EventAggregator()), new ToolTipChange(new EventAggregator()), null, commands, null, status)
         {
         }
 
@@ -83,5 +99,18 @@ public class CommandPopUpFormTests
 
         Assert.Equal(CommandAction.None, form._Action);
         Assert.True(form.Visible);
+    }
+
+    /// <summary>An F-key list that stops at F8 opens the pop-up, and F8 still gives its action.</summary>
+    [Fact]
+    public void ThePopUpOpensWithFKeyLabelsThatStopAtF8()
+    {
+        using var form = new PopUp(new CommandFormStatus(), new LabelsToF8());
+        form.Show();
+        Assert.True(form.Visible);
+
+        form.Press(Keys.F8);
+
+        Assert.Equal(CommandAction.F8, form._Action);
     }
 }
