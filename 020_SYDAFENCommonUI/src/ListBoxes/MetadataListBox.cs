@@ -130,7 +130,7 @@ namespace SYDAFEN.Common.UI.ListBoxes
 			// Only letter keys count toward the MaxLen auto-advance.
 			if (Char.IsLetter((char)e.KeyData))
 			{
-				if (_Metadata.MaxLen != null)
+				if (null != _Metadata && _Metadata.MaxLen != null)
 				{
 					if (this.Text.Length == _Metadata.MaxLen.Value)
 					{
@@ -169,7 +169,7 @@ namespace SYDAFEN.Common.UI.ListBoxes
 									{
 										// A non-input control that holds the current tab index
 										// pushes the target one further, so it is skipped.
-										if (tabIndex == c.TabIndex)
+										if (c != ctrl && tabIndex == c.TabIndex)
 											tabIndex++;
 									}
 									break;
@@ -185,8 +185,11 @@ namespace SYDAFEN.Common.UI.ListBoxes
 			_undoItem = null;
 			_undoText = null;
 			// In case the source changed it while we had focus
-			BackColor = _Metadata.BackColor;
-			ForeColor = _Metadata.ForeColor;
+			if (null != _Metadata)
+			{
+				BackColor = _Metadata.BackColor;
+				ForeColor = _Metadata.ForeColor;
+			}
 		}
 
 		protected virtual void OnSelectedIndexChanged(object sender, EventArgs eventArgs)
