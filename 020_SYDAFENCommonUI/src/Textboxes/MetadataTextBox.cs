@@ -264,12 +264,11 @@ namespace SYDAFEN.Common.UI.Textboxes
 					this._ToolTip.Set(this.Metadata.ToolTip.Text(this.Text, sender));
 				}
 
-				// An undo entry is pushed only when both the old and new text are non-blank, so
-				// clearing a field or filling an empty one is never undoable. The baseline then
-				// moves on so each edit is one entry.
+				// An undo entry is pushed for every change while focused, including clearing a field
+				// or filling an empty one. The baseline then moves on so each edit is one entry.
 				if (!this._Undoing &&
 					this._UndoValue != this.Text &&
-					!this.Text.IsNullOrWhiteSpace() && !this._UndoValue.IsNullOrWhiteSpace())
+					this._UndoValue != null)
 				{
 					this.IUndo.Push(new UndoData { Undo = this, Value = this._UndoValue });
 					this._UndoValue = this.Text;
