@@ -11,9 +11,6 @@ namespace SYDAFEN.Common.UI.Buttons
     {
         protected readonly IToolTipChange _ToolTip;
         protected readonly IWaitCursor _WaitCursor;
-        /// <summary>
-        /// Also written to by SetMetadata, which copies this control's BackColor into it.
-        /// </summary>
         protected RadioButtonMetadata _Metadata;
 
         /// <summary>
@@ -62,9 +59,8 @@ namespace SYDAFEN.Common.UI.Buttons
             if (!string.IsNullOrEmpty(metadata.Name))
                 Name = metadata.Name;
 
-            // Copies the control's color into the metadata instead of the reverse, so the metadata
-            // back color is overwritten.
-            _Metadata.BackColor = BackColor;
+            // Back and fore colours are both taken from the metadata.
+            BackColor = _Metadata.BackColor;
             ForeColor = _Metadata.ForeColor;
             Enabled = _Metadata.Enabled;
 
