@@ -11,9 +11,8 @@ namespace SYDAFEN.Common.UI.Grid.b2kuiGrid
     {
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            // The result is not written to e.Handled, so base handling still runs unless Handled
-            // was already set.
-            ProcessKeyPress(e.KeyData);
+            // A key the parent processed is marked handled, so base handling does not run it again.
+            e.Handled |= ProcessKeyPress(e.KeyData);
             if (!e.Handled)
             {
                 base.OnKeyDown(e);
