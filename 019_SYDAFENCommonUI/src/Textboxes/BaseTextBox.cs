@@ -16,6 +16,8 @@ namespace SYDAFEN.Common.UI.Textboxes
 
         protected Color _ForeColor;
 
+        private Color _ReadOnlySavedBackColor;
+
         public BaseTextBox()
         {
             GotFocus += OnGotFocus;
@@ -35,11 +37,17 @@ namespace SYDAFEN.Common.UI.Textboxes
                     base.ReadOnly = value;
                     if (value)
                     {
-                        _BackColor = BackColor;
-                        BackColor = Theme.ReadOnlyBackColor;
+                        // While focused, the colour to put back on blur is the one saved on focus.
+                        _ReadOnlySavedBackColor = Focused ? _BackColor : BackColor;
+                        if (Focused)
+                            _BackColor = Theme.ReadOnlyBackColor;
+                        else
+                            BackColor = Theme.ReadOnlyBackColor;
                     }
+                    else if (Focused)
+                        _BackColor = _ReadOnlySavedBackColor;
                     else
-                        BackColor = _BackColor;
+                        BackColor = _ReadOnlySavedBackColor;
                 }
             }
         }
