@@ -58,6 +58,7 @@ namespace SYDAFEN.Common.UI.DateTimePickers
             }
 
             EnabledChanged += OnEnabled;
+            KeyDown += OnKeyDown;
             ValueChanged += OnValueChanged;
         }
 
