@@ -109,7 +109,7 @@ namespace SYDAFEN.Common.UI.Labels {
 
             case Numeric.Int:
             case Numeric.Integer:
-              int i = int.Parse(Text);
+              int i = int.Parse(Text, System.Globalization.NumberStyles.Integer | System.Globalization.NumberStyles.AllowThousands);
               s = i.ToString(Metadata.Format);
               break;
 
