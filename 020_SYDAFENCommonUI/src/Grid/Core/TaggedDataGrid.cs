@@ -48,7 +48,7 @@ namespace SYDAFEN.Common.UI.Grid.Core
 
         public void DeleteTag(int index)
         {
-            if (HasValidTagIndex)
+            if ((index >= 0) && (index < Tags.Count))
             {
                 DeleteTag(Tags.ElementAt(index));
             }
