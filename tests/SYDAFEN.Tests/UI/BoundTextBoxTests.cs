@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.Windows.Forms;
 using Ninject;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
@@ -8,6 +9,8 @@ using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
 using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
 using SYDAFEN.Common.UI.Textboxes;
+using SYDAFEN.Common.UI.Undo;
+using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.EventAggregator.Core;
 using Xunit;
@@ -59,6 +62,31 @@ public class BoundTextBoxTests : IDisposable
         }
         Assert.Equal("012.5", box.Text);
         Assert.Equal(12.5f, tree.Diameter);
+    }
+
+    [Fact]
+    public void ADiameterTypedIntoTheEmptyBoxIsUndoneToEmpty()
+    {
+        var tree = new TreeDetailVm();
+        using var form = new Form();
+        var undo = Injector.Resolve<IUndo>();
+        var settings = new Settings(null, new ProgramServices.Config { AppSettings = new NameValueCollection { { "MaxAllowedUndoItems", "10" } } });
+        var manager = new UndoManager(undo, settings, Injector.Resolve<IToolTipChange>());
+        var box = Show(form, new TreeDetailsViewMetadata().Diameter, tree);
+
+        box.Focus();
+        foreach (var typed in "12")
+        {
+            ProgramServices.Press(box, Keys.None, typed);
+            Application.DoEvents();
+        }
+        Assert.Equal("12", box.Text);
+        Assert.True(manager.HasUndoFor(box));
+
+        undo.Pop();
+        Application.DoEvents();
+
+        Assert.Equal(string.Empty, box.Text);
     }
 
     [Fact]
