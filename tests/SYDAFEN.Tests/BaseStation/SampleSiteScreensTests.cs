@@ -14,6 +14,7 @@ using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Grid.Ecology;
 using SYDAFEN.Common.Grid.TreeDetail;
 using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.UI.Buttons;
 using SYDAFEN.Common.UI.Dialogs.Tool;
 using SYDAFEN.Common.UI.Forms.Comments;
 using SYDAFEN.Common.UI.View;
@@ -55,6 +56,18 @@ public class SampleSiteScreensTests : IDisposable
         north.PlotSlope = 15;
         Views.ShowHomeView();
         return north;
+    }
+
+    [Fact]
+    public void TheVriPlotClusterNCommandClicksItsNButtonAndAddsTheNorthPlot()
+    {
+        OpenSample("Q");
+        var screen = Views.SwitchToView<CtrlPlotClusterVri>();
+
+        // As the N command of the screen's command form does (CtrlPlotClusterVri.ShowCommandForm).
+        Named<MetadataButton>(screen, "_btnN").PerformClick();
+
+        Assert.Single(Injector.Resolve<IGlobal>().PlotClusters[PlotCategory.AuxN]);
     }
 
     [Fact]
