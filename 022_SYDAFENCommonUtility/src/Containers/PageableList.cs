@@ -38,6 +38,8 @@ namespace SYDAFEN.Common.Utility.Containers
             _page = 1;
             _maxPages = 1;
             CalculatePages();
+            _startingIndex = 0;
+            _endingIndex = Count < pageSize ? Count : pageSize;
         }
 
         #endregion
@@ -74,8 +76,8 @@ namespace SYDAFEN.Common.Utility.Containers
         }
 
         /// <summary>
-        /// Returns the slice set by the last SetPage call. Before any SetPage both indices are 0,
-        /// so the result is empty.
+        /// Returns the slice set by the last SetPage call. Before any SetPage it is the first page
+        /// of the list given to the constructor.
         /// </summary>
         public List<T> GetListForPage()
         {
