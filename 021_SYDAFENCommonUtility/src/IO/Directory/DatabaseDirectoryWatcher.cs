@@ -21,12 +21,18 @@ namespace SYDAFEN.Common.Utility.IO.Directory
         protected override void FireAdded(string path)
         {
             base.FireAdded(path);
-            _RepositoryChangeEvent.Publish(new RepositoryChangePayload(path, RepositoryChangeType.Added, null));
+            if (_RepositoryChangeEvent != null)
+            {
+                _RepositoryChangeEvent.Publish(new RepositoryChangePayload(path, RepositoryChangeType.Added, null));
+            }
         }
         protected override void FireRemoved(string path)
         {
             base.FireRemoved(path);
-            _RepositoryChangeEvent.Publish(new RepositoryChangePayload(path, RepositoryChangeType.Removed, null));
+            if (_RepositoryChangeEvent != null)
+            {
+                _RepositoryChangeEvent.Publish(new RepositoryChangePayload(path, RepositoryChangeType.Removed, null));
+            }
         }
 
         public override void Stop()
