@@ -198,15 +198,16 @@ namespace SYDAFEN.Common.Utility.Numerics
         #region Tree Age Calculations
 
         /// <summary>
-        /// Age from a partial core. The counted rings over proLen set a value per ring, and the
+        /// Age from a partial core. The counted rings over proLen set an area per ring, and the
         /// inner circle of radius knownLength is divided by it. E.g. diameter 40, bark 20, proLen
-        /// 5, 10 rings: known 13, per ring pi, inner 169, age 179. proRingCount must be above zero.
+        /// 5, 10 rings: known 13, per ring 15.5 pi, inner 169 pi, age 21. proRingCount must be
+        /// above zero.
         /// </summary>
         public static int ProratedTreeAge(
             double boreDiameter, int barkThickness, double proLen, int proRingCount)
         {
             var knownLength = boreDiameter/2 - barkThickness/10d - proLen;
-            var lengthOfPro = Math.PI*((knownLength + proLen)*2 - knownLength*2)/proRingCount;
+            var lengthOfPro = Math.PI*((knownLength + proLen)*(knownLength + proLen) - knownLength*knownLength)/proRingCount;
             var bigAreaOfPlug = knownLength*knownLength*Math.PI/lengthOfPro;
             // Math.Round rounds halves to even, so 178.5 becomes 178.
             var age = Math.Round(proRingCount + bigAreaOfPlug);
