@@ -17,13 +17,9 @@ namespace SYDAFEN.Common.Utility.Numerics
             return System.Convert.ToSingle((System.Math.Round((double)value, 2)));
         }
 
-        /// <summary>
-        /// The rounded value passes through a float before widening back to double, so the result
-        /// carries only single precision.
-        /// </summary>
         public static double DoubleDecimal(this double value)
         {
-            return System.Convert.ToSingle((System.Math.Round(value, 2)));
+            return System.Math.Round(value, 2);
         }
 
         public static float? DoubleDecimal(this float? value)
@@ -43,7 +39,7 @@ namespace SYDAFEN.Common.Utility.Numerics
                 return null;
             }
 
-            return System.Convert.ToSingle((System.Math.Round(value.Value, 2)));
+            return System.Math.Round(value.Value, 2);
         }
 
         /// <summary>
@@ -56,7 +52,7 @@ namespace SYDAFEN.Common.Utility.Numerics
 
         public static double DoubleDecimalOrZero(this double? value)
         {
-            return System.Convert.ToSingle((System.Math.Round(value ?? 0, 2)));
+            return System.Math.Round(value ?? 0, 2);
         }
 
        
