@@ -2,8 +2,6 @@ namespace SYDAFEN.Common.Utility.Numerics
 {
     public class Range
     {
-        private int? _max;
-
         public Range(int min, int length)
         {
             Min = min;
@@ -14,9 +12,8 @@ namespace SYDAFEN.Common.Utility.Numerics
 
         public int Max
         {
-            // Max is computed once and cached, so later changes to Min or Length do not alter it.
-            // E.g. Min 5, Length 3 gives 7.
-            get { return _max ?? (_max = Min + Length - 1).GetValueOrDefault(); }
+            // Max follows Min and Length. E.g. Min 5, Length 3 gives 7.
+            get { return Min + Length - 1; }
         }
 
         public int Min { get; set; }
