@@ -667,9 +667,9 @@ namespace SYDAFEN.Common.Utility.Reflection
                 return type.GetInterfaces().Any(itf => itf == _ListType);
             }
 
-            // Same precondition as IsIEnumerable: the class is instantiated through its public
-            // parameterless constructor.
-            return Activator.CreateInstance(type) is IList;
+            // As IsIEnumerable, classes are tested by assignability to IList without creating an
+            // instance.
+            return _ListType.IsAssignableFrom(type);
         }
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public static bool IsNullable(this object obj)
