@@ -18,31 +18,34 @@ namespace SYDAFEN.Common.Utility.Reflection
             {
                 var key = new CacheKey(type.FullName);
 
-                if (!_CachedObjects.ContainsKey(key))
+                lock (_CachedObjects)
                 {
-                    // The Select is stored unevaluated, so properties and their attributes are
-                    // reflected again on every enumeration and fresh info objects are created each
-                    // time.
-                    _CachedObjects.Add(
-                        key,
-                        new CachedObject
-                        {
-                            Value = 
-                                type.GetProperties()
-                                    .Select(property => 
-                                        new PropertyAttributeInfo 
-                                        { 
-                                            Property = property, 
-                                            Attributes = property.GetCustomAttributes(true).Cast<Attribute>() 
-                                        })
-                        });
+                    if (!_CachedObjects.ContainsKey(key))
+                    {
+                        // The Select is stored unevaluated, so properties and their attributes
+                        // are reflected again on every enumeration and fresh info objects are
+                        // created each time.
+                        _CachedObjects.Add(
+                            key,
+                            new CachedObject
+                            {
+                                Value = 
+                                    type.GetProperties()
+                                        .Select(property => 
+                                            new PropertyAttributeInfo 
+                                            { 
+                                                Property = property, 
+                                                Attributes = property.GetCustomAttributes(true).Cast<Attribute>() 
+                                            })
+                            });
+                    }
+
+                    CachedObject cachedObj = _CachedObjects[key];
+                    // Reading slides the expiration window forward, as in the class attributes cache.
+                    cachedObj.Expiration = DateTime.Now + _CacheLife;
+
+                    return (IEnumerable<PropertyAttributeInfo>)cachedObj.Value;
                 }
-
-                CachedObject cachedObj = _CachedObjects[key];
-                // Reading slides the expiration window forward, as in the class attributes cache.
-                cachedObj.Expiration = DateTime.Now + _CacheLife;
-
-                return (IEnumerable<PropertyAttributeInfo>)cachedObj.Value;
             }
         }
     }
