@@ -20,19 +20,21 @@ namespace SYDAFEN.Common.Utility.Reflection
                 // entry.
                 var key = new CacheKey(type.FullName);
 
-                if (!_CachedObjects.ContainsKey(key))
+                lock (_CachedObjects)
                 {
-                    // Inherited attributes are included; the read and the add are not synchronized
-                    // here.
-                    _CachedObjects.Add(key, new CachedObject { Value = type.GetCustomAttributes(true).Cast<Attribute>() });
+                    if (!_CachedObjects.ContainsKey(key))
+                    {
+                        // Inherited attributes are included.
+                        _CachedObjects.Add(key, new CachedObject { Value = type.GetCustomAttributes(true).Cast<Attribute>() });
+                    }
+
+                    CachedObject cachedObj = _CachedObjects[key];
+                    // Each read pushes the expiration forward by the cache life, so an entry in use
+                    // is kept alive.
+                    cachedObj.Expiration = DateTime.Now + _CacheLife;
+
+                    return (IEnumerable<Attribute>)cachedObj.Value;
                 }
-
-                CachedObject cachedObj = _CachedObjects[key];
-                // Each read pushes the expiration forward by the cache life, so an entry in use is
-                // kept alive.
-                cachedObj.Expiration = DateTime.Now + _CacheLife;
-
-                return (IEnumerable<Attribute>)cachedObj.Value;
             }
         }
     }
