@@ -19,8 +19,6 @@ namespace SYDAFEN.Common.Processor.Lookup
 {
     public class LookupCache : Cache, IMetadataLookupCache, ILookupCache
     {
-        private static readonly object LockObj = new object();
-
         private readonly IEnumerable<string> _vegetativeSpeciesLiookups = new[] { "HerbAndMossSpecies", "TreeAndShrubSpecies", "ShrubSpecies" };
         private readonly ILookupProcessor _processor;
         private readonly IGlobal _global;
@@ -552,7 +550,7 @@ namespace SYDAFEN.Common.Processor.Lookup
                 // re-entrant, so the nested call does not deadlock.
                 if (_vegetativeSpeciesLiookups.All(ln => ln != lookupName))
                 {
-                    lock (LockObj)
+                    lock (_CachedObjects)
                     {
                         return this.InnerThis(lookupName);
                     }
@@ -560,7 +558,7 @@ namespace SYDAFEN.Common.Processor.Lookup
 
                 object val;
 
-                lock (LockObj)
+                lock (_CachedObjects)
                 {
                     val = this.InnerThis(lookupName);
                 }
