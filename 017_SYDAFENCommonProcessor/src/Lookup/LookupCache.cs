@@ -17,8 +17,6 @@ namespace SYDAFEN.Common.Processor.Lookup
 {
 	public class LookupCache : Utility.Caching.Cache, IMetadataLookupCache
 	{
-		private static readonly object LockObj = new object();
-
 		private readonly ILookupProcessor _processor;
 		private readonly IGlobal _global;
 		private readonly IDataGlobal _dataGlobal;
@@ -51,12 +49,12 @@ namespace SYDAFEN.Common.Processor.Lookup
 				// and the lock is re-entrant.
 				if(_vegetativeSpeciesLiookups.All(ln => ln != lookupName))
 				{
-					lock(LockObj)
+					lock(_CachedObjects)
 					{
 						return InnerThis(lookupName);
 					}
 				}
-				lock(LockObj)
+				lock(_CachedObjects)
 				{
 					return InnerThis(lookupName);
 				}
