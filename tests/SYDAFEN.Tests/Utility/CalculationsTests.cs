@@ -20,7 +20,7 @@ public class CalculationsTests
     {
         Assert.Equal(15.3f, Calculations.TreeHeight(60, -10, 0, 20f, 1.3f), 3);
         Assert.Equal(0f, Calculations.TreeHeight(60, -10, 0, 0f, 1.3f));
-        Assert.Equal(412, Calculations.ProratedTreeAge(40, 10, 5, 20));
+        Assert.Equal(44, Calculations.ProratedTreeAge(40, 10, 5, 20));
     }
 
     [Theory]
