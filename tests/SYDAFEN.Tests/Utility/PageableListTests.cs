@@ -21,4 +21,12 @@ public class PageableListTests
         Assert.Equal(previous, list.GetPreviousPage());
         Assert.Equal(next, list.GetNextPage());
     }
+
+    [Fact]
+    public void ANewListShowsItsFirstPageBeforeAnyPageIsSet()
+    {
+        var list = new PageableList<int>(Enumerable.Range(1, 25).ToList());
+
+        Assert.Equal(Enumerable.Range(1, 10), list.GetListForPage());
+    }
 }
