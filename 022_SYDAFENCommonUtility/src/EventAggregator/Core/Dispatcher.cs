@@ -13,11 +13,11 @@ namespace SYDAFEN.Common.Utility.EventAggregator.Core
         {
             var type = uiObject.GetType();
             var invokeRequiredProp = type.GetProperty("InvokeRequired");
-            var invokeMethod = type.GetMethod("Invoke");
+            var invokeMethod = type.GetMethod("Invoke", new[] { typeof(Delegate), typeof(object[]) });
             var ret = uiObject.GetValue<bool>(invokeRequiredProp);
             if (ret)
             {
-                invokeMethod.Invoke(uiObject, new object[] { method, arg });
+                invokeMethod.Invoke(uiObject, new object[] { method, new object[] { arg } });
             }
             return ret;
         }
