@@ -16,21 +16,24 @@ namespace SYDAFEN.Common.Utility.EventAggregator.Core
         }
 
         /// <summary>
-        /// The dictionary is not locked, so simultaneous first calls from several threads can
-        /// create two instances of one event.
+        /// The dictionary is locked, so simultaneous first calls from several threads share one
+        /// instance of an event.
         /// </summary>
         public TEventType GetEvent<TEventType>() where TEventType : EventBase, new()
         {
             EventBase existingEvent;
 
-            if (!_events.TryGetValue(typeof(TEventType), out existingEvent))
+            lock (_events)
             {
-                var newEvent = new TEventType();
-                _events[typeof(TEventType)] = newEvent;
-                return newEvent;
-            }
+                if (!_events.TryGetValue(typeof(TEventType), out existingEvent))
+                {
+                    var newEvent = new TEventType();
+                    _events[typeof(TEventType)] = newEvent;
+                    return newEvent;
+                }
 
-            return (TEventType) existingEvent;
+                return (TEventType) existingEvent;
+            }
         }
     }
 }
