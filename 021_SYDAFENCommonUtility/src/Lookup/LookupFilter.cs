@@ -77,9 +77,7 @@ namespace SYDAFEN.Common.Utility.Lookup
                     {
                         if (IgnoreCase)
                         {
-                            // Any list entry with a null Description or Value throws in these
-                            // lookups.
-                            item = LookupCodes.FirstOrDefault(x => x.Description.ToUpper() == test); 
+                            item = LookupCodes.FirstOrDefault(x => (x.Description ?? string.Empty).ToUpper() == test); 
                         }
                         else
                         {
