@@ -202,9 +202,9 @@ namespace SYDAFEN.Common.Utility.Map
         private object InternalMap(Type sourceType, Type destinationType, object source, bool clearCache)
         {
             object destination = null;
+            int threadId = Thread.CurrentThread.ManagedThreadId;
             try
             {
-                int threadId = Thread.CurrentThread.ManagedThreadId;
                 IDictionary<Guid, object> mappedObjects = MappedObjects(threadId, sourceType, destinationType, source);
                 Guid? sourceId = GetId(source, sourceType);
                 // Work is skipped when the destination came from the cache, so each source is
@@ -261,12 +261,6 @@ namespace SYDAFEN.Common.Utility.Map
                         }
                     }
                 }
-                // Removes every cache keyed to this thread, not only the types of this call.
-                if (clearCache)
-                    lock (_MappedObjects)
-                        _MappedObjects.Keys.Where(key => key.ThreadId == threadId)
-                                      .ToList()
-                                      .ForEach(key => _MappedObjects.Remove(key));
             }
             catch (Exception ex)
             {
@@ -275,6 +269,15 @@ namespace SYDAFEN.Common.Utility.Map
                               : "Mapping Exception " + MappingErrorMessage;
                 Log.Error(msg, ex);
                 throw new Exception(msg, ex);
+            }
+            finally
+            {
+                // Removes every cache keyed to this thread, not only the types of this call.
+                if (clearCache)
+                    lock (_MappedObjects)
+                        _MappedObjects.Keys.Where(key => key.ThreadId == threadId)
+                                      .ToList()
+                                      .ForEach(key => _MappedObjects.Remove(key));
             }
             return destination;
         }
