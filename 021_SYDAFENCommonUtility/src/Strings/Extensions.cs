@@ -557,16 +557,19 @@ public static class StringExtension
             var valueAfterRange = searchLength.HasValue ? value.Substring(searchIndex + searchLength.Value) : string.Empty;
 
             var startMarkerIndex = valueRange.IndexOf(startMarker, comparison);
-            // The end marker is searched after the start marker's first character.
-            var startSearchIndex = startMarkerIndex + 1;
-            // endMarkerIndex is relative to the range; the +1 on the suffix assumes a
-            // one-character end marker.
+            if (startMarkerIndex == -1)
+            {
+                return value;
+            }
+            // The end marker is searched after the start marker.
+            var startSearchIndex = startMarkerIndex + startMarker.Length;
+            // endMarkerIndex is relative to the range.
             var endMarkerIndex = valueRange.Substring(startSearchIndex).IndexOf(endMarker, comparison) + startSearchIndex;
 
-            // Keeps the text before the start marker, plus the start marker's first character when
-            // removeStartMarker is false.
+            // Keeps the text before the start marker, plus the start marker when removeStartMarker
+            // is false.
             var combinedPrefix = valueRange.Substring(0, removeStartMarker ? startMarkerIndex : startSearchIndex);
-            var combinedSuffix = valueRange.Substring(removeEndMarker ? endMarkerIndex + 1 : endMarkerIndex);
+            var combinedSuffix = valueRange.Substring(removeEndMarker ? endMarkerIndex + endMarker.Length : endMarkerIndex);
 
             value = valueBeforeRange + combinedPrefix + combinedSuffix + valueAfterRange;
         }
@@ -656,14 +659,13 @@ public static class StringExtension
     {
         if (!string.IsNullOrEmpty(value))
         {
-            // Characters are reversed before casing and the result stays reversed; index 0 keeps
-            // its case.
-            var letters = value.ToArray().AsEnumerable().Reverse().ToArray();
+            // The first letter is lower-cased for camel case and upper-cased otherwise.
+            var letters = value.ToArray();
+            letters[0] = makeCamelCase ? char.ToLower(letters[0]) : char.ToUpper(letters[0]);
 
             for (var x = 1; x < letters.Length; x++)
             {
-                // A letter right after a separator in the reversed order is upper-cased; all
-                // others are lower-cased.
+                // A letter right after a separator is upper-cased; all others are lower-cased.
                 letters[x] = separators.Contains(letters[x - 1]) ? char.ToUpper(letters[x]) : char.ToLower(letters[x]);
             }
 
