@@ -56,20 +56,21 @@ namespace SYDAFEN.Common.Utility.Tracking
                     // Except uses the items' Id-based equality, so removal is by Id.
                     trgtColl.Except(vColl).ToList().ForEach(del => targetList.Remove(del));
 
-                    var additions = vColl.Except(trgtColl);
+                    IEnumerable<IIdSelfTracking> additions = vColl.Except(trgtColl).ToList();
                     if (additions.Any())
                     {
                         if (myIntersect.Any())
                         {
+                            myIntersect = myIntersect.ToList();
                             while (additions.Any())
                             {
                                 var counter = 0;
                                 while (additions.Any())
                                 {
-                                    // New items are inserted at the front until the first
-                                    // surviving common item; e.g. target [A,B], value [X,A,B]
-                                    // gives [X,A,B].
-                                    while (additions.Any() && myIntersect.First().Id != additions.First().Id)
+                                    // New items are inserted before the next surviving common
+                                    // item they precede in the value; e.g. target [A,B], value
+                                    // [X,A,B] gives [X,A,B].
+                                    while (additions.Any() && (!myIntersect.Any() || Precedes(vColl, additions.First(), myIntersect.First())))
                                     {
                                         targetList.Insert(counter++, additions.First());
                                         additions = additions.Skip(1);
@@ -77,7 +78,7 @@ namespace SYDAFEN.Common.Utility.Tracking
 
                                     if (additions.Any())
                                     {
-                                        for (; myIntersect.Any() && ((IIdSelfTracking)targetList[counter++]).Id == myIntersect.First().Id; myIntersect = myIntersect.Skip(1))
+                                        for (; myIntersect.Any() && Precedes(vColl, myIntersect.First(), additions.First()) && ((IIdSelfTracking)targetList[counter++]).Id == myIntersect.First().Id; myIntersect = myIntersect.Skip(1))
                                         { ;}
                                     }
                                 }
@@ -95,6 +96,11 @@ namespace SYDAFEN.Common.Utility.Tracking
             {
                 base.SetObject(property, value, ref target);
             }
+        }
+
+        private static bool Precedes(IEnumerable<IIdSelfTracking> order, IIdSelfTracking first, IIdSelfTracking second)
+        {
+            return order.TakeWhile(item => item.Id != second.Id).Any(item => item.Id == first.Id);
         }
         #endregion
 
@@ -130,7 +136,7 @@ namespace SYDAFEN.Common.Utility.Tracking
         /// </returns>
         public override int GetHashCode()
         {
-            return _id.GetHashCode();
+            return Id.GetHashCode();
         }
 
         /// <summary>
