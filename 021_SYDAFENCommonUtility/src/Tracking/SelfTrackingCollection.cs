@@ -94,7 +94,10 @@ namespace SYDAFEN.Common.Utility.Tracking
             {
                 _added = new List<T>();
             }
-            _added.Add(item);
+            if (!_added.Contains(item))
+            {
+                _added.Add(item);
+            }
             item.PropertyChanged -= OnItemPropertyChanged;
             item.PropertyChanged += OnItemPropertyChanged;
             if (!item.IsPlaceHolder && item.Tracked)
