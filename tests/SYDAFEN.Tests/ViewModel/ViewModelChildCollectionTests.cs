@@ -1,5 +1,6 @@
 using System.Linq;
 using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.ViewModel.Model.GroundCall;
 using Xunit;
 
@@ -21,5 +22,28 @@ public class ViewModelChildCollectionTests
 
         Assert.Equal(new[] { "1", "3" }, call.OcularLayers.Select(layer => layer.Code));
         Assert.Equal(new[] { "1", "3" }, rows.Select(row => row.Code));
+    }
+
+    [Fact]
+    public void ASavedLayerTakenOutAndPutBackStillSavesItsChanges()
+    {
+        var call = SavedCall("1", "2");
+        var layer = call.OcularLayers[1];
+
+        call.OcularLayers.Remove(layer);
+        call.OcularLayers.Add(layer);
+        layer.Density = 40;
+
+        Assert.False(layer.IsDeleted);
+        Assert.Equal(new[] { layer }, call.OcularLayers.Updated);
+        Assert.Empty(call.OcularLayers.Deleted);
+    }
+
+    static CalibrationCall SavedCall(params string[] codes)
+    {
+        var call = new CalibrationCall();
+        codes.Select(code => new OcularLayer { Code = code }).ToList().ForEach(call.OcularLayers.Add);
+        call.ResetTracking();
+        return call;
     }
 }
