@@ -39,6 +39,17 @@ public class ViewModelChildCollectionTests
         Assert.Empty(call.OcularLayers.Deleted);
     }
 
+    [Fact]
+    public void NewLayersInAGivenListAreAllKeptInTheirPlaces()
+    {
+        var call = SavedCall("1", "3");
+        var given = new IdSelfTrackingCollection<OcularLayer> { call.OcularLayers[0], new OcularLayer { Code = "2" }, call.OcularLayers[1], new OcularLayer { Code = "4" } };
+
+        call.OcularLayers = given;
+
+        Assert.Equal(new[] { "1", "2", "3", "4" }, call.OcularLayers.Select(layer => layer.Code));
+    }
+
     static CalibrationCall SavedCall(params string[] codes)
     {
         var call = new CalibrationCall();
