@@ -50,6 +50,18 @@ public class ViewModelChildCollectionTests
         Assert.Equal(new[] { "1", "2", "3", "4" }, call.OcularLayers.Select(layer => layer.Code));
     }
 
+    [Fact]
+    public void ASavedVisitWhoseCalibrationCallIsTakenAwayMustBeSaved()
+    {
+        var visit = new SiteVisit { CalibrationCall = SavedCall("1") };
+        visit.ResetTracking();
+
+        visit.CalibrationCall = null;
+
+        Assert.True(visit.IsDirty);
+        Assert.True(visit.MustSave);
+    }
+
     static CalibrationCall SavedCall(params string[] codes)
     {
         var call = new CalibrationCall();
