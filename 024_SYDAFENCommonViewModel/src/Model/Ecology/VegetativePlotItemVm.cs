@@ -299,6 +299,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
             }
             else
             {
+                coverage.AverageHeight = null;
                 // A layer record is removed only when both its height and its percentage are
                 // empty, so clearing one value keeps the record if the other is still set.
                 if (coverage.Percentage.EqualsZero())
