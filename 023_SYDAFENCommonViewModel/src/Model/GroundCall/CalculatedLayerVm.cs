@@ -160,13 +160,13 @@ namespace SYDAFEN.Common.ViewModel.Model.GroundCall
             var xNumeric = 0;
             try
             {
-                // A code that is not an integer sorts after any numeric code, so two non-numeric
-                // codes each report 1 and their relative order is not stable.
+                // A code that is not an integer sorts after any numeric code; two non-numeric
+                // codes are ordered by their text.
                 xNumeric = int.Parse(x.Code);
             }
             catch
             {
-                return 1;
+                return int.TryParse(y.Code, out _) ? 1 : string.CompareOrdinal(x.Code, y.Code);
             }
 
             var yNumeric = 0;
@@ -184,9 +184,8 @@ namespace SYDAFEN.Common.ViewModel.Model.GroundCall
                 return -1;
             }
 
-            // Equal numbers never reach here because equal strings returned 0 above; "01" and "1"
-            // are the exception and both report 1.
-            return 1;
+            // Equal numbers with different text, such as "01" and "1", are ordered by their text.
+            return xNumeric == yNumeric ? string.CompareOrdinal(x.Code, y.Code) : 1;
         }
     }
 
