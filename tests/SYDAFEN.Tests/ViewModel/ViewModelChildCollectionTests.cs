@@ -1,6 +1,7 @@
 using System.Linq;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Utility.Tracking;
+using SYDAFEN.Common.ViewModel.Model.Ecology;
 using SYDAFEN.Common.ViewModel.Model.GroundCall;
 using Xunit;
 
@@ -68,5 +69,16 @@ public class ViewModelChildCollectionTests
         codes.Select(code => new OcularLayer { Code = code }).ToList().ForEach(call.OcularLayers.Add);
         call.ResetTracking();
         return call;
+    }
+
+    [Fact]
+    public void ClearingAMeasuredLayerPercentageClearsItAndKeepsTheEstimate()
+    {
+        var summary = new VegetativeLayerSummaryVm { TreeEstimatedPercentage = "20", TreeMeasuredPercentage = "25" };
+
+        summary.TreeMeasuredPercentage = null;
+
+        Assert.Null(summary.TreeMeasuredPercentage);
+        Assert.Equal(20f, summary.Summaries.Single().EstimatedTotalPercent);
     }
 }
