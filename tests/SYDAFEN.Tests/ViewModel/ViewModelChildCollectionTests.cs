@@ -81,4 +81,17 @@ public class ViewModelChildCollectionTests
         Assert.Null(summary.TreeMeasuredPercentage);
         Assert.Equal(20f, summary.Summaries.Single().EstimatedTotalPercent);
     }
+
+    [Fact]
+    public void ClearingAShrubHeightClearsItAndKeepsTheCover()
+    {
+        var item = new VegetativePlotItemVm { VegetativePlotItem = new VegetativePlotItem() };
+        item.TallShrubsPercentage = "30";
+        item.TallShrubsHeight = 2.5f;
+
+        item.TallShrubsHeight = null;
+
+        Assert.Null(item.TallShrubsHeight);
+        Assert.Equal(30f, item.Coverages.Single().Percentage);
+    }
 }
