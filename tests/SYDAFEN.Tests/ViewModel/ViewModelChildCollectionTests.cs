@@ -94,4 +94,15 @@ public class ViewModelChildCollectionTests
         Assert.Null(item.TallShrubsHeight);
         Assert.Equal(30f, item.Coverages.Single().Percentage);
     }
+
+    [Fact]
+    public void OcularLayersSortNumbersFirstThenCodesByTextWithDLast()
+    {
+        var rows = new[] { "D", "B", "2", "A", "1" }
+            .Select(code => new OcularLayerVm { OcularLayer = new OcularLayer { Code = code } }).ToList();
+
+        rows.Sort(new OcularLayerVmComparer());
+
+        Assert.Equal(new[] { "1", "2", "A", "B", "D" }, rows.Select(row => row.Code));
+    }
 }
