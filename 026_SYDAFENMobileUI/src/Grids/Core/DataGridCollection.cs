@@ -72,12 +72,11 @@ namespace SYDAFEN.Mobile.UI.Grids.Core
         }
 
         /// <summary>
-        /// The guard tests the current row and not the given index, so an index past the end can
-        /// still fail in ElementAt.
+        /// The guard tests the given index, so an index past the end is ignored.
         /// </summary>
         public void DeleteTag(int index)
         {
-            if (HasValidTagIndex)
+            if (index >= 0 && index < Tags.Count)
             {
                 DeleteTag(Tags.ElementAt(index));
             }
