@@ -87,9 +87,10 @@ namespace SYDAFEN.Mobile.Grid.Controls
         {
             base.OnGotFocus(sender, e);
 
-            // Marks this grid as the focused one on its MetadataForm; this needs an enclosing
-            // MetadataForm.
-            EditingControlDataGridView.GetParentOfType<MetadataForm>().FocusedMetadataGridView = EditingControlDataGridView;
+            // Marks this grid as the focused one on its MetadataForm, where it has one.
+            MetadataForm metadataForm = EditingControlDataGridView.GetParentOfType<MetadataForm>();
+            if (metadataForm != null)
+                metadataForm.FocusedMetadataGridView = EditingControlDataGridView;
             
             PaintSelected();
         }
@@ -113,8 +114,9 @@ namespace SYDAFEN.Mobile.Grid.Controls
         {
             // Focus is cleared on the form only when the grid is on its last section, so moving
             // between earlier sections keeps the grid marked.
-            if (EditingControlDataGridView.IsOnLastSection)
-                EditingControlDataGridView.GetParentOfType<MetadataForm>().FocusedMetadataGridView = null;
+            MetadataForm metadataForm = EditingControlDataGridView.GetParentOfType<MetadataForm>();
+            if (EditingControlDataGridView.IsOnLastSection && metadataForm != null)
+                metadataForm.FocusedMetadataGridView = null;
             
             // The repaint is queued so it runs after focus handling finishes; it paints the
             // selected colours on both gain and loss of focus.
