@@ -77,7 +77,11 @@ namespace SYDAFEN.Mobile.Grid.Controls
 		protected override void OnGotFocus(object sender, EventArgs e)
 		{
 			base.OnGotFocus(sender, e);
-			((this as IDataGridViewEditingControl).EditingControlDataGridView.GetParentOfType<MetadataForm>()).FocusedMetadataGridView = (this as IDataGridViewEditingControl).EditingControlDataGridView;
+			MetadataForm metadataForm = (this as IDataGridViewEditingControl).EditingControlDataGridView.GetParentOfType<MetadataForm>();
+			if (metadataForm != null)
+			{
+				metadataForm.FocusedMetadataGridView = (this as IDataGridViewEditingControl).EditingControlDataGridView;
+			}
 			PaintSelected();
 		}
 
@@ -103,7 +107,11 @@ namespace SYDAFEN.Mobile.Grid.Controls
 			// The focused grid is cleared only when focus leaves from the last section.
 			if ((this as IDataGridViewEditingControl).EditingControlDataGridView.IsOnLastSection)
 			{
-				((this as IDataGridViewEditingControl).EditingControlDataGridView.GetParentOfType<MetadataForm>()).FocusedMetadataGridView = null;
+				MetadataForm metadataForm = (this as IDataGridViewEditingControl).EditingControlDataGridView.GetParentOfType<MetadataForm>();
+				if (metadataForm != null)
+				{
+					metadataForm.FocusedMetadataGridView = null;
+				}
 			}
 			// Repainting is deferred so the selected colours are applied after focus-change
 			// painting has finished.
