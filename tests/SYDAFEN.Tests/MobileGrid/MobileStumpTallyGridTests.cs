@@ -154,4 +154,23 @@ public class MobileStumpTallyGridTests : IDisposable
         Assert.Equal(10 - inView, grid.FirstViewRow.Index);
         Assert.Equal(grid.Rows[9], grid.ViewRows.Last());
     }
+
+    [Fact]
+    public void TheCellsOfAGridWithOneColumnThatFitsCanBeEdited()
+    {
+        using var form = new MetadataForm { ClientSize = new Size(260, 320) };
+        var grid = new StumpTallyVmGrid { Name = "_grid", PlotMeasurement = new PlotMeasurement(), Size = new Size(240, 300) };
+        form.Controls.Add(grid);
+        form.Show();
+        var metadata = new StumpTallyListViewMetadata().StumpTallyGrid;
+        metadata.Columns = metadata.Columns.Where(column => column.Property == "Frequency").ToList();
+        grid.SetMetadata(metadata);
+        grid.BindSource(Stumps(2));
+        Application.DoEvents();
+
+        grid.CurrentCell = grid["Frequency", 1];
+        Application.DoEvents();
+        Assert.True(grid.CurrentCell.IsEditable);
+        Assert.True(grid.EditingControl.Visible);
+    }
 }
