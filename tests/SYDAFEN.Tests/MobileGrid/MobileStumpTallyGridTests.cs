@@ -10,6 +10,7 @@ using SYDAFEN.Common.Data.CRUD.Read.Model.Site;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.ViewModel.Site;
 using SYDAFEN.Common.Processor.Lookup;
+using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.Metadata.View.Site;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
@@ -172,5 +173,23 @@ public class MobileStumpTallyGridTests : IDisposable
         Application.DoEvents();
         Assert.True(grid.CurrentCell.IsEditable);
         Assert.True(grid.EditingControl.Visible);
+    }
+
+    [Fact]
+    public void AColumnOfAnotherTypeGetsATextBoxCellAndEveryCellKeepsItsColumn()
+    {
+        using var form = new MetadataForm { ClientSize = new Size(260, 320) };
+        var grid = new StumpTallyVmGrid { Name = "_grid", PlotMeasurement = new PlotMeasurement(), Size = new Size(240, 300) };
+        form.Controls.Add(grid);
+        form.Show();
+        var metadata = new StumpTallyListViewMetadata().StumpTallyGrid;
+        metadata.Columns.First().ColumnType = ColumnType.CheckBox;
+        grid.SetMetadata(metadata);
+        grid.BindSource(Stumps(2));
+        Application.DoEvents();
+
+        Assert.Equal(grid.Columns.Count, grid.Rows[1].Cells.Count);
+        Assert.Equal("Frequency", grid["Frequency", 1].OwningColumn.DataPropertyName);
+        Assert.Equal(2, grid["Frequency", 1].Value);
     }
 }
