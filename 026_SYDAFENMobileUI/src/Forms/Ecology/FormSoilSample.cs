@@ -230,7 +230,9 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             // from the combo's display text in OnCollectionStatusChanged, so the two checks use
             // different values.
             bool collected = PlotMeasurement.MeasurementStatus == "COL";
-            _dgvHorizons.Enabled = _dgvSoilSamples.Enabled = collected;
+            _dgvSoilSamples.Enabled = collected;
+            _dgvHorizons.Enabled = collected && PlotMeasurement.SoilSamples.Any() &&
+                                   PlotMeasurement.SoilSamples.First().Method != "F";
 
             PostOnLoad();
 
