@@ -177,8 +177,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
         /// <summary>
         /// The order matters here. The combo needs its code list before BindSource binds it to the
         /// measurement, and the other handlers are attached only after binding, so the initial bind
-        /// does not fire them. The enabled state is set last, from the stored status, so it overrides
-        /// anything the grids set while binding.
+        /// does not fire them. The enabled state is set last, from the stored status and, for the
+        /// horizons, the first sample's method, as OnBindExternalControls applies it.
         /// </summary>
         protected override void OnLoad(object sender, EventArgs e)
         {
@@ -203,7 +203,9 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
             // leaves both grids disabled.
             var trrCollected = PlotMeasurement.MeasurementStatus == "COL" ;
 
-            _dgvHorizons.Enabled = _dgvSoilSamples.Enabled = trrCollected;
+            _dgvSoilSamples.Enabled = trrCollected;
+            _dgvHorizons.Enabled = trrCollected && PlotMeasurement.SoilSamples.Any() &&
+                                   PlotMeasurement.SoilSamples.First().Method != "F";
 
             PostOnLoad();
         }
