@@ -192,13 +192,13 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
         protected override bool OnF5()
         {
             base.OnF5();
-            // Copying only runs from the current visit, and only when a bound row is selected.
-            if ((SiteVisitSequence == SiteVisitSequence.Current) && (_dgvWalkThruVmDetails.CurrentCell != null) && (_dgvWalkThruVmDetails.CurrentRow.DataBoundItem != null))
+            // Copying only runs from the previous visit, and only when a bound row is selected.
+            if ((SiteVisitSequence == SiteVisitSequence.Previous) && (_dgvWalkThruVmDetails.CurrentCell != null) && (_dgvWalkThruVmDetails.CurrentRow.DataBoundItem != null))
             {
-                var walkThrus = _Global.WalkThruVms(SiteVisitSequence.Previous);
+                var walkThrus = _Global.WalkThruVms(SiteVisitSequence.Current);
                 var walkThrough = (WalkThruVm)_dgvWalkThruVmDetails.CurrentRow.DataBoundItem;
                 // Distances are compared with a floating-point tolerance and azimuths exactly; a
-                // matching pair means the row is already in the previous list and nothing is
+                // matching pair means the row is already in the current list and nothing is
                 // copied.
                 if (walkThrus.Any(wt => wt.IpcToBoundaryDistance.FloatingPointEqual(walkThrough.IpcToBoundaryDistance)
                 && wt.Azimuth == walkThrough.Azimuth))
@@ -208,7 +208,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
                 else
                 {
                     // The same row object is re-keyed with a new Id and site visit and flagged as
-                    // new before it is added. No copy is made, so the row bound in the current
+                    // new before it is added. No copy is made, so the row bound in the previous
                     // grid changes too.
                     walkThrough.Id = Guid.NewGuid();
                     walkThrough.SiteVisitId = _Global.SiteVisitId.Value;
