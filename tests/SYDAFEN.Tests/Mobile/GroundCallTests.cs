@@ -5,7 +5,9 @@ using System.Windows.Forms;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Mobile.UI.Dialogs.Site;
 using Xunit;
+using HandheldGrid = SYDAFEN.Mobile.Grid.Core.DataGridView;
 
 namespace SYDAFEN.Tests.Mobile;
 
@@ -45,5 +47,22 @@ public class GroundCallTests : IDisposable
         var grid = ProgramServices.Field<DataGrid>(list, "_dgSamples");
         var row = Assert.Single(((DataTable)grid.DataSource).Rows.Cast<DataRow>());
         Assert.Equal(new object[] { "GCDEMO", 603, "XGO EST" }, row.ItemArray.Take(3).ToArray());
+    }
+
+    [Fact]
+    public void ASiteNameThatIsNotANumberLeavesTheCreateButtonsOffOnAProjectWithSites()
+    {
+        // Site 5 of GCDEMO made; Create Ground Call again, GCDEMO, "5a" typed.
+        MobileProgram.CreateGroundCall();
+        var create = Injector.Resolve<DlgCreateGroundCall>();
+        create.Show();
+        var projects = ProgramServices.Field<HandheldGrid>(create, "_dgvGroundCallProjects");
+        projects.CurrentCell = null;
+        projects.CurrentCell = projects.Rows[0].Cells[0];
+        ProgramServices.Field<TextBox>(create, "_tbSiteName").Text = "5a";
+
+        Assert.False(ProgramServices.Field<Button>(create, "_btnBeginDataEntry").Enabled);
+        Assert.False(ProgramServices.Field<Button>(create, "_btnCreateAnother").Enabled);
+        create.Close();
     }
 }
