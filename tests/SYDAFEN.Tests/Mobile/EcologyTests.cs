@@ -49,6 +49,21 @@ public class EcologyTests
     }
 
     [Fact]
+    public void ACollectedSoilSampleScreenWithNoSampleOpensWithItsHorizonsOff()
+    {
+        using var program = new MobileProgram(twoVisits: false);
+        var home = program.OpenSite();
+        // The soil samples' status collected, no sample entered yet.
+        Injector.Resolve<IGlobal>().PlotMeasurement(PlotMeasurementType.SS, SiteVisitSequence.Current).MeasurementStatus = "COL";
+        MobileProgram.Call(home, "OnSoilSamplesClick");
+        MobileProgram.Pump();
+        var form = Assert.IsType<FormSoilSample>(program.CurrentView);
+
+        Assert.True(ProgramServices.Field<HandheldGrid>(form, "_dgvSoilSamples").Enabled);
+        Assert.False(ProgramServices.Field<HandheldGrid>(form, "_dgvHorizons").Enabled);
+    }
+
+    [Fact]
     public void TheOnlySoilSampleDeletedAndSavedLeavesTheDatabase()
     {
         using var program = new MobileProgram(twoVisits: false);
