@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Common.ViewModel.Model.Site;
+using SYDAFEN.Mobile.UI.Forms.Site;
 using SYDAFEN.Mobile.UI.Forms.TreeDetail;
 using Xunit;
 using HandheldGrid = SYDAFEN.Mobile.Grid.Core.DataGridView;
@@ -91,5 +94,31 @@ public class TreeDetailsTests
 
         Assert.Empty(errors);
         Assert.Equal(fromHome.Select(tree => tree.Id), Listed(program).Select(tree => tree.Id));
+    }
+
+    [Fact]
+    public void F5OnAWalkThroughOfThePreviousVisitCopiesItToTheCurrentVisit()
+    {
+        using var program = new MobileProgram(twoVisits: true);
+        var home = program.OpenSite();
+        // The sample has no walk-through: one for the previous visit, as the establishment recorded it.
+        var global = Injector.Resolve<IGlobal>();
+        global.WalkThruVms(SiteVisitSequence.Previous).Add(new WalkThruVm
+        {
+            Id = Guid.NewGuid(), SiteVisitId = global.GetSiteVisitId(SiteVisitSequence.Previous).Value, Azimuth = 90, IpcToBoundaryDistance = 12.5f
+        });
+
+        // Home > Walkthrough, F10 to the previous visit, its row, F5.
+        MobileProgram.Call(home, "OnWalkthroughMenuItemClick");
+        MobileProgram.Pump();
+        MobileProgram.Key(Assert.IsType<FormWalkThruList>(program.CurrentView), "OnF10");
+        MobileProgram.Pump();
+        var previous = Assert.IsType<FormWalkThruList>(program.CurrentView);
+        var grid = ProgramServices.Field<HandheldGrid>(previous, "_dgvWalkThruVmDetails");
+        grid.CurrentCell = grid.Rows[0].Cells[0];
+        MobileProgram.Key(previous, "OnF5");
+
+        var copied = Assert.Single(global.WalkThruVms(SiteVisitSequence.Current));
+        Assert.Equal((90, 12.5f, global.SiteVisitId.Value), (copied.Azimuth, copied.IpcToBoundaryDistance, copied.SiteVisitId));
     }
 }
