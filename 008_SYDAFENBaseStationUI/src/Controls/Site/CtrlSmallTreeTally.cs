@@ -340,6 +340,9 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
                         _cbRadius.Visible = _cbRadius.Enabled = true;
                         _tbPspRadius.Visible = _tbPspRadius.Enabled = false;
                         _lblRadius.Text = "Radius";
+                        var plotRadius = (PlotMeasurement.PlotRadius == 2.5f ? (float?)2.52f : PlotMeasurement.PlotRadius)?.ToString("F2") ?? string.Empty;
+                        var radiusIndex = _cbRadius.Items.IndexOf(plotRadius);
+                        _cbRadius.SelectedIndex = radiusIndex < 0 ? 0 : radiusIndex;
                         break;
 
                     case "SQ":
