@@ -109,13 +109,16 @@ namespace SYDAFEN.Common.UI.Labels {
 
             case Numeric.Int:
             case Numeric.Integer:
-              int i = int.Parse(Text);
+              int i = int.Parse(Text, System.Globalization.NumberStyles.Integer | System.Globalization.NumberStyles.AllowThousands);
               s = i.ToString(Metadata.Format);
               break;
 
             case Numeric.Double:
+              double db = double.Parse(Text);
+              s = db.ToString(Metadata.Format);
+              break;
+
             case Numeric.Float:
-              // Double is parsed as float too, so values beyond float precision are rounded.
               // Example: "3.14159" with Format "F2" becomes "3.14".
               float f = float.Parse(Text);
               s = f.ToString(Metadata.Format);

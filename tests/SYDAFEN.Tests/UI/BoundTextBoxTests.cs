@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.Windows.Forms;
 using Ninject;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
@@ -8,6 +9,8 @@ using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
 using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
 using SYDAFEN.Common.UI.Textboxes;
+using SYDAFEN.Common.UI.Undo;
+using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.EventAggregator.Core;
 using Xunit;
@@ -62,6 +65,31 @@ public class BoundTextBoxTests : IDisposable
     }
 
     [Fact]
+    public void ADiameterTypedIntoTheEmptyBoxIsUndoneToEmpty()
+    {
+        var tree = new TreeDetailVm();
+        using var form = new Form();
+        var undo = Injector.Resolve<IUndo>();
+        var settings = new Settings(null, new ProgramServices.Config { AppSettings = new NameValueCollection { { "MaxAllowedUndoItems", "10" } } });
+        var manager = new UndoManager(undo, settings, Injector.Resolve<IToolTipChange>());
+        var box = Show(form, new TreeDetailsViewMetadata().Diameter, tree);
+
+        box.Focus();
+        foreach (var typed in "12")
+        {
+            ProgramServices.Press(box, Keys.None, typed);
+            Application.DoEvents();
+        }
+        Assert.Equal("12", box.Text);
+        Assert.True(manager.HasUndoFor(box));
+
+        undo.Pop();
+        Application.DoEvents();
+
+        Assert.Equal(string.Empty, box.Text);
+    }
+
+    [Fact]
     public void CtrlPeriodFillsTheBarkBoxWithItsDefault()
     {
         var tree = new TreeDetailVm();
@@ -73,5 +101,25 @@ public class BoundTextBoxTests : IDisposable
         Application.DoEvents();
 
         Assert.Equal("1", tree.BarkRetention);
+    }
+
+    /// <summary>
+    /// The in/out calculator's DBH box takes one decimal: a digit typed in front of the 3 of 12.3 is the character
+    /// taken out again, so 12.3 stays 12.3 (not 12.5).
+    /// </summary>
+    [Fact]
+    public void ADigitTooManyTypedBeforeTheLastDecimalIsTheOneTakenOut()
+    {
+        var tree = new TreeDetailVm { Diameter = 12.3f };
+        using var form = new Form();
+        var box = Show(form, new InOutCalcViewMetadata().TbDbh, tree);
+
+        box.Focus();
+        box.Select(3, 0);
+        ProgramServices.Press(box, Keys.D5, '5');
+        Application.DoEvents();
+
+        Assert.Equal("12.3", box.Text);
+        Assert.Equal(12.3f, tree.Diameter);
     }
 }
