@@ -340,9 +340,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
                         _cbRadius.Visible = _cbRadius.Enabled = true;
                         _tbPspRadius.Visible = _tbPspRadius.Enabled = false;
                         _lblRadius.Text = "Radius";
-                        var plotRadius = (PlotMeasurement.PlotRadius == 2.5f ? (float?)2.52f : PlotMeasurement.PlotRadius)?.ToString("F2") ?? string.Empty;
-                        var radiusIndex = _cbRadius.Items.IndexOf(plotRadius);
-                        _cbRadius.SelectedIndex = radiusIndex < 0 ? 0 : radiusIndex;
+                        SelectPlotRadius();
                         break;
 
                     case "SQ":
@@ -363,12 +361,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
             {
                 _cbRadius.Visible = _cbRadius.Enabled = true;
                 _tbPspRadius.Visible = _tbPspRadius.Enabled = false;
-                // A stored radius of 2.5 is shown as the 2.52 entry, so a radius of 2.5 selects
-                // "2.52" in the list; any value not found in the items falls back to index 0, the
-                // blank entry.
-                var plotRadius = (PlotMeasurement.PlotRadius == 2.5f ? (float?)2.52f : PlotMeasurement.PlotRadius)?.ToString("F2") ?? string.Empty;
-                var radiusIndex = _cbRadius.Items.IndexOf(plotRadius);
-                _cbRadius.SelectedIndex = radiusIndex < 0 ? 0 : radiusIndex;
+                SelectPlotRadius();
             }
 
             if (!_Global.IsCurrentSiteVisitEstablishment)
@@ -618,6 +611,16 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
 
             // BOUNDARY is removed from the partial plot reasons offered on this screen.
             _cbPartialPlotReason.DataSource = new BindingSource { DataSource = _LookupCache.NullableValues("PartialPlotReason").Where(val => val != "BOUNDARY").ToList() };
+        }
+
+        private void SelectPlotRadius()
+        {
+            // A stored radius of 2.5 is shown as the 2.52 entry, so a radius of 2.5 selects
+            // "2.52" in the list; any value not found in the items falls back to index 0, the
+            // blank entry.
+            var plotRadius = (PlotMeasurement.PlotRadius == 2.5f ? (float?)2.52f : PlotMeasurement.PlotRadius)?.ToString("F2") ?? string.Empty;
+            var radiusIndex = _cbRadius.Items.IndexOf(plotRadius);
+            _cbRadius.SelectedIndex = radiusIndex < 0 ? 0 : radiusIndex;
         }
 
         private void SetupComments()
