@@ -12,7 +12,15 @@ namespace SYDAFEN.Tests.BaseStation;
 public class HeightCalcDlgTests
 {
     [Fact]
-    public void ALoneMinusInTheSlopeWaitsForTheRestOfTheReading()
+    public void ALoneMinusInTheSlopeWaitsForTheRestOfTheReading() =>
+        Assert.Equal("", CalculatedHeight(("_tbTopPercent", "60"), ("_tbCrownPercent", "20"), ("_tbDistance", "25"), ("_tbSlopePercent", "-")));
+
+    [Fact]
+    public void ALonePointInTheDistanceWaitsForTheRestOfTheReading() =>
+        Assert.Equal("", CalculatedHeight(("_tbTopPercent", "60"), ("_tbCrownPercent", "20"), ("_tbSlopePercent", "-10"), ("_tbDistance", ".")));
+
+    /// <summary>Types the readings into the calculator on the sample's first tree, presses Calculate and gives the height shown; Calculate must not throw.</summary>
+    static string CalculatedHeight(params (string box, string value)[] readings)
     {
         using var program = new BaseStationProgram();
         program.Download(program.SampleSite(1001, "F"));
@@ -23,34 +31,10 @@ public class HeightCalcDlgTests
         // Resolved as the tree screens' Show<HeightCalcDlg>() resolves it: with no parameter.
         var dialog = (Form)Injector.Resolve(typeof(HeightCalcDlg));
         string height = null;
-        dialog.Shown += (s, e) =>
-        {
-            foreach (var (box, value) in new[] { ("_tbTopPercent", "60"), ("_tbCrownPercent", "20"), ("_tbDistance", "25"), ("_tbSlopePercent", "-") })
-                Named<TextBox>(dialog, box).Text = value;
-            Named<Button>(dialog, "_btnCalculate").PerformClick();
-            height = Named<Label>(dialog, "_totalHeight").Text;
-            dialog.Close();
-        };
-        dialog.ShowDialog();
-
-        Assert.Equal("", height);
-    }
-
-    [Fact]
-    public void ALonePointInTheDistanceWaitsForTheRestOfTheReading()
-    {
-        using var program = new BaseStationProgram();
-        program.Download(program.SampleSite(1001, "F"));
-        OpenSite();
-        var tree = Injector.Resolve<IGlobal>().TreeDetail = Injector.Resolve<IGlobal>().TreeDetails.First();
-        tree.TotalHeight = null;
-
-        var dialog = (Form)Injector.Resolve(typeof(HeightCalcDlg));
-        string height = null;
         System.Exception thrown = null;
         dialog.Shown += (s, e) =>
         {
-            foreach (var (box, value) in new[] { ("_tbTopPercent", "60"), ("_tbCrownPercent", "20"), ("_tbSlopePercent", "-10"), ("_tbDistance", ".") })
+            foreach (var (box, value) in readings)
                 Named<TextBox>(dialog, box).Text = value;
             try
             {
@@ -66,6 +50,6 @@ public class HeightCalcDlgTests
         dialog.ShowDialog();
 
         Assert.Null(thrown);
-        Assert.Equal("", height);
+        return height;
     }
 }

@@ -63,14 +63,6 @@ public class ViewModelChildCollectionTests
         Assert.True(visit.MustSave);
     }
 
-    static CalibrationCall SavedCall(params string[] codes)
-    {
-        var call = new CalibrationCall();
-        codes.Select(code => new OcularLayer { Code = code }).ToList().ForEach(call.OcularLayers.Add);
-        call.ResetTracking();
-        return call;
-    }
-
     [Fact]
     public void ClearingAMeasuredLayerPercentageClearsItAndKeepsTheEstimate()
     {
@@ -104,5 +96,13 @@ public class ViewModelChildCollectionTests
         rows.Sort(new OcularLayerVmComparer());
 
         Assert.Equal(new[] { "1", "2", "A", "B", "D" }, rows.Select(row => row.Code));
+    }
+
+    static CalibrationCall SavedCall(params string[] codes)
+    {
+        var call = new CalibrationCall();
+        codes.Select(code => new OcularLayer { Code = code }).ToList().ForEach(call.OcularLayers.Add);
+        call.ResetTracking();
+        return call;
     }
 }
