@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using SYDAFEN.Common.Domain.Data;
@@ -14,9 +15,11 @@ namespace SYDAFEN.Tests.Mobile;
 /// <summary>The handheld's transect screens, opened from the home screen's menu.</summary>
 public class EcologyTests
 {
-    static T Open<T>(MobileProgram program, string menuHandler)
+    static T Open<T>(MobileProgram program, string menuHandler, Action beforeOpening = null)
     {
-        MobileProgram.Call(program.OpenSite(), menuHandler);
+        var home = program.OpenSite();
+        beforeOpening?.Invoke();
+        MobileProgram.Call(home, menuHandler);
         MobileProgram.Pump();
         return Assert.IsType<T>(program.CurrentView);
     }
@@ -52,12 +55,9 @@ public class EcologyTests
     public void ACollectedSoilSampleScreenWithNoSampleOpensWithItsHorizonsOff()
     {
         using var program = new MobileProgram(twoVisits: false);
-        var home = program.OpenSite();
         // The soil samples' status collected, no sample entered yet.
-        Injector.Resolve<IGlobal>().PlotMeasurement(PlotMeasurementType.SS, SiteVisitSequence.Current).MeasurementStatus = "COL";
-        MobileProgram.Call(home, "OnSoilSamplesClick");
-        MobileProgram.Pump();
-        var form = Assert.IsType<FormSoilSample>(program.CurrentView);
+        var form = Open<FormSoilSample>(program, "OnSoilSamplesClick",
+            () => Injector.Resolve<IGlobal>().PlotMeasurement(PlotMeasurementType.SS, SiteVisitSequence.Current).MeasurementStatus = "COL");
 
         Assert.True(ProgramServices.Field<HandheldGrid>(form, "_dgvSoilSamples").Enabled);
         Assert.False(ProgramServices.Field<HandheldGrid>(form, "_dgvHorizons").Enabled);

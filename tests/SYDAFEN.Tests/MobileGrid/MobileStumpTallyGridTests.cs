@@ -59,13 +59,14 @@ public class MobileStumpTallyGridTests : IDisposable
         return stumps;
     }
 
-    // As FormStumpTally does: metadata, then the bound list (the first binding builds the columns).
-    static StumpTallyVmGrid Show(Form form, IdSelfTrackingCollection<StumpTallyVm> stumps, int height)
+    // As FormStumpTally does: metadata (the screen's own unless given), then the bound list (the
+    // first binding builds the columns).
+    static StumpTallyVmGrid Show(Form form, IdSelfTrackingCollection<StumpTallyVm> stumps, int height, GridMetadata metadata = null)
     {
         var grid = new StumpTallyVmGrid { Name = "_grid", PlotMeasurement = new PlotMeasurement(), Size = new Size(240, height) };
         form.Controls.Add(grid);
         form.Show();
-        grid.SetMetadata(new StumpTallyListViewMetadata().StumpTallyGrid);
+        grid.SetMetadata(metadata ?? new StumpTallyListViewMetadata().StumpTallyGrid);
         grid.BindSource(stumps);
         Application.DoEvents();
         return grid;
@@ -160,14 +161,9 @@ public class MobileStumpTallyGridTests : IDisposable
     public void TheCellsOfAGridWithOneColumnThatFitsCanBeEdited()
     {
         using var form = new MetadataForm { ClientSize = new Size(260, 320) };
-        var grid = new StumpTallyVmGrid { Name = "_grid", PlotMeasurement = new PlotMeasurement(), Size = new Size(240, 300) };
-        form.Controls.Add(grid);
-        form.Show();
         var metadata = new StumpTallyListViewMetadata().StumpTallyGrid;
         metadata.Columns = metadata.Columns.Where(column => column.Property == "Frequency").ToList();
-        grid.SetMetadata(metadata);
-        grid.BindSource(Stumps(2));
-        Application.DoEvents();
+        var grid = Show(form, Stumps(2), 300, metadata);
 
         grid.CurrentCell = grid["Frequency", 1];
         Application.DoEvents();
@@ -179,14 +175,9 @@ public class MobileStumpTallyGridTests : IDisposable
     public void AColumnOfAnotherTypeGetsATextBoxCellAndEveryCellKeepsItsColumn()
     {
         using var form = new MetadataForm { ClientSize = new Size(260, 320) };
-        var grid = new StumpTallyVmGrid { Name = "_grid", PlotMeasurement = new PlotMeasurement(), Size = new Size(240, 300) };
-        form.Controls.Add(grid);
-        form.Show();
         var metadata = new StumpTallyListViewMetadata().StumpTallyGrid;
         metadata.Columns.First().ColumnType = ColumnType.CheckBox;
-        grid.SetMetadata(metadata);
-        grid.BindSource(Stumps(2));
-        Application.DoEvents();
+        var grid = Show(form, Stumps(2), 300, metadata);
 
         Assert.Equal(grid.Columns.Count, grid.Rows[1].Cells.Count);
         Assert.Equal("Frequency", grid["Frequency", 1].OwningColumn.DataPropertyName);
