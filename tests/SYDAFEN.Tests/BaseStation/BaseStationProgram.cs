@@ -32,7 +32,7 @@ internal sealed class BaseStationProgram : IDisposable
 
     public BaseStationProgram(bool placed = false)
     {
-        Exe = placed ? ProgramServices.Place("BaseStation", Folder) : Path.Combine(ProgramServices.Root, "008_SYDAFENBaseStationUI", "bin", "Debug", "net48");
+        Exe = placed ? ProgramServices.Place("BaseStation", Folder) : Path.Combine(ProgramServices.Root, "SYDAFEN.BaseStation.UI", "bin", "Debug", "net48");
         var programSettings = new ConfigurationManager(new ProgramServices.ExeFolder(Exe)).AppSettings;
         foreach (string key in programSettings) _config.AppSettings[key] = programSettings[key];
         if (!placed)

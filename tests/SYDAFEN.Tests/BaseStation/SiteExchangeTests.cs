@@ -92,7 +92,7 @@ public class SiteExchangeTests
         Injector.Resolve<IHandheldProxy>().Install(settings.LocalMobileSydafenCab, settings.HandheldSydafenCabPath);
 
         var installed = Path.Combine(program.Folder, "Handheld", "Program Files", "SYDAFEN.Mobile", "SYDAFEN.Mobile.UI.exe");
-        var built = Path.Combine(ProgramServices.Root, "026_SYDAFENMobileUI", "bin", "Debug", "net48", "SYDAFEN.Mobile.UI.exe");
+        var built = Path.Combine(ProgramServices.Root, "SYDAFEN.Mobile.UI", "bin", "Debug", "net48", "SYDAFEN.Mobile.UI.exe");
         Assert.Equal(File.ReadAllBytes(built), File.ReadAllBytes(installed));
     }
 

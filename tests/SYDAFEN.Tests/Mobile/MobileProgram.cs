@@ -44,7 +44,7 @@ internal sealed class MobileProgram : IDisposable
 
     public MobileProgram(bool twoVisits = false, bool sample = true, bool placed = false)
     {
-        var exe = placed ? ProgramServices.Place("Mobile", _folder) : Path.Combine(ProgramServices.Root, "026_SYDAFENMobileUI", "bin", "Debug", "net48");
+        var exe = placed ? ProgramServices.Place("Mobile", _folder) : Path.Combine(ProgramServices.Root, "SYDAFEN.Mobile.UI", "bin", "Debug", "net48");
         var programSettings = new ConfigurationManager(new ProgramServices.ExeFolder(exe)).AppSettings;
         foreach (string key in programSettings) _config.AppSettings[key] = programSettings[key];
         if (!placed)
