@@ -290,7 +290,7 @@ namespace SYDAFEN.Common.Utility.Reflection
 
 
 
-            var obj2 = obj.GetValue(prop, index, path);
+            var value = obj.GetValue(prop, index, path);
 
             try
 
@@ -298,7 +298,7 @@ namespace SYDAFEN.Common.Utility.Reflection
 
                 // A failed cast, including null to a non-nullable value type, is reported as
                 // InvalidCastException with a fixed message.
-                return (TType)obj2;
+                return (TType)value;
 
             }
 
