@@ -107,18 +107,18 @@ namespace SYDAFEN.Common.Utility.Tracking
         {
             if (Tracked && created != null)
             {
-                var created1 = created.Property;
+                var property = created.Property;
                 if (_created == null)
                     _created = new Dictionary<string, ISelfTracking>();
 
                 // A second create for the same property key is ignored, so only the first
                 // registered object is kept and no second notification is raised.
-                if (!_created.ContainsKey(created1))
+                if (!_created.ContainsKey(property))
                 {
                     ConvertPlaceHolderToNew();
 
-                    _created[created1] = created;
-                    OnPropertyChanged(created1);
+                    _created[property] = created;
+                    OnPropertyChanged(property);
                 }
             }
         }
@@ -136,26 +136,26 @@ namespace SYDAFEN.Common.Utility.Tracking
                 // A new parent records no deletions, because none of its children were ever saved.
                 if (Tracked && !IsNew)
                 {
-                    var deleted1 = deleted.Property;
+                    var property = deleted.Property;
                     deleted.PropertyChanged -= OnSelfTrackingPropertyChanged;
 
-                    if (_updated != null && _updated.ContainsKey(deleted1))
-                        _updated.Remove(deleted1);
+                    if (_updated != null && _updated.ContainsKey(property))
+                        _updated.Remove(property);
 
-                    var wasCreated = _created != null && _created.ContainsKey(deleted1);
+                    var wasCreated = _created != null && _created.ContainsKey(property);
                     if (wasCreated)
-                        _created.Remove(deleted1);
+                        _created.Remove(property);
 
                     if (_deleted == null)
                         _deleted = new Dictionary<string, ISelfTracking>();
 
                     // An object that was created and then removed cancels out: it is dropped from
                     // the created set and never added to the deleted set.
-                    if (!(_deleted.ContainsKey(deleted1) | wasCreated))
+                    if (!(_deleted.ContainsKey(property) | wasCreated))
                     {
-                        _deleted[deleted1] = deleted;
+                        _deleted[property] = deleted;
                         deleted.IsDeleted = true;
-                        OnPropertyChanged(deleted1);
+                        OnPropertyChanged(property);
                     }
                 }
             }
@@ -169,17 +169,17 @@ namespace SYDAFEN.Common.Utility.Tracking
                 // child turns out not to be dirty.
                 ConvertPlaceHolderToNew();
 
-                var updated1 = updated.Property;
+                var property = updated.Property;
 
                 if (updated.IsDirty)
                 {
                     if (_updated == null)
                         _updated = new Dictionary<string, ISelfTracking>();
 
-                    if (!_updated.ContainsKey(updated1))
-                        _updated.Add(updated1, updated);
+                    if (!_updated.ContainsKey(property))
+                        _updated.Add(property, updated);
 
-                    OnPropertyChanged(updated1);
+                    OnPropertyChanged(property);
                 }
             }
         }
@@ -318,15 +318,15 @@ namespace SYDAFEN.Common.Utility.Tracking
 
             var notEqual = false;
 
-            var target1 = value as float?;
-            if (target1 != null) notEqual = (target == null) ||
-                                            !NumericExtensions.FloatingPointEqual(target1.Value,
+            var testValue = value as float?;
+            if (testValue != null) notEqual = (target == null) ||
+                                            !NumericExtensions.FloatingPointEqual(testValue.Value,
                                                 ((float?)((object)target)).Value, tolerance.Value);
             else
             {
-                var target2 = value as double?;
+                var testDouble = value as double?;
                 notEqual = (target == null) ||
-                           !NumericExtensions.FloatingPointEqual(target2.Value, ((double?) ((object) target)).Value,
+                           !NumericExtensions.FloatingPointEqual(testDouble.Value, ((double?) ((object) target)).Value,
                                tolerance.Value);
             }
             SetProperty(notEqual, propertyName, value, ref target);
@@ -663,9 +663,9 @@ namespace SYDAFEN.Common.Utility.Tracking
 
         public virtual bool TrackingOff()
         {
-            var flag = Tracked;
+            var currentValue = Tracked;
             Tracked = false;
-            return flag;
+            return currentValue;
         }
 
         public virtual void TrackingOn()
