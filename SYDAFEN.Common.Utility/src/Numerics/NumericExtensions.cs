@@ -394,16 +394,16 @@ namespace SYDAFEN.Common.Utility.Numerics
 
                 // Drops the last three characters, which are the ".0" plus suffix. This is only
                 // kept when the value formatted to a whole number with ".0".
-                var award = result.Substring(0, result.Length - 3);
+                var truncated = result.Substring(0, result.Length - 3);
                 // A fractional result such as "12.5T" keeps its full text and suffix. Only a whole
                 // result loses the ".0".
                 if (result.Contains(".0H"))
                 {
-                    result = award + "H";
+                    result = truncated + "H";
                 }
                 else if (result.Contains(".0T"))
                 {
-                    result = award + "T";
+                    result = truncated + "T";
                 }
 
                 // Removes the trailing space left by the plain format. Leading padding from the
