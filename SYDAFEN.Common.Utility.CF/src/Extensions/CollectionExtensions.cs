@@ -244,8 +244,7 @@ namespace SYDAFEN.Common.Utility.Extensions
 
         public static NotifiableCollection<T> ToNotifiableCollection<T>(this IEnumerable<T> collection) where T : class
         {
-            var collection1 = new NotifiableCollection<T>(collection);
-            return collection1;
+            return new NotifiableCollection<T>(collection);
         }
 
         public static SelfTrackingCollection<T> ToSelfTrackingCollection<T>(this IEnumerable<T> collection) where T : class, ISelfTracking
