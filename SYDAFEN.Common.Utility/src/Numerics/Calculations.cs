@@ -91,7 +91,7 @@ namespace SYDAFEN.Common.Utility.Numerics
 
         public static float FixedPlotMultipleFromArea(float plotArea)
         {
-            return 10000f / plotArea;
+            return SQM_IN_HA / plotArea;
         }
 
         /// <summary>
