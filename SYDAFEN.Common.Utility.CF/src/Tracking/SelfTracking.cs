@@ -1040,8 +1040,8 @@ namespace SYDAFEN.Common.Utility.Tracking
                     // This assumes _originalFields has the key whenever _updatedFields does. A
                     // SetDirty record with tracking off keeps that true, since the else branch
                     // stores the original too.
-                    object og = _originalFields[propertyName];
-                    bool wasEqual = (value == null && og == null) || (value != null && value.Equals(og));
+                    object originalValue = _originalFields[propertyName];
+                    bool wasEqual = (value == null && originalValue == null) || (value != null && value.Equals(originalValue));
                     
                     if (wasEqual)
                     {
