@@ -163,8 +163,8 @@ namespace SYDAFEN.Common.Domain.Data
                     {
                         // Half the width is used as the radius. For example, width 10, top 0 and
                         // bottom 20 gives pi × 5 × 5 × 20 ≈ 1570.8, stored as 1570.
-                        var depth = ((float)_width) / 2;
-                        var Area = Math.PI * depth * depth;
+                        var radius = ((float)_width) / 2;
+                        var Area = Math.PI * radius * radius;
                         var volume = Area * (_bottomDepth - _topDepth);
                         // The cast to int truncates toward zero rather than rounding. Assigning
                         // through the property records the change like any other set.

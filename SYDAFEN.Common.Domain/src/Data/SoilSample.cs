@@ -155,11 +155,11 @@ namespace SYDAFEN.Common.Domain.Data
             // length, e.g. depths 5 to 15, width 10 and length 20 give 10×10×20 = 2000.
             if (_length.HasValue)
             {
-                var length = _bottomDepth - _topDepth;
-                var radius = _width.Value;
-                var area = length * radius;
-                var l = _length.Value;
-                var volume = area * l;
+                var depth = _bottomDepth - _topDepth;
+                var width = _width.Value;
+                var area = depth * width;
+                var length = _length.Value;
+                var volume = area * length;
                 Volume = (int)volume;
             }
             else
