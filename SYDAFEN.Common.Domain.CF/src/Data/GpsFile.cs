@@ -63,10 +63,10 @@ namespace SYDAFEN.Common.Domain.Data
             {
                 // The setter removes the current location before adding the new one, which keeps
                 // the count at 0 or 1. Assigning null just clears it.
-                var o = Location;
-                if (o != null)
+                var item = Location;
+                if (item != null)
                 {
-                    Locations.Remove(o);
+                    Locations.Remove(item);
                 }
 
                 if (value != null)
