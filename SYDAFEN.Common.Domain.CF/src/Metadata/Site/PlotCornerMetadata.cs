@@ -18,8 +18,8 @@ namespace SYDAFEN.Common.Domain.Metadata.Site
                 return new PropertyMetadata
                 {
                     MaxLen = 3,
-                    Minimum = (int)0,
-                    Maximum = (int)359,
+                    Minimum = 0,
+                    Maximum = 359,
                     IsNullable = false ,
                     NumericType = Utility.Numerics.Numeric.Integer, 
                     Property = "Azimuth"
@@ -49,8 +49,8 @@ namespace SYDAFEN.Common.Domain.Metadata.Site
                 {
                     IsNullable = false ,
                     MaxLen = 1,
-                    Minimum = (int)1,
-                    Maximum = (int)4,
+                    Minimum = 1,
+                    Maximum = 4,
                     NumericType = Utility.Numerics.Numeric.Integer, 
                     Property = "Number"
                     };
