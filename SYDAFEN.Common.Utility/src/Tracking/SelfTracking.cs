@@ -129,9 +129,9 @@ namespace SYDAFEN.Common.Utility.Tracking
             {
                 // Any instance ids of the removed object are reported to IDeleted, even when the
                 // parent is new or the object is later found to have been created here.
-                var id = deleted as IdSelfTracking;
-                if (id != null)
-                    id.InstanceIds.ForEach(i => IDeleted.IsDeleted(i));
+                var idSelfTracking = deleted as IdSelfTracking;
+                if (idSelfTracking != null)
+                    idSelfTracking.InstanceIds.ForEach(i => IDeleted.IsDeleted(i));
 
                 // A new parent records no deletions, because none of its children were ever saved.
                 if (Tracked && !IsNew)
