@@ -641,160 +641,160 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             object result = null;
             if (obj != null)
             {
-                var tmp = (PlotClusterVm)obj;
+                var model = (PlotClusterVm)obj;
                 switch (name)
                 {
                     case "PlotId":
-                        result = tmp.PlotId;
+                        result = model.PlotId;
                         break;
                     case "Category":
-                        result = tmp.Category;
+                        result = model.Category;
                         break;
                     case "MeasurementStatus":
-                        result = tmp.MeasurementStatus;
+                        result = model.MeasurementStatus;
                         break;
                     case "Comments":
                         // Comments and Id come from the base class.
-                        result = tmp.Comments;
+                        result = model.Comments;
                         break;
                     case "Elevation":
-                        result = tmp.Elevation;
+                        result = model.Elevation;
                         break;
                     case "GroundCallMeasure":
-                        result = tmp.GroundCallMeasure;
+                        result = model.GroundCallMeasure;
                         break;
                     case "SiteId":
-                        result = tmp.SiteId;
+                        result = model.SiteId;
                         break;
                     case "Number":
-                        result = tmp.Number;
+                        result = model.Number;
                         break;
                     case "SiteVisitId":
-                        result = tmp.SiteVisitId;
+                        result = model.SiteVisitId;
                         break;
                     case "Id":
-                        result = tmp.Id;
+                        result = model.Id;
                         break;
                     case "PlotMeasurementId":
-                        result = tmp.PlotMeasurementId;
+                        result = model.PlotMeasurementId;
                         break;
                     case "PlotDetailId":
-                        result = tmp.PlotDetailId;
+                        result = model.PlotDetailId;
                         break;
                     case "IsVariableRadius":
-                        result = tmp.IsVariableRadius;
+                        result = model.IsVariableRadius;
                         break;
                     case "PartialPlotReason":
-                        result = tmp.PartialPlotReason;
+                        result = model.PartialPlotReason;
                         break;
                     case "BasalAreaFactor":
-                        result = tmp.BasalAreaFactor;
+                        result = model.BasalAreaFactor;
                         break;
                     case "PlotComments":
-                        result = tmp.PlotComments;
+                        result = model.PlotComments;
                         break;
                     case "PlotCorners":
-                        result = tmp.PlotCorners;
+                        result = model.PlotCorners;
                         break;
                     case "PlotRadiusFactor":
-                        result = tmp.PlotRadiusFactor;
+                        result = model.PlotRadiusFactor;
                         break;
                     case "PlotRadius":
-                        result = tmp.PlotRadius;
+                        result = model.PlotRadius;
                         break;
                     case "AuxPlotSpacing":
-                        result = tmp.AuxPlotSpacing;
+                        result = model.AuxPlotSpacing;
                         break;
                     case "IsCmiIpcWalkthrough":
-                        result = tmp.IsCmiIpcWalkthrough;
+                        result = model.IsCmiIpcWalkthrough;
                         break;
                     case "PlotAspect":
-                        result = tmp.PlotAspect;
+                        result = model.PlotAspect;
                         break;
                     case "PlotSlope":
-                        result = tmp.PlotSlope;
+                        result = model.PlotSlope;
                         break;
                     case "PlotSegment":
-                        result = tmp.PlotSegment;
+                        result = model.PlotSegment;
                         break;
                     case "PlotWidth":
-                        result = tmp.PlotWidth;
+                        result = model.PlotWidth;
                         break;
                     case "PlotLength":
-                        result = tmp.PlotLength;
+                        result = model.PlotLength;
                         break;
                     case "AzimuthBoundarySplit":
-                        result = tmp.AzimuthBoundarySplit;
+                        result = model.AzimuthBoundarySplit;
                         break;
                     case "StemMapBearingToPlotCenter":
-                        result = tmp.StemMapBearingToPlotCenter;
+                        result = model.StemMapBearingToPlotCenter;
                         break;
                     case "StemMapOffsetDistance":
-                        result = tmp.StemMapOffsetDistance;
+                        result = model.StemMapOffsetDistance;
                         break;
                     case "CanUseAuxiliaryPlotDeadOrFallen":
-                        result = tmp.CanUseAuxiliaryPlotDeadOrFallen;
+                        result = model.CanUseAuxiliaryPlotDeadOrFallen;
                         break;
                     case "ProjectBusinessProgram":
-                        result = tmp.ProjectBusinessProgram;
+                        result = model.ProjectBusinessProgram;
                         break;
                     case "MeasurementDate":
-                        result = tmp.MeasurementDate;
+                        result = model.MeasurementDate;
                         break;
                     case "PlotNumber":
-                        result = tmp.PlotNumber;
+                        result = model.PlotNumber;
                         break;
                     case "PlotShape":
-                        result = tmp.PlotShape;
+                        result = model.PlotShape;
                         break;
                     case "PlotArea":
-                        result = tmp.PlotArea;
+                        result = model.PlotArea;
                         break;
                     case "SubplotArea":
-                        result = tmp.SubPlotArea;
+                        result = model.SubPlotArea;
                         break;
                     case "SmallTreeSubPlotRadius":
-                        result = tmp.SmallTreeSubPlotRadius;
+                        result = model.SmallTreeSubPlotRadius;
                         break;
                     case "MeasurementType":
-                        result = tmp.MeasurementType;
+                        result = model.MeasurementType;
                         break;
                     case "SiteVisitNumber":
-                        result = tmp.SiteVisitNumber;
+                        result = model.SiteVisitNumber;
                         break;
                     case "SiteVisitPurpose":
-                        result = tmp.SiteVisitPurpose;
+                        result = model.SiteVisitPurpose;
                         break;
                     case "StemMapIsRequired":
-                        result = tmp.StemMapIsRequired;
+                        result = model.StemMapIsRequired;
                         break;
                     case "StumpsAreRequired":
-                        result = tmp.StumpsAreRequired;
+                        result = model.StumpsAreRequired;
                         break;
                     case "IsOutOfPolygon":
-                        result = tmp.IsOutOfPolygon;
+                        result = model.IsOutOfPolygon;
                         break;
                     case "TieLineBearing":
-                        result = tmp.TieLineBearing;
+                        result = model.TieLineBearing;
                         break;
                     case "TieLineDistance":
-                        result = tmp.TieLineDistance;
+                        result = model.TieLineDistance;
                         break;
                     case "UtmEasting":
-                        result = tmp.UtmEasting;
+                        result = model.UtmEasting;
                         break;
                     case "UtmNorthing":
-                        result = tmp.UtmNorthing;
+                        result = model.UtmNorthing;
                         break;
                     case "UtmZone":
-                        result = tmp.UtmZone;
+                        result = model.UtmZone;
                         break;
                     case "LocationId":
-                        result = tmp.LocationId;
+                        result = model.LocationId;
                         break;
                     default:
                         // Names not listed here are passed to ProxyData, and null is returned.
-                        ProxyData.GetProxyOutOfRange(name,tmp);
+                        ProxyData.GetProxyOutOfRange(name,model);
                         break;
                 }
             }
