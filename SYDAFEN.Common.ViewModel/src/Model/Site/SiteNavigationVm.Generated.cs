@@ -707,76 +707,76 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             object rv = null;
             if (obj != null)
             {
-                var o = (SiteNavigationVm)obj;
+                var model = (SiteNavigationVm)obj;
 
                 switch (name)
                 {
                     // The type name returns the object itself.
-                    case "SiteNavigationVm": rv = o; break;
+                    case "SiteNavigationVm": rv = model; break;
                     // Reading any of the id entries below creates a Guid when none is set yet.
-                    case "Id": rv = o.Id; break;
-                    case "Comments": rv = o.Comments; break;
-                    case "SiteVisitId": rv = o.SiteVisitId; break;
-                    case "SiteNavigationLocationId": rv = o.SiteNavigationLocationId; break;
-                    case "ReferencePointId": rv = o.ReferencePointId; break;
-                    case "ReferencePointReferenceFeatureId": rv = o.ReferencePointReferenceFeatureId; break;
-                    case "TiePointId": rv = o.TiePointId; break;
-                    case "TiePointLocationId": rv = o.TiePointLocationId; break;
-                    case "TiePointReferenceFeatureId": rv = o.TiePointReferenceFeatureId; break;
-                    case "IntegratedPlotCenterId": rv = o.IntegratedPlotCenterId; break;
-                    case "IntegratedPlotCenterLocationId": rv = o.IntegratedPlotCenterLocationId; break;
-                    case "AccessPointToIpcDistance": rv = o.AccessPointToIpcDistance; break;
-                    case "AccessPointToIpcAzimuth": rv = o.AccessPointToIpcAzimuth; break;
-                    case "SiteNavigationLocationUtmZone": rv = o.SiteNavigationLocationUtmZone; break;
-                    case "SiteNavigationLocationUtmNorthing": rv = o.SiteNavigationLocationUtmNorthing; break;
-                    case "SiteNavigationLocationUtmEasting": rv = o.SiteNavigationLocationUtmEasting; break;
-                    case "SiteNavigationLocationElevation": rv = o.SiteNavigationLocationElevation; break;
-                    case "SiteNavigationLocationGps": rv = o.SiteNavigationLocationGps; break;
-                    case "TiePointReferenceFeatureTreeSpecies": rv = o.TiePointReferenceFeatureTreeSpecies; break;
-                    case "TiePointReferenceFeatureReferenceTreeDiameter": rv = o.TiePointReferenceFeatureReferenceTreeDiameter; break;
-                    case "TiePointFeatureToTiePointAzimuth": rv = o.TiePointFeatureToTiePointAzimuth; break;
-                    case "TiePointFeatureToTiePointDistance": rv = o.TiePointFeatureToTiePointDistance; break;
-                    case "TiePointReferenceFeatureReferenceTagNumber": rv = o.TiePointReferenceFeatureReferenceTagNumber; break;
-                    case "TiePointLocationGps": rv = o.TiePointLocationGps; break;
-                    case "ReferencePointReferenceFeatureTreeSpecies": rv = o.ReferencePointReferenceFeatureTreeSpecies; break;
-                    case "ReferencePointReferenceFeatureReferenceTreeDiameter": rv = o.ReferencePointReferenceFeatureReferenceTreeDiameter; break;
-                    case "ReferencePointFeatureToReferencePinAzimuth": rv = o.ReferencePointFeatureToReferencePinAzimuth; break;
-                    case "ReferencePointFeatureToReferencePinDistance": rv = o.ReferencePointFeatureToReferencePinDistance; break;
-                    case "ReferencePointReferenceFeatureReferenceTagNumber": rv = o.ReferencePointReferenceFeatureReferenceTagNumber; break;
-                    case "TiePointGpsAzimuthOffset": rv = o.TiePointGpsAzimuthOffset; break;
-                    case "TiePointGpsDistanceOffset": rv = o.TiePointGpsDistanceOffset; break;
-                    case "IntegratedPlotCenterLocationCalculatedMagneticDeclinationDate": rv = o.IntegratedPlotCenterLocationCalculatedMagneticDeclinationDate; break;
-                    case "ReferencePointToIpcAzimuth": rv = o.ReferencePointToIpcAzimuth; break;
-                    case "ReferencePointToIpcDistance": rv = o.ReferencePointToIpcDistance; break;
-                    case "IntegratedPlotCenterLocationCalculatedMagneticDeclination": rv = o.IntegratedPlotCenterLocationCalculatedMagneticDeclination; break;
-                    case "IntegratedPlotCenterLocationMagneticDeclination": rv = o.IntegratedPlotCenterLocationMagneticDeclination; break;
-                    case "IntegratedPlotCenterGpsAzimuthOffset": rv = o.IntegratedPlotCenterGpsAzimuthOffset; break;
-                    case "IntegratedPlotCenterGpsDistanceOffset": rv = o.IntegratedPlotCenterGpsDistanceOffset; break;
-                    case "IntegratedPlotCenterGpsProcessedFileName": rv = o.IntegratedPlotCenterGpsProcessedFileName; break;
-                    case "IntegratedPlotCenterLocationCoordinateSource": rv = o.IntegratedPlotCenterLocationCoordinateSource; break;
-                    case "IntegratedPlotCenterLocationElevation": rv = o.IntegratedPlotCenterLocationElevation; break;
-                    case "IntegratedPlotCenterLocationUtmEasting": rv = o.IntegratedPlotCenterLocationUtmEasting; break;
-                    case "IntegratedPlotCenterLocationUtmNorthing": rv = o.IntegratedPlotCenterLocationUtmNorthing; break;
-                    case "IntegratedPlotCenterLocationUtmZone": rv = o.IntegratedPlotCenterLocationUtmZone; break;
-                    case "TiePointLocationCoordinateSource": rv = o.TiePointLocationCoordinateSource; break;
-                    case "TiePointLocationElevation": rv = o.TiePointLocationElevation; break;
-                    case "TiePointLocationUtmEasting": rv = o.TiePointLocationUtmEasting; break;
-                    case "TiePointLocationUtmNorthing": rv = o.TiePointLocationUtmNorthing; break;
-                    case "TiePointLocationUtmZone": rv = o.TiePointLocationUtmZone; break;
-                    case "TiePointToIpcAzimuth": rv = o.TiePointToIpcAzimuth; break;
-                    case "TiePointToIpcDistance": rv = o.TiePointToIpcDistance; break;
-                    case "IntegratedPlotCenterLocationGps": rv = o.IntegratedPlotCenterLocationGps; break;
-                    case "IntegratedPlotCenterScale": rv = o.IntegratedPlotCenterScale; break;
-                    case "PreviousIpcLocationUtmZone": rv = o.PreviousIpcLocationUtmZone; break;
-                    case "PreviousIpcLocationUtmNorthing": rv = o.PreviousIpcLocationUtmNorthing; break;
-                    case "PreviousIpcLocationUtmEasting": rv = o.PreviousIpcLocationUtmEasting; break;
-                    case "PreviousIpcLocationElevation": rv = o.PreviousIpcLocationElevation; break;
-                    case "IntegratedPlotCenterLocationPreviousGps": rv = o.IntegratedPlotCenterLocationPreviousGps; break;
+                    case "Id": rv = model.Id; break;
+                    case "Comments": rv = model.Comments; break;
+                    case "SiteVisitId": rv = model.SiteVisitId; break;
+                    case "SiteNavigationLocationId": rv = model.SiteNavigationLocationId; break;
+                    case "ReferencePointId": rv = model.ReferencePointId; break;
+                    case "ReferencePointReferenceFeatureId": rv = model.ReferencePointReferenceFeatureId; break;
+                    case "TiePointId": rv = model.TiePointId; break;
+                    case "TiePointLocationId": rv = model.TiePointLocationId; break;
+                    case "TiePointReferenceFeatureId": rv = model.TiePointReferenceFeatureId; break;
+                    case "IntegratedPlotCenterId": rv = model.IntegratedPlotCenterId; break;
+                    case "IntegratedPlotCenterLocationId": rv = model.IntegratedPlotCenterLocationId; break;
+                    case "AccessPointToIpcDistance": rv = model.AccessPointToIpcDistance; break;
+                    case "AccessPointToIpcAzimuth": rv = model.AccessPointToIpcAzimuth; break;
+                    case "SiteNavigationLocationUtmZone": rv = model.SiteNavigationLocationUtmZone; break;
+                    case "SiteNavigationLocationUtmNorthing": rv = model.SiteNavigationLocationUtmNorthing; break;
+                    case "SiteNavigationLocationUtmEasting": rv = model.SiteNavigationLocationUtmEasting; break;
+                    case "SiteNavigationLocationElevation": rv = model.SiteNavigationLocationElevation; break;
+                    case "SiteNavigationLocationGps": rv = model.SiteNavigationLocationGps; break;
+                    case "TiePointReferenceFeatureTreeSpecies": rv = model.TiePointReferenceFeatureTreeSpecies; break;
+                    case "TiePointReferenceFeatureReferenceTreeDiameter": rv = model.TiePointReferenceFeatureReferenceTreeDiameter; break;
+                    case "TiePointFeatureToTiePointAzimuth": rv = model.TiePointFeatureToTiePointAzimuth; break;
+                    case "TiePointFeatureToTiePointDistance": rv = model.TiePointFeatureToTiePointDistance; break;
+                    case "TiePointReferenceFeatureReferenceTagNumber": rv = model.TiePointReferenceFeatureReferenceTagNumber; break;
+                    case "TiePointLocationGps": rv = model.TiePointLocationGps; break;
+                    case "ReferencePointReferenceFeatureTreeSpecies": rv = model.ReferencePointReferenceFeatureTreeSpecies; break;
+                    case "ReferencePointReferenceFeatureReferenceTreeDiameter": rv = model.ReferencePointReferenceFeatureReferenceTreeDiameter; break;
+                    case "ReferencePointFeatureToReferencePinAzimuth": rv = model.ReferencePointFeatureToReferencePinAzimuth; break;
+                    case "ReferencePointFeatureToReferencePinDistance": rv = model.ReferencePointFeatureToReferencePinDistance; break;
+                    case "ReferencePointReferenceFeatureReferenceTagNumber": rv = model.ReferencePointReferenceFeatureReferenceTagNumber; break;
+                    case "TiePointGpsAzimuthOffset": rv = model.TiePointGpsAzimuthOffset; break;
+                    case "TiePointGpsDistanceOffset": rv = model.TiePointGpsDistanceOffset; break;
+                    case "IntegratedPlotCenterLocationCalculatedMagneticDeclinationDate": rv = model.IntegratedPlotCenterLocationCalculatedMagneticDeclinationDate; break;
+                    case "ReferencePointToIpcAzimuth": rv = model.ReferencePointToIpcAzimuth; break;
+                    case "ReferencePointToIpcDistance": rv = model.ReferencePointToIpcDistance; break;
+                    case "IntegratedPlotCenterLocationCalculatedMagneticDeclination": rv = model.IntegratedPlotCenterLocationCalculatedMagneticDeclination; break;
+                    case "IntegratedPlotCenterLocationMagneticDeclination": rv = model.IntegratedPlotCenterLocationMagneticDeclination; break;
+                    case "IntegratedPlotCenterGpsAzimuthOffset": rv = model.IntegratedPlotCenterGpsAzimuthOffset; break;
+                    case "IntegratedPlotCenterGpsDistanceOffset": rv = model.IntegratedPlotCenterGpsDistanceOffset; break;
+                    case "IntegratedPlotCenterGpsProcessedFileName": rv = model.IntegratedPlotCenterGpsProcessedFileName; break;
+                    case "IntegratedPlotCenterLocationCoordinateSource": rv = model.IntegratedPlotCenterLocationCoordinateSource; break;
+                    case "IntegratedPlotCenterLocationElevation": rv = model.IntegratedPlotCenterLocationElevation; break;
+                    case "IntegratedPlotCenterLocationUtmEasting": rv = model.IntegratedPlotCenterLocationUtmEasting; break;
+                    case "IntegratedPlotCenterLocationUtmNorthing": rv = model.IntegratedPlotCenterLocationUtmNorthing; break;
+                    case "IntegratedPlotCenterLocationUtmZone": rv = model.IntegratedPlotCenterLocationUtmZone; break;
+                    case "TiePointLocationCoordinateSource": rv = model.TiePointLocationCoordinateSource; break;
+                    case "TiePointLocationElevation": rv = model.TiePointLocationElevation; break;
+                    case "TiePointLocationUtmEasting": rv = model.TiePointLocationUtmEasting; break;
+                    case "TiePointLocationUtmNorthing": rv = model.TiePointLocationUtmNorthing; break;
+                    case "TiePointLocationUtmZone": rv = model.TiePointLocationUtmZone; break;
+                    case "TiePointToIpcAzimuth": rv = model.TiePointToIpcAzimuth; break;
+                    case "TiePointToIpcDistance": rv = model.TiePointToIpcDistance; break;
+                    case "IntegratedPlotCenterLocationGps": rv = model.IntegratedPlotCenterLocationGps; break;
+                    case "IntegratedPlotCenterScale": rv = model.IntegratedPlotCenterScale; break;
+                    case "PreviousIpcLocationUtmZone": rv = model.PreviousIpcLocationUtmZone; break;
+                    case "PreviousIpcLocationUtmNorthing": rv = model.PreviousIpcLocationUtmNorthing; break;
+                    case "PreviousIpcLocationUtmEasting": rv = model.PreviousIpcLocationUtmEasting; break;
+                    case "PreviousIpcLocationElevation": rv = model.PreviousIpcLocationElevation; break;
+                    case "IntegratedPlotCenterLocationPreviousGps": rv = model.IntegratedPlotCenterLocationPreviousGps; break;
                     // An unknown name sets the flag and returns null. Names are matched with
                     // exact, case-sensitive comparison.
                     default:
                         GetProxyNotFound = true;
-                        SYDAFEN.Common.Utility.BaseClass.ProxyData.GetProxyOutOfRange(name, o);
+                        SYDAFEN.Common.Utility.BaseClass.ProxyData.GetProxyOutOfRange(name, model);
                         break;
                 }
             }
