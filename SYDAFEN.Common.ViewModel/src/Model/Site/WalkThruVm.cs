@@ -1,4 +1,5 @@
 using System;
+using SYDAFEN.Common.Domain.Constant;
 using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Common.Utility.Tracking;
 using SYDAFEN.Common.Utility.BaseClass;
@@ -113,7 +114,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             var baseAngle = FixAngleRange(Azimuth - 90);
 
             // delta_angle = acos (IpcToBoundaryDistance/2/11.28)
-            var deltaAngle = Math.Acos(IpcToBoundaryDistance/ 2 / 11.28f) * 180/ Math.PI;
+            var deltaAngle = Math.Acos(IpcToBoundaryDistance/ 2 / TreeConstants.CMI_PLOT_RADIUS) * 180/ Math.PI;
 
             // pin1 = base_angle + delta_angle
             var pin1 = deltaAngle + baseAngle;
@@ -128,7 +129,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Site
             if (Double.IsNaN(Pin2)) { Pin2 = 0; }
 
             // delta_angle2 = acos(IpcToBoundaryDistance/11.28)
-            var deltaAngle2 = Math.Acos(IpcToBoundaryDistance/ 11.28f) * 180 / Math.PI;
+            var deltaAngle2 = Math.Acos(IpcToBoundaryDistance/ TreeConstants.CMI_PLOT_RADIUS) * 180 / Math.PI;
             
             // pin3 = base_angle + delta_angle2
             var pin3 = deltaAngle2 + baseAngle;
