@@ -337,8 +337,7 @@ namespace SYDAFEN.Common.ViewModel.Model.GroundCall
 
             if (species == null)
             {
-                int? temp = null;
-                ret = temp;
+                ret = null;
             }
             else
             {
