@@ -22,30 +22,30 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
 
         public void DataTransferToDomain(object dataTransfer, object domain)
         {
-            var d = (DT.SmallLiveTreeTally)dataTransfer;
-            var m = (DomainData.SmallTreeTally)domain;
+            var source = (DT.SmallLiveTreeTally)dataTransfer;
+            var target = (DomainData.SmallTreeTally)domain;
 
-            m.Comments = d.CommentText;
-            m.TreeCount = d.NumberOfTrees;
-            m.Id = d.SmallLiveTreeTallyGuid;
-            m.Class = d.SmallTreeTallyClassCode;
-            m.TreeSpecies = d.TreeSpeciesCode;
-            m.PlotMeasurementId = d.SampleMeasurementGuid;
+            target.Comments = source.CommentText;
+            target.TreeCount = source.NumberOfTrees;
+            target.Id = source.SmallLiveTreeTallyGuid;
+            target.Class = source.SmallTreeTallyClassCode;
+            target.TreeSpecies = source.TreeSpeciesCode;
+            target.PlotMeasurementId = source.SampleMeasurementGuid;
         }
 
         public void DomainToDataTransfer(object domain, object dataTransfer)
         {
-            var d = (DomainData.SmallTreeTally)domain;
-            var d2 = (DT.SmallLiveTreeTally)dataTransfer;
+            var source = (DomainData.SmallTreeTally)domain;
+            var target = (DT.SmallLiveTreeTally)dataTransfer;
 
-            d2.CommentText = d.Comments;
+            target.CommentText = source.Comments;
             // The tree count is assigned directly with no null fallback, unlike the piece count in
             // the debris tally.
-            d2.NumberOfTrees = d.TreeCount;
-            d2.SmallLiveTreeTallyGuid = d.Id;
-            d2.SmallTreeTallyClassCode = d.Class;
-            d2.TreeSpeciesCode = d.TreeSpecies;
-            d2.SampleMeasurementGuid = d.PlotMeasurementId;
+            target.NumberOfTrees = source.TreeCount;
+            target.SmallLiveTreeTallyGuid = source.Id;
+            target.SmallTreeTallyClassCode = source.Class;
+            target.TreeSpeciesCode = source.TreeSpecies;
+            target.SampleMeasurementGuid = source.PlotMeasurementId;
         }
     }
 }

@@ -24,26 +24,26 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
 
         public void DataTransferToDomain(object entity, object domain)
         {
-            var d = (DT.SmallWoodyDebrisMeasurement)entity;
-            var m = (DomainData.SmallWoodyDebrisMeasurement)domain;
+            var source = (DT.SmallWoodyDebrisMeasurement)entity;
+            var target = (DomainData.SmallWoodyDebrisMeasurement)domain;
 
-            m.DecayClass = d.DecayClassCode;
-            m.Id = d.SmallWoodyDebrisMeasurementGuid;
+            target.DecayClass = source.DecayClassCode;
+            target.Id = source.SmallWoodyDebrisMeasurementGuid;
             // The child tallies are converted through the shared Mapper, so the tally conversion
             // must also be registered or this line cannot resolve.
-            m.SmallWoodyDebrisTallies = Mapper.Map<IIdSelfTrackingCollection<DomainData.SmallWoodyDebrisTally>>(d.SmallWoodyDebrisTallies);
+            target.SmallWoodyDebrisTallies = Mapper.Map<IIdSelfTrackingCollection<DomainData.SmallWoodyDebrisTally>>(source.SmallWoodyDebrisTallies);
         }
 
         public void DomainToDataTransfer(object domain, object entity)
         {
-            var d = (DomainData.SmallWoodyDebrisMeasurement)domain;
-            var m = (DT.SmallWoodyDebrisMeasurement)entity;
+            var source = (DomainData.SmallWoodyDebrisMeasurement)domain;
+            var target = (DT.SmallWoodyDebrisMeasurement)entity;
 
-            m.DecayClassCode = d.DecayClass;
-            m.SmallWoodyDebrisMeasurementGuid = d.Id;
+            target.DecayClassCode = source.DecayClass;
+            target.SmallWoodyDebrisMeasurementGuid = source.Id;
             // The tallies go out as a plain collection; the self-tracking wrapper is used on the
             // domain side only.
-            m.SmallWoodyDebrisTallies = Mapper.Map<ICollection<DT.SmallWoodyDebrisTally>>(d.SmallWoodyDebrisTallies);
+            target.SmallWoodyDebrisTallies = Mapper.Map<ICollection<DT.SmallWoodyDebrisTally>>(source.SmallWoodyDebrisTallies);
         }
     }
 }

@@ -21,32 +21,32 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
 
         public void DataTransferToDomain(object entity, object domain)
         {
-            var d = (DT.SmallWoodyDebrisTally)entity;
-            var m = (DomainData.SmallWoodyDebrisTally)domain;
+            var source = (DT.SmallWoodyDebrisTally)entity;
+            var target = (DomainData.SmallWoodyDebrisTally)domain;
 
-            m.Comments = d.CommentText;
-            m.PieceCount = d.NumberOfPieces;
-            m.Class = d.SmallWoodyDebrisClassCode;
-            m.Id = d.SmallWoodyDebrisTallyGuid;
-            m.SmallWoodyDebrisMeasurementId = d.SmallWoodyDebrisMeasurementGuid;
-            m.TransectId = d.VriTransectGuid;
+            target.Comments = source.CommentText;
+            target.PieceCount = source.NumberOfPieces;
+            target.Class = source.SmallWoodyDebrisClassCode;
+            target.Id = source.SmallWoodyDebrisTallyGuid;
+            target.SmallWoodyDebrisMeasurementId = source.SmallWoodyDebrisMeasurementGuid;
+            target.TransectId = source.VriTransectGuid;
         }
 
         public void DomainToDataTransfer(object domain, object entity)
         {
-            var d = (DomainData.SmallWoodyDebrisTally)domain;
-            var d2 = (DT.SmallWoodyDebrisTally)entity;
+            var source = (DomainData.SmallWoodyDebrisTally)domain;
+            var target = (DT.SmallWoodyDebrisTally)entity;
 
-            d2.CommentText = d.Comments;
+            target.CommentText = source.Comments;
             // A null piece count goes out as the default value rather than null, so on the way
             // back an unset count and a count of zero cannot be told apart.
-            d2.NumberOfPieces = d.PieceCount.GetValueOrDefault();
-            d2.SmallWoodyDebrisClassCode = d.Class;
-            d2.SmallWoodyDebrisTallyGuid = d.Id;
+            target.NumberOfPieces = source.PieceCount.GetValueOrDefault();
+            target.SmallWoodyDebrisClassCode = source.Class;
+            target.SmallWoodyDebrisTallyGuid = source.Id;
             // This parent guid is copied as it stands; nothing here checks it against the owning
             // measurement's Id.
-            d2.SmallWoodyDebrisMeasurementGuid = d.SmallWoodyDebrisMeasurementId;
-            d2.VriTransectGuid = d.TransectId;
+            target.SmallWoodyDebrisMeasurementGuid = source.SmallWoodyDebrisMeasurementId;
+            target.VriTransectGuid = source.TransectId;
         }
     }
 }

@@ -22,49 +22,49 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
 
         public void DataTransferToDomain(object dataTransfer, object domain)
         {
-            var d = (DT.SoilDescription)dataTransfer;
-            var m = (DomainData.SoilDescription)domain;
+            var source = (DT.SoilDescription)dataTransfer;
+            var target = (DomainData.SoilDescription)domain;
 
-            m.CoarseFragmentsGravelPercent = d.CoarseFragmentsGravelPct;
-            m.CoarseFragmentsPercent = d.CoarseFragmentsPercent;
-            m.CoarseFragmentsCobblePercent = d.CoarseFragmentsCobblePct;
-            m.CoarseFragmentsStonePercent = d.CoarseFragmentsStonePct;
-            m.Depth = d.DepthDistanceFromZero.DoubleDecimal();
-            m.Horizon = d.Horizon;
-            m.HorizonDescription = d.HorizonDescription;
-            m.Id = d.SoilDescriptionGuid;
-            m.SoilColor = d.SoilColourCode;
-            m.SoilTexture = d.SoilTextureCode;
-            m.SoilFeatureAssessmentId = d.SoilFeatureAssessmentGuid;
+            target.CoarseFragmentsGravelPercent = source.CoarseFragmentsGravelPct;
+            target.CoarseFragmentsPercent = source.CoarseFragmentsPercent;
+            target.CoarseFragmentsCobblePercent = source.CoarseFragmentsCobblePct;
+            target.CoarseFragmentsStonePercent = source.CoarseFragmentsStonePct;
+            target.Depth = source.DepthDistanceFromZero.DoubleDecimal();
+            target.Horizon = source.Horizon;
+            target.HorizonDescription = source.HorizonDescription;
+            target.Id = source.SoilDescriptionGuid;
+            target.SoilColor = source.SoilColourCode;
+            target.SoilTexture = source.SoilTextureCode;
+            target.SoilFeatureAssessmentId = source.SoilFeatureAssessmentGuid;
 
             // A description counts as organic only when all coarse fragment percentages and the
             // texture code are null; a single value makes it mineral.
-            m.IsOrganic = d.CoarseFragmentsGravelPct == null &&
-                          d.CoarseFragmentsPercent == null &&
-                          d.CoarseFragmentsCobblePct == null &&
-                          d.CoarseFragmentsStonePct == null &&
-                          d.SoilTextureCode == null;
+            target.IsOrganic = source.CoarseFragmentsGravelPct == null &&
+                          source.CoarseFragmentsPercent == null &&
+                          source.CoarseFragmentsCobblePct == null &&
+                          source.CoarseFragmentsStonePct == null &&
+                          source.SoilTextureCode == null;
         }
 
         public void DomainToDataTransfer(object domain, object dataTransfer)
         {
-            var d = (DomainData.SoilDescription)domain;
-            var m = (DT.SoilDescription)dataTransfer;
+            var source = (DomainData.SoilDescription)domain;
+            var target = (DT.SoilDescription)dataTransfer;
 
-            m.CoarseFragmentsGravelPct = d.CoarseFragmentsGravelPercent;
-            m.CoarseFragmentsPercent = d.CoarseFragmentsPercent;
-            m.CoarseFragmentsCobblePct = d.CoarseFragmentsCobblePercent;
-            m.CoarseFragmentsStonePct = d.CoarseFragmentsStonePercent;
+            target.CoarseFragmentsGravelPct = source.CoarseFragmentsGravelPercent;
+            target.CoarseFragmentsPercent = source.CoarseFragmentsPercent;
+            target.CoarseFragmentsCobblePct = source.CoarseFragmentsCobblePercent;
+            target.CoarseFragmentsStonePct = source.CoarseFragmentsStonePercent;
             // A null depth is sent as zero and narrowed to float, so some precision can be lost.
-            m.DepthDistanceFromZero = (float) d.Depth.DoubleDecimalOrZero();
-            m.Horizon = d.Horizon;
-            m.HorizonDescription = d.HorizonDescription;
-            m.SoilColourCode = d.SoilColor;
-            m.SoilDescriptionGuid = d.Id;
+            target.DepthDistanceFromZero = (float) source.Depth.DoubleDecimalOrZero();
+            target.Horizon = source.Horizon;
+            target.HorizonDescription = source.HorizonDescription;
+            target.SoilColourCode = source.SoilColor;
+            target.SoilDescriptionGuid = source.Id;
             // An empty texture is sent as null, so on the way back it still counts toward the
             // organic check.
-            m.SoilTextureCode = d.SoilTexture.EmptyAsNull();
-            m.SoilFeatureAssessmentGuid = d.SoilFeatureAssessmentId;
+            target.SoilTextureCode = source.SoilTexture.EmptyAsNull();
+            target.SoilFeatureAssessmentGuid = source.SoilFeatureAssessmentId;
         }
     }
 }

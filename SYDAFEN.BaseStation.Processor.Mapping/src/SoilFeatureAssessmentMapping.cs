@@ -24,67 +24,67 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
 
         public void DataTransferToDomain(object dataTransfer, object domain)
         {
-            var d = (DT.SoilFeatureAssessment)dataTransfer;
-            var m = (DomainData.SoilFeatureAssessment)domain;
+            var source = (DT.SoilFeatureAssessment)dataTransfer;
+            var target = (DomainData.SoilFeatureAssessment)domain;
 
-            m.Comments = d.CommentText;
+            target.Comments = source.CommentText;
             // DoubleDecimal converts depth values between the numeric types used on each side; it
             // is applied the same way in both directions.
-            m.BedrockDepth = d.DepthBedrock.DoubleDecimal();
-            m.CarbonatesDepth = d.DepthCarbonates.DoubleDecimal();
-            m.FrozenLayerDepth = d.DepthFrozenLayer.DoubleDecimal();
-            m.MottlesDepth = d.DepthMottles.DoubleDecimal();
-            m.DepthIsNotApplicable = d.DepthNotApplicableInd;
-            m.PitDepth = d.DepthPit.DoubleDecimal();
-            m.RootRestPanDepth = d.DepthRootRestPan.DoubleDecimal();
-            m.WaterTableDepth = d.DepthWaterTable.DoubleDecimal();
-            m.HumusForm = d.HumusFormCode;
-            m.MeasurementLocation = d.MeasrmntLocationCode;
-            m.PredominantSurficialMaterial = d.PredomSurficialMaterialCode;
-            m.SecondarySurficialMaterial = d.ScndrySurficialMaterialCode;
-            m.SoilClassification = d.SoilClassification;
-            m.SoilColor = d.SoilColourCode;
-            m.SoilDrainage = d.SoilDrainageCode;
-            m.Id = d.SoilFeatureAssessmentGuid;
+            target.BedrockDepth = source.DepthBedrock.DoubleDecimal();
+            target.CarbonatesDepth = source.DepthCarbonates.DoubleDecimal();
+            target.FrozenLayerDepth = source.DepthFrozenLayer.DoubleDecimal();
+            target.MottlesDepth = source.DepthMottles.DoubleDecimal();
+            target.DepthIsNotApplicable = source.DepthNotApplicableInd;
+            target.PitDepth = source.DepthPit.DoubleDecimal();
+            target.RootRestPanDepth = source.DepthRootRestPan.DoubleDecimal();
+            target.WaterTableDepth = source.DepthWaterTable.DoubleDecimal();
+            target.HumusForm = source.HumusFormCode;
+            target.MeasurementLocation = source.MeasrmntLocationCode;
+            target.PredominantSurficialMaterial = source.PredomSurficialMaterialCode;
+            target.SecondarySurficialMaterial = source.ScndrySurficialMaterialCode;
+            target.SoilClassification = source.SoilClassification;
+            target.SoilColor = source.SoilColourCode;
+            target.SoilDrainage = source.SoilDrainageCode;
+            target.Id = source.SoilFeatureAssessmentGuid;
             // Incoming descriptions with a coarse fragments percent go to the mineral list, and
             // those without one go to the organic list; every description lands in exactly one of
             // them.
-            m.SoilDescriptions = Mapper.Map<IIdSelfTrackingCollection<DomainData.SoilDescription>>(d.SoilDescriptions.Where(sd => sd.CoarseFragmentsPercent != null).ToList());
-            m.SoilMoisture = d.SoilMoistureCode;
-            m.OrganicSoilDescriptions = Mapper.Map<IIdSelfTrackingCollection<DomainData.SoilDescription>>(d.SoilDescriptions.Where(sd => sd.CoarseFragmentsPercent == null).ToList());
+            target.SoilDescriptions = Mapper.Map<IIdSelfTrackingCollection<DomainData.SoilDescription>>(source.SoilDescriptions.Where(sd => sd.CoarseFragmentsPercent != null).ToList());
+            target.SoilMoisture = source.SoilMoistureCode;
+            target.OrganicSoilDescriptions = Mapper.Map<IIdSelfTrackingCollection<DomainData.SoilDescription>>(source.SoilDescriptions.Where(sd => sd.CoarseFragmentsPercent == null).ToList());
         }
 
         public void DomainToDataTransfer(object domain, object dataTransfer)
         {
-            var d = (DomainData.SoilFeatureAssessment)domain;
-            var m = (DT.SoilFeatureAssessment)dataTransfer;
+            var source = (DomainData.SoilFeatureAssessment)domain;
+            var target = (DT.SoilFeatureAssessment)dataTransfer;
 
-            m.CommentText = d.Comments;
-            m.DepthBedrock = d.BedrockDepth.DoubleDecimal();
-            m.DepthCarbonates = d.CarbonatesDepth.DoubleDecimal();
-            m.DepthFrozenLayer = d.FrozenLayerDepth.DoubleDecimal();
-            m.DepthMottles = d.MottlesDepth.DoubleDecimal();
-            m.DepthNotApplicableInd = d.DepthIsNotApplicable;
-            m.DepthPit = d.PitDepth.DoubleDecimal();
-            m.DepthRootRestPan = d.RootRestPanDepth.DoubleDecimal();
-            m.DepthWaterTable = d.WaterTableDepth.DoubleDecimal();
-            m.HumusFormCode = d.HumusForm;
-            m.MeasrmntLocationCode = d.MeasurementLocation;
-            m.PredomSurficialMaterialCode = d.PredominantSurficialMaterial;
-            m.ScndrySurficialMaterialCode = d.SecondarySurficialMaterial;
-            m.SoilClassification = d.SoilClassification;
-            m.SoilColourCode = d.SoilColor;
-            m.SoilDrainageCode = d.SoilDrainage;
-            m.SoilFeatureAssessmentGuid = d.Id;
+            target.CommentText = source.Comments;
+            target.DepthBedrock = source.BedrockDepth.DoubleDecimal();
+            target.DepthCarbonates = source.CarbonatesDepth.DoubleDecimal();
+            target.DepthFrozenLayer = source.FrozenLayerDepth.DoubleDecimal();
+            target.DepthMottles = source.MottlesDepth.DoubleDecimal();
+            target.DepthNotApplicableInd = source.DepthIsNotApplicable;
+            target.DepthPit = source.PitDepth.DoubleDecimal();
+            target.DepthRootRestPan = source.RootRestPanDepth.DoubleDecimal();
+            target.DepthWaterTable = source.WaterTableDepth.DoubleDecimal();
+            target.HumusFormCode = source.HumusForm;
+            target.MeasrmntLocationCode = source.MeasurementLocation;
+            target.PredomSurficialMaterialCode = source.PredominantSurficialMaterial;
+            target.ScndrySurficialMaterialCode = source.SecondarySurficialMaterial;
+            target.SoilClassification = source.SoilClassification;
+            target.SoilColourCode = source.SoilColor;
+            target.SoilDrainageCode = source.SoilDrainage;
+            target.SoilFeatureAssessmentGuid = source.Id;
             // Organic descriptions are placed before mineral ones, so the horizon numbers set
             // below follow that order.
-            m.SoilDescriptions = Mapper.Map<ICollection<DT.SoilDescription>>(d.OrganicSoilDescriptions.Concat(d.SoilDescriptions).ToList());
-            m.SoilMoistureCode = d.SoilMoisture;
+            target.SoilDescriptions = Mapper.Map<ICollection<DT.SoilDescription>>(source.OrganicSoilDescriptions.Concat(source.SoilDescriptions).ToList());
+            target.SoilMoistureCode = source.SoilMoisture;
             // Horizons are renumbered 1, 2, 3 … over the combined list, replacing any values set
             // by the description mapping; with two organic and one mineral description, the
             // mineral one becomes horizon 3.
             var horizon = 1;
-            m.SoilDescriptions.ForEach(sd => sd.Horizon = horizon++);
+            target.SoilDescriptions.ForEach(sd => sd.Horizon = horizon++);
         }
     }
 }

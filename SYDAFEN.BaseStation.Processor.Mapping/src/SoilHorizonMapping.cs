@@ -22,24 +22,24 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
 
         public void DataTransferToDomain(object entity, object domain)
         {
-            var d = (DT.SoilSampleHorizon)entity;
-            var m = (DomainData.SoilHorizon)domain;
+            var source = (DT.SoilSampleHorizon)entity;
+            var target = (DomainData.SoilHorizon)domain;
 
-            m.Designation = d.HorizonDesignation;
-            m.Id = d.SoilSampleHorizonGuid;
-            m.SoilSampleId = d.SoilSampleGuid;
+            target.Designation = source.HorizonDesignation;
+            target.Id = source.SoilSampleHorizonGuid;
+            target.SoilSampleId = source.SoilSampleGuid;
         }
 
         public void DomainToDataTransfer(object domain, object entity)
         {
-            var d = (DomainData.SoilHorizon)domain;
-            var d2 = (DT.SoilSampleHorizon)entity;
+            var source = (DomainData.SoilHorizon)domain;
+            var target = (DT.SoilSampleHorizon)entity;
 
-            d2.HorizonDesignation = d.Designation;
+            target.HorizonDesignation = source.Designation;
             // The parent sample guid is copied as it stands and is not checked against the owning
             // sample.
-            d2.SoilSampleGuid = d.SoilSampleId;
-            d2.SoilSampleHorizonGuid = d.Id;
+            target.SoilSampleGuid = source.SoilSampleId;
+            target.SoilSampleHorizonGuid = source.Id;
         }
     }
 }

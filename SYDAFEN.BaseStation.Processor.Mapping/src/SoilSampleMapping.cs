@@ -21,47 +21,47 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
 
         public void DataTransferToDomain(object entity, object domain)
         {
-            var d = (DT.SoilSample)entity;
-            var m = (DomainData.SoilSample)domain;
+            var source = (DT.SoilSample)entity;
+            var target = (DomainData.SoilSample)domain;
 
-            m.Id = d.SoilSampleGuid;
-            m.BottomDepth = d.SampleBottomDepth;
-            m.HorizonMeasurementType = d.HorizonMeasurementTypeCode;
+            target.Id = source.SoilSampleGuid;
+            target.BottomDepth = source.SampleBottomDepth;
+            target.HorizonMeasurementType = source.HorizonMeasurementTypeCode;
             // The horizons are converted through the Mapper, so SoilHorizonMapping must be
             // registered for this line to work.
-            m.Horizons = Mapper.Map<IIdSelfTrackingCollection<DomainData.SoilHorizon>>(d.SoilSampleHorizons);
-            m.Length = d.SampleLength;
-            m.Location = d.SoilPitLocationCode;
-            m.Method = d.SoilSampleMethodCode;
-            m.Number = d.SampleNumber;
-            m.PlotMeasurementId = d.VriSampleMeasurementGuid;
-            m.TopDepth = d.SampleTopDepth;
-            m.SampleType = d.SoilSampleTypeCode;
-            m.Width = d.SampleWidth;
+            target.Horizons = Mapper.Map<IIdSelfTrackingCollection<DomainData.SoilHorizon>>(source.SoilSampleHorizons);
+            target.Length = source.SampleLength;
+            target.Location = source.SoilPitLocationCode;
+            target.Method = source.SoilSampleMethodCode;
+            target.Number = source.SampleNumber;
+            target.PlotMeasurementId = source.VriSampleMeasurementGuid;
+            target.TopDepth = source.SampleTopDepth;
+            target.SampleType = source.SoilSampleTypeCode;
+            target.Width = source.SampleWidth;
         }
 
         public void DomainToDataTransfer(object domain, object entity)
         {
-            var d = (DomainData.SoilSample)domain;
-            var d2 = (DT.SoilSample)entity;
+            var source = (DomainData.SoilSample)domain;
+            var target = (DT.SoilSample)entity;
 
-            d2.SoilSampleGuid = d.Id;
-            d2.HorizonMeasurementTypeCode = d.HorizonMeasurementType;
+            target.SoilSampleGuid = source.Id;
+            target.HorizonMeasurementTypeCode = source.HorizonMeasurementType;
             // Nullable dimensions become their default value when sent, so a missing depth, length
             // or width arrives as zero.
-            d2.SampleBottomDepth = d.BottomDepth.GetValueOrDefault();
-            d2.SoilSampleHorizons = Mapper.Map<ICollection<DT.SoilSampleHorizon>>(d.Horizons);
-            d2.SampleLength = d.Length.GetValueOrDefault();
-            d2.SoilPitLocationCode = d.Location;
-            d2.SoilSampleMethodCode = d.Method;
-            d2.SampleNumber = d.Number;
-            d2.VriSampleMeasurementGuid = d.PlotMeasurementId;
-            d2.SampleTopDepth = d.TopDepth.GetValueOrDefault();
-            d2.SoilSampleTypeCode = d.SampleType;
+            target.SampleBottomDepth = source.BottomDepth.GetValueOrDefault();
+            target.SoilSampleHorizons = Mapper.Map<ICollection<DT.SoilSampleHorizon>>(source.Horizons);
+            target.SampleLength = source.Length.GetValueOrDefault();
+            target.SoilPitLocationCode = source.Location;
+            target.SoilSampleMethodCode = source.Method;
+            target.SampleNumber = source.Number;
+            target.VriSampleMeasurementGuid = source.PlotMeasurementId;
+            target.SampleTopDepth = source.TopDepth.GetValueOrDefault();
+            target.SoilSampleTypeCode = source.SampleType;
             // Volume is sent but never read back, so a round trip loses it and the domain value
             // has to be set some other way.
-            d2.SampleVolume = d.Volume.GetValueOrDefault();
-            d2.SampleWidth = d.Width.GetValueOrDefault();
+            target.SampleVolume = source.Volume.GetValueOrDefault();
+            target.SampleWidth = source.Width.GetValueOrDefault();
         }
     }
 }
