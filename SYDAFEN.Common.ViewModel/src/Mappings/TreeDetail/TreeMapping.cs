@@ -30,31 +30,31 @@ namespace SYDAFEN.Common.ViewModel.Mappings.TreeDetail
 
         public void DomainToViewModel(object domain, object viewModel)
         {
-            var d = (Domain.Data.Tree)domain;
+            var tree = (Domain.Data.Tree)domain;
             var vm = (Domain.ViewModel.TreeDetail.TreeDetailVm)viewModel;
 
-            vm.TreeId = d.Id;
-            vm.Number = d.Number;
-            vm.WasAged = d.WasAged;
+            vm.TreeId = tree.Id;
+            vm.Number = tree.Number;
+            vm.WasAged = tree.WasAged;
         }
 
         public void ViewModelToDomain(object viewModel, object domain)
         {
             var vm = (Domain.ViewModel.TreeDetail.TreeDetailVm)viewModel;
-            var d = (Domain.Data.Tree)domain;
+            var tree = (Domain.Data.Tree)domain;
 
             // The screen's TreeId becomes the record's Id, which sets the key of the tree being
             // saved.
-            d.Id = vm.TreeId;
-            d.Number = vm.Number;
+            tree.Id = vm.TreeId;
+            tree.Number = vm.Number;
             // WasAged only ever moves from not set or false toward the screen value. Once the
             // record holds true, the screen cannot clear it, and a null screen value leaves the
             // record as it is.
-            if (d.WasAged == null || d.WasAged == false)
+            if (tree.WasAged == null || tree.WasAged == false)
             {
                 if (vm.WasAged != null)
                 {
-                    d.WasAged = vm.WasAged;
+                    tree.WasAged = vm.WasAged;
                 }
             }
         }

@@ -32,47 +32,47 @@ namespace SYDAFEN.Common.ViewModel.Mappings.TreeDetail
         }
 
         /// <summary>
-        /// Id is copied only in this direction; ViewModelToDomain never writes d.Id, so the
+        /// Id is copied only in this direction; ViewModelToDomain never writes treeMeasurement.Id, so the
         /// record's key cannot be changed from the screen.
         /// </summary>
         public void DomainToViewModel(object domain, object viewModel)
         {
-            var d = (Domain.Data.TreeMeasurement)domain;
+            var treeMeasurement = (Domain.Data.TreeMeasurement)domain;
             var vm = (Domain.ViewModel.TreeDetail.TreeDetailVm)viewModel;
 
-            vm.Id = d.Id;
-            vm.BarkRetention = d.BarkRetention;
-            vm.CrownClass = d.CrownClass;
-            vm.CrownCondition = d.CrownCondition;
-            vm.Diameter = d.Diameter;
-            vm.DiameterSource = d.DiameterSource;
-            vm.HeightSource = d.HeightSource;
-            vm.HeightToLiveCrown = d.HeightToLiveCrown;
-            vm.IsBrokenTop = d.IsBrokenTop;
-            vm.IsOutOfPlot = d.IsOutOfPlot;
-            vm.IsResidual = d.IsResidual;
-            vm.TotalHeight = d.TotalHeight;
-            vm.RemainingBarkPercent = d.RemainingBarkPercent;
-            vm.TreeExtant = d.TreeExtant;
-            vm.TreeStance = d.TreeStance;
-            vm.Comments = d.Comments;
-            vm.SiteSectorNumber = d.SiteSectorNumber;
-            vm.TaggingSectorNumber = d.TaggingSectorNumber;
-            vm.SiteVisitId = d.SiteVisitId;
-            vm.Comments = d.Comments;
-            vm.Azimuth = d.Azimuth;
-            vm.Distance = d.Distance;
+            vm.Id = treeMeasurement.Id;
+            vm.BarkRetention = treeMeasurement.BarkRetention;
+            vm.CrownClass = treeMeasurement.CrownClass;
+            vm.CrownCondition = treeMeasurement.CrownCondition;
+            vm.Diameter = treeMeasurement.Diameter;
+            vm.DiameterSource = treeMeasurement.DiameterSource;
+            vm.HeightSource = treeMeasurement.HeightSource;
+            vm.HeightToLiveCrown = treeMeasurement.HeightToLiveCrown;
+            vm.IsBrokenTop = treeMeasurement.IsBrokenTop;
+            vm.IsOutOfPlot = treeMeasurement.IsOutOfPlot;
+            vm.IsResidual = treeMeasurement.IsResidual;
+            vm.TotalHeight = treeMeasurement.TotalHeight;
+            vm.RemainingBarkPercent = treeMeasurement.RemainingBarkPercent;
+            vm.TreeExtant = treeMeasurement.TreeExtant;
+            vm.TreeStance = treeMeasurement.TreeStance;
+            vm.Comments = treeMeasurement.Comments;
+            vm.SiteSectorNumber = treeMeasurement.SiteSectorNumber;
+            vm.TaggingSectorNumber = treeMeasurement.TaggingSectorNumber;
+            vm.SiteVisitId = treeMeasurement.SiteVisitId;
+            vm.Comments = treeMeasurement.Comments;
+            vm.Azimuth = treeMeasurement.Azimuth;
+            vm.Distance = treeMeasurement.Distance;
             // Log assessments are wrapped directly in a tracking collection, while damages and
             // loss indicators go through Mapper.
-            vm.LogAssessments = d.LogAssessments.ToIdSelfTrackingCollection();
-            vm.TreeDamages = Mapper.Map<IIdSelfTrackingCollection<Domain.Data.TreeDamage>>(d.TreeDamages);
-            vm.TreeLossIndicators = Mapper.Map<IIdSelfTrackingCollection<Domain.ViewModel.TreeDetail.TreeLossIndicatorVm>>(d.TreeLossIndicators);
-            vm.VriTreeMeasurementId = d.VriTreeMeasurementId;
-            vm.TreeMeasurementId = d.TreeMeasurementId;
-            vm.PlotMeasurementId = d.PlotMeasurementId;
-            vm.Layer = d.Layer;
-            vm.WasAged = d.WasAged;
-            vm.WoodCondition = d.WoodCondition;
+            vm.LogAssessments = treeMeasurement.LogAssessments.ToIdSelfTrackingCollection();
+            vm.TreeDamages = Mapper.Map<IIdSelfTrackingCollection<Domain.Data.TreeDamage>>(treeMeasurement.TreeDamages);
+            vm.TreeLossIndicators = Mapper.Map<IIdSelfTrackingCollection<Domain.ViewModel.TreeDetail.TreeLossIndicatorVm>>(treeMeasurement.TreeLossIndicators);
+            vm.VriTreeMeasurementId = treeMeasurement.VriTreeMeasurementId;
+            vm.TreeMeasurementId = treeMeasurement.TreeMeasurementId;
+            vm.PlotMeasurementId = treeMeasurement.PlotMeasurementId;
+            vm.Layer = treeMeasurement.Layer;
+            vm.WasAged = treeMeasurement.WasAged;
+            vm.WoodCondition = treeMeasurement.WoodCondition;
         }
 
         /// <summary>
@@ -81,47 +81,47 @@ namespace SYDAFEN.Common.ViewModel.Mappings.TreeDetail
         public void ViewModelToDomain(object viewModel, object domain)
         {
             var vm = (Domain.ViewModel.TreeDetail.TreeDetailVm)viewModel;
-            var d = (Domain.Data.TreeMeasurement)domain;
+            var treeMeasurement = (Domain.Data.TreeMeasurement)domain;
 
-            d.BarkRetention = vm.BarkRetention;
-            d.CrownClass = vm.CrownClass;
-            d.CrownCondition = vm.CrownCondition;
-            d.Diameter = vm.Diameter;
-            d.DiameterSource = vm.DiameterSource;
-            d.HeightSource = vm.HeightSource;
-            d.HeightToLiveCrown = vm.HeightToLiveCrown;
-            d.IsBrokenTop = vm.IsBrokenTop;
-            d.IsOutOfPlot = vm.IsOutOfPlot;
-            d.IsResidual = vm.IsResidual;
-            d.TotalHeight = vm.TotalHeight;
-            d.RemainingBarkPercent = vm.RemainingBarkPercent;
-            d.TreeExtant = vm.TreeExtant;
-            d.TreeStance = vm.TreeStance;
-            d.Comments = vm.Comments;
-            d.SiteSectorNumber = vm.SiteSectorNumber;
-            d.TaggingSectorNumber = vm.TaggingSectorNumber;
-            d.SiteVisitId = vm.SiteVisitId;
-            d.Comments = vm.Comments;
-            d.Azimuth = vm.Azimuth;
-            d.Distance = vm.Distance;
+            treeMeasurement.BarkRetention = vm.BarkRetention;
+            treeMeasurement.CrownClass = vm.CrownClass;
+            treeMeasurement.CrownCondition = vm.CrownCondition;
+            treeMeasurement.Diameter = vm.Diameter;
+            treeMeasurement.DiameterSource = vm.DiameterSource;
+            treeMeasurement.HeightSource = vm.HeightSource;
+            treeMeasurement.HeightToLiveCrown = vm.HeightToLiveCrown;
+            treeMeasurement.IsBrokenTop = vm.IsBrokenTop;
+            treeMeasurement.IsOutOfPlot = vm.IsOutOfPlot;
+            treeMeasurement.IsResidual = vm.IsResidual;
+            treeMeasurement.TotalHeight = vm.TotalHeight;
+            treeMeasurement.RemainingBarkPercent = vm.RemainingBarkPercent;
+            treeMeasurement.TreeExtant = vm.TreeExtant;
+            treeMeasurement.TreeStance = vm.TreeStance;
+            treeMeasurement.Comments = vm.Comments;
+            treeMeasurement.SiteSectorNumber = vm.SiteSectorNumber;
+            treeMeasurement.TaggingSectorNumber = vm.TaggingSectorNumber;
+            treeMeasurement.SiteVisitId = vm.SiteVisitId;
+            treeMeasurement.Comments = vm.Comments;
+            treeMeasurement.Azimuth = vm.Azimuth;
+            treeMeasurement.Distance = vm.Distance;
 
-            d.LogAssessments = vm.LogAssessments;
+            treeMeasurement.LogAssessments = vm.LogAssessments;
             // The explicit cast to IEnumerable picks the ToIdSelfTrackingCollection extension for
             // TreeDamage.
-            d.TreeDamages =
+            treeMeasurement.TreeDamages =
                 ((System.Collections.Generic.IEnumerable<Domain.Data.TreeDamage>)vm.TreeDamages).ToIdSelfTrackingCollection<Domain.Data.TreeDamage>();
             // Each loss indicator in the screen list is cast to the data type, so an item of any
             // other type throws InvalidCastException.
-            d.TreeLossIndicators =
+            treeMeasurement.TreeLossIndicators =
                 System.Linq.Enumerable.Cast<Domain.Data.TreeLossIndicator>
                     ((System.Collections.IEnumerable)(vm.TreeLossIndicators))
                     .ToIdSelfTrackingCollection();
-            d.VriTreeMeasurementId = vm.VriTreeMeasurementId;
-            d.TreeMeasurementId = vm.TreeMeasurementId;
-            d.PlotMeasurementId = vm.PlotMeasurementId;
-            d.Layer = vm.Layer;
-            d.WasAged = vm.WasAged;
-            d.WoodCondition = vm.WoodCondition;
+            treeMeasurement.VriTreeMeasurementId = vm.VriTreeMeasurementId;
+            treeMeasurement.TreeMeasurementId = vm.TreeMeasurementId;
+            treeMeasurement.PlotMeasurementId = vm.PlotMeasurementId;
+            treeMeasurement.Layer = vm.Layer;
+            treeMeasurement.WasAged = vm.WasAged;
+            treeMeasurement.WoodCondition = vm.WoodCondition;
         }
     }
 }
