@@ -56,8 +56,7 @@ namespace SYDAFEN.BaseStation.DataTransfer.Converter
             using (var sr = new StringReader(json))
             using (var reader = new JsonTextReader(sr))
             {
-                GroundCallFileTransfer ift = _serializer.Deserialize<GroundCallFileTransfer>(reader);
-                return ift;
+                return _serializer.Deserialize<GroundCallFileTransfer>(reader);
             }
         }
 
