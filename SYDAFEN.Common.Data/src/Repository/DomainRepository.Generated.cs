@@ -104,7 +104,7 @@ namespace SYDAFEN.Common.Data.Repository
 
         #region Public Properties
 
-        // SiteVisits and TreeMeasurements repeat the ones in DomainRepository.5.cs and .6.cs, which are built;
+        // SiteVisits and TreeMeasurements repeat the ones in DomainRepository.SiteVisitsAndTreeDetails.cs and DomainRepository.TreesAndSqlQueries.cs, which are built;
         // these call All and QueryAll, defined nowhere.
 #if GENERATED_REPEATS
         /// <summary>
