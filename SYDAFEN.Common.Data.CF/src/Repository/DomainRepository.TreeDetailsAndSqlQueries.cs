@@ -393,22 +393,23 @@ namespace SYDAFEN.Common.Data.Repository
 
       #region TreeMeasurement.BasalArea
 
-      var english = 1d;
+      var square_chain_factor = 1d;
 
-      var width1 = 25.0168;
-      var width2 = 100d;
-      // The factor is x * english * π, so with english at 1 it is x * π. For width1 that is about
-      // 78.594 and for width2 about 314.159. Changing english scales both factors.
-      Func<double, double> imperialToMetric = x => x * english * Math.PI;
+      var english_factor = 25.0168;
+      var metric_factor = 100d;
+      // The factor is x * square_chain_factor * π, so with square_chain_factor at 1 it is x * π.
+      // For english_factor that is about 78.594 and for metric_factor about 314.159. Changing
+      // square_chain_factor scales both factors.
+      Func<double, double> applyAreaFactor = x => x * square_chain_factor * Math.PI;
 
       // These feed the SQL as a comparison threshold and as a minimum diameter, not as geometry.
       // The second query hard-codes the same 4, so both must change together.
-      var sectorRadius = 9d;
-      var fixedSectorRadius = 4d;
+      var stemCountDiameterThreshold = 9d;
+      var stemCountHeightThreshold = 4d;
 
       // Placeholders map as {0} site visit id, {1} and {2} the two scaled factors, {3} the
-      // diameter threshold (sectorRadius, 9) and {4} the minimum diameter (fixedSectorRadius, 4).
-      // A diameter above 9 uses the width1 factor, otherwise the width2 factor.
+      // diameter threshold (stemCountDiameterThreshold, 9) and {4} the minimum diameter
+      // (stemCountHeightThreshold, 4). A diameter above 9 uses english_factor, otherwise metric_factor.
       var sqlString =
         string.Format(
           @"SELECT Species
@@ -434,10 +435,10 @@ namespace SYDAFEN.Common.Data.Repository
 	      ) AS treeDetail
       GROUP BY Species",
           _DataGlobal.SiteVisitId,
-          imperialToMetric(width1),
-          imperialToMetric(width2),
-          sectorRadius,
-          fixedSectorRadius);
+          applyAreaFactor(english_factor),
+          applyAreaFactor(metric_factor),
+          stemCountDiameterThreshold,
+          stemCountHeightThreshold);
 
       // The result order is fixed: index 0 holds species basal-area totals and index 1 holds
       // per-tree rows. Callers read the returned list by position.
