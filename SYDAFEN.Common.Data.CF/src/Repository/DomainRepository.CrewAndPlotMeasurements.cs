@@ -202,7 +202,7 @@ namespace SYDAFEN.Common.Data.Repository
             // Each row is read by position, so the column order must match the SELECT list: Id,
             // TreeMeasurementId, LogNumber, IsLastLog, Grade, PercentSound, Length, Defects.
             // Adding or reordering a selected column breaks every cast below.
-            dbResults.ForEach(results =>
+            dbResults.ForEach(row =>
                                   {
                                       var column = 0;
                                       // Rows come straight from the database, so IsNew is false.
@@ -212,14 +212,14 @@ namespace SYDAFEN.Common.Data.Repository
                                       var entity = new LogAssessmentDomain
                                           {
                                               IsNew = false,
-                                              Id = (Guid)results[column++],
-                                              TreeMeasurementId = (Guid)results[column++],
-                                              LogNumber = (int)results[column++],
-                                              IsLastLog = (bool)results[column++],
-                                              Grade = (string)results[column++].DbNullable(),
-                                              PercentSound = (int?)results[column++].DbNullable(),
-                                              Length = (int?)(float?)results[column++].DbNullable(),
-                                              Defects = (string)results[column++].DbNullable()
+                                              Id = (Guid)row[column++],
+                                              TreeMeasurementId = (Guid)row[column++],
+                                              LogNumber = (int)row[column++],
+                                              IsLastLog = (bool)row[column++],
+                                              Grade = (string)row[column++].DbNullable(),
+                                              PercentSound = (int?)row[column++].DbNullable(),
+                                              Length = (int?)(float?)row[column++].DbNullable(),
+                                              Defects = (string)row[column++].DbNullable()
                                           };
                                       sb.Add(entity);
                                   });

@@ -126,7 +126,7 @@ namespace SYDAFEN.Common.Data.Repository
       var treeDamages = new List<TreeDamage>(rows.Count + 1);
 
 
-      rows.ForEach(results =>
+      rows.ForEach(row =>
         {
           var i = 0;
 
@@ -135,12 +135,12 @@ namespace SYDAFEN.Common.Data.Repository
           var td = new TreeDamage
           {
             IsNew = false,
-            Id = (Guid)results[i++],
-            TreeMeasurementId = (Guid)results[i++],
-            DamageAgentSeverityRatingId = (Guid?)results[i++].DbNullable(),
-            SeverityRatingValue = (string)results[i++].DbNullable(),
-            DamageAgent = (string)results[i++].DbNullable(),
-            SequenceNumber = (int)results[i++],
+            Id = (Guid)row[i++],
+            TreeMeasurementId = (Guid)row[i++],
+            DamageAgentSeverityRatingId = (Guid?)row[i++].DbNullable(),
+            SeverityRatingValue = (string)row[i++].DbNullable(),
+            DamageAgent = (string)row[i++].DbNullable(),
+            SequenceNumber = (int)row[i++],
           };
 
           treeDamages.Add(td);
@@ -313,7 +313,7 @@ namespace SYDAFEN.Common.Data.Repository
       var treeLossIndicators = new List<TreeLossIndicatorVm>(rows.Count + 1);
 
 
-      rows.ForEach(results =>
+      rows.ForEach(row =>
       {
         var i = 0;
 
@@ -322,13 +322,13 @@ namespace SYDAFEN.Common.Data.Repository
         var tli = new TreeLossIndicatorVm
         {
           IsNew = false,
-          Id = (Guid)results[i++],
-          TreeMeasurementId = (Guid)results[i++],
-          LocationFrom = (float?)results[i++].DbNullable(),
-          LocationTo = (float?)results[i++].DbNullable(),
-          Code = (string)results[i++].DbNullable(),
-          Frequency = (int?)results[i++].DbNullable(),
-          TreeLossIndicatorLocation = (string)results[i++].DbNullable()
+          Id = (Guid)row[i++],
+          TreeMeasurementId = (Guid)row[i++],
+          LocationFrom = (float?)row[i++].DbNullable(),
+          LocationTo = (float?)row[i++].DbNullable(),
+          Code = (string)row[i++].DbNullable(),
+          Frequency = (int?)row[i++].DbNullable(),
+          TreeLossIndicatorLocation = (string)row[i++].DbNullable()
         };
 
         treeLossIndicators.Add(tli);

@@ -135,20 +135,20 @@ namespace SYDAFEN.Common.Data.Repository
             // Id, TreeMeasurementId, LogNumber, IsLastLog, Grade, PercentSound, Length, Defects in
             // that order; a reordered or missing column throws an InvalidCastException or reads
             // the wrong field.
-            selectQueryReturn.ForEach(results =>
+            selectQueryReturn.ForEach(row =>
             {
                 int i = 0;
                 var sv = new LogAssessment
                 {
                     IsNew = false,
-                    Id = (Guid)results[i++],
-                    TreeMeasurementId = (Guid)results[i++],
-                    LogNumber = (int)results[i++],
-                    IsLastLog = (bool)results[i++],
-                    Grade = (string)results[i++].DbNullable(),
-                    PercentSound = (int?)results[i++].DbNullable(),
-                    Length = (int?)(float?)results[i++].DbNullable(),
-                    Defects = (string)results[i++].DbNullable()
+                    Id = (Guid)row[i++],
+                    TreeMeasurementId = (Guid)row[i++],
+                    LogNumber = (int)row[i++],
+                    IsLastLog = (bool)row[i++],
+                    Grade = (string)row[i++].DbNullable(),
+                    PercentSound = (int?)row[i++].DbNullable(),
+                    Length = (int?)(float?)row[i++].DbNullable(),
+                    Defects = (string)row[i++].DbNullable()
                 };
 
                 logAssessments.Add(sv);

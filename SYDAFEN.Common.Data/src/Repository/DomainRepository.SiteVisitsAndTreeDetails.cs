@@ -272,15 +272,15 @@ namespace SYDAFEN.Common.Data.Repository
             // Capacity is preset from the row count; the extra slot is never used.
             var treeDamages = new List<Domain.Data.TreeDamage>(q.Count + 1);
 
-            q.ForEach(results =>
+            q.ForEach(row =>
             {
                 // Fields are read by position, so i advances in SELECT column order. Id,
                 // TreeMeasurementId and SequenceNumber are cast directly and throw on DBNull,
                 // while the other columns go through DbNullable.
                 var i = 0;
-                var treeDamage = new Domain.Data.TreeDamage() {IsNew = false,  Id = (Guid)results[i++], TreeMeasurementId = (Guid)results[i++],
-                    DamageAgentSeverityRatingId = (Guid?)results[i++].DbNullable(),  SeverityRatingValue = (string)results[i++].DbNullable(),
-                    DamageAgent = (string)results[i++].DbNullable(), SequenceNumber = (int)results[i++]};
+                var treeDamage = new Domain.Data.TreeDamage() {IsNew = false,  Id = (Guid)row[i++], TreeMeasurementId = (Guid)row[i++],
+                    DamageAgentSeverityRatingId = (Guid?)row[i++].DbNullable(),  SeverityRatingValue = (string)row[i++].DbNullable(),
+                    DamageAgent = (string)row[i++].DbNullable(), SequenceNumber = (int)row[i++]};
                 treeDamages.Add(treeDamage);
             });
 
