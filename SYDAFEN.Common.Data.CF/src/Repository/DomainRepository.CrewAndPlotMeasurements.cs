@@ -198,7 +198,7 @@ namespace SYDAFEN.Common.Data.Repository
             var dbResults = SelectQuery(qry);
             // The capacity is one more than the row count. An empty result gives an empty list
             // with capacity 1.
-            var sb = new List<LogAssessmentDomain>(dbResults.Count + 1);
+            var logAssessments = new List<LogAssessmentDomain>(dbResults.Count + 1);
             // Each row is read by position, so the column order must match the SELECT list: Id,
             // TreeMeasurementId, LogNumber, IsLastLog, Grade, PercentSound, Length, Defects.
             // Adding or reordering a selected column breaks every cast below.
@@ -209,7 +209,7 @@ namespace SYDAFEN.Common.Data.Repository
                                       // Length is stored as a float and truncated to an int, so
                                       // 12.9 becomes 12. Grade, PercentSound, Length and Defects
                                       // may be DBNull and map to null.
-                                      var entity = new LogAssessmentDomain
+                                      var logAssessment = new LogAssessmentDomain
                                           {
                                               IsNew = false,
                                               Id = (Guid)row[column++],
@@ -221,10 +221,10 @@ namespace SYDAFEN.Common.Data.Repository
                                               Length = (int?)(float?)row[column++].DbNullable(),
                                               Defects = (string)row[column++].DbNullable()
                                           };
-                                      sb.Add(entity);
+                                      logAssessments.Add(logAssessment);
                                   });
 
-            return sb;
+            return logAssessments;
         }
 
         public IEnumerable<LogAssessmentDomain> LogAssessments()

@@ -138,7 +138,7 @@ namespace SYDAFEN.Common.Data.Repository
             selectQueryReturn.ForEach(row =>
             {
                 int i = 0;
-                var sv = new LogAssessment
+                var logAssessment = new LogAssessment
                 {
                     IsNew = false,
                     Id = (Guid)row[i++],
@@ -151,7 +151,7 @@ namespace SYDAFEN.Common.Data.Repository
                     Defects = (string)row[i++].DbNullable()
                 };
 
-                logAssessments.Add(sv);
+                logAssessments.Add(logAssessment);
             });
             return logAssessments;
         }
