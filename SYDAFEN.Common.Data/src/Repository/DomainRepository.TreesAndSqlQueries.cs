@@ -68,8 +68,7 @@ namespace SYDAFEN.Common.Data.Repository
 
 			results.ForEach(r =>
 			{
-				const int a = 0;
-				var i = a;
+				var i = 0;
 				var tli = new TreeLossIndicatorVm { IsNew = false, Id = (Guid)r[i++], TreeMeasurementId = (Guid)r[i++], LocationFrom = (float?)r[i++].DbNullable(), LocationTo = (float?)r[i++].DbNullable(), Code = (string)r[i++].DbNullable(), Frequency = (int?)r[i++].DbNullable(), TreeLossIndicatorLocation = (string)r[i++].DbNullable() };
 				treeLossIndicators.Add(tli);
 			});
