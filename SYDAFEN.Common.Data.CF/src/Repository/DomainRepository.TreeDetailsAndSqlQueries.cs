@@ -74,9 +74,9 @@ namespace SYDAFEN.Common.Data.Repository
         };
 
       // Single throws when no Transect row, or more than one, has this id.
-      var tran = Query<Common.Data.Entity.Transect, SingleRecordAllFieldsWhereIdQp>(parameters, "Transect", DataExtensions.IdName).Single();
-      var srv = _Mapper.Map<Transect>(tran);
-      return srv;
+      var entity = Query<Common.Data.Entity.Transect, SingleRecordAllFieldsWhereIdQp>(parameters, "Transect", DataExtensions.IdName).Single();
+      var transect = _Mapper.Map<Transect>(entity);
+      return transect;
     }
 
     /// <summary>
@@ -296,10 +296,10 @@ namespace SYDAFEN.Common.Data.Repository
 
       // ResetTracking clears change tracking, so freshly loaded rows do not count as edits. The
       // same pattern appears after each mapping in this file.
-      var ties = _Mapper.Map<ISelfTrackingCollection<TreeLossIndicatorVm>>(qms);
-      ties.ResetTracking();
+      var treeLossIndicators = _Mapper.Map<ISelfTrackingCollection<TreeLossIndicatorVm>>(qms);
+      treeLossIndicators.ResetTracking();
 
-      return ties;
+      return treeLossIndicators;
     }
 
     /// <summary>
