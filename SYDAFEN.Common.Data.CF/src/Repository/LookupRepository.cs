@@ -196,8 +196,8 @@ namespace SYDAFEN.Common.Data.Repository
             get
             {
                 var queryModels = Query<CallGradeCriteriaQm, AllRecordsAllFieldsQp>("CallGradeCriteria");
-                var dumpRecords = _Mapper.Map<ICollection<CallGradeCriteria>>(queryModels);
-                return dumpRecords;
+                var models = _Mapper.Map<ICollection<CallGradeCriteria>>(queryModels);
+                return models;
             }
 
         }
@@ -237,9 +237,9 @@ namespace SYDAFEN.Common.Data.Repository
             // Codes are read in the order the query provider sets, then filtered by site purpose
             // before returning.
             var queryModels = Query<StringLookupQm, OrderedCodeQp>(new[] { codeName });
-            var fileDumps = _Mapper.Map<List<Code>>(queryModels);
-            var dumps = CodesHandler(codeName,fileDumps);
-            return dumps;
+            var codes = _Mapper.Map<List<Code>>(queryModels);
+            var result = CodesHandler(codeName,codes);
+            return result;
         }
 
         public IEnumerable<DamageAgentSeverityRating> DamageAgentSeverityRatings
