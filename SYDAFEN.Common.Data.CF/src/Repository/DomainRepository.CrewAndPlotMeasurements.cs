@@ -336,14 +336,14 @@ namespace SYDAFEN.Common.Data.Repository
         public IEnumerable<int> PlotNumbers(PlotCategory category)
         {
             var p = new SqlCeParameter[] { category.Parameter("Category") };
-            var l = Query<FieldQm<int?>, AllRecordsDistinctFieldWhereOrderedQp>(p,
+            var qms = Query<FieldQm<int?>, AllRecordsDistinctFieldWhereOrderedQp>(p,
                                                                                 "Number",
                                                                                 "Plot",
                                                                                 "Category = @Category");
             // The query returns distinct plot numbers in order. Plots with no number are dropped,
             // so the result holds only real numbers.
-            var ints = l.Select(x => x.Value).Where(x => x.HasValue).Select(x => x.Value);
-            return ints;
+            var plotNumbers = qms.Select(x => x.Value).Where(x => x.HasValue).Select(x => x.Value);
+            return plotNumbers;
         }
 
         public IEnumerable<PlotDomain> Plots

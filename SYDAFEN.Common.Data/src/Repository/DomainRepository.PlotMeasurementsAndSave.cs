@@ -63,11 +63,11 @@ namespace SYDAFEN.Common.Data.Repository
         /// <returns>Datetime for the last data validation time or null if never validated</returns>
         public DateTime? LastValidationTime(Guid siteVisitId)
         {
-            var s = Query<FieldQm<DateTime?>, SingleRecordWhereIdQp>(new[] { siteVisitId.IdParameter() },
+            var qm = Query<FieldQm<DateTime?>, SingleRecordWhereIdQp>(new[] { siteVisitId.IdParameter() },
                 new[] { "ValidationRunDate", "SiteVisit", DataExtensions.IdName }).SingleOrDefault();
 
             // A missing visit row and a visit that was never validated both come back as null.
-            return s == null ? null : s.Value;
+            return qm == null ? null : qm.Value;
         }
         /// <summary>
         /// Get an ocular layer for the layer identifier.
@@ -90,9 +90,9 @@ namespace SYDAFEN.Common.Data.Repository
         public IEnumerable<LogAssessment> LogAssessments(Guid treeMeasurementId)
         {
             // Ordering by LogNumber puts the butt log, number zero, first.
-            var r = Query<LogAssessmentQm, AllRecordsAllFieldsWhereIdOrderedQp>(new[] { treeMeasurementId.IdParameter() }, new[] { "LogAssessment", "TreeMeasurementId", "LogNumber" });
+            var qms = Query<LogAssessmentQm, AllRecordsAllFieldsWhereIdOrderedQp>(new[] { treeMeasurementId.IdParameter() }, new[] { "LogAssessment", "TreeMeasurementId", "LogNumber" });
 
-            return _Mapper.Map<ISelfTrackingCollection<LogAssessment>>(r);
+            return _Mapper.Map<ISelfTrackingCollection<LogAssessment>>(qms);
         }
 
         /// <summary>
@@ -172,11 +172,11 @@ namespace SYDAFEN.Common.Data.Repository
         
         public IIdSelfTrackingCollection<PlotClusterVm> PlotClusterVms(Guid siteVisitId)
         {
-            var r = Query<PlotClusterQm, PlotClusterQp>(new[] { siteVisitId.IdParameter() });
+            var qms = Query<PlotClusterQm, PlotClusterQp>(new[] { siteVisitId.IdParameter() });
 
             // Only tree plot categories are kept, ordered first by measurement type and then by
             // plot number, which sets the order of the clusters the caller sees.
-            var list = r.Where(qm => qm.Category.IsTreePlotCategory()).OrderBy(qm => qm.MeasurementType).ThenBy(qm => qm.PlotNumber).ToList();
+            var list = qms.Where(qm => qm.Category.IsTreePlotCategory()).OrderBy(qm => qm.MeasurementType).ThenBy(qm => qm.PlotNumber).ToList();
 
             var vms = _Mapper.Map<IIdSelfTrackingCollection<PlotClusterVm>>(list);
 
@@ -207,14 +207,14 @@ namespace SYDAFEN.Common.Data.Repository
         public PlotMeasurement PlotMeasurement(bool fillChildren, bool fillGraph, bool hasCycles, PlotMeasurementType plotMeasurementType, Guid siteVisitId, int? plotNumber)
         {
             var e = PlotMeasurementEntity(fillChildren, fillGraph, hasCycles, plotMeasurementType, siteVisitId, plotNumber);
-            var a = _Mapper.Map<PlotMeasurement>(e);
+            var plotMeasurement = _Mapper.Map<PlotMeasurement>(e);
             // The mapper may return null when no entity was found, so tracking is reset only on an
             // actual result.
-            if (a != null) a.ResetTracking();
+            if (plotMeasurement != null) plotMeasurement.ResetTracking();
             // The log line records FAILED when no entity was found, and the null result is still
             // returned to the caller.
             Log.Debug(string.Format("DomainRepository request for PlotMeasurement {0} plot# {1} visit:{2} {3}.", plotMeasurementType, plotNumber, siteVisitId, e == null ? "FAILED" : "Succeeded"));
-            return a;
+            return plotMeasurement;
         }
 
         /// <summary>
@@ -228,22 +228,22 @@ namespace SYDAFEN.Common.Data.Repository
             // record it returns when there are several.
             var e = Query<Entity.PlotMeasurement, SingleRecordAllFieldsWhereQp>(new[] { plotId.Parameter("PlotId") }, new[] { "PlotMeasurement", "PlotId = @PlotId" }).Single();
 
-            var a = _Mapper.Map<PlotMeasurement>(e);
+            var plotMeasurement = _Mapper.Map<PlotMeasurement>(e);
 
-            if (a != null) a.ResetTracking();
+            if (plotMeasurement != null) plotMeasurement.ResetTracking();
 
-            return a;
+            return plotMeasurement;
         }
 
         public PlotMeasurement PlotMeasurement(Guid plotMeasurementId)
         {
             // Null when there is no plot measurement with this Id (e.g. a plot cluster not yet saved).
             var e = Query<Entity.PlotMeasurement, SingleRecordAllFieldsWhereIdQp>(new[] {plotMeasurementId.IdParameter()}, new[] {"PlotMeasurement", DataExtensions.IdName}).SingleOrDefault();
-            var a = _Mapper.Map<PlotMeasurement>(e);
+            var plotMeasurement = _Mapper.Map<PlotMeasurement>(e);
 
-            if (a != null) a.ResetTracking();
+            if (plotMeasurement != null) plotMeasurement.ResetTracking();
 
-            return a;
+            return plotMeasurement;
         }
 
         /// <summary>
@@ -290,11 +290,11 @@ namespace SYDAFEN.Common.Data.Repository
         /// <returns>An enumeration of plot numbers</returns>
         public IEnumerable<int> PlotNumbers(PlotCategory category)
         {
-            var r = Query<FieldQm<int?>, AllRecordsDistinctFieldWhereOrderedQp>(new[]{category.Parameter("Category")}, new[] { "Number", "Plot", "Category = @Category"});
+            var qms = Query<FieldQm<int?>, AllRecordsDistinctFieldWhereOrderedQp>(new[]{category.Parameter("Category")}, new[] { "Number", "Plot", "Category = @Category"});
 
             // Plots with a null number are dropped, so the result holds only the plot numbers that
             // are actually set.
-            return r.Select(x => x.Value).Where(x => x != null).Select(x => x.Value);
+            return qms.Select(x => x.Value).Where(x => x != null).Select(x => x.Value);
         }
 
         /// <summary>
@@ -307,13 +307,13 @@ namespace SYDAFEN.Common.Data.Repository
         {
             get
             {
-                var l = Query<Entity.Plot, AllRecordsAllFieldsQp>(new[] { "Plot" }).ToList();
+                var entities = Query<Entity.Plot, AllRecordsAllFieldsQp>(new[] { "Plot" }).ToList();
 
-                var p = _Mapper.Map<ISelfTrackingCollection<Domain.Data.Plot>>(l);
+                var plots = _Mapper.Map<ISelfTrackingCollection<Domain.Data.Plot>>(entities);
 
-                p.ResetTracking();
+                plots.ResetTracking();
 
-                return p;
+                return plots;
             }
         }
 
