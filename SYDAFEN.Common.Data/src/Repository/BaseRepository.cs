@@ -501,9 +501,9 @@ namespace SYDAFEN.Common.Data.Repository
 		public static void Repair(string databasePath, string password, RepairOption repairOption)
 		{
 			var store = new SqlCeDataStore(databasePath, password) { UseCommandCache = false, ConnectionBehavior = ConnectionBehavior.SingleCachedConnection };
-			var sce = store.ConnectionString;
+			var connectionString = store.ConnectionString;
 			store.Dispose();
-			SqlCeDataStore.Repair(sce, repairOption);
+			SqlCeDataStore.Repair(connectionString, repairOption);
 		}
 
 		/// <summary>
@@ -726,9 +726,9 @@ namespace SYDAFEN.Common.Data.Repository
 			{
 				// The sequence is materialised once so that counting it and iterating it do not
 				// project the tables twice.
-				var utfs = tables as TableFieldInfo[] ?? tables.ToArray();
-				expected = utfs.Count();
-				utfs.ForEach(utf => { count += Update<TProvider>(transaction, utf.Parameters, utf.TableName); });
+				var fieldInfos = tables as TableFieldInfo[] ?? tables.ToArray();
+				expected = fieldInfos.Count();
+				fieldInfos.ForEach(utf => { count += Update<TProvider>(transaction, utf.Parameters, utf.TableName); });
 			}
 			return count == expected;
 		}
