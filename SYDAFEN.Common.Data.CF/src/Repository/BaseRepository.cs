@@ -352,11 +352,11 @@ namespace SYDAFEN.Common.Data.Repository
 
             // The id column name and the table name are placed into the SQL text. Only the id
             // value goes in as a parameter.
-            var n = _Store.Query(String.Format("SELECT COUNT({0}) FROM {1} WHERE {0} = {2}", DataExtensions.IdName, tableName, DataExtensions.IdParameterName), parameter);
+            var rows = _Store.Query(String.Format("SELECT COUNT({0}) FROM {1} WHERE {0} = {2}", DataExtensions.IdName, tableName, DataExtensions.IdParameterName), parameter);
 
             // COUNT returns a single row with a single column, read here as an int. Zero means no
             // row with this id exists.
-            return ((int)n[0][0]) == 0;
+            return ((int)rows[0][0]) == 0;
         }
 
         public IEnumerable<T> Fetch<T>(Int32 fetchCount, Int32 firstRowOffset, String sortField, FieldSearchOrder sortOrder, FilterCondition filter, Boolean fillReferences, Boolean fillTree) where T : new()
