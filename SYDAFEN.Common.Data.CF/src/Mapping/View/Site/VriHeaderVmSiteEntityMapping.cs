@@ -26,12 +26,12 @@ namespace SYDAFEN.Common.Data.Mapping.View.Site
 		public void ViewModelToEntity(object viewModel, object entity)
 		{
 			var vriHeaderVm = (VriHeaderVm) viewModel;
-			var entityOther = (Data.Entity.Site) entity;
+			var site = (Data.Entity.Site) entity;
 
-			entityOther.BgcPhase = vriHeaderVm.BgcPhase;
-			entityOther.BgcSubzone = vriHeaderVm.BgcSubzone;
-			entityOther.BgcVariant = vriHeaderVm.BgcVariant;
-			entityOther.BgcZone = vriHeaderVm.BgcZone;
+			site.BgcPhase = vriHeaderVm.BgcPhase;
+			site.BgcSubzone = vriHeaderVm.BgcSubzone;
+			site.BgcVariant = vriHeaderVm.BgcVariant;
+			site.BgcZone = vriHeaderVm.BgcZone;
 		}
 	}
 }
