@@ -87,55 +87,55 @@ namespace SYDAFEN.Common.Data.Entity
             object result = null;
             if (obj != null)
             {
-                var x = (ValidationResult)obj; 
+                var entity = (ValidationResult)obj; 
                 switch (name)
                 {
                     case "Id":
-                        result = x.Id;
+                        result = entity.Id;
                         break;
                     case "Comments":
-                        result = x.Comments;
+                        result = entity.Comments;
                         break;
                     case "AcceptanceReason":
-                        result = x.AcceptanceReason;
+                        result = entity.AcceptanceReason;
                         break;
                     case "AcceptedTime":
-                        result = x.AcceptedTime;
+                        result = entity.AcceptedTime;
                         break;
                     case "ControlNames":
-                        result = x.ControlNames;
+                        result = entity.ControlNames;
                         break;
                     case "ErrorType":
-                        result = x.ErrorType;
+                        result = entity.ErrorType;
                         break;
                     case "ExcludeValidationIds":
-                        result = x.ExcludeValidationIds;
+                        result = entity.ExcludeValidationIds;
                         break;
                     case "Properties":
-                        result = x.Properties;
+                        result = entity.Properties;
                         break;
                     case "InstanceId":
-                        result = x.InstanceId;
+                        result = entity.InstanceId;
                         break;
                     case "Message":
-                        result = x.Message;
+                        result = entity.Message;
                         break;
                     case "SiteVisitId":
-                        result = x.SiteVisitId;
+                        result = entity.SiteVisitId;
                         break;
                     case "ValidationId":
-                        result = x.ValidationId;
+                        result = entity.ValidationId;
                         break;
                     case "ViewName":
-                        result = x.ViewName;
+                        result = entity.ViewName;
                         break;
                     case "QualityAssuranceScore":
-                        result = x.QualityAssuranceScore;
+                        result = entity.QualityAssuranceScore;
                         break;
                     default:
                         // Any name not listed is handed to ProxyData, so a new property must also
                         // get a case here.
-                        ProxyData.GetProxyOutOfRange(name, x);
+                        ProxyData.GetProxyOutOfRange(name, entity);
                         break;
                 }
             }

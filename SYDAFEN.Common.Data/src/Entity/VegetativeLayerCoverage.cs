@@ -58,30 +58,30 @@ namespace SYDAFEN.Common.Data.Entity
 
             if (obj != null)
             {
-                var x = (VegetativeLayerCoverage)obj;
+                var entity = (VegetativeLayerCoverage)obj;
 
                 switch (name)
                 {
                     case "Id":
-                        result = x.Id;
+                        result = entity.Id;
                         break;
                     case "AverageHeight":
-                        result = x.AverageHeight;
+                        result = entity.AverageHeight;
                         break;
                     case "ForestCoverLayer":
-                        result = x.ForestCoverLayer;
+                        result = entity.ForestCoverLayer;
                         break;
                     case "Percentage":
-                        result = x.Percentage;
+                        result = entity.Percentage;
                         break;
                     case "VegetativePlotItem":
-                        result = x.VegetativePlotItem;
+                        result = entity.VegetativePlotItem;
                         break;
                     case "VegetativePlotItemId":
-                        result = x.VegetativePlotItemId;
+                        result = entity.VegetativePlotItemId;
                         break;
                     default:
-                        ProxyData.GetProxyOutOfRange(name, x);
+                        ProxyData.GetProxyOutOfRange(name, entity);
                         break;
                 }
             }

@@ -58,33 +58,33 @@ namespace SYDAFEN.Common.Data.Entity
 
             if (obj != null)
             {
-                var x = (VegetativeLayerSummary)obj;
+                var entity = (VegetativeLayerSummary)obj;
 
                 switch (name)
                 {
                     case "Id":
-                        result = x.Id;
+                        result = entity.Id;
                         break;
                     case "Comments":
-                        result = x.Comments;
+                        result = entity.Comments;
                         break;
                     case "EstimatedTotalPercent":
-                        result = x.EstimatedTotalPercent;
+                        result = entity.EstimatedTotalPercent;
                         break;
                     case "ForestCoverLayer":
-                        result = x.ForestCoverLayer;
+                        result = entity.ForestCoverLayer;
                         break;
                     case "MeasuredTotalPercent":
-                        result = x.MeasuredTotalPercent;
+                        result = entity.MeasuredTotalPercent;
                         break;
                     case "PlotMeasurement":
-                        result = x.PlotMeasurement;
+                        result = entity.PlotMeasurement;
                         break;
                     case "PlotMeasurementId":
-                        result = x.PlotMeasurementId;
+                        result = entity.PlotMeasurementId;
                         break;
                     default:
-                        ProxyData.GetProxyOutOfRange(name, x);
+                        ProxyData.GetProxyOutOfRange(name, entity);
                         break;
                 }
             }

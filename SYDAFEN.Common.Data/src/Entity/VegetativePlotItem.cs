@@ -63,33 +63,33 @@ namespace SYDAFEN.Common.Data.Entity
 
             if (obj != null)
             {
-                var x = (VegetativePlotItem)obj;
+                var entity = (VegetativePlotItem)obj;
 
                 switch (name)
                 {
                     case "Id":
-                        result = x.Id;
+                        result = entity.Id;
                         break;
                     case "Comments":
-                        result = x.Comments;
+                        result = entity.Comments;
                         break;
                     case "SequenceNumber":
-                        result = x.SequenceNumber;
+                        result = entity.SequenceNumber;
                         break;
                     case "Species":
-                        result = x.Species;
+                        result = entity.Species;
                         break;
                     case "VegetativeLayerCoverages":
-                        result = x.VegetativeLayerCoverages;
+                        result = entity.VegetativeLayerCoverages;
                         break;
                     case "PlotMeasurement":
-                        result = x.PlotMeasurement;
+                        result = entity.PlotMeasurement;
                         break;
                     case "PlotMeasurementId":
-                        result = x.PlotMeasurementId;
+                        result = entity.PlotMeasurementId;
                         break;
                     default:
-                        ProxyData.GetProxyOutOfRange(name, x);
+                        ProxyData.GetProxyOutOfRange(name, entity);
                         break;
                 }
             }
