@@ -98,11 +98,11 @@ namespace SYDAFEN.Common.Data.Repository
         {
             // The result is materialised once so that Any() and SingleOrDefault() do not query
             // twice. An empty result returns null instead of a mapped empty model.
-            var q = Query<SiteNavigationVmQm, SiteNavigationVmQp>(new[] {siteVisitId.IdParameter()}).ToList();
-            if (!q.Any()) return null;
+            var qms = Query<SiteNavigationVmQm, SiteNavigationVmQp>(new[] {siteVisitId.IdParameter()}).ToList();
+            if (!qms.Any()) return null;
 
             // SingleOrDefault throws if the query yields more than one row for the visit.
-            return _Mapper.Map<SiteNavigationVm>(q.SingleOrDefault());
+            return _Mapper.Map<SiteNavigationVm>(qms.SingleOrDefault());
         }
 
         public Domain.Data.CalibrationCall SiteVisitCalibrationCall(Guid siteVisitId)
@@ -185,8 +185,8 @@ namespace SYDAFEN.Common.Data.Repository
 
         public IIdSelfTrackingCollection<SmallTreeTallyVm> SmallTreeTallyVms(Guid siteVisitId)
         {
-            var q = Query<SmallTreeTallyQm, SmallTreeTallyQp>(new[] {siteVisitId.IdParameter()}, new[] {IdName});
-            var vms = _Mapper.Map<IdSelfTrackingCollection<SmallTreeTallyVm>>(q);
+            var qms = Query<SmallTreeTallyQm, SmallTreeTallyQp>(new[] {siteVisitId.IdParameter()}, new[] {IdName});
+            var vms = _Mapper.Map<IdSelfTrackingCollection<SmallTreeTallyVm>>(qms);
             // Clears tracking after mapping so freshly loaded rows start unchanged, and only later
             // edits register as changes.
             vms.ResetTracking();
@@ -229,8 +229,8 @@ namespace SYDAFEN.Common.Data.Repository
 
         public IIdSelfTrackingCollection<StumpTallyVm> StumpTallyVms(Guid siteVisitId)
         {
-            var q = Query<StumpTallyQm, StumpTallyQp>(new[] {siteVisitId.IdParameter()});
-            var vms = _Mapper.Map<IdSelfTrackingCollection<StumpTallyVm>>(q);
+            var qms = Query<StumpTallyQm, StumpTallyQp>(new[] {siteVisitId.IdParameter()});
+            var vms = _Mapper.Map<IdSelfTrackingCollection<StumpTallyVm>>(qms);
             vms.ResetTracking();
             return vms;
         }
@@ -268,11 +268,11 @@ namespace SYDAFEN.Common.Data.Repository
 
         public IEnumerable<Domain.Data.TreeDamage> TreeDamages(string qry)
         {
-            var q = SelectQuery(qry);
+            var rows = SelectQuery(qry);
             // Capacity is preset from the row count; the extra slot is never used.
-            var treeDamages = new List<Domain.Data.TreeDamage>(q.Count + 1);
+            var treeDamages = new List<Domain.Data.TreeDamage>(rows.Count + 1);
 
-            q.ForEach(row =>
+            rows.ForEach(row =>
             {
                 // Fields are read by position, so i advances in SELECT column order. Id,
                 // TreeMeasurementId and SequenceNumber are cast directly and throw on DBNull,
@@ -295,11 +295,11 @@ namespace SYDAFEN.Common.Data.Repository
         public IIdSelfTrackingCollection<TreeDetailVm> SampleTreeDetails(Guid siteVisitId)
         {
             // The id is passed as text, unlike the Guid parameters used elsewhere.
-            var q = Query<TreeDetailQm, SampleTreeDetailsQp>(new[] { siteVisitId.ToString()});
+            var qms = Query<TreeDetailQm, SampleTreeDetailsQp>(new[] { siteVisitId.ToString()});
             // Sorts by the measurement type's Order(), then tagging sector, then tree number. The
             // result is rebuilt into a tracking collection because the LINQ ordering yields a
             // plain sequence.
-            var orderedEnum = _Mapper.Map<IIdSelfTrackingCollection<TreeDetailVm>>(q).OrderBy(
+            var orderedEnum = _Mapper.Map<IIdSelfTrackingCollection<TreeDetailVm>>(qms).OrderBy(
                 vm => vm.PlotMeasurementType.Order()).ThenBy(vm => vm.TaggingSectorNumber).ThenBy(vm => vm.Number);
             return orderedEnum.ToIdSelfTrackingCollection(false);
         }
@@ -347,11 +347,11 @@ namespace SYDAFEN.Common.Data.Repository
         {
             // A null sector bound is passed as a null string, so each end of the range can be left
             // open. Calling with no arguments loads all tree details.
-            var q = Query<TreeDetailQm, PagingTreeDetailsQp>(new[] { startSector == null ? (string)null : startSector.ToString(), endSector == null ? (string)null : endSector.ToString() });
+            var qms = Query<TreeDetailQm, PagingTreeDetailsQp>(new[] { startSector == null ? (string)null : startSector.ToString(), endSector == null ? (string)null : endSector.ToString() });
             // Unlike SampleTreeDetails, this sorts by the PlotMeasurementType value itself rather
             // than its Order(), and groups rows by SiteVisitId first.
             var orderedEnum =
-                _Mapper.Map<IIdSelfTrackingCollection<TreeDetailVm>>(q).OrderBy(vm => vm.SiteVisitId)
+                _Mapper.Map<IIdSelfTrackingCollection<TreeDetailVm>>(qms).OrderBy(vm => vm.SiteVisitId)
                     .ThenBy(
                         vm => vm.PlotMeasurementType)
                     .ThenBy(
