@@ -13,8 +13,8 @@ namespace SYDAFEN.Common.Data.CRUD.Create
         public virtual string Sql(IEnumerable<SqlCeParameter> parameters, params string[] queryTemplateParameters)
         {
             // Materialized once, because the parameters are enumerated twice below.
-            var s = parameters.ToArray();
-            var template = string.Format(_TEMPLATE, queryTemplateParameters[0], string.Join(", ", s.Select(parameter => { return parameter.SourceColumn; }).ToArray()), string.Join(", ", s.Select(parameter => { return "@" + parameter.SourceColumn; }).ToArray())); 
+            var queryParameters = parameters.ToArray();
+            var template = string.Format(_TEMPLATE, queryTemplateParameters[0], string.Join(", ", queryParameters.Select(parameter => { return parameter.SourceColumn; }).ToArray()), string.Join(", ", queryParameters.Select(parameter => { return "@" + parameter.SourceColumn; }).ToArray())); 
             return template;
         }
     }
