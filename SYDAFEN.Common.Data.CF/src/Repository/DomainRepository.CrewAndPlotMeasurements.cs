@@ -41,9 +41,9 @@ namespace SYDAFEN.Common.Data.Repository
 
         public Domain.Data.CrewMember CrewMember(Guid crewMemberId)
         {
-            var p = new [] {crewMemberId.IdParameter()};
+            var parameters = new [] {crewMemberId.IdParameter()};
             // Single throws when no crew member has this id. Callers must pass an existing id.
-            var entity = Query<CrewMemberEntity, SingleRecordAllFieldsWhereIdQp>(p,
+            var entity = Query<CrewMemberEntity, SingleRecordAllFieldsWhereIdQp>(parameters,
                                                                                 "CrewMember",
                                                                                 DataExtensions.IdName).Single();
             var domain = _Mapper.Map<CrewMemberDomain>(entity);
@@ -52,8 +52,8 @@ namespace SYDAFEN.Common.Data.Repository
 
         public IEnumerable<Guid> CrewMemberIdsWithCertification(string certification)
         {
-            var p = new[] { certification.IdParameter() };
-            var qm = Query<FieldQm<Guid>, AllRecordsWhereIdQp>(p,
+            var parameters = new[] { certification.IdParameter() };
+            var qm = Query<FieldQm<Guid>, AllRecordsWhereIdQp>(parameters,
                                                                "CrewMemberId",
                                                                "CrewMemberCertification",
                                                                "CertificationType");
@@ -104,7 +104,7 @@ namespace SYDAFEN.Common.Data.Repository
         public bool HasPlotMeasurementType(PlotMeasurementType plotMeasurementType,
                                            Guid siteVisitId)
         {
-            var pp = new SqlCeParameter[]
+            var parameters = new SqlCeParameter[]
                 {
                     plotMeasurementType.Parameter("MeasurementType"),
                     siteVisitId.Parameter("SiteVisitId")
@@ -112,7 +112,7 @@ namespace SYDAFEN.Common.Data.Repository
 
             // SingleOrDefault returns null when no row matches, so the method returns false
             // instead of throwing.
-            var qm = Query<FieldQm<Guid>, SingleRecordWhereQp>(pp,
+            var qm = Query<FieldQm<Guid>, SingleRecordWhereQp>(parameters,
                                                                DataExtensions.IdName,
                                                                "PlotMeasurement",
                                                                "MeasurementType = @MeasurementType AND SiteVisitId = @SiteVisitId").SingleOrDefault();
@@ -122,13 +122,13 @@ namespace SYDAFEN.Common.Data.Repository
         public bool HasPlotCategoryType(PlotCategory  plotCategory,
                                         Guid siteVisitId)
         {
-            var pp = new SqlCeParameter[]
+            var parameters = new SqlCeParameter[]
                 {
                     plotCategory.Parameter("Category"),
                     siteVisitId.Parameter("SiteVisitId")
                 };
 
-            var qm = Query<FieldQm<Guid>, SingleRecordWhereQp>(pp,
+            var qm = Query<FieldQm<Guid>, SingleRecordWhereQp>(parameters,
                                                                DataExtensions.IdName,
                                                                "PlotMeasurement",
                                                                "Category = @Category AND SiteVisitId = @SiteVisitId").SingleOrDefault();
@@ -137,9 +137,9 @@ namespace SYDAFEN.Common.Data.Repository
 
         public DateTime? LastValidationTime(Guid siteVisitId)
         {
-            var p = new[] { siteVisitId.IdParameter() };
+            var parameters = new[] { siteVisitId.IdParameter() };
 
-            var qm = Query<FieldQm<DateTime?>, SingleRecordWhereIdQp>(p,
+            var qm = Query<FieldQm<DateTime?>, SingleRecordWhereIdQp>(parameters,
                                                                       "ValidationRunDate",
                                                                       "SiteVisit",
                                                                       DataExtensions.IdName).SingleOrDefault();
@@ -150,8 +150,8 @@ namespace SYDAFEN.Common.Data.Repository
 
         public OcularLayerDomain OcularLayer(Guid layerId)
         {
-            var p = new[] { layerId.IdParameter() };
-            var entity = Query<OcularLayerEntity, SingleRecordAllFieldsWhereIdQp>(p,
+            var parameters = new[] { layerId.IdParameter() };
+            var entity = Query<OcularLayerEntity, SingleRecordAllFieldsWhereIdQp>(parameters,
                                                                                  "OcularLayer",
                                                                                  DataExtensions.IdName).Single();
             var domain = _Mapper.Map<OcularLayerDomain>(entity);
@@ -160,8 +160,8 @@ namespace SYDAFEN.Common.Data.Repository
 
         public IEnumerable<LogAssessmentDomain> LogAssessments(Guid treeMeasurementId)
         {
-            var p = new [] {treeMeasurementId.IdParameter()};
-            var entities = Query<LogAssessmentQm, AllRecordsAllFieldsWhereIdOrderedQp>(p,
+            var parameters = new [] {treeMeasurementId.IdParameter()};
+            var entities = Query<LogAssessmentQm, AllRecordsAllFieldsWhereIdOrderedQp>(parameters,
                                                                                        "LogAssessment",
                                                                                        "TreeMeasurementId",
                                                                                        "LogNumber");
@@ -235,8 +235,8 @@ namespace SYDAFEN.Common.Data.Repository
 
         public IIdSelfTrackingCollection<PlotClusterVm> PlotClusterVms(Guid siteVisitId)
         {
-            var p = new [] { siteVisitId.IdParameter() };
-            var qms = Query<PlotClusterQm, PlotClusterQp>(p);
+            var parameters = new [] { siteVisitId.IdParameter() };
+            var qms = Query<PlotClusterQm, PlotClusterQp>(parameters);
             // Only tree plot categories are kept. They are ordered by measurement type and then by
             // plot number, and this order is the order the collection is mapped in.
             var orderd = qms.Where(qm => qm.Category.IsTreePlotCategory())
@@ -279,10 +279,10 @@ namespace SYDAFEN.Common.Data.Repository
 
         public PlotMeasurementDomain FirstPlotMeasurement(Guid plotId)
         {
-            var pp = new [] { plotId.Parameter("PlotId") };
+            var parameters = new [] { plotId.Parameter("PlotId") };
             // Single throws when no measurement has this plot, and also when there are several. So
             // this only works where the query provider returns at most the first record.
-            var entity = Query<PlotMeasurementEntity, SingleRecordAllFieldsWhereQp>(pp, 
+            var entity = Query<PlotMeasurementEntity, SingleRecordAllFieldsWhereQp>(parameters, 
                                                                                     "PlotMeasurement",
                                                                                     "PlotId = @PlotId").Single();
             var domain = _Mapper.Map<PlotMeasurementDomain>(entity);
@@ -292,9 +292,9 @@ namespace SYDAFEN.Common.Data.Repository
 
         public PlotMeasurementDomain PlotMeasurement(Guid plotMeasurementId)
         {
-            var p = new [] { plotMeasurementId.IdParameter() };
+            var parameters = new [] { plotMeasurementId.IdParameter() };
 
-            var entity = Query<PlotMeasurementEntity, SingleRecordAllFieldsWhereIdQp>(p, 
+            var entity = Query<PlotMeasurementEntity, SingleRecordAllFieldsWhereIdQp>(parameters, 
                                                                                       "PlotMeasurement",
                                                                                       DataExtensions.IdName).Single();
             var domain = _Mapper.Map<PlotMeasurementDomain>(entity);
@@ -327,16 +327,16 @@ namespace SYDAFEN.Common.Data.Repository
 
         public int PlotNumber(Guid plotId)
         {
-            var pp = new [] {plotId.IdParameter()};
+            var parameters = new [] {plotId.IdParameter()};
             // Single throws when the plot id does not exist.
-            var qm = Query<FieldQm<int>, SingleRecordWhereIdQp>(pp, "Number", "Plot", DataExtensions.IdName).Single();
+            var qm = Query<FieldQm<int>, SingleRecordWhereIdQp>(parameters, "Number", "Plot", DataExtensions.IdName).Single();
             return qm.Value;
         }
 
         public IEnumerable<int> PlotNumbers(PlotCategory category)
         {
-            var p = new SqlCeParameter[] { category.Parameter("Category") };
-            var qms = Query<FieldQm<int?>, AllRecordsDistinctFieldWhereOrderedQp>(p,
+            var parameters = new SqlCeParameter[] { category.Parameter("Category") };
+            var qms = Query<FieldQm<int?>, AllRecordsDistinctFieldWhereOrderedQp>(parameters,
                                                                                 "Number",
                                                                                 "Plot",
                                                                                 "Category = @Category");
