@@ -69,7 +69,7 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
         {
             var objectEntity = (Entity.CalibrationCall)entity;
             var objectDomain = (CalibrationCall)domain;
-            ((SelfTracking)objectDomain).TrackingOff();
+            objectDomain.TrackingOff();
             base.EntityToDomain(objectEntity, objectDomain);
             objectDomain.BasalAreaFactor = objectEntity.BasalAreaFactor;
             objectDomain.BryoidCoverPercent = objectEntity.BryoidCoverPercent;
@@ -93,7 +93,7 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
             objectDomain.SurfaceExpression = objectEntity.SurfaceExpression;
             objectDomain.TotalBasalArea = objectEntity.TotalBasalArea;
             objectDomain.TotalDensity = objectEntity.TotalDensity;
-            ((SelfTracking)objectDomain).TrackingOn();
+            objectDomain.TrackingOn();
         }
     }
 }

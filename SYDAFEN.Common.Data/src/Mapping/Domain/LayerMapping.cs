@@ -33,7 +33,7 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
             objectEntity.CalibrationCall = Mapper.Map<Data.Entity.CalibrationCall>(objectDomain.CalibrationCall, false);
             objectEntity.CalibrationCallId = objectDomain.CalibrationCallId;
             objectEntity.Code = objectDomain.Code;
-            objectEntity.Comments = ((CommentedIdSelfTracking)objectDomain).Comments;
+            objectEntity.Comments = objectDomain.Comments;
             objectEntity.Density = objectDomain.Density;
             objectEntity.TreeSpecies = Mapper.Map<ICollection<Entity.OcularLayerTreeSpecies>>(objectDomain.TreeSpecies, false);
         }
@@ -45,15 +45,15 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
         {
             var objectEntity = (Entity.OcularLayer)entity;
             var objectDomain = (OcularLayer)domain;
-            ((SelfTracking)objectDomain).TrackingOff();
+            objectDomain.TrackingOff();
             base.EntityToDomain(objectEntity, objectDomain);
             objectDomain.CalibrationCall = Mapper.Map<CalibrationCall>(objectEntity.CalibrationCall, false);
             objectDomain.CalibrationCallId = objectEntity.CalibrationCallId;
             objectDomain.Code = objectEntity.Code;
-            ((CommentedIdSelfTracking)objectDomain).Comments = objectEntity.Comments;
+            objectDomain.Comments = objectEntity.Comments;
             objectDomain.Density = objectEntity.Density;
             objectDomain.TreeSpecies = Mapper.Map<IIdSelfTrackingCollection<OcularLayerTreeSpecies>>(objectEntity.TreeSpecies, false);
-            ((SelfTracking)objectDomain).TrackingOn();
+            objectDomain.TrackingOn();
         }
     }
 }

@@ -48,14 +48,14 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
         {
             var objectEntity = (Entity.OcularLayerTreeSpecies)entity;
             var objectDomain = (OcularLayerTreeSpecies)domain;
-            ((SelfTracking)objectDomain).TrackingOff();
+            objectDomain.TrackingOff();
             base.EntityToDomain(objectEntity, objectDomain);
             objectDomain.Sequence = objectEntity.Sequence;
             objectDomain.OcularLayer = Mapper.Map<OcularLayer>(objectEntity.OcularLayer, false);
             objectDomain.OcularLayerId = objectEntity.OcularLayerId;
             objectDomain.SpeciesPercent = objectEntity.SpeciesPercent;
             objectDomain.Species = objectEntity.Species;
-            ((SelfTracking)objectDomain).TrackingOn();
+            objectDomain.TrackingOn();
         }
     }
 }

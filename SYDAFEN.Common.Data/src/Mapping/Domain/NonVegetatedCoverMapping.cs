@@ -46,13 +46,13 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
         {
             var objectEntity = (Entity.NonVegetatedCover)entity;
             var objectDomain = (NonVegetatedCover)domain;
-            ((SelfTracking)objectDomain).TrackingOff();
+            objectDomain.TrackingOff();
             base.EntityToDomain(objectEntity, objectDomain);
             objectDomain.CalibrationCall = Mapper.Map<CalibrationCall>(objectEntity.CalibrationCall, false);
             objectDomain.CalibrationCallId = objectEntity.CalibrationCallId;
             objectDomain.Category = objectEntity.Category;
             objectDomain.CoverPercent = objectEntity.CoverPercent;
-            ((SelfTracking)objectDomain).TrackingOn();
+            objectDomain.TrackingOn();
         }
     }
 }

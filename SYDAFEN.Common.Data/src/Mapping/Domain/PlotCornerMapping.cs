@@ -47,14 +47,14 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
         {
             var objectEntity = (Entity.PlotCorner)entity;
             var objectDomain = (PlotCorner)domain;
-            ((SelfTracking)objectDomain).TrackingOff();
+            objectDomain.TrackingOff();
             base.EntityToDomain(objectEntity, objectDomain);
             objectDomain.PlotMeasurementId = objectEntity.PlotMeasurementId;
             objectDomain.PlotMeasurement = Mapper.Map<PlotMeasurement>(objectEntity.PlotMeasurement, false);
             objectDomain.Azimuth = objectEntity.Azimuth;
             objectDomain.Distance = objectEntity.Distance;
             objectDomain.Number = objectEntity.Number;
-            ((SelfTracking)objectDomain).TrackingOn();
+            objectDomain.TrackingOn();
         }
     }
 }

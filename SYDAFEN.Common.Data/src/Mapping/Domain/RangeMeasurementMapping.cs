@@ -53,7 +53,7 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
         {
             var objectEntity = (Entity.RangeMeasurement)entity;
             var objectDomain = (RangeMeasurement)domain;
-            ((SelfTracking)objectDomain).TrackingOff();
+            objectDomain.TrackingOff();
             base.EntityToDomain(objectEntity, objectDomain);
             objectDomain.DefaultMeasuredArea = objectEntity.DefaultMeasuredArea;
             objectDomain.ForbsCollected = objectEntity.ForbsCollected;
@@ -64,7 +64,7 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
             objectDomain.PlotMeasurementId = objectEntity.PlotMeasurementId;
             objectDomain.PlotSegment = objectEntity.PlotSegment;
             objectDomain.RangeMicroPlots = Mapper.Map<IIdSelfTrackingCollection<RangeMicroPlot>>(objectEntity.RangeMicroPlots, false);
-            ((SelfTracking)objectDomain).TrackingOn();
+            objectDomain.TrackingOn();
         }
     }
 }

@@ -47,13 +47,13 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
         {
             var objectEntity = (Entity.RangeMicroPlotLayer)dataTransfer;
             var objectDomain = (RangeMicroPlotLayer)domain;
-            ((SelfTracking)objectDomain).TrackingOff();
+            objectDomain.TrackingOff();
             base.EntityToDomain(objectEntity, objectDomain);
             objectDomain.Code = objectEntity.Code;
             objectDomain.Weight = objectEntity.Weight;
             objectDomain.RangeMicroPlot = Mapper.Map<RangeMicroPlot>(objectEntity.RangeMicroPlot, false);
             objectDomain.RangeMicroPlotId = objectEntity.RangeMicroPlotId;
-            ((SelfTracking)objectDomain).TrackingOn();
+            objectDomain.TrackingOn();
         }
     }
 }
