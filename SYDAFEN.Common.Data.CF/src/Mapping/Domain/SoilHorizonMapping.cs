@@ -22,34 +22,34 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
 
         public void DomainToEntity(object domain, object entity)
         {
-            var srsDomain = (SoilHorizon)domain;
-            var srsEntity = (Entity.SoilHorizon)entity;
+            var domainEntity = (SoilHorizon)domain;
+            var dataTransferEntity = (Entity.SoilHorizon)entity;
 
-            base.DomainToEntity(srsDomain, srsEntity);
+            base.DomainToEntity(domainEntity, dataTransferEntity);
 
-            srsEntity.Designation = srsDomain.Designation;
+            dataTransferEntity.Designation = domainEntity.Designation;
             // The related sample is mapped as a whole object alongside its id; both are copied as
             // they stand, with no check that they refer to the same sample.
-            srsEntity.SoilSample = Mapper.Map<SYDAFEN.Common.Data.Entity.SoilSample>(srsDomain.SoilSample);
-            srsEntity.SoilSampleId = srsDomain.SoilSampleId;
+            dataTransferEntity.SoilSample = Mapper.Map<SYDAFEN.Common.Data.Entity.SoilSample>(domainEntity.SoilSample);
+            dataTransferEntity.SoilSampleId = domainEntity.SoilSampleId;
         }
 
         public void EntityToDomain(object entity, object domain)
         {
-            var srsEntity = (Entity.SoilHorizon)entity;
-            var srsDomain = (SoilHorizon)domain;
+            var dataTransferEntity = (Entity.SoilHorizon)entity;
+            var domainEntity = (SoilHorizon)domain;
 
             // Tracking is off during the load so the copied values are not taken as user changes;
             // it must be turned back on at the end.
-            srsDomain.TrackingOff();
+            domainEntity.TrackingOff();
 
-            base.EntityToDomain(srsEntity, srsDomain);
+            base.EntityToDomain(dataTransferEntity, domainEntity);
 
-            srsDomain.Designation = srsEntity.Designation;
-            srsDomain.SoilSample = Mapper.Map<SYDAFEN.Common.Domain.Data.SoilSample>(srsEntity.SoilSample);
-            srsDomain.SoilSampleId = srsEntity.SoilSampleId;
+            domainEntity.Designation = dataTransferEntity.Designation;
+            domainEntity.SoilSample = Mapper.Map<SYDAFEN.Common.Domain.Data.SoilSample>(dataTransferEntity.SoilSample);
+            domainEntity.SoilSampleId = dataTransferEntity.SoilSampleId;
 
-            srsDomain.TrackingOn();
+            domainEntity.TrackingOn();
         }
     }
 }

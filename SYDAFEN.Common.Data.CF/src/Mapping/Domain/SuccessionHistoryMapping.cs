@@ -27,48 +27,48 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
     /// </summary>
     public void DomainToEntity(object domain, object entity)
     {
-      var skDomain = (SuccessionHistory)domain;
-      var skEntity = (Entity.SuccessionHistory)entity;
+      var domainEntity = (SuccessionHistory)domain;
+      var dataTransferEntity = (Entity.SuccessionHistory)entity;
 
-      base.DomainToEntity(skDomain, skEntity);
+      base.DomainToEntity(domainEntity, dataTransferEntity);
 
-      skEntity.PlotMeasurementId = skDomain.PlotMeasurementId;
+      dataTransferEntity.PlotMeasurementId = domainEntity.PlotMeasurementId;
 
-      skEntity.StandStructure = skDomain.StandStructure;
-      skEntity.SuccessionStage = skDomain.SuccessionStage;
-      skEntity.WetlandClass = skDomain.WetlandClass;
+      dataTransferEntity.StandStructure = domainEntity.StandStructure;
+      dataTransferEntity.SuccessionStage = domainEntity.SuccessionStage;
+      dataTransferEntity.WetlandClass = domainEntity.WetlandClass;
 
-      skEntity.NaturalDisturbances = Mapper.Map<ICollection<Entity.NaturalDisturbance>>(skDomain.NaturalDisturbances);
-      skEntity.PlotTreeTreatments = Mapper.Map<ICollection<Entity.PlotTreeTreatment>>(skDomain.PlotTreeTreatments);
-      skEntity.TreeCoverOrigins = Mapper.Map<ICollection<Entity.TreeCoverOrigin>>(skDomain.TreeCoverOrigins);
+      dataTransferEntity.NaturalDisturbances = Mapper.Map<ICollection<Entity.NaturalDisturbance>>(domainEntity.NaturalDisturbances);
+      dataTransferEntity.PlotTreeTreatments = Mapper.Map<ICollection<Entity.PlotTreeTreatment>>(domainEntity.PlotTreeTreatments);
+      dataTransferEntity.TreeCoverOrigins = Mapper.Map<ICollection<Entity.TreeCoverOrigin>>(domainEntity.TreeCoverOrigins);
     }
 
     public void EntityToDomain(object entity, object domain)
     {
-      var skEntity = (Entity.SuccessionHistory)entity;
-      var skDomain = (SuccessionHistory)domain;
+      var dataTransferEntity = (Entity.SuccessionHistory)entity;
+      var domainEntity = (SuccessionHistory)domain;
 
       // Tracking is switched off before the base call so that neither the shared fields nor the
       // child collections are recorded as changes; TrackingOn at the end resumes recording.
-      skDomain.TrackingOff();
+      domainEntity.TrackingOff();
 
-      base.EntityToDomain(skEntity, skDomain);
+      base.EntityToDomain(dataTransferEntity, domainEntity);
 
-      skDomain.PlotMeasurementId = skEntity.PlotMeasurementId;
+      domainEntity.PlotMeasurementId = dataTransferEntity.PlotMeasurementId;
 
       // Child collections are rebuilt as self-tracking collections so later edits to them can be
       // followed once tracking is back on.
-      skDomain.NaturalDisturbances =
-        Mapper.Map<IIdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.NaturalDisturbance>>(skEntity.NaturalDisturbances);
-      skDomain.PlotTreeTreatments =
-        Mapper.Map<IIdSelfTrackingCollection<PlotTreeTreatment>>(skEntity.PlotTreeTreatments);
-      skDomain.TreeCoverOrigins = Mapper.Map<IIdSelfTrackingCollection<TreeCoverOrigin>>(skEntity.TreeCoverOrigins);
+      domainEntity.NaturalDisturbances =
+        Mapper.Map<IIdSelfTrackingCollection<SYDAFEN.Common.Domain.Data.NaturalDisturbance>>(dataTransferEntity.NaturalDisturbances);
+      domainEntity.PlotTreeTreatments =
+        Mapper.Map<IIdSelfTrackingCollection<PlotTreeTreatment>>(dataTransferEntity.PlotTreeTreatments);
+      domainEntity.TreeCoverOrigins = Mapper.Map<IIdSelfTrackingCollection<TreeCoverOrigin>>(dataTransferEntity.TreeCoverOrigins);
 
-      skDomain.StandStructure = skEntity.StandStructure;
-      skDomain.SuccessionStage = skEntity.SuccessionStage;
-      skDomain.WetlandClass = skEntity.WetlandClass;
+      domainEntity.StandStructure = dataTransferEntity.StandStructure;
+      domainEntity.SuccessionStage = dataTransferEntity.SuccessionStage;
+      domainEntity.WetlandClass = dataTransferEntity.WetlandClass;
 
-      skDomain.TrackingOn();
+      domainEntity.TrackingOn();
     }
   }
 }
