@@ -268,8 +268,8 @@ namespace SYDAFEN.Common.Data.Repository
             var queryModels = Query<FieldQm<string>, SingleRecordWhereIdQp>(new [] { value.IdParameter() }, "Description", codeName, "Value");
             // An unknown value gives "Not Entered" instead of throwing; with several matches the
             // first row wins.
-            var queryModelApp = queryModels.Any() ? queryModels.First().Value : "Not Entered";
-            return queryModelApp;
+            var description = queryModels.Any() ? queryModels.First().Value : "Not Entered";
+            return description;
         }
         public IEnumerable<DimensionLimits> DimensionLimits
         {
