@@ -229,11 +229,11 @@ namespace SYDAFEN.Common.Data.Repository
                     tableCount = tableFieldInfos.Count();
 
                     // Tables are deleted in the mapping's order.
-                    tableFieldInfos.OrderBy(itf => mapping.GetOrder(itf.TableName)).ForEach(itf =>
+                    tableFieldInfos.OrderBy(dtf => mapping.GetOrder(dtf.TableName)).ForEach(dtf =>
                     {
-                        count += Delete<TProvider>(transaction, itf.Parameters,
-                                             itf.SqlOperationMode,
-                                             itf.TableName);
+                        count += Delete<TProvider>(transaction, dtf.Parameters,
+                                             dtf.SqlOperationMode,
+                                             dtf.TableName);
                     });
                 }
 
@@ -273,10 +273,10 @@ namespace SYDAFEN.Common.Data.Repository
 
                     tableCount = tableFieldInfos.Count();
 
-                    tableFieldInfos.OrderBy(dtf => mapping.GetOrder(dtf.TableName)).ForEach(itf =>
+                    tableFieldInfos.OrderBy(dtf => mapping.GetOrder(dtf.TableName)).ForEach(dtf =>
                     {
-                        count += Delete<TProvider>(itf.Parameters, itf.SqlOperationMode,
-                                             itf.TableName);
+                        count += Delete<TProvider>(dtf.Parameters, dtf.SqlOperationMode,
+                                             dtf.TableName);
                     });
                 }
 
