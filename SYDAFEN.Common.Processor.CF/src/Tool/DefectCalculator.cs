@@ -74,7 +74,7 @@ namespace SYDAFEN.Common.Processor.Tool
         {
             // Stays 0 for VriNoDeduction, meaning the whole log is sound.
             var percentDefect = 0;
-            float percentRot, defectPercent;
+            float percentRot, logVolume;
 
             switch (deductionType)
             {
@@ -119,10 +119,10 @@ namespace SYDAFEN.Common.Processor.Tool
 
                 case VolumeDeductionType.Swthd:
                 case VolumeDeductionType.Dhwt:
-                    defectPercent = Cylinder(arg0.Value, arg1.Value);
+                    logVolume = Cylinder(arg0.Value, arg1.Value);
                     // The defect is the outer cylinder less an inner one whose diameter is reduced
                     // by twice arg2 on each side, i.e. a shell of sound wood.
-                    percentDefect = NetFactor(defectPercent, defectPercent - Cylinder(arg0.Value, arg1.Value - (arg2.Value*2)));
+                    percentDefect = NetFactor(logVolume, logVolume - Cylinder(arg0.Value, arg1.Value - (arg2.Value*2)));
                     break;
 
                 case VolumeDeductionType.No3HealthyWoodTaper:

@@ -114,10 +114,10 @@ namespace SYDAFEN.Common.Processor.Tool
 				case VolumeDeductionType.SapRot:
 				case VolumeDeductionType.DeadTop:
 				{
-					float num2 = Cylinder(arg0.Value, arg1.Value);
+					float logVolume = Cylinder(arg0.Value, arg1.Value);
 					// The deduction is the outer cylinder minus an inner cylinder whose diameter
 					// is reduced by twice the arg2 thickness.
-					percent = NetFactor(num2, num2 - Cylinder(arg0.Value, arg1.Value - (arg2.Value*2)));
+					percent = NetFactor(logVolume, logVolume - Cylinder(arg0.Value, arg1.Value - (arg2.Value*2)));
 					break;
 				}
 
