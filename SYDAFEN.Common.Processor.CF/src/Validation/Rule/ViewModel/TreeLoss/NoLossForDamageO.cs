@@ -19,13 +19,13 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeLoss
 
         public override RuleResult Validate(ValidationData validation, ISelfTracking instance)
         {
-            var todo = (TreeDetailVm) instance;
+            var tree = (TreeDetailVm) instance;
             // The damage agent comparison is an exact, case-sensitive match on "O".
-            if (todo.TreeDamages.Any(g => g.DamageAgent == "O"))
+            if (tree.TreeDamages.Any(g => g.DamageAgent == "O"))
             {
                 // Only loss indicators with a non-empty code count. Blank rows do not block the
                 // rule.
-                if (todo.TreeLossIndicators.Any(l => !l.Code.IsNullOrEmpty()))
+                if (tree.TreeLossIndicators.Any(l => !l.Code.IsNullOrEmpty()))
                 {
                     return "Damage 'O' tree cannot have loss.";
                 }
