@@ -13,17 +13,17 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.PlotCluster
     {
         public override RuleResult Validate(ValidationData validation, ISelfTracking instance)
         {
-            var f = (SiteNavigationVm)instance;
+            var siteNavigation = (SiteNavigationVm)instance;
 
             string message;
     
 
                 // Any single blank part fails the whole point, so a partial fix reads as
                 // incomplete.
-                if (f.SiteNavigationLocationElevation.HasValue == false ||
-                    f.SiteNavigationLocationUtmEasting.HasValue == false ||
-                    f.SiteNavigationLocationUtmNorthing.HasValue == false ||
-                    f.SiteNavigationLocationUtmZone.HasValue == false)
+                if (siteNavigation.SiteNavigationLocationElevation.HasValue == false ||
+                    siteNavigation.SiteNavigationLocationUtmEasting.HasValue == false ||
+                    siteNavigation.SiteNavigationLocationUtmNorthing.HasValue == false ||
+                    siteNavigation.SiteNavigationLocationUtmZone.HasValue == false)
                 {
                     message = "Access Point GPS is missing or incomplete.";
                 }
