@@ -343,7 +343,7 @@ namespace SYDAFEN.Common.Processor.Data.TreeListPager
                         int n = 0;
                         var instanceId = (Guid?)td[n++].DbNullable();
                         var prevInstanceId = (Guid?)td[n++].DbNullable();
-                        PagedTreeInfo tpcve = new PagedTreeInfo()
+                        PagedTreeInfo treeInfo = new PagedTreeInfo()
                         {
                             PreviousInstanceId = prevInstanceId,
                             TreeNumber = ((int?)td[n++].DbNullable()),
@@ -359,8 +359,8 @@ namespace SYDAFEN.Common.Processor.Data.TreeListPager
                         //first tree remeasurement data pass will report the previous tree's measurementId
                         //second tree measurement data pass will report the current tree's remeasure tree Id (mentioned above as previous tree id)
                         //etc. These two values are needed to perform the proper lookups for a tree's collection of child records
-                        if (instanceId.HasValue) { tpcve.InstanceIds.Add(instanceId.Value); }
-                        _trees.Add(tpcve);
+                        if (instanceId.HasValue) { treeInfo.InstanceIds.Add(instanceId.Value); }
+                        _trees.Add(treeInfo);
                     });
 
                     #endregion
