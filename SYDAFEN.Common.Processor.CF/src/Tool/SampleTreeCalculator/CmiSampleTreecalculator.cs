@@ -214,20 +214,20 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
 
             // Builds text such as "PJ62 SB30 (2 of 5 less than 1%)". Species under 1% are counted
             // rather than listed, and the bracket appears only when at least one was dropped.
-            var yysp = string.Empty;
-            var spcz = 0;
+            var percentDisplay = string.Empty;
+            var lessThanOnePercentCount = 0;
             foreach (var x in groupedSppList.OrderByDescending(x => x.TotalSpeciesBasalAreaPercent))
             {
                 if (x.TotalSpeciesBasalAreaPercent < 1f)
                 {
-                    spcz++;
+                    lessThanOnePercentCount++;
                     continue;
                 }
 
                 // F0 rounds the percent to a whole number, so 61.6 prints as 62.
-                yysp += x.Species + string.Format("{0:F0} ", x.TotalSpeciesBasalAreaPercent);
+                percentDisplay += x.Species + string.Format("{0:F0} ", x.TotalSpeciesBasalAreaPercent);
             }
-            SpeciesPercents = yysp + (spcz < 1 ? string.Empty : String.Format("({0:F0} of {1:F0} less than 1%)", spcz, groupedSppList.Count));
+            SpeciesPercents = percentDisplay + (lessThanOnePercentCount < 1 ? string.Empty : String.Format("({0:F0} of {1:F0} less than 1%)", lessThanOnePercentCount, groupedSppList.Count));
 
             var orderedLSList = tmpLSList.OrderBy(v => v.QuadrantLabel).ThenByDescending(v => v.BasalArea).ThenBy(
                 v => v.Species);
