@@ -15,16 +15,16 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall
 
             // Sum over nullable percents skips nulls, so all-null species give 0 and report empty.
             // Example: 60 + 30 + null = 90, which is not 100.
-            var x = trackingCollection.Sum(lts => lts.SpeciesPercent);
+            var sum = trackingCollection.Sum(lts => lts.SpeciesPercent);
 
             // The message is attached to the first species row; an empty collection gives a null
             // Instance.
             var result = new RuleResult
             {
                 Instance = trackingCollection.FirstOrDefault(),
-                Message = x == null || x == 0
+                Message = sum == null || sum == 0
                    ? "Layer composition is empty."
-                   : x != 100 ? "Sum of Layer composition is not 100%."
+                   : sum != 100 ? "Sum of Layer composition is not 100%."
                    : null,
                 Properties = new string[] { "SpeciesPercent1" }
             };
