@@ -32,17 +32,17 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail.Remeasur
                 {
                     // Positive means growth. For example, 12.4 now against 12.0 before gives 0.4,
                     // which fails the dead and broken-top checks but passes the live check.
-                    var x = _TreeDetail.TotalHeight.Value - _PreviousTree.TotalHeight.Value;
+                    var delta = _TreeDetail.TotalHeight.Value - _PreviousTree.TotalHeight.Value;
 
                     if (_PreviousTree.IsDead && _TreeDetail.IsDead)
                     {
                         // Dead Trees are set to a .3m growth per visit as an upper bound.
-                        msg = x > 0.3 ? "Dead Tree grew more than 0.3m." : null;
+                        msg = delta > 0.3 ? "Dead Tree grew more than 0.3m." : null;
                     }
                     else if (_PreviousTree.IsBrokenTop == "Y")
                     {
                         // We have set an upper boundary of 0.3m. 
-                        if (x > 0.3)
+                        if (delta > 0.3)
                         {
                             msg = "Broken Top Tree grew more than 0.3m.";
                         }
@@ -50,11 +50,11 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail.Remeasur
                     else if (_PreviousTree.IsLive) // Live Trees.
                     {
                         // Check growth on live trees, rule value - growth in one visit.
-                        if (x > 5)
+                        if (delta > 5)
                         {
                             msg = "Tree grew more than 5m.";
                         }
-                        else if (_TreeDetail.IsBrokenTop == "N" && x < 0)
+                        else if (_TreeDetail.IsBrokenTop == "N" && delta < 0)
                         {
                             msg = "Current Length less than previous visit.";
                         }
