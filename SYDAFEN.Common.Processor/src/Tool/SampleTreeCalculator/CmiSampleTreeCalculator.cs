@@ -192,9 +192,9 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
             SpeciesPercents = percentDisplay + (lessThanOnePercentCount < 1 ? string.Empty : string.Format("({0:F0} of {1:F0} less than 1%)", lessThanOnePercentCount, speciesSumList.Count));
 
             // Orders by quadrant label, then by species basal area total descending.
-            var parks = leadingSpeciesVmList.OrderBy(v => v.QuadrantLabel).ThenByDescending(v => v.BasalArea).ThenBy(v => v.Species);
+            var orderedLSList = leadingSpeciesVmList.OrderBy(v => v.QuadrantLabel).ThenByDescending(v => v.BasalArea).ThenBy(v => v.Species);
 
-            foreach (var p in parks)
+            foreach (var p in orderedLSList)
             {
                 // Blanks tree details for any pick that is neither dominant nor codominant.
                 if (!p.IsCodominant && !p.IsDominant)
@@ -207,7 +207,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
 
             }
             // The final order is by sector before SortTies is applied.
-            return SortTies(parks.OrderBy(s => s.Sector), true);
+            return SortTies(orderedLSList.OrderBy(s => s.Sector), true);
         }
 
         /// <summary>
