@@ -33,7 +33,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
             // calculated.
             base.Calculate(siteVisitSequence, layer);
 
-            var tmpLSList = new IdSelfTrackingCollection<LeadingSpeciesVm>();
+            var leadingSpeciesVmList = new IdSelfTrackingCollection<LeadingSpeciesVm>();
             // Plot multiple for a fixed-radius plot of 11.28 m, which is close to 400 m²; it
             // scales trees above 9 cm diameter, while smaller trees use the fixed multiple of 100
             // set in InitLeadingSppTreeList.
@@ -139,12 +139,12 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                     {
                         ls = lspObjSpp.First();
                         // The code is set on the object taken from nlist, so the item added to
-                        // tmpLSList carries it.
+                        // leadingSpeciesVmList carries it.
                         ls.LeadingCode = "L";
                     }
 
                     if (ls.Species != string.Empty)
-                        tmpLSList.Add(ls);
+                        leadingSpeciesVmList.Add(ls);
                 }
 
                 if (SecondSpp != null)
@@ -159,7 +159,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                     }
 
                     if (ls.Species != string.Empty)
-                        tmpLSList.Add(ls);
+                        leadingSpeciesVmList.Add(ls);
                 }
 
                 if (OtherSpp1 != null)
@@ -174,7 +174,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                     }
 
                     if (ls.Species != string.Empty)
-                        tmpLSList.Add(ls);
+                        leadingSpeciesVmList.Add(ls);
                 }
 
                 if (OtherSpp2 != null)
@@ -190,7 +190,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                     }
 
                     if (ls.Species != string.Empty)
-                        tmpLSList.Add(ls);
+                        leadingSpeciesVmList.Add(ls);
                 }
 
                 // The reset happens outside the null check here, unlike the earlier slots, and has
@@ -208,7 +208,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                     }
 
                     if (ls.Species != string.Empty)
-                        tmpLSList.Add(ls);
+                        leadingSpeciesVmList.Add(ls);
                 }
             }
 
@@ -229,9 +229,9 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
             }
             SpeciesPercents = percentDisplay + (lessThanOnePercentCount < 1 ? string.Empty : String.Format("({0:F0} of {1:F0} less than 1%)", lessThanOnePercentCount, groupedSppList.Count));
 
-            var orderedLSList = tmpLSList.OrderBy(v => v.QuadrantLabel).ThenByDescending(v => v.BasalArea).ThenBy(
+            var orderedLSList = leadingSpeciesVmList.OrderBy(v => v.QuadrantLabel).ThenByDescending(v => v.BasalArea).ThenBy(
                 v => v.Species);
-            // Every tree that reaches tmpLSList passed the dominant/codominant filter, so normally
+            // Every tree that reaches leadingSpeciesVmList passed the dominant/codominant filter, so normally
             // nothing is cleared here. The mutation still runs on the same objects that are
             // returned.
             foreach (var v in orderedLSList)
