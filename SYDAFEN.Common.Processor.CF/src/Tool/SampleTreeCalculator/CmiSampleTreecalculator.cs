@@ -151,10 +151,10 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                 {
                     ls = new LeadingSpeciesVm { Species = string.Empty };
 
-                    var lspObjOsp1 = nlist.Where(x => x.Species == SecondSpp.Species);
-                    if (lspObjOsp1 != null && lspObjOsp1.Any())
+                    var lspObjSsp = nlist.Where(x => x.Species == SecondSpp.Species);
+                    if (lspObjSsp != null && lspObjSsp.Any())
                     {
-                        ls = lspObjOsp1.First();
+                        ls = lspObjSsp.First();
                         ls.LeadingCode = "S";
                     }
 
