@@ -246,8 +246,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
 
             // Sector order is applied last; the earlier quadrant, basal area and species keys only
             // break ties between equal sectors, because OrderBy is a stable sort.
-            var sortedTmpLSList = SortTies(orderedLSList.OrderBy(s => s.Sector), true);
-            return sortedTmpLSList;
+            return SortTies(orderedLSList.OrderBy(s => s.Sector), true);
         }
 
         #endregion
