@@ -18,12 +18,12 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Site
       {
          // Other measurement types, and NOC, get an empty RuleResult rather than null.
          var result = new RuleResult(); 
-         var mr = (PlotMeasurement)instance;
+         var measurement = (PlotMeasurement)instance;
          // NOC is left out here, so for shrubs only NIL can raise the message in the base.
-         if (mr.MeasurementType == PlotMeasurementType.SHRUBS && mr.MeasurementStatus != "NOC")
+         if (measurement.MeasurementType == PlotMeasurementType.SHRUBS && measurement.MeasurementStatus != "NOC")
          {         
             // Copies the tallies into a list so Collection meets the IList the base expects.
-            Collection = mr.ShrubTallies.ToList();
+            Collection = measurement.ShrubTallies.ToList();
             result = base.Validate(data, instance, value);
          }
          return result;
