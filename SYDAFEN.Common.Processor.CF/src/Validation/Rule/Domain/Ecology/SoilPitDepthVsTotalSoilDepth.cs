@@ -10,13 +10,13 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Ecology
   {
     public override RuleResult Validate(ValidationData validation, ISelfTracking instance)
     {
-      var se = (SoilFeatureAssessment)instance;
+      var soilFeatureAssessment = (SoilFeatureAssessment)instance;
       // Max throws on a null SoilDescriptions. On an empty list of nullable depths it returns
       // null, so an entered pit depth then fails.
-      var max = se.SoilDescriptions.Max(s => s.Depth);
+      var max = soilFeatureAssessment.SoilDescriptions.Max(s => s.Depth);
       // No pit depth passes. Otherwise the deepest horizon must equal the pit depth exactly: 40
       // against 40 passes, and 40 against 45 fails.
-      return (se.PitDepth == null || (max != null && max == se.PitDepth.Value))
+      return (soilFeatureAssessment.PitDepth == null || (max != null && max == soilFeatureAssessment.PitDepth.Value))
         ? null
         : "Deepest Horizon Depth not equal Pit Depth.";
     }
