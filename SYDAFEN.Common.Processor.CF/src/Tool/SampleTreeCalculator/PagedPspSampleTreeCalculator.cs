@@ -34,31 +34,31 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
 
             foreach (var persisted in persistedTreeList)
             {
-                var d = (float?) persisted[2].DbNullable();
+                var diameter = (float?) persisted[2].DbNullable();
                 // Diameter is halved to a radius and scaled by 1/100, so 30 gives 0.15; a null
                 // diameter stays null through this step.
-                var dd = d / 200f;
+                var radius = diameter / 200f;
 
                 // Crown class is null only if the column is null, but the query already replaces
                 // nulls with '?', which matches none of the C/D/H flags.
-                var ccd = (string) persisted[4].DbNullable();
+                var crownClass = (string) persisted[4].DbNullable();
                 var newLs = new LeadingSpeciesVm
                 {
                     LeadingCode = string.Empty,
                     TreeNumber = ((int) persisted[0]).ToString(),
                     Species = (string) persisted[1],
-                    Diameter = d,
+                    Diameter = diameter,
                     Height = (float?) persisted[3].DbNullable(),
-                    CrownClass = ccd,
+                    CrownClass = crownClass,
                     QuadrantLabel = (string) persisted[5],
                     Sector = (int) persisted[7],
                     
 
-                    BasalArea = (float) (Calculations.CircleAreaFromRadius(dd)*plotMultiple*plotWeight).Value,
+                    BasalArea = (float) (Calculations.CircleAreaFromRadius(radius)*plotMultiple*plotWeight).Value,
                     BasalAreaPercent = 0,
-                    IsCodominant = (ccd == "C"),
-                    IsDominant = (ccd == "D"),
-                    IsHighIntermediate = (ccd == "H"),
+                    IsCodominant = (crownClass == "C"),
+                    IsDominant = (crownClass == "D"),
+                    IsHighIntermediate = (crownClass == "H"),
                     IsBroken = ((string) persisted[6]).IsYes(),
                     Id = (Guid) persisted[8],
                     Distance = (float?) persisted[9].DbNullable(),
