@@ -179,20 +179,20 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
                 (tvm.Distance.HasValue && tvm.Distance <= 5.64f));
             // Ties in diameter keep the first tree in list order, so an equal-diameter tree
             // earlier in the list still raises the message.
-            var atv = queryable.OrderByDescending(o => o.Diameter.Value).FirstOrDefault();
+            var largestTree = queryable.OrderByDescending(o => o.Diameter.Value).FirstOrDefault();
 
-            if (atv == null)
+            if (largestTree == null)
             {
                 return null;
             }
 
             // Passes only when this tree is itself the largest candidate.
-            if (atv.Id == td.Id)
+            if (largestTree.Id == td.Id)
             {
                 return null;
             }
 
-            return string.Format("There is a larger Live, D/C {0} tree within 5.64m (possibly #{1}).", sampleType, atv.Number);
+            return string.Format("There is a larger Live, D/C {0} tree within 5.64m (possibly #{1}).", sampleType, largestTree.Number);
         }
 
     }

@@ -77,7 +77,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
             // The candidate is the largest-diameter live D or C tree of the calculated species
             // within 5.64 m. OrderByDescending is stable, so when diameters tie, the first tree in
             // list order wins.
-            var lst = trees.Where(tvm => tvm.PlotMeasurementType == PlotMeasurementType.TM
+            var largestTree = trees.Where(tvm => tvm.PlotMeasurementType == PlotMeasurementType.TM
                                          && tvm.Species == calculated.Species
                                          && tvm.Diameter != null
                                          && tvm.IsLive
@@ -87,7 +87,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
                            .FirstOrDefault();
             // With no candidate there is nothing new to report, so only the earlier result is
             // carried forward.
-            if (lst == null)
+            if (largestTree == null)
             {
                 if (exisitingValidation != null)
                 {
@@ -95,10 +95,10 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
                 }
 
             } else { 
-                results.Add(new RuleResult { Instance = lst, Message = $"IPC may be missing {sampleType} sample tree (possibly #{lst.Number})." });
+                results.Add(new RuleResult { Instance = largestTree, Message = $"IPC may be missing {sampleType} sample tree (possibly #{largestTree.Number})." });
                 // The earlier BR100.6 result is re-added only when it points at a different tree
                 // than the new candidate, so one tree never gets two results from this rule.
-                if (exisitingValidation != null && ((TreeDetailVm)exisitingValidation.Instance)?.Id != lst.Id)
+                if (exisitingValidation != null && ((TreeDetailVm)exisitingValidation.Instance)?.Id != largestTree.Id)
                 {
                     results.Add(exisitingValidation);
                 }
@@ -190,7 +190,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
             }
             // The search runs over every tree in _global.TreeDetails, not only the instance being
             // validated. Any larger qualifying tree anywhere in the plot is reported.
-            var lst = _global.TreeDetails.Where(tvm => tvm.PlotMeasurementType == PlotMeasurementType.TM 
+            var largestTree = _global.TreeDetails.Where(tvm => tvm.PlotMeasurementType == PlotMeasurementType.TM 
                                                 && tvm.Species == calculated.Species
                                                 && tvm.Diameter != null 
                                                 && tvm.IsLive 
@@ -199,16 +199,16 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
                                                 && tvm.Distance <= 5.64f)
                                           .OrderByDescending(o => o.Diameter.Value)
                                           .FirstOrDefault();
-            if (lst == null)
+            if (largestTree == null)
             {
                 return null;
             }
             // The flagged tree is itself the largest qualifying tree, so the selection is correct.
-            if (lst.Id == td.Id)
+            if (largestTree.Id == td.Id)
             {
                 return null;
             }
-            return $"There is a larger Live, D/C {sampleType} tree within 5.64m (possibly #{lst.Number}).";
+            return $"There is a larger Live, D/C {sampleType} tree within 5.64m (possibly #{largestTree.Number}).";
         }
         #endregion
     }
