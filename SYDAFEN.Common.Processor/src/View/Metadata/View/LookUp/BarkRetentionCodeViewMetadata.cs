@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Bark Retention";
             this.DefaultCode = "1";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a bark retention.");
+            this.ToolTip = new TextToolTip("Select a bark retention.");
         }
     }
 }

@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Basal Diameter Class";
             this.DefaultCode = "2";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a basal diameter class.");
+            this.ToolTip = new TextToolTip("Select a basal diameter class.");
         }
     }
 }

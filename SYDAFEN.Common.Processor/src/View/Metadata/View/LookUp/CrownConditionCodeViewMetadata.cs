@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Crown Condition";
             this.DefaultCode = "1";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a crown condition.");
+            this.ToolTip = new TextToolTip("Select a crown condition.");
         }
     }
 }

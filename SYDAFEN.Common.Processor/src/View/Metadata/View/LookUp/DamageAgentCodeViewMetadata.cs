@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Damage Agent";
             this.DefaultCode = "VT";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a damage agent.");
+            this.ToolTip = new TextToolTip("Select a damage agent.");
         }
     }
 }

@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Decay Class";
             this.DefaultCode = "1";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a decay class.");
+            this.ToolTip = new TextToolTip("Select a decay class.");
         }
     }
 }

@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Disturbance";
             this.DefaultCode = string.Empty;
-            this.ToolTip = (IToolTip)new TextToolTip("Select a disturbance.");
+            this.ToolTip = new TextToolTip("Select a disturbance.");
         }
     }
 }

@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Herb Cover Type";
             this.DefaultCode = "HE";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a herb cover type.");
+            this.ToolTip = new TextToolTip("Select a herb cover type.");
         }
     }
 }

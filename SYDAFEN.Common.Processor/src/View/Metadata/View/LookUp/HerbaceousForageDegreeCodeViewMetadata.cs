@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Herbaceous Forage Degree";
             this.DefaultCode = "N";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a herbaceous forage degree.");
+            this.ToolTip = new TextToolTip("Select a herbaceous forage degree.");
         }
     }
 }

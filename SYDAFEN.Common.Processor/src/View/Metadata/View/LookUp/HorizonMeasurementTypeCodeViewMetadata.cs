@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Soil Horizon Measurement Type";
             this.DefaultCode = "D";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a soil horizon measurement type.");
+            this.ToolTip = new TextToolTip("Select a soil horizon measurement type.");
         }
     }
 }

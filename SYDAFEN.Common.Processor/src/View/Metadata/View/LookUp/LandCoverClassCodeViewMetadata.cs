@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Land Cover Component";
             this.DefaultCode = "V";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a land cover component.");
+            this.ToolTip = new TextToolTip("Select a land cover component.");
         }
     }
 }

@@ -14,7 +14,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Layer";
             this.DefaultCode = "1";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a layer.");
+            this.ToolTip = new TextToolTip("Select a layer.");
             // Code T is removed from the choices offered by this picker.
             Excludes = new[] {"T"};
         }

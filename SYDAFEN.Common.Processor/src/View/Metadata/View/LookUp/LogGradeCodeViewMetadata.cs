@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Log Grade";
             this.DefaultCode = "D";
-            this.ToolTip = (IToolTip)new TextToolTip("Select a log grade.");
+            this.ToolTip = new TextToolTip("Select a log grade.");
         }
     }
 }

@@ -16,7 +16,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
             base.IsNullable = true;
             this.Label = "Select Measurement Anomaly Reason";
             this.DefaultCode = "N";
-            this.ToolTip = (IToolTip)new TextToolTip("Select a measurement anomaly reason.");
+            this.ToolTip = new TextToolTip("Select a measurement anomaly reason.");
         }
     }
 }

@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Modifying Process";
             this.DefaultCode = "N";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a modifying process.");
+            this.ToolTip = new TextToolTip("Select a modifying process.");
         }
     }
 }

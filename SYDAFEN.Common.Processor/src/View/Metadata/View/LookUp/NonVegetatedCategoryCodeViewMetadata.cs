@@ -16,7 +16,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
             this.Label = "Select Non-Vegetated Category";
             // This is set to null explicitly, not left unset.
             this.DefaultCode = null;
-            this.ToolTip = (IToolTip)new TextToolTip("Select a non-vegetated category.");
+            this.ToolTip = new TextToolTip("Select a non-vegetated category.");
         }
     }
 }

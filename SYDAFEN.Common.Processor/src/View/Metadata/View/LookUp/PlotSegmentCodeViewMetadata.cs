@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Plot Segment";
             this.DefaultCode = "FULL";
-            this.ToolTip = (IToolTip)new TextToolTip("Select a plot segment.");
+            this.ToolTip = new TextToolTip("Select a plot segment.");
         }
     }
 }

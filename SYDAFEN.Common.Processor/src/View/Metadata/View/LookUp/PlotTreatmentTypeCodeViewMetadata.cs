@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Plot Treatment Type";
             this.DefaultCode = "NO";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a plot treatment type.");
+            this.ToolTip = new TextToolTip("Select a plot treatment type.");
         }
     }
 }

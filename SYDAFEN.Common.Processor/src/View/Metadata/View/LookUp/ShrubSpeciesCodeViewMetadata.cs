@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Shrub Species";
             this.DefaultCode = string.Empty;
-            this.ToolTip = (IToolTip)new TextToolTip("Select shrub species.");
+            this.ToolTip = new TextToolTip("Select shrub species.");
         }
     }
 }

@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Site Position Meso";
             this.DefaultCode = "F";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a site position meso.");
+            this.ToolTip = new TextToolTip("Select a site position meso.");
         }
     }
 }

@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Soil Colour";
             this.DefaultCode = "M";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a soil colour.");
+            this.ToolTip = new TextToolTip("Select a soil colour.");
         }
     }
 }

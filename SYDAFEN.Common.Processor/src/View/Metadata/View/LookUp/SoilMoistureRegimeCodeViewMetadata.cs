@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Soil Moisture Regime";
             this.DefaultCode = "4";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a soil moisture regime.");
+            this.ToolTip = new TextToolTip("Select a soil moisture regime.");
         }
     }
 }

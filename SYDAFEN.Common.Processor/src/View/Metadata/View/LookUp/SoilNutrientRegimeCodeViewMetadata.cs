@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Soil Nutrient Regime";
             this.DefaultCode = "C";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a soil nutrient regime.");
+            this.ToolTip = new TextToolTip("Select a soil nutrient regime.");
         }
     }
 }

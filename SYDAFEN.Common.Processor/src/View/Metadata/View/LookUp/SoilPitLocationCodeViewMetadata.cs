@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Pit Location";
             this.DefaultCode = "OS";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a pit location.");
+            this.ToolTip = new TextToolTip("Select a pit location.");
         }
     }
 }

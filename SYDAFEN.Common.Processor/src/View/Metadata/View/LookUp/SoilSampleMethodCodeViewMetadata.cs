@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Soil Sample Method";
             this.DefaultCode = "C";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a soil sample method.");
+            this.ToolTip = new TextToolTip("Select a soil sample method.");
         }
     }
 }

@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Soil Sample Type";
             this.DefaultCode = "OS";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a soil sample type.");
+            this.ToolTip = new TextToolTip("Select a soil sample type.");
         }
     }
 }

@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Soil Texture";
             this.DefaultCode = "L";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a soil texture.");
+            this.ToolTip = new TextToolTip("Select a soil texture.");
         }
     }
 }

@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Substrate Type";
             this.DefaultCode = "1";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a Substrate Type.");
+            this.ToolTip = new TextToolTip("Select a Substrate Type.");
         }
     }
 }

@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Mortality Basis";
             this.DefaultCode = string.Empty;
-            this.ToolTip = (IToolTip)new TextToolTip("Select a Succession Mortality Basis Type.");
+            this.ToolTip = new TextToolTip("Select a Succession Mortality Basis Type.");
         }
     }
 }

@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Surface Expression";
             this.DefaultCode = "N";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a surface expression.");
+            this.ToolTip = new TextToolTip("Select a surface expression.");
         }
     }
 }

@@ -15,7 +15,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.LookUp
         {
             this.Label = "Select Vertical Complexity";
             this.DefaultCode = "3";
-            this.ToolTip = (IToolTip) new TextToolTip("Select a vertical complexity.");
+            this.ToolTip = new TextToolTip("Select a vertical complexity.");
         }
     }
 }

@@ -24,7 +24,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                 this.ErrorMsg = "Unable to save the VRI Header.";
                 this.Label = "Inventory Header";
                 this.Tag = this.Label;
-                this.ToolTip = (IToolTip) new TextToolTip(this.Label);
+                this.ToolTip = new TextToolTip(this.Label);
                 this.SaveMsg = "Saving Header...";
             _dataGlobal = dataGlobal;
 
@@ -60,7 +60,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                     CanUndo = false,
                     Label = "Site Access",
                     Multiline = true,
-                    ToolTip = (IToolTip) new ActionToolTip("Click to enter site acccess info.",
+                    ToolTip = new ActionToolTip("Click to enter site acccess info.",
                         "Loading site access info..."),
                     Property = "SiteAccessCodes"
                 };
@@ -75,7 +75,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                 {
                     Label = "Comments:",                  
                     Multiline = true,
-                    ToolTip = (IToolTip) new TextToolTip("Enter comments.")
+                    ToolTip = new TextToolTip("Enter comments.")
                 };
             }
         }
@@ -95,7 +95,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                     Label = "CW Debris".AppendColon(),
                     Tag = "CWD RESP",
                     ToolTip =
-                        (IToolTip) new TextToolTip(this.CrewMemberResponsibilityToolTipMessage("CW Debris")),
+                        new TextToolTip(this.CrewMemberResponsibilityToolTipMessage("CW Debris")),
                     VisibilityFilter = SiteVisitFilter.CoarseWoodyDebrisIncludeQa
                 };
             }
@@ -109,7 +109,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                 {
                     Label = "Ecology:",
                     Tag = "ECO RESP",
-                    ToolTip = (IToolTip) new TextToolTip(this.CrewMemberResponsibilityToolTipMessage("ecological")),
+                    ToolTip = new TextToolTip(this.CrewMemberResponsibilityToolTipMessage("ecological")),
                     VisibilityFilter = SiteVisitFilter.EcologyIncludeQa
                 };
             }
@@ -125,7 +125,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                     Label = "Succ. Int.".AppendColon(),
                     Tag = "SI RESP",
                     ToolTip =
-                        (IToolTip) new TextToolTip(this.CrewMemberResponsibilityToolTipMessage("Succ. Int.")),
+                        new TextToolTip(this.CrewMemberResponsibilityToolTipMessage("Succ. Int.")),
                     VisibilityFilter = SiteVisitFilter.SuccessionInterpretationIncludeQa
                 };
             }
@@ -141,7 +141,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                 return new ControlMetadata((PropertyMetadata) this.ClassMetadata.CrewMemberTreeResponsibility)
                 {
                     Label = "Tree:",
-                    ToolTip = (IToolTip) new TextToolTip(this.CrewMemberResponsibilityToolTipMessage("tree")),
+                    ToolTip = new TextToolTip(this.CrewMemberResponsibilityToolTipMessage("tree")),
                     Tag = "TREE RESP"
                 };
             }
@@ -154,7 +154,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                 return new ControlMetadata((PropertyMetadata) this.ClassMetadata.EndDate)
                 {
                     Label = "End Date:",
-                    ToolTip = (IToolTip) new TextToolTip("Enter the survey end date.")
+                    ToolTip = new TextToolTip("Enter the survey end date.")
                 };
             }
         }
@@ -172,7 +172,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                     Label = "Helper:",
                     Name = "FirstCrewMemberHelperResponsibility",
                     Tag = "HELPER1",
-                    ToolTip = (IToolTip) new TextToolTip("Select first helper crew member."),
+                    ToolTip = new TextToolTip("Select first helper crew member."),
                     VisibilityFilter = SiteVisitFilter.CmiNfiVriPspIncludeQa
                 };
             }
@@ -188,7 +188,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                 return new ControlMetadata((PropertyMetadata) this.ClassMetadata.IsStemMapRequired)
                 {
                     Label = "Stem Map Req.",
-                    ToolTip = (IToolTip) new TextToolTip("Indicates if a stem mapping is required."),
+                    ToolTip = new TextToolTip("Indicates if a stem mapping is required."),
                     Enabled = false
                 };
             }
@@ -207,7 +207,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                     Label = this.ClassMetadata.NotesToCrew.Name.AppendColon(),
                     Multiline = true,
                     ReadOnly = true,
-                    ToolTip = (IToolTip) new TextToolTip("Notes to the crew for this Site.")
+                    ToolTip = new TextToolTip("Notes to the crew for this Site.")
                 };
             }
         }
@@ -224,7 +224,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                 {
                     Label = "Helper:",
                     Name = "SecondCrewMemberHelperResponsibility",
-                    ToolTip = (IToolTip) new TextToolTip("Select second helper crew member."),
+                    ToolTip = new TextToolTip("Select second helper crew member."),
                     Tag = "HELPER2",
                     VisibilityFilter = SiteVisitFilter.CmiNfiVriPspIncludeQa
                 };
@@ -276,7 +276,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                 return new ControlMetadata((PropertyMetadata) this.ClassMetadata.StartDate)
                 {
                     Label = label,
-                    ToolTip = (IToolTip) new TextToolTip("Enter the" + survey +"date.")
+                    ToolTip = new TextToolTip("Enter the" + survey +"date.")
                 };
             }
         }

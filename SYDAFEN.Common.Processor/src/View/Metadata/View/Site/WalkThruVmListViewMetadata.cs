@@ -16,7 +16,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
         {
             this.Label = "Walk Throughs (Polygon Boundary)";
             this.Tag = this.Label;
-            this.ToolTip = (IToolTip) new TextToolTip(this.Label);
+            this.ToolTip = new TextToolTip(this.Label);
             this.SaveMsg = "Saving Walk Through Details...";
             this.ErrorMsg = "Unable to save Walk Details.";
         }
@@ -32,7 +32,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                 return new ControlMetadata((PropertyMetadata) this.ClassMetadata.Azimuth)
                 {
                     Label = "Brg",
-                    ToolTip = (IToolTip) new TextToolTip("Enter bearing to plot center")
+                    ToolTip = new TextToolTip("Enter bearing to plot center")
                 };
             }
         }
@@ -50,7 +50,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                     CanUndo = false,
                     Multiline = true,
                     Label = "Add F2",
-                    ToolTip = (IToolTip) new TextToolTip("Click to Add Record"),
+                    ToolTip = new TextToolTip("Click to Add Record"),
                     Property = "_btnAdd"
                 };
             }
@@ -65,7 +65,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                     CanUndo = false,
                     Multiline = true,
                     Label = "Del F3",
-                    ToolTip = (IToolTip) new TextToolTip("Click to Delete Current Record"),
+                    ToolTip = new TextToolTip("Click to Delete Current Record"),
                     Property = "_btnDelete"
                 };
             }
@@ -80,7 +80,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                     CanUndo = false,
                     Multiline = true,
                     Label = "Edit F4",
-                    ToolTip = (IToolTip) new TextToolTip("Click to Edit Record"),
+                    ToolTip = new TextToolTip("Click to Edit Record"),
                     Property = "_btnEdit"
                 };
             }
@@ -116,7 +116,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                     // A null radius gives the text "no cluster " instead of a number.
                     maxDistance = plotRadius.HasValue ? (plotRadius * 2f).ToString() : "no cluster ";
                 }
-                controlMetadata.ToolTip = (IToolTip) new TextToolTip(string.Format("IPC to Boundary Distance (max {0}m)", (object) maxDistance));
+                controlMetadata.ToolTip = new TextToolTip(string.Format("IPC to Boundary Distance (max {0}m)", (object) maxDistance));
                 return controlMetadata;
             }
         }
@@ -144,7 +144,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                 {
                     Format = "F1",
                     Label = "Pin1",
-                    ToolTip = (IToolTip) new TextToolTip("Pin1 Calculated"),
+                    ToolTip = new TextToolTip("Pin1 Calculated"),
                     ReadOnly = true
                 };
             }
@@ -158,7 +158,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                 {
                     Format = "F1",
                     Label = "Pin2",
-                    ToolTip = (IToolTip) new TextToolTip("Pin2 Calculated"),
+                    ToolTip = new TextToolTip("Pin2 Calculated"),
                     ReadOnly = true
                 };
             }
@@ -172,7 +172,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                 {
                     Format = "F1",
                     Label = "Pin3",
-                    ToolTip = (IToolTip) new TextToolTip("Pin3 Calculated"),
+                    ToolTip = new TextToolTip("Pin3 Calculated"),
                     ReadOnly = true
                 };
             }
@@ -186,7 +186,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                 {
                     Format = "F1",
                     Label = "Pin4",
-                    ToolTip = (IToolTip) new TextToolTip("Pin4 Calculated"),
+                    ToolTip = new TextToolTip("Pin4 Calculated"),
                     ReadOnly = true
                 };
             }
