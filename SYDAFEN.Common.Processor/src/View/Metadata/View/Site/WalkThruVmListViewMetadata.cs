@@ -116,7 +116,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                     // A null radius gives the text "no cluster " instead of a number.
                     maxDistance = plotRadius.HasValue ? (plotRadius * 2f).ToString() : "no cluster ";
                 }
-                controlMetadata.ToolTip = new TextToolTip(string.Format("IPC to Boundary Distance (max {0}m)", (object) maxDistance));
+                controlMetadata.ToolTip = new TextToolTip(string.Format("IPC to Boundary Distance (max {0}m)", maxDistance));
                 return controlMetadata;
             }
         }
