@@ -48,24 +48,24 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
             {
                 // Candidate: the live dominant or codominant tree ("D" or "C") within 5.64 of plot
                 // centre with the largest diameter; a null diameter sorts below any value.
-                var t = treeList.Where(
+                var topHeight = treeList.Where(
                     td => td.IsLive && td.CrownClass != null
                         && (td.CrownClass == "D" || td.CrownClass == "C") && td.Distance != null
                         && td.Distance <= 5.64f
                     ).OrderByDescending(o => o.Diameter).FirstOrDefault();
-                if (t != null)
+                if (topHeight != null)
                 {
                     // A BR100.3 result on a different tree is kept alongside the new suggestion;
                     // on the same tree only the suggestion is returned.
-                    if (existing is not null && ((IdSelfTracking)(existing.Instance as TreeDetailVm)).Id != ((IdSelfTracking)t).Id)
+                    if (existing is not null && ((IdSelfTracking)(existing.Instance as TreeDetailVm)).Id != ((IdSelfTracking)topHeight).Id)
                     {
                         result.Add(existing);
                     }
                     result.Add(new RuleResult
                     {
-                        Instance = t
+                        Instance = topHeight
                         ,
-                        Message = $"Plot should have a Top Height sample tree (probably #{t.Number})."
+                        Message = $"Plot should have a Top Height sample tree (probably #{topHeight.Number})."
                     });
                 }
                 else
