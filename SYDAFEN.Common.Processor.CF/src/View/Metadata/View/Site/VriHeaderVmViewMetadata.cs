@@ -247,19 +247,19 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
             get
             {
                 var lbl = "Survey Date:";
-                var tt = " survey start ";
+                var survey = " survey start ";
                 // For permanent sample plots, sequence 0 gives a "Current Date" label and any
                 // later sequence gives "Establish Date". Other purposes always show "Survey Date".
                 if (_dataGlobal.SitePurpose.IsPsp())
                 {
                     lbl = SiteVisitSequence == 0 ? "Current Date" : "Establish Date";
-                    tt = SiteVisitSequence == 0 ? " current " : " establish ";
+                    survey = SiteVisitSequence == 0 ? " current " : " establish ";
                 }
 
                 var md = new ControlMetadata(ClassMetadata.StartDate)
                 {
                     Label = lbl,
-                    ToolTip = new TextToolTip("Enter the" + tt + "date.")
+                    ToolTip = new TextToolTip("Enter the" + survey + "date.")
                 };
 
                 return md;
