@@ -252,8 +252,8 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
                 // later sequence gives "Establish Date". Other purposes always show "Survey Date".
                 if (_dataGlobal.SitePurpose.IsPsp())
                 {
-                    lbl = SiteVisitSequence == 0 ? "Current Date" : "Establish Date";
-                    survey = SiteVisitSequence == 0 ? " current " : " establish ";
+                    lbl = SiteVisitSequence == SiteVisitSequence.Current ? "Current Date" : "Establish Date";
+                    survey = SiteVisitSequence == SiteVisitSequence.Current ? " current " : " establish ";
                 }
 
                 var md = new ControlMetadata(ClassMetadata.StartDate)
