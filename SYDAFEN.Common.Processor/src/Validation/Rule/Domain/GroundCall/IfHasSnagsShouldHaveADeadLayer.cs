@@ -10,11 +10,11 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall
     {
         public override RuleResult Validate(ValidationData validation, ISelfTracking instance)
         {
-            var instance1 = (CalibrationCall) instance;
+            var call = (CalibrationCall) instance;
             // Only a recorded dead-stem count triggers this, and a count of zero still requires a
             // dead layer.
-            if (instance1.DeadStemsPerHectare != null)
-                if (instance1.OcularLayers.All(layer => layer.Code != "D"))
+            if (call.DeadStemsPerHectare != null)
+                if (call.OcularLayers.All(layer => layer.Code != "D"))
                     return "Have Dead Stems count but no dead layer.";
             return null;
         }
