@@ -171,10 +171,10 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                     // A species becomes a sample tree for this quadrant only when a dominant or
                     // codominant tree of it lies within the limiting distance there, so some
                     // quadrants can end up with no leading or second entry.
-                    var enumerable = topquadspecies.Where(x => x.Species == LeadingSpp.Species);
-                    if (enumerable != null && enumerable.Any())
+                    var sppDetail = topquadspecies.Where(x => x.Species == LeadingSpp.Species);
+                    if (sppDetail != null && sppDetail.Any())
                     {
-                        value = enumerable.First();
+                        value = sppDetail.First();
                         value.LeadingCode = "L";
                     }
 
@@ -187,10 +187,10 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                 if (SecondSpp != null)
                 {
                     value = new LeadingSpeciesVm { Species = string.Empty };
-                    var enumerable1 = topquadspecies.Where(x => x.Species == SecondSpp.Species);
-                    if (enumerable1 != null && enumerable1.Any())
+                    var sppDetail = topquadspecies.Where(x => x.Species == SecondSpp.Species);
+                    if (sppDetail != null && sppDetail.Any())
                     {
-                        value = enumerable1.First();
+                        value = sppDetail.First();
                         value.LeadingCode = "S";
                     }
 
@@ -205,10 +205,10 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                     value = new LeadingSpeciesVm { Species = string.Empty };
                     // Other species also need IsCmiSampleTreeSpecies, while the leading and second
                     // species do not.
-                    var enumerable2 = topquadspecies.Where(x => x.Species == OtherSpp1.Species && x.IsCmiSampleTreeSpecies);
-                    if (enumerable2 != null && enumerable2.Any())
+                    var sppDetail = topquadspecies.Where(x => x.Species == OtherSpp1.Species && x.IsCmiSampleTreeSpecies);
+                    if (sppDetail != null && sppDetail.Any())
                     {
-                        value = enumerable2.First();
+                        value = sppDetail.First();
                         value.LeadingCode = "O";
                     }
 
@@ -221,10 +221,10 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                 if (OtherSpp2 != null)
                 {
                     value = new LeadingSpeciesVm { Species = string.Empty };
-                    var enumerable3 = topquadspecies.Where(x => x.Species == OtherSpp2.Species && x.IsCmiSampleTreeSpecies);
-                    if (enumerable3 != null && enumerable3.Any())
+                    var sppDetail = topquadspecies.Where(x => x.Species == OtherSpp2.Species && x.IsCmiSampleTreeSpecies);
+                    if (sppDetail != null && sppDetail.Any())
                     {
-                        value = enumerable3.First();
+                        value = sppDetail.First();
                         value.LeadingCode = "O";
                     }
 
@@ -237,10 +237,10 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                 if (OtherSpp3 != null)
                 {
                     value = new LeadingSpeciesVm { Species = string.Empty };
-                    var enumerable4 = topquadspecies.Where(x => x.Species == OtherSpp3.Species && x.IsCmiSampleTreeSpecies);
-                    if (enumerable4 != null && enumerable4.Any())
+                    var sppDetail = topquadspecies.Where(x => x.Species == OtherSpp3.Species && x.IsCmiSampleTreeSpecies);
+                    if (sppDetail != null && sppDetail.Any())
                     {
-                        value = enumerable4.First();
+                        value = sppDetail.First();
                         value.LeadingCode = "O";
                     }
 
