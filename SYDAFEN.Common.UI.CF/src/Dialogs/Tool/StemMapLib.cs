@@ -34,7 +34,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
         /// </summary>
         public List<TreeMap> BuildPlotList(IIdSelfTrackingCollection<TreeDetailVm> treeDetails, Guid? currentTreeId, bool useAll)
         {
-            var p = new CartesianPoint();
+            var point = new CartesianPoint();
             var result = new List<TreeMap>();
             if (_fetchFromRepository)
             {
@@ -72,7 +72,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                     // or an InvalidCastException is thrown.
                     var azi = (int)tree[AZIMCOL];
                     var dist = (float)tree[DISTCOL];
-                    p = ConvertPolarToCartesianPoint(new PolarPoint { _Degree = azi, _Distance = dist });
+                    point = ConvertPolarToCartesianPoint(new PolarPoint { _Degree = azi, _Distance = dist });
 
                     result.Add(new TreeMap
                     {
@@ -81,8 +81,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                         _ReverseAzimuth = ReverseAzimuth(azi),
                         _Distance = dist,
                         _IsOutOfPlot = (bool)tree[5],
-                        _XInitial = p._X,
-                        _YInitial = p._Y,
+                        _XInitial = point._X,
+                        _YInitial = point._Y,
                         _HasData = true,
                         _IsCurrentTree = currentTreeId == (Guid)tree[0],
                         _SiteVisitId = siteVisitId.Value
@@ -102,7 +102,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                     // the map.
                     if (tree != null)
                     {
-                        p = ConvertPolarToCartesianPoint(new PolarPoint { _Degree = tree.Azimuth.Value, _Distance = tree.Distance.Value });
+                        point = ConvertPolarToCartesianPoint(new PolarPoint { _Degree = tree.Azimuth.Value, _Distance = tree.Distance.Value });
 
                         result.Add(new TreeMap
                         {
@@ -111,8 +111,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                             _ReverseAzimuth = ReverseAzimuth(tree.Azimuth),
                             _Distance = tree.Distance,
                             _IsOutOfPlot = tree.IsOutOfPlot,
-                            _XInitial = p._X,
-                            _YInitial = p._Y,
+                            _XInitial = point._X,
+                            _YInitial = point._Y,
                             _HasData = true,
                             _IsCurrentTree = currentTreeId == treeId,
                             _SiteVisitId = tree.SiteVisitId

@@ -44,7 +44,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
         Guid? siteVisitId = global.GetSiteVisitId(SiteVisitSequence.Current);
 
-        IList<object[]> foo = processor.SelectQueryPassThrough($@"SELECT 
+        IList<object[]> flatTreeData = processor.SelectQueryPassThrough($@"SELECT 
               TreeId, 
               TreeNumber, 
               Azimuth, 
@@ -58,7 +58,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 		          AND Azimuth > 0
 		          AND Distance > 0");
 
-        foo.ForEach(tree =>
+        flatTreeData.ForEach(tree =>
         {
           // These casts unbox, so they throw unless the query returns exactly int and float for
           // these columns.
