@@ -66,15 +66,15 @@ namespace SYDAFEN.Common.UI.Buttons
             // description.
             if (UseCodeDescriptionForDisplay)
             {
-                var d = NextDescription;
-                CodeText = d.Value;
-                SetToolTip(d.Description);
+                var code = NextDescription;
+                CodeText = code.Value;
+                SetToolTip(code.Description);
             }
             else
             {
-                var c = NextCode;
-                CodeText = c.Value;
-                SetToolTip(c.Description);
+                var code = NextCode;
+                CodeText = code.Value;
+                SetToolTip(code.Description);
             }
         }
     }
