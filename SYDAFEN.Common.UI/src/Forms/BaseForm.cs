@@ -269,13 +269,13 @@ namespace SYDAFEN.Common.UI.Forms {
         /// and a form shown modally is hidden, not disposed, on close.
         /// </summary>
         protected BaseForm DisplayDialog(Type type, params InjectorParameter[] parameters) {
-            var f = parameters == null || !parameters.Any()
+            var baseForm = parameters == null || !parameters.Any()
                 ? (BaseForm)Injector.Resolve(type)
                 : (BaseForm)Injector.Resolve(type, parameters);
 
-            f.ShowDialog();
+            baseForm.ShowDialog();
 
-            return f;
+            return baseForm;
         }
 
         /// <summary>
