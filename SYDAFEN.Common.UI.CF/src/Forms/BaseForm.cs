@@ -329,8 +329,7 @@ namespace SYDAFEN.Common.UI.Forms
         /// </summary>
         protected bool InvokeKeyPress(Func<bool> fnd)
         {
-            var ReturnValue = (bool)Invoke(fnd);
-            return ReturnValue;
+            return (bool)Invoke(fnd);
         }
 
         protected virtual bool OnAlt()
