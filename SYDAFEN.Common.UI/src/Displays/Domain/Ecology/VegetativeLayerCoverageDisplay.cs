@@ -1,4 +1,5 @@
 using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.Display.Core;
 using SYDAFEN.Common.Processor.Validation.Metadata.Core;
 using SYDAFEN.Common.Utility.Tracking;
@@ -45,10 +46,10 @@ namespace SYDAFEN.Common.UI.Displays.Domain.Ecology
             // resolve.
             var detection = DomainProcessor.VegetativePlotItem(layer.VegetativePlotItemId);
             var plot = DomainProcessor.PlotMeasurement(detection.PlotMeasurementId);
-            // A MeasurementType integer value of 262144 gives "Tree & Shrub", and anything else
+            // A MeasurementType of PlotMeasurementType.TAS gives "Tree & Shrub", and anything else
             // gives "Herb & Moss". This matches the labels used by the plot item and layer summary
             // displays.
-            return string.Format("{0} #{1} Layer {2}", (int)plot.MeasurementType == 262144 ? "Tree & Shrub" : "Herb & Moss", detection.SequenceNumber, layer.ForestCoverLayer);
+            return string.Format("{0} #{1} Layer {2}", plot.MeasurementType == PlotMeasurementType.TAS ? "Tree & Shrub" : "Herb & Moss", detection.SequenceNumber, layer.ForestCoverLayer);
         }
     }
 }

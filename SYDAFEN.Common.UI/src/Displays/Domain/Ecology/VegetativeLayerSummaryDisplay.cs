@@ -1,4 +1,5 @@
 using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.Display.Core;
 using SYDAFEN.Common.Processor.Validation.Metadata.Core;
 using SYDAFEN.Common.Utility.Tracking;
@@ -38,14 +39,14 @@ namespace SYDAFEN.Common.UI.Displays.Domain.Ecology
         /// <returns></returns>
         public override string Name(ISelfTracking instance)
         {
-            // The group label depends on the parent plot's measurement type. When its integer
-            // value is 262144 the label is "Tree & Shrub"; every other value gives "Herb & Moss".
+            // The group label depends on the parent plot's measurement type. When it
+            // is PlotMeasurementType.TAS the label is "Tree & Shrub"; every other value gives "Herb & Moss".
             var layer = (VegetativeLayerSummary)instance;
             // The plot must resolve from PlotMeasurementId, because the next step reads its
             // MeasurementType.
             var plot = DomainProcessor.PlotMeasurement(layer.PlotMeasurementId);
             // The cover layer follows "Cover:", for example "Tree & Shrub Cover:A".
-            return string.Format("{0} Cover:{1}", (int)plot.MeasurementType == 262144 ? "Tree & Shrub" : "Herb & Moss", layer.ForestCoverLayer);
+            return string.Format("{0} Cover:{1}", plot.MeasurementType == PlotMeasurementType.TAS ? "Tree & Shrub" : "Herb & Moss", layer.ForestCoverLayer);
         }
     }
 }

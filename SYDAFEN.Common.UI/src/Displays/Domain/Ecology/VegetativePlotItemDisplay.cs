@@ -1,4 +1,5 @@
 using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.Display.Core;
 using SYDAFEN.Common.Processor.Validation.Metadata.Core;
 using SYDAFEN.Common.Utility.Tracking;
@@ -39,12 +40,12 @@ namespace SYDAFEN.Common.UI.Displays.Domain.Ecology
         /// <returns></returns>
         public override string Name(ISelfTracking instance)
         {
-            // The label group comes from the parent plot's MeasurementType. An integer value of
-            // 262144 gives "Tree & Shrub", and anything else gives "Herb & Moss".
+            // The label group comes from the parent plot's MeasurementType. PlotMeasurementType.TAS
+            // gives "Tree & Shrub", and anything else gives "Herb & Moss".
             var detection = (VegetativePlotItem)instance;
             var plot = DomainProcessor.PlotMeasurement(detection.PlotMeasurementId);
             // The sequence number tells items apart within a group, for example "Tree & Shrub #5".
-            return string.Format("{0} #{1}", (int)plot.MeasurementType == 262144? "Tree & Shrub" : "Herb & Moss", detection.SequenceNumber);
+            return string.Format("{0} #{1}", plot.MeasurementType == PlotMeasurementType.TAS ? "Tree & Shrub" : "Herb & Moss", detection.SequenceNumber);
         }
     }
 }
