@@ -135,13 +135,13 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 			var graphics = Graphics.FromImage(new Bitmap(1, 1));
 
 			// Widest trimmed note in pixels at the form font, or 0 when every note is blank.
-			var i = (int)_codes.Where(x => !x.IsNullOrWhiteSpace()).Select(x => graphics.MeasureString(x.Trim(), Font).Width).DefaultIfEmpty(0).Max();
+			var maxNoteLen = (int)_codes.Where(x => !x.IsNullOrWhiteSpace()).Select(x => graphics.MeasureString(x.Trim(), Font).Width).DefaultIfEmpty(0).Max();
 
-			if (i > _colNote.Width)
+			if (maxNoteLen > _colNote.Width)
 			{
 				// With a 700-pixel note the form grows to 770; the extra 70 is margin beyond the
 				// text. The list is then fixed at its anchored size.
-				Width = i + 70;
+				Width = maxNoteLen + 70;
 				_colNote.AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
 				_lvPick.MaximumSize = _lvPick.MinimumSize = _lvPick.Size;
 			}
