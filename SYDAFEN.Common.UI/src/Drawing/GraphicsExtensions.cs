@@ -65,7 +65,7 @@ namespace SYDAFEN.Common.UI.Drawing
     public static bool CopyTo(this Bitmap source, Graphics destination)
     {
       // The copied size comes from the destination clip bounds, rounded, not from the source size.
-      return source.CopyTo(destination, new Rectangle(0, 0, (int)destination.ClipBounds.Width.RoundedInteger(), (int)destination.ClipBounds.Height.RoundedInteger()), 
+      return source.CopyTo(destination, new Rectangle(0, 0, destination.ClipBounds.Width.RoundedInteger(), destination.ClipBounds.Height.RoundedInteger()), 
         new Point(0, 0));
     }
   }
