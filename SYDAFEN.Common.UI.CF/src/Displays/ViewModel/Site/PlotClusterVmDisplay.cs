@@ -16,23 +16,23 @@ namespace SYDAFEN.Common.UI.Displays.ViewModel.Site
 
 		public override string FullName(ISelfTracking instance)
 		{
-			var o = (PlotClusterVm)instance;
+			var plotCluster = (PlotClusterVm)instance;
 			// Example: "<site>, <name> Category '<description>' Grid #3". The category description
 			// comes from the PlotCategory lookup.
-			var ret = string.Format("{0}, {1} Category '{2}' Grid #{3}", DataGlobal.DomainMetadata.SiteIdentifier, Name(instance), LookupCache.Description("PlotCategory", o.Category.ToCode()), o.Number);
+			var ret = string.Format("{0}, {1} Category '{2}' Grid #{3}", DataGlobal.DomainMetadata.SiteIdentifier, Name(instance), LookupCache.Description("PlotCategory", plotCluster.Category.ToCode()), plotCluster.Number);
 			return ret;
 		}
 		public override string ShortName(ISelfTracking instance)
 		{
-			var o = (PlotClusterVm)instance;
+			var plotCluster = (PlotClusterVm)instance;
 			// Uses the first letter of the category label for VRI sites and the plot number for
 			// ground-call sites. For other purposes the short name is left unchanged. An empty
 			// label here would make Substring throw.
-			var s = DataGlobal.SitePurpose.IsVri() ? PlotClusterVmViewMetadata.MapTypeToLabel(o.Category).Substring(0, 1) :
-				DataGlobal.SitePurpose.IsGroundCall() ? o.PlotNumber.ToString() : string.Empty;
-			if (!s.IsNullOrWhiteSpace())
+			var prefix = DataGlobal.SitePurpose.IsVri() ? PlotClusterVmViewMetadata.MapTypeToLabel(plotCluster.Category).Substring(0, 1) :
+				DataGlobal.SitePurpose.IsGroundCall() ? plotCluster.PlotNumber.ToString() : string.Empty;
+			if (!prefix.IsNullOrWhiteSpace())
 			{
-				return base.ShortName(instance) + " " + s;
+				return base.ShortName(instance) + " " + prefix;
 			}
 			return base.ShortName(instance);
 		}
