@@ -235,8 +235,7 @@ namespace SYDAFEN.Common.UI.Buttons
     /// <returns></returns>
     public virtual bool OnCtrlPeriodKey()
     {
-      var returnValue = this.HandleDefaultValueKey(Metadata);
-      return returnValue;
+      return this.HandleDefaultValueKey(Metadata);
     }
     #endregion Constructors
 

@@ -37,8 +37,7 @@ namespace SYDAFEN.Common.UI.Drawing
         public static bool CopyTo(this Bitmap source, Bitmap destination, Rectangle sourceRectangle, Point destinationLocation)
         {
             var destinationGraphics = Graphics.FromImage(destination);
-            var result = source.CopyTo(destinationGraphics, sourceRectangle, destinationLocation);
-            return result;
+            return source.CopyTo(destinationGraphics, sourceRectangle, destinationLocation);
         }
 
         /// <summary>
@@ -76,16 +75,14 @@ namespace SYDAFEN.Common.UI.Drawing
 
         public static bool CopyTo(this Bitmap source, Graphics destination, Point destinationLocation)
         {
-            var result = source.CopyTo(destination, new Rectangle(0, 0, source.Width, source.Height), destinationLocation);
-            return result;
+            return source.CopyTo(destination, new Rectangle(0, 0, source.Width, source.Height), destinationLocation);
         }
 
         public static bool CopyTo(this Bitmap source, Graphics destination)
         {
             // Copy size comes from the destination clip bounds, rounded, not from the source size;
             // the source is read from its origin.
-            var result = source.CopyTo(destination, new Rectangle(0, 0, destination.ClipBounds.Width.RoundedInteger(), destination.ClipBounds.Height.RoundedInteger()), new Point(0, 0));
-            return result;
+            return source.CopyTo(destination, new Rectangle(0, 0, destination.ClipBounds.Width.RoundedInteger(), destination.ClipBounds.Height.RoundedInteger()), new Point(0, 0));
         }
         #endregion Methods
     }

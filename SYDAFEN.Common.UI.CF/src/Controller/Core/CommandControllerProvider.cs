@@ -32,8 +32,7 @@ namespace SYDAFEN.Common.UI.Controller.Core
             {
                 // An unregistered name throws KeyNotFoundException, so call IsRegistered first
                 // when unsure.
-                var result = _commandControllers[viewName];
-                return result;
+                return _commandControllers[viewName];
             }
         }
     }

@@ -14,8 +14,7 @@ namespace SYDAFEN.Common.UI.Displays.Domain.Ecology
 
 		public override string FullName(ISelfTracking instance)
 		{
-			var ret = string.Format("Site {0}, {1}", DataGlobal.DomainMetadata.SiteIdentifier, Name(instance));
-			return ret;
+			return string.Format("Site {0}, {1}", DataGlobal.DomainMetadata.SiteIdentifier, Name(instance));
 		}
 
 		public override string Name(ISelfTracking instance)
@@ -24,8 +23,7 @@ namespace SYDAFEN.Common.UI.Displays.Domain.Ecology
 			// Looks up the parent measurement. Its type picks the label, so a missing measurement
 			// would throw.
 			var vegetativePlotMeasurement = DomainProcessor.PlotMeasurement(o.PlotMeasurementId);
-			var ret = string.Format("{0} #{1}", vegetativePlotMeasurement.MeasurementType == MeasurementType.ShrubMeasurement ? "Tree & Shrub" : "Herb & Moss", o.SequenceNumber);
-			return ret;
+			return string.Format("{0} #{1}", vegetativePlotMeasurement.MeasurementType == MeasurementType.ShrubMeasurement ? "Tree & Shrub" : "Herb & Moss", o.SequenceNumber);
 		}
 	}
 }

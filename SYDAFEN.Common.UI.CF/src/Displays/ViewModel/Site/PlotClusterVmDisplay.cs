@@ -19,8 +19,7 @@ namespace SYDAFEN.Common.UI.Displays.ViewModel.Site
 			var plotCluster = (PlotClusterVm)instance;
 			// Example: "<site>, <name> Category '<description>' Grid #3". The category description
 			// comes from the PlotCategory lookup.
-			var ret = string.Format("{0}, {1} Category '{2}' Grid #{3}", DataGlobal.DomainMetadata.SiteIdentifier, Name(instance), LookupCache.Description("PlotCategory", plotCluster.Category.ToCode()), plotCluster.Number);
-			return ret;
+			return string.Format("{0}, {1} Category '{2}' Grid #{3}", DataGlobal.DomainMetadata.SiteIdentifier, Name(instance), LookupCache.Description("PlotCategory", plotCluster.Category.ToCode()), plotCluster.Number);
 		}
 		public override string ShortName(ISelfTracking instance)
 		{

@@ -16,8 +16,7 @@ namespace SYDAFEN.Common.UI.Displays.ViewModel.TreeDetail
 			var el = (ExposedBarkLength)instance;
 			// Appends the value with one decimal, for example "name:12.5". With no value, the
 			// result is just the base name.
-			var ret  = el.Value.HasValue ? string.Format("{0}:{1}", base.Name(instance), el.Value.SingleDecimal()) : base.Name(instance) ;
-			return ret;
+			return el.Value.HasValue ? string.Format("{0}:{1}", base.Name(instance), el.Value.SingleDecimal()) : base.Name(instance) ;
 		}
 	}
 }
