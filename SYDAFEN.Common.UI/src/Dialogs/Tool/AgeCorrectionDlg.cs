@@ -142,8 +142,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool {
         protected override void OnLoad(object sender, EventArgs e)
         {
             base.OnLoad(sender, e);
-            var v = _Global.VriHeaderVm(SiteVisitSequence.Current);
-            _btnLocation.Bind(v);
+            var vri = _Global.VriHeaderVm(SiteVisitSequence.Current);
+            _btnLocation.Bind(vri);
             var vs = new BindingSource { _Global.TreeDetail };
             this._tbAge.Bind(vs);
             this._tbLength.Bind(vs);
