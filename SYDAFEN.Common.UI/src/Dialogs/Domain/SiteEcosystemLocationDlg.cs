@@ -268,14 +268,14 @@ namespace SYDAFEN.Common.UI.Dialogs.Domain
                     .First(lc => lc.Id == _siteEcosystemLocationVm.LandCoverClassificationId)
                     .LandscapePosition;
                 _cbL3_SelectionChangeCommitted(null, null);
-                string s = _LookupCache.LandCoverClassifications
+                string landComponent = _LookupCache.LandCoverClassifications
                     .First(lc => lc.Id == _siteEcosystemLocationVm.LandCoverClassificationId)
                     .LandCoverComponent;
                 // A null component is not assigned, so L4 keeps whatever the refill selected,
                 // usually its first item or nothing.
-                if (s != null)
+                if (landComponent != null)
                 {
-                    _cbL4.SelectedValue = s;
+                    _cbL4.SelectedValue = landComponent;
                 }
 
                 _cbL4_SelectionChangeCommitted(null, null);
