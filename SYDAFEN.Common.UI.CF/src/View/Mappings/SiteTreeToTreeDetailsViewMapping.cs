@@ -16,18 +16,18 @@ namespace SYDAFEN.Common.UI.View.Mappings
 
         protected override ControlInfoDictionary LoadControlMapping()
         {
-            var r = Injector.Resolve<TreeDetailsToSiteTreeViewMapping>().ControlMapping;
-            var toVals = r.Values;
-            var fromList = r.Keys;
+            var mapping = Injector.Resolve<TreeDetailsToSiteTreeViewMapping>().ControlMapping;
+            var toVals = mapping.Values;
+            var fromList = mapping.Keys;
 
-            var rtn = new ControlInfoDictionary();
+            var controlMapping = new ControlInfoDictionary();
 
             // Relies on Keys and Values enumerating in matching order; a value appearing twice
             // makes Add throw.
             for (var i = 0; i < fromList.Count; i ++)
-                rtn.Add(toVals.ElementAt(i), fromList.ElementAt(i));
+                controlMapping.Add(toVals.ElementAt(i), fromList.ElementAt(i));
 
-            return rtn;
+            return controlMapping;
         }
     }
 }
