@@ -30,10 +30,10 @@ namespace SYDAFEN.Common.UI.Displays.Domain.Ecology
         {
             // The full name has three parts: plot measurement, transect name and micro plot name,
             // for example "<plot full>, First Transect, <base> #4".
-            var detection = (SYDAFEN.Common.Domain.Data.RangeMicroPlot)instance;
+            var rangeMicroPlot = (SYDAFEN.Common.Domain.Data.RangeMicroPlot)instance;
             // Single requires exactly one transect with this TransectId; it throws if there is
             // none or more than one.
-            var transect = Global.Transects().Single(tran => tran.Id == detection.TransectId);
+            var transect = Global.Transects().Single(tran => tran.Id == rangeMicroPlot.TransectId);
             // The plot measurement is chosen by the fixed RangeStationGrass type, not by an id
             // stored on the micro plot.
             var plotMeasurement = DomainProcessor.PlotMeasurement(PlotMeasurementType.RS, SiteVisitSequence.Current, null, false);
@@ -49,8 +49,8 @@ namespace SYDAFEN.Common.UI.Displays.Domain.Ecology
         {
             // Micro plots are numbered within their transect, so the name shows the number after
             // "#".
-            var detection = (SYDAFEN.Common.Domain.Data.RangeMicroPlot)instance;
-            return string.Format("{0} #{1}", base.Name(instance), detection.Number);
+            var rangeMicroPlot = (SYDAFEN.Common.Domain.Data.RangeMicroPlot)instance;
+            return string.Format("{0} #{1}", base.Name(instance), rangeMicroPlot.Number);
         }
     }
 }
