@@ -44,12 +44,12 @@ namespace SYDAFEN.Common.UI.Displays.Domain.Ecology
             var layer = (VegetativeLayerCoverage)instance;
             // The group is found through two lookups, coverage to plot item to plot; both ids must
             // resolve.
-            var detection = DomainProcessor.VegetativePlotItem(layer.VegetativePlotItemId);
-            var plot = DomainProcessor.PlotMeasurement(detection.PlotMeasurementId);
+            var vegetativePlotItem = DomainProcessor.VegetativePlotItem(layer.VegetativePlotItemId);
+            var plot = DomainProcessor.PlotMeasurement(vegetativePlotItem.PlotMeasurementId);
             // A MeasurementType of PlotMeasurementType.TAS gives "Tree & Shrub", and anything else
             // gives "Herb & Moss". This matches the labels used by the plot item and layer summary
             // displays.
-            return string.Format("{0} #{1} Layer {2}", plot.MeasurementType == PlotMeasurementType.TAS ? "Tree & Shrub" : "Herb & Moss", detection.SequenceNumber, layer.ForestCoverLayer);
+            return string.Format("{0} #{1} Layer {2}", plot.MeasurementType == PlotMeasurementType.TAS ? "Tree & Shrub" : "Herb & Moss", vegetativePlotItem.SequenceNumber, layer.ForestCoverLayer);
         }
     }
 }

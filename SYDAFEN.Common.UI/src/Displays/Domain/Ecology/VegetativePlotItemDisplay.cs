@@ -42,10 +42,10 @@ namespace SYDAFEN.Common.UI.Displays.Domain.Ecology
         {
             // The label group comes from the parent plot's MeasurementType. PlotMeasurementType.TAS
             // gives "Tree & Shrub", and anything else gives "Herb & Moss".
-            var detection = (VegetativePlotItem)instance;
-            var plot = DomainProcessor.PlotMeasurement(detection.PlotMeasurementId);
+            var vegetativePlotItem = (VegetativePlotItem)instance;
+            var plot = DomainProcessor.PlotMeasurement(vegetativePlotItem.PlotMeasurementId);
             // The sequence number tells items apart within a group, for example "Tree & Shrub #5".
-            return string.Format("{0} #{1}", plot.MeasurementType == PlotMeasurementType.TAS ? "Tree & Shrub" : "Herb & Moss", detection.SequenceNumber);
+            return string.Format("{0} #{1}", plot.MeasurementType == PlotMeasurementType.TAS ? "Tree & Shrub" : "Herb & Moss", vegetativePlotItem.SequenceNumber);
         }
     }
 }
