@@ -90,20 +90,20 @@ namespace SYDAFEN.Mobile.UI.GPS
         #endregion
 
         /// <summary>
-        /// Copies each public property of obj2 to the property of the same name on obj1; properties
+        /// Copies each public property of source to the property of the same name on target; properties
         /// with no match are skipped.
         /// </summary>
-        public void CopyPositionObject(GpsPostionOverride obj1,GpsPosition obj2)
+        public void CopyPositionObject(GpsPostionOverride target,GpsPosition source)
         {
-            foreach (PropertyInfo fromProperty in obj2.GetType().GetProperties())
+            foreach (PropertyInfo fromProperty in source.GetType().GetProperties())
             {
-                   foreach(PropertyInfo toProperty in obj1.GetType().GetProperties())
+                   foreach(PropertyInfo toProperty in target.GetType().GetProperties())
                    {
                        if (fromProperty.Name == toProperty.Name)
                        {
                            // SetValue throws if the target property is read-only or its type does
                            // not match.
-                           toProperty.SetValue(obj1, fromProperty.GetValue(obj2, null), null);
+                           toProperty.SetValue(target, fromProperty.GetValue(source, null), null);
                            break;
                        }
                     

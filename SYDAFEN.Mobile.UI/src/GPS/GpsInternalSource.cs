@@ -104,34 +104,34 @@ namespace SYDAFEN.Mobile.UI.GPS
         /// <summary>
         /// Copies the position object.
         /// </summary>
-        /// <param name="obj1">The obj1.</param>
-        /// <param name="obj2">The obj2.</param>
-        public void CopyPositionObject(GpsPostionOverride obj1, GpsPosition obj2)
+        /// <param name="target">The position copied into.</param>
+        /// <param name="source">The position copied from.</param>
+        public void CopyPositionObject(GpsPostionOverride target, GpsPosition source)
         {
             // Copies every property whose name appears on both objects; a property on only one
             // side is left unchanged.
-            foreach (var propInfoGpsPosition in obj2.GetType().GetProperties())
+            foreach (var propInfoGpsPosition in source.GetType().GetProperties())
             {
-                foreach (var propInfoGpsPositionOverride in obj1.GetType().GetProperties())
+                foreach (var propInfoGpsPositionOverride in target.GetType().GetProperties())
                 {
                     if (propInfoGpsPosition.Name == propInfoGpsPositionOverride.Name)
                     {
                         if (propInfoGpsPosition.Name == "Time")
                         {
-                            if (obj2.TimeValid)
+                            if (source.TimeValid)
                             {
-                                propInfoGpsPositionOverride.SetValue(obj1, propInfoGpsPosition.GetValue(obj2, null), null);
+                                propInfoGpsPositionOverride.SetValue(target, propInfoGpsPosition.GetValue(source, null), null);
                             }
                             else
                             {
                                 // An invalid fix time is stored as DateTime.MinValue so a stale
                                 // time from an earlier fix is not kept.
-                                propInfoGpsPositionOverride.SetValue(obj1, DateTime.MinValue, null);
+                                propInfoGpsPositionOverride.SetValue(target, DateTime.MinValue, null);
                             }
                         }
                         else
                         {
-                            propInfoGpsPositionOverride.SetValue(obj1, propInfoGpsPosition.GetValue(obj2, null), null);
+                            propInfoGpsPositionOverride.SetValue(target, propInfoGpsPosition.GetValue(source, null), null);
                         }
                         // Names are unique per type, so the inner search stops at the first match.
                         break;
