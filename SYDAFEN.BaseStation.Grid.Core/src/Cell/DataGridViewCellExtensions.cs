@@ -70,7 +70,7 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
         internal static bool ValidateNumeric(this DataGridViewCell dgvC, Keys ky, bool allowDecimals)
         {
             // Get the text value of the cell.
-            var temp = dgvC.EditedFormattedValue.ToString();
+            var cellText = dgvC.EditedFormattedValue.ToString();
 
             // Is the input a back space, delete, arrow, Home, End or Tab key?
             bool controlKey = ky ==
@@ -101,7 +101,7 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
             bool isDecimal = ky == Keys.Decimal;
 
             // is there already a decimal point in the cell
-            bool decimalInCell = dgvC.Value != null && temp.Contains(".");
+            bool decimalInCell = dgvC.Value != null && cellText.Contains(".");
 
             // Returns true to reject the key; a decimal point is accepted only once and only when
             // decimals are allowed.
@@ -114,7 +114,7 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
         internal static bool ValidateNumeric(this DataGridViewCell dgvC, Keys ky, int maximumDecimals)
         {
             // Get the text value of the cell.
-            var temp = dgvC.EditedFormattedValue.ToString();
+            var cellText = dgvC.EditedFormattedValue.ToString();
 
             // Is the input a back space, delete, arrow, Home, End or Tab key?
             bool controlKey = ky ==
@@ -145,14 +145,14 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
             bool isDecimal = ky == Keys.Decimal;
 
             // is there already a decimal point in the cell
-            bool decimalInCell = dgvC.Value != null && temp.Contains(".");
+            bool decimalInCell = dgvC.Value != null && cellText.Contains(".");
 
             // Digits after the point, e.g. "12.345" gives 3.
-            int decimalsPresent = !decimalInCell ? 0 : temp.Substring(1 + temp.IndexOf('.')).Length;
+            int decimalsPresent = !decimalInCell ? 0 : cellText.Substring(1 + cellText.IndexOf('.')).Length;
 
             // A digit typed after the point is accepted only while fewer than the limit are
             // present, and a point only when the limit allows decimals.
-            return !(controlKey || (isNumber && (!decimalInCell || decimalsPresent < maximumDecimals || !dgvC.TypesAfterDecimal(temp))) || (isDecimal && decimalsPresent < maximumDecimals && !decimalInCell));
+            return !(controlKey || (isNumber && (!decimalInCell || decimalsPresent < maximumDecimals || !dgvC.TypesAfterDecimal(cellText))) || (isDecimal && decimalsPresent < maximumDecimals && !decimalInCell));
         }
 
         /// <summary>
@@ -171,7 +171,7 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
         internal static bool ValidateNumeric(this DataGridViewCell dgvC, char ch, bool allowDecimals)
         {
             // Get the text value of the cell.
-            var temp = dgvC.EditedFormattedValue.ToString();
+            var cellText = dgvC.EditedFormattedValue.ToString();
 
             // Is the input a back space, delete, arrow, Home, End or Tab key?
             bool controlKey = Char.IsControl(ch);
@@ -183,7 +183,7 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
             bool isDecimal = ch == '.';
 
             // is there already a decimal point in the cell
-            bool decimalInCell = dgvC.Value != null && temp.Contains(".");
+            bool decimalInCell = dgvC.Value != null && cellText.Contains(".");
 
             return !(controlKey || isNumber || (isDecimal && allowDecimals && !decimalInCell));
         }
@@ -194,7 +194,7 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
         internal static bool ValidateNumeric(this DataGridViewCell dgvC, char ch, int maximumDecimals)
         {
             // Get the text value of the cell.
-            var temp = dgvC.EditedFormattedValue.ToString();
+            var cellText = dgvC.EditedFormattedValue.ToString();
 
             // Is the input a back space, delete, arrow, Home, End or Tab key?
             bool controlKey = Char.IsControl(ch);
@@ -206,10 +206,10 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
             bool isDecimal = ch == '.';
 
             // is there already a decimal point in the cell
-            bool decimalInCell = dgvC.Value != null && temp.Contains(".");
+            bool decimalInCell = dgvC.Value != null && cellText.Contains(".");
 
             // how many decimals are in the cell currently
-            int decimalsPresent = !decimalInCell ? 0 : temp.Substring(1 + temp.IndexOf('.')).Length;
+            int decimalsPresent = !decimalInCell ? 0 : cellText.Substring(1 + cellText.IndexOf('.')).Length;
 
             bool invalid = !controlKey && !isNumber && (!isDecimal || decimalInCell);
 
@@ -224,7 +224,7 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
             }
             else
             {
-                return isNumber && decimalInCell && decimalsPresent >= maximumDecimals && dgvC.TypesAfterDecimal(temp); // control key, or number within the decimal limit
+                return isNumber && decimalInCell && decimalsPresent >= maximumDecimals && dgvC.TypesAfterDecimal(cellText); // control key, or number within the decimal limit
             }
         }
         #endregion Methods
