@@ -34,10 +34,10 @@ namespace SYDAFEN.Mobile.UI.Camera
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            Camera temp;
-            temp = new Camera();
-            temp.TakePicture(this);
-            lblResult.Text = string.Format("Result: {0}", temp.message);
+            Camera camera;
+            camera = new Camera();
+            camera.TakePicture(this);
+            lblResult.Text = string.Format("Result: {0}", camera.message);
         }
 
         /// <summary>
