@@ -406,9 +406,9 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
 							CopyPreviousVisitSector(e.RowIndex);
 							break;
 						case "Layer":
-							var o = this[e.ColumnIndex, e.RowIndex].Value;
-							if (o != null) {
-								var code = o.ToString();
+							var layerValue = this[e.ColumnIndex, e.RowIndex].Value;
+							if (layerValue != null) {
+								var code = layerValue.ToString();
 								if (!code.IsNullOrWhiteSpace()) {
 									var ocLayerVm = OcularLayerVms.SingleOrDefault(vm => vm.Code == code);
 									if (ocLayerVm != null) {
@@ -454,9 +454,9 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
 
 						case "TreeExtantStance":
 							if (!IsGroundCall) {
-								var value1 = this[e.ColumnIndex, e.RowIndex].Value;
-								var value2 = value1 == null ? null : value1.ToString();
-								var enable = base.DomainProcessor.TreeCrownClassEnabled(value2, td.MeasurementAnomaly);
+								var stanceValue = this[e.ColumnIndex, e.RowIndex].Value;
+								var stance = stanceValue == null ? null : stanceValue.ToString();
+								var enable = base.DomainProcessor.TreeCrownClassEnabled(stance, td.MeasurementAnomaly);
 								if (!enable) {
 									// When crown class does not apply to this stance, its value is
 									// forced to the does-not-apply constant before the cell is
@@ -466,7 +466,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
 								ToggleCellEnabledState(this[_colCcName, e.RowIndex], enable, RowForeColor(e.RowIndex), RowBackColor(e.RowIndex));
 								if (!Global.OnlyShowSiteTrees) {
 									if (Columns.Cast<DataGridViewColumn>().Any(c => c.Name == _colHtToLcName)) {
-										var htLc = DomainProcessor.TreeHeightToLiveCrownEnabled(value2, td.MeasurementAnomaly);
+										var htLc = DomainProcessor.TreeHeightToLiveCrownEnabled(stance, td.MeasurementAnomaly);
 										if (!htLc) {
 											this[_colHtToLcName, e.RowIndex].Value = null;
 										}
@@ -516,8 +516,8 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
 						case "DamageAgent2":
 						case "DamageAgent3":
 						case "DamageAgent4":
-							var o1 = this[e.ColumnIndex, e.RowIndex].Value;
-							var firstCode = o1 == null ? null : o1.ToString().Trim();
+							var damageAgentValue = this[e.ColumnIndex, e.RowIndex].Value;
+							var firstCode = damageAgentValue == null ? null : damageAgentValue.ToString().Trim();
 							if (firstCode == "O") {
 								if (Global.TreeDetail.TreeDamages.Count > 1 || Global.TreeDetail.TreeLossIndicators.Any()) {
 									// _updatingDamageCode is true while the accepted clear runs,
