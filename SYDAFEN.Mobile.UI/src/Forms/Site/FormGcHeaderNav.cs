@@ -231,16 +231,16 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         {
             // ShowDialog blocks. The values read below are whatever the dialog holds when it
             // closes, and all four are written back to the navigation record.
-            var d = EditGps(true, SiteNav.TiePointLocationUtmNorthing, SiteNav.TiePointLocationUtmEasting,
+            var gpsDialog = EditGps(true, SiteNav.TiePointLocationUtmNorthing, SiteNav.TiePointLocationUtmEasting,
                             SiteNav.TiePointLocationElevation, SiteNav.TiePointLocationUtmZone);
-            var x = d.DataNorthing;
-            var y = d.DataEasting;
-            var z = d.DataElevation;
-            var u = d.DataUtm;
-            SiteNav.TiePointLocationUtmNorthing = x;
-            SiteNav.TiePointLocationUtmEasting = y;
-            SiteNav.TiePointLocationElevation = z;
-            SiteNav.TiePointLocationUtmZone = u;
+            var northing = gpsDialog.DataNorthing;
+            var easting = gpsDialog.DataEasting;
+            var elevation = gpsDialog.DataElevation;
+            var utmZone = gpsDialog.DataUtm;
+            SiteNav.TiePointLocationUtmNorthing = northing;
+            SiteNav.TiePointLocationUtmEasting = easting;
+            SiteNav.TiePointLocationElevation = elevation;
+            SiteNav.TiePointLocationUtmZone = utmZone;
             // The button shows the record's formatted GPS text, so it is refreshed from the record
             // rather than from the dialog.
             _btnTiePointGps.Text = SiteNav.TiePointLocationGps;
