@@ -131,9 +131,9 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
                 return false;
             }
 
-            var m = Convert.ToChar(KeyboardMappings.NumPadToDigits(keyCode));
+            var keyChar = Convert.ToChar(KeyboardMappings.NumPadToDigits(keyCode));
 
-            return HotKeyPressed(m);
+            return HotKeyPressed(keyChar);
         }
 
         protected virtual bool HotKeyPressed(char keyChar)
@@ -287,12 +287,12 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
 
         private void ShowContextMenu(int rowIndex)
         {
-            var m = Descriptions.ContextMenu(OnMenuClick);
+            var menu = Descriptions.ContextMenu(OnMenuClick);
 
             var columnLocation = OwningColumn.DataGridView.GetColumnDisplayRectangle(OwningColumn.Index, false);
             var rowLocation = OwningRow.DataGridView.GetRowDisplayRectangle(rowIndex, false);
             // The menu opens just under the cell, at the column's left edge and the row's bottom.
-            m.Show(OwningColumn.DataGridView, new System.Drawing.Point(columnLocation.Left, rowLocation.Bottom));
+            menu.Show(OwningColumn.DataGridView, new System.Drawing.Point(columnLocation.Left, rowLocation.Bottom));
         }
 
         public virtual void Toggle()
