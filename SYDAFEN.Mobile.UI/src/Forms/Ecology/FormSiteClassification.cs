@@ -297,18 +297,18 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
 			// stored.
 			if (sel.SoilMoistureRegime == null && sel.SoilNutrientRegime == null && sel.LandCoverClassificationId == null && sel.BecSiteSeries == null)
 			{
-				var s = GetSeriesFromCodes(PlotMeasurement.SiteEcosystemDescription.BgcZone, PlotMeasurement.SiteEcosystemDescription.BgcSubzone, PlotMeasurement.SiteEcosystemDescription.BgcVariant, PlotMeasurement.SiteEcosystemDescription.BgcPhase);
-				if (s != null)
+				var siteSeries = GetSeriesFromCodes(PlotMeasurement.SiteEcosystemDescription.BgcZone, PlotMeasurement.SiteEcosystemDescription.BgcSubzone, PlotMeasurement.SiteEcosystemDescription.BgcVariant, PlotMeasurement.SiteEcosystemDescription.BgcPhase);
+				if (siteSeries != null)
 				{
-					selVm.SMR = s.Mr;
-					selVm.SNR = s.Nr;
+					selVm.SMR = siteSeries.Mr;
+					selVm.SNR = siteSeries.Nr;
 					// A series taken from the observed BEC codes is treated as covering the whole
 					// location, so the percentage is 100.
 					selVm.SiteSeriesPercentage = 100;
-					selVm.SiteSeriesId = s.Id;
+					selVm.SiteSeriesId = siteSeries.Id;
 					// Only SiteSeriesId is written back to the entity. SMR, SNR and the percentage
 					// are set on the view model alone.
-					sel.BecSiteSeries = s.Id;
+					sel.BecSiteSeries = siteSeries.Id;
 				}
 			}
 
