@@ -756,7 +756,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             {
                 // Only the first row's species is checked. If it is set, every row is treated as
                 // having a species and focus starts on the first count column.
-                var val = _grid[1 , 0].Value != null ? _grid[_COL_SPECIES, 0].Value.ToString() : null;
+                var val = _grid[_COL_SPECIES , 0].Value != null ? _grid[_COL_SPECIES, 0].Value.ToString() : null;
                 if (val == null || val.Trim() == string.Empty)
                 {
                     // Species has not been set
