@@ -290,8 +290,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                         // An empty count cell is treated as zero. The sign set by F6 is then
                         // added, so with _sign at -1 a cell holding 2 becomes 1.
                         int cur = (int?) cell.Value ?? 0;
-                        int inc = _sign;
-                        cur += inc;
+                        cur += _sign;
 
                         // Counts are written to the bound row object rather than to the cell, and
                         // they are clamped at zero. Pressing minus on a zero count therefore
