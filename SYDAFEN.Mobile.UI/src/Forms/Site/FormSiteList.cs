@@ -462,7 +462,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 
             if (plotClusters.Keys.Contains(PlotCategory.TD))
             {
-                var xx = _Global.TreeDetails.FirstOrDefault();
+                var firstTreeDetail = _Global.TreeDetails.FirstOrDefault();
                 Log.Debug(string.Format("Tree Details Load Thread Completed, loaded {0} trees", _Global.TreeDetails.Count));
             }
             else
