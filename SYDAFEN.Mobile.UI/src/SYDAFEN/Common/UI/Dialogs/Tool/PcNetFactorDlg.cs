@@ -213,9 +213,9 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
         /// </summary>
         private void CalculateTotalNetFactor()
         {
-            var dummy = NetFactor();
-            _lblTotalNFValue.Text = dummy.ToString(CultureInfo.InvariantCulture);
-            Value = LogAssessment.PercentSound = (PercentSound = 100 - dummy);
+            var netFactor = NetFactor();
+            _lblTotalNFValue.Text = netFactor.ToString(CultureInfo.InvariantCulture);
+            Value = LogAssessment.PercentSound = (PercentSound = 100 - netFactor);
         }
 
         /// <summary>
@@ -592,8 +592,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                 return;
             }
 
-            var dummy = _selectedDeductionItem.Text;
-            var arg = _deductionTypeMap[dummy];
+            var deductionName = _selectedDeductionItem.Text;
+            var arg = _deductionTypeMap[deductionName];
 
             // Recomputes the percentage from the current boxes and the log length. The result is
             // rejected if it exceeds 100 by itself or together with the other defects.
@@ -647,8 +647,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
             _ToolTip.Set(String.Format("Deduction:{0} Value:{1} Selected.", deduction, _selectedDeductionItem.SubItems.Cast<ListViewItem.ListViewSubItem>().Last().Text));
 
-            var dummy = _deductionTypeMap[deduction];
-            ConfigureInputForDefect(dummy, (NetFactorItem)_selectedDeductionItem.Tag);
+            var deductionType = _deductionTypeMap[deduction];
+            ConfigureInputForDefect(deductionType, (NetFactorItem)_selectedDeductionItem.Tag);
             CalculateTotalNetFactor();
 
             _btnDelete.Enabled = true;
