@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SYDAFEN.Common.Utility.Lookup;
 using SYDAFEN.Common.Processor.Lookup;
+using SYDAFEN.Common.Processor.View.Core;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
@@ -34,7 +35,7 @@ namespace SYDAFEN.Mobile.Grid.Columns {
 				button.SetMetadata( columnMetadata );
 				button.EditingControlDataGridView = dataGridView;
 				InitializeControl( button, dataGridView,
-				                   columnMetadata.Width ?? 50, dataGridView.RowHeight, columnMetadata.Font );
+				                   columnMetadata.Width ?? Theme.CELL_WIDTH, dataGridView.RowHeight, columnMetadata.Font );
 				LookupCodes = lookupCache.Lookup( columnMetadata );
 				_codes      = LookupCodes.Codes;
 				HotKeyMap   = LookupCodes.HotKeyMap;

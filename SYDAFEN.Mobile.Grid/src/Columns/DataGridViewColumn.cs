@@ -99,7 +99,7 @@ namespace SYDAFEN.Mobile.Grid.Columns {
 			get {
 				// A width set here wins over the metadata width, and 50 is the fallback when
 				// neither is set.
-				return _width ?? ( base.Width ?? 50 );
+				return _width ?? ( base.Width ?? Theme.CELL_WIDTH );
 			}
 			set {
 				_width = value;

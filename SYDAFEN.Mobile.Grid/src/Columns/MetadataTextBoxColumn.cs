@@ -1,3 +1,5 @@
+using SYDAFEN.Common.Domain.Constant;
+using SYDAFEN.Common.Processor.View.Core;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Mobile.Grid.Cells;
 using SYDAFEN.Mobile.Grid.Controls;
@@ -14,8 +16,8 @@ namespace SYDAFEN.Mobile.Grid.Columns
         {
             // Without a metadata length, input allows up to 4000 characters; without a width, the
             // column is 50 wide.
-            MaxInputLength = columnMetadata.MaxLen ?? 4000;
-            Width = columnMetadata.Width.HasValue ? columnMetadata.Width.Value : 50;
+            MaxInputLength = columnMetadata.MaxLen ?? DomainConstants.MAX_STRING_LENGTH;
+            Width = columnMetadata.Width.HasValue ? columnMetadata.Width.Value : Theme.CELL_WIDTH;
 
             // Only enabled, visible columns get an editing control; others have none.
             if (Enabled && Visible)

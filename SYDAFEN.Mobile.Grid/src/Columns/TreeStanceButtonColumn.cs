@@ -1,4 +1,5 @@
 using SYDAFEN.Common.Processor.Lookup;
+using SYDAFEN.Common.Processor.View.Core;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
@@ -20,7 +21,7 @@ namespace SYDAFEN.Mobile.Grid.Columns {
 				button.SetMetadata( columnMetadata );
 				button.EditingControlDataGridView = dataGridView;
 				InitializeControl( button, dataGridView,
-				                   columnMetadata.Width ?? 50, dataGridView.RowHeight, columnMetadata.Font );
+				                   columnMetadata.Width ?? Theme.CELL_WIDTH, dataGridView.RowHeight, columnMetadata.Font );
 			}
 		}
 	}

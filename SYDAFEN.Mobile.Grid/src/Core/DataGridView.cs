@@ -49,7 +49,7 @@ namespace SYDAFEN.Mobile.Grid.Core
         private IUndo _undo;
         private StringFormat _stringFormat;
         private Pen _borderPen, _dividerPen;
-        private int _rowHeight = 35;
+        private int _rowHeight = Theme.GRID_ROW_HEIGHT;
         private bool _layingOut;
 
         public DataGridView()
