@@ -1802,17 +1802,17 @@ namespace SYDAFEN.Common.Grid.TreeDetail
 
                             SetRowDamageLossLogsEnabledState(rowIndex, changedCell, tree, false);
 
-                            DataGridViewCell td = null;
+                            DataGridViewCell cell = null;
 
                             if (Columns.Cast<DataGridViewColumn>().Any(col => col.Name == _colHtToLcName) && !Global.OnlyShowSiteTrees && !IsGroundCall)
                             {
                                 //find the tree stance cell
-                                td = row.Cells.Cast<DataGridViewCell>().SingleOrDefault(c => c.OwningColumn.DataPropertyName == "TreeExtantStance");
+                                cell = row.Cells.Cast<DataGridViewCell>().SingleOrDefault(c => c.OwningColumn.DataPropertyName == "TreeExtantStance");
                                 var tam = row.Cells.Cast<DataGridViewCell>().SingleOrDefault(c => c.OwningColumn.DataPropertyName == _ANOMALY_PROPERTY);
 
-                                if (td != null && tam != null)
+                                if (cell != null && tam != null)
                                 {
-                                    var canHaveCC = DomainProcessor.TreeCrownClassEnabled(td.Value as string, tam.Value as string);
+                                    var canHaveCC = DomainProcessor.TreeCrownClassEnabled(cell.Value as string, tam.Value as string);
 
                                     if (!canHaveCC)
                                     {
@@ -1829,13 +1829,13 @@ namespace SYDAFEN.Common.Grid.TreeDetail
                                             if (Columns.Cast<DataGridViewColumn>().Any(col => col.Name == _colHtToLcName))
                                             {
                                                 // Don't reset the value for htTall
-                                                if (!DomainProcessor.TreeHeightToLiveCrownEnabled(td.Value as string, tam.Value as string))
+                                                if (!DomainProcessor.TreeHeightToLiveCrownEnabled(cell.Value as string, tam.Value as string))
                                                     this[_colHtToLcName, rowIndex].Value = null;
                                             }
                                         }
                                     }
 
-                                    ToggleCellEnabledState(this[_colHtToLcName, rowIndex], DomainProcessor.TreeHeightToLiveCrownEnabled(td.Value as string, tam.Value as string),
+                                    ToggleCellEnabledState(this[_colHtToLcName, rowIndex], DomainProcessor.TreeHeightToLiveCrownEnabled(cell.Value as string, tam.Value as string),
                                         foreColor, backColor);
 
                                     ToggleCellEnabledState(this[_colCcName, rowIndex], canHaveCC,
@@ -1843,13 +1843,13 @@ namespace SYDAFEN.Common.Grid.TreeDetail
                                 }
                             }
 
-                            td = row.Cells.Cast<DataGridViewCell>().SingleOrDefault(c => c.OwningColumn.DataPropertyName == "Diameter");
+                            cell = row.Cells.Cast<DataGridViewCell>().SingleOrDefault(c => c.OwningColumn.DataPropertyName == "Diameter");
                             // Without a diameter or remaining bark column, the rest of the pass is
                             // skipped, including the ground-call rules below.
-                            if (td == null) return;
+                            if (cell == null) return;
                             var dbhRemainingBarkCell = row.Cells.Cast<DataGridViewCell>().SingleOrDefault(c => c.OwningColumn.DataPropertyName == "RemainingBarkPercent");
                             if (dbhRemainingBarkCell == null) return;
-                            ToggleCellEnabledState(dbhRemainingBarkCell, ((float?)td.Value) != null, foreColor, backColor);
+                            ToggleCellEnabledState(dbhRemainingBarkCell, ((float?)cell.Value) != null, foreColor, backColor);
 
                         }
                     }
