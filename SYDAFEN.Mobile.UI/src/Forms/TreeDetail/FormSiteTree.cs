@@ -215,9 +215,8 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
                             if (slopeHorizontalDist.HorizontalDistance != null)
                             {
                                 // The ?? 0 cannot take effect here because the null case was
-                                // already excluded. The cast narrows the distance to float before
-                                // formatting.
-                                var val = (float)(slopeHorizontalDist.HorizontalDistance ?? 0);
+                                // already excluded.
+                                var val = slopeHorizontalDist.HorizontalDistance ?? 0;
                                 // A calculated horizontal distance of 0.001 or less leaves the box
                                 // empty instead of showing a zero. For example, 0.0004 gives empty
                                 // text, while 12.34 is written using the field's metadata format.

@@ -566,7 +566,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail
                                 {
                                     // Distances of 0.001 or less clear the box instead of writing
                                     // a zero.
-                                    var hd = (float)(palVal.HorizontalDistance ?? 0f);
+                                    var hd = palVal.HorizontalDistance ?? 0f;
                                     _tbDistance.Text = hd > 0.001 ? hd.ToString(_tbDistance.Metadata.Format) : string.Empty;
                                 }
                             }
