@@ -1206,15 +1206,15 @@ namespace SYDAFEN.BaseStation.UI.Report
 
                 var singles = items.Where(x => !x.Contains('-'));
 
-                var tmp = 0;
+                var number = 0;
 
                 foreach (var item in singles)
                 {
-                    if (int.TryParse(item.Replace(" ", string.Empty), out tmp))
+                    if (int.TryParse(item.Replace(" ", string.Empty), out number))
                     {
-                        if (tmp > 0 && !ret.Contains(tmp))
+                        if (number > 0 && !ret.Contains(number))
                         {
-                            ret.Add(tmp);
+                            ret.Add(number);
                         }
                     }
                 }
@@ -1230,16 +1230,16 @@ namespace SYDAFEN.BaseStation.UI.Report
                     // too.
                     if (dashPosition > 0)
                     {
-                        var val1 = check.Substring(0, dashPosition);
-                        var val2 = check.Substring(dashPosition + 1);
+                        var startText = check.Substring(0, dashPosition);
+                        var endText = check.Substring(dashPosition + 1);
 
                         var startNumber = 0;
                         var endNumber = 0;
 
-                        var val1ok = int.TryParse(val1, out startNumber);
-                        var val2ok = int.TryParse(val2, out endNumber);
+                        var startParsed = int.TryParse(startText, out startNumber);
+                        var endParsed = int.TryParse(endText, out endNumber);
 
-                        if (val1ok && val2ok)
+                        if (startParsed && endParsed)
                         {
                             // A reversed range such as "8-5" is swapped and read as 5 to 8.
                             if (startNumber > endNumber)
