@@ -320,10 +320,10 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
                     PlotCluster.SetDirty(nameof(PlotCluster.MeasurementStatus), PlotCluster.MeasurementStatus);
 
                     // now also delete from the _Global.TreeDetails list, even if it is deleted
-                    var tmp = _Global.TreeDetails.SingleOrDefault(td => td.IsDeleted);
-                    if (tmp != null)
+                    var deletedTreeDetail = _Global.TreeDetails.SingleOrDefault(td => td.IsDeleted);
+                    if (deletedTreeDetail != null)
                     {
-                        _Global.TreeDetails.Remove(tmp);
+                        _Global.TreeDetails.Remove(deletedTreeDetail);
                     }
 
                     // The cast is safe because this branch runs only when nextTreeIndex has a
