@@ -606,7 +606,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                 TagNo = navigation.ReferencePointReferenceFeatureReferenceTagNumber.ToString()
             });
 
-            var s1 = new StraightLineBearingToIpc
+            var accessPointBearing = new StraightLineBearingToIpc
             {
                 Azimuth = navigation.AccessPointToIpcAzimuth ?? 0,
                 DistanceToIntegratedPlot = navigation.AccessPointToIpcDistance ?? 0,
@@ -614,7 +614,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                 SiteVisitId = siteVisitId
             };
 
-            var s2 = new StraightLineBearingToIpc
+            var referencePointBearing = new StraightLineBearingToIpc
             {
                 Azimuth = navigation.ReferencePointToIpcAzimuth ?? 0,
                 DistanceToIntegratedPlot = navigation.ReferencePointToIpcDistance ?? 0,
@@ -624,7 +624,7 @@ namespace SYDAFEN.BaseStation.UI.Report
 
             // The tie point bearing reuses the access point azimuth and distance, but applies the
             // plot-centre magnetic declination. The access point bearing uses a declination of 0.
-            var s3 = new StraightLineBearingToIpc
+            var tiePointBearing = new StraightLineBearingToIpc
             {
                 Azimuth = navigation.AccessPointToIpcAzimuth ?? 0,
                 DistanceToIntegratedPlot = navigation.AccessPointToIpcDistance ?? 0,
@@ -714,10 +714,10 @@ namespace SYDAFEN.BaseStation.UI.Report
                         AuxPlotSpacing = auxPlotSpacing,
                         SmallTreeSubPlotRadius = smallTreeSubPlotRadius,
                         SubPlotArea = subPlotArea,
-                        StraightLineBearingAccessPtToIpc = s1,
+                        StraightLineBearingAccessPtToIpc = accessPointBearing,
 
-                        StraightLineBearingReferencePtToIpc = s2,
-                        StraightLineBearingTiePtToIpc = s3,
+                        StraightLineBearingReferencePtToIpc = referencePointBearing,
+                        StraightLineBearingTiePtToIpc = tiePointBearing,
                         PointLocationComments = siteNavigation.Comments ?? "",
                         SampleSiteVisitComments = siteVisit.Comments ?? "",
                         PlotLayoutStandDisturbanceCode =
