@@ -642,16 +642,16 @@ namespace SYDAFEN.BaseStation.Proxy.Host
 
       private static bool ConcurrencyOk(Site site, TransferableSite transferableSite)
       {
-         var sv = site.SiteVisits.LastVisit().Status;
-         var tsv = transferableSite.SiteVisitStatus;
+         var localVisitStatus = site.SiteVisits.LastVisit().Status;
+         var incomingVisitStatus = transferableSite.SiteVisitStatus;
 
          // An import goes ahead without asking only when the local last visit and the incoming
          // site have the same visit status. Otherwise the user chooses whether to overwrite.
-         bool retainy = (sv == tsv);
+         bool retainy = (localVisitStatus == incomingVisitStatus);
          if (!retainy)
          {
             var lastvis = site.SiteVisits.LastVisit();
-            retainy = DialogResult.Yes == MessageBox.Show($"The current project {site.ProjectName}, site {site.SiteIdentifier}, site purpose {lastvis.SitePurpose}, {lastvis.Purpose}.  The current site visit is {sv} and the one being imported is {tsv}.\r\n\r\nAre you sure you want to replace the existing data?", "Site Visit Status Different", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+            retainy = DialogResult.Yes == MessageBox.Show($"The current project {site.ProjectName}, site {site.SiteIdentifier}, site purpose {lastvis.SitePurpose}, {lastvis.Purpose}.  The current site visit is {localVisitStatus} and the one being imported is {incomingVisitStatus}.\r\n\r\nAre you sure you want to replace the existing data?", "Site Visit Status Different", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
          }
 
          return retainy;
