@@ -84,17 +84,17 @@ namespace Microsoft.WindowsMobile.Samples.Location
         /// <summary>One reading: latitude, longitude, then optionally elevation, satellites, hdop, pdop.</summary>
         internal static GpsPosition Parse(string line)
         {
-            var f = line.Split(',').Select(s => double.Parse(s.Trim(), CultureInfo.InvariantCulture)).ToArray();
-            int satellites = f.Length > 3 ? (int)f[3] : 4;
+            var values = line.Split(',').Select(s => double.Parse(s.Trim(), CultureInfo.InvariantCulture)).ToArray();
+            int satellites = values.Length > 3 ? (int)values[3] : 4;
             return new GpsPosition
             {
-                Latitude = f[0], LatitudeValid = true,
-                Longitude = f[1], LongitudeValid = true,
-                SeaLevelAltitude = f.Length > 2 ? (float)f[2] : 0f, SeaLevelAltitudeValid = f.Length > 2,
+                Latitude = values[0], LatitudeValid = true,
+                Longitude = values[1], LongitudeValid = true,
+                SeaLevelAltitude = values.Length > 2 ? (float)values[2] : 0f, SeaLevelAltitudeValid = values.Length > 2,
                 SatelliteCount = satellites, SatelliteCountValid = true,
                 SatellitesInViewCount = satellites, SatellitesInViewCountValid = true,
-                HorizontalDilutionOfPrecision = f.Length > 4 ? (float)f[4] : 1f, HorizontalDilutionOfPrecisionValid = true,
-                PositionDilutionOfPrecision = f.Length > 5 ? (float)f[5] : 1f, PositionDilutionOfPrecisionValid = true,
+                HorizontalDilutionOfPrecision = values.Length > 4 ? (float)values[4] : 1f, HorizontalDilutionOfPrecisionValid = true,
+                PositionDilutionOfPrecision = values.Length > 5 ? (float)values[5] : 1f, PositionDilutionOfPrecisionValid = true,
                 TimeValid = true
             };
         }
