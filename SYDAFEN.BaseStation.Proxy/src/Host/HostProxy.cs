@@ -183,21 +183,21 @@ namespace SYDAFEN.BaseStation.Proxy.Host
             integratedPlotCenter = new IntegratedPlotCenter { SiteNavigationId = siteNavigation.Id };
             siteNavigation.IntegratedPlotCenter = integratedPlotCenter;
          }
-         var location2                 = integratedPlotCenter.Location;
-         if (location2 == null)
+         var integratedPlotCenterLocation = integratedPlotCenter.Location;
+         if (integratedPlotCenterLocation == null)
          {
-            location2 = new Location { Type = "Actual" };
-            integratedPlotCenter.Location = location2;
-            integratedPlotCenter.LocationId = location2.Id;
+            integratedPlotCenterLocation = new Location { Type = "Actual" };
+            integratedPlotCenter.Location = integratedPlotCenterLocation;
+            integratedPlotCenter.LocationId = integratedPlotCenterLocation.Id;
          }
 
-         if (location2 != null)
+         if (integratedPlotCenterLocation != null)
          {
             //use the ground sample value, if it exists
-            if (!location2.CalculatedMagneticDeclination.HasValue && (site.Location != null))
+            if (!integratedPlotCenterLocation.CalculatedMagneticDeclination.HasValue && (site.Location != null))
             {
-               location2.CalculatedMagneticDeclination       = site.Location.CalculatedMagneticDeclination;
-               location2.CalculatedMagneticDeclinationDate   = site.Location.CalculatedMagneticDeclinationDate;
+               integratedPlotCenterLocation.CalculatedMagneticDeclination       = site.Location.CalculatedMagneticDeclination;
+               integratedPlotCenterLocation.CalculatedMagneticDeclinationDate   = site.Location.CalculatedMagneticDeclinationDate;
             }
          }
 
@@ -242,23 +242,23 @@ namespace SYDAFEN.BaseStation.Proxy.Host
             };
             siteNavigation.TiePoint       = tiePoint;
          }
-         var location3                 = tiePoint.Location;
-         if (location3 == null)
+         var tiePointLocation          = tiePoint.Location;
+         if (tiePointLocation == null)
          {
-            location3 = new Location { Type = "TP" };
-            tiePoint.Location = location3;
-            tiePoint.LocationId = location3.Id;
+            tiePointLocation = new Location { Type = "TP" };
+            tiePoint.Location = tiePointLocation;
+            tiePoint.LocationId = tiePointLocation.Id;
          }
-         var referenceFeature3         = tiePoint.ReferenceFeature;
-         if (referenceFeature3 == null)
+         var tiePointReferenceFeature  = tiePoint.ReferenceFeature;
+         if (tiePointReferenceFeature == null)
          {
-            referenceFeature3 = new ReferenceFeature
+            tiePointReferenceFeature = new ReferenceFeature
             {
                ReferenceTreeDiameter = 0,
                Type = "T",
                TiePointId = tiePoint.Id
             };
-            tiePoint.ReferenceFeature = referenceFeature3;
+            tiePoint.ReferenceFeature = tiePointReferenceFeature;
          }
          // The counter is never incremented, so the return value is always 1.
          return counter + 1;
