@@ -268,10 +268,10 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
       // Both visits are fetched regardless of the current SiteVisitSequence, so the comments form
       // can show visit one and visit two side by side. The current sequence is passed separately
       // below to mark which visit is active.
-      ICommented sitevisit1 = _Global.PlotMeasurement(PlotMeasurementType.HAM, SiteVisitSequence.Current);
-      ICommented sitevisit2 = _Global.PlotMeasurement(PlotMeasurementType.HAM, SiteVisitSequence.Previous);
+      ICommented currentPlotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.HAM, SiteVisitSequence.Current);
+      ICommented previousPlotMeasurement = _Global.PlotMeasurement(PlotMeasurementType.HAM, SiteVisitSequence.Previous);
 
-      var source = new CommentSource(_COMMENTS_LABEL, _COMMENTS_LABEL, sitevisit1, sitevisit2, string.Empty, 0, SiteVisitSequence);
+      var source = new CommentSource(_COMMENTS_LABEL, _COMMENTS_LABEL, currentPlotMeasurement, previousPlotMeasurement, string.Empty, 0, SiteVisitSequence);
 
       // The list is cleared first so that reloading the control replaces the source instead of
       // adding a duplicate.
