@@ -190,12 +190,12 @@ namespace SYDAFEN.BaseStation.UI.Report
         /// </summary>
         public string FormatFloat(float? value, string code)
         {
-            var s = string.Empty;
+            var formattedValue = string.Empty;
             if (value != null)
             {
-                s = (value ?? 0).ToString(code);
+                formattedValue = (value ?? 0).ToString(code);
             }
-            return s;
+            return formattedValue;
         }
 
         /// <summary>
@@ -205,17 +205,17 @@ namespace SYDAFEN.BaseStation.UI.Report
         /// </summary>
         public string FormatLookups(string value, string lookupName, bool includeCode)
         {
-            var s = string.Empty;
+            var formattedValue = string.Empty;
             if (!string.IsNullOrWhiteSpace(value))
             {
                 var code = value.Trim();
                 // A missing description is treated as empty so the hyphen is left out instead of
                 // printing "AB-".
                 var description = (LookupCache.Description(lookupName, code) ?? "").Trim();
-                s = includeCode ? code + (string.IsNullOrWhiteSpace(description) ? "" : "-") : "";
-                s += description;
+                formattedValue = includeCode ? code + (string.IsNullOrWhiteSpace(description) ? "" : "-") : "";
+                formattedValue += description;
             }
-            return s;
+            return formattedValue;
         }
 
         public ReportManager.PrintStatus RunReport(Guid siteVisitId, ReportSelectVm sample,

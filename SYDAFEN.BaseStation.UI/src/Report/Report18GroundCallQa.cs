@@ -703,7 +703,7 @@ namespace SYDAFEN.BaseStation.UI.Report
         /// </summary>
         public string FormatLookups(string value, string lookupName, bool includeCode)
         {
-            var value2 = " ";
+            var formattedValue = " ";
 
             if (!string.IsNullOrWhiteSpace(value))
             {
@@ -711,11 +711,11 @@ namespace SYDAFEN.BaseStation.UI.Report
 
                 var description = ( LookupCache.Description(lookupName, code) ?? "" ).Trim();
 
-                value2 = includeCode ? code + ( string.IsNullOrWhiteSpace(description) ? "" : "-" ) : "";
-                value2 += description;
+                formattedValue = includeCode ? code + ( string.IsNullOrWhiteSpace(description) ? "" : "-" ) : "";
+                formattedValue += description;
             }
 
-            return value2;
+            return formattedValue;
         }
 
         /// <summary>
