@@ -61,10 +61,10 @@ namespace SYDAFEN.BaseStation.UI.Report
                     return "";
                 }
                 
-                var v = string.IsNullOrEmpty(Site.BgcVariant) ? "0" : Site.BgcVariant;
-                var p = string.IsNullOrEmpty(Site.BgcPhase) ? "0" : Site.BgcPhase;
+                var variant = string.IsNullOrEmpty(Site.BgcVariant) ? "0" : Site.BgcVariant;
+                var phase = string.IsNullOrEmpty(Site.BgcPhase) ? "0" : Site.BgcPhase;
 
-                var result = "BEC: " + Site.BgcZone + " " + Site.BgcSubzone + " " + v + " " + p ;
+                var result = "BEC: " + Site.BgcZone + " " + Site.BgcSubzone + " " + variant + " " + phase ;
 
                 return result;
             }
@@ -83,9 +83,9 @@ namespace SYDAFEN.BaseStation.UI.Report
                 {
                     return "";
                 }
-                var v = string.IsNullOrEmpty(PlotMeasurement?.SiteEcosystemDescription?.BgcVariant) ? "0" :  PlotMeasurement.SiteEcosystemDescription.BgcVariant;
-                var p= string.IsNullOrEmpty(PlotMeasurement?.SiteEcosystemDescription?.BgcPhase) ? "0" : PlotMeasurement.SiteEcosystemDescription.BgcPhase; 
-                var result = "BEC: " + PlotMeasurement?.SiteEcosystemDescription?.BgcZone + " " + PlotMeasurement.SiteEcosystemDescription.BgcSubzone + " " + v + " " + p;
+                var variant = string.IsNullOrEmpty(PlotMeasurement?.SiteEcosystemDescription?.BgcVariant) ? "0" :  PlotMeasurement.SiteEcosystemDescription.BgcVariant;
+                var phase= string.IsNullOrEmpty(PlotMeasurement?.SiteEcosystemDescription?.BgcPhase) ? "0" : PlotMeasurement.SiteEcosystemDescription.BgcPhase; 
+                var result = "BEC: " + PlotMeasurement?.SiteEcosystemDescription?.BgcZone + " " + PlotMeasurement.SiteEcosystemDescription.BgcSubzone + " " + variant + " " + phase;
                 return result;
             }
         }
