@@ -400,12 +400,12 @@ namespace SYDAFEN.Common.Processor.Data
 
             if (plotClusters.Any())
             {
-                var t = plotClusters.TryGetValue(PlotCategory.FieldCallBreasthight, out var ipcTmp) ? plotClusters[PlotCategory.FieldCallBreasthight].Count(pc => pc.IsVariableRadius) : 0;
-                var tx = plotClusters.TryGetValue(PlotCategory.MicroPlot, out var mpTmp) ? plotClusters[PlotCategory.MicroPlot].Count(pc => pc.IsVariableRadius) : 0;
-                var txx = plotClusters.TryGetValue(PlotCategory.PollingPlot, out var ppTmp) ? plotClusters[PlotCategory.PollingPlot].Count(pc => pc.IsVariableRadius) : 0;
-                var txxx = plotClusters.TryGetValue(PlotCategory.RegenerationSurvey, out var rsTmp) ? plotClusters[PlotCategory.RegenerationSurvey].Count(pc => pc.IsVariableRadius) : 0;
-                var txxxx = plotClusters.TryGetValue(PlotCategory.TreeApproachPoint, out var tapTmp) ? plotClusters[PlotCategory.TreeApproachPoint].Count(pc => pc.IsVariableRadius) : 0;
-                var totalVrCount = t + tx + txx + txxx + txxxx;
+                var ipcVrCount = plotClusters.TryGetValue(PlotCategory.FieldCallBreasthight, out var ipcTmp) ? plotClusters[PlotCategory.FieldCallBreasthight].Count(pc => pc.IsVariableRadius) : 0;
+                var mpVrCount = plotClusters.TryGetValue(PlotCategory.MicroPlot, out var mpTmp) ? plotClusters[PlotCategory.MicroPlot].Count(pc => pc.IsVariableRadius) : 0;
+                var ppVrCount = plotClusters.TryGetValue(PlotCategory.PollingPlot, out var ppTmp) ? plotClusters[PlotCategory.PollingPlot].Count(pc => pc.IsVariableRadius) : 0;
+                var rsVrCount = plotClusters.TryGetValue(PlotCategory.RegenerationSurvey, out var rsTmp) ? plotClusters[PlotCategory.RegenerationSurvey].Count(pc => pc.IsVariableRadius) : 0;
+                var tapVrCount = plotClusters.TryGetValue(PlotCategory.TreeApproachPoint, out var tapTmp) ? plotClusters[PlotCategory.TreeApproachPoint].Count(pc => pc.IsVariableRadius) : 0;
+                var totalVrCount = ipcVrCount + mpVrCount + ppVrCount + rsVrCount + tapVrCount;
 
                 // When any of the five categories holds a variable-radius cluster, all clusters of
                 // all five are returned, fixed ones included. Each of the five categories must
