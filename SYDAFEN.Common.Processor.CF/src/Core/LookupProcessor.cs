@@ -22,8 +22,7 @@ namespace SYDAFEN.Common.Processor.Core
         {
             get
             {
-                var bafvs = _Repository.BasalAreaFactorValues;
-                return bafvs;
+                return _Repository.BasalAreaFactorValues;
             }
         }
 
@@ -31,15 +30,13 @@ namespace SYDAFEN.Common.Processor.Core
         {
             get
             {
-                var bafvs = _Repository.BasalAreaFactorValuesGroundCall;
-                return bafvs;
+                return _Repository.BasalAreaFactorValuesGroundCall;
             }
         }
 
         public bool BgcExists(string zone, string subzone, string variant, string phase)
         {
-            var exists = _Repository.BgcExists(zone, subzone, variant, phase);
-            return exists;
+            return _Repository.BgcExists(zone, subzone, variant, phase);
         }
 
         public IEnumerable<string> BgcPhases(string zone, string subzone, string variant)
@@ -64,8 +61,7 @@ namespace SYDAFEN.Common.Processor.Core
         {
             // Returned as the repository gives it, with no null replacement, unlike phases,
             // variants and site series.
-            var subzones = _Repository.BgcSubzones(zone);
-            return subzones;
+            return _Repository.BgcSubzones(zone);
         }
 
         public IEnumerable<string> BgcVariants(string zone, string subzone)
@@ -83,8 +79,7 @@ namespace SYDAFEN.Common.Processor.Core
             {
                 // The repository's list is returned directly, so changes made by callers would
                 // reach that list.
-                var list = _Repository.BgcZones;
-                return list;
+                return _Repository.BgcZones;
             }
         }
 
@@ -92,8 +87,7 @@ namespace SYDAFEN.Common.Processor.Core
         {
             get
             {
-                var biogeos = _Repository.BioGeoClimatics;
-                return biogeos;
+                return _Repository.BioGeoClimatics;
             }
         }
 
@@ -103,8 +97,7 @@ namespace SYDAFEN.Common.Processor.Core
             {
                 // Exposed under the plural name CallGradeCriterias while the repository property
                 // is CallGradeCriteria.
-                var criterias = _Repository.CallGradeCriteria;
-                return criterias;
+                return _Repository.CallGradeCriteria;
             }
         }
 
@@ -112,8 +105,7 @@ namespace SYDAFEN.Common.Processor.Core
         {
             get
             {
-                var datings = _Repository.DamageAgentSeverityRatings;
-                return datings;
+                return _Repository.DamageAgentSeverityRatings;
             }
         }
 
@@ -121,8 +113,7 @@ namespace SYDAFEN.Common.Processor.Core
         {
             get
             {
-                var limits = _Repository.DimensionLimits;
-                return limits;
+                return _Repository.DimensionLimits;
             }
         }
 
@@ -130,8 +121,7 @@ namespace SYDAFEN.Common.Processor.Core
         {
             get
             {
-                var landcoverClassifications = _Repository.LandCoverClassifications;
-                return landcoverClassifications;
+                return _Repository.LandCoverClassifications;
             }
         }
 
@@ -139,8 +129,7 @@ namespace SYDAFEN.Common.Processor.Core
         {
             get
             {
-                var programpurposes = _Repository.ProgramPurposes;
-                return programpurposes;
+                return _Repository.ProgramPurposes;
             }
         }
 
@@ -148,8 +137,7 @@ namespace SYDAFEN.Common.Processor.Core
         {
             get
             {
-                var ratings = _Repository.SeverityRatingAllowedValues;
-                return ratings;
+                return _Repository.SeverityRatingAllowedValues;
             }
         }
 
@@ -157,8 +145,7 @@ namespace SYDAFEN.Common.Processor.Core
         {
             get
             {
-                var tsgXrefs = _Repository.TreeSpeciesGradingXRefs;
-                return tsgXrefs;
+                return _Repository.TreeSpeciesGradingXRefs;
             }
         }
 
@@ -166,8 +153,7 @@ namespace SYDAFEN.Common.Processor.Core
         {
             get
             {
-                var vpcss = _Repository.VegetativePhenologicalClasses;
-                return vpcss;
+                return _Repository.VegetativePhenologicalClasses;
             }
         }
 
@@ -175,8 +161,7 @@ namespace SYDAFEN.Common.Processor.Core
         {
             get
             {
-                var vss = _Repository.VegetativeSpecies;
-                return vss;
+                return _Repository.VegetativeSpecies;
             }
         }
     }
