@@ -39,8 +39,7 @@ namespace SYDAFEN.BaseStation.Proxy.Core
                 // Internal is rebuilt from the files in the directory on every read, so callers
                 // that enumerate it more than once pay for each read.
                 var paths = this._directory.CurrentFiles;
-                var reuslt = this.GetSiteInfoFromPath(paths);
-                return reuslt;
+                return this.GetSiteInfoFromPath(paths);
             }
         }
         /// <summary>

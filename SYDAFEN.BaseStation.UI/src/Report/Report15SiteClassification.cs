@@ -85,8 +85,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                 }
                 var variant = string.IsNullOrEmpty(PlotMeasurement?.SiteEcosystemDescription?.BgcVariant) ? "0" :  PlotMeasurement.SiteEcosystemDescription.BgcVariant;
                 var phase= string.IsNullOrEmpty(PlotMeasurement?.SiteEcosystemDescription?.BgcPhase) ? "0" : PlotMeasurement.SiteEcosystemDescription.BgcPhase; 
-                var result = "BEC: " + PlotMeasurement?.SiteEcosystemDescription?.BgcZone + " " + PlotMeasurement.SiteEcosystemDescription.BgcSubzone + " " + variant + " " + phase;
-                return result;
+                return "BEC: " + PlotMeasurement?.SiteEcosystemDescription?.BgcZone + " " + PlotMeasurement.SiteEcosystemDescription.BgcSubzone + " " + variant + " " + phase;
             }
         }
 

@@ -123,8 +123,7 @@ namespace SYDAFEN.Common.Data.Repository
                     phase.Parameter("Phase")
                 }).Single().Value;
             // Only a count of exactly one counts as existing; zero or several matches give false.
-            var ret = result == 1;
-            return ret;
+            return result == 1;
         }
 
         public IEnumerable<string> BgcPhases(string zone, string subzone, string variant)
@@ -238,8 +237,7 @@ namespace SYDAFEN.Common.Data.Repository
             // before returning.
             var queryModels = Query<StringLookupQm, OrderedCodeQp>(new[] { codeName });
             var codes = _Mapper.Map<List<Code>>(queryModels);
-            var result = CodesHandler(codeName,codes);
-            return result;
+            return CodesHandler(codeName,codes);
         }
 
         public IEnumerable<DamageAgentSeverityRating> DamageAgentSeverityRatings

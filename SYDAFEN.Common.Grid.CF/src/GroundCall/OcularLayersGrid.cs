@@ -44,8 +44,7 @@ namespace SYDAFEN.Common.Grid.GroundCall
 				SetRowCellsEnabledState(i);
 			}
 
-			var ret = base.ColorRow(rowIndex);
-			return ret;
+			return base.ColorRow(rowIndex);
 		}
 
 		#endregion

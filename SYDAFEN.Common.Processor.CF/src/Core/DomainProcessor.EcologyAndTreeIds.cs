@@ -224,8 +224,7 @@ namespace SYDAFEN.Common.Processor.Core
         public bool CrewMemberHasCertification( Guid crewMemberId, string requiredCertification )
         {
             var crewMemberIdsWithCertification = _ActiveRepository.CrewMemberIdsWithCertification( requiredCertification );
-            var result = crewMemberIdsWithCertification.Any( cmId => cmId == crewMemberId );
-            return result;
+            return crewMemberIdsWithCertification.Any( cmId => cmId == crewMemberId );
         }
         public bool DeleteDatabase( Guid siteVisitId, bool deleteDocuments )
         {

@@ -146,8 +146,7 @@ namespace SYDAFEN.Common.Processor.Core
 		{
 			// The globally loaded calibration call is reused when its id matches, so edits to it
 			// stay in that instance.
-			var result = _Global.CalibrationCall.Id == calibrationCallId ? _Global.CalibrationCall : _ActiveRepository.CalibrationCall(calibrationCallId);
-			return result;
+			return _Global.CalibrationCall.Id == calibrationCallId ? _Global.CalibrationCall : _ActiveRepository.CalibrationCall(calibrationCallId);
 		}
 
 		public PlotMeasurement PlotMeasurement(PlotMeasurementType plotMeasurementType, Guid plotMeasurementId, int? plotNumber)

@@ -58,8 +58,7 @@ namespace SYDAFEN.Common.Processor.Core
         {
             get
             {
-                var returnVar = _ActiveRepository.AccessNotes;
-                return returnVar;
+                return _ActiveRepository.AccessNotes;
             }
         }
 

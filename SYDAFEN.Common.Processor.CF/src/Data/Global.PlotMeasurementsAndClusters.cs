@@ -157,8 +157,7 @@ namespace SYDAFEN.Common.Processor.Data
 
         public OcularLayer Layer(Guid layerId)
         {
-            var result = CalibrationCall.OcularLayers.SingleOrDefault(l => l.Id == layerId);
-            return result;
+            return CalibrationCall.OcularLayers.SingleOrDefault(l => l.Id == layerId);
         }
 
         public IIdSelfTrackingCollection<PlotClusterVm> GcPlotClusters

@@ -505,8 +505,7 @@ namespace SYDAFEN.Common.Processor.Data
 
         public bool SaveAccessNotes()
         {
-            var retVal = DomainProcessor.Save(_accessNotes);
-            return retVal;
+            return DomainProcessor.Save(_accessNotes);
         }
         #endregion
 
@@ -536,8 +535,7 @@ namespace SYDAFEN.Common.Processor.Data
                 }
             }
             // The validator is called even when _accessNotes is null.
-            var ret = Validator.Validate(_accessNotes);
-            return ret;
+            return Validator.Validate(_accessNotes);
         }
         #endregion
 

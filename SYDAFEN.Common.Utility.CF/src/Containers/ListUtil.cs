@@ -57,8 +57,7 @@ namespace SYDAFEN.Common.Utility.Containers
 			// targetType is the element type T, not the list type. The result is a List of that
 			// element type.
 			var mi = _ConvertMethodInfo.MakeGenericMethod(new[] { targetType });
-			var result = (IList)mi.Invoke(null, new object[] { items });
-			return result;
+			return (IList)mi.Invoke(null, new object[] { items });
 		}
 		#endregion Properties
 	}

@@ -276,8 +276,7 @@ namespace SYDAFEN.Common.Utility.Numerics
         /// </summary>
         public static string FloatToCodedString(this float? value, int width, bool isAlignedLeft)
         {
-            var returnVal = value.FloatToCodedString();
-            return returnVal;
+            return value.FloatToCodedString();
         }
 
         public static string FloatToCodedString(this float value, int width, bool isAlignedLeft)

@@ -215,8 +215,7 @@ namespace SYDAFEN.Common.Utility.Strings
 					throw new InvalidOperationException("The number of the digits in the phone number must be between 5 and 14.");
 			}
 
-			var result = regex.Replace(phoneNumber, replacementPattern);
-			return result;
+			return regex.Replace(phoneNumber, replacementPattern);
 		}
 
 		/// <summary>
@@ -653,8 +652,7 @@ namespace SYDAFEN.Common.Utility.Strings
 		public static string ToYorN(this bool? val)
 		{
 			// Null is treated as false.
-			var retVal = val.HasValue && val.Value ? "Y" : "N";
-			return retVal;
+			return val.HasValue && val.Value ? "Y" : "N";
 		}
 
 		public static string ToYorN(this bool value)

@@ -143,14 +143,12 @@ namespace SYDAFEN.Common.Utility.Tracking
 
         public bool Equals(IdSelfTracking other)
         {
-            var returnValue = other != null && Id == other.Id;
-            return returnValue;
+            return other != null && Id == other.Id;
         }
 
         public override bool Equals(Object obj)
         {
-            var returnValue = !Object.ReferenceEquals(null, obj) && (Object.ReferenceEquals(this, obj) || obj.GetType() == GetType() && Equals((IdSelfTracking)obj));
-            return returnValue;
+            return !Object.ReferenceEquals(null, obj) && (Object.ReferenceEquals(this, obj) || obj.GetType() == GetType() && Equals((IdSelfTracking)obj));
         }
 
         public override int GetHashCode()
@@ -162,8 +160,7 @@ namespace SYDAFEN.Common.Utility.Tracking
         public static bool operator ==(IdSelfTracking left, IdSelfTracking right)
         {
             // Two nulls are equal; a null and a non-null instance are not.
-            var returnValue = Object.ReferenceEquals(left, null) ? Object.ReferenceEquals(right, null) : left.Equals(right);
-            return returnValue;
+            return Object.ReferenceEquals(left, null) ? Object.ReferenceEquals(right, null) : left.Equals(right);
         }
 
         public static bool operator !=(IdSelfTracking left, IdSelfTracking right)

@@ -76,8 +76,7 @@ namespace SYDAFEN.Common.ViewModel.Metadata.Ecology
         {
             get
             {
-                var item = _mpMetadata.Number;
-                return item;
+                return _mpMetadata.Number;
             }
         }
 

@@ -326,8 +326,7 @@ namespace SYDAFEN.Common.ViewModel.Model.GroundCall
         private string GetSpecies(int sequence)
         {
             var species = TreeSpecies.SingleOrDefault(ts => ts.Sequence == sequence);
-            var ret = species != null ? species.Species : null;
-            return ret;
+            return species != null ? species.Species : null;
         }
 
         private int? GetSpeciesPercent(int sequence)

@@ -169,8 +169,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         {
             get
             {
-                var result = _Global.MustSavePlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HAM, null) || _Global.MustSavePlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HAM, null);
-                return result;
+                return _Global.MustSavePlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HAM, null) || _Global.MustSavePlotMeasurement(SYDAFEN.Common.Domain.Enum.PlotMeasurementType.HAM, null);
             }
         }
 
@@ -370,8 +369,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
         /// <param name="forestCoverLayer">The forest cover layer.</param>
         private string GetTotalMeasuredPercent(string forestCoverLayer)
         {
-            var result = GridVms.SelectMany(vm => vm.Coverages).Where(coverage => coverage.ForestCoverLayer == forestCoverLayer).Sum(coverage => coverage.Percentage).FloatToCodedString();
-            return result;
+            return GridVms.SelectMany(vm => vm.Coverages).Where(coverage => coverage.ForestCoverLayer == forestCoverLayer).Sum(coverage => coverage.Percentage).FloatToCodedString();
         }
 
         /// <summary>

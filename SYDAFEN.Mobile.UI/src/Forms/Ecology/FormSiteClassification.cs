@@ -407,8 +407,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
 		}
 
 		protected override bool OnValidate() {
-			var result = _Global.ValidatePlotMeasurement(PlotMeasurementType.ECO, null);
-			return result;
+			return _Global.ValidatePlotMeasurement(PlotMeasurementType.ECO, null);
 		}
 
 		protected override void SetMetadata() {

@@ -113,8 +113,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology
             {
                 // The form counts as dirty if either the location-specific assessment or the
                 // shared plot measurement needs saving.
-                var result = SoilFeatureAssessment.MustSave || PlotMeasurement.MustSave;
-                return result;
+                return SoilFeatureAssessment.MustSave || PlotMeasurement.MustSave;
             }
         }
 

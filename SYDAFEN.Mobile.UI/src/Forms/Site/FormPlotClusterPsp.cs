@@ -66,8 +66,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
         {
             get
             {
-                var result = PlotCluster.MustSave;
-                return result;
+                return PlotCluster.MustSave;
             }
         }
 
@@ -311,14 +310,12 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 
         protected override bool OnSave()
         {
-            var result = _Global.SavePlotClusters();
-            return result;
+            return _Global.SavePlotClusters();
         }
 
         protected override bool OnValidate()
         {
-            var result = _Global.ValidatePlotClusters();
-            return result;
+            return _Global.ValidatePlotClusters();
         }
 
         private void SetInitialRecordPosition()

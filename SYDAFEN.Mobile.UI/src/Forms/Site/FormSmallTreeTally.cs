@@ -602,15 +602,13 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 
         protected override bool OnSave()
         {
-            var retVal = _Global.SavePlotMeasurement(PlotMeasurementType.SLTT, null);
-            return retVal;
+            return _Global.SavePlotMeasurement(PlotMeasurementType.SLTT, null);
 
         }
 
         protected override bool OnValidate()
         {
-            var retVal = _Global.ValidatePlotMeasurement(PlotMeasurementType.SLTT, null);
-            return retVal;
+            return _Global.ValidatePlotMeasurement(PlotMeasurementType.SLTT, null);
         }
 
         private void ProcessBtnF4()

@@ -13,8 +13,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Ecology
       {
          var soilSample = (SoilSample)instance;
          // Samples with method "F" skip the range check entirely.
-         var result = soilSample.Method == "F" ? null : base.Validate(validation, instance, property);
-         return result;
+         return soilSample.Method == "F" ? null : base.Validate(validation, instance, property);
       }
    }
 }

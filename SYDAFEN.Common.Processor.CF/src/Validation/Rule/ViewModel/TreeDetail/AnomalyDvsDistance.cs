@@ -47,8 +47,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail
 			    float? radius = (float)treeVm.Diameter < maxSize ? plotMeasurement.SmallTreeSubplotRadius : plotMeasurement.PlotRadius;
 
 				// A null radius makes the comparison false, so the rule passes.
-				var result = (float)treeVm.Distance < radius ? string.Format( "Dropped tree must be beyond {0}m radius for the DBH", radius ) : null;
-				return result;
+				return (float)treeVm.Distance < radius ? string.Format( "Dropped tree must be beyond {0}m radius for the DBH", radius ) : null;
 			}
 			return null;
 		}

@@ -61,8 +61,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
       {
          get
          {
-            var color = new ControlMetadata(){Label = "2-10m",Font = new Font("Tahoma", 13, FontStyle.Bold)};
-            return color;
+            return new ControlMetadata(){Label = "2-10m",Font = new Font("Tahoma", 13, FontStyle.Bold)};
          }
       }
 
@@ -70,8 +69,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
       {
          get
          {
-            var color = new ControlMetadata(){Label = "A"};
-            return color;
+            return new ControlMetadata(){Label = "A"};
          }
       }
 
@@ -79,8 +77,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
       {
          get
          {
-            var color = new ControlMetadata(){Label = "A",Font = new Font("Tahoma", 13, FontStyle.Bold)};
-            return color;
+            return new ControlMetadata(){Label = "A",Font = new Font("Tahoma", 13, FontStyle.Bold)};
          }
       }
 
@@ -88,8 +85,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
       {
          get
          {
-            var color = new ControlMetadata(){Label = "B1"};
-            return color;
+            return new ControlMetadata(){Label = "B1"};
          }
       }
 
@@ -97,8 +93,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
       {
          get
          {
-            var color = new ControlMetadata(){Label = "B1",Font = new Font("Tahoma", 13, FontStyle.Bold)};
-            return color;
+            return new ControlMetadata(){Label = "B1",Font = new Font("Tahoma", 13, FontStyle.Bold)};
          }
       }
 
@@ -106,8 +101,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
       {
          get
          {
-            var color = new ControlMetadata(){Label = "B2"};
-            return color;
+            return new ControlMetadata(){Label = "B2"};
          }
       }
 
@@ -115,8 +109,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
       {
          get
          {
-            var color = new ControlMetadata(){Label = "B2",Font = new Font("Tahoma", 13, FontStyle.Bold)};
-            return color;
+            return new ControlMetadata(){Label = "B2",Font = new Font("Tahoma", 13, FontStyle.Bold)};
          }
       }
 
@@ -126,8 +119,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
          get
          {
             // Uses the shared 6 point regular font, so it shows smaller than the other labels.
-            var color = new ControlMetadata(){Label = "C layer", Font = _mediumFont};
-            return color;
+            return new ControlMetadata(){Label = "C layer", Font = _mediumFont};
          }
       }
 
@@ -136,8 +128,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
          get
          {
             // Uses the shared 9 point bold underlined font.
-            var color = new ControlMetadata(){Label = "Herb",Font = _bigFont};
-            return color;
+            return new ControlMetadata(){Label = "Herb",Font = _bigFont};
          }
       }
 
@@ -145,8 +136,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
       {
          get
          {
-            var color = new ControlMetadata(){Label = "Dh     Dw     Dr", Font = new Font("Tahoma", 13, FontStyle.Bold)};
-            return color;
+            return new ControlMetadata(){Label = "Dh     Dw     Dr", Font = new Font("Tahoma", 13, FontStyle.Bold)};
          }
       }
 
@@ -154,8 +144,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
       {
          get
          {
-            var color = new ControlMetadata(){Label = "Layer Estimated %:"};
-            return color;
+            return new ControlMetadata(){Label = "Layer Estimated %:"};
          }
       }
 
@@ -163,8 +152,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
       {
          get
          {
-            var color = new ControlMetadata(){Label = "F5 - Herb and Moss"};
-            return color;
+            return new ControlMetadata(){Label = "F5 - Herb and Moss"};
          }
       }
 
@@ -172,8 +160,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
       {
          get
          {
-            var color = new ControlMetadata(){Label = "> 10m",Font = new Font("Tahoma", 13, FontStyle.Bold)};
-            return color;
+            return new ControlMetadata(){Label = "> 10m",Font = new Font("Tahoma", 13, FontStyle.Bold)};
          }
       }
 
@@ -181,8 +168,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
       {
          get
          {
-            var color = new ControlMetadata(){Label = "< 2m",Font = new Font("Tahoma", 13, FontStyle.Bold)};
-            return color;
+            return new ControlMetadata(){Label = "< 2m",Font = new Font("Tahoma", 13, FontStyle.Bold)};
          }
       }
 
@@ -190,8 +176,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
       {
          get
          {
-            var color = new ControlMetadata(){Label = "Layer Calculated %:"};
-            return color;
+            return new ControlMetadata(){Label = "Layer Calculated %:"};
          }
       }
 
@@ -199,8 +184,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
       {
          get
          {
-            var color = new ControlMetadata(){Label = "Overall Cover Lyr:"};
-            return color;
+            return new ControlMetadata(){Label = "Overall Cover Lyr:"};
          }
       }
 
@@ -208,8 +192,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Ecology
       {
          get
          {
-            var color = new ControlMetadata(){Label = "Seedlings < 2 Yr\r\nold (5.64m plot)",Font = new Font("Tahoma", 13, FontStyle.Bold)};
-            return color;
+            return new ControlMetadata(){Label = "Seedlings < 2 Yr\r\nold (5.64m plot)",Font = new Font("Tahoma", 13, FontStyle.Bold)};
          }
       }
 

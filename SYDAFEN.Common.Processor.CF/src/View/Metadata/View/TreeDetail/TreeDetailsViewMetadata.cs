@@ -804,8 +804,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
             {
                 // Each read creates a new LogAssessmentsViewMetadata and returns its grid, so grid
                 // metadata is not shared between reads.
-                var item = new LogAssessmentsViewMetadata().LogAssessmentsGrid;
-                return item;
+                return new LogAssessmentsViewMetadata().LogAssessmentsGrid;
             }
         }
 
@@ -1297,8 +1296,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
             {
                 // A new TreeDamagesViewMetadata is created on every read, in the same way as the
                 // log assessment grid.
-                var item = new TreeDamagesViewMetadata().TreeDamagesGrid;
-                return item;
+                return new TreeDamagesViewMetadata().TreeDamagesGrid;
             }
         }
 
@@ -1555,8 +1553,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
             {
                 // A new TreeLossIndicatorVmsViewMetadata is created on every read to supply the
                 // grid.
-                var item = new TreeLossIndicatorVmsViewMetadata().TreeLossIndicatorsGrid;
-                return item;
+                return new TreeLossIndicatorVmsViewMetadata().TreeLossIndicatorsGrid;
             }
         }
 
@@ -1565,8 +1562,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail
             get
             {
                 // A bare summary with no label, section or mapping.
-                var item = new ControlMetadata(ClassMetadata.TreeLossIndicatorsSummary);
-                return item;
+                return new ControlMetadata(ClassMetadata.TreeLossIndicatorsSummary);
             }
         }
 

@@ -13,8 +13,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall
         public override RuleResult Validate(ValidationData validation, ISelfTracking instance)
         {
             var vm = instance as PlotClusterVm;
-            var result = (vm.HasFullGps || (!vm.UtmEasting.HasValue && !vm.UtmNorthing.HasValue && !vm.UtmZone.HasValue)) ? null : "Plot GPS must be complete or blank (UTM Zone, Easting and Northing).";
-            return result;
+            return (vm.HasFullGps || (!vm.UtmEasting.HasValue && !vm.UtmNorthing.HasValue && !vm.UtmZone.HasValue)) ? null : "Plot GPS must be complete or blank (UTM Zone, Easting and Northing).";
         }
     }
 }

@@ -12,8 +12,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail.SampleTr
         {
             var td = (TreeDetailVm)instance;
             // A tree whose IsVeteran is null or false always passes.
-            var result = td.IsVeteran.IsTrue() && !td.IsResidual ? "Sample Type V must be a Residual." : null;
-            return result;
+            return td.IsVeteran.IsTrue() && !td.IsResidual ? "Sample Type V must be a Residual." : null;
         }
     }
 }

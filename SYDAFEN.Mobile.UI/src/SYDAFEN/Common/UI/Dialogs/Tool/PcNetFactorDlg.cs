@@ -202,8 +202,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
         {
             // An argument only counts when its box is shown and holds a positive number, so hidden
             // boxes always fail validation.
-            var result = textBox.Visible && arg.HasValue && arg.Value > 0;
-            return result;
+            return textBox.Visible && arg.HasValue && arg.Value > 0;
         }
 
         /// <summary>
@@ -432,8 +431,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
         private Int32 NetFactor(ListViewItem skip)
         {
-            var result = NetFactor(skip.Tag as NetFactorItem);
-            return result;
+            return NetFactor(skip.Tag as NetFactorItem);
         }
 
         /// <summary>
