@@ -14,11 +14,11 @@ namespace SYDAFEN.Common.Domain.ViewModel.TreeDetail
         {
             if (x.TreeId == y.TreeId)
             {
-                Nullable<Guid> plotId = x.PlotId;
-                Nullable<Guid> plotId2 = y.PlotId;
+                Nullable<Guid> xPlotId = x.PlotId;
+                Nullable<Guid> yPlotId = y.PlotId;
                 // The non-short-circuit & compares both value and presence, so a null PlotId never
                 // matches Guid.Empty.
-                return (plotId.GetValueOrDefault() == plotId2.GetValueOrDefault()) & (plotId.HasValue == plotId2.HasValue);
+                return (xPlotId.GetValueOrDefault() == yPlotId.GetValueOrDefault()) & (xPlotId.HasValue == yPlotId.HasValue);
             }
             return false;
         }
