@@ -48,14 +48,14 @@ namespace SYDAFEN.Common.Domain.Core
             if (obj != null)
             {
                 Nullable<SitePurpose> sitePurpose = obj.SitePurpose;
-                Nullable<SitePurpose> sitePurpose2 = SitePurpose;
-                if ((sitePurpose.GetValueOrDefault() == sitePurpose2.GetValueOrDefault()) &
-                    (sitePurpose.HasValue == sitePurpose2.HasValue))
+                Nullable<SitePurpose> ownSitePurpose = SitePurpose;
+                if ((sitePurpose.GetValueOrDefault() == ownSitePurpose.GetValueOrDefault()) &
+                    (sitePurpose.HasValue == ownSitePurpose.HasValue))
                 {
                     Nullable<SiteVisitPurpose> siteVisitPurpose = obj.SiteVisitPurpose;
-                    Nullable<SiteVisitPurpose> siteVisitPurpose2 = SiteVisitPurpose;
-                    return (siteVisitPurpose.GetValueOrDefault() == siteVisitPurpose2.GetValueOrDefault()) &
-                           (siteVisitPurpose.HasValue == siteVisitPurpose2.HasValue);
+                    Nullable<SiteVisitPurpose> ownSiteVisitPurpose = SiteVisitPurpose;
+                    return (siteVisitPurpose.GetValueOrDefault() == ownSiteVisitPurpose.GetValueOrDefault()) &
+                           (siteVisitPurpose.HasValue == ownSiteVisitPurpose.HasValue);
                 }
             }
 
