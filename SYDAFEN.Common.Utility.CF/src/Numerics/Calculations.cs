@@ -207,10 +207,10 @@ namespace SYDAFEN.Common.Utility.Numerics
             double boreDiameter, int barkThickness, double proLen, int proRingCount)
         {
             var knownLength = boreDiameter/2 - barkThickness/10d - proLen;
-            var lengthOfPro = Math.PI*((knownLength + proLen)*(knownLength + proLen) - knownLength*knownLength)/proRingCount;
-            var bigAreaOfPlug = knownLength*knownLength*Math.PI/lengthOfPro;
+            var proRingArea = Math.PI*((knownLength + proLen)*(knownLength + proLen) - knownLength*knownLength)/proRingCount;
+            var extraRingCount = knownLength*knownLength*Math.PI/proRingArea;
             // Math.Round rounds halves to even, so 178.5 becomes 178.
-            var age = Math.Round(proRingCount + bigAreaOfPlug);
+            var age = Math.Round(proRingCount + extraRingCount);
             return (int) age;
         }
 
