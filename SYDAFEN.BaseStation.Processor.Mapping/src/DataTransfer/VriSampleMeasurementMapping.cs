@@ -61,7 +61,7 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
 			plotMeasurement.SiteFeatureAssessments.ForEach(sfa => sfa.PlotMeasurementId = plotMeasurement.Id);
 
 			// Small Tree Tallies
-			plotMeasurement.SmallTreeTallies.ForEach(sfa => sfa.PlotMeasurementId = plotMeasurement.Id);
+			plotMeasurement.SmallTreeTallies.ForEach(stt => stt.PlotMeasurementId = plotMeasurement.Id);
 
 			// Range Measurement
 			plotMeasurement.RangeMeasurement = Mapper.Map<RangeMeasurement>(plotVisit.RangeMeasurement);
@@ -93,7 +93,7 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
 
 			//Stump Tallies
 			plotMeasurement.StumpTallies = Mapper.Map<IIdSelfTrackingCollection<StumpTally>>(plotVisit.StumpTallies);
-			plotMeasurement.StumpTallies.ForEach(sfa => sfa.PlotMeasurementId = plotMeasurement.Id);
+			plotMeasurement.StumpTallies.ForEach(stumpTally => stumpTally.PlotMeasurementId = plotMeasurement.Id);
 
 			// Succession Interpretations
 			plotMeasurement.SuccessionInterpretation = Mapper.Map<SuccessionInterpretation>(plotVisit.SuccessionInterpretation);
@@ -112,11 +112,11 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
 			// Vegetative layer summaries are relinked to this plot like the other child
 			// collections.
 			plotMeasurement.VegetativeLayerSummaries = Mapper.Map<IIdSelfTrackingCollection<VegetativeLayerSummary>>(plotVisit.VegetativeLayerSummaries);
-			plotMeasurement.VegetativeLayerSummaries.ForEach(sfa => sfa.PlotMeasurementId = plotMeasurement.Id);
+			plotMeasurement.VegetativeLayerSummaries.ForEach(summary => summary.PlotMeasurementId = plotMeasurement.Id);
 
 			//Vegetative Sample Items
 			plotMeasurement.VegetativePlotItems = Mapper.Map<IIdSelfTrackingCollection<VegetativePlotItem>>(plotVisit.VegetativeSampleItems);
-			plotMeasurement.VegetativePlotItems.ForEach(sfa => sfa.PlotMeasurementId = plotMeasurement.Id);
+			plotMeasurement.VegetativePlotItems.ForEach(plotItem => plotItem.PlotMeasurementId = plotMeasurement.Id);
 		}
 
 		public void DomainToDataTransfer(Object domain, Object dataTransfer)
@@ -134,7 +134,7 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
 			plotVisit.CoarseWoodyDebrisPieces = Mapper.Map < ICollection<dto.CoarseWoodyDebrisPiece>>(plotMeasurement.CoarseWoodyDebrisPieces);
 			// Each exported child gets the parent's exchanged identifier, not the internal Id,
 			// since that identifier is the link the exchanged records use.
-			plotVisit.CoarseWoodyDebrisPieces.ForEach(sfa => sfa.VriSampleMeasurementGuid = plotVisit.VriSampleMeasurementGuid);
+			plotVisit.CoarseWoodyDebrisPieces.ForEach(cwd => cwd.VriSampleMeasurementGuid = plotVisit.VriSampleMeasurementGuid);
 
 			//Shrub Tallies
 			plotVisit.ShrubTallies = Mapper.Map<ICollection<dto.ShrubTally>>(plotMeasurement.ShrubTallies);
@@ -177,7 +177,7 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
 			{
 				//Stump Tallies
 				plotVisit.StumpTallies = Mapper.Map<ICollection<dto.StumpTally>>(plotMeasurement.StumpTallies);
-				plotVisit.StumpTallies.ForEach(sfa => sfa.VriSampleMeasurementGuid = plotVisit.VriSampleMeasurementGuid);
+				plotVisit.StumpTallies.ForEach(stumpTally => stumpTally.VriSampleMeasurementGuid = plotVisit.VriSampleMeasurementGuid);
 			}
 
 			// Succession Interpretations
@@ -195,14 +195,14 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
 			}
 
 			plotVisit.VegetativeLayerSummaries = Mapper.Map<ICollection<dto.VegetativeLayerSummary>>(plotMeasurement.VegetativeLayerSummaries);
-			plotVisit.VegetativeLayerSummaries.ForEach(sfa => sfa.VriSampleMeasurementGuid = plotVisit.VriSampleMeasurementGuid);
+			plotVisit.VegetativeLayerSummaries.ForEach(summary => summary.VriSampleMeasurementGuid = plotVisit.VriSampleMeasurementGuid);
 
 
 			//Vegetative Sample Items
 			plotVisit.VegetativeSampleItems = Mapper.Map<ICollection<dto.VegetativeSampleItem>>(plotMeasurement.VegetativePlotItems);
 			// Vegetative plot items on the domain side become vegetative sample items in the
 			// exchanged record.
-			plotVisit.VegetativeSampleItems.ForEach(sfa => sfa.VriSampleMeasurementGuid = plotVisit.VriSampleMeasurementGuid);
+			plotVisit.VegetativeSampleItems.ForEach(sampleItem => sampleItem.VriSampleMeasurementGuid = plotVisit.VriSampleMeasurementGuid);
 		}
 	}
 }
