@@ -267,7 +267,7 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
             // Validation results whose ErrorItemId is the Id of a dropped tree go too, so no
             // result points at a tree missing from the export. ToList takes a copy so the
             // collection can be changed while iterating.
-            target.ValidationResults.Where(vr => outTrees.Any(ot => ot.Id == vr.ErrorItemId)).ToList().ForEach(id => target.ValidationResults.Remove(id));
+            target.ValidationResults.Where(vr => outTrees.Any(ot => ot.Id == vr.ErrorItemId)).ToList().ForEach(vr => target.ValidationResults.Remove(vr));
             target.ValidationRulesetVersion = source.ValidationVersion;
             target.VriTransects = Mapper.Map<ICollection<VriTransect>>(source.Transects);
             if (target.CalibrationCall?.Layers != null)
