@@ -194,7 +194,7 @@ namespace SYDAFEN.Common.ViewModel.Model.Ecology
                 // the paired value is cleared.
                 VegetativeLayerCoverage coverage = ((ISelfTracking)Coverages).Deleted
                     .Cast<VegetativeLayerCoverage>()
-                    .SingleOrDefault(coverage1 => coverage1.ForestCoverLayer == forestCoverLayer) ??
+                    .SingleOrDefault(deleted => deleted.ForestCoverLayer == forestCoverLayer) ??
                     new VegetativeLayerCoverage
                     {
                         ForestCoverLayer = forestCoverLayer,
