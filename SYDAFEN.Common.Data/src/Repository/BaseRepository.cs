@@ -358,14 +358,14 @@ namespace SYDAFEN.Common.Data.Repository
 		private IEnumerable<TableFieldInfo> DeleteTableFields(object obj, SelfTrackingMapping mapping)
 		{
 			var selfTracking = obj as ISelfTracking;
-			IEnumerable<TableFieldInfo> utfs = null;
+			IEnumerable<TableFieldInfo> deleteFieldInfo = null;
 			if (selfTracking != null)
 			{
-				utfs = mapping.GetDeleteInfo(selfTracking).Select(
+				deleteFieldInfo = mapping.GetDeleteInfo(selfTracking).Select(
 					trackingTable => new TableFieldInfo(trackingTable.Key.Name, trackingTable.Value.SqlOperationMode, new TrackingField[] { trackingTable.Value } ));
 			}
 
-			return utfs;
+			return deleteFieldInfo;
 		}
 
 		protected virtual void Dispose(bool disposing)
@@ -403,15 +403,15 @@ namespace SYDAFEN.Common.Data.Repository
 		private IEnumerable<TableFieldInfo> InsertTableFields(object obj, SelfTrackingMapping mapping)
 		{
 			var selfTracking = obj as ISelfTracking;
-			IEnumerable<TableFieldInfo> ctfs = null;
+			IEnumerable<TableFieldInfo> insertFieldInfo = null;
 			if (selfTracking != null)
 			{
-				ctfs = mapping.GetInsertInfo(selfTracking).Select(trackingTable =>
+				insertFieldInfo = mapping.GetInsertInfo(selfTracking).Select(trackingTable =>
 					new TableFieldInfo(trackingTable.Key.Name, trackingTable.Value.First().SqlOperationMode,
 						trackingTable.Value));
 			}
 
-			return ctfs;
+			return insertFieldInfo;
 		}
 
 		public int ParameterizedNonQuery<TProvider>(IDbTransaction transaction, IEnumerable<SqlCeParameter> parameters,
@@ -753,17 +753,17 @@ namespace SYDAFEN.Common.Data.Repository
 
 		private static IEnumerable<TableFieldInfo> UpdateTableFields(SelfTrackingMapping mapping, ISelfTracking selfTracking)
 		{
-			IEnumerable<TableFieldInfo> utfs = null;
+			IEnumerable<TableFieldInfo> updateFieldInfo = null;
 			// A record with a null UpdatedFields yields null, and the update then compares 0 with
 			// 0 and returns true.
 			if (selfTracking != null && selfTracking.UpdatedFields != null)
 			{
-				utfs = mapping.GetUpdateInfo(selfTracking).Select(
+				updateFieldInfo = mapping.GetUpdateInfo(selfTracking).Select(
 					trackingTable =>
 						new TableFieldInfo(trackingTable.Key.Name, trackingTable.Value));
 			}
 
-			return utfs;
+			return updateFieldInfo;
 		}
 
 		#endregion Public Methods
