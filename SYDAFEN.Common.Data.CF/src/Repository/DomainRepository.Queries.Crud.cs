@@ -26,10 +26,10 @@ namespace SYDAFEN.Common.Data.Repository
 
       // Single() throws when the id matches no row or more than one, so a missing item surfaces as
       // an exception rather than a null result.
-      var qm = Query<Entity.VegetativePlotItem, SingleRecordAllFieldsWhereIdQp>(parms,
+      var entity = Query<Entity.VegetativePlotItem, SingleRecordAllFieldsWhereIdQp>(parms,
         "VegetativePlotItem", DataExtensions.IdName).Single();
-      var entity = _Mapper.Map<DData.VegetativePlotItem>(qm);
-      return entity;
+      var domain = _Mapper.Map<DData.VegetativePlotItem>(entity);
+      return domain;
     }
 
     public IIdSelfTrackingCollection<DData.VegetativePlotItem> VegetativePlotItems(
