@@ -95,17 +95,17 @@ namespace SYDAFEN.Mobile.UI.Forms.Ecology {
             // Each factor combo gets its own list instance from the cache. Sharing one list
             // between combos bound to a single BindingSource would make them follow the same
             // current item, so one selection would move all four.
-            var flist = _LookupCache.NullableValues("Disturbance");
-            this._cbFactors1.DataSource = flist;
+            var factorList1 = _LookupCache.NullableValues("Disturbance");
+            this._cbFactors1.DataSource = factorList1;
 
-            var flist1 = _LookupCache.NullableValues("Disturbance");
-            this._cbFactors2.DataSource = flist1;
+            var factorList2 = _LookupCache.NullableValues("Disturbance");
+            this._cbFactors2.DataSource = factorList2;
 
-            var flist2 = _LookupCache.NullableValues("Disturbance");
-            this._cbFactors3.DataSource = flist2;
+            var factorList3 = _LookupCache.NullableValues("Disturbance");
+            this._cbFactors3.DataSource = factorList3;
 
-            var flist3 = _LookupCache.NullableValues("Disturbance");
-            this._cbFactors4.DataSource = flist3;
+            var factorList4 = _LookupCache.NullableValues("Disturbance");
+            this._cbFactors4.DataSource = factorList4;
             // The lookup lists must be assigned before SetBindings runs, so each bound value can
             // be matched against an entry in the combo's data source.
             this._cbStructuralStages.DataSource = _LookupCache.NullableValues("StructuralStages");
