@@ -611,14 +611,14 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail {
         }
 
         protected override CommandAction ShowCommandForm(out bool handled, CommandFormStatus status ) {
-            var status1 = new CommandFormStatus();
+            var visitCommandStatus = new CommandFormStatus();
             // CMI Lite sites disable F6 on the command form.
             if(_DataGlobal.SitePurpose.Value.IsCmiLite()) {
-                status1.AddStatus("F6", false);
+                visitCommandStatus.AddStatus("F6", false);
             }
 
             bool handled1;
-            var rsp =  base.ShowCommandForm(out handled1, status1);
+            var rsp =  base.ShowCommandForm(out handled1, visitCommandStatus);
             if(!handled1) {
                 // Records this view as current only when the base form did not already handle the
                 // command.
