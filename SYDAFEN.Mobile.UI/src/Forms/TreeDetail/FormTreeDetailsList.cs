@@ -656,8 +656,8 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail {
                         handled1 = true;
                         break;
                     case CommandAction.ShowInOut:
-                        var dlg1 = Show<InOutCalcDlg>();
-                        dlg1.Dispose();
+                        var inOutDlg = Show<InOutCalcDlg>();
+                        inOutDlg.Dispose();
                         handled1 = true;
                         break;
                     case CommandAction.MissedReMeasureTrees:
