@@ -270,12 +270,12 @@ namespace SYDAFEN.Common.Processor.Data
         {
             // Turns off the site-tree filter for the duration of the check, so trees from every
             // visit count, and then restores it.
-            var temp = OnlyShowSiteTrees;
+            var oldOnlyShowSiteTrees = OnlyShowSiteTrees;
             OnlyShowSiteTrees = false;
             var ret = PlotClusters != null
                       && PlotClusters.Any()
                       && TreeDetails.Any();
-            OnlyShowSiteTrees = temp;
+            OnlyShowSiteTrees = oldOnlyShowSiteTrees;
             return ret;
         }
 
@@ -357,20 +357,20 @@ namespace SYDAFEN.Common.Processor.Data
 
             if (!_gcHeaderVm.ContainsKey(siteVisitSequence))
             {
-                var temp = new GcHeaderNavVm();
+                var gcHeaderVm = new GcHeaderNavVm();
 
                 // If VriHeaderVm returns null for an invalid sequence, this line throws. The
                 // header and the navigation view model are marked as ground call and stored back
                 // in their own caches, so both caches share these instances.
-                var tempVri = VriHeaderVm(siteVisitSequence);
-                tempVri.IsGroundCall = true;
-                temp.VriHeaderVm = _vriHeaderVm[siteVisitSequence] = tempVri;
+                var vriHeaderVm = VriHeaderVm(siteVisitSequence);
+                vriHeaderVm.IsGroundCall = true;
+                gcHeaderVm.VriHeaderVm = _vriHeaderVm[siteVisitSequence] = vriHeaderVm;
 
-                var tempSn = SiteNavigationVm(siteVisitSequence);
-                tempSn.IsGroundCall = true;
-                temp.SiteNavigationVm = _siteNavigationVm[siteVisitSequence] = tempSn;
+                var siteNavVm = SiteNavigationVm(siteVisitSequence);
+                siteNavVm.IsGroundCall = true;
+                gcHeaderVm.SiteNavigationVm = _siteNavigationVm[siteVisitSequence] = siteNavVm;
 
-                _gcHeaderVm.Add(siteVisitSequence, temp);
+                _gcHeaderVm.Add(siteVisitSequence, gcHeaderVm);
             }
 
             return _gcHeaderVm[siteVisitSequence];
@@ -574,16 +574,16 @@ namespace SYDAFEN.Common.Processor.Data
             var navRetVal = true;
             if (_gcHeaderVm != null && _gcHeaderVm.ContainsKey(SiteVisitSequence.Current))
             {
-                var temp = _gcHeaderVm[SiteVisitSequence.Current];
-                if (temp != null)
+                var gc = _gcHeaderVm[SiteVisitSequence.Current];
+                if (gc != null)
                 {
-                    if (temp.VriHeaderVm != null)
+                    if (gc.VriHeaderVm != null)
                     {
-                        retVal = DomainProcessor.Save(temp.VriHeaderVm);
+                        retVal = DomainProcessor.Save(gc.VriHeaderVm);
                     }
-                    if (temp.SiteNavigationVm != null)
+                    if (gc.SiteNavigationVm != null)
                     {
-                        navRetVal = DomainProcessor.Save(temp.SiteNavigationVm);
+                        navRetVal = DomainProcessor.Save(gc.SiteNavigationVm);
                     }
                 }
             }
