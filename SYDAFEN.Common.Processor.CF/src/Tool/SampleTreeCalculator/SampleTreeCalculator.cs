@@ -101,53 +101,53 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
             this.PlotWeights = new Dictionary<PlotMeasurementType, int>();
             // Clusters with no plots are dropped, so every Any below means at least one plot
             // exists.
-            var pps = _Global.GetTreePlotClusters(siteVisitSequence).Where(clusters => clusters.Value.Any());
+            var plotClusters = _Global.GetTreePlotClusters(siteVisitSequence).Where(clusters => clusters.Value.Any());
 
             // The variable-radius cluster takes precedence. The fixed-radius cluster is only used
             // when no IpcVr plots exist.
-            if (pps.Any(pc => pc.Key == PlotCategory.IpcVr))
+            if (plotClusters.Any(pc => pc.Key == PlotCategory.IpcVr))
             {
-                _IpcPlotCluster = pps.First(kvp => kvp.Key == PlotCategory.IpcVr).Value.First();
+                _IpcPlotCluster = plotClusters.First(kvp => kvp.Key == PlotCategory.IpcVr).Value.First();
                 this.PlotWeights.Add(PlotMeasurementType.IpcVrNode, SampleTreeCalculator.PlotWeight(_IpcPlotCluster.PlotSegment));
                 this.CountPlot(_IpcPlotCluster);
             } 
-            else if (pps.Any(pc => pc.Key == PlotCategory.IpcFr))
+            else if (plotClusters.Any(pc => pc.Key == PlotCategory.IpcFr))
             {
-                _IpcPlotCluster = pps.First(kvp => kvp.Key == PlotCategory.IpcFr).Value.First();
+                _IpcPlotCluster = plotClusters.First(kvp => kvp.Key == PlotCategory.IpcFr).Value.First();
                 // Both IPC cases store their weight under IpcVrNode.
                 this.PlotWeights.Add(PlotMeasurementType.IpcVrNode, SampleTreeCalculator.PlotWeight(_IpcPlotCluster.PlotSegment));
                 // Fixed-radius counts cover every plot in the cluster. Only plots with
                 // GroundCallMeasure "M" count as measured.
-                this.PlotCount = pps.First(kvp => kvp.Key == PlotCategory.IpcFr).Value.Count;
-                this.MeasurePlotCount = pps.First(kvp => kvp.Key == PlotCategory.IpcFr).Value.Count(gcp => gcp.GroundCallMeasure == "M");
+                this.PlotCount = plotClusters.First(kvp => kvp.Key == PlotCategory.IpcFr).Value.Count;
+                this.MeasurePlotCount = plotClusters.First(kvp => kvp.Key == PlotCategory.IpcFr).Value.Count(gcp => gcp.GroundCallMeasure == "M");
             } 
 
             // Auxiliary plots are weighted and counted only for site purposes that have them.
             // Single throws if one of these categories holds more than one plot.
             if (_DataGlobal.SitePurpose.HasAuxiliaryPlots())
             {
-                if (pps.Any(pc => pc.Key == PlotCategory.VriFr25))
+                if (plotClusters.Any(pc => pc.Key == PlotCategory.VriFr25))
                 {
-                    this.PlotWeights.Add(PlotMeasurementType.VriFr25, SampleTreeCalculator.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.VriFr25).Value.Single().PlotSegment));
-                    this.CountPlot(pps.Single(kvp => kvp.Key == PlotCategory.VriFr25).Value.Single());
+                    this.PlotWeights.Add(PlotMeasurementType.VriFr25, SampleTreeCalculator.PlotWeight(plotClusters.Single(kvp => kvp.Key == PlotCategory.VriFr25).Value.Single().PlotSegment));
+                    this.CountPlot(plotClusters.Single(kvp => kvp.Key == PlotCategory.VriFr25).Value.Single());
                 }
 
-                if (pps.Any(pc => pc.Key == PlotCategory.VriFr50))
+                if (plotClusters.Any(pc => pc.Key == PlotCategory.VriFr50))
                 {
-                    this.PlotWeights.Add(PlotMeasurementType.VriFr50, SampleTreeCalculator.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.VriFr50).Value.Single().PlotSegment));
-                    this.CountPlot(pps.Single(kvp => kvp.Key == PlotCategory.VriFr50).Value.Single());
+                    this.PlotWeights.Add(PlotMeasurementType.VriFr50, SampleTreeCalculator.PlotWeight(plotClusters.Single(kvp => kvp.Key == PlotCategory.VriFr50).Value.Single().PlotSegment));
+                    this.CountPlot(plotClusters.Single(kvp => kvp.Key == PlotCategory.VriFr50).Value.Single());
                 }
                 
-                if (pps.Any(pc => pc.Key == PlotCategory.AllSpeciesFr))
+                if (plotClusters.Any(pc => pc.Key == PlotCategory.AllSpeciesFr))
                 {
-                    this.PlotWeights.Add(PlotMeasurementType.AllSpeciesFr, SampleTreeCalculator.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.AllSpeciesFr).Value.Single().PlotSegment));
-                    this.CountPlot(pps.Single(kvp => kvp.Key == PlotCategory.AllSpeciesFr).Value.Single());
+                    this.PlotWeights.Add(PlotMeasurementType.AllSpeciesFr, SampleTreeCalculator.PlotWeight(plotClusters.Single(kvp => kvp.Key == PlotCategory.AllSpeciesFr).Value.Single().PlotSegment));
+                    this.CountPlot(plotClusters.Single(kvp => kvp.Key == PlotCategory.AllSpeciesFr).Value.Single());
                 }
                 
-                if (pps.Any(pc => pc.Key == PlotCategory.RegenFr))
+                if (plotClusters.Any(pc => pc.Key == PlotCategory.RegenFr))
                 {
-                    this.PlotWeights.Add(PlotMeasurementType.RegenFr, SampleTreeCalculator.PlotWeight(pps.Single(kvp => kvp.Key == PlotCategory.RegenFr).Value.Single().PlotSegment));
-                    this.CountPlot(pps.Single(kvp => kvp.Key == PlotCategory.RegenFr).Value.Single());
+                    this.PlotWeights.Add(PlotMeasurementType.RegenFr, SampleTreeCalculator.PlotWeight(plotClusters.Single(kvp => kvp.Key == PlotCategory.RegenFr).Value.Single().PlotSegment));
+                    this.CountPlot(plotClusters.Single(kvp => kvp.Key == PlotCategory.RegenFr).Value.Single());
                 }
             }
 
@@ -292,19 +292,19 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
         /// </summary>
         static private int PlotWeight(string shape)
         {
-            var intShape = 1;
+            var value = 1;
             if (shape != null)
                 switch (shape.ToUpper())
                 {
                     case "HALF":
-                        intShape = 2;
+                        value = 2;
                         break;
                     case "QUARTER":
-                        intShape = 4;
+                        value = 4;
                         break;
                 }
             
-            return intShape;
+            return value;
         }
 
         protected virtual bool CanBeSampleTree(LeadingSpeciesVm spp)
