@@ -109,15 +109,15 @@ namespace SYDAFEN.Common.Processor.Data.TreeListPager
             TreeDetailVm ret = null;
             if (curTreeIndex > 0)
             {
-                int tmpTreeIndex = curTreeIndex - 1;
+                int prevTreeIndex = curTreeIndex - 1;
                 Guid treeId = treeDetails[curTreeIndex].TreeId;
 
                 do
                 {
                     // Walks back past earlier entries that share the current tree's TreeId, so the
                     // result is the nearest different tree. Index 0 returns null.
-                    ret = treeDetails[tmpTreeIndex--];
-                } while (tmpTreeIndex >= 0 && ret.TreeId == treeId);
+                    ret = treeDetails[prevTreeIndex--];
+                } while (prevTreeIndex >= 0 && ret.TreeId == treeId);
             }
 
             return ret;
