@@ -23,9 +23,9 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall
         {
             string result = null;
 
-            var srv = (CalibrationCall) instance;
-            if (srv.TotalBasalArea != null)
-                if (srv.TotalDensity != null)
+            var call = (CalibrationCall) instance;
+            if (call.TotalBasalArea != null)
+                if (call.TotalDensity != null)
                 {
                     // This rule applies only when the primary site measurement exists and its
                     // radius type matches the one this instance was built for.
@@ -36,7 +36,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.GroundCall
                         // This is the diameter of the mean basal-area circle, d = 2·sqrt(BA/N/π).
                         // For example, BA 0.01 and N 1 gives about 0.113. Basal area per hectare
                         // in m² and stems per hectare give metres, so 10 cm is 0.1.
-                        var avgDbh = 2 * Math.Sqrt(srv.TotalBasalArea.Value / srv.TotalDensity.Value / Math.PI);
+                        var avgDbh = 2 * Math.Sqrt(call.TotalBasalArea.Value / call.TotalDensity.Value / Math.PI);
                         if (_isVariableRadius && avgDbh < 0.1)
                             result = "Avg DBH < 10cm for Variable radius.";
                         else if (!_isVariableRadius && avgDbh > 0.1)
