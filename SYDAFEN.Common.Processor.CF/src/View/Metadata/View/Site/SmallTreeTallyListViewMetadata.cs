@@ -154,8 +154,8 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
         {
             get
             {
-                var lblF2 = new ControlMetadata {Label = "F7", ToolTip = new TextToolTip("Press F7 to increment 10-29 cm.")};
-                return lblF2;
+                var lblF7 = new ControlMetadata {Label = "F7", ToolTip = new TextToolTip("Press F7 to increment 10-29 cm.")};
+                return lblF7;
             }
         }
 
@@ -163,8 +163,8 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
         {
             get
             {
-                var lblF3 = new ControlMetadata { Label = "F8", ToolTip = new TextToolTip("Press F8 to increment 30-130 cm.") };
-                return lblF3;
+                var lblF8 = new ControlMetadata { Label = "F8", ToolTip = new TextToolTip("Press F8 to increment 30-130 cm.") };
+                return lblF8;
             }
         }
 
@@ -172,8 +172,8 @@ namespace SYDAFEN.Common.Processor.View.Metadata.View.Site
         {
             get
             {
-                var lblF4 = new ControlMetadata { Label = "F9", ToolTip = new TextToolTip("Press F9 to increment > 130 cm.") };
-                return lblF4;
+                var lblF9 = new ControlMetadata { Label = "F9", ToolTip = new TextToolTip("Press F9 to increment > 130 cm.") };
+                return lblF9;
             }
         }
 
