@@ -1632,7 +1632,7 @@ namespace SYDAFEN.Common.Processor.Data
         public bool SaveGcHeaderNavVm()
         {
             var success = true;
-            var success2 = true;
+            var navSuccess = true;
 
             if (_gcHeaderVm != null && _gcHeaderVm.ContainsKey(SiteVisitSequence.Current))
             {
@@ -1647,12 +1647,12 @@ namespace SYDAFEN.Common.Processor.Data
 
                     if (gc.SiteNavigationVm != null)
                     {
-                        success2 = DomainProcessor.Save(gc.SiteNavigationVm);
+                        navSuccess = DomainProcessor.Save(gc.SiteNavigationVm);
                     }
                 }
             }            
 
-            return success & success2;
+            return success & navSuccess;
         }
 
         public bool ValidateVriHeaderVm()
@@ -1677,7 +1677,7 @@ namespace SYDAFEN.Common.Processor.Data
         public bool ValidateGcHeaderNavVm()
         {
             var valid = true;
-            var valid2 = true;
+            var navValid = true;
 
             if (_gcHeaderVm != null && _gcHeaderVm.ContainsKey(SiteVisitSequence.Current))
             {
@@ -1697,9 +1697,9 @@ namespace SYDAFEN.Common.Processor.Data
                 }
 
                 valid = Validator.Validate(gc.VriHeaderVm);
-                valid2 = Validator.Validate(gc.SiteNavigationVm);
+                navValid = Validator.Validate(gc.SiteNavigationVm);
             }
-            return valid && valid2;
+            return valid && navValid;
         }
 
         private void OnActiveViewChange(ActiveViewPayload payload)
