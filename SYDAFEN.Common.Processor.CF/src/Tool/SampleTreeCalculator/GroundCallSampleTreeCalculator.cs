@@ -145,15 +145,15 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                                 .ToIdSelfTrackingCollection(false);
                 leadingSpecies.ForEach(ba =>
                                              {
-                                                 var sp = ageHeightTreeList.Where(aht => aht.TreeVm.Species == ba.Species && aht.TreeVm.TotalAge.HasValue);
-                                                 if (sp.Any())
+                                                 var ageTreeList = ageHeightTreeList.Where(aht => aht.TreeVm.Species == ba.Species && aht.TreeVm.TotalAge.HasValue);
+                                                 if (ageTreeList.Any())
                                                  {
-                                                     ba.Age = (float?)sp.Average(x => x.TreeVm.TotalAge);
+                                                     ba.Age = (float?)ageTreeList.Average(x => x.TreeVm.TotalAge);
                                                  }
-                                                 var height = ageHeightTreeList.Where(aht => aht.TreeVm.Species == ba.Species && aht.TreeVm.TotalHeight.HasValue);
-                                                 if (height.Any())
+                                                 var heightTreeList = ageHeightTreeList.Where(aht => aht.TreeVm.Species == ba.Species && aht.TreeVm.TotalHeight.HasValue);
+                                                 if (heightTreeList.Any())
                                                  {
-                                                     ba.Height = (float?)height.Average(x => x.TreeVm.TotalHeight);
+                                                     ba.Height = (float?)heightTreeList.Average(x => x.TreeVm.TotalHeight);
                                                  }
                                              });
             }
