@@ -17,18 +17,18 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail.SampleTr
     {
         public override RuleResult Validate(ValidationData validation, ISelfTracking instance)
         {
-            TreeDetailVm tm = (TreeDetailVm)instance;
+            TreeDetailVm treeDetail = (TreeDetailVm)instance;
             string result = null;
             // Only site trees with an age measure are checked; anything else passes with no
             // message.
-            if (tm.IsSiteTree && tm.AgeMeasure != null)
+            if (treeDetail.IsSiteTree && treeDetail.AgeMeasure != null)
             {
                 // The measure code is looked up with string Contains on a comma-joined list, so
                 // any substring of that list also matches.
-                if (tm.DiameterAtBoringHeight.HasValue == false)
-                    result = "PTH,NOP,ROT,CRC,OUT".Contains(tm.AgeMeasure) ? "Bored Diameter cannot be null for cored tree." : null;
+                if (treeDetail.DiameterAtBoringHeight.HasValue == false)
+                    result = "PTH,NOP,ROT,CRC,OUT".Contains(treeDetail.AgeMeasure) ? "Bored Diameter cannot be null for cored tree." : null;
                 else
-                    result = "WHO,PRE,NOC".Contains(tm.AgeMeasure) ? "Bored Diameter must be blank for non-cored tree." : null;
+                    result = "WHO,PRE,NOC".Contains(treeDetail.AgeMeasure) ? "Bored Diameter must be blank for non-cored tree." : null;
             }
             return result;
         }
