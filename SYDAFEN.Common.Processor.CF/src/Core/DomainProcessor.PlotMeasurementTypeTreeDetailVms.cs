@@ -99,7 +99,7 @@ namespace SYDAFEN.Common.Processor.Core {
 
                 // Add placeholders for current that did not exist
 
-                IEnumerable<TreeDetailVm> dc = treeDetailVmsDict[SiteVisitSequence.Previous].GroupJoin(
+                IEnumerable<TreeDetailVm> currentTreeDetailVms = treeDetailVmsDict[SiteVisitSequence.Previous].GroupJoin(
                     treeDetailVmsDict[SiteVisitSequence.Current],
                     previous => previous.TreeId,
                     current => current.TreeId,
@@ -138,7 +138,7 @@ namespace SYDAFEN.Common.Processor.Core {
                 Guid previousSiteVisitId = _Global.GetSiteVisitId(SiteVisitSequence.Previous).Value;
                 // Each current record or placeholder is inserted right after the previous-visit
                 // record of the same tree, so a tree's visits sit next to each other.
-                dc.ForEach(
+                currentTreeDetailVms.ForEach(
                     current =>
                     treeDetailVms.Insert(
                         treeDetailVms.IndexOf(
