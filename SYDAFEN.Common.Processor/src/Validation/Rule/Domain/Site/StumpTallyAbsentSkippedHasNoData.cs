@@ -22,10 +22,10 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.Domain.Site
             var measurement = (PlotMeasurement)instance;
             if (measurement != null && measurement.MeasurementType == PlotMeasurementType.STUMPT)
             {
-                var smallTree = Global.PlotMeasurement(PlotMeasurementType.STUMPT);
-                if (smallTree != null && smallTree.StumpTallyVms != null)
+                var pm = Global.PlotMeasurement(PlotMeasurementType.STUMPT);
+                if (pm != null && pm.StumpTallyVms != null)
                 {
-                    this.Collection = smallTree.StumpTallyVms.ToList();
+                    this.Collection = pm.StumpTallyVms.ToList();
                     return base.Validate(data, instance, value);
                 }
             }
