@@ -152,20 +152,20 @@ namespace SYDAFEN.Common.Processor.Core
             // The backup copy shares the database's file name inside the backup directory.
             File.Delete(Path.Combine(_Settings.DatabaseBackupDirectory, Path.GetFileName(databasePath)));
 
-            bool deleted = true;
+            bool notDeleted = true;
 
             int attempts = 0;
 
             // Up to 80 attempts 100 ms apart (about 8 seconds) wait for the file lock to be
-            // released after disconnecting. The flag reads inverted: true means not yet deleted,
+            // released after disconnecting. The flag stays true while the file is not yet deleted,
             // and it turns false once the file and its metadata entry are gone.
-            while (deleted && attempts < 80)
+            while (notDeleted && attempts < 80)
             {
                 try
                 {
                     File.Delete(databasePath);
                     _DomainMetadataRepository.Remove(databasePath);
-                    deleted = false;
+                    notDeleted = false;
                 }
                 catch
                 {
@@ -175,7 +175,7 @@ namespace SYDAFEN.Common.Processor.Core
             }
             // Returns true only if the database file was deleted and its metadata entry removed
             // within the attempt limit. Every failure, not just a lock, is swallowed and retried.
-            return !deleted;
+            return !notDeleted;
         }
 
         public IEnumerable<string> DocumentPaths(string databasePath)
