@@ -47,10 +47,10 @@ namespace SYDAFEN.Common.UI.Grid.Core
         /// Builds through the overload below, then sets alignment on the result.
         /// </summary>
         public DataGridCustomTextBoxColumn AddTextCol(DataGridTableStyle s, string field, string caption, string format, int width, bool enabled, System.Windows.Forms.HorizontalAlignment align) {
-            DataGridCustomTextBoxColumn ts = AddTextCol(s, field, caption, format, width, enabled);
-            ts.Alignment = align;
+            DataGridCustomTextBoxColumn dgtc = AddTextCol(s, field, caption, format, width, enabled);
+            dgtc.Alignment = align;
 
-            return ts;
+            return dgtc;
         }
 
         public DataGridCustomTextBoxColumn AddTextCol(DataGridTableStyle s, string field, string caption, string format, int width, bool enabled)
