@@ -144,11 +144,11 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool {
             base.OnLoad(sender, e);
             var vri = _Global.VriHeaderVm(SiteVisitSequence.Current);
             _btnLocation.Bind(vri);
-            var vs = new BindingSource { _Global.TreeDetail };
-            this._tbAge.Bind(vs);
-            this._tbLength.Bind(vs);
-            this._tbSpecies.Bind(vs);
-            this._lbCorrection.Bind(vs);
+            var bs = new BindingSource { _Global.TreeDetail };
+            this._tbAge.Bind(bs);
+            this._tbLength.Bind(bs);
+            this._tbSpecies.Bind(bs);
+            this._lbCorrection.Bind(bs);
             // This runs after the bindings so the "?" placeholder or stored value replaces
             // whatever the binding put in the label.
             _lbCorrection.Text = _Global.TreeDetail.AgeCorrection.HasValue
