@@ -157,9 +157,9 @@ namespace SYDAFEN.Common.UI.ComboBoxes
                     {
                         // SingleOrDefault throws if more than one responsibility has this box's
                         // tag; with none there is nothing to remove.
-                        var siteVisitCrW = Header.CrewMemberResponsibilities.SingleOrDefault(r => r.Responsibility == (string)cb.Tag);
-                        if (siteVisitCrW != null)
-                            Header.CrewMemberResponsibilities.Remove(siteVisitCrW);
+                        var respVm = Header.CrewMemberResponsibilities.SingleOrDefault(r => r.Responsibility == (string)cb.Tag);
+                        if (respVm != null)
+                            Header.CrewMemberResponsibilities.Remove(respVm);
                     }
                 });
         }
