@@ -34,7 +34,7 @@ namespace SYDAFEN.Common.UI.View.Mappings
             var detailsMetadata = new TreeDetailsViewMetadata();
             var logAssessmentsList = detailsMetadata.LogAssessments;
             var treeDetailList = listMetadata.TreeDetailsListGrid;
-            var vmsList = detailsMetadata.TreeLossIndicators;
+            var treeLossIndicatorsList = detailsMetadata.TreeLossIndicators;
             var damagesList = detailsMetadata.TreeDamages;
             var damageMetadata = new TreeDamageMetadata();
 
@@ -72,7 +72,7 @@ namespace SYDAFEN.Common.UI.View.Mappings
             // Ground call sites get no loss-indicator or damage mappings at all.
             if (!IsGroundCall)
             {
-                controlMapping.Add(new TreeLossIndicatorVmsListControlInfo(treeDetailList, "TreeLossIndicatorCode"), new ControlInfo(vmsList, 0));
+                controlMapping.Add(new TreeLossIndicatorVmsListControlInfo(treeDetailList, "TreeLossIndicatorCode"), new ControlInfo(treeLossIndicatorsList, 0));
                 // i tracks the next loss-indicator column. Code is column 0, and the second column
                 // (location or from) is 1.
                 var i = 1;
@@ -80,19 +80,19 @@ namespace SYDAFEN.Common.UI.View.Mappings
                 // second column.
                 if (Injector.Resolve<IDataGlobal>().SitePurpose.IsPsp())
                 {
-                    controlMapping.Add(new TreeLossIndicatorVmsListControlInfo(treeDetailList, "TreeLossIndicatorLocation"), new ControlInfo(vmsList, i++));
+                    controlMapping.Add(new TreeLossIndicatorVmsListControlInfo(treeDetailList, "TreeLossIndicatorLocation"), new ControlInfo(treeLossIndicatorsList, i++));
                 }
                 else
                 {
-                    controlMapping.Add(new TreeLossIndicatorVmsListControlInfo(treeDetailList, "TreeLossIndicatorFrom"), new ControlInfo(vmsList, i++));
+                    controlMapping.Add(new TreeLossIndicatorVmsListControlInfo(treeDetailList, "TreeLossIndicatorFrom"), new ControlInfo(treeLossIndicatorsList, i++));
                 }
 
                 // The to and frequency columns exist only when the grid has more than two columns,
                 // so they take indexes 2 and 3.
-                if (vmsList.Columns.Count > 2)
+                if (treeLossIndicatorsList.Columns.Count > 2)
                 {
-                    controlMapping.Add(new TreeLossIndicatorVmsListControlInfo(treeDetailList, "TreeLossIndicatorTo"), new ControlInfo(vmsList, i++));
-                    controlMapping.Add(new TreeLossIndicatorVmsListControlInfo(treeDetailList, "TreeLossIndicatorFrequency"), new ControlInfo(vmsList, i));
+                    controlMapping.Add(new TreeLossIndicatorVmsListControlInfo(treeDetailList, "TreeLossIndicatorTo"), new ControlInfo(treeLossIndicatorsList, i++));
+                    controlMapping.Add(new TreeLossIndicatorVmsListControlInfo(treeDetailList, "TreeLossIndicatorFrequency"), new ControlInfo(treeLossIndicatorsList, i));
                 }
 
                 // Damage agent and severity are fixed at columns 0 and 1 of the damages grid.
