@@ -1063,18 +1063,18 @@ namespace SYDAFEN.Common.Grid.TreeDetail
 
         private void OnOutOfPlotChanged(int rowIndex)
         {
-            var tx = Rows[rowIndex].DataBoundItem as TreeDetailVm;
-            var td = (tx);
+            var tree = Rows[rowIndex].DataBoundItem as TreeDetailVm;
+            var td = (tree);
             // The out-of-plot flag is consumed once. The row is recoloured, then the flag is
             // cleared. Trees that are now out of plot and are not out-of-plot sample trees lose
             // their non-out validation results.
-            if (td != null && tx.IsOutOfPlotChanged)
+            if (td != null && tree.IsOutOfPlotChanged)
             {
                 this.ColorRow(rowIndex);
                 td.IsOutOfPlotChanged = false;
-                if (td.IsOutOfPlot.IsTrue() && !tx.IsOutOfPlotSampleTree)
+                if (td.IsOutOfPlot.IsTrue() && !tree.IsOutOfPlotSampleTree)
                 {
-                    Global.NonOutBvrsForTree(tx).ForEach(v => Global.ValidationResults.Remove(v));
+                    Global.NonOutBvrsForTree(tree).ForEach(v => Global.ValidationResults.Remove(v));
                 }
             }
         }
