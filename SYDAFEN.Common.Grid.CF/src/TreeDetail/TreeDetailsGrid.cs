@@ -622,7 +622,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail
             MetadataForm form = (MetadataForm)this.GetParentForm();
             form.AllowF4 = false;
 
-            bool tst = AdvanceToNextSection(false, null);
+            bool handled = AdvanceToNextSection(false, null);
 
             BeginInvoke(new Action(() =>
             {
@@ -631,7 +631,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail
                 form.AllowF4 = true;
             }));
            
-            return tst;
+            return handled;
         }
                 
         /// <summary>
