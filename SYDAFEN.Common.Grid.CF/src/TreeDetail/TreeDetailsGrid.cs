@@ -1818,11 +1818,11 @@ namespace SYDAFEN.Common.Grid.TreeDetail
                                     {
                                         // Tracking is switched off so the forced does-not-apply
                                         // value is not recorded as a user change.
-                                        var trackingGrid = Rows[rowIndex].DataBoundItem as ISelfTracking;
-                                        if (trackingGrid != null) trackingGrid.TrackingOff();
+                                        var selfTracking = Rows[rowIndex].DataBoundItem as ISelfTracking;
+                                        if (selfTracking != null) selfTracking.TrackingOff();
                                         this[_colCcName, rowIndex].Value = StringConstants.DOES_NOT_APPLY;
 
-                                        if (trackingGrid != null) trackingGrid.TrackingOn();
+                                        if (selfTracking != null) selfTracking.TrackingOn();
 
                                         if (!Global.OnlyShowSiteTrees)
                                         {

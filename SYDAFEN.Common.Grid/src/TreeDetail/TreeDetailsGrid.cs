@@ -1079,12 +1079,12 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
 								   bool enableCrownClass = DomainProcessor.TreeCrownClassEnabled(treeExtantStanceValueCell.Value as string, anomalyValueCell.Value as string);
 								   if (!enableCrownClass) {
 
-									   var trckbl = row.DataBoundItem as ISelfTracking;
+									   var selfTracking = row.DataBoundItem as ISelfTracking;
 									   // Tracking is paused so forcing the does-not-apply value
 									   // does not mark the tree as changed.
-									   if (trckbl != null) trckbl.TrackingOff();
+									   if (selfTracking != null) selfTracking.TrackingOff();
 									   this[_colCcName, rowIndex].Value = StringConstants.DOES_NOT_APPLY;
-									   if (trckbl != null) trckbl.TrackingOn();
+									   if (selfTracking != null) selfTracking.TrackingOn();
 
 									   if (!Global.OnlyShowSiteTrees) {
 										   if (Columns.Cast<DataGridViewColumn>().Any(c => c.Name == _colHtToLcName)) {
