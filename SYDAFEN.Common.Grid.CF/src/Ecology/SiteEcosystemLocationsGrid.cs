@@ -67,10 +67,10 @@ namespace SYDAFEN.Common.Grid.Ecology
                         siteEcosystemLocation.SoilMoistureRegime = vm.SMR;
                         siteEcosystemLocation.SoilNutrientRegime = vm.SNR;
 
-                        var lcd = GetLandCoverClassification(vm);
+                        var landCoverClassification = GetLandCoverClassification(vm);
                         // With no matching classification the id is set to Guid.Empty rather than
                         // left as it was.
-                        siteEcosystemLocation.LandCoverClassificationId = lcd != null ? lcd.Id : Guid.Empty;
+                        siteEcosystemLocation.LandCoverClassificationId = landCoverClassification != null ? landCoverClassification.Id : Guid.Empty;
 
                         clickedSiteEcoSystemLocation.Location = vm.Location;
                         clickedSiteEcoSystemLocation.SMR = vm.SMR;
