@@ -517,8 +517,8 @@ namespace SYDAFEN.Common.Grid.TreeDetail {
 						case "DamageAgent3":
 						case "DamageAgent4":
 							var damageAgentValue = this[e.ColumnIndex, e.RowIndex].Value;
-							var firstCode = damageAgentValue == null ? null : damageAgentValue.ToString().Trim();
-							if (firstCode == "O") {
+							var damageCode = damageAgentValue == null ? null : damageAgentValue.ToString().Trim();
+							if (damageCode == "O") {
 								if (Global.TreeDetail.TreeDamages.Count > 1 || Global.TreeDetail.TreeLossIndicators.Any()) {
 									// _updatingDamageCode is true while the accepted clear runs,
 									// so changes raised by it do not prompt again.
