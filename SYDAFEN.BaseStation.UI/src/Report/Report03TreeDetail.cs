@@ -269,13 +269,13 @@ namespace SYDAFEN.BaseStation.UI.Report
                 // Pass one: for every current or QA tree, make sure a matching previous-visit row
                 // exists and is visible, so each current tree pairs with a previous row in the
                 // side-by-side report.
-                foreach ( var r1 in _tempData.Where( r => r.Sort == "C" || r.Sort == "Q" ).ToList() )
+                foreach ( var currentTree in _tempData.Where( r => r.Sort == "C" || r.Sort == "Q" ).ToList() )
                 {
                     // Rows are matched only by tree Number, so two trees with the same Number on
                     // different plots count as one pair here.
-                    var recordsMissing = !_tempData.Exists( r => r.Number == r1.Number &&
+                    var recordsMissing = !_tempData.Exists( r => r.Number == currentTree.Number &&
                                                                          r.Sort   == "P" );
-                    var recordsIsHide = _tempData.Exists( r => r.Number             == r1.Number &&
+                    var recordsIsHide = _tempData.Exists( r => r.Number             == currentTree.Number &&
                                                                       r.Sort         == "P" &&
                                                                       r.IsShowOnReport       != "Y" );
 
@@ -286,14 +286,14 @@ namespace SYDAFEN.BaseStation.UI.Report
                         // together.
                         if ( recordsMissing )
                         {
-                            var v = CreateBlankTree( tvm: r1, parms: parms, sort: "P" );
+                            var v = CreateBlankTree( tvm: currentTree, parms: parms, sort: "P" );
                             _tempData.Add( v );
                         }
-                        else if ( r1.IsShowOnReport == "Y" )
+                        else if ( currentTree.IsShowOnReport == "Y" )
                         {
                             // The Exists check above guarantees this FirstOrDefault finds a row,
                             // so the property set cannot hit null.
-                            _tempData.FirstOrDefault( r => r.Number == r1.Number &&
+                            _tempData.FirstOrDefault( r => r.Number == currentTree.Number &&
                                                                 r.Sort   == "P" &&
                                                                 r.IsShowOnReport != "Y" 
                             ).IsShowOnReportOverride = true;
@@ -304,11 +304,11 @@ namespace SYDAFEN.BaseStation.UI.Report
                 // Pass two mirrors pass one for previous trees. Only previous rows with a species
                 // are paired, so blank placeholders added in pass one never produce further
                 // blanks.
-                foreach ( var r2 in _tempData.Where( r => r.Sort == "P" &&
+                foreach ( var previousTree in _tempData.Where( r => r.Sort == "P" &&
                                                                !string.IsNullOrEmpty( r.Species ) ).ToList() )
                 {
-                    var recordsMissing = !_tempData.Exists( r => r.Number             == r2.Number && ( r.Sort == "C" || r.Sort == "Q" ) );
-                    var recordsIsHide =  _tempData.Exists( r => r.Number             == r2.Number && ( r.Sort == "C" || r.Sort == "Q" ) && r.IsShowOnReport != "Y" );
+                    var recordsMissing = !_tempData.Exists( r => r.Number             == previousTree.Number && ( r.Sort == "C" || r.Sort == "Q" ) );
+                    var recordsIsHide =  _tempData.Exists( r => r.Number             == previousTree.Number && ( r.Sort == "C" || r.Sort == "Q" ) && r.IsShowOnReport != "Y" );
 
                     if ( recordsMissing || recordsIsHide )
                     {
@@ -316,12 +316,12 @@ namespace SYDAFEN.BaseStation.UI.Report
                         {
                             // The new current-side blank takes "Q" on a RANDOM visit and "C"
                             // otherwise, the same rule used for real current rows.
-                            var v = CreateBlankTree( tvm: r2, parms: parms, sort: purposeCurrent == SiteVisitPurpose.QualityAssurance ? "Q" : "C" );
+                            var v = CreateBlankTree( tvm: previousTree, parms: parms, sort: purposeCurrent == SiteVisitPurpose.QualityAssurance ? "Q" : "C" );
                             _tempData.Add( v );
                         }
-                        else if ( r2.IsShowOnReport == "Y" )
+                        else if ( previousTree.IsShowOnReport == "Y" )
                         {
-                            _tempData.FirstOrDefault( r => r.Number == r2.Number && ( r.Sort == "C" || r.Sort == "Q" ) 
+                            _tempData.FirstOrDefault( r => r.Number == previousTree.Number && ( r.Sort == "C" || r.Sort == "Q" ) 
                                                                         && r.IsShowOnReport != "Y" 
                             ).IsShowOnReportOverride = true;
                         }
@@ -338,13 +338,13 @@ namespace SYDAFEN.BaseStation.UI.Report
                                                           r.Sort              == "P"        &&
                                                           ( r.TaggingSectorNumber ?? 0 ) != ( cur.TaggingSectorNumber ?? -1 ) ) )
                         {
-                            var kvpTemp =
+                            var previousTree =
                                 _tempData.FirstOrDefault( r => r.Number             == cur.Number &&
                                                                      r.Sort               == "P" );
 
                             // With several previous rows of one Number, the first one found
                             // supplies the sector.
-                            cur.TaggingSectorNumber = kvpTemp.TaggingSectorNumber ?? 0;
+                            cur.TaggingSectorNumber = previousTree.TaggingSectorNumber ?? 0;
                         }
                     }
             }
