@@ -495,14 +495,14 @@ namespace SYDAFEN.BaseStation.UI.Report
                 var rptTreeDetails = new Rpt03SchemaTreeDetails { Parms = parms, ReportDetails = rptDetails, TreeDetails = _treeDetails };
 
                 var xs     = new XmlSerializer( typeof( Rpt03SchemaTreeDetails ) );
-                var sw     = new MemoryStream();
+                var ms     = new MemoryStream();
 
-                xs.Serialize( sw, rptTreeDetails );
-                sw.Seek( 0, SeekOrigin.Begin );
-                var reader = System.Xml.XmlReader.Create( sw );
+                xs.Serialize( ms, rptTreeDetails );
+                ms.Seek( 0, SeekOrigin.Begin );
+                var reader = System.Xml.XmlReader.Create( ms );
                 xDoc = XDocument.Load( reader );
                 reader.Close();
-                sw.Close();
+                ms.Close();
 
                 doc = xDoc;
             }

@@ -380,9 +380,9 @@ namespace SYDAFEN.BaseStation.UI.Report
 
                 // The schema object is serialized and reloaded as an XDocument so the same XML can
                 // be read into the typed dataset outside the try block.
-                var sw = new XmlSerializer(typeof(Rpt17SchemaSoils));
+                var xs = new XmlSerializer(typeof(Rpt17SchemaSoils));
                 var ms = new MemoryStream();
-                sw.Serialize(ms, schemaData);
+                xs.Serialize(ms, schemaData);
                 // The stream must be rewound after serialization or the reader starts at the end
                 // and loads nothing.
                 ms.Seek(0, SeekOrigin.Begin);
