@@ -190,9 +190,9 @@ namespace SYDAFEN.BaseStation.UI.Report
         var mem = new System.IO.MemoryStream();
         ser.Serialize(mem, data);
         mem.Seek(0, System.IO.SeekOrigin.Begin);
-        var sr = System.Xml.XmlReader.Create(mem);
-        xDoc = System.Xml.Linq.XDocument.Load(sr);
-        sr.Close();
+        var xmlReader = System.Xml.XmlReader.Create(mem);
+        xDoc = System.Xml.Linq.XDocument.Load(xmlReader);
+        xmlReader.Close();
         mem.Close();
         xReport = xDoc;
       }
