@@ -150,9 +150,9 @@ namespace SYDAFEN.BaseStation.UI.Report
             // First throws if the site has no visit with this id; this runs outside the try block,
             // so the exception reaches the caller.
             SiteVisit siteVisit = site.SiteVisits.First(x => x.Id == siteVisitId);
-            string sampleType1 = siteVisit.SitePurpose.ToString();
-            parms.SampleType = sampleType1;
-            parms.SampleTypeName = LookupCache.Description("SitePurposeType", sampleType1) + " (" + sampleType1 + ")";
+            string sampleType = siteVisit.SitePurpose.ToString();
+            parms.SampleType = sampleType;
+            parms.SampleTypeName = LookupCache.Description("SitePurposeType", sampleType) + " (" + sampleType + ")";
             var siteVisitMap = sample.SiteVisitIdMap.FirstOrDefault(x => x.SiteVisitId == siteVisitId);
             // FirstOrDefault returns null when the sample has no map entry for this visit, and
             // this line then throws before the try block, so the error is not logged as a report
@@ -326,7 +326,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             {
                 ReturnStatus = ReportManager.PrintStatus.Cached;
                 datasetList.Add(ReportManager.ReportDataset.Make(parms, sample, site, ds, siteVisitMap, ReportManager.FileType.pdf, reportPath, "RANGEMICROPLOT", siteVisitId,
-                    sampleType1));
+                    sampleType));
             }
             else
             {
