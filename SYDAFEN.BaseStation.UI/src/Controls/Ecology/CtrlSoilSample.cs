@@ -201,10 +201,10 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
             _dgvSoilSamples.CellValueChanged += OnSoilSampleCellValueChanged;
             // Only the "COL" status enables data entry at load. Any other code, including none,
             // leaves both grids disabled.
-            var trrCollected = PlotMeasurement.MeasurementStatus == "COL" ;
+            var collected = PlotMeasurement.MeasurementStatus == "COL" ;
 
-            _dgvSoilSamples.Enabled = trrCollected;
-            _dgvHorizons.Enabled = trrCollected && PlotMeasurement.SoilSamples.Any() &&
+            _dgvSoilSamples.Enabled = collected;
+            _dgvHorizons.Enabled = collected && PlotMeasurement.SoilSamples.Any() &&
                                    PlotMeasurement.SoilSamples.First().Method != "F";
 
             PostOnLoad();
