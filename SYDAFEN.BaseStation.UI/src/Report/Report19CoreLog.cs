@@ -160,42 +160,42 @@ namespace SYDAFEN.BaseStation.UI.Report
 
                     foreach (TreeDetailVm t in allTrees)
                     {
-                        string tt = "";
+                        string sampleTreeType = "";
 
                         if (t.IsATopHeightTree)
                         {
-                            tt += "T ";
+                            sampleTreeType += "T ";
                         }
 
                         if (t.IsALeadingSpeciesTree)
                         {
-                            tt += "L ";
+                            sampleTreeType += "L ";
                         }
 
                         if (t.IsASecondSpeciesTree)
                         {
-                            tt += "S ";
+                            sampleTreeType += "S ";
                         }
 
                         if (t.IsAOtherTree)
                         {
-                            tt += "O ";
+                            sampleTreeType += "O ";
                         }
 
                         if (t.IsAExtraTree)
                         {
-                            tt += "X ";
+                            sampleTreeType += "X ";
                         }
 
                         if (t.IsAVeteran)
                         {
-                            tt += "V ";
+                            sampleTreeType += "V ";
                         }
 
                         // The flags are joined with commas in a fixed T, L, S, O, X, V order, so a
                         // top height veteran tree becomes "T,V". A tree with no flag set gets an
                         // empty string.
-                        tt = tt.Trim().Replace(' ', ',');
+                        sampleTreeType = sampleTreeType.Trim().Replace(' ', ',');
 
                         // Each row stores the siteVisitId argument, not the visit chosen for the
                         // sample. Blank fields hold a single space rather than null.
@@ -214,7 +214,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                             FieldAge = t.BoringAge?.ToString() ?? " ",
                             Species = t.Species,
                             DBH = t.DiameterAtBoringHeight != null ? ((float)t.DiameterAtBoringHeight).ToString("0.00") : " ",
-                            SampleTreeType = tt,
+                            SampleTreeType = sampleTreeType,
                             MeasureCode = t.AgeMeasure,
                             MissedYearsToPith = t.AgeCoreMissedYears?.ToString() ?? " ",
                             FieldComments = " ",
@@ -234,21 +234,21 @@ namespace SYDAFEN.BaseStation.UI.Report
             // Empty ContractNumber and SequenceNbr values are the same in every row, so only
             // ProjectNumber, SiteId, SiteVisitNumber and Subplot decide the order; the left
             // padding makes SiteId compare by width first, so "  9" sorts before " 10".
-            var cl = _coreLogs.OrderBy(r => r.ProjectNumber).ThenBy(r => r.ContractNumber).ThenBy(r => r.SiteId).ThenBy(r => r.SiteVisitNumber).ThenBy(r => r.Subplot)
+            var sortedCoreLogs = _coreLogs.OrderBy(r => r.ProjectNumber).ThenBy(r => r.ContractNumber).ThenBy(r => r.SiteId).ThenBy(r => r.SiteVisitNumber).ThenBy(r => r.Subplot)
                 .ToList();
 
             int icl = 1;
 
-            if (cl != null && cl.Count() > 0)
+            if (sortedCoreLogs != null && sortedCoreLogs.Count() > 0)
             {
                 _coreLogs.Clear();
-                foreach (var ay in cl)
+                foreach (var coreLog in sortedCoreLogs)
                 {
                     // Numbers start at 1 and follow the sorted order, padded to ten characters, so
                     // the fourth row reads "         4". Every row keeps the "0" set when it was
                     // built until this loop runs.
-                    ay.SequenceNbr = (icl++).ToString().PadLeft(10);
-                    _coreLogs.Add(ay);
+                    coreLog.SequenceNbr = (icl++).ToString().PadLeft(10);
+                    _coreLogs.Add(coreLog);
                 }
             }
 
