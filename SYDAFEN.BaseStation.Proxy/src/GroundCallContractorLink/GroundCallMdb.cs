@@ -582,10 +582,10 @@ namespace SYDAFEN.BaseStation.Proxy.GroundCallContractorLink
                             // row.
                             idx = plotIndex;
                         }
-                        var sn = rdr.GetNullInt(idx++);
+                        var treeNumber = rdr.GetNullInt(idx++);
                         // The LEFT OUTER JOIN still returns a plot that has no trees, as one row
                         // with null tree columns. Such a plot is marked "NIL" and gets no tree.
-                        if (sn == null) // Blank Plot
+                        if (treeNumber == null) // Blank Plot
                         {
                             plot.MeasurementStatus = "NIL";
                         }
@@ -603,7 +603,7 @@ namespace SYDAFEN.BaseStation.Proxy.GroundCallContractorLink
                             tree.PlotMeasurementId = plot.Id;
                             tree.PlotMeasurementType = PlotMeasurementType.TM;
 
-                            tree.Number = sn;
+                            tree.Number = treeNumber;
                             tree.Species = rdr.GetNullString(idx++);
                             tree.Layer = rdr.GetNullString(idx++);
                             tree.Diameter = rdr.GetNullFloat(idx++);
