@@ -201,7 +201,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Core
 
         private void GetControlsFromContainer(Control controlContainer)
         {
-            var tempControlsList = controlContainer.Controls.Cast<Control>().ToList();
+            var controlsOnControlContainer = controlContainer.Controls.Cast<Control>().ToList();
 
             if (this._Controls == null)
             {
@@ -210,9 +210,9 @@ namespace SYDAFEN.BaseStation.UI.Controls.Core
 
             // Each level is added before its children are searched, so a container always comes
             // before its descendants in the list.
-            this._Controls.AddRange(tempControlsList);
+            this._Controls.AddRange(controlsOnControlContainer);
 
-            tempControlsList.ForEach(GetControlsFromContainer);
+            controlsOnControlContainer.ForEach(GetControlsFromContainer);
         }
 
         private static List<Control> GetEditControls(Control control)
@@ -231,19 +231,19 @@ namespace SYDAFEN.BaseStation.UI.Controls.Core
 
         protected virtual void GetEditControlsFromContainer(Control controlContainer)
         {
-            var tempControlsList = BaseControl.GetEditControls(controlContainer);
+            var editControlsOnControlContainer = BaseControl.GetEditControls(controlContainer);
 
             if (this._EditControls == null)
             {
                 this._EditControls = new List<Control>();
             }
 
-            this._EditControls.AddRange(tempControlsList);
+            this._EditControls.AddRange(editControlsOnControlContainer);
 
             // The search does not go into the children of a matched control, so the parts inside a
             // grid or button are not listed separately. Only unmatched containers, such as panels,
             // are searched further.
-            controlContainer.Controls.Cast<Control>().Except(tempControlsList).ForEach(GetEditControlsFromContainer);
+            controlContainer.Controls.Cast<Control>().Except(editControlsOnControlContainer).ForEach(GetEditControlsFromContainer);
         }
 
         public virtual bool HandleEscapeKey()
