@@ -466,12 +466,12 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
 
         private void SetupComments()
         {
-            var tupleOfCommentSource
+            var commentSource
                 = new CommentSource(_COMMENTS_LABEL, _COMMENTS_LABEL, PlotCluster, string.Empty, 0);
 
             // Clearing first keeps exactly one comment source if setup runs again.
             CommentSources.Clear();
-            CommentSources.Add(tupleOfCommentSource);
+            CommentSources.Add(commentSource);
         }
 
         private void SetupEvents()

@@ -726,7 +726,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
       {
          // The comment source carries both the previous and the current visit records, along with
          // the sequence currently shown.
-         var siteNavigationVsm1 = new Common.UI.Forms.Comments.CommentSource(_COMMENTS_LABEL,
+         var commentSource = new Common.UI.Forms.Comments.CommentSource(_COMMENTS_LABEL,
                                                                              _COMMENTS_LABEL,
                                                                              _Global.SiteNavigationVm(SiteVisitSequence.Previous),
                                                                              _Global.SiteNavigationVm(SiteVisitSequence.Current),
@@ -735,7 +735,7 @@ namespace SYDAFEN.BaseStation.UI.Controls.Site
                                                                              SiteVisitSequence);
          // The list is cleared first so that reloading the view does not add a second source.
          CommentSources.Clear();
-         CommentSources.Add(siteNavigationVsm1);
+         CommentSources.Add(commentSource);
       }
 
       /// <summary>
