@@ -280,14 +280,14 @@ namespace SYDAFEN.BaseStation.UI.Report
                 return ReportManager.PrintStatus.PrintError;
             }
 
-            var grd = new Schema.Rpt19SchemaCoreLogs();
+            var ds = new Schema.Rpt19SchemaCoreLogs();
             // Constraints are off because the serialized rows may not satisfy the schema's keys or
             // relations.
-            grd.EnforceConstraints = false;
-            grd.ReadXml(xml.CreateReader(), XmlReadMode.ReadSchema);
-            grd.AcceptChanges();
+            ds.EnforceConstraints = false;
+            ds.ReadXml(xml.CreateReader(), XmlReadMode.ReadSchema);
+            ds.AcceptChanges();
             // This assumes ReadXml created at least one Parms row.
-            var dra = grd.Parms.Rows[0];
+            var dra = ds.Parms.Rows[0];
 
             var reportFileName = Path.Combine(ReportManager._ReportAssetPath + "rpt19CoreLogExcel.rpt");
             returnStatus = ReportManager.PrintStatus.NotPrinted;
@@ -297,7 +297,7 @@ namespace SYDAFEN.BaseStation.UI.Report
             if (parms.PrintOptions != ReportManager.PrintOptions.Print)
             {
                 returnStatus = ReportManager.PrintStatus.Cached;
-                datasetList.Add(ReportManager.ReportDataset.MakeMultiSampleXls(parms, grd, reportFileName, "CORELOG", siteVisitId));
+                datasetList.Add(ReportManager.ReportDataset.MakeMultiSampleXls(parms, ds, reportFileName, "CORELOG", siteVisitId));
             }
             else
             {
@@ -309,7 +309,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                 {
                     //Load the .rpt file.
                     rptDocument.Load(reportFileName);
-                    rptDocument.SetDataSource(grd);
+                    rptDocument.SetDataSource(ds);
                     returnStatus = ReportManager.PrintCrystalReport(rptDocument, parms.ReportName) ? ReportManager.PrintStatus.Printed : ReportManager.PrintStatus.PrintError;
                 }
             }
