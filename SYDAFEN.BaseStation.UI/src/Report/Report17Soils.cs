@@ -190,12 +190,12 @@ namespace SYDAFEN.BaseStation.UI.Report
         /// </summary>
         public string FormatFloat(float? value, string code)
         {
-            var s = string.Empty;
+            var formattedValue = string.Empty;
             if (value != null)
             {
-                s = (value ?? 0).ToString(code);
+                formattedValue = (value ?? 0).ToString(code);
             }
-            return s;
+            return formattedValue;
         }
 
         /// <summary>
@@ -205,17 +205,17 @@ namespace SYDAFEN.BaseStation.UI.Report
         /// </summary>
         public string FormatLookups(string value, string lookupName, bool includeCode)
         {
-            var s = string.Empty;
+            var formattedValue = string.Empty;
             if (!string.IsNullOrWhiteSpace(value))
             {
                 var code = value.Trim();
                 // A missing description is treated as empty so the hyphen is left out instead of
                 // printing "AB-".
                 var description = (LookupCache.Description(lookupName, code) ?? "").Trim();
-                s = includeCode ? code + (string.IsNullOrWhiteSpace(description) ? "" : "-") : "";
-                s += description;
+                formattedValue = includeCode ? code + (string.IsNullOrWhiteSpace(description) ? "" : "-") : "";
+                formattedValue += description;
             }
-            return s;
+            return formattedValue;
         }
 
         public ReportManager.PrintStatus RunReport(Guid siteVisitId, ReportSelectVm sample,
@@ -380,9 +380,9 @@ namespace SYDAFEN.BaseStation.UI.Report
 
                 // The schema object is serialized and reloaded as an XDocument so the same XML can
                 // be read into the typed dataset outside the try block.
-                var sw = new XmlSerializer(typeof(Rpt17SchemaSoils));
+                var xs = new XmlSerializer(typeof(Rpt17SchemaSoils));
                 var ms = new MemoryStream();
-                sw.Serialize(ms, schemaData);
+                xs.Serialize(ms, schemaData);
                 // The stream must be rewound after serialization or the reader starts at the end
                 // and loads nothing.
                 ms.Seek(0, SeekOrigin.Begin);

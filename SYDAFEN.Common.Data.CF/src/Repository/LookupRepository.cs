@@ -123,8 +123,7 @@ namespace SYDAFEN.Common.Data.Repository
                     phase.Parameter("Phase")
                 }).Single().Value;
             // Only a count of exactly one counts as existing; zero or several matches give false.
-            var ret = result == 1;
-            return ret;
+            return result == 1;
         }
 
         public IEnumerable<string> BgcPhases(string zone, string subzone, string variant)
@@ -196,8 +195,8 @@ namespace SYDAFEN.Common.Data.Repository
             get
             {
                 var queryModels = Query<CallGradeCriteriaQm, AllRecordsAllFieldsQp>("CallGradeCriteria");
-                var dumpRecords = _Mapper.Map<ICollection<CallGradeCriteria>>(queryModels);
-                return dumpRecords;
+                var models = _Mapper.Map<ICollection<CallGradeCriteria>>(queryModels);
+                return models;
             }
 
         }
@@ -237,9 +236,8 @@ namespace SYDAFEN.Common.Data.Repository
             // Codes are read in the order the query provider sets, then filtered by site purpose
             // before returning.
             var queryModels = Query<StringLookupQm, OrderedCodeQp>(new[] { codeName });
-            var fileDumps = _Mapper.Map<List<Code>>(queryModels);
-            var dumps = CodesHandler(codeName,fileDumps);
-            return dumps;
+            var codes = _Mapper.Map<List<Code>>(queryModels);
+            return CodesHandler(codeName,codes);
         }
 
         public IEnumerable<DamageAgentSeverityRating> DamageAgentSeverityRatings
@@ -268,8 +266,8 @@ namespace SYDAFEN.Common.Data.Repository
             var queryModels = Query<FieldQm<string>, SingleRecordWhereIdQp>(new [] { value.IdParameter() }, "Description", codeName, "Value");
             // An unknown value gives "Not Entered" instead of throwing; with several matches the
             // first row wins.
-            var queryModelApp = queryModels.Any() ? queryModels.First().Value : "Not Entered";
-            return queryModelApp;
+            var description = queryModels.Any() ? queryModels.First().Value : "Not Entered";
+            return description;
         }
         public IEnumerable<DimensionLimits> DimensionLimits
         {

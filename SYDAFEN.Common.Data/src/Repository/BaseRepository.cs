@@ -358,14 +358,14 @@ namespace SYDAFEN.Common.Data.Repository
 		private IEnumerable<TableFieldInfo> DeleteTableFields(object obj, SelfTrackingMapping mapping)
 		{
 			var selfTracking = obj as ISelfTracking;
-			IEnumerable<TableFieldInfo> utfs = null;
+			IEnumerable<TableFieldInfo> deleteFieldInfo = null;
 			if (selfTracking != null)
 			{
-				utfs = mapping.GetDeleteInfo(selfTracking).Select(
+				deleteFieldInfo = mapping.GetDeleteInfo(selfTracking).Select(
 					trackingTable => new TableFieldInfo(trackingTable.Key.Name, trackingTable.Value.SqlOperationMode, new TrackingField[] { trackingTable.Value } ));
 			}
 
-			return utfs;
+			return deleteFieldInfo;
 		}
 
 		protected virtual void Dispose(bool disposing)
@@ -403,15 +403,15 @@ namespace SYDAFEN.Common.Data.Repository
 		private IEnumerable<TableFieldInfo> InsertTableFields(object obj, SelfTrackingMapping mapping)
 		{
 			var selfTracking = obj as ISelfTracking;
-			IEnumerable<TableFieldInfo> ctfs = null;
+			IEnumerable<TableFieldInfo> insertFieldInfo = null;
 			if (selfTracking != null)
 			{
-				ctfs = mapping.GetInsertInfo(selfTracking).Select(trackingTable =>
+				insertFieldInfo = mapping.GetInsertInfo(selfTracking).Select(trackingTable =>
 					new TableFieldInfo(trackingTable.Key.Name, trackingTable.Value.First().SqlOperationMode,
 						trackingTable.Value));
 			}
 
-			return ctfs;
+			return insertFieldInfo;
 		}
 
 		public int ParameterizedNonQuery<TProvider>(IDbTransaction transaction, IEnumerable<SqlCeParameter> parameters,
@@ -501,9 +501,9 @@ namespace SYDAFEN.Common.Data.Repository
 		public static void Repair(string databasePath, string password, RepairOption repairOption)
 		{
 			var store = new SqlCeDataStore(databasePath, password) { UseCommandCache = false, ConnectionBehavior = ConnectionBehavior.SingleCachedConnection };
-			var sce = store.ConnectionString;
+			var connectionString = store.ConnectionString;
 			store.Dispose();
-			SqlCeDataStore.Repair(sce, repairOption);
+			SqlCeDataStore.Repair(connectionString, repairOption);
 		}
 
 		/// <summary>
@@ -726,9 +726,9 @@ namespace SYDAFEN.Common.Data.Repository
 			{
 				// The sequence is materialised once so that counting it and iterating it do not
 				// project the tables twice.
-				var utfs = tables as TableFieldInfo[] ?? tables.ToArray();
-				expected = utfs.Count();
-				utfs.ForEach(utf => { count += Update<TProvider>(transaction, utf.Parameters, utf.TableName); });
+				var fieldInfos = tables as TableFieldInfo[] ?? tables.ToArray();
+				expected = fieldInfos.Count();
+				fieldInfos.ForEach(utf => { count += Update<TProvider>(transaction, utf.Parameters, utf.TableName); });
 			}
 			return count == expected;
 		}
@@ -753,17 +753,17 @@ namespace SYDAFEN.Common.Data.Repository
 
 		private static IEnumerable<TableFieldInfo> UpdateTableFields(SelfTrackingMapping mapping, ISelfTracking selfTracking)
 		{
-			IEnumerable<TableFieldInfo> utfs = null;
+			IEnumerable<TableFieldInfo> updateFieldInfo = null;
 			// A record with a null UpdatedFields yields null, and the update then compares 0 with
 			// 0 and returns true.
 			if (selfTracking != null && selfTracking.UpdatedFields != null)
 			{
-				utfs = mapping.GetUpdateInfo(selfTracking).Select(
+				updateFieldInfo = mapping.GetUpdateInfo(selfTracking).Select(
 					trackingTable =>
 						new TableFieldInfo(trackingTable.Key.Name, trackingTable.Value));
 			}
 
-			return utfs;
+			return updateFieldInfo;
 		}
 
 		#endregion Public Methods

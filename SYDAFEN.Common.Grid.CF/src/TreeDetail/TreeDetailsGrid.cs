@@ -622,7 +622,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail
             MetadataForm form = (MetadataForm)this.GetParentForm();
             form.AllowF4 = false;
 
-            bool tst = AdvanceToNextSection(false, null);
+            bool handled = AdvanceToNextSection(false, null);
 
             BeginInvoke(new Action(() =>
             {
@@ -631,7 +631,7 @@ namespace SYDAFEN.Common.Grid.TreeDetail
                 form.AllowF4 = true;
             }));
            
-            return tst;
+            return handled;
         }
                 
         /// <summary>
@@ -1063,18 +1063,18 @@ namespace SYDAFEN.Common.Grid.TreeDetail
 
         private void OnOutOfPlotChanged(int rowIndex)
         {
-            var tx = Rows[rowIndex].DataBoundItem as TreeDetailVm;
-            var td = (tx);
+            var tree = Rows[rowIndex].DataBoundItem as TreeDetailVm;
+            var td = (tree);
             // The out-of-plot flag is consumed once. The row is recoloured, then the flag is
             // cleared. Trees that are now out of plot and are not out-of-plot sample trees lose
             // their non-out validation results.
-            if (td != null && tx.IsOutOfPlotChanged)
+            if (td != null && tree.IsOutOfPlotChanged)
             {
                 this.ColorRow(rowIndex);
                 td.IsOutOfPlotChanged = false;
-                if (td.IsOutOfPlot.IsTrue() && !tx.IsOutOfPlotSampleTree)
+                if (td.IsOutOfPlot.IsTrue() && !tree.IsOutOfPlotSampleTree)
                 {
-                    Global.NonOutBvrsForTree(tx).ForEach(v => Global.ValidationResults.Remove(v));
+                    Global.NonOutBvrsForTree(tree).ForEach(v => Global.ValidationResults.Remove(v));
                 }
             }
         }
@@ -1802,40 +1802,40 @@ namespace SYDAFEN.Common.Grid.TreeDetail
 
                             SetRowDamageLossLogsEnabledState(rowIndex, changedCell, tree, false);
 
-                            DataGridViewCell td = null;
+                            DataGridViewCell cell = null;
 
                             if (Columns.Cast<DataGridViewColumn>().Any(col => col.Name == _colHtToLcName) && !Global.OnlyShowSiteTrees && !IsGroundCall)
                             {
                                 //find the tree stance cell
-                                td = row.Cells.Cast<DataGridViewCell>().SingleOrDefault(c => c.OwningColumn.DataPropertyName == "TreeExtantStance");
+                                cell = row.Cells.Cast<DataGridViewCell>().SingleOrDefault(c => c.OwningColumn.DataPropertyName == "TreeExtantStance");
                                 var tam = row.Cells.Cast<DataGridViewCell>().SingleOrDefault(c => c.OwningColumn.DataPropertyName == _ANOMALY_PROPERTY);
 
-                                if (td != null && tam != null)
+                                if (cell != null && tam != null)
                                 {
-                                    var canHaveCC = DomainProcessor.TreeCrownClassEnabled(td.Value as string, tam.Value as string);
+                                    var canHaveCC = DomainProcessor.TreeCrownClassEnabled(cell.Value as string, tam.Value as string);
 
                                     if (!canHaveCC)
                                     {
                                         // Tracking is switched off so the forced does-not-apply
                                         // value is not recorded as a user change.
-                                        var trackingGrid = Rows[rowIndex].DataBoundItem as ISelfTracking;
-                                        if (trackingGrid != null) trackingGrid.TrackingOff();
+                                        var selfTracking = Rows[rowIndex].DataBoundItem as ISelfTracking;
+                                        if (selfTracking != null) selfTracking.TrackingOff();
                                         this[_colCcName, rowIndex].Value = StringConstants.DOES_NOT_APPLY;
 
-                                        if (trackingGrid != null) trackingGrid.TrackingOn();
+                                        if (selfTracking != null) selfTracking.TrackingOn();
 
                                         if (!Global.OnlyShowSiteTrees)
                                         {
                                             if (Columns.Cast<DataGridViewColumn>().Any(col => col.Name == _colHtToLcName))
                                             {
                                                 // Don't reset the value for htTall
-                                                if (!DomainProcessor.TreeHeightToLiveCrownEnabled(td.Value as string, tam.Value as string))
+                                                if (!DomainProcessor.TreeHeightToLiveCrownEnabled(cell.Value as string, tam.Value as string))
                                                     this[_colHtToLcName, rowIndex].Value = null;
                                             }
                                         }
                                     }
 
-                                    ToggleCellEnabledState(this[_colHtToLcName, rowIndex], DomainProcessor.TreeHeightToLiveCrownEnabled(td.Value as string, tam.Value as string),
+                                    ToggleCellEnabledState(this[_colHtToLcName, rowIndex], DomainProcessor.TreeHeightToLiveCrownEnabled(cell.Value as string, tam.Value as string),
                                         foreColor, backColor);
 
                                     ToggleCellEnabledState(this[_colCcName, rowIndex], canHaveCC,
@@ -1843,13 +1843,13 @@ namespace SYDAFEN.Common.Grid.TreeDetail
                                 }
                             }
 
-                            td = row.Cells.Cast<DataGridViewCell>().SingleOrDefault(c => c.OwningColumn.DataPropertyName == "Diameter");
+                            cell = row.Cells.Cast<DataGridViewCell>().SingleOrDefault(c => c.OwningColumn.DataPropertyName == "Diameter");
                             // Without a diameter or remaining bark column, the rest of the pass is
                             // skipped, including the ground-call rules below.
-                            if (td == null) return;
+                            if (cell == null) return;
                             var dbhRemainingBarkCell = row.Cells.Cast<DataGridViewCell>().SingleOrDefault(c => c.OwningColumn.DataPropertyName == "RemainingBarkPercent");
                             if (dbhRemainingBarkCell == null) return;
-                            ToggleCellEnabledState(dbhRemainingBarkCell, ((float?)td.Value) != null, foreColor, backColor);
+                            ToggleCellEnabledState(dbhRemainingBarkCell, ((float?)cell.Value) != null, foreColor, backColor);
 
                         }
                     }

@@ -400,12 +400,12 @@ namespace SYDAFEN.Common.Processor.Data
 
             if (plotClusters.Any())
             {
-                var t = plotClusters.TryGetValue(PlotCategory.FieldCallBreasthight, out var ipcTmp) ? plotClusters[PlotCategory.FieldCallBreasthight].Count(pc => pc.IsVariableRadius) : 0;
-                var tx = plotClusters.TryGetValue(PlotCategory.MicroPlot, out var mpTmp) ? plotClusters[PlotCategory.MicroPlot].Count(pc => pc.IsVariableRadius) : 0;
-                var txx = plotClusters.TryGetValue(PlotCategory.PollingPlot, out var ppTmp) ? plotClusters[PlotCategory.PollingPlot].Count(pc => pc.IsVariableRadius) : 0;
-                var txxx = plotClusters.TryGetValue(PlotCategory.RegenerationSurvey, out var rsTmp) ? plotClusters[PlotCategory.RegenerationSurvey].Count(pc => pc.IsVariableRadius) : 0;
-                var txxxx = plotClusters.TryGetValue(PlotCategory.TreeApproachPoint, out var tapTmp) ? plotClusters[PlotCategory.TreeApproachPoint].Count(pc => pc.IsVariableRadius) : 0;
-                var totalVrCount = t + tx + txx + txxx + txxxx;
+                var ipcVrCount = plotClusters.TryGetValue(PlotCategory.FieldCallBreasthight, out var ipcTmp) ? plotClusters[PlotCategory.FieldCallBreasthight].Count(pc => pc.IsVariableRadius) : 0;
+                var mpVrCount = plotClusters.TryGetValue(PlotCategory.MicroPlot, out var mpTmp) ? plotClusters[PlotCategory.MicroPlot].Count(pc => pc.IsVariableRadius) : 0;
+                var ppVrCount = plotClusters.TryGetValue(PlotCategory.PollingPlot, out var ppTmp) ? plotClusters[PlotCategory.PollingPlot].Count(pc => pc.IsVariableRadius) : 0;
+                var rsVrCount = plotClusters.TryGetValue(PlotCategory.RegenerationSurvey, out var rsTmp) ? plotClusters[PlotCategory.RegenerationSurvey].Count(pc => pc.IsVariableRadius) : 0;
+                var tapVrCount = plotClusters.TryGetValue(PlotCategory.TreeApproachPoint, out var tapTmp) ? plotClusters[PlotCategory.TreeApproachPoint].Count(pc => pc.IsVariableRadius) : 0;
+                var totalVrCount = ipcVrCount + mpVrCount + ppVrCount + rsVrCount + tapVrCount;
 
                 // When any of the five categories holds a variable-radius cluster, all clusters of
                 // all five are returned, fixed ones included. Each of the five categories must
@@ -1632,7 +1632,7 @@ namespace SYDAFEN.Common.Processor.Data
         public bool SaveGcHeaderNavVm()
         {
             var success = true;
-            var success2 = true;
+            var navSuccess = true;
 
             if (_gcHeaderVm != null && _gcHeaderVm.ContainsKey(SiteVisitSequence.Current))
             {
@@ -1647,12 +1647,12 @@ namespace SYDAFEN.Common.Processor.Data
 
                     if (gc.SiteNavigationVm != null)
                     {
-                        success2 = DomainProcessor.Save(gc.SiteNavigationVm);
+                        navSuccess = DomainProcessor.Save(gc.SiteNavigationVm);
                     }
                 }
             }            
 
-            return success & success2;
+            return success & navSuccess;
         }
 
         public bool ValidateVriHeaderVm()
@@ -1677,7 +1677,7 @@ namespace SYDAFEN.Common.Processor.Data
         public bool ValidateGcHeaderNavVm()
         {
             var valid = true;
-            var valid2 = true;
+            var navValid = true;
 
             if (_gcHeaderVm != null && _gcHeaderVm.ContainsKey(SiteVisitSequence.Current))
             {
@@ -1697,9 +1697,9 @@ namespace SYDAFEN.Common.Processor.Data
                 }
 
                 valid = Validator.Validate(gc.VriHeaderVm);
-                valid2 = Validator.Validate(gc.SiteNavigationVm);
+                navValid = Validator.Validate(gc.SiteNavigationVm);
             }
-            return valid && valid2;
+            return valid && navValid;
         }
 
         private void OnActiveViewChange(ActiveViewPayload payload)

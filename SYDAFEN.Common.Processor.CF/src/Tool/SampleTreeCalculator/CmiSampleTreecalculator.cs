@@ -33,7 +33,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
             // calculated.
             base.Calculate(siteVisitSequence, layer);
 
-            var tmpLSList = new IdSelfTrackingCollection<LeadingSpeciesVm>();
+            var leadingSpeciesVmList = new IdSelfTrackingCollection<LeadingSpeciesVm>();
             // Plot multiple for a fixed-radius plot of 11.28 m, which is close to 400 m²; it
             // scales trees above 9 cm diameter, while smaller trees use the fixed multiple of 100
             // set in InitLeadingSppTreeList.
@@ -139,27 +139,27 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                     {
                         ls = lspObjSpp.First();
                         // The code is set on the object taken from nlist, so the item added to
-                        // tmpLSList carries it.
+                        // leadingSpeciesVmList carries it.
                         ls.LeadingCode = "L";
                     }
 
                     if (ls.Species != string.Empty)
-                        tmpLSList.Add(ls);
+                        leadingSpeciesVmList.Add(ls);
                 }
 
                 if (SecondSpp != null)
                 {
                     ls = new LeadingSpeciesVm { Species = string.Empty };
 
-                    var lspObjOsp1 = nlist.Where(x => x.Species == SecondSpp.Species);
-                    if (lspObjOsp1 != null && lspObjOsp1.Any())
+                    var lspObjSsp = nlist.Where(x => x.Species == SecondSpp.Species);
+                    if (lspObjSsp != null && lspObjSsp.Any())
                     {
-                        ls = lspObjOsp1.First();
+                        ls = lspObjSsp.First();
                         ls.LeadingCode = "S";
                     }
 
                     if (ls.Species != string.Empty)
-                        tmpLSList.Add(ls);
+                        leadingSpeciesVmList.Add(ls);
                 }
 
                 if (OtherSpp1 != null)
@@ -174,7 +174,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                     }
 
                     if (ls.Species != string.Empty)
-                        tmpLSList.Add(ls);
+                        leadingSpeciesVmList.Add(ls);
                 }
 
                 if (OtherSpp2 != null)
@@ -190,7 +190,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                     }
 
                     if (ls.Species != string.Empty)
-                        tmpLSList.Add(ls);
+                        leadingSpeciesVmList.Add(ls);
                 }
 
                 // The reset happens outside the null check here, unlike the earlier slots, and has
@@ -208,30 +208,30 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                     }
 
                     if (ls.Species != string.Empty)
-                        tmpLSList.Add(ls);
+                        leadingSpeciesVmList.Add(ls);
                 }
             }
 
             // Builds text such as "PJ62 SB30 (2 of 5 less than 1%)". Species under 1% are counted
             // rather than listed, and the bracket appears only when at least one was dropped.
-            var yysp = string.Empty;
-            var spcz = 0;
+            var percentDisplay = string.Empty;
+            var lessThanOnePercentCount = 0;
             foreach (var x in groupedSppList.OrderByDescending(x => x.TotalSpeciesBasalAreaPercent))
             {
                 if (x.TotalSpeciesBasalAreaPercent < 1f)
                 {
-                    spcz++;
+                    lessThanOnePercentCount++;
                     continue;
                 }
 
                 // F0 rounds the percent to a whole number, so 61.6 prints as 62.
-                yysp += x.Species + string.Format("{0:F0} ", x.TotalSpeciesBasalAreaPercent);
+                percentDisplay += x.Species + string.Format("{0:F0} ", x.TotalSpeciesBasalAreaPercent);
             }
-            SpeciesPercents = yysp + (spcz < 1 ? string.Empty : String.Format("({0:F0} of {1:F0} less than 1%)", spcz, groupedSppList.Count));
+            SpeciesPercents = percentDisplay + (lessThanOnePercentCount < 1 ? string.Empty : String.Format("({0:F0} of {1:F0} less than 1%)", lessThanOnePercentCount, groupedSppList.Count));
 
-            var orderedLSList = tmpLSList.OrderBy(v => v.QuadrantLabel).ThenByDescending(v => v.BasalArea).ThenBy(
+            var orderedLSList = leadingSpeciesVmList.OrderBy(v => v.QuadrantLabel).ThenByDescending(v => v.BasalArea).ThenBy(
                 v => v.Species);
-            // Every tree that reaches tmpLSList passed the dominant/codominant filter, so normally
+            // Every tree that reaches leadingSpeciesVmList passed the dominant/codominant filter, so normally
             // nothing is cleared here. The mutation still runs on the same objects that are
             // returned.
             foreach (var v in orderedLSList)
@@ -246,8 +246,7 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
 
             // Sector order is applied last; the earlier quadrant, basal area and species keys only
             // break ties between equal sectors, because OrderBy is a stable sort.
-            var sortedTmpLSList = SortTies(orderedLSList.OrderBy(s => s.Sector), true);
-            return sortedTmpLSList;
+            return SortTies(orderedLSList.OrderBy(s => s.Sector), true);
         }
 
         #endregion

@@ -142,13 +142,13 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool {
         protected override void OnLoad(object sender, EventArgs e)
         {
             base.OnLoad(sender, e);
-            var v = _Global.VriHeaderVm(SiteVisitSequence.Current);
-            _btnLocation.Bind(v);
-            var vs = new BindingSource { _Global.TreeDetail };
-            this._tbAge.Bind(vs);
-            this._tbLength.Bind(vs);
-            this._tbSpecies.Bind(vs);
-            this._lbCorrection.Bind(vs);
+            var vri = _Global.VriHeaderVm(SiteVisitSequence.Current);
+            _btnLocation.Bind(vri);
+            var bs = new BindingSource { _Global.TreeDetail };
+            this._tbAge.Bind(bs);
+            this._tbLength.Bind(bs);
+            this._tbSpecies.Bind(bs);
+            this._lbCorrection.Bind(bs);
             // This runs after the bindings so the "?" placeholder or stored value replaces
             // whatever the binding put in the label.
             _lbCorrection.Text = _Global.TreeDetail.AgeCorrection.HasValue

@@ -290,8 +290,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                         // An empty count cell is treated as zero. The sign set by F6 is then
                         // added, so with _sign at -1 a cell holding 2 becomes 1.
                         int cur = (int?) cell.Value ?? 0;
-                        int inc = _sign;
-                        cur += inc;
+                        cur += _sign;
 
                         // Counts are written to the bound row object rather than to the cell, and
                         // they are clamped at zero. Pressing minus on a zero count therefore
@@ -603,15 +602,13 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
 
         protected override bool OnSave()
         {
-            var retVal = _Global.SavePlotMeasurement(PlotMeasurementType.SLTT, null);
-            return retVal;
+            return _Global.SavePlotMeasurement(PlotMeasurementType.SLTT, null);
 
         }
 
         protected override bool OnValidate()
         {
-            var retVal = _Global.ValidatePlotMeasurement(PlotMeasurementType.SLTT, null);
-            return retVal;
+            return _Global.ValidatePlotMeasurement(PlotMeasurementType.SLTT, null);
         }
 
         private void ProcessBtnF4()
@@ -756,7 +753,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             {
                 // Only the first row's species is checked. If it is set, every row is treated as
                 // having a species and focus starts on the first count column.
-                var val = _grid[1 , 0].Value != null ? _grid[_COL_SPECIES, 0].Value.ToString() : null;
+                var val = _grid[_COL_SPECIES , 0].Value != null ? _grid[_COL_SPECIES, 0].Value.ToString() : null;
                 if (val == null || val.Trim() == string.Empty)
                 {
                     // Species has not been set

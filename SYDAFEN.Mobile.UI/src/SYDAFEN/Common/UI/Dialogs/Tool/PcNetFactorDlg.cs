@@ -202,8 +202,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
         {
             // An argument only counts when its box is shown and holds a positive number, so hidden
             // boxes always fail validation.
-            var result = textBox.Visible && arg.HasValue && arg.Value > 0;
-            return result;
+            return textBox.Visible && arg.HasValue && arg.Value > 0;
         }
 
         /// <summary>
@@ -213,9 +212,9 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
         /// </summary>
         private void CalculateTotalNetFactor()
         {
-            var dummy = NetFactor();
-            _lblTotalNFValue.Text = dummy.ToString(CultureInfo.InvariantCulture);
-            Value = LogAssessment.PercentSound = (PercentSound = 100 - dummy);
+            var netFactor = NetFactor();
+            _lblTotalNFValue.Text = netFactor.ToString(CultureInfo.InvariantCulture);
+            Value = LogAssessment.PercentSound = (PercentSound = 100 - netFactor);
         }
 
         /// <summary>
@@ -432,8 +431,7 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
         private Int32 NetFactor(ListViewItem skip)
         {
-            var result = NetFactor(skip.Tag as NetFactorItem);
-            return result;
+            return NetFactor(skip.Tag as NetFactorItem);
         }
 
         /// <summary>
@@ -592,8 +590,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
                 return;
             }
 
-            var dummy = _selectedDeductionItem.Text;
-            var arg = _deductionTypeMap[dummy];
+            var deductionName = _selectedDeductionItem.Text;
+            var arg = _deductionTypeMap[deductionName];
 
             // Recomputes the percentage from the current boxes and the log length. The result is
             // rejected if it exceeds 100 by itself or together with the other defects.
@@ -647,8 +645,8 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
             _ToolTip.Set(String.Format("Deduction:{0} Value:{1} Selected.", deduction, _selectedDeductionItem.SubItems.Cast<ListViewItem.ListViewSubItem>().Last().Text));
 
-            var dummy = _deductionTypeMap[deduction];
-            ConfigureInputForDefect(dummy, (NetFactorItem)_selectedDeductionItem.Tag);
+            var deductionType = _deductionTypeMap[deduction];
+            ConfigureInputForDefect(deductionType, (NetFactorItem)_selectedDeductionItem.Tag);
             CalculateTotalNetFactor();
 
             _btnDelete.Enabled = true;

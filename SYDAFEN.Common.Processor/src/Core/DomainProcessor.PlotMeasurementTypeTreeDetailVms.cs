@@ -1,29 +1,29 @@
-namespace SYDAFEN.Common.Processor.Core {
-    using SYDAFEN.Common.Data.Repository;
-    using SYDAFEN.Common.Domain.Data;
-    using SYDAFEN.Common.Domain.Enum;
-    using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
-    using SYDAFEN.Common.Processor.Validation.Metadata.Core;
-    using SYDAFEN.Common.Utility.DependencyInjection;
-    using SYDAFEN.Common.Utility.Extensions;
-    using SYDAFEN.Common.Utility.Numerics;
-    using SYDAFEN.Common.Utility.Strings;
-    using SYDAFEN.Common.Utility.Tracking;
-    using SYDAFEN.Common.ViewModel.Model.GroundCall;
-    using SYDAFEN.Common.ViewModel.Model.Site;
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Domain.ViewModel.CompleteTree;
+using SYDAFEN.Common.Domain.ViewModel.Projection;
+using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
+using SYDAFEN.Common.Domain.ViewModel.TreeMeasurement;
+using SYDAFEN.Common.Processor.AppGlobal;
+using SYDAFEN.Common.Processor.Data.EntityStateCache.Core;
+using SYDAFEN.Common.Processor.Validation.Metadata.Core;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Common.Utility.Extensions;
+using SYDAFEN.Common.Utility.Tracking;
+using SYDAFEN.Common.Data.Repository;
+using SYDAFEN.Common.Processor.Data.TreeListPager;
+using SYDAFEN.Common.ViewModel.Model.Site;
 
-    public partial class DomainProcessor
-        : MultiRepositoryProcessor<IDomainRepository>,
-        IDomainProcessor {
-
+namespace SYDAFEN.Common.Processor.Core
+{
+    public partial class DomainProcessor : MultiRepositoryProcessor<IDomainRepository>, IDomainProcessor, ITreeListJumpProcessor
+    {
         /// <summary>
-        /// Builds the tree list for the current visit's plot measurement from the trees of earlier
-        /// visits, or from the current visit alone when no earlier tree is found. Tracking is off
-        /// while the list is built and switched on only just before it is returned, so building it
-        /// is not recorded as edits.
+        /// Builds one ordered list of tree records across the oldest, previous and current visits,
+        /// with past records read-only and placeholders for trees not yet re-measured.
         /// </summary>
         protected IIdSelfTrackingCollection<TreeDetailVm> PlotMeasurementTypeTreeDetailVms(
             IEnumerable<TreeDetailVm> treeDetails, PlotMeasurementType plotMeasurementType)
@@ -99,7 +99,7 @@ namespace SYDAFEN.Common.Processor.Core {
 
                 // Add placeholders for current that did not exist
 
-                IEnumerable<TreeDetailVm> dc = treeDetailVmsDict[SiteVisitSequence.Previous].GroupJoin(
+                IEnumerable<TreeDetailVm> currentTreeDetailVms = treeDetailVmsDict[SiteVisitSequence.Previous].GroupJoin(
                     treeDetailVmsDict[SiteVisitSequence.Current],
                     previous => previous.TreeId,
                     current => current.TreeId,
@@ -138,7 +138,7 @@ namespace SYDAFEN.Common.Processor.Core {
                 Guid previousSiteVisitId = _Global.GetSiteVisitId(SiteVisitSequence.Previous).Value;
                 // Each current record or placeholder is inserted right after the previous-visit
                 // record of the same tree, so a tree's visits sit next to each other.
-                dc.ForEach(
+                currentTreeDetailVms.ForEach(
                     current =>
                     treeDetailVms.Insert(
                         treeDetailVms.IndexOf(
@@ -156,9 +156,9 @@ namespace SYDAFEN.Common.Processor.Core {
                             treeDetailVms.Insert(index, td);
                         });
 
-                // In remeasurement visits, active-visit records with no species, diameter, damages,
+                // In UsedInCalc visits, active-visit records with no species, diameter, damages,
                 // loss indicators or log assessments are flagged as remeasure placeholders.
-                if (_DataGlobal.SiteVisitPurpose == SiteVisitPurpose.Remeasurement)
+                if (_DataGlobal.SiteVisitPurpose == SiteVisitPurpose.UsedInCalc)
                     treeDetailVms.Where(
                         td => td.Species.IsNullOrEmpty() && td.Diameter.IsNull() &&
                               td.SiteVisitId == _Global.SiteVisitId &&
@@ -223,54 +223,23 @@ namespace SYDAFEN.Common.Processor.Core {
             return treeDetailVms;
         }
 
-
-        private IValidationClassProvider ValidationClassProvider {
-            get {
-                // Resolved once on first use and then reused.
-                return _validationClassProvider ?? (_validationClassProvider = Injector.Resolve<IValidationClassProvider>());
+        /// <summary>
+        /// Resolved from the injector on first use and reused afterwards.
+        /// </summary>
+        private IValidationClassProvider ValidationClassProvider
+        {
+            get
+            {
+                return _validationClassProvider ??
+                    (_validationClassProvider = Injector.Resolve<IValidationClassProvider>());
             }
         }
 
-        #region CONVENIENT FUNCTION CALLS
-
-        public PlotMeasurement PlotMeasurement(Guid plotMeasurementId) {
-            // The in-memory global is checked first, and the repository is used only when that
+        public PlotMeasurement PlotMeasurement(Guid plotMeasurementId)
+        {
+            // Looks in the global cache first and falls back to the repository when the cache
             // returns null.
-            var plotMeasurement = _Global.PlotMeasurement(plotMeasurementId)
-                                  ?? _ActiveRepository.PlotMeasurement(plotMeasurementId);
-            return plotMeasurement;
-        }
-        #endregion
-
-        public IdSelfTrackingCollection<TotalsVm> GroundCallSummaryTotals {
-            get {
-                // Trees with a blank layer are left out of every total.
-                var treeDetails = _Global.TreeDetails.Where(td => !td.Layer.IsNullOrWhiteSpace());
-                var totalsVm = new IdSelfTrackingCollection<TotalsVm>();
-                if (treeDetails.Any()) {
-                    // Dead means layer "D" and in the plot. Live means every other in-plot tree
-                    // with a non-blank layer.
-                    var recordedDeadInPlot = treeDetails.Where(td => td.Layer == "D" && td.IsInPlot == true);
-                    var recordedLiveTreeDiameters = treeDetails.Except(recordedDeadInPlot).Where(td => td.IsInPlot == true).Select(td => td.Diameter);
-                    var recordedDeadInPlotTreeDiameters = recordedDeadInPlot.Select(td => td.Diameter);
-                    // Radius, basal area factor and variable-radius setting come from the first
-                    // cluster only, and the subplot count is the number of clusters. First()
-                    // throws when there are no clusters.
-                    var treePlotClusters = _Global.GetTreePlotClusters(SiteVisitSequence.Current).First().Value;
-                    var firstPlotCluster = treePlotClusters.First();
-                    var plotArea = Calculations.CircleAreaFromRadius(firstPlotCluster.PlotRadius);
-                    var numberOfSubplots = treePlotClusters.Count;
-                    var basalAreaLive = Calculations.BasalAreaPerHa(firstPlotCluster.IsVariableRadius, firstPlotCluster.BasalAreaFactor, plotArea, recordedLiveTreeDiameters, numberOfSubplots);
-                    var basalAreaDead = Calculations.BasalAreaPerHa(firstPlotCluster.IsVariableRadius, firstPlotCluster.BasalAreaFactor, plotArea, recordedDeadInPlotTreeDiameters, numberOfSubplots);
-                    var treesPerHaLive = Calculations.TreesPerHa(firstPlotCluster.IsVariableRadius, firstPlotCluster.BasalAreaFactor, plotArea, recordedLiveTreeDiameters, numberOfSubplots);
-                    var treesPerHaDead = Calculations.TreesPerHa(firstPlotCluster.IsVariableRadius, firstPlotCluster.BasalAreaFactor, plotArea, recordedDeadInPlotTreeDiameters, numberOfSubplots);
-
-                    // Convert.ToInt32 rounds to the nearest even integer, so 12.5 gives 12 and
-                    // 13.5 gives 14. Null totals stay null.
-                    totalsVm.Add(new TotalsVm { LiveBasalArea = basalAreaLive == null ? (int?)null : Convert.ToInt32(basalAreaLive), DeadBasalArea = basalAreaDead == null ? (int?)null : Convert.ToInt32(basalAreaDead), LiveDensity = treesPerHaLive == null ? (int?)null : Convert.ToInt32(treesPerHaLive), DeadDensity = treesPerHaDead == null ? (int?)null : Convert.ToInt32(treesPerHaDead) });
-                }
-                return totalsVm;
-            }
+            return _Global.PlotMeasurement(plotMeasurementId) ?? _ActiveRepository.PlotMeasurement(plotMeasurementId);
         }
     }
 }

@@ -41,9 +41,9 @@ namespace SYDAFEN.Common.Data.Repository
 
         public Domain.Data.CrewMember CrewMember(Guid crewMemberId)
         {
-            var p = new [] {crewMemberId.IdParameter()};
+            var parameters = new [] {crewMemberId.IdParameter()};
             // Single throws when no crew member has this id. Callers must pass an existing id.
-            var entity = Query<CrewMemberEntity, SingleRecordAllFieldsWhereIdQp>(p,
+            var entity = Query<CrewMemberEntity, SingleRecordAllFieldsWhereIdQp>(parameters,
                                                                                 "CrewMember",
                                                                                 DataExtensions.IdName).Single();
             var domain = _Mapper.Map<CrewMemberDomain>(entity);
@@ -52,8 +52,8 @@ namespace SYDAFEN.Common.Data.Repository
 
         public IEnumerable<Guid> CrewMemberIdsWithCertification(string certification)
         {
-            var p = new[] { certification.IdParameter() };
-            var qm = Query<FieldQm<Guid>, AllRecordsWhereIdQp>(p,
+            var parameters = new[] { certification.IdParameter() };
+            var qm = Query<FieldQm<Guid>, AllRecordsWhereIdQp>(parameters,
                                                                "CrewMemberId",
                                                                "CrewMemberCertification",
                                                                "CertificationType");
@@ -104,7 +104,7 @@ namespace SYDAFEN.Common.Data.Repository
         public bool HasPlotMeasurementType(PlotMeasurementType plotMeasurementType,
                                            Guid siteVisitId)
         {
-            var pp = new SqlCeParameter[]
+            var parameters = new SqlCeParameter[]
                 {
                     plotMeasurementType.Parameter("MeasurementType"),
                     siteVisitId.Parameter("SiteVisitId")
@@ -112,7 +112,7 @@ namespace SYDAFEN.Common.Data.Repository
 
             // SingleOrDefault returns null when no row matches, so the method returns false
             // instead of throwing.
-            var qm = Query<FieldQm<Guid>, SingleRecordWhereQp>(pp,
+            var qm = Query<FieldQm<Guid>, SingleRecordWhereQp>(parameters,
                                                                DataExtensions.IdName,
                                                                "PlotMeasurement",
                                                                "MeasurementType = @MeasurementType AND SiteVisitId = @SiteVisitId").SingleOrDefault();
@@ -122,13 +122,13 @@ namespace SYDAFEN.Common.Data.Repository
         public bool HasPlotCategoryType(PlotCategory  plotCategory,
                                         Guid siteVisitId)
         {
-            var pp = new SqlCeParameter[]
+            var parameters = new SqlCeParameter[]
                 {
                     plotCategory.Parameter("Category"),
                     siteVisitId.Parameter("SiteVisitId")
                 };
 
-            var qm = Query<FieldQm<Guid>, SingleRecordWhereQp>(pp,
+            var qm = Query<FieldQm<Guid>, SingleRecordWhereQp>(parameters,
                                                                DataExtensions.IdName,
                                                                "PlotMeasurement",
                                                                "Category = @Category AND SiteVisitId = @SiteVisitId").SingleOrDefault();
@@ -137,9 +137,9 @@ namespace SYDAFEN.Common.Data.Repository
 
         public DateTime? LastValidationTime(Guid siteVisitId)
         {
-            var p = new[] { siteVisitId.IdParameter() };
+            var parameters = new[] { siteVisitId.IdParameter() };
 
-            var qm = Query<FieldQm<DateTime?>, SingleRecordWhereIdQp>(p,
+            var qm = Query<FieldQm<DateTime?>, SingleRecordWhereIdQp>(parameters,
                                                                       "ValidationRunDate",
                                                                       "SiteVisit",
                                                                       DataExtensions.IdName).SingleOrDefault();
@@ -150,8 +150,8 @@ namespace SYDAFEN.Common.Data.Repository
 
         public OcularLayerDomain OcularLayer(Guid layerId)
         {
-            var p = new[] { layerId.IdParameter() };
-            var entity = Query<OcularLayerEntity, SingleRecordAllFieldsWhereIdQp>(p,
+            var parameters = new[] { layerId.IdParameter() };
+            var entity = Query<OcularLayerEntity, SingleRecordAllFieldsWhereIdQp>(parameters,
                                                                                  "OcularLayer",
                                                                                  DataExtensions.IdName).Single();
             var domain = _Mapper.Map<OcularLayerDomain>(entity);
@@ -160,8 +160,8 @@ namespace SYDAFEN.Common.Data.Repository
 
         public IEnumerable<LogAssessmentDomain> LogAssessments(Guid treeMeasurementId)
         {
-            var p = new [] {treeMeasurementId.IdParameter()};
-            var entities = Query<LogAssessmentQm, AllRecordsAllFieldsWhereIdOrderedQp>(p,
+            var parameters = new [] {treeMeasurementId.IdParameter()};
+            var entities = Query<LogAssessmentQm, AllRecordsAllFieldsWhereIdOrderedQp>(parameters,
                                                                                        "LogAssessment",
                                                                                        "TreeMeasurementId",
                                                                                        "LogNumber");
@@ -198,33 +198,33 @@ namespace SYDAFEN.Common.Data.Repository
             var dbResults = SelectQuery(qry);
             // The capacity is one more than the row count. An empty result gives an empty list
             // with capacity 1.
-            var sb = new List<LogAssessmentDomain>(dbResults.Count + 1);
+            var logAssessments = new List<LogAssessmentDomain>(dbResults.Count + 1);
             // Each row is read by position, so the column order must match the SELECT list: Id,
             // TreeMeasurementId, LogNumber, IsLastLog, Grade, PercentSound, Length, Defects.
             // Adding or reordering a selected column breaks every cast below.
-            dbResults.ForEach(results =>
+            dbResults.ForEach(row =>
                                   {
                                       var column = 0;
                                       // Rows come straight from the database, so IsNew is false.
                                       // Length is stored as a float and truncated to an int, so
                                       // 12.9 becomes 12. Grade, PercentSound, Length and Defects
                                       // may be DBNull and map to null.
-                                      var entity = new LogAssessmentDomain
+                                      var logAssessment = new LogAssessmentDomain
                                           {
                                               IsNew = false,
-                                              Id = (Guid)results[column++],
-                                              TreeMeasurementId = (Guid)results[column++],
-                                              LogNumber = (int)results[column++],
-                                              IsLastLog = (bool)results[column++],
-                                              Grade = (string)results[column++].DbNullable(),
-                                              PercentSound = (int?)results[column++].DbNullable(),
-                                              Length = (int?)(float?)results[column++].DbNullable(),
-                                              Defects = (string)results[column++].DbNullable()
+                                              Id = (Guid)row[column++],
+                                              TreeMeasurementId = (Guid)row[column++],
+                                              LogNumber = (int)row[column++],
+                                              IsLastLog = (bool)row[column++],
+                                              Grade = (string)row[column++].DbNullable(),
+                                              PercentSound = (int?)row[column++].DbNullable(),
+                                              Length = (int?)(float?)row[column++].DbNullable(),
+                                              Defects = (string)row[column++].DbNullable()
                                           };
-                                      sb.Add(entity);
+                                      logAssessments.Add(logAssessment);
                                   });
 
-            return sb;
+            return logAssessments;
         }
 
         public IEnumerable<LogAssessmentDomain> LogAssessments()
@@ -235,8 +235,8 @@ namespace SYDAFEN.Common.Data.Repository
 
         public IIdSelfTrackingCollection<PlotClusterVm> PlotClusterVms(Guid siteVisitId)
         {
-            var p = new [] { siteVisitId.IdParameter() };
-            var qms = Query<PlotClusterQm, PlotClusterQp>(p);
+            var parameters = new [] { siteVisitId.IdParameter() };
+            var qms = Query<PlotClusterQm, PlotClusterQp>(parameters);
             // Only tree plot categories are kept. They are ordered by measurement type and then by
             // plot number, and this order is the order the collection is mapped in.
             var orderd = qms.Where(qm => qm.Category.IsTreePlotCategory())
@@ -279,10 +279,10 @@ namespace SYDAFEN.Common.Data.Repository
 
         public PlotMeasurementDomain FirstPlotMeasurement(Guid plotId)
         {
-            var pp = new [] { plotId.Parameter("PlotId") };
+            var parameters = new [] { plotId.Parameter("PlotId") };
             // Single throws when no measurement has this plot, and also when there are several. So
             // this only works where the query provider returns at most the first record.
-            var entity = Query<PlotMeasurementEntity, SingleRecordAllFieldsWhereQp>(pp, 
+            var entity = Query<PlotMeasurementEntity, SingleRecordAllFieldsWhereQp>(parameters, 
                                                                                     "PlotMeasurement",
                                                                                     "PlotId = @PlotId").Single();
             var domain = _Mapper.Map<PlotMeasurementDomain>(entity);
@@ -292,9 +292,9 @@ namespace SYDAFEN.Common.Data.Repository
 
         public PlotMeasurementDomain PlotMeasurement(Guid plotMeasurementId)
         {
-            var p = new [] { plotMeasurementId.IdParameter() };
+            var parameters = new [] { plotMeasurementId.IdParameter() };
 
-            var entity = Query<PlotMeasurementEntity, SingleRecordAllFieldsWhereIdQp>(p, 
+            var entity = Query<PlotMeasurementEntity, SingleRecordAllFieldsWhereIdQp>(parameters, 
                                                                                       "PlotMeasurement",
                                                                                       DataExtensions.IdName).Single();
             var domain = _Mapper.Map<PlotMeasurementDomain>(entity);
@@ -327,23 +327,23 @@ namespace SYDAFEN.Common.Data.Repository
 
         public int PlotNumber(Guid plotId)
         {
-            var pp = new [] {plotId.IdParameter()};
+            var parameters = new [] {plotId.IdParameter()};
             // Single throws when the plot id does not exist.
-            var qm = Query<FieldQm<int>, SingleRecordWhereIdQp>(pp, "Number", "Plot", DataExtensions.IdName).Single();
+            var qm = Query<FieldQm<int>, SingleRecordWhereIdQp>(parameters, "Number", "Plot", DataExtensions.IdName).Single();
             return qm.Value;
         }
 
         public IEnumerable<int> PlotNumbers(PlotCategory category)
         {
-            var p = new SqlCeParameter[] { category.Parameter("Category") };
-            var l = Query<FieldQm<int?>, AllRecordsDistinctFieldWhereOrderedQp>(p,
+            var parameters = new SqlCeParameter[] { category.Parameter("Category") };
+            var qms = Query<FieldQm<int?>, AllRecordsDistinctFieldWhereOrderedQp>(parameters,
                                                                                 "Number",
                                                                                 "Plot",
                                                                                 "Category = @Category");
             // The query returns distinct plot numbers in order. Plots with no number are dropped,
             // so the result holds only real numbers.
-            var ints = l.Select(x => x.Value).Where(x => x.HasValue).Select(x => x.Value);
-            return ints;
+            var plotNumbers = qms.Select(x => x.Value).Where(x => x.HasValue).Select(x => x.Value);
+            return plotNumbers;
         }
 
         public IEnumerable<PlotDomain> Plots
