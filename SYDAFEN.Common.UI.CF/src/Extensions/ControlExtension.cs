@@ -11,7 +11,6 @@ using SYDAFEN.Common.Utility.Strings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace SYDAFEN.Common.UI.Extensions
@@ -287,13 +286,10 @@ namespace SYDAFEN.Common.UI.Extensions
                 0x2000);
         }
 
-        [DllImport("coredll.dll")]
-        private static extern IntPtr GetWindow(IntPtr hWnd, uint uCmd);
-
         public static void NumbersOnly(this ComboBox c)
         {
             // The digits-only style belongs to the combo box's edit child (GW_CHILD = 5).
-            var edit = GetWindow(c.Handle, 5);
+            var edit = Win32Api.GetWindow(c.Handle, 5);
             if (edit != IntPtr.Zero)
                 Win32Api.UpdateWindowStyle(edit,
                     0x0018,

@@ -60,6 +60,9 @@ namespace SYDAFEN.Common.UI.Lib
 		public static extern IntPtr SetWindowLong(IntPtr hWnd, Gwl GetWindowLongParam, IntPtr nValue);
 
 		[DllImport("coredll.dll")]
+		public static extern IntPtr GetWindow(IntPtr hWnd, uint uCmd);
+
+		[DllImport("coredll.dll")]
 		public static extern int SetWindowPos(
 			IntPtr hWnd,    // handle to window
 			Hwnd pos,        // placement-order handle

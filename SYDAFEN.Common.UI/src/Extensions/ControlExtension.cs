@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SYDAFEN.Common.Processor.View.Core;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
@@ -252,14 +251,11 @@ namespace SYDAFEN.Common.UI.Extensions
       Win32Api.UpdateWindowStyle(c.Handle, 0x0018, 0x2000);
     }
 
-    [DllImport("user32.dll")]
-    private static extern IntPtr GetWindow(IntPtr hWnd, uint uCmd);
-
     public static void NumbersOnly(this ComboBox c)
     {
       // The digits-only style belongs to the combo box's edit child (GW_CHILD = 5). Mono's user32
       // has no GetWindow; there the combo box is left as it is.
-      var edit = _IsMono ? IntPtr.Zero : GetWindow(c.Handle, 5);
+      var edit = _IsMono ? IntPtr.Zero : Win32Api.GetWindow(c.Handle, 5);
       if (edit != IntPtr.Zero)
         Win32Api.UpdateWindowStyle(edit, 0x0018, 0x2000);
     }

@@ -40,6 +40,9 @@ namespace SYDAFEN.Common.UI.Lib
         public static extern IntPtr SetWindowLong( IntPtr hWnd, Gwl GetWindowLongParam, IntPtr nValue );
 
         [DllImport( "User32.dll" )]
+        public static extern IntPtr GetWindow( IntPtr hWnd, uint uCmd );
+
+        [DllImport( "User32.dll" )]
         public static extern int SetWindowPos( IntPtr hWnd, Hwnd pos, int X, int y, int cx, int cy, Swp uFlags );
 
         #endregion External Methods
