@@ -40,10 +40,10 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
             // A description counts as organic only when all coarse fragment percentages and the
             // texture code are null; a single value makes it mineral.
             target.IsOrganic = source.CoarseFragmentsGravelPct == null &&
-                          source.CoarseFragmentsPercent == null &&
-                          source.CoarseFragmentsCobblePct == null &&
-                          source.CoarseFragmentsStonePct == null &&
-                          source.SoilTextureCode == null;
+                               source.CoarseFragmentsPercent == null &&
+                               source.CoarseFragmentsCobblePct == null &&
+                               source.CoarseFragmentsStonePct == null &&
+                               source.SoilTextureCode == null;
         }
 
         public void DomainToDataTransfer(object domain, object dataTransfer)
