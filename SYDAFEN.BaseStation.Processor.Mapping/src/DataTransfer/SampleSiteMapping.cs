@@ -250,11 +250,11 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
             if (currentSiteVisit != null)
             {
                 // A ground-call visit with a calibration call but no usable identifier gets the
-                // site identifier. This writes to the domain object, not to the transfer object
-                // built above.
+                // site identifier, on the domain object and on its transfer copy built above.
                 if(currentSiteVisit.SitePurpose.IsGroundCall() && currentSiteVisit.CalibrationCall != null && currentSiteVisit.CalibrationCall.CallIdentifier.IsNullOrWhiteSpace())
                 {
                     currentSiteVisit.CalibrationCall.CallIdentifier = site.SiteIdentifier.ToString();
+                    sampleSite.SampleSiteVisits.First(visit => visit.SampleSiteVisitGuid == currentSiteVisit.Id).CalibrationCall.CallIdentifier = currentSiteVisit.CalibrationCall.CallIdentifier;
                 }
             }
             #endregion

@@ -5,7 +5,10 @@ using System.Linq;
 using SYDAFEN.BaseStation.DataTransfer.Converter;
 using SYDAFEN.BaseStation.DataTransfer.Object;
 using SYDAFEN.BaseStation.DataTransfer.Validation;
+using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Utility.Configuration;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Tests.Processor;
 using Xunit;
 
@@ -68,5 +71,17 @@ public class DataTransferTests : IDisposable
 
         Assert.Equal((SydafenJsonConverter.IFT_VERSION, "SYDAFEN", start), (transfer.Version, latest.CollectionSoftware, latest.SampleSiteVisitEndDate));
         Assert.Equal((null, null), (first.CollectionSoftware, first.SampleSiteVisitEndDate));
+    }
+
+    [Fact]
+    public void AGroundCallIsSentWithTheSiteIdentifierWhenItsCalibrationCallHasNone()
+    {
+        using var program = new BaseStationProgram();
+        var site = new Common.Domain.Data.Site { SiteIdentifier = 5 };
+        site.SiteVisits.Add(new Common.Domain.Data.SiteVisit { SitePurpose = SitePurpose.XGV, Purpose = SiteVisitPurpose.Establishment, SiteAccessCodes = "", SiteAccessIssueCodes = "", CalibrationCall = new Common.Domain.Data.CalibrationCall() });
+
+        var sampleSite = Injector.Resolve<IMapper>().Map<SampleSite>(site);
+
+        Assert.Equal("5", sampleSite.SampleSiteVisits.Single().CalibrationCall.CallIdentifier);
     }
 }
