@@ -46,12 +46,24 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
             target.SoilColor = source.SoilColourCode;
             target.SoilDrainage = source.SoilDrainageCode;
             target.Id = source.SoilFeatureAssessmentGuid;
-            // Incoming descriptions with a coarse fragments percent go to the mineral list, and
-            // those without one go to the organic list; every description lands in exactly one of
-            // them.
-            target.SoilDescriptions = Mapper.Map<IIdSelfTrackingCollection<DomainData.SoilDescription>>(source.SoilDescriptions.Where(sd => sd.CoarseFragmentsPercent != null).ToList());
+            // Incoming descriptions go to the organic list when they are organic and to the mineral
+            // list otherwise; every description lands in exactly one of them.
+            target.SoilDescriptions = Mapper.Map<IIdSelfTrackingCollection<DomainData.SoilDescription>>(source.SoilDescriptions.Where(sd => !IsOrganic(sd)).ToList());
             target.SoilMoisture = source.SoilMoistureCode;
-            target.OrganicSoilDescriptions = Mapper.Map<IIdSelfTrackingCollection<DomainData.SoilDescription>>(source.SoilDescriptions.Where(sd => sd.CoarseFragmentsPercent == null).ToList());
+            target.OrganicSoilDescriptions = Mapper.Map<IIdSelfTrackingCollection<DomainData.SoilDescription>>(source.SoilDescriptions.Where(sd => IsOrganic(sd)).ToList());
+        }
+
+        /// <summary>
+        /// The same test SoilDescriptionMapping sets IsOrganic by: organic only when all coarse
+        /// fragment percentages and the texture code are null.
+        /// </summary>
+        private static bool IsOrganic(DT.SoilDescription soilDescription)
+        {
+            return soilDescription.CoarseFragmentsGravelPct == null &&
+                   soilDescription.CoarseFragmentsPercent == null &&
+                   soilDescription.CoarseFragmentsCobblePct == null &&
+                   soilDescription.CoarseFragmentsStonePct == null &&
+                   soilDescription.SoilTextureCode == null;
         }
 
         public void DomainToDataTransfer(object domain, object dataTransfer)

@@ -84,4 +84,18 @@ public class DataTransferTests : IDisposable
 
         Assert.Equal("5", sampleSite.SampleSiteVisits.Single().CalibrationCall.CallIdentifier);
     }
+
+    [Fact]
+    public void AnIncomingSoilDescriptionWithATextureButNoCoarseFragmentsPercentIsFiledAsMineral()
+    {
+        using var program = new BaseStationProgram();
+        var assessment = new SoilFeatureAssessment();
+        assessment.SoilDescriptions.Add(new SoilDescription { SoilDescriptionGuid = Guid.NewGuid(), HorizonDescription = "LF" });
+        assessment.SoilDescriptions.Add(new SoilDescription { SoilDescriptionGuid = Guid.NewGuid(), HorizonDescription = "Bm", SoilTextureCode = "SL", CoarseFragmentsGravelPct = 10 });
+
+        var domain = Injector.Resolve<IMapper>().Map<Common.Domain.Data.SoilFeatureAssessment>(assessment);
+
+        Assert.Equal(("LF", true), domain.OrganicSoilDescriptions.Select(sd => (sd.HorizonDescription, sd.IsOrganic)).Single());
+        Assert.Equal(("Bm", false), domain.SoilDescriptions.Select(sd => (sd.HorizonDescription, sd.IsOrganic)).Single());
+    }
 }
