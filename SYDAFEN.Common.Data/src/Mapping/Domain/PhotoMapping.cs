@@ -39,8 +39,8 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
             var entityModel = (Entity.Photo)entity;
 
             base.DomainToEntity(
-                domain: domainModel,
-                entity: entityModel);
+                source: domainModel,
+                target: entityModel);
 
             entityModel.Document =
                 Mapper.Map<Entity.Document>(
@@ -72,8 +72,8 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
             // The base runs before TrackingOff here, unlike the other mappings in this folder.
             // Anything the base sets is still tracked as a change.
             base.EntityToDomain(
-                entity: entityModel,
-                domain: domainModel);
+                source: entityModel,
+                target: domainModel);
 
             domainModel.TrackingOff();
 
