@@ -140,6 +140,23 @@ public class RepositoryTests : IDisposable
     }
 
     [Fact]
+    public void APhotoOpenedWithItsVisitKeepsItsCommentsAndIsNotChanged()
+    {
+        using var repository = EmptySiteDatabase();
+        var site = new DomainData.Site { SiteIdentifier = 1, ProjectName = "North", ProjectStatus = "A" };
+        var visit = new DomainData.SiteVisit { SiteId = site.Id, Number = 1 };
+        var document = new DomainData.Document { FileName = "north.jpg", Name = "North", Type = "Photo", Uri = "north.jpg" };
+        visit.Photos.Add(new DomainData.Photo { SiteVisitId = visit.Id, Document = document, DocumentId = document.Id, Comments = "From the north corner", Type = "G" });
+        site.SiteVisits.Add(visit);
+        repository.Save(site);
+
+        var read = repository.Site(false, true, false).SiteVisits.Single().Photos.Single();
+
+        Assert.Equal("From the north corner", read.Comments);
+        Assert.False(read.IsDirty);
+    }
+
+    [Fact]
     public void CodesComeFromTheLookupTableInSortOrder()
     {
         using (var connection = new SqlCeConnection($"Data Source={_settings.LookupDatabase};Password=pw"))

@@ -61,21 +61,18 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
         }
 
         /// <summary>
-        /// Loads a photo from the entity, with tracking off only while the photo's own fields are
-        /// set.
+        /// Loads a photo from the entity, with tracking off while its fields are set.
         /// </summary>
         public void EntityToDomain(object entity, object domain)
         {
             var entityModel = (Entity.Photo)entity;
             var domainModel = (Domain.Photo)domain;
 
-            // The base runs before TrackingOff here, unlike the other mappings in this folder.
-            // Anything the base sets is still tracked as a change.
+            domainModel.TrackingOff();
+
             base.EntityToDomain(
                 source: entityModel,
                 target: domainModel);
-
-            domainModel.TrackingOff();
 
             domainModel.Document =
                 Mapper.Map<Domain.Document>(
