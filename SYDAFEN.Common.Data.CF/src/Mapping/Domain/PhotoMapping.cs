@@ -54,10 +54,8 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
             var source = (Data.Entity.Photo)entity;
             var target = (Photo)domain;
 
-            // Here the base call runs before tracking is turned off, so setting the Id, comments
-            // and IsNew happens with tracking still active.
-            base.EntityToDomain(source, target);
             target.TrackingOff();
+            base.EntityToDomain(source, target);
             target.Document = Mapper.Map<Document>(source.Document);
             target.DocumentId = source.DocumentId;
             target.SiteVisit = Mapper.Map<SiteVisit>(source.SiteVisit);
