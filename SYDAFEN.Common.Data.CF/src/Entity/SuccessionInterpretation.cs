@@ -105,11 +105,9 @@ namespace SYDAFEN.Common.Data.Entity
             PlotMeasurementId = (Guid)results[i++].DbNullable();
             CanopyGaps = (string)results[i++].DbNullable();
             OldGrowthForest = (string)results[i++].DbNullable();
-            // The three OldTree counts are read live, fallen, dead, which differs from the
-            // property declaration order; the row layout decides this order, not the declarations.
-            OldTreeLive = (int?)results[i++].DbNullable();
-            OldTreeFallen = (int?)results[i++].DbNullable();
             OldTreeDead = (int?)results[i++].DbNullable();
+            OldTreeFallen = (int?)results[i++].DbNullable();
+            OldTreeLive = (int?)results[i++].DbNullable();
             OldTreeStumps = (int?)results[i++].DbNullable();
             // Casting with (int?) only succeeds if the column value is boxed as an Int32; a
             // different numeric column type would throw at this unbox.
