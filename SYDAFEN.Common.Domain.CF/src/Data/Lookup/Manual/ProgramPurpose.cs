@@ -6,7 +6,7 @@ namespace SYDAFEN.Common.Domain.Data.Lookup.Manual
 {
     public class ProgramPurpose : BaseData
     {
-        [LookupSource("ProgramPurpose")]
+        [LookupSource("BusinessProgram")]
         public string BusinessProgram { get; set; }
 
         public string HotKey { get; set; }

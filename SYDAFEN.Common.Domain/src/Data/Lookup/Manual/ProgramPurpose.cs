@@ -12,10 +12,9 @@ namespace SYDAFEN.Common.Domain.Data.Lookup.Manual
     public class ProgramPurpose : BaseData
     {
         /// <summary>
-        /// Values come from the ProgramPurpose lookup even though the property is named
-        /// BusinessProgram.
+        /// Values come from the BusinessProgram lookup.
         /// </summary>
-        [LookupSource("ProgramPurpose")]
+        [LookupSource("BusinessProgram")]
         public string BusinessProgram { get; set; }
 
         public string HotKey { get; set; }
