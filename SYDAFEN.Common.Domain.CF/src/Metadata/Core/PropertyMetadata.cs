@@ -22,11 +22,11 @@ namespace SYDAFEN.Common.Domain.Metadata.Core
     #region Constructors (2)
 
     /// <summary>
-    /// Defaults are not allowed unless a caller sets this to false.
+    /// Defaults are allowed unless a caller sets this to true.
     /// </summary>
     public PropertyMetadata()
     {
-      DefaultNotAllowed = true;
+      DefaultNotAllowed = false;
     }
 
     /// <summary>

@@ -42,8 +42,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail
     }
 
     /// <summary>
-    /// The parameterless PropertyMetadata constructor already sets DefaultNotAllowed to true, so
-    /// setting it again here changes nothing.
+    /// DefaultNotAllowed keeps a list from being saved without a real site key.
     /// </summary>
     public PropertyMetadata SiteId
     {

@@ -20,9 +20,9 @@ namespace SYDAFEN.Common.Domain.Metadata.Core {
 		//--- Constructors ---------------------------------------------------
 
 		public PropertyMetadata() {
-			// By default a property may not keep its type's default value; callers turn this off
-			// explicitly.
-			DefaultNotAllowed = true;
+			// By default a property may keep its type's default value; metadata that forbids it
+			// turns this on explicitly.
+			DefaultNotAllowed = false;
 		}
 
 		/// <summary>
