@@ -60,7 +60,7 @@ namespace SYDAFEN.Common.Domain.Metadata.Ecology
         return new PropertyMetadata
                {
                  IsNullable = true,
-                 NumericType = Numeric.Decimal3,
+                 NumericType = Numeric.Decimal,
                  Maximum = 9.999999d,
                  Minimum = .000001d,
                  MaxLen = 8,
