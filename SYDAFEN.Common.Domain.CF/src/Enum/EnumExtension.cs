@@ -495,11 +495,11 @@ namespace SYDAFEN.Common.Domain.Enum
             switch (plotMeasurementType)
             {
                 case PlotMeasurementType.HAM:
-                case PlotMeasurementType.RS:
-                    // 5.64 m is used by HAM and RS. PlotMeasurementTypesFromPlotCategory sends
-                    // 5.64 back to HAM alone.
+                    // 5.64 m is used by HAM alone; PlotMeasurementTypesFromPlotCategory sends 5.64
+                    // back to HAM.
                     rv = 5.64f;
                     break;
+                case PlotMeasurementType.RS:
                 case PlotMeasurementType.SH:
                 case PlotMeasurementType.SI:
                 case PlotMeasurementType.SS:

@@ -18,9 +18,9 @@ namespace SYDAFEN.Common.Domain.Enum
 		/// </summary>
 		public static float? EcoPlotRadius(this PlotMeasurementType plotMeasurementType) => plotMeasurementType switch
 		{
-			PlotMeasurementType.RS or PlotMeasurementType.HAM => 5.64F,
+			PlotMeasurementType.HAM => 5.64F,
 			PlotMeasurementType.ECO or PlotMeasurementType.SD or PlotMeasurementType.SFA or PlotMeasurementType.SHRUBT or PlotMeasurementType.TAS => 10.0F,
-			PlotMeasurementType.SH or PlotMeasurementType.SI or PlotMeasurementType.SS => 25.0F,
+			PlotMeasurementType.RS or PlotMeasurementType.SH or PlotMeasurementType.SI or PlotMeasurementType.SS => 25.0F,
 			PlotMeasurementType.CWD or PlotMeasurementType.SURFS or PlotMeasurementType.SWD => null,
 			_ => throw new ArgumentOutOfRangeException(nameof(plotMeasurementType)),
 		};

@@ -50,6 +50,12 @@ public class EnumExtensionTests
     }
 
     [Fact]
+    public void RangePlotRadiusMapsBackToTheRangeType()
+    {
+        Assert.Contains(PlotMeasurementType.RS, PlotCategory.ECO.PlotMeasurementTypesFromPlotCategory(PlotMeasurementType.RS.EcoPlotRadius(), false, SitePurpose.F));
+    }
+
+    [Fact]
     public void EcologyPlotOfAnUnknownRadiusThrows()
     {
         Assert.Throws<ArgumentException>(() => PlotCategory.ECO.PlotMeasurementTypesFromPlotCategory(11.28f, false, SitePurpose.F).ToArray());
