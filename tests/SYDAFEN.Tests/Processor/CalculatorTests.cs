@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Domain.EventAggregator.SiteVisit;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
@@ -47,6 +48,27 @@ public class CalculatorTests
     public void CmiTreesUseTheSmallOrLargeFixedRadiusByDiameter(float diameter, float distance, bool isOut)
     {
         Assert.Equal(isOut, new CmiNfiYsmInOutCalculator().IsOut(Tree("FD", diameter, distance)));
+    }
+
+    [Fact]
+    public void EachTreeIsJudgedAgainstTheRadiusOfItsOwnPlot()
+    {
+        ProgramServices.Bind(new PspInOutCalculator());
+        var small = new PlotClusterVm { Id = Guid.NewGuid(), PlotRadius = 5.64f, SmallTreeSubPlotRadius = 3.99f, PlotShape = "CI" };
+        var large = new PlotClusterVm { Id = Guid.NewGuid(), PlotRadius = 11.28f, SmallTreeSubPlotRadius = 3.99f, PlotShape = "CI" };
+        var global = new Fake<IGlobal>()
+            .On("get_IpcPlotClusters", _ => new IdSelfTrackingCollection<PlotClusterVm> { small, large }).Object;
+        var siteVisitChanged = new Fake<ISiteVisitChanged>().Object;
+        var dataGlobal = new DataGlobal(siteVisitChanged) { SitePurpose = SitePurpose.PSP, SiteVisitId = Guid.NewGuid() };
+        var calculator = new InOutCalculator(siteVisitChanged, global, dataGlobal);
+        var inSmall = Tree("FD", 20f, 8f);
+        inSmall.PlotMeasurementId = small.Id;
+        var inLarge = Tree("FD", 20f, 8f, 2);
+        inLarge.PlotMeasurementId = large.Id;
+
+        Assert.True(calculator.CalculateIsOut(inSmall));
+        Assert.False(calculator.CalculateIsOut(inLarge));
+        Assert.True(calculator.CalculateIsOut(inSmall));
     }
 
     [Fact]

@@ -35,9 +35,9 @@ namespace SYDAFEN.Common.Processor.Tool.InOutCalculator
 
         public bool? CalculateIsOut(TreeDetailVm tvm)
         {
-            // No plot parameters applied yet; rebuild now using this tree's plot measurement
-            // before asking for a result.
-            if (!_ipcPlotGuid.HasValue)
+            // No plot parameters applied yet, or those of another plot; rebuild now using this
+            // tree's plot measurement before asking for a result.
+            if (_ipcPlotGuid != tvm.PlotMeasurementId)
             {
                 OnSiteVisitChanged(_global.SiteVisitId, tvm.PlotMeasurementId);
             }

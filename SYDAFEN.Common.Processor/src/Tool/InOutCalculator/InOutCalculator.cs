@@ -34,9 +34,9 @@ namespace SYDAFEN.Common.Processor.Tool.InOutCalculator
 
         public bool? CalculateIsOut(TreeDetailVm tvm)
         {
-            // With no plot parameters applied yet, the strategy is rebuilt here before the tree is
-            // judged.
-            if (!_ipcPlotGuid.HasValue)
+            // With no plot parameters applied yet, or those of another plot, the strategy is
+            // rebuilt here from the tree's own plot before the tree is judged.
+            if (_ipcPlotGuid != tvm.PlotMeasurementId)
             {
                 OnSiteVisitChanged(_global.SiteVisitId, tvm.PlotMeasurementId);
             }
