@@ -72,6 +72,34 @@ public class CalculatorTests
     }
 
     [Fact]
+    public void GroundCallLayerBasalAreaAndDensityCountEveryCrownClassOfTheLayer()
+    {
+        var plot = new PlotClusterVm { Id = Guid.NewGuid(), PlotRadius = 5.64f, GroundCallMeasure = "M", PlotSegment = "FULL", MeasurementType = PlotMeasurementType.TM };
+        var plots = new IdSelfTrackingCollection<PlotClusterVm> { plot };
+        var trees = new IdSelfTrackingCollection<TreeDetailVm> { Tree("FD", 30f, 2f, 1), Tree("PL", 20f, 3f, 2), Tree("PL", 20f, 4f, 3) };
+        var crownClasses = new[] { "D", "S", "I" };
+        for (var i = 0; i < trees.Count; i++)
+        {
+            trees[i].Layer = "1";
+            trees[i].CrownClass = crownClasses[i];
+            trees[i].PlotMeasurementId = plot.Id;
+        }
+        var global = new Fake<IGlobal>()
+            .On("GetTreePlotClusters", _ => new Dictionary<PlotCategory, IdSelfTrackingCollection<PlotClusterVm>> { { PlotCategory.GC, plots } })
+            .On("get_GcPlotClusters", _ => plots)
+            .On("SiteVisitTreeDetails", _ => trees)
+            .On("get_TreeDetails", _ => trees).Object;
+        var calculator = new GroundCallSampleTreeCalculator(global, new DataGlobal(null) { SitePurpose = SitePurpose.XGO }, new Fake<IDomainProcessor>().Object);
+
+        var species = calculator.Calculate(SiteVisitSequence.Current, "1");
+
+        // The suppressed and low intermediate pines count in the layer's basal area and density, as the dominant fir does.
+        Assert.Equal(new[] { "FD", "PL" }, species.Select(s => s.Species));
+        Assert.Equal(new[] { 100, 200 }, species.Select(s => (int)Math.Round(s.Density.Value)));
+        Assert.Equal(new[] { 53, 47 }, species.Select(s => (int)Math.Round(s.BasalAreaPercent)));
+    }
+
+    [Fact]
     public void VariablePlotLeadingSpeciesIsTheSpeciesWithTheMostBasalArea()
     {
         var plot = new PlotClusterVm { IsVariableRadius = true, BasalAreaFactor = 5f, MeasurementStatus = "COL", PlotSegment = "FULL", MeasurementType = PlotMeasurementType.TM };

@@ -52,7 +52,8 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                 // intermediate. Layer "D" keeps every crown class. Age and height are averaged
                 // from this list even for trees outside the plot that are not site trees.
                 var ageHeightTreeList = treelistall.Where(tree => (allLayers || tree.TreeVm.Layer == layer) && (layer == "D" || tree.TreeVm.IsDominant || tree.TreeVm.IsCodominant || tree.TreeVm.IsHighIntermediate)).ToList();
-                var treelist = ageHeightTreeList.Where(tree => tree.TreeVm.IsInPlot || tree.TreeVm.IsSiteTree).ToList();
+                // Basal area and density count every crown class of the layer.
+                var treelist = treelistall.Where(tree => (allLayers || tree.TreeVm.Layer == layer) && (tree.TreeVm.IsInPlot || tree.TreeVm.IsSiteTree)).ToList();
 
                 _Global.OnlyShowSiteTrees = onlySite;
 

@@ -44,9 +44,9 @@ namespace SYDAFEN.Common.Processor.Tool.SampleTreeCalculator
                 // Age and height come from dominant, codominant and high-intermediate trees in the
                 // chosen layer, or from every tree when the layer is "D".
                 var ageHeightTreeList = allTreeList.Where(tl => ((allLayers || tl.TreeVm.Layer == layer) && (layer == "D" || tl.TreeVm.IsDominant || tl.TreeVm.IsCodominant || tl.TreeVm.IsHighIntermediate))).ToList();
-                // Basal area and density use only in-plot trees and site trees, but age and height
-                // keep the wider list.
-                var treeList = ageHeightTreeList.Where(tree => tree.TreeVm.IsInPlot || tree.TreeVm.IsSiteTree)
+                // Basal area and density use only in-plot trees and site trees, of every crown
+                // class in the layer; age and height keep the list above.
+                var treeList = allTreeList.Where(tree => (allLayers || tree.TreeVm.Layer == layer) && (tree.TreeVm.IsInPlot || tree.TreeVm.IsSiteTree))
                     .ToList();
 
                 _Global.OnlyShowSiteTrees = onlyShowSiteTreeFlag;
