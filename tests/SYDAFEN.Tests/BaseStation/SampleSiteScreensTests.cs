@@ -17,7 +17,9 @@ using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.UI.Buttons;
 using SYDAFEN.Common.UI.Dialogs.Tool;
 using SYDAFEN.Common.UI.Forms.Comments;
+using SYDAFEN.Common.UI.Textboxes;
 using SYDAFEN.Common.UI.View;
+using SYDAFEN.Common.ViewModel.Model.Ecology;
 using SYDAFEN.Common.ViewModel.Model.Site;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using Xunit;
@@ -118,6 +120,21 @@ public class SampleSiteScreensTests : IDisposable
 
         using var repository = ProgramServices.SiteDatabase();
         Assert.Contains(new object[] { "B", "A" }, repository.SelectQuery("SELECT SubstrateType, Limit FROM SurfaceSubstrate"));
+    }
+
+    [Fact]
+    public void TheTreeAndShrubScreenShowsTheLayerTotalsOfItsRowsRatherThanTheStoredOnes()
+    {
+        OpenSample("F");
+        var global = Injector.Resolve<IGlobal>();
+        // Stored layer A total 10, from before the rows' A covers became 15 and 20.
+        global.VegetativeLayerSummaryVm(PlotMeasurementType.TAS, SiteVisitSequence.Current).TreeMeasuredPercentage = "10";
+        foreach (var cover in new[] { "15", "20" })
+            global.VegetativePlotItemVms(PlotMeasurementType.TAS, SiteVisitSequence.Current).Add(new VegetativePlotItemVm { VegetativePlotItem = new VegetativePlotItem(), TreePercentage = cover });
+
+        var screen = Views.SwitchToView<CtrlTreeAndShrub>();
+
+        Assert.Equal("35.0", ProgramServices.Field<MetadataTextBox>(screen, "_tbLayerACalculatedPercent").Text);
     }
 
     [Fact]

@@ -251,11 +251,10 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
             _dgvVegetativePlotItemVm.OnLoad();
             _dgvVegetativePlotItemVm.AutoSize = false;
 
-            // Totals are computed before SetBindings, so the calculated boxes show the grid sums
-            // from the first paint. Running SetTotalMeasurePercent again after bindings refreshes
-            // them without changing the result, as long as GridVms is the same collection.
-            SetTotalMeasurePercent();
+            // Totals are computed after SetBindings, which fills the calculated boxes with the
+            // summary's stored values, so the boxes show the grid sums from the first paint.
             SetBindings();
+            SetTotalMeasurePercent();
             // Handlers are attached only after the queued call runs, once the grid has been bound
             // and loaded. Rows and values filled in during binding therefore do not recalculate
             // the totals one change at a time; the SetTotalMeasurePercent call above covers the
