@@ -123,18 +123,21 @@ public class SampleSiteScreensTests : IDisposable
     }
 
     [Fact]
-    public void TheTreeAndShrubScreenShowsTheLayerTotalsOfItsRowsRatherThanTheStoredOnes()
+    public void TheTreeAndShrubAndHerbAndMossScreensShowTheLayerTotalsOfTheirRowsRatherThanTheStoredOnes()
     {
         OpenSample("F");
         var global = Injector.Resolve<IGlobal>();
-        // Stored layer A total 10, from before the rows' A covers became 15 and 20.
+        // Stored layer A and C totals 10, from before the rows' A and C covers became 15 and 20.
         global.VegetativeLayerSummaryVm(PlotMeasurementType.TAS, SiteVisitSequence.Current).TreeMeasuredPercentage = "10";
+        global.VegetativeLayerSummaryVm(PlotMeasurementType.HAM, SiteVisitSequence.Current).HerbsMeasuredPercentage = "10";
         foreach (var cover in new[] { "15", "20" })
+        {
             global.VegetativePlotItemVms(PlotMeasurementType.TAS, SiteVisitSequence.Current).Add(new VegetativePlotItemVm { VegetativePlotItem = new VegetativePlotItem(), TreePercentage = cover });
+            global.VegetativePlotItemVms(PlotMeasurementType.HAM, SiteVisitSequence.Current).Add(new VegetativePlotItemVm { VegetativePlotItem = new VegetativePlotItem(), HerbsPercentage = cover });
+        }
 
-        var screen = Views.SwitchToView<CtrlTreeAndShrub>();
-
-        Assert.Equal("35.0", ProgramServices.Field<MetadataTextBox>(screen, "_tbLayerACalculatedPercent").Text);
+        Assert.Equal("35.0", ProgramServices.Field<MetadataTextBox>(Views.SwitchToView<CtrlTreeAndShrub>(), "_tbLayerACalculatedPercent").Text);
+        Assert.Equal("35.0", ProgramServices.Field<MetadataTextBox>(Views.SwitchToView<CtrlHerbAndMoss>(), "_tbLayerCCalculatedPercent").Text);
     }
 
     [Fact]

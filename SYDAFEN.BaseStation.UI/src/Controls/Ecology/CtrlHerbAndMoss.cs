@@ -177,8 +177,10 @@ namespace SYDAFEN.BaseStation.UI.Controls.Ecology
       // Turning AutoSize off keeps the designer size so the grid does not grow over the F5 label
       // placed beneath it.
       _dgvVegetativePlotItemVm.AutoSize = false;
-      SetTotalMeasurePercent();
       SetBindings();
+      // The totals follow the bindings, which fill the calculated boxes with the summary's stored
+      // values.
+      SetTotalMeasurePercent();
       SetupComments();
 
       // Attaching the handlers after the posted message keeps grid events raised during load and
