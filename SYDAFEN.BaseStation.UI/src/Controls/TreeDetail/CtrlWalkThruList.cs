@@ -33,7 +33,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
 {
     /// <summary>
     /// Grid of walk-through bearings and distances for one site visit sequence. F2 adds a row, F3
-    /// deletes the current row, and F5 copies the current row into the previous visit's list.
+    /// deletes the current row, and F5 copies the previous visit's current row into the current
+    /// visit's list.
     /// </summary>
     public class CtrlWalkThruList : ToggleControl
     {
@@ -207,9 +208,9 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
                 }
                 else
                 {
-                    // The same row object is re-keyed with a new Id and site visit and flagged as
-                    // new before it is added. No copy is made, so the row bound in the previous
-                    // grid changes too.
+                    // A copy of the row is given a new Id and the current site visit and flagged
+                    // as new before it is added, so the previous visit's row stays as it is.
+                    walkThrough = new WalkThruVm { Azimuth = walkThrough.Azimuth, IpcToBoundaryDistance = walkThrough.IpcToBoundaryDistance };
                     walkThrough.Id = Guid.NewGuid();
                     walkThrough.SiteVisitId = _Global.SiteVisitId.Value;
                     walkThrough.IsNew = true;

@@ -186,9 +186,10 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
                     }
                     else
                     {
-                        // The row's own object is re-keyed and added, not a copy. A new Id keeps
-                        // it from colliding with its old identity, and IsNew marks it for
-                        // insertion when saved.
+                        // A copy of the row is added, so the previous visit's row stays as it is.
+                        // A new Id keeps it from colliding with the row's identity, and IsNew
+                        // marks it for insertion when saved.
+                        walkThrough = new WalkThruVm { Azimuth = walkThrough.Azimuth, IpcToBoundaryDistance = walkThrough.IpcToBoundaryDistance };
                         walkThrough.Id = Guid.NewGuid();
                         // SiteVisitId.Value throws if no site visit is set, so this path assumes a
                         // visit is active.
