@@ -107,12 +107,12 @@ namespace SYDAFEN.BaseStation.UI.Report
 
             foreach (var sample in samples)
             {
-                // Uses the visit with the highest MeasurementNo. If SiteVisitIdMap is empty,
-                // Last() throws, and the catch below logs it and skips the sample.
-                Guid _siteVisitId = sample.SiteVisitIdMap.OrderBy(x => x.MeasurementNo).Last().SiteVisitId;
-
                 try
                 {
+                    // Uses the visit with the highest MeasurementNo. If SiteVisitIdMap is empty,
+                    // Last() throws, and the catch below logs it and skips the sample.
+                    Guid _siteVisitId = sample.SiteVisitIdMap.OrderBy(x => x.MeasurementNo).Last().SiteVisitId;
+
                     // The active repository and Global.SiteVisitId must be set before the Global
                     // and DomainProcessor reads below, because those reads come from whichever
                     // database and visit is active.

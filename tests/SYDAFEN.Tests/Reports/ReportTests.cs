@@ -6,6 +6,7 @@ using SYDAFEN.BaseStation.UI.Report;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Common.ViewModel.Model.Report;
 using SYDAFEN.Tests.BaseStation;
 using Xunit;
 
@@ -128,5 +129,19 @@ public class ReportTests : IClassFixture<ReportsFixture>
         var words = pdf.GetPages().SelectMany(page => page.GetWords()).Select(word => word.Text).ToList();
         Assert.Contains("rpt02SiteNavigation", words);
         Assert.Contains("rpt03TreeDetail", words);
+    }
+
+    [Fact]
+    public void SampleCompletionLogSkipsASampleWithoutVisitsAndRunsOn()
+    {
+        var folder = Directory.CreateDirectory(Path.Combine(_fixture.Root, "out", "completion")).FullName;
+        var reports = new ReportManager().REPORTS_LIST.Where(r => r.ReportNumber == "20E").ToList();
+        // A site database that holds the site but no visit, ahead of the sample.
+        var samples = new[] { new ReportSelectVm { DatabasePath = _fixture.Dialog.Samples.Single().DatabasePath, SiteVisitIdMap = new List<SiteVisitMap>() } }
+            .Concat(_fixture.Dialog.Samples).ToList();
+
+        var statuses = _fixture.Dialog.RunBatch(samples, reports, ReportManager.PrintOptions.SaveToFolder, folder, "Reports");
+
+        Assert.Equal(ReportManager.PrintStatus.Cached, statuses.Single());
     }
 }
