@@ -5,7 +5,10 @@ using System.Linq;
 using SYDAFEN.BaseStation.DataTransfer.Converter;
 using SYDAFEN.BaseStation.DataTransfer.Object;
 using SYDAFEN.BaseStation.DataTransfer.Validation;
+using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Utility.Configuration;
+using SYDAFEN.Common.Utility.DependencyInjection;
+using SYDAFEN.Common.Utility.Map;
 using SYDAFEN.Tests.Processor;
 using Xunit;
 
@@ -68,5 +71,31 @@ public class DataTransferTests : IDisposable
 
         Assert.Equal((SydafenJsonConverter.IFT_VERSION, "SYDAFEN", start), (transfer.Version, latest.CollectionSoftware, latest.SampleSiteVisitEndDate));
         Assert.Equal((null, null), (first.CollectionSoftware, first.SampleSiteVisitEndDate));
+    }
+
+    [Fact]
+    public void AGroundCallIsSentWithTheSiteIdentifierWhenItsCalibrationCallHasNone()
+    {
+        using var program = new BaseStationProgram();
+        var site = new Common.Domain.Data.Site { SiteIdentifier = 5 };
+        site.SiteVisits.Add(new Common.Domain.Data.SiteVisit { SitePurpose = SitePurpose.XGV, Purpose = SiteVisitPurpose.Establishment, SiteAccessCodes = "", SiteAccessIssueCodes = "", CalibrationCall = new Common.Domain.Data.CalibrationCall() });
+
+        var sampleSite = Injector.Resolve<IMapper>().Map<SampleSite>(site);
+
+        Assert.Equal("5", sampleSite.SampleSiteVisits.Single().CalibrationCall.CallIdentifier);
+    }
+
+    [Fact]
+    public void AnIncomingSoilDescriptionWithATextureButNoCoarseFragmentsPercentIsFiledAsMineral()
+    {
+        using var program = new BaseStationProgram();
+        var assessment = new SoilFeatureAssessment();
+        assessment.SoilDescriptions.Add(new SoilDescription { SoilDescriptionGuid = Guid.NewGuid(), HorizonDescription = "LF" });
+        assessment.SoilDescriptions.Add(new SoilDescription { SoilDescriptionGuid = Guid.NewGuid(), HorizonDescription = "Bm", SoilTextureCode = "SL", CoarseFragmentsGravelPct = 10 });
+
+        var domain = Injector.Resolve<IMapper>().Map<Common.Domain.Data.SoilFeatureAssessment>(assessment);
+
+        Assert.Equal(("LF", true), domain.OrganicSoilDescriptions.Select(sd => (sd.HorizonDescription, sd.IsOrganic)).Single());
+        Assert.Equal(("Bm", false), domain.SoilDescriptions.Select(sd => (sd.HorizonDescription, sd.IsOrganic)).Single());
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Domain.EventAggregator.SiteVisit;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
@@ -47,6 +48,55 @@ public class CalculatorTests
     public void CmiTreesUseTheSmallOrLargeFixedRadiusByDiameter(float diameter, float distance, bool isOut)
     {
         Assert.Equal(isOut, new CmiNfiYsmInOutCalculator().IsOut(Tree("FD", diameter, distance)));
+    }
+
+    [Fact]
+    public void EachTreeIsJudgedAgainstTheRadiusOfItsOwnPlot()
+    {
+        ProgramServices.Bind(new PspInOutCalculator());
+        var small = new PlotClusterVm { Id = Guid.NewGuid(), PlotRadius = 5.64f, SmallTreeSubPlotRadius = 3.99f, PlotShape = "CI" };
+        var large = new PlotClusterVm { Id = Guid.NewGuid(), PlotRadius = 11.28f, SmallTreeSubPlotRadius = 3.99f, PlotShape = "CI" };
+        var global = new Fake<IGlobal>()
+            .On("get_IpcPlotClusters", _ => new IdSelfTrackingCollection<PlotClusterVm> { small, large }).Object;
+        var siteVisitChanged = new Fake<ISiteVisitChanged>().Object;
+        var dataGlobal = new DataGlobal(siteVisitChanged) { SitePurpose = SitePurpose.PSP, SiteVisitId = Guid.NewGuid() };
+        var calculator = new InOutCalculator(siteVisitChanged, global, dataGlobal);
+        var inSmall = Tree("FD", 20f, 8f);
+        inSmall.PlotMeasurementId = small.Id;
+        var inLarge = Tree("FD", 20f, 8f, 2);
+        inLarge.PlotMeasurementId = large.Id;
+
+        Assert.True(calculator.CalculateIsOut(inSmall));
+        Assert.False(calculator.CalculateIsOut(inLarge));
+        Assert.True(calculator.CalculateIsOut(inSmall));
+    }
+
+    [Fact]
+    public void GroundCallLayerBasalAreaAndDensityCountEveryCrownClassOfTheLayer()
+    {
+        var plot = new PlotClusterVm { Id = Guid.NewGuid(), PlotRadius = 5.64f, GroundCallMeasure = "M", PlotSegment = "FULL", MeasurementType = PlotMeasurementType.TM };
+        var plots = new IdSelfTrackingCollection<PlotClusterVm> { plot };
+        var trees = new IdSelfTrackingCollection<TreeDetailVm> { Tree("FD", 30f, 2f, 1), Tree("PL", 20f, 3f, 2), Tree("PL", 20f, 4f, 3) };
+        var crownClasses = new[] { "D", "S", "I" };
+        for (var i = 0; i < trees.Count; i++)
+        {
+            trees[i].Layer = "1";
+            trees[i].CrownClass = crownClasses[i];
+            trees[i].PlotMeasurementId = plot.Id;
+        }
+        var global = new Fake<IGlobal>()
+            .On("GetTreePlotClusters", _ => new Dictionary<PlotCategory, IdSelfTrackingCollection<PlotClusterVm>> { { PlotCategory.GC, plots } })
+            .On("get_GcPlotClusters", _ => plots)
+            .On("SiteVisitTreeDetails", _ => trees)
+            .On("get_TreeDetails", _ => trees).Object;
+        var calculator = new GroundCallSampleTreeCalculator(global, new DataGlobal(null) { SitePurpose = SitePurpose.XGO }, new Fake<IDomainProcessor>().Object);
+
+        var species = calculator.Calculate(SiteVisitSequence.Current, "1");
+
+        // The suppressed and low intermediate pines count in the layer's basal area and density, as the dominant fir does.
+        Assert.Equal(new[] { "FD", "PL" }, species.Select(s => s.Species));
+        Assert.Equal(new[] { 100, 200 }, species.Select(s => (int)Math.Round(s.Density.Value)));
+        Assert.Equal(new[] { 53, 47 }, species.Select(s => (int)Math.Round(s.BasalAreaPercent)));
     }
 
     [Fact]

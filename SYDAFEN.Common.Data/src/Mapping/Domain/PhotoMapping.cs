@@ -39,8 +39,8 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
             var entityModel = (Entity.Photo)entity;
 
             base.DomainToEntity(
-                domain: domainModel,
-                entity: entityModel);
+                source: domainModel,
+                target: entityModel);
 
             entityModel.Document =
                 Mapper.Map<Entity.Document>(
@@ -61,21 +61,18 @@ namespace SYDAFEN.Common.Data.Mapping.Domain
         }
 
         /// <summary>
-        /// Loads a photo from the entity, with tracking off only while the photo's own fields are
-        /// set.
+        /// Loads a photo from the entity, with tracking off while its fields are set.
         /// </summary>
         public void EntityToDomain(object entity, object domain)
         {
             var entityModel = (Entity.Photo)entity;
             var domainModel = (Domain.Photo)domain;
 
-            // The base runs before TrackingOff here, unlike the other mappings in this folder.
-            // Anything the base sets is still tracked as a change.
-            base.EntityToDomain(
-                entity: entityModel,
-                domain: domainModel);
-
             domainModel.TrackingOff();
+
+            base.EntityToDomain(
+                source: entityModel,
+                target: domainModel);
 
             domainModel.Document =
                 Mapper.Map<Domain.Document>(
