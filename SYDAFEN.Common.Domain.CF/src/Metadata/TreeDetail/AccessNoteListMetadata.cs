@@ -42,7 +42,7 @@ namespace SYDAFEN.Common.Domain.Metadata.TreeDetail
     }
 
     /// <summary>
-    /// DefaultNotAllowed keeps a list from being saved without a real site key.
+    /// DefaultNotAllowed means an unset Site Id is not accepted.
     /// </summary>
     public PropertyMetadata SiteId
     {
