@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using SYDAFEN.BaseStation.UI.Controls.TreeDetail;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Grid.Site;
@@ -7,16 +6,14 @@ using SYDAFEN.Common.Processor.Data;
 using SYDAFEN.Common.UI.View;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.ViewModel.Model.Site;
-using SYDAFEN.Mobile.UI.Forms.Site;
 using SYDAFEN.Tests.Mobile;
 using Xunit;
-using HandheldGrid = SYDAFEN.Mobile.Grid.Core.DataGridView;
 
 namespace SYDAFEN.Tests.BaseStation;
 
 /// <summary>
-/// The walk-through list of the previous visit, in BaseStation and on the handheld, on the sample site with an
-/// establishment and a remeasurement.
+/// The walk-through list of the previous visit in BaseStation, on the sample site with an establishment and a
+/// remeasurement.
 /// </summary>
 public class WalkThruListTests
 {
@@ -24,7 +21,7 @@ public class WalkThruListTests
     public void F5OnAWalkThroughOfThePreviousVisitCopiesItAndLeavesThePreviousVisitsOwn()
     {
         using var program = new BaseStationProgram();
-        program.Download((string)typeof(MobileProgram).GetMethod("Sample", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { true }));
+        program.Download(MobileProgram.Sample(true));
         BaseStationProgram.OpenSite();
         var global = Injector.Resolve<IGlobal>();
         var previousVisit = global.GetSiteVisitId(SiteVisitSequence.Previous).Value;
@@ -36,36 +33,10 @@ public class WalkThruListTests
         var screen = Injector.Resolve<IViewManager>().SwitchToView<CtrlWalkThruList>(Injector.IsParameter(SiteVisitSequence.Previous, "siteVisitSequence"));
         var grid = ProgramServices.Field<WalkThruVmGrid>(screen, "_dgvWalkThruVmDetails");
         grid.CurrentCell = grid.Rows[0].Cells[0];
-        screen.GetType().GetMethod("OnF5", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, null);
-
-        var copied = Assert.Single(global.WalkThruVms(SiteVisitSequence.Current));
-        Assert.Equal((90, 12.5f, global.SiteVisitId.Value), (copied.Azimuth, copied.IpcToBoundaryDistance, copied.SiteVisitId));
-        Assert.Equal((id, previousVisit, false), (previous.Id, previous.SiteVisitId, previous.IsNew));
-        Assert.NotEqual(id, copied.Id);
-    }
-
-    [Fact]
-    public void F5OnAWalkThroughOfThePreviousVisitOnTheHandheldCopiesItAndLeavesThePreviousVisitsOwn()
-    {
-        using var program = new MobileProgram(twoVisits: true);
-        var home = program.OpenSite();
-        var global = Injector.Resolve<IGlobal>();
-        var previousVisit = global.GetSiteVisitId(SiteVisitSequence.Previous).Value;
-        var previous = new WalkThruVm { Id = Guid.NewGuid(), SiteVisitId = previousVisit, Azimuth = 90, IpcToBoundaryDistance = 12.5f };
-        global.WalkThruVms(SiteVisitSequence.Previous).Add(previous);
-        var id = previous.Id;
-
-        // Home > Walkthrough, F10 to the previous visit, its row, F5.
-        MobileProgram.Call(home, "OnWalkthroughMenuItemClick");
-        MobileProgram.Pump();
-        MobileProgram.Key(Assert.IsType<FormWalkThruList>(program.CurrentView), "OnF10");
-        MobileProgram.Pump();
-        var screen = Assert.IsType<FormWalkThruList>(program.CurrentView);
-        var grid = ProgramServices.Field<HandheldGrid>(screen, "_dgvWalkThruVmDetails");
-        grid.CurrentCell = grid.Rows[0].Cells[0];
         MobileProgram.Key(screen, "OnF5");
 
         var copied = Assert.Single(global.WalkThruVms(SiteVisitSequence.Current));
+        Assert.Equal((90, 12.5f, global.SiteVisitId.Value), (copied.Azimuth, copied.IpcToBoundaryDistance, copied.SiteVisitId));
         Assert.Equal((id, previousVisit, false), (previous.Id, previous.SiteVisitId, previous.IsNew));
         Assert.NotEqual(id, copied.Id);
     }

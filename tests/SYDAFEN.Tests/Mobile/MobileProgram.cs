@@ -74,7 +74,7 @@ internal sealed class MobileProgram : IDisposable
     public object CurrentView => Views.CurrentView;
 
     /// <summary>The sample JSON, with two visits or one.</summary>
-    static string Sample(bool twoVisits)
+    internal static string Sample(bool twoVisits)
     {
         var sample = JObject.Parse(ProgramServices.Sample);
         if (twoVisits)

@@ -103,10 +103,10 @@ public class TreeDetailsTests
         var home = program.OpenSite();
         // The sample has no walk-through: one for the previous visit, as the establishment recorded it.
         var global = Injector.Resolve<IGlobal>();
-        global.WalkThruVms(SiteVisitSequence.Previous).Add(new WalkThruVm
-        {
-            Id = Guid.NewGuid(), SiteVisitId = global.GetSiteVisitId(SiteVisitSequence.Previous).Value, Azimuth = 90, IpcToBoundaryDistance = 12.5f
-        });
+        var previousVisit = global.GetSiteVisitId(SiteVisitSequence.Previous).Value;
+        var own = new WalkThruVm { Id = Guid.NewGuid(), SiteVisitId = previousVisit, Azimuth = 90, IpcToBoundaryDistance = 12.5f };
+        global.WalkThruVms(SiteVisitSequence.Previous).Add(own);
+        var id = own.Id;
 
         // Home > Walkthrough, F10 to the previous visit, its row, F5.
         MobileProgram.Call(home, "OnWalkthroughMenuItemClick");
@@ -120,5 +120,8 @@ public class TreeDetailsTests
 
         var copied = Assert.Single(global.WalkThruVms(SiteVisitSequence.Current));
         Assert.Equal((90, 12.5f, global.SiteVisitId.Value), (copied.Azimuth, copied.IpcToBoundaryDistance, copied.SiteVisitId));
+        // The previous visit keeps its own row.
+        Assert.Equal((id, previousVisit, false), (own.Id, own.SiteVisitId, own.IsNew));
+        Assert.NotEqual(id, copied.Id);
     }
 }
