@@ -37,13 +37,20 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
             target.SoilTexture = source.SoilTextureCode;
             target.SoilFeatureAssessmentId = source.SoilFeatureAssessmentGuid;
 
-            // A description counts as organic only when all coarse fragment percentages and the
-            // texture code are null; a single value makes it mineral.
-            target.IsOrganic = source.CoarseFragmentsGravelPct == null &&
-                               source.CoarseFragmentsPercent == null &&
-                               source.CoarseFragmentsCobblePct == null &&
-                               source.CoarseFragmentsStonePct == null &&
-                               source.SoilTextureCode == null;
+            target.IsOrganic = IsOrganic(source);
+        }
+
+        /// <summary>
+        /// A description counts as organic only when all coarse fragment percentages and the
+        /// texture code are null; a single value makes it mineral.
+        /// </summary>
+        public static bool IsOrganic(DT.SoilDescription source)
+        {
+            return source.CoarseFragmentsGravelPct == null &&
+                   source.CoarseFragmentsPercent == null &&
+                   source.CoarseFragmentsCobblePct == null &&
+                   source.CoarseFragmentsStonePct == null &&
+                   source.SoilTextureCode == null;
         }
 
         public void DomainToDataTransfer(object domain, object dataTransfer)

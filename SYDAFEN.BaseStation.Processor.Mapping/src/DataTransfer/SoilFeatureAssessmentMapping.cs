@@ -48,22 +48,9 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
             target.Id = source.SoilFeatureAssessmentGuid;
             // Incoming descriptions go to the organic list when they are organic and to the mineral
             // list otherwise; every description lands in exactly one of them.
-            target.SoilDescriptions = Mapper.Map<IIdSelfTrackingCollection<DomainData.SoilDescription>>(source.SoilDescriptions.Where(sd => !IsOrganic(sd)).ToList());
+            target.SoilDescriptions = Mapper.Map<IIdSelfTrackingCollection<DomainData.SoilDescription>>(source.SoilDescriptions.Where(sd => !SoilDescriptionMapping.IsOrganic(sd)).ToList());
             target.SoilMoisture = source.SoilMoistureCode;
-            target.OrganicSoilDescriptions = Mapper.Map<IIdSelfTrackingCollection<DomainData.SoilDescription>>(source.SoilDescriptions.Where(sd => IsOrganic(sd)).ToList());
-        }
-
-        /// <summary>
-        /// The same test SoilDescriptionMapping sets IsOrganic by: organic only when all coarse
-        /// fragment percentages and the texture code are null.
-        /// </summary>
-        private static bool IsOrganic(DT.SoilDescription soilDescription)
-        {
-            return soilDescription.CoarseFragmentsGravelPct == null &&
-                   soilDescription.CoarseFragmentsPercent == null &&
-                   soilDescription.CoarseFragmentsCobblePct == null &&
-                   soilDescription.CoarseFragmentsStonePct == null &&
-                   soilDescription.SoilTextureCode == null;
+            target.OrganicSoilDescriptions = Mapper.Map<IIdSelfTrackingCollection<DomainData.SoilDescription>>(source.SoilDescriptions.Where(SoilDescriptionMapping.IsOrganic).ToList());
         }
 
         public void DomainToDataTransfer(object domain, object dataTransfer)
