@@ -65,7 +65,7 @@ namespace SYDAFEN.Common.Processor.Data
 
                 // With no plot number, the processor is asked only when the collection is empty;
                 // with a plot number, only when no cached entry has that number. Otherwise the
-                // cached entry is returned.
+                // cached entry is returned; with no plot number, the first one cached.
                 if (plotNumber == null ? !PlotMeasurements[plotMeasurementType][(SiteVisitSequence) siteVisitSequence].Any() :PlotMeasurements[plotMeasurementType][(SiteVisitSequence) siteVisitSequence].All(pm => pm.PlotNumber != plotNumber))
                 {
                     result = DomainProcessor.PlotMeasurement(plotMeasurementType, siteVisitSequence, plotNumber, createIfMissing);
@@ -97,7 +97,7 @@ namespace SYDAFEN.Common.Processor.Data
                 {
                     var pmCollection = PlotMeasurements[plotMeasurementType][(SiteVisitSequence) siteVisitSequence];
                     result =
-                        pmCollection.SingleOrDefault(pm => !plotNumber.HasValue || pm.PlotNumber == plotNumber);
+                        pmCollection.FirstOrDefault(pm => !plotNumber.HasValue || pm.PlotNumber == plotNumber);
                 }
             }
             return result;

@@ -302,9 +302,9 @@ namespace SYDAFEN.Common.Processor.Data
                 }
                 else
                 {
-                    // With a null plotNumber, any cached entry matches, so two cached measurements
-                    // of the same type and sequence make SingleOrDefault throw.
-                    pm = PlotMeasurements[plotMeasurementType][siteVisitSequence.Value].SingleOrDefault(m => !plotNumber.HasValue || m.PlotNumber == plotNumber);
+                    // With a null plotNumber, any cached entry matches, and the first one cached is
+                    // returned.
+                    pm = PlotMeasurements[plotMeasurementType][siteVisitSequence.Value].FirstOrDefault(m => !plotNumber.HasValue || m.PlotNumber == plotNumber);
                 }
             }
 

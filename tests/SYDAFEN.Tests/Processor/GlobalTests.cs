@@ -1,0 +1,34 @@
+using System.Linq;
+using SYDAFEN.Common.Domain.Core;
+using SYDAFEN.Common.Domain.Data;
+using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Processor.Core;
+using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.Processor.EventAggregator.ActiveView;
+using SYDAFEN.Common.Processor.Validation.Core;
+using SYDAFEN.Common.Utility.Tracking;
+using SYDAFEN.Common.ViewModel.Model.Site;
+using Xunit;
+
+namespace SYDAFEN.Tests.Processor;
+
+/// <summary>The visit's data as Global keeps, validates and sets it up for the screens.</summary>
+public class GlobalTests
+{
+    public GlobalTests() => ProgramServices.RegisterTrackedTree();
+
+    private static Global Global(SitePurpose sitePurpose) =>
+        new(new Fake<IActiveView>().Object, new DataGlobal(null) { SitePurpose = sitePurpose }, null, null, null, null);
+
+    [Fact]
+    public void AMeasurementAskedForWithoutAPlotNumberIsTheFirstOfThoseLoaded()
+    {
+        ProgramServices.Bind<IDomainProcessor>(new Fake<IDomainProcessor>()
+            .On("PlotMeasurement", args => new PlotMeasurement { PlotNumber = (int?)args[2], MeasurementType = PlotMeasurementType.TM }).Object);
+        var global = Global(SitePurpose.XGO);
+        var first = global.PlotMeasurement(PlotMeasurementType.TM, SiteVisitSequence.Current, 1);
+        global.PlotMeasurement(PlotMeasurementType.TM, SiteVisitSequence.Current, 2);
+
+        Assert.Same(first, global.PlotMeasurement(PlotMeasurementType.TM, SiteVisitSequence.Current, null));
+    }
+}
