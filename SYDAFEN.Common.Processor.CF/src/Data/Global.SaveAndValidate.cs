@@ -108,7 +108,7 @@ namespace SYDAFEN.Common.Processor.Data
 
                     // Validates the whole Site collection, including measurements with
                     // MustValidate false.
-                    saved = saved && Validator.Validate(pmKeyValue.Value[SiteVisitSequence.Current]);
+                    saved = Validator.Validate(pmKeyValue.Value[SiteVisitSequence.Current]) && saved;
                 });
             }
 

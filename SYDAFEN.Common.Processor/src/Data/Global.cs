@@ -1468,7 +1468,7 @@ namespace SYDAFEN.Common.Processor.Data
                         }
                     }
 
-                    valid = valid && Validator.Validate(pmKeyValue.Value[SiteVisitSequence.Current]);
+                    valid = Validator.Validate(pmKeyValue.Value[SiteVisitSequence.Current]) && valid;
                 });
             }
 

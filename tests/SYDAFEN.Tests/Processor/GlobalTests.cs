@@ -31,4 +31,17 @@ public class GlobalTests
 
         Assert.Same(first, global.PlotMeasurement(PlotMeasurementType.TM, SiteVisitSequence.Current, null));
     }
+
+    [Fact]
+    public void EveryMeasurementTypeIsValidatedAfterOneFails()
+    {
+        var validated = 0;
+        ProgramServices.Bind<IValidator>(new Fake<IValidator>().On("Validate", _ => ++validated < 0).Object);
+        var global = Global(SitePurpose.T);
+        foreach (var type in new[] { PlotMeasurementType.TM, PlotMeasurementType.SS })
+            global.PlotMeasurementsNoCreate(type, SiteVisitSequence.Current);
+
+        Assert.False(global.ValidatePlotMeasurements());
+        Assert.Equal(2, validated);
+    }
 }
