@@ -472,7 +472,7 @@ namespace SYDAFEN.Common.Processor.Data
 			{
 				pc.MeasurementStatus = null;
 			}
-			else if (plotCategory == PlotCategory.TD)
+			else if (plotCategory == PlotCategory.TD || plotCategory == PlotCategory.GC)
 			{
 				pc.MeasurementStatus = _dataGlobal.SitePurpose == SitePurpose.N ? "NOC" : plotCategory == PlotCategory.GC ? "COL" : null;
 			}

@@ -2037,9 +2037,9 @@ namespace SYDAFEN.Common.Processor.Data
             {
                 pc.MeasurementStatus = null;
             }
-            else if (plotCategory == PlotCategory.FieldCallBreasthight)
+            else if (plotCategory == PlotCategory.FieldCallBreasthight || plotCategory == PlotCategory.CalibrationRing)
             {
-                // No-correlation sites get NOC, all others null.
+                // No-correlation sites get NOC, other ground call plots COL, all others null.
                 pc.MeasurementStatus = _dataGlobal.SitePurpose == SYDAFEN.Common.Domain.Enum.SitePurpose.NoCorrelation ? "NOC" : (plotCategory == PlotCategory.CalibrationRing ? "COL" : null);
             }
             else

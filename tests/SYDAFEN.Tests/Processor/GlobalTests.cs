@@ -44,4 +44,16 @@ public class GlobalTests
         Assert.False(global.ValidatePlotMeasurements());
         Assert.Equal(2, validated);
     }
+
+    [Fact]
+    public void ANewGroundCallPlotStartsCollected()
+    {
+        ProgramServices.Bind<IDomainProcessor>(new Fake<IDomainProcessor>()
+            .On("PlotClusterVms", _ => new IdSelfTrackingCollection<PlotClusterVm>()).Object);
+        var plot = new PlotClusterVm();
+
+        Global(SitePurpose.XGO).InitializePlotCluster(plot, PlotCategory.GC, new SiteVisit { SitePurpose = SitePurpose.XGO }, 1);
+
+        Assert.Equal("COL", plot.MeasurementStatus);
+    }
 }
