@@ -210,9 +210,8 @@ namespace SYDAFEN.Common.Processor.Core
                 // At most 10 distinct species get rows; i ends as the number of rows added.
                 smallTreeTallyVms.Select(stt => stt.TreeSpecies).Distinct().Take(10).ForEach(
                     (species) => smallTreeGridVms.Add(new SmallTreeGridVm() { RowNumber = SmallTreeTallyRowNumberToDigit(i++).ToString() }));
-                // Pads to 10 rows. When exactly 9 rows exist (i == 9) this pad is skipped, so that
-                // case keeps 9 rows.
-                if (i < 9)
+                // Pads to 10 rows.
+                if (i < 10)
                 {
                     for (int row = i; row < 10; row++)
                     {
