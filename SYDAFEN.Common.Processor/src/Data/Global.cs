@@ -780,7 +780,7 @@ namespace SYDAFEN.Common.Processor.Data
                 {
                     // Clusters without a date get today's date before validation.
                     pc.Where(vm => !vm.MeasurementDate.HasValue).ForEach(vm => vm.MeasurementDate = DateTime.Today);
-                    canSave = canSave && Validator.Validate(pc);
+                    canSave = Validator.Validate(pc) && canSave;
                 });
             }
 
