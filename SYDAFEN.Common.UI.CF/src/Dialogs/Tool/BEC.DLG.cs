@@ -272,14 +272,14 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
         }
 
         /// <summary>
-        /// Sets the result before Close so the caller sees OK; zone and subzone are assumed
-        /// selected, while an empty variant or phase is saved as null.
+        /// Sets the result before Close so the caller sees OK; an empty zone, subzone, variant or
+        /// phase is saved as null.
         /// </summary>
         private void _btnOk_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.OK;
-            _siteEcosystemDescription.BgcZone = _cbZone.SelectedValue.ToString();
-            _siteEcosystemDescription.BgcSubzone = _cbSubzone.SelectedValue.ToString();
+            _siteEcosystemDescription.BgcZone = _cbZone.SelectedValue == null ? null : _cbZone.SelectedValue.ToString();
+            _siteEcosystemDescription.BgcSubzone = _cbSubzone.SelectedValue == null ? null : _cbSubzone.SelectedValue.ToString();
             _siteEcosystemDescription.BgcVariant = _cbVariant.SelectedValue == null ? null : _cbVariant.SelectedValue.ToString();
             _siteEcosystemDescription.BgcPhase = _cbPhase.SelectedValue == null ? null : _cbPhase.SelectedValue.ToString();
             Close();

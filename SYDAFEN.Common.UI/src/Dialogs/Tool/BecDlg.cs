@@ -80,16 +80,13 @@ namespace SYDAFEN.Common.UI.Dialogs.Tool
 
         private void _btnOk_Click(object sender, EventArgs e)
         {
-            // DialogResult is set before the description is written back, so a throw from an empty
-            // zone or subzone below leaves the dialog already marked OK.
             DialogResult = DialogResult.OK;
 
 
-            // Zone and subzone are read without a null check, unlike variant and phase, so
-            // confirming with no zone or subzone selected throws here; variant and phase are
-            // written back as null when unselected.
-            _siteEcosystemDescription.BgcZone = _cbZone.SelectedValue.ToString();
-            _siteEcosystemDescription.BgcSubzone = _cbSubzone.SelectedValue.ToString();
+            // Each list with nothing selected, e.g. a stored code the lookup does not list, is
+            // written back as null.
+            _siteEcosystemDescription.BgcZone = _cbZone.SelectedValue == null ? null : _cbZone.SelectedValue.ToString();
+            _siteEcosystemDescription.BgcSubzone = _cbSubzone.SelectedValue == null ? null : _cbSubzone.SelectedValue.ToString();
             _siteEcosystemDescription.BgcVariant = _cbVariant.SelectedValue == null ? null : _cbVariant.SelectedValue.ToString();
             _siteEcosystemDescription.BgcPhase = _cbPhase.SelectedValue == null ? null : _cbPhase.SelectedValue.ToString();
             Close();
