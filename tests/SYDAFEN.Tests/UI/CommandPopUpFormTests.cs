@@ -36,6 +36,16 @@ public class CommandPopUpFormTests
         public CommandAction ShowMenu(CommandFormStatus status) => CommandAction.None;
     }
 
+    // The same labels with the dash key labelled too.
+    class LabelsWithDash : ICommandController
+    {
+        public string[] FunctionText => new TreeListCommands().FunctionText;
+        public string[] NumericText => new TreeListCommands().NumericText.Take(11).Concat(new[] { "Dash" }).ToArray();
+        public string Title => "Tree Details List";
+        public string View => "Tree Details List";
+        public CommandAction ShowMenu(CommandFormStatus status) => CommandAction.None;
+    }
+
     class PopUp : CommandPopUpForm
     {
         public PopUp(CommandFormStatus status)
@@ -112,5 +122,17 @@ public class CommandPopUpFormTests
         form.Press(Keys.F8);
 
         Assert.Equal(CommandAction.F8, form._Action);
+    }
+
+    /// <summary>The minus key on a labelled dash button gives the dash's action, not the dot's.</summary>
+    [Fact]
+    public void TheMinusKeyGivesTheDashAction()
+    {
+        using var form = new PopUp(new CommandFormStatus(), new LabelsWithDash());
+        form.Show();
+
+        form.Press(Keys.Subtract);
+
+        Assert.Equal(CommandAction.Bdash, form._Action);
     }
 }

@@ -756,8 +756,7 @@ namespace SYDAFEN.Common.UI.Forms.Command
         {
             if (this._buttonStatus.GetStatus("-"))
             {
-                // Selecting the dash reports CommandAction.Bdot, the same action as the dot key.
-                this.Activate(this._btnDash, CommandAction.Bdot);
+                this.Activate(this._btnDash, CommandAction.Bdash);
             }
 
             return true;

@@ -1,8 +1,8 @@
 namespace SYDAFEN.Common.UI.Forms.Command
 {
     /// <summary>
-    /// The key chosen on the command pop-up. The pop-up returns only None, B0 to B9, Bdot and F2
-    /// to F12; the other names are what each view calls the key that its controller labels for
+    /// The key chosen on the command pop-up. The pop-up returns only None, B0 to B9, Bdot, Bdash
+    /// and F2 to F12; the other names are what each view calls the key that its controller labels for
     /// that command, so they share the key's value.
     /// </summary>
     public enum CommandAction
@@ -20,6 +20,7 @@ namespace SYDAFEN.Common.UI.Forms.Command
         B8,
         B9,
         Bdot,
+        Bdash,
 
         F2,
         F3,

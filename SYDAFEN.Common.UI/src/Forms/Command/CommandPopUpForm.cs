@@ -464,7 +464,7 @@ namespace SYDAFEN.Common.UI.Forms.Command
         {
             if (_buttonStatus.GetStatus("-"))
             {
-                Activate(_btnDash, CommandAction.Bdot);
+                Activate(_btnDash, CommandAction.Bdash);
             }
             return true;
         }
