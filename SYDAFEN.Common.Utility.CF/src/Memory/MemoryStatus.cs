@@ -7,13 +7,13 @@ namespace SYDAFEN.Common.Utility.Memory {
         /// Struct fields marshal in declaration order, so this order decides which native value
         /// lands in each field.
         /// </summary>
-        public int AvailablePageFile;
-        public int AvailablePhysical;
-        public int AvailableVirtual;
-        public int MemoryLoad;
-        public int TotalPageFile;
-        public int TotalPhysical;
-        public int TotalVirtual;
         internal uint dwLength;
+        public int MemoryLoad;
+        public int TotalPhysical;
+        public int AvailablePhysical;
+        public int TotalPageFile;
+        public int AvailablePageFile;
+        public int TotalVirtual;
+        public int AvailableVirtual;
     }
 }

@@ -6,16 +6,16 @@ namespace SYDAFEN.Common.Utility.Memory
     /// </summary>
     public struct MemoryStatus
     {
-        public int AvailablePageFile;
-        public int AvailablePhysical;
-        public int AvailableVirtual;
-        public int MemoryLoad;
-        public int TotalPageFile;
-        public int TotalPhysical;
-        public int TotalVirtual;
         /// <summary>
         /// The native API's length field.
         /// </summary>
         internal uint dwLength;
+        public int MemoryLoad;
+        public int TotalPhysical;
+        public int AvailablePhysical;
+        public int TotalPageFile;
+        public int AvailablePageFile;
+        public int TotalVirtual;
+        public int AvailableVirtual;
     }
 }
