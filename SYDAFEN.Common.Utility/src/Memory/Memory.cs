@@ -13,10 +13,10 @@ public static class Memory
     /// </returns>
     public static MemoryStatus Status()
     {
-        var status = new MemoryStatus();
-        // Fills the structure through the Kernel32 GlobalMemoryStatus call. The initial instance
-        // is replaced by the out argument.
-        Kernel32Api.GlobalMemoryStatus(out status);
+        var status = new MemoryStatus { dwLength = (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(MemoryStatus)) };
+        // Fills the structure through the Kernel32 GlobalMemoryStatusEx call, which reads the
+        // length first.
+        Kernel32Api.GlobalMemoryStatusEx(ref status);
         return status;
     }
 }

@@ -1,8 +1,8 @@
 namespace SYDAFEN.Common.Utility.Memory
 {
     /// <summary>
-    /// Field order and int sizes must match the native layout; reordering them corrupts the fields
-    /// the native call fills.
+    /// Field order and sizes must match the native extended layout; reordering them corrupts the
+    /// fields the native call fills.
     /// </summary>
     public struct MemoryStatus
     {
@@ -11,11 +11,12 @@ namespace SYDAFEN.Common.Utility.Memory
         /// </summary>
         internal uint dwLength;
         public int MemoryLoad;
-        public int TotalPhysical;
-        public int AvailablePhysical;
-        public int TotalPageFile;
-        public int AvailablePageFile;
-        public int TotalVirtual;
-        public int AvailableVirtual;
+        public ulong TotalPhysical;
+        public ulong AvailablePhysical;
+        public ulong TotalPageFile;
+        public ulong AvailablePageFile;
+        public ulong TotalVirtual;
+        public ulong AvailableVirtual;
+        public ulong AvailableExtendedVirtual;
     }
 }
