@@ -148,8 +148,9 @@ namespace SYDAFEN.BaseStation.UI.Controls.Core
         protected virtual CommandAction ShowCommandForm(out bool handled, CommandFormStatus status = null)
         {
             var action = this._CommandController.ShowMenu(status);
-            // handled is true only for ShowToolWindow; any other action leaves Value untouched.
-            handled = action == CommandAction.ShowToolWindow;
+            // handled is true only for ShowToolWindow, where the menu's 3 is Tools (the VRI plot
+            // cluster's 3 edits the north plot); any other action leaves Value untouched.
+            handled = action == CommandAction.ShowToolWindow && this._CommandController.NumericText[3] == "Tools";
             if (handled)
             {
                 // The tools view is resolved from the container and cast to MetadataDialog, and

@@ -105,9 +105,10 @@ namespace SYDAFEN.Mobile.UI.Forms.Core
         {
             var result = _CommandController.ShowMenu(status);
 
-            // Only the image tool command counts as handled; any other result leaves the key to
-            // the caller's key processing.
-            handled = (result == CommandAction.Bitmaps);
+            // Only the tools command counts as handled, where the menu's 3 is Tools (the VRI plot
+            // cluster's 3 edits the north plot); any other result leaves the key to the caller's
+            // key processing.
+            handled = (result == CommandAction.Bitmaps) && _CommandController.NumericText[3] == "Tools";
 
             if (handled)
             {
