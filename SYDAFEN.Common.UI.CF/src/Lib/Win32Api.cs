@@ -31,6 +31,9 @@ namespace SYDAFEN.Common.UI.Lib
 			IntPtr hWnd      // window handle
 			);
 
+		[DllImport("coredll.dll")]
+		public static extern int ReleaseDC(IntPtr hWnd, IntPtr hDc);
+
 		// Loads an object into a DC. If the object specified by lpObject is a
 		// bitmap, this function replaces the bitmap selected into the DC by
 		// the application with the specified bitmap.

@@ -23,6 +23,9 @@ namespace SYDAFEN.Common.UI.Lib
         [DllImport( "User32.dll" )]
         public static extern IntPtr GetDC( IntPtr hWnd );
 
+        [DllImport( "User32.dll" )]
+        public static extern int ReleaseDC( IntPtr hWnd, IntPtr hDc );
+
         [DllImport( "Gdi32.dll" )]
         public static extern IntPtr SelectObject( IntPtr hDc, IntPtr hObject );
 

@@ -563,6 +563,8 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail {
 
                 _btnNotes.Visible = _btnNotes.Enabled = (size.Width > _tbNotes.Width);
             }
+            Win32Api.ReleaseDC(_btnNotes.Handle, dc);
+            SYDAFEN.Common.UI.Drawing.Gdi32Api.DeleteObject(hFont);
         }
 
         public void ResetStemMapReadonlyFields() {
