@@ -10,6 +10,7 @@ using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Lookup;
 using SYDAFEN.Mobile.UI.Dialogs.Tool;
 using SYDAFEN.Mobile.UI.Forms.Site;
+using SYDAFEN.Mobile.UI.Grids.Site;
 using SYDAFEN.Tests.BaseStation;
 using Xunit;
 using HandheldGrid = SYDAFEN.Mobile.Grid.Core.DataGridView;
@@ -132,6 +133,30 @@ public class VriPlotClusterTests
 
         var errors = Injector.Resolve<IGlobal>().ValidationResults.Where(result => result.ErrorType == ErrorType.Error && result.Message.StartsWith("Plot ")).Select(result => result.Message);
         Assert.Equal(new[] { "Plot N - Measurement Status - Marked collected but has no data." }, errors);
+    }
+
+    [Fact]
+    public void ANotCollectedAuxiliaryPlotOpenedFromTheValidationListShowsItsStatus()
+    {
+        using var program = VriSite();
+        var plotCluster = OpenPlotCluster(program);
+
+        // N Plot: Collected, offset pin distance 60, then Not Collected; Esc to the validation list.
+        MobileProgram.Call(plotCluster, "BtnN_Click");
+        PickStatus(plotCluster, "COL");
+        ProgramServices.Field<Control>(plotCluster, "_tbPinDist").Text = "60";
+        PickStatus(plotCluster, "NOC");
+        MobileProgram.Key(plotCluster, "OnEsc");
+        MobileProgram.Pump();
+
+        // Its offset pin distance warning picked, Enter: the plot cluster opens on plot N.
+        var list = Assert.IsType<FormValidationList>(program.CurrentView);
+        var results = ProgramServices.Field<ValidationResultsGrid>(list, "_dgvErrorView");
+        results.CurrentRowIndex = results.Collection.ToList().FindIndex(result => result.Message.StartsWith("Plot N - Offset Pin Distance"));
+        MobileProgram.Key(list, "OnEnterKey");
+        MobileProgram.Pump();
+
+        Assert.Equal("NOC", ProgramServices.Field<ComboBox>(Assert.IsType<FormPlotClusterVri>(program.CurrentView), "_cbDataPresence").SelectedValue);
     }
 
     /// <summary>Home > Plot Cluster on the opened site.</summary>

@@ -283,7 +283,7 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             // Called with null arguments just to apply the enabled state and clearing rules for
             // the plot loaded first.
             OnPartialPlotReasonSelectionChanged(null, null);
-            SetDataPresenceCombo(PlotMeasurementType.TM);
+            SetDataPresenceCombo(PlotCluster.MeasurementType);
             SetPlotTypeControlStates();
         }
 
