@@ -582,57 +582,57 @@ namespace SYDAFEN.BaseStation.Proxy.Host
                      navigation.IntegratedPlotCenter.Location.CalculatedMagneticDeclinationDate  = null;
                   }
                }
+            }
 
-               if (navigation.ReferencePoint != null)
+            if (navigation.ReferencePoint != null)
+            {
+               navigation.ReferencePoint.Id = Guid.NewGuid();
+               navigation.ReferencePoint.SiteNavigationId = navigation.Id;
+               navigation.ReferencePoint.IsNew = true;
+
+               if (navigation.ReferencePoint.ReferenceFeature != null)
                {
-                  navigation.ReferencePoint.Id = Guid.NewGuid();
-                  navigation.ReferencePoint.SiteNavigationId = navigation.Id;
-                  navigation.ReferencePoint.IsNew = true;
+                  navigation.ReferencePoint.ReferenceFeature.Id = Guid.NewGuid();
+                  navigation.ReferencePoint.ReferenceFeature.ReferencePointId = navigation.ReferencePoint.Id;
+                  navigation.ReferencePoint.ReferenceFeature.IsNew = true;
+                  if (isFinalDisp)
+                     navigation.ReferencePoint.ReferenceFeature.ReferenceTreeDiameter = null;
+               }
+            }
 
-                  if (navigation.ReferencePoint.ReferenceFeature != null)
-                  {
-                     navigation.ReferencePoint.ReferenceFeature.Id = Guid.NewGuid();
-                     navigation.ReferencePoint.ReferenceFeature.ReferencePointId = navigation.ReferencePoint.Id;
-                     navigation.ReferencePoint.ReferenceFeature.IsNew = true;
-                     if (isFinalDisp)
-                        navigation.ReferencePoint.ReferenceFeature.ReferenceTreeDiameter = null;
-                  }
+            if (navigation.TiePoint != null)
+            {
+               navigation.TiePoint.Id = Guid.NewGuid();
+               navigation.TiePoint.SiteNavigationId = navigation.Id;
+               navigation.TiePoint.IsNew = true;
+
+               if (navigation.TiePoint.ReferenceFeature != null)
+               {
+                  navigation.TiePoint.ReferenceFeature.Id = Guid.NewGuid();
+                  navigation.TiePoint.ReferenceFeature.TiePointId = navigation.TiePoint.Id;
+                  navigation.TiePoint.ReferenceFeature.IsNew = true;
                }
 
-               if (navigation.TiePoint != null)
+               // The tie point location is dropped for every purpose except a final
+               // disposition, where it is kept.
+               if (navigation.TiePoint.Location != null && !isFinalDisp)
                {
-                  navigation.TiePoint.Id = Guid.NewGuid();
-                  navigation.TiePoint.SiteNavigationId = navigation.Id;
-                  navigation.TiePoint.IsNew = true;
+                  navigation.TiePoint.Location = null;
+                  navigation.TiePoint.LocationId = null;
+               }
 
+               if (isFinalDisp)
+               {
                   if (navigation.TiePoint.ReferenceFeature != null)
-                  {
-                     navigation.TiePoint.ReferenceFeature.Id = Guid.NewGuid();
-                     navigation.TiePoint.ReferenceFeature.TiePointId = navigation.TiePoint.Id;
-                     navigation.TiePoint.ReferenceFeature.IsNew = true;
-                  }
+                     navigation.TiePoint.ReferenceFeature.ReferenceTreeDiameter = null;
 
-                  // The tie point location is dropped for every purpose except a final
-                  // disposition, where it is kept.
-                  if (navigation.TiePoint.Location != null && !isFinalDisp)
+                  // For a final disposition the GPS offsets are copied again from the previous
+                  // tie point.
+                  if (previousSiteVisit.SiteNavigation.TiePoint != null)
                   {
-                     navigation.TiePoint.Location = null;
-                     navigation.TiePoint.LocationId = null;
-                  }
-
-                  if (isFinalDisp)
-                  {
-                     if (navigation.TiePoint.ReferenceFeature != null)
-                        navigation.TiePoint.ReferenceFeature.ReferenceTreeDiameter = null;
-
-                     // For a final disposition the GPS offsets are copied again from the previous
-                     // tie point.
-                     if (previousSiteVisit.SiteNavigation.TiePoint != null)
-                     {
-                        //keep the GPS offsets of the previous tie point so the plot center projections still apply
-                        navigation.TiePoint.GpsAzimuthOffset = previousSiteVisit.SiteNavigation.TiePoint.GpsAzimuthOffset;
-                        navigation.TiePoint.GpsDistanceOffset = previousSiteVisit.SiteNavigation.TiePoint.GpsDistanceOffset;
-                     }
+                     //keep the GPS offsets of the previous tie point so the plot center projections still apply
+                     navigation.TiePoint.GpsAzimuthOffset = previousSiteVisit.SiteNavigation.TiePoint.GpsAzimuthOffset;
+                     navigation.TiePoint.GpsDistanceOffset = previousSiteVisit.SiteNavigation.TiePoint.GpsDistanceOffset;
                   }
                }
             }

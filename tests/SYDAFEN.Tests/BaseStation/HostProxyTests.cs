@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using SYDAFEN.BaseStation.DataTransfer.Converter;
 using SYDAFEN.BaseStation.Proxy.Host;
 using SYDAFEN.BaseStation.Proxy.Mapping;
@@ -14,6 +15,7 @@ using SYDAFEN.Common.Utility.Encryption;
 using SYDAFEN.Common.Utility.IO.Directory;
 using SYDAFEN.Common.Utility.IO.Repository;
 using SYDAFEN.Common.Utility.Map;
+using SYDAFEN.Tests.Mobile;
 using SYDAFEN.Tests.Processor;
 using Xunit;
 
@@ -59,5 +61,27 @@ public class HostProxyTests : IDisposable
         Assert.False(File.Exists(zip));
         Assert.Equal(site.Path, Directory.GetFiles(settings.JsonStagingDirectory, "SYDAFEN.*.json").Single());
         Assert.Equal("photo", File.ReadAllText(Path.Combine(settings.DocumentsStagingDirectory, "photo.jpg")));
+    }
+
+    // The remeasurement comes without a navigation: it gets a copy of the previous visit's, whose navigation has a
+    // reference point and a tie point but no integrated plot center.
+    [Fact]
+    public void ARemeasurementWithoutNavigationGetsAReferencePointAndTiePointOfItsOwn()
+    {
+        using var program = new BaseStationProgram();
+        var sample = JObject.Parse(MobileProgram.Sample(true));
+        var visits = (JArray)sample["GroundSampleProjects"][0]["SampleSites"][0]["SampleSiteVisits"];
+        var navigation = (JObject)visits[0]["SiteNavigation"];
+        navigation["ReferencePoint"] = new JObject { ["ReferencePointGuid"] = Guid.NewGuid(), ["SiteNavigationGuid"] = navigation["SiteNavigationGuid"], ["FeatureToRefPinAzimuth"] = 90 };
+        navigation["TiePoint"] = new JObject { ["TiePointGuid"] = Guid.NewGuid(), ["SiteNavigationGuid"] = navigation["SiteNavigationGuid"], ["FeatureToTiePointAzimuth"] = 180 };
+        ((JObject)visits[1]).Remove("SiteNavigation");
+
+        Assert.True(program.Download(sample.ToString()));
+
+        using var repository = ProgramServices.SiteDatabase(Directory.GetFiles(program.Settings.DatabasesDirectory, "SYDAFEN.Site.*").Single());
+        var navigations = repository.SelectQuery("SELECT Id FROM SiteNavigation").Select(row => row[0]).ToList();
+        Assert.Equal(2, navigations.Count);
+        Assert.Equal(navigations.OrderBy(id => id), repository.SelectQuery("SELECT SiteNavigationId FROM ReferencePoint").Select(row => row[0]).OrderBy(id => id));
+        Assert.Equal(navigations.OrderBy(id => id), repository.SelectQuery("SELECT SiteNavigationId FROM TiePoint").Select(row => row[0]).OrderBy(id => id));
     }
 }
