@@ -40,4 +40,24 @@ public class WalkThruListTests
         Assert.Equal((id, previousVisit, false), (previous.Id, previous.SiteVisitId, previous.IsNew));
         Assert.NotEqual(id, copied.Id);
     }
+
+    [Fact]
+    public void ARowAddedWithF2IsSavedToTheCurrentVisit()
+    {
+        using var program = new BaseStationProgram();
+        program.Download(MobileProgram.Sample(true));
+        BaseStationProgram.OpenSite();
+        var global = Injector.Resolve<IGlobal>();
+
+        // Walkthrough, F2, a bearing and a distance, saved.
+        var screen = Injector.Resolve<IViewManager>().SwitchToView<CtrlWalkThruList>(Injector.IsParameter(SiteVisitSequence.Current, "siteVisitSequence"));
+        MobileProgram.Key(screen, "OnF2");
+        var added = Assert.Single(global.WalkThruVms(SiteVisitSequence.Current));
+        added.Azimuth = 45;
+        added.IpcToBoundaryDistance = 10f;
+        Assert.True(global.SaveWalkThruVms());
+
+        using var repository = ProgramServices.SiteDatabase();
+        Assert.Equal(45, Assert.Single(repository.WalkThruVms(global.SiteVisitId.Value)).Azimuth);
+    }
 }

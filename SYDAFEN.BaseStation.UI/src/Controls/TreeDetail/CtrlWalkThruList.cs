@@ -104,8 +104,6 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
 
         private void _btnAdd_Click(object sender, EventArgs e)
         {
-            // _siteVisitId is only set in OnLoad when the list is null, so in other cases new rows
-            // get Guid.Empty here.
             var walkThruVM = new WalkThruVm { SiteVisitId = _siteVisitId };
             _dgvWalkThruVmDetails.Add(walkThruVM);
             _dgvWalkThruVmDetails.Invalidate();
@@ -225,11 +223,8 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
         {
             PreOnLoad();
             base.OnLoad(sender, e);
-            if (WalkThruVms == null)
-            {
-                // The cast throws if SiteVisitId has no value.
-                _siteVisitId = (Guid)_Global.SiteVisitId;
-            }
+            // The cast throws if SiteVisitId has no value.
+            _siteVisitId = (Guid)_Global.SiteVisitId;
             _dgvWalkThruVmDetails.OnLoad();
             // When there is no list, the grid gets an empty collection that is not stored in the
             // global state, so added rows stay only in that grid. Otherwise the cast assumes the

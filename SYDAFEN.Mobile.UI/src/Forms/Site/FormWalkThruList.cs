@@ -210,12 +210,8 @@ namespace SYDAFEN.Mobile.UI.Forms.Site
             this.PreOnLoad();
             base.OnLoad(sender, e);
 
-            // The visit id is captured only when no collection exists. It is the id that rows
-            // created through the add handler receive.
-            if (this.WalkThruVms == null)
-            {
-                _siteVisitId = this._Global.SiteVisitId.Value;
-            }
+            // The visit id is the id that rows created through the add handler receive.
+            _siteVisitId = this._Global.SiteVisitId.Value;
 
             // The cast assumes the global collection is the concrete IdSelfTrackingCollection
             // type. An empty one is bound instead of null so the grid always has a source.
