@@ -2320,10 +2320,11 @@ namespace SYDAFEN.BaseStation.Grid.Core
 
         protected void SetAllowUserToAddRows(bool onItemDeleted = false)
         {
+            // Only metadata that allows new rows offers the placeholder.
             // After a deletion the placeholder may stay when RowCount equals MaxRows. Otherwise
             // RowCount must be below MaxRows. For example, MaxRows 5 with RowCount 5 allows adding
             // only on the deletion path.
-            bool allowUserToAddRows = onItemDeleted && _Metadata.AllowNewRows ? _Metadata.MaxRows >= RowCount : _Metadata.MaxRows > RowCount;
+            bool allowUserToAddRows = _Metadata.AllowNewRows && (onItemDeleted ? _Metadata.MaxRows >= RowCount : _Metadata.MaxRows > RowCount);
             // The property is assigned only on change, which avoids redundant grid row rebuilds.
             if (AllowUserToAddRows != allowUserToAddRows)
             {
