@@ -1080,7 +1080,7 @@ namespace SYDAFEN.BaseStation.UI.Report
                     {
                         try
                         {
-                            var cReportDocument = new ReportDocument();
+                            using var cReportDocument = new ReportDocument();
                             cReportDocument.Load(d.ReportFilename);
                             cReportDocument.SetDataSource(d.Dataset);
                             // Every report template is expected to declare a "GraphicsPath"
