@@ -302,9 +302,9 @@ namespace SYDAFEN.Common.Processor.Data
                 }
                 else
                 {
-                    // With a null plotNumber, any cached entry matches, so two cached measurements
-                    // of the same type and sequence make SingleOrDefault throw.
-                    pm = PlotMeasurements[plotMeasurementType][siteVisitSequence.Value].SingleOrDefault(m => !plotNumber.HasValue || m.PlotNumber == plotNumber);
+                    // With a null plotNumber, any cached entry matches, and the first one cached is
+                    // returned.
+                    pm = PlotMeasurements[plotMeasurementType][siteVisitSequence.Value].FirstOrDefault(m => !plotNumber.HasValue || m.PlotNumber == plotNumber);
                 }
             }
 
@@ -780,7 +780,7 @@ namespace SYDAFEN.Common.Processor.Data
                 {
                     // Clusters without a date get today's date before validation.
                     pc.Where(vm => !vm.MeasurementDate.HasValue).ForEach(vm => vm.MeasurementDate = DateTime.Today);
-                    canSave = canSave && Validator.Validate(pc);
+                    canSave = Validator.Validate(pc) && canSave;
                 });
             }
 
@@ -1468,7 +1468,7 @@ namespace SYDAFEN.Common.Processor.Data
                         }
                     }
 
-                    valid = valid && Validator.Validate(pmKeyValue.Value[SiteVisitSequence.Current]);
+                    valid = Validator.Validate(pmKeyValue.Value[SiteVisitSequence.Current]) && valid;
                 });
             }
 
@@ -2037,9 +2037,9 @@ namespace SYDAFEN.Common.Processor.Data
             {
                 pc.MeasurementStatus = null;
             }
-            else if (plotCategory == PlotCategory.FieldCallBreasthight)
+            else if (plotCategory == PlotCategory.FieldCallBreasthight || plotCategory == PlotCategory.CalibrationRing)
             {
-                // No-correlation sites get NOC, all others null.
+                // No-correlation sites get NOC, other ground call plots COL, all others null.
                 pc.MeasurementStatus = _dataGlobal.SitePurpose == SYDAFEN.Common.Domain.Enum.SitePurpose.NoCorrelation ? "NOC" : (plotCategory == PlotCategory.CalibrationRing ? "COL" : null);
             }
             else
