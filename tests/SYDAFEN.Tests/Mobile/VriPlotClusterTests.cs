@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
+using SYDAFEN.Common.UI.Forms.Command;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Lookup;
 using SYDAFEN.Mobile.UI.Dialogs.Tool;
@@ -157,6 +158,22 @@ public class VriPlotClusterTests
         MobileProgram.Pump();
 
         Assert.Equal("NOC", ProgramServices.Field<ComboBox>(Assert.IsType<FormPlotClusterVri>(program.CurrentView), "_cbDataPresence").SelectedValue);
+    }
+
+    [Fact]
+    public void EditNorthPlotInfoFromTheF1MenuShowsTheNorthPlotNotTheTools()
+    {
+        using var program = VriSite();
+        var plotCluster = OpenPlotCluster(program);
+
+        // F1 > 3 Edit North Plot Info (the tools, were they shown, left by Esc).
+        var toolsShown = false;
+        using (ProgramServices.Answer(nameof(DlgTool), tools => { toolsShown = true; MobileProgram.Key(tools, "OnEsc"); }))
+        using (ProgramServices.Answer(nameof(CommandPopUpForm), menu => MobileProgram.Key(menu, "OnD3")))
+            MobileProgram.Key(plotCluster, "OnF1");
+
+        Assert.False(toolsShown);
+        Assert.Equal(PlotCategory.AuxN, ProgramServices.Field<PlotCategory>(plotCluster, "_plotCategory"));
     }
 
     /// <summary>Home > Plot Cluster on the opened site.</summary>
