@@ -20,6 +20,7 @@ using SYDAFEN.Common.Processor.View.Core;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail;
 using SYDAFEN.Common.UI.Controller.Core;
+using SYDAFEN.Common.UI.Drawing;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
 using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
@@ -564,7 +565,7 @@ namespace SYDAFEN.Mobile.UI.Forms.TreeDetail {
                 _btnNotes.Visible = _btnNotes.Enabled = (size.Width > _tbNotes.Width);
             }
             Win32Api.ReleaseDC(_btnNotes.Handle, dc);
-            SYDAFEN.Common.UI.Drawing.Gdi32Api.DeleteObject(hFont);
+            Gdi32Api.DeleteObject(hFont);
         }
 
         public void ResetStemMapReadonlyFields() {
