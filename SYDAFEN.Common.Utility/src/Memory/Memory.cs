@@ -1,3 +1,5 @@
+using System.Runtime.InteropServices;
+
 namespace SYDAFEN.Common.Utility.Memory;
 
 /// <summary>
@@ -13,7 +15,7 @@ public static class Memory
     /// </returns>
     public static MemoryStatus Status()
     {
-        var status = new MemoryStatus { dwLength = (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(MemoryStatus)) };
+        var status = new MemoryStatus { dwLength = (uint)Marshal.SizeOf(typeof(MemoryStatus)) };
         // Fills the structure through the Kernel32 GlobalMemoryStatusEx call, which reads the
         // length first.
         Kernel32Api.GlobalMemoryStatusEx(ref status);
