@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using Xunit;
@@ -40,6 +41,19 @@ public class TreeDetailVmTests
         Assert.Equal(new[] { 1, 2 }, tree.TreeDamages.Select(d => d.SequenceNumber));
         Assert.Equal("DRA", tree.TreeDamage(1).DamageAgent);
         Assert.Equal("2", tree.SeverityRatingValue1);
+    }
+
+    [Fact]
+    public void ALossIndicatorFromIsNotifiedAndTrackedUnderItsOwnName()
+    {
+        var tree = new TreeDetailVm();
+        var changed = new List<string>();
+        tree.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+
+        tree.TreeLossIndicatorFrom1 = 2.5f;
+
+        Assert.Contains(nameof(TreeDetailVm.TreeLossIndicatorFrom1), changed);
+        Assert.Equal(2.5f, tree.UpdatedFields[nameof(TreeDetailVm.TreeLossIndicatorFrom1)]);
     }
 
     [Theory]

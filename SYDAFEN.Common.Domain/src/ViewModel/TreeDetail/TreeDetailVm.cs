@@ -3296,7 +3296,7 @@ namespace SYDAFEN.Common.Domain.ViewModel.TreeDetail
             if (TreeLossIndicatorVm(index).LocationFrom != value)
             {
                 TreeLossIndicatorVm(index).LocationFrom = value;
-                SetUpdatedChildProperty("TreeLossIndicatorLocationFrom" + index.ToString(CultureInfo.InvariantCulture),
+                SetUpdatedChildProperty("TreeLossIndicatorFrom" + index.ToString(CultureInfo.InvariantCulture),
                     value, TreeLossIndicators.Property);
             }
         }
