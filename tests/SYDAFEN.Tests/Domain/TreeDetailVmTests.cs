@@ -56,6 +56,19 @@ public class TreeDetailVmTests
         Assert.Equal(2.5f, tree.UpdatedFields[nameof(TreeDetailVm.TreeLossIndicatorFrom1)]);
     }
 
+    [Fact]
+    public void ALossIndicatorToIsNotifiedAndTrackedUnderItsOwnName()
+    {
+        var tree = new TreeDetailVm();
+        var changed = new List<string>();
+        tree.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+
+        tree.TreeLossIndicatorTo1 = 4.5f;
+
+        Assert.Contains(nameof(TreeDetailVm.TreeLossIndicatorTo1), changed);
+        Assert.Equal(4.5f, tree.UpdatedFields[nameof(TreeDetailVm.TreeLossIndicatorTo1)]);
+    }
+
     [Theory]
     [InlineData("L S", "L", "S", "")]
     [InlineData("D F", "D", "F", "-")]

@@ -3326,7 +3326,7 @@ namespace SYDAFEN.Common.Domain.ViewModel.TreeDetail
             if (TreeLossIndicatorVm(index).LocationTo != value)
             {
                 TreeLossIndicatorVm(index).LocationTo = value;
-                SetUpdatedChildProperty("TreeLossLocationTo" + index.ToString(CultureInfo.InvariantCulture),
+                SetUpdatedChildProperty("TreeLossIndicatorTo" + index.ToString(CultureInfo.InvariantCulture),
                     value, TreeLossIndicators.Property);
             }
         }
