@@ -132,8 +132,8 @@ namespace SYDAFEN.Common.Processor.Core
         private bool SaveSiteFeatureAssessmentPlotMeasurement(PlotMeasurement plotMeasurement)
         {
             var siteFeatureAssessments = plotMeasurement.SiteFeatureAssessments;
-            // An empty collection is skipped without checking MustSave.
-            var saved = !siteFeatureAssessments.Any() || !siteFeatureAssessments.MustSave;
+            // An empty collection with no pending deletions is skipped without checking MustSave.
+            var saved = (!siteFeatureAssessments.Any() && !siteFeatureAssessments.Deleted.Any()) || !siteFeatureAssessments.MustSave;
             if (!saved)
             {
                 saved = SaveNoReset(siteFeatureAssessments);

@@ -456,8 +456,8 @@ namespace SYDAFEN.Common.Processor.Core
         {
             var siteFeatureAssessments = plotMeasurement.SiteFeatureAssessments;
 
-            // An empty list counts as saved even if it holds pending deletions.
-            var saved = !siteFeatureAssessments.Any() || !siteFeatureAssessments.MustSave;
+            // An empty list counts as saved unless it holds pending deletions.
+            var saved = (!siteFeatureAssessments.Any() && !siteFeatureAssessments.Deleted.Any()) || !siteFeatureAssessments.MustSave;
 
             if (!saved)
             {

@@ -85,6 +85,27 @@ public class EcologyTests
     }
 
     [Fact]
+    public void BothSiteFeatureAssessmentsRemovedAndSavedLeaveTheDatabase()
+    {
+        using var program = new MobileProgram(twoVisits: false);
+        var form = Open<FormSiteFeature>(program, "OnSiteFeaturesClick");
+        var measurement = Injector.Resolve<IGlobal>().PlotMeasurement(PlotMeasurementType.SFA, SiteVisitSequence.Current);
+        measurement.MeasurementStatus = "COL";
+        var assessments = measurement.SiteFeatureAssessments;
+        var pin = assessments.Single(assessment => assessment.MeasurementLocation == "P");
+        pin.SlopePercent = 10;
+        pin.AspectBearing = 90;
+        Assert.True(form.Save());
+
+        assessments.ToList().ForEach(assessment => assessments.Remove(assessment));
+        Assert.True(form.Save());
+
+        using var repository = program.Repository();
+        var saved = repository.PlotMeasurement(true, true, false, PlotMeasurementType.SFA, Injector.Resolve<IGlobal>().SiteVisitId.Value, null);
+        Assert.Empty(saved.SiteFeatureAssessments);
+    }
+
+    [Fact]
     public void ANewCoarseWoodyDebrisPieceDeletedWithCtrlLLeavesThePlotMeasurement()
     {
         using var program = new MobileProgram(twoVisits: false);
