@@ -214,9 +214,9 @@ namespace SYDAFEN.Common.Processor.Data
         public bool SavePlotMeasurements()
         {
             bool saved = true;
-            // Every entry must contain sequence One or the indexer throws. Because of the
+            // Types with no entry for the current visit are skipped. Because of the
             // short-circuit, once one save fails, the remaining measurements are not attempted.
-            PlotMeasurements.SelectMany(pm => pm.Value[SiteVisitSequence.Current]).Where(pm => pm.MustSave).ForEach(plotMeasurement =>
+            PlotMeasurements.Where(pm => pm.Value.ContainsKey(SiteVisitSequence.Current)).SelectMany(pm => pm.Value[SiteVisitSequence.Current]).Where(pm => pm.MustSave).ForEach(plotMeasurement =>
             {
                 saved = saved && DomainProcessor.SavePlotMeasurement(plotMeasurement);
             });

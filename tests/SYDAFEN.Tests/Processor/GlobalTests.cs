@@ -46,6 +46,15 @@ public class GlobalTests
     }
 
     [Fact]
+    public void AMeasurementTypeLoadedOnlyForThePreviousVisitLeavesNothingToSave()
+    {
+        var global = Global(SitePurpose.T);
+        global.PlotMeasurementsNoCreate(PlotMeasurementType.TM, SiteVisitSequence.Previous);
+
+        Assert.True(global.SavePlotMeasurements());
+    }
+
+    [Fact]
     public void ANewGroundCallPlotStartsCollected()
     {
         ProgramServices.Bind<IDomainProcessor>(new Fake<IDomainProcessor>()
