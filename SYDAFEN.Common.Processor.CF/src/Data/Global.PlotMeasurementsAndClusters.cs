@@ -210,16 +210,16 @@ namespace SYDAFEN.Common.Processor.Data
                 var variableCountTotal = variableCountI + variableCountA + variableCountB + variableCountAB + variableCountBC;
 
                 // If any category holds a variable radius cluster, every cluster from all five
-                // tree categories is returned, not only the variable ones. Each of the five
-                // categories must then be present, or the indexer throws.
+                // tree categories is returned, not only the variable ones; an absent category
+                // adds none.
                 if (variableCountTotal > 0)
                 {
                     // Add all the tree plots
-                    variablePlotClusters.AddRange(treePlotClusters[PlotCategory.TD].ToList());
-                    variablePlotClusters.AddRange(treePlotClusters[PlotCategory.AuxE].ToList());
-                    variablePlotClusters.AddRange(treePlotClusters[PlotCategory.AuxN].ToList());
-                    variablePlotClusters.AddRange(treePlotClusters[PlotCategory.AuxS].ToList());
-                    variablePlotClusters.AddRange(treePlotClusters[PlotCategory.AuxW].ToList());
+                    variablePlotClusters.AddRange(treePlotClusters.ContainsKey(PlotCategory.TD) ? treePlotClusters[PlotCategory.TD].ToList() : new List<PlotClusterVm>());
+                    variablePlotClusters.AddRange(treePlotClusters.ContainsKey(PlotCategory.AuxE) ? treePlotClusters[PlotCategory.AuxE].ToList() : new List<PlotClusterVm>());
+                    variablePlotClusters.AddRange(treePlotClusters.ContainsKey(PlotCategory.AuxN) ? treePlotClusters[PlotCategory.AuxN].ToList() : new List<PlotClusterVm>());
+                    variablePlotClusters.AddRange(treePlotClusters.ContainsKey(PlotCategory.AuxS) ? treePlotClusters[PlotCategory.AuxS].ToList() : new List<PlotClusterVm>());
+                    variablePlotClusters.AddRange(treePlotClusters.ContainsKey(PlotCategory.AuxW) ? treePlotClusters[PlotCategory.AuxW].ToList() : new List<PlotClusterVm>());
                 }
             }
             return variablePlotClusters;

@@ -408,15 +408,14 @@ namespace SYDAFEN.Common.Processor.Data
                 var totalVrCount = ipcVrCount + mpVrCount + ppVrCount + rsVrCount + tapVrCount;
 
                 // When any of the five categories holds a variable-radius cluster, all clusters of
-                // all five are returned, fixed ones included. Each of the five categories must
-                // then exist, because the indexer throws on a missing key.
+                // all five are returned, fixed ones included; a missing category adds none.
                 if (totalVrCount > 0)
                 {
-                    variablePlotClusters.AddRange(plotClusters[PlotCategory.FieldCallBreasthight].ToList());
-                    variablePlotClusters.AddRange(plotClusters[PlotCategory.MicroPlot].ToList());
-                    variablePlotClusters.AddRange(plotClusters[PlotCategory.PollingPlot].ToList());
-                    variablePlotClusters.AddRange(plotClusters[PlotCategory.RegenerationSurvey].ToList());
-                    variablePlotClusters.AddRange(plotClusters[PlotCategory.TreeApproachPoint].ToList());
+                    variablePlotClusters.AddRange(plotClusters.ContainsKey(PlotCategory.FieldCallBreasthight) ? plotClusters[PlotCategory.FieldCallBreasthight].ToList() : new List<PlotClusterVm>());
+                    variablePlotClusters.AddRange(plotClusters.ContainsKey(PlotCategory.MicroPlot) ? plotClusters[PlotCategory.MicroPlot].ToList() : new List<PlotClusterVm>());
+                    variablePlotClusters.AddRange(plotClusters.ContainsKey(PlotCategory.PollingPlot) ? plotClusters[PlotCategory.PollingPlot].ToList() : new List<PlotClusterVm>());
+                    variablePlotClusters.AddRange(plotClusters.ContainsKey(PlotCategory.RegenerationSurvey) ? plotClusters[PlotCategory.RegenerationSurvey].ToList() : new List<PlotClusterVm>());
+                    variablePlotClusters.AddRange(plotClusters.ContainsKey(PlotCategory.TreeApproachPoint) ? plotClusters[PlotCategory.TreeApproachPoint].ToList() : new List<PlotClusterVm>());
                 }
             }
 

@@ -55,6 +55,15 @@ public class GlobalTests
     }
 
     [Fact]
+    public void AVariableRadiusPlotWithoutAuxiliaryPlotsIsListedAsVariable()
+    {
+        ProgramServices.Bind<IDomainProcessor>(new Fake<IDomainProcessor>()
+            .On("PlotClusterVms", _ => new IdSelfTrackingCollection<PlotClusterVm> { new() { IsVariableRadius = true, Category = PlotCategory.TD } }).Object);
+
+        Assert.Single(Global(SitePurpose.F).GetVariablePlotClusters(SiteVisitSequence.Current));
+    }
+
+    [Fact]
     public void ANewGroundCallPlotStartsCollected()
     {
         ProgramServices.Bind<IDomainProcessor>(new Fake<IDomainProcessor>()
