@@ -129,10 +129,10 @@ namespace SYDAFEN.Common.Processor.Data
             PlotClusterVm result = null;
 
             // If no tree plot category exists, this gives a default pair whose Value is null, and
-            // the next line then throws.
+            // the result stays null.
             var categories = PlotClusters.FirstOrDefault(pc => pc.Key.IsTreePlotCategory());
 
-            result = categories.Value.FirstOrDefault(pcx => plotNumber == null || plotNumber == pcx.PlotNumber);
+            result = categories.Value?.FirstOrDefault(pcx => plotNumber == null || plotNumber == pcx.PlotNumber);
   
             return result;
         }

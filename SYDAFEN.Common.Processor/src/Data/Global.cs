@@ -331,9 +331,8 @@ namespace SYDAFEN.Common.Processor.Data
 
         public PlotClusterVm GetAvailableTreePlotCluster(int? plotNumber)
         {
-            // At least one tree plot category must be loaded. Otherwise .Value is null and the
-            // call throws.
-            return PlotClusters.FirstOrDefault(pc => pc.Key.IsTreePlotCategory()).Value.FirstOrDefault(pcx => !plotNumber.HasValue || plotNumber == pcx.PlotNumber);
+            // With no tree plot category loaded, .Value is null and so is the result.
+            return PlotClusters.FirstOrDefault(pc => pc.Key.IsTreePlotCategory()).Value?.FirstOrDefault(pcx => !plotNumber.HasValue || plotNumber == pcx.PlotNumber);
         }
 
         public PlotClusterVm GetPlotCluster(PlotCategory plotCategory, int? plotNumber)

@@ -64,6 +64,15 @@ public class GlobalTests
     }
 
     [Fact]
+    public void AVisitWithoutATreePlotHasNoAvailableTreePlot()
+    {
+        ProgramServices.Bind<IDomainProcessor>(new Fake<IDomainProcessor>()
+            .On("PlotClusterVms", _ => new IdSelfTrackingCollection<PlotClusterVm> { new() { Category = PlotCategory.SM } }).Object);
+
+        Assert.Null(Global(SitePurpose.F).GetAvailableTreePlotCluster(null));
+    }
+
+    [Fact]
     public void ANewGroundCallPlotStartsCollected()
     {
         ProgramServices.Bind<IDomainProcessor>(new Fake<IDomainProcessor>()
