@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using Ninject;
 using SYDAFEN.Common.Domain.Data;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Domain.LookUp;
@@ -15,7 +17,9 @@ using SYDAFEN.Common.Processor.Validation.Rule.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.Validation.Rule.ViewModel.VriHeader;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.Metadata.View.LookUp;
+using SYDAFEN.Common.Utility.Reflection;
 using SYDAFEN.Common.ViewModel.Model.Site;
+using SYDAFEN.Mobile.UI.Forms.Site;
 using Xunit;
 
 namespace SYDAFEN.Tests.Processor;
@@ -61,6 +65,26 @@ public class RuleTests
             .On("get_Item", args => picker).Object);
 
         Assert.Equal(message, new CodeValid("TreeClass").Validate(new ValidationData(), null, code).Message);
+    }
+
+    /// <summary>One plot cluster metadata named for two of Mobile's plot cluster screens.</summary>
+    [ViewMetadata(typeof(FormPlotCluster), "Plot Cluster Cmi")]
+    [ViewMetadata(typeof(FormPlotClusterVri), "Plot Cluster Vri")]
+    public class PlotClustersMetadata : ViewMetadata { }
+
+    [Fact]
+    public void EachScreenOfAMetadataNamedForSeveralKeepsItsOwnNameForItsValidations()
+    {
+        var kernel = new StandardKernel();
+        kernel.Bind<IViewMetadata>().To<PlotClustersMetadata>();
+        var attributes = new Fake<IClassAttributesProvider>().On("get_Item", args => ((Type)args[0]).GetCustomAttributes(true).Cast<Attribute>()).Object;
+        using (ProgramServices.AsProgram(kernel))
+        {
+            var provider = new ViewMetadataProvider(attributes);
+
+            Assert.Equal("Plot Cluster Cmi", provider[typeof(FormPlotCluster)].NameOfView);
+            Assert.Equal("Plot Cluster Vri", provider[typeof(FormPlotClusterVri)].NameOfView);
+        }
     }
 
     [Theory]

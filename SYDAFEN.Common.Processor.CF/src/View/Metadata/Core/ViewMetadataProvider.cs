@@ -23,18 +23,18 @@ namespace SYDAFEN.Common.Processor.View.Metadata.Core
 
 			_viewTypeMappedMetadatas = new Dictionary<Type, IViewMetadata>();
 			_viewTypeMappedNames = new Dictionary<Type, string>();
-			// A setup can carry several ViewMetadataAttribute entries; each one overwrites
-			// ViewType and NameOfView, so only the last one stays on the object, although every
-			// view type is added to the map.
+			// A setup can carry several ViewMetadataAttribute entries; each view type after the
+			// first gets an instance of its own, so each keeps its own ViewType and NameOfView.
 			viewMetadatas.ForEach(viewMetadata =>
 			{
 				provider[viewMetadata.GetType()].Where(attr => attr is ViewMetadataAttribute).Cast<ViewMetadataAttribute>().ForEach(attr =>
 				{
-					viewMetadata.ViewType = attr.ViewType;
-					viewMetadata.NameOfView = attr.ViewName;
+					var metadata = viewMetadata.ViewType == null ? viewMetadata : (IViewMetadata)Injector.Resolve(viewMetadata.GetType());
+					metadata.ViewType = attr.ViewType;
+					metadata.NameOfView = attr.ViewName;
 					// Dictionary.Add throws if two setups claim the same view type, so
 					// construction fails on duplicates.
-					_viewTypeMappedMetadatas.Add(attr.ViewType, viewMetadata);
+					_viewTypeMappedMetadatas.Add(attr.ViewType, metadata);
 					_viewTypeMappedNames.Add(attr.ViewType, attr.ViewName);
 				});
 			});

@@ -30,12 +30,13 @@ namespace SYDAFEN.Common.Processor.View.Metadata.Core
                     .Cast<ViewMetadataAttribute>()
                     .ForEach(attr =>
                     {
-                        // With several attributes the same instance is overwritten each time, so
-                        // it keeps the last ViewType and name.
-                        viewMetadata.ViewType = attr.ViewType;
-                        viewMetadata.NameOfView = attr.ViewName;
+                        // With several attributes each view type after the first gets an instance
+                        // of its own, so each keeps its own ViewType and name.
+                        var metadata = viewMetadata.ViewType == null ? viewMetadata : (IViewMetadata)Injector.Resolve(viewMetadata.GetType());
+                        metadata.ViewType = attr.ViewType;
+                        metadata.NameOfView = attr.ViewName;
                         // Dictionary.Add throws if two attributes name the same view type.
-                        _viewTypeMappedMetadatas.Add(attr.ViewType, viewMetadata);
+                        _viewTypeMappedMetadatas.Add(attr.ViewType, metadata);
                         _viewTypeMappedNames.Add(attr.ViewType, attr.ViewName);
                     }));
 
