@@ -337,6 +337,12 @@ namespace SYDAFEN.Common.Domain.Core
       /// <returns></returns>
       public void MergeFilter(SiteVisitFilter filter)
       {
+         // A filter with no category yet, as the parameterless constructor leaves it, matches
+         // nothing, so it takes the merged filter's visit purpose instead of dropping the check.
+         if (SitePurposeCategory == 0)
+         {
+            VisitPurpose = filter.VisitPurpose;
+         }
          // Categories are OR-ed together, so merging only ever widens the set of matching records
          // and never removes a category already present.
          SitePurposeCategory |= filter.SitePurposeCategory;

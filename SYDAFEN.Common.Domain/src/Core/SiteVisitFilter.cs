@@ -249,6 +249,10 @@ namespace SYDAFEN.Common.Domain.Core
         /// </summary>
         public void MergeFilter(SiteVisitFilter filter)
         {
+            // A filter with no category yet, as the parameterless constructor leaves it, matches
+            // nothing, so it takes the merged filter's purpose instead of dropping the check.
+            if (SitePurposeCategory == 0)
+                VisitPurpose = filter.VisitPurpose;
             // Categories accumulate, so a merged filter matches any visit that either filter would
             // have matched on category.
             SitePurposeCategory |= filter.SitePurposeCategory;

@@ -1,5 +1,6 @@
 using SYDAFEN.Common.Domain.Core;
 using SYDAFEN.Common.Domain.Enum;
+using SYDAFEN.Common.Domain.Validation;
 using Xunit;
 
 namespace SYDAFEN.Tests.Domain;
@@ -34,5 +35,14 @@ public class SiteVisitFilterTests
         Assert.True(filter.Matches(new SiteVisitFilterArgument(SitePurpose.B, SiteVisitPurpose.QualityAssurance)));
         Assert.True(filter.Matches(new SiteVisitFilterArgument(SitePurpose.M, SiteVisitPurpose.Match)));
         Assert.False(filter.Matches(new SiteVisitFilterArgument(SitePurpose.XGO, SiteVisitPurpose.Establishment)));
+    }
+
+    [Fact]
+    public void FiltersOfStandardVisitsMergeIntoAFilterOfStandardVisits()
+    {
+        var filter = new ValidationData { Filters = new[] { SiteVisitFilter.Cmi, SiteVisitFilter.Vri } }.Filter;
+
+        Assert.True(filter.Matches(new SiteVisitFilterArgument(SitePurpose.B, SiteVisitPurpose.Remeasurement)));
+        Assert.False(filter.Matches(new SiteVisitFilterArgument(SitePurpose.B, SiteVisitPurpose.QualityAssurance)));
     }
 }
