@@ -1269,7 +1269,7 @@ namespace SYDAFEN.Common.Domain.Enum
 
                     if (plotRadius.FloatingPointEqual(10))
                     {
-                        rv = new[] { PlotMeasurementType.ECO, PlotMeasurementType.SD, PlotMeasurementType.SFA };
+                        rv = new[] { PlotMeasurementType.ECO, PlotMeasurementType.SD, PlotMeasurementType.SFA, PlotMeasurementType.SHRUBT, PlotMeasurementType.TAS };
                         break;
                     }
 
@@ -1277,8 +1277,7 @@ namespace SYDAFEN.Common.Domain.Enum
                     {
                         rv = new[]
                         {
-                            PlotMeasurementType.RS, PlotMeasurementType.SH, PlotMeasurementType.SHRUBT, PlotMeasurementType.SI,
-                            PlotMeasurementType.SS, PlotMeasurementType.TAS
+                            PlotMeasurementType.RS, PlotMeasurementType.SH, PlotMeasurementType.SI, PlotMeasurementType.SS
                         };
                         break;
                     }

@@ -1292,8 +1292,8 @@ namespace SYDAFEN.Common.Domain.Enum
 
 		/// <summary>
 		/// Ecology plots share one category, so the radius picks which measurement types belong to
-		/// it. Example: a radius of 10 gives ECO, SD and SFA; a radius of 5.64 gives HAM. The site
-		/// purpose is accepted but not consulted.
+		/// it. Example: a radius of 10 gives ECO, SD, SFA, SHRUBT and TAS; a radius of 5.64 gives HAM.
+		/// The site purpose is accepted but not consulted.
 		/// </summary>
 		public static IEnumerable<PlotMeasurementType>
 			PlotMeasurementTypesFromPlotCategory(this PlotCategory plotCategory, float? plotRadius,
@@ -1339,15 +1339,16 @@ namespace SYDAFEN.Common.Domain.Enum
 					{
 						retval = new[]
 						{
-							PlotMeasurementType.ECO, PlotMeasurementType.SD, PlotMeasurementType.SFA
+							PlotMeasurementType.ECO, PlotMeasurementType.SD, PlotMeasurementType.SFA,
+							PlotMeasurementType.SHRUBT, PlotMeasurementType.TAS
 						};
 					}
 					else if (plotRadius.FloatingPointEqual(25F))
 					{
 						retval = new[]
 						{
-							PlotMeasurementType.RS, PlotMeasurementType.SH, PlotMeasurementType.SHRUBT,
-							PlotMeasurementType.SI, PlotMeasurementType.SS, PlotMeasurementType.TAS
+							PlotMeasurementType.RS, PlotMeasurementType.SH, PlotMeasurementType.SI,
+							PlotMeasurementType.SS
 						};
 					}
 					else

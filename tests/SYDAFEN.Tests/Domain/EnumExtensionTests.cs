@@ -43,7 +43,7 @@ public class EnumExtensionTests
     [Theory]
     [InlineData(null, new[] { PlotMeasurementType.CWD, PlotMeasurementType.SURFS, PlotMeasurementType.SWD })]
     [InlineData(5.64f, new[] { PlotMeasurementType.HAM })]
-    [InlineData(10.000001f, new[] { PlotMeasurementType.ECO, PlotMeasurementType.SD, PlotMeasurementType.SFA })]
+    [InlineData(10.000001f, new[] { PlotMeasurementType.ECO, PlotMeasurementType.SD, PlotMeasurementType.SFA, PlotMeasurementType.SHRUBT, PlotMeasurementType.TAS })]
     public void EcologyPlotTypesFollowThePlotRadius(float? radius, PlotMeasurementType[] expected)
     {
         Assert.Equal(expected, PlotCategory.ECO.PlotMeasurementTypesFromPlotCategory(radius, false, SitePurpose.F).ToArray());
