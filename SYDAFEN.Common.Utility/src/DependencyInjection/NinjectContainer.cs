@@ -86,7 +86,7 @@ namespace SYDAFEN.Common.Utility.DependencyInjection
 
         public object Resolve(Type type, string name, IEnumerable<InjectorParameter> parameters)
         {
-            return TryResolve(type, name, parameters);
+            return TryResolve(type, name, parameters) ?? throw new Exception($"Unable to resolve object for type {type.FullName}");
         }
 
         public IEnumerable<object> ResolveAll(Type type, IEnumerable<string> names)
@@ -137,9 +137,8 @@ namespace SYDAFEN.Common.Utility.DependencyInjection
             catch (Exception ex)
             {
                 Log.Error($"Unable to resolve object for type {type.FullName}", ex);
-                // Any failure, including from the kernel, is logged and rethrown wrapped, so
-                // CanResolve depends on its own catch to return false.
-                throw (new Exception($"Unable to resolve object for type {type.FullName}" + "----\r\n" + ex.Message, ex));
+                // Any failure, including from the kernel, is logged and gives null; Resolve throws
+                // where nothing is resolved.
             }
 
             return service;

@@ -1,6 +1,8 @@
+using System;
 using Ninject;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.Encryption;
+using SYDAFEN.Common.Utility.Logging;
 using Xunit;
 
 namespace SYDAFEN.Tests.Utility;
@@ -20,5 +22,16 @@ public class DependencyInjectionTests
         Assert.Same(named, container.Resolve(typeof(IEncryptor), "named", null));
         Assert.IsType<Encryptor>(container.Resolve(typeof(IEncryptor), null, null));
         Assert.NotSame(named, container.Resolve(typeof(IEncryptor), null, null));
+    }
+
+    [Fact]
+    public void TryResolveGivesNullWhereTheKernelCannotActivateTheTypeAndResolveThrows()
+    {
+        Injector.TryRegister<ILogger>(new Logger("SYDAFEN.Tests", new string[0]));
+        var container = new NinjectContainer();
+        container.Register(typeof(IKernel), new StandardKernel(), null);
+
+        Assert.Null(container.TryResolve(typeof(IEncryptor), null, null));
+        Assert.ThrowsAny<Exception>(() => container.Resolve(typeof(IEncryptor), null, null));
     }
 }
