@@ -386,14 +386,14 @@ namespace SYDAFEN.BaseStation.Grid.Core
                 if (changed)
                 {
                     // Adding and deleting are allowed only when the grid is editable and the
-                    // metadata permits them. The binding list's AllowEdit follows the add
-                    // permission.
+                    // metadata permits them. The binding list's items are editable whenever the
+                    // grid is.
                     AllowUserToAddRows = !value && _Metadata.AllowNewRows;
                     AllowUserToDeleteRows = !value && _Metadata.AllowDeleteRows;
                     if (_bindingList != null)
                     {
                         _bindingList.AllowNew = AllowUserToAddRows;
-                        _bindingList.AllowEdit = AllowUserToAddRows;
+                        _bindingList.AllowEdit = !value;
                         _bindingList.AllowRemove = AllowUserToDeleteRows;
                     }
 
