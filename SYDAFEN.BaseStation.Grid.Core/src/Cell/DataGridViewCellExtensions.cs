@@ -95,7 +95,8 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
                             ky == Keys.NumPad6 ||
                             ky == Keys.NumPad7 ||
                             ky == Keys.NumPad8 ||
-                            ky == Keys.NumPad9;
+                            ky == Keys.NumPad9 ||
+                            ky >= Keys.D0 && ky <= Keys.D9;
 
             // is the character a decimal point
             bool isDecimal = ky == Keys.Decimal;
@@ -139,7 +140,8 @@ namespace SYDAFEN.BaseStation.Grid.Core.Cell
                             ky == Keys.NumPad6 ||
                             ky == Keys.NumPad7 ||
                             ky == Keys.NumPad8 ||
-                            ky == Keys.NumPad9;
+                            ky == Keys.NumPad9 ||
+                            ky >= Keys.D0 && ky <= Keys.D9;
 
             // is the character a decimal point
             bool isDecimal = ky == Keys.Decimal;
