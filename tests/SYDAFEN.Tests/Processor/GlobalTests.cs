@@ -46,6 +46,33 @@ public class GlobalTests
     }
 
     [Fact]
+    public void AMeasurementTypeLoadedOnlyForThePreviousVisitLeavesNothingToSave()
+    {
+        var global = Global(SitePurpose.T);
+        global.PlotMeasurementsNoCreate(PlotMeasurementType.TM, SiteVisitSequence.Previous);
+
+        Assert.True(global.SavePlotMeasurements());
+    }
+
+    [Fact]
+    public void AVariableRadiusPlotWithoutAuxiliaryPlotsIsListedAsVariable()
+    {
+        ProgramServices.Bind<IDomainProcessor>(new Fake<IDomainProcessor>()
+            .On("PlotClusterVms", _ => new IdSelfTrackingCollection<PlotClusterVm> { new() { IsVariableRadius = true, Category = PlotCategory.TD } }).Object);
+
+        Assert.Single(Global(SitePurpose.F).GetVariablePlotClusters(SiteVisitSequence.Current));
+    }
+
+    [Fact]
+    public void AVisitWithoutATreePlotHasNoAvailableTreePlot()
+    {
+        ProgramServices.Bind<IDomainProcessor>(new Fake<IDomainProcessor>()
+            .On("PlotClusterVms", _ => new IdSelfTrackingCollection<PlotClusterVm> { new() { Category = PlotCategory.SM } }).Object);
+
+        Assert.Null(Global(SitePurpose.F).GetAvailableTreePlotCluster(null));
+    }
+
+    [Fact]
     public void ANewGroundCallPlotStartsCollected()
     {
         ProgramServices.Bind<IDomainProcessor>(new Fake<IDomainProcessor>()
