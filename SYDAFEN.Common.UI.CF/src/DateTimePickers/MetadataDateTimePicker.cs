@@ -283,13 +283,15 @@ namespace SYDAFEN.Common.UI.DateTimePickers
         {
             _undoValue = null;
 
+            // The base saved no colours, as OnGotFocus skips it, so it runs first and the metadata
+            // colours replace the empty ones it restores.
+            base.OnLostFocus(sender, e);
+
             if (Metadata != null)
             {
                 BackColor = Metadata.BackColor;
                 ForeColor = Metadata.ForeColor;
             }
-
-            base.OnLostFocus(sender, e);
         }
 
         /// <summary>

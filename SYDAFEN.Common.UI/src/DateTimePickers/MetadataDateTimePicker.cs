@@ -234,13 +234,14 @@ namespace SYDAFEN.Common.UI.DateTimePickers
 		protected override void OnLostFocus(object sender, EventArgs e)
 		{
 			_undoValue = null;
+			// Calls the base handler explicitly, unlike OnGotFocus, which skips it, so the base saved no
+			// colours: it runs first, and the metadata colours replace the empty ones it restores.
+			base.OnLostFocus(sender, e);
 			if (Metadata != null)
 			{
 				BackColor = Metadata.BackColor;
 				ForeColor = Metadata.ForeColor;
 			}
-			// Calls the base handler explicitly, unlike OnGotFocus, which skips it.
-			base.OnLostFocus(sender, e);
 		}
 
 		public void OnUndo(ControlData data)
