@@ -554,14 +554,13 @@ namespace SYDAFEN.BaseStation.UI.Report
             _coordinatesList.Add(coordinateIpc);
 
             _accessNotesList = new List<ReportManager.AccessNote>();
-            // Notes with empty comments are dropped. Odometer values are read with .Value, so a
-            // kept note must have both readings, or this throws.
+            // Notes with empty comments are dropped. A reading not entered prints blank.
             foreach (var item in Global.AccessNotes)
                 if (!string.IsNullOrEmpty(item.Comments))
                     _accessNotesList.Add(new ReportManager.AccessNote
                     {
-                        Cum = item.OdometerReading.Value.ToString("N1"),
-                        Inter = item.OdometerIncrement.Value.ToString("N1"),
+                        Cum = item.OdometerReading?.ToString("N1") ?? string.Empty,
+                        Inter = item.OdometerIncrement?.ToString("N1") ?? string.Empty,
                         Comments = item.Comments.Trim(),
                         SiteVisitId = parms.SiteVisitId
                     });

@@ -104,6 +104,27 @@ public class ReportTests : IClassFixture<ReportsFixture>
         }
     }
 
+    /// <summary>A note kept with its comments but no readings, as the handheld's power-failure save keeps it (unvalidated).</summary>
+    [Fact]
+    public void SiteNavigationReportRunsForAnAccessNoteWithCommentsButNoOdometerReadings()
+    {
+        var global = Injector.Resolve<IGlobal>();
+        global.AccessNotes.Single().OdometerReading = global.AccessNotes.Single().OdometerIncrement = null;
+        global.SaveAccessNotes();
+        try
+        {
+            var (statuses, files) = _fixture.Run("02");
+
+            Assert.Equal(ReportManager.PrintStatus.Cached, statuses.Single());
+            Assert.Single(files);
+        }
+        finally
+        {
+            global.AccessNotes.Single().OdometerReading = global.AccessNotes.Single().OdometerIncrement = 0;
+            global.SaveAccessNotes();
+        }
+    }
+
     [Fact]
     public void SmallTreeReportRunsForAVisitWithASmallTreePlot()
     {
