@@ -1749,15 +1749,15 @@ namespace SYDAFEN.BaseStation.UI.Report
             [XmlElement(IsNullable = true)]
             public string SelectionEndDate
             {
-                get { return EndDate.ToString("MM/dd/yyyy"); }
-                set { EndDate = DateTime.Parse(value); }
+                get { return EndDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture); }
+                set { EndDate = DateTime.Parse(value, CultureInfo.InvariantCulture); }
             }
 
             [XmlElement(IsNullable = true)]
             public string SelectionStartDate
             {
-                get { return StartDate.ToString("MM/dd/yyyy"); }
-                set { StartDate = DateTime.Parse(value); }
+                get { return StartDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture); }
+                set { StartDate = DateTime.Parse(value, CultureInfo.InvariantCulture); }
             }
 
             public bool IsExcelReport { get; set; }
@@ -1802,8 +1802,8 @@ namespace SYDAFEN.BaseStation.UI.Report
             {
                 // Visit dates are written MM/dd/yyyy, as the selection and measurement dates the
                 // reports print beside them.
-                get { return VisitStartDate.ToString("MM/dd/yyyy"); }
-                set { VisitStartDate = DateTime.Parse(value); }
+                get { return VisitStartDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture); }
+                set { VisitStartDate = DateTime.Parse(value, CultureInfo.InvariantCulture); }
             }
 
             [XmlIgnore]
@@ -1812,8 +1812,8 @@ namespace SYDAFEN.BaseStation.UI.Report
             [XmlElement("VisitEndDate")]
             public string VisitEndDateString
             {
-                get { return VisitEndDate.ToString("MM/dd/yyyy"); }
-                set { VisitEndDate = DateTime.Parse(value); }
+                get { return VisitEndDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture); }
+                set { VisitEndDate = DateTime.Parse(value, CultureInfo.InvariantCulture); }
             }
 
             [XmlElement(IsNullable = true)]

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Xml.Serialization;
 using SYDAFEN.BaseStation.UI.Report;
 using SYDAFEN.Common.Processor.Core;
 using SYDAFEN.Common.Processor.Data;
@@ -122,6 +125,29 @@ public class ReportTests : IClassFixture<ReportsFixture>
         {
             global.AccessNotes.Single().OdometerReading = global.AccessNotes.Single().OdometerIncrement = 0;
             global.SaveAccessNotes();
+        }
+    }
+
+    /// <summary>The visit and selection dates are written month first; in a day-first culture they are read back as written.</summary>
+    [Fact]
+    public void ReportParametersReadBackTheDatesTheyWriteInADayFirstCulture()
+    {
+        var culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            var parms = new ReportManager.ReportParameters { StartDate = new DateTime(2020, 3, 5), EndDate = new DateTime(2020, 3, 25), VisitStartDate = new DateTime(2020, 3, 5), VisitEndDate = new DateTime(2020, 3, 25) };
+            var serializer = new XmlSerializer(typeof(ReportManager.ReportParameters));
+            var xml = new StringWriter();
+            serializer.Serialize(xml, parms);
+
+            var read = (ReportManager.ReportParameters)serializer.Deserialize(new StringReader(xml.ToString()));
+
+            Assert.Equal((parms.StartDate, parms.EndDate, parms.VisitStartDate, parms.VisitEndDate), (read.StartDate, read.EndDate, read.VisitStartDate, read.VisitEndDate));
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
         }
     }
 
