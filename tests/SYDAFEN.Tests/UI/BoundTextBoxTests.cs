@@ -5,6 +5,7 @@ using Ninject;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
 using SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail;
+using SYDAFEN.Common.UI.DateTimePickers;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
 using SYDAFEN.Common.UI.EventAggregator.UndoRedo;
 using SYDAFEN.Common.UI.EventAggregator.WaitCursor;
@@ -17,7 +18,10 @@ using Xunit;
 
 namespace SYDAFEN.Tests.UI;
 
-/// <summary>A metadata text box bound to a tree as BaseStation's tree details screen binds it (CtrlTreeDetails.BindSource).</summary>
+/// <summary>
+/// A metadata text box bound to a tree as BaseStation's tree details screen binds it (CtrlTreeDetails.BindSource), and a
+/// metadata date picker on a shown form, as the VRI header's start and end dates.
+/// </summary>
 public class BoundTextBoxTests : IDisposable
 {
     public BoundTextBoxTests() => ProgramServices.BindGridKernel(kernel =>
@@ -121,5 +125,25 @@ public class BoundTextBoxTests : IDisposable
 
         Assert.Equal("12.3", box.Text);
         Assert.Equal(12.3f, tree.Diameter);
+    }
+
+    [Fact]
+    public void APickerLeftAgainShowsItsMetadataColours()
+    {
+        using var form = new Form();
+        var picker = new MetadataDateTimePicker();
+        var next = new TextBox { Top = 40 };
+        form.Controls.Add(picker);
+        form.Controls.Add(next);
+        var metadata = new ControlMetadata { IsVisible = true };
+        picker.SetMetadata(metadata);
+        form.Show();
+
+        picker.Focus();
+        Application.DoEvents();
+        next.Focus();
+        Application.DoEvents();
+
+        Assert.Equal((metadata.BackColor, metadata.ForeColor), (picker.BackColor, picker.ForeColor));
     }
 }
