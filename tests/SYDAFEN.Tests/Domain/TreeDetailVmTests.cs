@@ -44,28 +44,18 @@ public class TreeDetailVmTests
     }
 
     [Fact]
-    public void ALossIndicatorFromIsNotifiedAndTrackedUnderItsOwnName()
+    public void TheFromAndToOfALossIndicatorAreNotifiedAndTrackedUnderTheirOwnNames()
     {
         var tree = new TreeDetailVm();
         var changed = new List<string>();
         tree.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
 
         tree.TreeLossIndicatorFrom1 = 2.5f;
-
-        Assert.Contains(nameof(TreeDetailVm.TreeLossIndicatorFrom1), changed);
-        Assert.Equal(2.5f, tree.UpdatedFields[nameof(TreeDetailVm.TreeLossIndicatorFrom1)]);
-    }
-
-    [Fact]
-    public void ALossIndicatorToIsNotifiedAndTrackedUnderItsOwnName()
-    {
-        var tree = new TreeDetailVm();
-        var changed = new List<string>();
-        tree.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
-
         tree.TreeLossIndicatorTo1 = 4.5f;
 
+        Assert.Contains(nameof(TreeDetailVm.TreeLossIndicatorFrom1), changed);
         Assert.Contains(nameof(TreeDetailVm.TreeLossIndicatorTo1), changed);
+        Assert.Equal(2.5f, tree.UpdatedFields[nameof(TreeDetailVm.TreeLossIndicatorFrom1)]);
         Assert.Equal(4.5f, tree.UpdatedFields[nameof(TreeDetailVm.TreeLossIndicatorTo1)]);
     }
 
