@@ -614,6 +614,8 @@ namespace SYDAFEN.Common.UI.Key
               if (invalidKeyPosition)
               {
                 message = string.Format("You must enter a number before entering {0}", existingInputChar);
+                // The rejected character is already the text's only one, so the text is emptied.
+                control.Text = string.Empty;
               }
             }
           }

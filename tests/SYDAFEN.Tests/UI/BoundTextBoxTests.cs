@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Ninject;
 using SYDAFEN.Common.Domain.ViewModel.TreeDetail;
 using SYDAFEN.Common.Processor.View.Metadata.Core;
+using SYDAFEN.Common.Processor.View.Metadata.View.Ecology;
 using SYDAFEN.Common.Processor.View.Metadata.View.TreeDetail;
 using SYDAFEN.Common.UI.DateTimePickers;
 using SYDAFEN.Common.UI.EventAggregator.ToolTip;
@@ -14,6 +15,7 @@ using SYDAFEN.Common.UI.Undo;
 using SYDAFEN.Common.Utility.Configuration;
 using SYDAFEN.Common.Utility.DependencyInjection;
 using SYDAFEN.Common.Utility.EventAggregator.Core;
+using SYDAFEN.Common.ViewModel.Model.Ecology;
 using Xunit;
 
 namespace SYDAFEN.Tests.UI;
@@ -34,8 +36,8 @@ public class BoundTextBoxTests : IDisposable
 
     public void Dispose() => Injector.Release<IKernel>();
 
-    /// <summary>A box with the given metadata, bound to the tree, on the shown form.</summary>
-    static MetadataTextBox Show(Form form, ControlMetadata metadata, TreeDetailVm tree)
+    /// <summary>A box with the given metadata, bound to the tree (or other view model), on the shown form.</summary>
+    static MetadataTextBox Show(Form form, ControlMetadata metadata, object tree)
     {
         var box = new MetadataTextBox();
         form.Controls.Add(box);
@@ -125,6 +127,23 @@ public class BoundTextBoxTests : IDisposable
 
         Assert.Equal("12.3", box.Text);
         Assert.Equal(12.3f, tree.Diameter);
+    }
+
+    /// <summary>
+    /// The herb and moss screen's estimated cover is coded (a number, then T or H): a T typed as its first character is
+    /// taken out again, as a number must come before it.
+    /// </summary>
+    [Fact]
+    public void ATTypedFirstIntoACodedCoverBoxIsTakenOut()
+    {
+        using var form = new Form();
+        var box = Show(form, new VegetativeLayerSummaryVmViewMetadata("C", null, null).HerbsEstimatedPercentage, new VegetativeLayerSummaryVm());
+
+        box.Focus();
+        ProgramServices.Press(box, Keys.T, 'T');
+        Application.DoEvents();
+
+        Assert.Equal(string.Empty, box.Text);
     }
 
     [Fact]
