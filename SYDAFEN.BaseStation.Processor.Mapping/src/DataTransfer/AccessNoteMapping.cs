@@ -50,8 +50,7 @@ namespace SYDAFEN.BaseStation.Processor.Mapping.DataTransfer
 
             dataOut.AccessNoteGuid = dataIn.Id;
             dataOut.Remarks = dataIn.Comments;
-            // SampleSiteGuid is filled from the note's own Id, the same value as AccessNoteGuid.
-            dataOut.SampleSiteGuid = dataIn.Id;
+            dataOut.SampleSiteGuid = dataIn.SiteId;
             dataOut.OdometerIncrement = dataIn.OdometerIncrement.DoubleDecimal();
             dataOut.OdometerReading = dataIn.OdometerReading.DoubleDecimal();
             dataOut.SequenceNumber = dataIn.SequenceNumber;

@@ -86,6 +86,17 @@ public class DataTransferTests : IDisposable
     }
 
     [Fact]
+    public void AnAccessNoteIsSentWithItsOwnSiteAsItsSampleSite()
+    {
+        using var program = new BaseStationProgram();
+        var note = new Common.Domain.Data.AccessNote { SiteId = Guid.NewGuid(), SequenceNumber = 1 };
+
+        var sent = Injector.Resolve<IMapper>().Map<AccessNote>(note);
+
+        Assert.Equal((note.Id, note.SiteId), (sent.AccessNoteGuid, sent.SampleSiteGuid));
+    }
+
+    [Fact]
     public void AnIncomingSoilDescriptionWithATextureButNoCoarseFragmentsPercentIsFiledAsMineral()
     {
         using var program = new BaseStationProgram();
