@@ -14,6 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using SYDAFEN.Common.Domain.Metadata.Site;
 using SYDAFEN.Common.Utility.Logging;
 using SYDAFEN.Common.Data.Repository;
@@ -330,9 +331,9 @@ namespace SYDAFEN.Common.Processor.Core
 				File.Delete(Path.Combine(_Settings.DatabaseBackupDirectory, Path.GetFileName(path)));
 
 				string noExt = Path.GetFileNameWithoutExtension(path);
-				// Any pre-merge backup whose full path contains the base name is deleted; a short
-				// name such as "A" also matches other databases' backups.
-				Directory.GetFiles(_Settings.PreMergeDatabaseBackupDirectory).Where(f => f.Contains(noExt)).ForEach(File.Delete);
+				// Only this database's pre-merge backups are deleted: its base name, then the time
+				// of the merge, as the handheld merge names them.
+				Directory.GetFiles(_Settings.PreMergeDatabaseBackupDirectory).Where(f => Regex.IsMatch(Path.GetFileName(f), "^" + Regex.Escape(noExt) + @"\.\d{4}-\d\d-\d\d \d\d\.\d\d\.\d\dZ\.sdf$")).ForEach(File.Delete);
 			}
 		}
 

@@ -83,6 +83,22 @@ public class SiteExchangeTests
     }
 
     [Fact]
+    public void DeletingASiteWithItsBackupsKeepsThePreMergeBackupsOfASiteWhoseNameBeginsWithItsName()
+    {
+        using var program = new BaseStationProgram();
+        var settings = program.Settings;
+        // Named as the handheld merge names them: the database's name, the time of the merge, .sdf.
+        string PreMergeBackup(string database) => Path.Combine(settings.PreMergeDatabaseBackupDirectory, $"{database}.2024-05-06 07.08.09Z.sdf");
+        File.WriteAllText(PreMergeBackup("SYDAFEN.Site.A"), "");
+        File.WriteAllText(PreMergeBackup("SYDAFEN.Site.AB"), "");
+
+        // What Sites > Delete Local Site runs for the site SYDAFEN.Site.A.
+        Injector.Resolve<IDomainProcessor>().DeleteDatabase(Path.Combine(settings.DatabasesDirectory, "SYDAFEN.Site.A.sdf"), true);
+
+        Assert.Equal(new[] { PreMergeBackup("SYDAFEN.Site.AB") }, Directory.GetFiles(settings.PreMergeDatabaseBackupDirectory));
+    }
+
+    [Fact]
     public void InstallPutsTheMobileProgramOnTheHandheld()
     {
         using var program = new BaseStationProgram();
