@@ -42,6 +42,20 @@ public class WalkThruListTests
     }
 
     [Fact]
+    public void EnterOnThePreviousVisitsEmptyListIsLeftUnhandled()
+    {
+        using var program = new BaseStationProgram();
+        program.Download(MobileProgram.Sample(true));
+        BaseStationProgram.OpenSite();
+
+        // Walkthrough, F10 to the previous visit, which has none: no row, so no cell is current. Enter.
+        var screen = Injector.Resolve<IViewManager>().SwitchToView<CtrlWalkThruList>(Injector.IsParameter(SiteVisitSequence.Previous, "siteVisitSequence"));
+        Assert.Null(ProgramServices.Field<WalkThruVmGrid>(screen, "_dgvWalkThruVmDetails").CurrentCell);
+
+        Assert.False((bool)MobileProgram.Key(screen, "OnEnterKey"));
+    }
+
+    [Fact]
     public void ARowAddedWithF2IsSavedToTheCurrentVisit()
     {
         using var program = new BaseStationProgram();

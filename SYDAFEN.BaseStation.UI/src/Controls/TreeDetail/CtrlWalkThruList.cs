@@ -154,7 +154,10 @@ namespace SYDAFEN.BaseStation.UI.Controls.TreeDetail
         protected override bool OnEnterKey()
         {
             bool eventHandled = false;
-            // Throws if no cell is current, because CurrentCell is dereferenced without a check.
+            if (_dgvWalkThruVmDetails.CurrentCell == null)
+            {
+                return eventHandled;
+            }
             DataGridViewColumn column = _dgvWalkThruVmDetails.Columns[_dgvWalkThruVmDetails.CurrentCell.ColumnIndex];
             // Only the Bearing and Distance columns start editing on Enter; for any other column
             // the key is reported as unhandled.
