@@ -963,6 +963,7 @@ namespace SYDAFEN.BaseStation.Grid.Core
         /// </summary>
         protected bool OnBackTabCmdKey()
         {
+            if (CurrentCell == null) return true;
             // The indexes are captured now because CurrentCell may change before the deferred call
             // runs.
             int curRowIndex = CurrentCell.RowIndex, curColIndex = CurrentCell.ColumnIndex;

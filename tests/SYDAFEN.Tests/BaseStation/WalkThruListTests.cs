@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using SYDAFEN.BaseStation.UI.Controls.TreeDetail;
 using SYDAFEN.Common.Domain.Enum;
 using SYDAFEN.Common.Grid.Site;
@@ -53,6 +54,22 @@ public class WalkThruListTests
         Assert.Null(ProgramServices.Field<WalkThruVmGrid>(screen, "_dgvWalkThruVmDetails").CurrentCell);
 
         Assert.False((bool)MobileProgram.Key(screen, "OnEnterKey"));
+    }
+
+    [Fact]
+    public void ShiftTabOnThePreviousVisitsEmptyListMovesNothing()
+    {
+        using var program = new BaseStationProgram();
+        program.Download(MobileProgram.Sample(true));
+        BaseStationProgram.OpenSite();
+
+        // Walkthrough, F10 to the previous visit, which has none, Shift+Tab in its grid.
+        var screen = Injector.Resolve<IViewManager>().SwitchToView<CtrlWalkThruList>(Injector.IsParameter(SiteVisitSequence.Previous, "siteVisitSequence"));
+        var grid = ProgramServices.Field<WalkThruVmGrid>(screen, "_dgvWalkThruVmDetails");
+        ProgramServices.Press(grid, Keys.Shift | Keys.Tab);
+        Application.DoEvents();
+
+        Assert.Null(grid.CurrentCell);
     }
 
     [Fact]
