@@ -2281,8 +2281,9 @@ namespace SYDAFEN.BaseStation.Grid.Core
 
         public bool ReverseToPriorSection(bool fromParent)
         {
-            // CurrentSection must have a value here, or .Value throws.
-            return ReverseToPriorSection(fromParent, CurrentSection.Value);
+            // Without a current section nothing is reversed and false is returned, as a section
+            // container without one does, so a form asking the grid steps back itself.
+            return CurrentSection.HasValue && ReverseToPriorSection(fromParent, CurrentSection.Value);
         }
 
         protected virtual Color RowBackColor(int rowIndex)

@@ -60,4 +60,29 @@ public class RemainingBarkCalcDlgTests : IDisposable
         Assert.Equal(10f, _tree.TotalExposedBark);
         form.Dispose();
     }
+
+    [Fact]
+    public void AltF4InTheGridOfLengthsLeavesTheDialogOpen()
+    {
+        Injector.Resolve<IGlobal>().TreeDetail = _tree;
+        var dlg = Injector.Resolve<IRemainingBarkCalcDlg>();
+        var form = (Form)dlg;
+        Exception error = null;
+        var open = false;
+        form.Shown += (s, e) =>
+        {
+            // The grid of lengths focused, its columns in no section; Alt+F4.
+            var grid = form.Controls.OfType<ExposedBarkLengthGrid>().Single();
+            grid.Focus();
+            try { ProgramServices.Press(grid, Keys.Alt | Keys.F4); }
+            catch (Exception exception) { error = exception; }
+            open = form.Visible && grid.Focused;
+            form.Close();
+        };
+
+        dlg.ShowDialog();
+        Assert.Null(error);
+        Assert.True(open);
+        form.Dispose();
+    }
 }
