@@ -21,7 +21,7 @@ namespace SYDAFEN.Common.Processor.EventAggregator.Announcer
             var payload = new AnnouncerPayload
             {
                 Message = message,
-                ErrorType = ErrorType.error
+                ErrorType = ErrorType.Error
             };
             Publish(payload);
         }
@@ -32,7 +32,7 @@ namespace SYDAFEN.Common.Processor.EventAggregator.Announcer
             {
                 Message = message,
                 Title = title,
-                ErrorType = ErrorType.error
+                ErrorType = ErrorType.Error
             };
             Publish(payload);
         }
@@ -46,7 +46,7 @@ namespace SYDAFEN.Common.Processor.EventAggregator.Announcer
             var payload = new AnnouncerPayload
             {
                 Message = message,
-                ErrorType = ErrorType.fatal
+                ErrorType = ErrorType.Fatal
             };
             Publish(payload);
         }
@@ -57,7 +57,7 @@ namespace SYDAFEN.Common.Processor.EventAggregator.Announcer
             {
                 Message = message,
                 Title = title,
-                ErrorType = ErrorType.fatal
+                ErrorType = ErrorType.Fatal
             };
             Publish(payload);
         }
@@ -95,7 +95,7 @@ namespace SYDAFEN.Common.Processor.EventAggregator.Announcer
             var payload = new AnnouncerPayload
             {
                 Message = message,
-                ErrorType = ErrorType.warning
+                ErrorType = ErrorType.Warning
             };
             Publish(payload);
         }
@@ -106,7 +106,7 @@ namespace SYDAFEN.Common.Processor.EventAggregator.Announcer
             {
                 Message = message,
                 Title = title,
-                ErrorType = ErrorType.warning
+                ErrorType = ErrorType.Warning
             };
             Publish(payload);
         }

@@ -24,29 +24,29 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Ecology
 
             // Uses the nullable variant, so a blank code passes and only a code missing from the
             // lookup fails.
-            Add(PropertyValidation.Correctable("BR3144", ErrorType.error, metadata.Code, SiteVisitFilter.NfiVriIncludeQa, "Succession Additional Natural Disturbance", "Succession History Nat Dist", Injector.Resolve<NullableCodeValid>(
+            Add(PropertyValidation.Correctable("BR3144", ErrorType.Error, metadata.Code, SiteVisitFilter.NfiVriIncludeQa, "Succession Additional Natural Disturbance", "Succession History Nat Dist", Injector.Resolve<NullableCodeValid>(
                 Injector.IsParameter(metadata.Code.LookupSource, "lookupSource"))));
 
             // The year is held as a string. The upper bound is read once, when this metadata is
             // constructed, so an instance living into a new year keeps the old maximum.
-            Add(PropertyValidation.Correctable("BR3148", ErrorType.error, metadata.Year, SiteVisitFilter.NfiVriIncludeQa, "Succession Additional Natural Disturbance", "Succession History Nat Dist", Injector.Resolve<StringIntRange>(
+            Add(PropertyValidation.Correctable("BR3148", ErrorType.Error, metadata.Year, SiteVisitFilter.NfiVriIncludeQa, "Succession Additional Natural Disturbance", "Succession History Nat Dist", Injector.Resolve<StringIntRange>(
                 Injector.IsParameter(1900, "min"),
                 Injector.IsParameter(DateTime.Today.Year, "max"),
                 Injector.IsParameter(metadata.Year.Name, "name"))));
 
             // Minimum 1 means a 0% disturbance fails. The maximum is left to PercentRange's own
             // default.
-            Add(PropertyValidation.Correctable("BR3145", ErrorType.error, metadata.DisturbancePercent, SiteVisitFilter.NfiVriIncludeQa, "Succession Additional Natural Disturbance", "Succession History Nat Dist", Injector.Resolve<PercentRange>(
+            Add(PropertyValidation.Correctable("BR3145", ErrorType.Error, metadata.DisturbancePercent, SiteVisitFilter.NfiVriIncludeQa, "Succession Additional Natural Disturbance", "Succession History Nat Dist", Injector.Resolve<PercentRange>(
                 Injector.IsParameter(1, "min"),
                 Injector.IsParameter(metadata.DisturbancePercent.Name, "name"))));
 
             // Same 1-or-more rule as disturbance percent, so 0% mortality is rejected.
-            Add(PropertyValidation.Correctable("BR3147", ErrorType.error, metadata.MortalityPercent, SiteVisitFilter.NfiVriIncludeQa, "Succession Additional Natural Disturbance", "Succession History Nat Dist", Injector.Resolve<PercentRange>(
+            Add(PropertyValidation.Correctable("BR3147", ErrorType.Error, metadata.MortalityPercent, SiteVisitFilter.NfiVriIncludeQa, "Succession Additional Natural Disturbance", "Succession History Nat Dist", Injector.Resolve<PercentRange>(
                 Injector.IsParameter(1, "min"),
                 Injector.IsParameter(metadata.MortalityPercent.Name, "name"))));
 
             // Mortality basis may be blank, but any value entered must be in its lookup.
-            Add(PropertyValidation.Correctable("BR3146", ErrorType.error, metadata.MortalityBasis, SiteVisitFilter.NfiVriIncludeQa, "Succession Additional Natural Disturbance", "Succession History Nat Dist", Injector.Resolve<NullableCodeValid>(
+            Add(PropertyValidation.Correctable("BR3146", ErrorType.Error, metadata.MortalityBasis, SiteVisitFilter.NfiVriIncludeQa, "Succession Additional Natural Disturbance", "Succession History Nat Dist", Injector.Resolve<NullableCodeValid>(
                 Injector.IsParameter(metadata.MortalityBasis.LookupSource, "lookupSource"))));
         }
     }

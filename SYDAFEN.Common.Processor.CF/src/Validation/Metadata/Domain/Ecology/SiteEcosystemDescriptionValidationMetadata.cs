@@ -24,17 +24,17 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.Domain.Ecology
 
             // Site uniformity must be a code from its lookup source. This is the only fatal rule
             // here, so it blocks where the others only warn.
-            Add(PropertyValidation.Correctable("BR3112", ErrorType.fatal, siteEcosystemDescriptionVmMetadata.SiteUniformity, SiteVisitFilter.NfiVriIncludeQa, "Site Classification",
+            Add(PropertyValidation.Correctable("BR3112", ErrorType.Fatal, siteEcosystemDescriptionVmMetadata.SiteUniformity, SiteVisitFilter.NfiVriIncludeQa, "Site Classification",
                   Injector.Resolve<CodeValid>(
                       Injector.IsParameter(siteEcosystemDescriptionVmMetadata.SiteUniformity.LookupSource,
                           "lookupSource"))));
 
             // An empty BGC subzone raises only a warning and does not block.
-            Add(PropertyValidation.Correctable("BR3114", ErrorType.warning, siteEcosystemDescriptionVmMetadata.BgcSubzone, SiteVisitFilter.NfiVriIncludeQa, "Site Classification",
+            Add(PropertyValidation.Correctable("BR3114", ErrorType.Warning, siteEcosystemDescriptionVmMetadata.BgcSubzone, SiteVisitFilter.NfiVriIncludeQa, "Site Classification",
                   Injector.Resolve<StringNotEmpty>()));
 
             // BGC zone is registered after subzone, with the same warning-only severity.
-            Add(PropertyValidation.Correctable("BR3113", ErrorType.warning, siteEcosystemDescriptionVmMetadata.BgcZone, SiteVisitFilter.NfiVriIncludeQa, "Site Classification",
+            Add(PropertyValidation.Correctable("BR3113", ErrorType.Warning, siteEcosystemDescriptionVmMetadata.BgcZone, SiteVisitFilter.NfiVriIncludeQa, "Site Classification",
                   Injector.Resolve<StringNotEmpty>()));
         }
     }

@@ -22,7 +22,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
             // Azimuth bounds come from AzimuthRange itself. Only the display name is passed in.
             Add(PropertyValidation.Correctable(
                "BR130",
-               ErrorType.error,
+               ErrorType.Error,
                walkThruMetadata.Azimuth,
                SiteVisitFilter.All,
                "Walk Thru List",
@@ -33,7 +33,7 @@ namespace SYDAFEN.Common.Processor.Validation.Metadata.ViewModel.Site
             // inclusiveness is decided by FloatRange.
             Add(PropertyValidation.Correctable(
                "BR131",
-               ErrorType.error,
+               ErrorType.Error,
                walkThruMetadata.IpcToBoundaryDistance,
                SiteVisitFilter.All,
                "Walk Thru List",
