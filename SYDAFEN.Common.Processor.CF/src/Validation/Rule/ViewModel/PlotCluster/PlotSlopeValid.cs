@@ -31,7 +31,7 @@ namespace SYDAFEN.Common.Processor.Validation.Rule.ViewModel.PlotCluster
             {
                 var plotClusterVm = (PlotClusterVm)instance;
                 // A center plot needs no slope when the site purpose has no center tree plot.
-                if (plotClusterVm.Category == PlotKind.Center && !_dataGlobal.SitePurpose.HasCenterTreePlot())
+                if (plotClusterVm.Category == PlotCategory.TD && !_dataGlobal.SitePurpose.HasCenterTreePlot())
                     return null;
                 // A NOC measurement may leave the slope empty, but a slope that is entered is
                 // still range-checked.
