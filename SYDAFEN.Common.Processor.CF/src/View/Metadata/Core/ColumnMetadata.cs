@@ -95,7 +95,7 @@ namespace SYDAFEN.Common.Processor.View.Metadata.Core
 
                 // Any non-default column type is centred unless an alignment was already set. This
                 // read goes through the cached getter above.
-                if (_columnType != ColumnType.Default)
+                if (_columnType != ColumnType.Text)
                 {
                     if (!Alignment.HasValue)
                     {
