@@ -23,10 +23,10 @@ namespace SYDAFEN.Common.Utility.Map
 
 
         /// <summary>
-        /// Insert mode defaults to ExecuteStoredProc.
+        /// Insert mode defaults to Try.
         /// </summary>
         public TableAttribute(string tableName, int order, SqlOperationMode deleteMode)
-            : this(tableName, order, deleteMode, SqlOperationMode.ExecuteStoredProc)
+            : this(tableName, order, deleteMode, SqlOperationMode.Try)
         { }
 
 
@@ -44,7 +44,7 @@ namespace SYDAFEN.Common.Utility.Map
 
 
         public TableAttribute(string tableName, int order)
-            : this(tableName, order, SqlOperationMode.ExecuteStoredProc, SqlOperationMode.ExecuteStoredProc)
+            : this(tableName, order, SqlOperationMode.Try, SqlOperationMode.Try)
         { }
 
 
