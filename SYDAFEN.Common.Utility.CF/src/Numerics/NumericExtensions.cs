@@ -140,7 +140,7 @@ namespace SYDAFEN.Common.Utility.Numerics
         {
             if (numeric.HasValue)
             {
-                if (numeric == Numeric.Coded || numeric == Numeric.FloatingPoint || numeric == Numeric.PosFloatingPoint)
+                if (numeric == Numeric.Decimal || numeric == Numeric.FloatingPoint || numeric == Numeric.PosFloatingPoint)
                 {
                     return true;
                 }
